@@ -1,0 +1,7 @@
+namespace MileLio.Commons.Interfaces
+{
+    public interface IArqueoCaja
+    {
+        long ID { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace MileLio.Commons.Interfaces
+{
+    public interface ICasoUsoWindow
+    {
+        void CloseCasoUsoOnError();
+    }
+}

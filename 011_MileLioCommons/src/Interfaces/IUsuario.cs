@@ -1,0 +1,12 @@
+namespace MileLio.Commons.Interfaces
+{
+    /// <summary>
+    /// User reference data.
+    /// </summary>
+    public interface IUsuario
+    {
+        long ID { get; }
+
+        string NombreUsuario { get; }
+    }
+}

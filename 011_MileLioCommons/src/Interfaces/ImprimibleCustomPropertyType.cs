@@ -1,0 +1,12 @@
+namespace MileLio.Commons.Interfaces
+{
+    /// <summary>
+    /// Value types allowed for custom printable properties.
+    /// </summary>
+    public enum ImprimibleCustomPropertyType
+    {
+        INT,
+        STRING,
+        BOOLEAN
+    }
+}

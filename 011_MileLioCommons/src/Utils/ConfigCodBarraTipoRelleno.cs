@@ -1,0 +1,12 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Barcode padding side. The value is stored, so keep the member order.
+    /// </summary>
+    public enum ConfigCodBarraTipoRelleno
+    {
+        NO_RELLENAR,
+        RELLENAR_DELANTE,
+        RELLENAR_FINAL
+    }
+}

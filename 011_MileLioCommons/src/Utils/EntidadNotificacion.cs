@@ -1,0 +1,13 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Notification source. The value is stored, so keep the member order.
+    /// </summary>
+    public enum EntidadNotificacion
+    {
+        MANUAL,
+        PEDIDO,
+        REMITO,
+        ARQUEO_CAJA
+    }
+}

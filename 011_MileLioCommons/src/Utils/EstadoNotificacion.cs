@@ -1,0 +1,15 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Notification state. The value is stored, so keep the member order.
+    /// </summary>
+    public enum EstadoNotificacion
+    {
+        ACEPTADA,
+        CERRADA,
+        REABIERTA,
+        ENVIADA,
+        NUEVA,
+        RECHAZADA
+    }
+}

@@ -1,0 +1,13 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Loan state. The value is stored, so keep the member order.
+    /// </summary>
+    public enum EstadoPrestamo
+    {
+        RESERVADO,
+        PRESTADO,
+        DEVUELTO,
+        FACTURADO
+    }
+}

@@ -1,0 +1,11 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// SKU state. The value is stored, so keep the member order.
+    /// </summary>
+    public enum EstadoSKU
+    {
+        HABILITADO,
+        BLOQUEADO_VENTA
+    }
+}

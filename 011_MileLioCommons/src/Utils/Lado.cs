@@ -1,0 +1,11 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Side. The value is stored, so keep the member order.
+    /// </summary>
+    public enum Lado : int
+    {
+        DERECHA,
+        IZQUIERDA
+    }
+}

@@ -1,0 +1,12 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Dialog answer.
+    /// </summary>
+    public enum MessageConfirmationResult
+    {
+        YES,
+        NO,
+        CANCEL
+    }
+}

@@ -1,0 +1,12 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Message severity.
+    /// </summary>
+    public enum MessageOKType
+    {
+        INFORMATION,
+        ERROR,
+        CRITICAL_ERROR
+    }
+}

@@ -1,0 +1,11 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Sign. POSITIVO is 0. The value is stored, so keep the member order.
+    /// </summary>
+    public enum Signo : int
+    {
+        POSITIVO,
+        NEGATIVO
+    }
+}

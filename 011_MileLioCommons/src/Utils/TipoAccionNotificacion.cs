@@ -1,0 +1,17 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Notification action. The value is stored, so keep the member order.
+    /// </summary>
+    public enum TipoAccionNotificacion
+    {
+
+        ASIGNACION,
+        CERRADO,
+        DESASIGACION,
+        REAPERTURA,
+        PROCESAMIENTO,
+        MODIFICACION
+
+    }
+}

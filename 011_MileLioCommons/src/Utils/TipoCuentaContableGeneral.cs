@@ -1,0 +1,19 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// General ledger account role. Values follow declaration order, so append new roles at the
+    /// end.
+    /// </summary>
+    public enum TipoCuentaContableGeneral
+    {
+        DIF_CAMBIO_GANADA,
+        DIF_CAMBIO_PERDIDA,
+        DEUDORES_VARIOS_MAYORISTA,
+        DEUDORES_VARIOS_RETAIL,
+        DEUDORES_VARIOS_EMPLEADOS,
+        REDONDEOS,
+        RECARGOS,
+
+        ACREEDORES_VARIOS
+    }
+}

@@ -1,0 +1,12 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Image inclusion level.
+    /// </summary>
+    public enum TipoIncluirImagen
+    {
+        NO,
+        THUMBNAIL,        
+        COMPLETA
+    }
+}

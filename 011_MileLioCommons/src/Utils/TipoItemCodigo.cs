@@ -1,0 +1,14 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Code segment kind. The value is stored, so keep the member order.
+    /// </summary>
+    public enum TipoItemCodigo
+    {
+        CATEGORIA,
+        TALLE,
+        CALIDAD,
+        CODIGO_PRODUCTO,
+        TEMPORADA
+    }
+}

@@ -1,0 +1,14 @@
+namespace MileLio.AsientosCommon
+{
+    public enum TipoAsiento
+    {
+        CIERRE_CAJA = 0,
+        MES = 1,
+        DOCUMENTO_VENTA = 2,
+        DOCUMENTO_COMPRA = 3,
+        /// <summary>
+        /// The numeric values are written to and read from exported files, so they must not change.
+        /// </summary>
+        MOVIMIENTOS = 4 // para los movimientos contables manuales.
+    }
+}
