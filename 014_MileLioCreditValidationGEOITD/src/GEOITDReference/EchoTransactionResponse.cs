@@ -1,0 +1,5 @@
+namespace MileLio.CreditValidation.GEOITD.GEOITDReference {
+    [System.Runtime.Serialization.DataContractAttribute(Name="EchoTransactionResponse", Namespace="http://schemas.datacontract.org/2004/07/POSInterface.AppWCF.WSResponse")]
+    public class EchoTransactionResponse : Response {
+    }
+}
