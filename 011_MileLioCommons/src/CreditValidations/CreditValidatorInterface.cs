@@ -91,7 +91,19 @@ namespace MileLio.Commons.CreditValidations
         {
             Venta = 0,
             Anulacion = 1,
-            ReversoLuegoDeCierre = 2
+            ReversoLuegoDeCierre = 2,
+            // Names the callers use; an alias takes the value of the member it means.
+            COBRO = 3,
+            DEVOLUCION = 4,
+            REIMPRESION_ANULACION = 5,
+            AnulacionVentaDebito = 6,
+            AnulacionVentaCredito = 7,
+            CartaAuxiliar_Mutuo = 8,
+            VENTA = Venta,
+            NC = DEVOLUCION,
+            ANULACION = Anulacion,
+            Cancelacion = Anulacion,
+            Devolucion = DEVOLUCION,
         }
 
         public CreditValidatorParams()
@@ -193,14 +205,22 @@ namespace MileLio.Commons.CreditValidations
         {
             Serial = 0,
             Paralela = 1,
-            Windows = 2
+            Windows = 2,
+            // Names the callers use; an alias takes the value of the member it means.
+            Red = 3,
+            Unknow = 4,
+            Local = Windows,
         }
 
         public enum ModeloFisicoImpresora
         {
             ESPunRoyo = 0,
             ESPDosRoyo = 1,
-            Estandar = 2
+            Estandar = 2,
+            // Names the callers use; an alias takes the value of the member it means.
+            BematechMp20Mi = 3,
+            BematechMp25Fi = 4,
+            BematechMp25Ti = 5,
         }
 
         public string Empresa { get; set; }

@@ -7,6 +7,16 @@ namespace MileLio.Commons.Interfaces
     {
         SERVER,
         BRANCH,
-        BOTH
+        BOTH,
+        // Names the callers use; an alias takes the value of the member it means.
+        Cotizaciones = 3,
+        Dashboard = 4,
+        Vertical = 5,
+        Branch = BRANCH,
+        All = BOTH,
+        Sucursal = BRANCH,
+        GADGET_SERVER = SERVER,
+        GADGET_BRANCH = BRANCH,
+        GADGET_COMMON = BOTH,
     }
 }

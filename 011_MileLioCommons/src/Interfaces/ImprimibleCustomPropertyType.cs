@@ -7,6 +7,8 @@ namespace MileLio.Commons.Interfaces
     {
         INT,
         STRING,
-        BOOLEAN
+        BOOLEAN,
+        // Names the callers use; an alias takes the value of the member it means.
+        Int = INT,
     }
 }

@@ -10,6 +10,11 @@ namespace MileLio.Commons.Utils
         MileLioSales,
         Promociones,
         RegistroHoras,
-        Unknown
+        Unknown,
+        // Names the callers use; an alias takes the value of the member it means.
+        WinControlPrecios = 5,
+        Sales = MileLioSales,
+        SALES_MANAGER = MileLioManager,
+        BackOffice = MileLioManager,
     }
 }

@@ -7,6 +7,10 @@ namespace MileLio.Commons.Utils
     {
         NO_RELLENAR,
         RELLENAR_DELANTE,
-        RELLENAR_FINAL
+        RELLENAR_FINAL,
+        // Names the callers use; an alias takes the value of the member it means.
+        Ninguno = NO_RELLENAR,
+        Inicio = RELLENAR_DELANTE,
+        Final = RELLENAR_FINAL,
     }
 }

@@ -24,6 +24,24 @@ namespace MileLio.Commons.Utils
         PRECIOS_SKU,
         CATEGORIAS_WEB_PRODUCTO,
         CATEGORIAS_WEB_SKU,
-        LIMITES_EMPLEADOS
+        LIMITES_EMPLEADOS,
+        // Names the callers use; an alias takes the value of the member it means.
+        PropiedadesProductos = 17,
+        FormatoCSVPreciosSKU = 18,
+        ProductosCategoriasWeb = 19,
+        SKUCategoriasWeb = 20,
+        LimitesCreditoEmpleados = 21,
+        Inventario = INVENTARIO,
+        RemitoLineas = REMITO_LINEAS,
+        OrdenPedido = PEDIDO,
+        RemitoCompleto = REMITO_COMPLETO,
+        OrdenCompleta = ORDEN_COMPLETA,
+        FormatoCSVProducto = IMPORT_PRODUCTOS,
+        ListaPrecios = PRECIOS_PRODUCTOS,
+        PlanDiario = PLAN_DIARIO,
+        ImportChequesTxt = CHEQUES,
+        FacturaLineas = FACTURA_LINEAS,
+        ValesClientes = VALES_CLIENTES,
+        Empleados = EMPLEADO,
     }
 }

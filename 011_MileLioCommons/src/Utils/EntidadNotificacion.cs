@@ -8,6 +8,12 @@ namespace MileLio.Commons.Utils
         MANUAL,
         PEDIDO,
         REMITO,
-        ARQUEO_CAJA
+        ARQUEO_CAJA,
+        // Names the callers use; an alias takes the value of the member it means.
+        Ninguna = 4,
+        Documento = 5,
+        NINGUNA = 6,
+        DOCUMENTO = Documento,
+        ARQUEOCAJA = ARQUEO_CAJA,
     }
 }

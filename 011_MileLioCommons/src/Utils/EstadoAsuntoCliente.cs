@@ -6,6 +6,9 @@ namespace MileLio.Commons.Utils
     public enum EstadoAsuntoCliente
     {
         CERRADO,
-        ABIERTO
+        ABIERTO,
+        // Names the callers use; an alias takes the value of the member it means.
+        Nuevo = ABIERTO,
+        Cerrado = CERRADO,
     }
 }

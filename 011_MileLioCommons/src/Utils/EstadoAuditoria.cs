@@ -8,6 +8,13 @@ namespace MileLio.Commons.Utils
         OK,
         PENDIENTE_AUDITAR,
         AUDITADO,
-        PENDIENTE_CON_DIF
+        PENDIENTE_CON_DIF,
+        // Names the callers use; an alias takes the value of the member it means.
+        Abierta = 4,
+        Control = 5,
+        Modificado = 6,
+        OK_OP = 7,
+        Pendiente = PENDIENTE_AUDITAR,
+        Diferencias = PENDIENTE_CON_DIF,
     }
 }

@@ -9,6 +9,18 @@ namespace MileLio.Commons.Utils
         ESPERANDO_RESULTADO,
         ACEPTADO,
         OBSERVADO,
-        RECHAZADO
+        RECHAZADO,
+        // Names the callers use; an alias takes the value of the member it means.
+        NO_DEFINIDA = 5,
+        AceptadoDGI = ACEPTADO,
+        EnviadoDGI = ESPERANDO_RESULTADO,
+        RECHAZADA = RECHAZADO,
+        INICIAL = PENDIENTE_FIRMA,
+        ENVIADA = ESPERANDO_RESULTADO,
+        APROBADA = ACEPTADO,
+        Rechazada = RECHAZADO,
+        AceptadaElectronicamente = ACEPTADO,
+        AceptadaConObservaciones = OBSERVADO,
+        Rechazado = RECHAZADO,
     }
 }

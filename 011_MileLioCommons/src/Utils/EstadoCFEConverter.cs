@@ -1,4 +1,3 @@
-using MileLio.Commons.BL;
 using MileLio.Commons.Properties;
 using System.Windows.Markup;
 

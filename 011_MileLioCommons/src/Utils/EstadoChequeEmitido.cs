@@ -8,6 +8,12 @@ namespace MileLio.Commons.Utils
         CARTERA,
         DEPOSITADO,
         CUSTODIA,
-        COBRADO
+        COBRADO,
+        // Names the callers use; an alias takes the value of the member it means.
+        FACTURADO = 4,
+        Pendiente = 5,
+        Emitido = CARTERA,
+        Entregado = COBRADO,
+        SinUsar = CARTERA,
     }
 }

@@ -6,7 +6,9 @@ namespace MileLio.Commons.Utils
     public enum EstadoCivil : int
     {        
         CASADO,
-        SOLTERO
+        SOLTERO,
+        // Names the callers use; an alias takes the value of the member it means.
+        Soltero = SOLTERO,
     }
 
     

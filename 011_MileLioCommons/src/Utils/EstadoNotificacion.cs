@@ -10,6 +10,11 @@ namespace MileLio.Commons.Utils
         REABIERTA,
         ENVIADA,
         NUEVA,
-        RECHAZADA
+        RECHAZADA,
+        // Names the callers use; an alias takes the value of the member it means.
+        Pendiente = NUEVA,
+        CERRADO = CERRADA,
+        REABIERTO = REABIERTA,
+        ABIERTO = NUEVA,
     }
 }

@@ -12,6 +12,19 @@ namespace MileLio.Commons.Utils
         CANCELADO,
         CERRADO,
         PENDIENTE_BACKORDER,
-        PENDIENTE_SERVIDO
+        PENDIENTE_SERVIDO,
+        // Names the callers use; an alias takes the value of the member it means.
+        SINDEFINIR = 8,
+        EnPreparacion = 9,
+        PreparadoSinAbastecimiento = 10,
+        ParcialmentePreparado = 11,
+        Preparado = 12,
+        Finalizado = 13,
+        PreConfirmado = 14,
+        Cerrado = CERRADO,
+        Pendiente = PENDIENTE,
+        Confirmado = CONFIRMADO_SOLICITANTE,
+        Remitado = REMITIDO,
+        Cancelado = CANCELADO,
     }
 }

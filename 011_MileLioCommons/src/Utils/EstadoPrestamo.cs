@@ -8,6 +8,13 @@ namespace MileLio.Commons.Utils
         RESERVADO,
         PRESTADO,
         DEVUELTO,
-        FACTURADO
+        FACTURADO,
+        // Names the callers use; an alias takes the value of the member it means.
+        Parcial = 4,
+        PendientePrestamo = RESERVADO,
+        Prestamo = PRESTADO,
+        PendienteDevolucion = PRESTADO,
+        Activo = PRESTADO,
+        Devuelto = DEVUELTO,
     }
 }

@@ -6,6 +6,9 @@ namespace MileLio.Commons.Utils
     public enum EstadoSKU
     {
         HABILITADO,
-        BLOQUEADO_VENTA
+        BLOQUEADO_VENTA,
+        // Names the callers use; an alias takes the value of the member it means.
+        Bloqueado = 2,
+        Bloqueado_venta = BLOQUEADO_VENTA,
     }
 }

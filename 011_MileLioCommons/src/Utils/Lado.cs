@@ -6,6 +6,9 @@ namespace MileLio.Commons.Utils
     public enum Lado : int
     {
         DERECHA,
-        IZQUIERDA
+        IZQUIERDA,
+        // Names the callers use; an alias takes the value of the member it means.
+        Derecho = DERECHA,
+        Izquierdo = IZQUIERDA,
     }
 }

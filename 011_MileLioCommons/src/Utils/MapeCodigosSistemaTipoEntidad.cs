@@ -14,6 +14,20 @@ namespace MileLio.Commons.Utils
         MAPEO_RUBRO,
         MOVIMIENTO_CAJA,
         MOVIMIENTO_STOCK,
-        DEPOSITO
+        DEPOSITO,
+        // Names the callers use; an alias takes the value of the member it means.
+        MedioPagoTC = TARJETA_CREDITO,
+        TARJETAS_DEBITO_CREDITO = TARJETA_CREDITO,
+        CODIGO_TARJETA_CREDITO = TARJETA_CREDITO,
+        CODIGO_MONEDA = MONEDA,
+        TarjetaCredito = TARJETA_CREDITO,
+        Moneda = MONEDA,
+        TipoDocumentos = TIPO_DOCUMENTO,
+        Monedas = MONEDA,
+        TipoTarjetaCredito = TARJETA_CREDITO,
+        TARJETA = TARJETA_CREDITO,
+        Tarjetacredito = TARJETA_CREDITO,
+        TarjetasCredito = TARJETA_CREDITO,
+        Bancos = BANCO,
     }
 }

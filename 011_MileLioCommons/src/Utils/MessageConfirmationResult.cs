@@ -7,6 +7,10 @@ namespace MileLio.Commons.Utils
     {
         YES,
         NO,
-        CANCEL
+        CANCEL,
+        // Names the callers use; an alias takes the value of the member it means.
+        Yes = YES,
+        No = NO,
+        Cancel = CANCEL,
     }
 }

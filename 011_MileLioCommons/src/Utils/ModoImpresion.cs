@@ -7,6 +7,12 @@ namespace MileLio.Commons.Utils
     {
         IMPRIME,
         NO_IMPRIME,
-        IMPRIME_EN_FACTURA
+        IMPRIME_EN_FACTURA,
+        // Names the callers use; an alias takes the value of the member it means.
+        Formulario = IMPRIME_EN_FACTURA,
+        Print_None = NO_IMPRIME,
+        NoImprime = NO_IMPRIME,
+        Automatica = IMPRIME,
+        None = NO_IMPRIME,
     }
 }

@@ -1,5 +1,4 @@
 using MileLio.Commons.Properties;
-using MileLio.Core.BL;
 using System.Windows.Markup;
 
 namespace MileLio.Commons.Utils

@@ -11,6 +11,25 @@ namespace MileLio.Commons.Utils
         CFE,
         CFE_EXPO,
         CFE_CONTINGENCIA,
-        CFE_EXPO_CONTINGENCIA
+        CFE_EXPO_CONTINGENCIA,
+        // Names the callers use; an alias takes the value of the member it means.
+        Remito = 7,
+        ExpoRemitoRepo = 8,
+        ExpoRemito = 9,
+        Legal = 10,
+        Expo = 11,
+        Normal = 12,
+        Exportacion = 13,
+        Ticket = 14,
+        ConstanciaEConocimientoEmbarqueEnExpo = 15,
+        FacturaDeExportacionElectronica = 16,
+        NINGUNO = 17,
+        ManualContingencia = 18,
+        Contingencia = 19,
+        Movimientos = 20,
+        Interno = 21,
+        CF_Manual = 22,
+        Manual = MANUAL,
+        Fiscal = FISCAL,
     }
 }

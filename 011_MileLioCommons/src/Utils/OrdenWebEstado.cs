@@ -11,6 +11,22 @@ namespace MileLio.Commons.Utils
         PRONTO_RETIRO,
         FINALIZADA,
         REQUIERE_ATENCION,
-        CANCELADA
+        CANCELADA,
+        // Names the callers use; an alias takes the value of the member it means.
+        Parcial = 7,
+        EnTransito = EN_TRANSITO,
+        ARetirar = PRONTO_RETIRO,
+        RequiereAtencion = REQUIERE_ATENCION,
+        Asignado = ASIGNADO,
+        Pendiente = PENDIENTE,
+        Finalizada = FINALIZADA,
+        creada = PENDIENTE,
+        finalizada = FINALIZADA,
+        cancelada = CANCELADA,
+        ListoParaRetirar = PRONTO_RETIRO,
+        Retirado = FINALIZADA,
+        Confirmada = ASIGNADO,
+        Iniciada = PENDIENTE,
+        Cancelada = CANCELADA,
     }
 }

@@ -6,6 +6,8 @@ namespace MileLio.Commons.Utils
     public enum OrdenWebTipoPickup
     {
         PICKUP,
-        DELIVERY
+        DELIVERY,
+        // Names the callers use; an alias takes the value of the member it means.
+        Pickup = PICKUP,
     }
 }

@@ -7,6 +7,8 @@ namespace MileLio.Commons.Utils
     {
         BAJA,
         MEDIA,
-        ALTA
+        ALTA,
+        // Names the callers use; an alias takes the value of the member it means.
+        NORMAL = MEDIA,
     }
 }

@@ -7,6 +7,8 @@ namespace MileLio.Commons.Utils
     {
         MASCULINO,
         FEMENINO,
-        NOSELECCIONADO
+        NOSELECCIONADO,
+        // Names the callers use; an alias takes the value of the member it means.
+        Masculino = MASCULINO,
     }
 }

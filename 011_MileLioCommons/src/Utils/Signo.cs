@@ -6,6 +6,14 @@ namespace MileLio.Commons.Utils
     public enum Signo : int
     {
         POSITIVO,
-        NEGATIVO
+        NEGATIVO,
+        // Names the callers use; an alias takes the value of the member it means.
+        Egreso = NEGATIVO,
+        TSNegativo = NEGATIVO,
+        Positivo = POSITIVO,
+        Negativo = NEGATIVO,
+        EGRESO = NEGATIVO,
+        Plus = POSITIVO,
+        Minus = NEGATIVO,
     }
 }

@@ -7,6 +7,8 @@ namespace MileLio.Commons.Utils
     {
         MODA_CONTINUO,
         BASICO,
-        MODA
+        MODA,
+        // Names the callers use; an alias takes the value of the member it means.
+        COLECCION = MODA,
     }
 }

@@ -11,7 +11,16 @@ namespace MileLio.Commons.Utils
         DESASIGACION,
         REAPERTURA,
         PROCESAMIENTO,
-        MODIFICACION
+        MODIFICACION,
 
-    }
+        // Names the callers use; an alias takes the value of the member it means.
+
+        CERRAR = CERRADO,
+
+        REABRIR = REAPERTURA,
+
+        ASIGNAR_USUARIO = ASIGNACION,
+
+        DESASIGNAR_USUARIO = DESASIGACION,
+}
 }

@@ -8,6 +8,17 @@ namespace MileLio.Commons.Utils
         APERTURA_CAJA,
         CIERRE_CAJA,
         VISTO,
-        CIEGO
+        CIEGO,
+        // Names the callers use; an alias takes the value of the member it means.
+        ControlPeriodico = 4,
+        Movimiento = 5,
+        AperturaMedioDia = 6,
+        Interno = 7,
+        Parcial = 8,
+        Cierre = CIERRE_CAJA,
+        Apertura = APERTURA_CAJA,
+        CajaAlCierre = CIERRE_CAJA,
+        APERTURA = APERTURA_CAJA,
+        CIERRE = CIERRE_CAJA,
     }
 }

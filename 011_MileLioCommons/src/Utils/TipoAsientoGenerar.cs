@@ -7,6 +7,12 @@ namespace MileLio.Commons.Utils
     {
         Resumido,
         Abierto,
-        ResumidoAbiertoPorMP
+        ResumidoAbiertoPorMP,
+        // Names the callers use; an alias takes the value of the member it means.
+        AsientoUnicoPorDia = 3,
+        NoLimitarAsientos = 4,
+        DocumentosDiarios = 5,
+        DiarioDetallado = Abierto,
+        DiarioResumido = Resumido,
     }
 }

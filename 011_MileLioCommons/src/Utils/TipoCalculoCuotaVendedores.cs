@@ -6,6 +6,8 @@ namespace MileLio.Commons.Utils
     public enum TipoCalculoCuotaVendedores
     {
         RESERVA,
-        TOPE
+        TOPE,
+        // Names the callers use; an alias takes the value of the member it means.
+        Normal = 2,
     }
 }

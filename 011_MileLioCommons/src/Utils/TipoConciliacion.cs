@@ -12,6 +12,8 @@ namespace MileLio.Commons.Utils
         CONCILIACION_4,
         CONCILIACION_5,
         CONCILIACION_MANUAL,
-        CONCILIACION_MANUAL_SIN_CONTRAPARTIDA
+        CONCILIACION_MANUAL_SIN_CONTRAPARTIDA,
+        // Names the callers use; an alias takes the value of the member it means.
+        Otros = 8,
     }
 }

@@ -6,6 +6,13 @@ namespace MileLio.Commons.Utils
     public enum TipoConexion
     {
         Local,
-        Servidor
+        Servidor,
+        // Names the callers use; an alias takes the value of the member it means.
+        ADMIN = 2,
+        RZE = 3,
+        Server = Servidor,
+        Remota = Servidor,
+        Central = Servidor,
+        MainServer = Servidor,
     }
 }

@@ -14,6 +14,18 @@ namespace MileLio.Commons.Utils
         REDONDEOS,
         RECARGOS,
 
-        ACREEDORES_VARIOS
+        ACREEDORES_VARIOS,
+        // Names the callers use; an alias takes the value of the member it means.
+        ClientesMostrador = DEUDORES_VARIOS_RETAIL,
+        ClientesMayoristas = DEUDORES_VARIOS_MAYORISTA,
+        Empleados = DEUDORES_VARIOS_EMPLEADOS,
+        Redondeos = REDONDEOS,
+        Recargos = RECARGOS,
+        DeudoresVariosEmpleados = DEUDORES_VARIOS_EMPLEADOS,
+        DeudoresVariosMayorista = DEUDORES_VARIOS_MAYORISTA,
+        DeudoresVariosRetail = DEUDORES_VARIOS_RETAIL,
+        DifCambioGanada = DIF_CAMBIO_GANADA,
+        DifCambioPerdida = DIF_CAMBIO_PERDIDA,
+        AcreedoresVarios = ACREEDORES_VARIOS,
     }
 }

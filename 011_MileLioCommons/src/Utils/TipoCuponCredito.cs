@@ -8,6 +8,11 @@ namespace MileLio.Commons.Utils
         ONLINE,
         OFFLINE,
         MANUAL,
-        SISTEMA_EXTERNO
+        SISTEMA_EXTERNO,
+        // Names the callers use; an alias takes the value of the member it means.
+        Credito = 4,
+        ExternoManual = MANUAL,
+        Externo = SISTEMA_EXTERNO,
+        Manual = MANUAL,
     }
 }

@@ -8,6 +8,8 @@ namespace MileLio.Commons.Utils
         USUARIO,
         SUCURSAL,
         AREA_SUCURSAL,
-        EMPRESA
+        EMPRESA,
+        // Names the callers use; an alias takes the value of the member it means.
+        TODAS_SUCURSALES = 4,
     }
 }

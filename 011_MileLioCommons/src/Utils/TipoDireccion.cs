@@ -6,6 +6,8 @@ namespace MileLio.Commons.Utils
     public enum TipoDireccion
     {
         FACTURACION,
-        ENVIO
+        ENVIO,
+        // Names the callers use; an alias takes the value of the member it means.
+        Facturacion = FACTURACION,
     }
 }

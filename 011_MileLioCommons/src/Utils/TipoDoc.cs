@@ -13,6 +13,26 @@ namespace MileLio.Commons.Utils
         OTROS,
         RECIBO,
         FACTURA_COMPRA,
-        RECIBO_COMPRA
+        RECIBO_COMPRA,
+        // Names the callers use; an alias takes the value of the member it means.
+        NotaCredito = 9,
+        NotaCreditoVenta = 10,
+        Docento = 11,
+        Cuenta = 12,
+        Orden = 13,
+        Factura = FACTURA,
+        Remito = REMITO,
+        ReciboCobro = RECIBO,
+        ReciboCompra = RECIBO_COMPRA,
+        ReciboVenta = RECIBO,
+        NotaDePedido = PEDIDO,
+        Vale = VALE,
+        ReciboDeDinero = RECIBO,
+        Recibo = RECIBO,
+        ReciboDeCompra = RECIBO_COMPRA,
+        ReciboRecibido = RECIBO_COMPRA,
+        Pedido = PEDIDO,
+        FacturaVenta = FACTURA,
+        FacturaCompra = FACTURA_COMPRA,
     }
 }

@@ -9,6 +9,8 @@ namespace MileLio.Commons.Utils
         SOLO_A_SUCURSALES,
         SOLO_SUCURSALES_CONSIGNACION,
         TODAS_LAS_SUCURSALES,
-        NO_FILTRAR
+        NO_FILTRAR,
+        // Names the callers use; an alias takes the value of the member it means.
+        NoEspecificado = 5,
     }
 }

@@ -6,6 +6,13 @@ namespace MileLio.Commons.Utils
     public enum TipoFactura
     {
         RETAIL,
-        MAYORISTA
+        MAYORISTA,
+        // Names the callers use; an alias takes the value of the member it means.
+        Contado = 2,
+        Credito = 3,
+        A_Pedido = 4,
+        Normal = 5,
+        CreditoConFactura = 6,
+        Compra = 7,
     }
 }

@@ -7,6 +7,13 @@ namespace MileLio.Commons.Utils
     {
         NO,
         THUMBNAIL,        
-        COMPLETA
+        COMPLETA,
+        // Names the callers use; an alias takes the value of the member it means.
+        Default = 3,
+        THUMB = THUMBNAIL,
+        noIncluirImagenProducto = NO,
+        None = NO,
+        NoIncluir = NO,
+        NINGUNO = NO,
     }
 }

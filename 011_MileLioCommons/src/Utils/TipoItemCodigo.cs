@@ -9,6 +9,12 @@ namespace MileLio.Commons.Utils
         TALLE,
         CALIDAD,
         CODIGO_PRODUCTO,
-        TEMPORADA
+        TEMPORADA,
+        // Names the callers use; an alias takes the value of the member it means.
+        Calidad = CALIDAD,
+        Codigo = CODIGO_PRODUCTO,
+        Talle = TALLE,
+        ValorCategoria = CATEGORIA,
+        Temporada = TEMPORADA,
     }
 }

@@ -7,6 +7,8 @@ namespace MileLio.Commons.Utils
     {
         PUBLICO,
         MAYORISTA,
-        COSTO
+        COSTO,
+        // Names the callers use; an alias takes the value of the member it means.
+        MAS_IVA = 3,
     }
 }
