@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data.EntityClient;
@@ -38,6 +38,7 @@ namespace MileLio.Commons.Utils
         public const string ARQUEO_CAJA_VALORES = "ArqueoCajaValores";
         public const string ROTACION_STOCK_MOVIMIENTOS = "RotacionStockMovimientos";
         public const string IGNORE_MILELIO_CONNECTION_CONFIG_TXT = "IgnoreMilelioConnectionConfigTxt";
+        public const string MILELIO_CONNECTION_CONFIG_TXT_PATH = "MilelioConnectionConfigTxtPath";
 
         /// <summary>
         /// The file under C:\MileLio_Files takes precedence over the one at the root of C:. Null
@@ -45,6 +46,10 @@ namespace MileLio.Commons.Utils
         /// </summary>
         public static string GetMILELIO_CONNECTION_CONFIG_TXT_FILE_NAME()
         {
+            // A path set in the application settings goes before the fixed ones.
+            string filn0 = GetStaticApplicationProperty(MILELIO_CONNECTION_CONFIG_TXT_PATH);
+            if (filn0 != null && File.Exists(filn0))
+                return filn0;
             string filn1 = @"C:\MileLio_Files\MileLio_Connection_Config.txt";
             string filn2 = @"C:\MileLio_Connection_Config.txt";
             if (File.Exists(filn1))
@@ -560,7 +565,7 @@ namespace MileLio.Commons.Utils
                 {
                     // The line variable holds the last line read. It is null if the failure
                     // happened after the whole file had been read.
-                    System.Windows.MessageBox.Show(StringUtils.FormatString("Error al Leer el archivo de Conexión. Linea: {0}. Error: {1}. Se utilizará el app.config", line, ex.Message));
+                    MessageHandler.ShowErrorMessage(StringUtils.FormatString("Error al Leer el archivo de Conexión. Linea: {0}. Error: {1}. Se utilizará el app.config", line, ex.Message));
                     return GetApplicationProperty(CONNECTION_STRING);
                 }
                 finally

@@ -1,0 +1,132 @@
+using ICSharpCode.SharpZipLib.Zip;
+using MileLio.Commons.Exceptions;
+using MileLio.Commons.Exceptions.Validation;
+using MileLio.Commons.Utils;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace MileLio.Tests
+{
+    public class CommonsTests
+    {
+        [Fact]
+        public void StringUtils_NumberToWords()
+        {
+            Assert.Equal("veintiuno", StringUtils.FromIntToText(21));
+            Assert.Equal("mil doscientos treinta y cuatro con 50/100", StringUtils.FromDecimalToText(1234.5m));
+            Assert.Equal("menos cuarenta y un", StringUtils.FromIntToText(-41));
+        }
+
+        [Fact]
+        public void StringUtils_PaddingTruncationAccents()
+        {
+            Assert.Equal("00042", "42".PadLeftWithNull(5, '0'));
+            Assert.Equal("   ", ((string)null).PadRightWithNull(3));
+            Assert.Equal("abc", "abcdef".LimitMaxLength(3));
+            Assert.Equal("def", "abcdef".LimitMaxLength(3, false));
+            Assert.Equal("Camion ACCION", "Camión ACCIÓN".SacarTildes());
+        }
+
+        [Fact]
+        public void StringUtils_LabelCodeShiftAndInverse()
+        {
+            var code = StringUtils.IncrementCodeEtiqString("0459");
+            Assert.Equal("59AE", code);
+            Assert.Equal("0459", code.DesincrementCodeEtiqString());
+        }
+
+        [Fact]
+        public void StringUtils_MD5IsStableAndStripsEscapes()
+        {
+            var hash = "CLAVE".EncryptMD5();
+            Assert.Equal(hash, "CLAVE".EncryptMD5());
+            Assert.NotEqual(hash, "CLAVF".EncryptMD5());
+            Assert.DoesNotContain("\\", hash);
+        }
+
+        private class Fila { public string Nombre { get; set; } public int Cantidad { get; set; } public string Codigo { get; set; } }
+
+        [Fact]
+        public void CSVHelper_WritesRowsAndTable()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var file = CSVHelper.WriteCSV(new[] { new Fila { Nombre = "a", Cantidad = 2 } }, dir, "filas", ";", true);
+            Assert.Equal(new[] { "Cantidad;Codigo;Nombre", "2;;a" }, File.ReadAllLines(file));
+
+            var table = new DataTable();
+            table.Columns.Add("Codigo");
+            table.Rows.Add("X1");
+            var tableFile = CSVHelper.GenerarCSVFile(table, dir, "tabla", "dd/MM/yyyy", ";", true);
+            Assert.Contains("X1", File.ReadAllText(tableFile));
+        }
+
+        [Fact]
+        public void ZipHelper_RoundTrip()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var src = Path.Combine(dir, "datos.txt");
+            File.WriteAllText(src, "contenido");
+            var zip = Path.Combine(dir, "datos.zip");
+            ZipHelper.CreateZip(zip, new List<string> { src });
+            var target = Path.Combine(dir, "out");
+            ZipHelper.DecompressFile(zip, target);
+            Assert.Equal("contenido", File.ReadAllText(Directory.GetFiles(target, "datos.txt", SearchOption.AllDirectories).Single()));
+        }
+
+        [Fact]
+        public void LinqExtensions_EmptySafeAggregatesAndPartition()
+        {
+            var empty = new List<decimal>();
+            Assert.Equal(0m, empty.SumIfAny(x => x));
+            Assert.Equal(0m, empty.MaxIfAny(x => x));
+            Assert.Equal(7m, new List<decimal> { 3, 4 }.SumIfAny(x => x));
+            var parts = Enumerable.Range(1, 5).ToList().Partition(2);
+            Assert.Equal(new[] { 2, 2, 1 }, parts.Select(x => x.Count));
+        }
+
+        [Fact]
+        public void UniqueConstraint_NamesItsProperties()
+        {
+            var unique = new UniqueConstraint<Fila>("dup", x => x.Nombre, x => x.Codigo);
+            Assert.Equal(new[] { "Nombre", "Codigo" }, unique.Unique);
+        }
+
+        [Fact]
+        public void BusinessException_MessageFromResources()
+        {
+            var ex = new EntityNotFoundException(typeof(Fila), 5);
+            Assert.Equal(ExceptionType.ENTITY_NOT_FOUND, ex.ExceptionType);
+            Assert.Contains("5", ex.Message);
+            Assert.False(string.IsNullOrWhiteSpace(MileLio.Commons.Properties.ExceptionsMsgs.ServiceUnavailable));
+        }
+
+        [Fact]
+        public void PropertiesManager_ConnectionStringFromSettingsFile()
+        {
+            File.WriteAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MileLio_Connection_Config.txt"), new[]
+            {
+                "# prueba", "USE_CONNECTION_FILE=true", "SERVER=127.0.0.1", "DATABASE=MileLio", "INTEGRATED_SECURITY=false", "USERNAME=milelio", "PASSWORD=secreto"
+            });
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            var cs = PropertiesManager.GetConnectionString();
+            Assert.Contains("res://*/EFModel.csdl", cs);
+            Assert.Contains("Data Source=127.0.0.1", cs);
+            Assert.Contains("Initial Catalog=MileLio", cs);
+            Assert.Contains("User ID=milelio", cs);
+        }
+
+        [Fact]
+        public void LicenceManager_RefusesWithoutValidFile()
+        {
+            var path = Path.Combine(Path.GetDirectoryName(typeof(LicenceManager).Assembly.Location), "Licence.txt");
+            File.Delete(path);
+            Assert.False(LicenceManager.EmergencyLicence("clave"));
+            File.WriteAllLines(path, new[] { "OTRO-PROCESADOR", "2612130099" + DateTime.Today.AddDays(60).ToString("yyMMdd") });
+            Assert.False(LicenceManager.EmergencyLicence("2612130099" + DateTime.Today.AddDays(60).ToString("yyMMdd")));
+        }
+    }
+}
