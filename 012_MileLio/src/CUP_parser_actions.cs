@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using TUVienna.CS_CUP.Runtime;
 
 using MileLio.ParserReglas;
-using Promociones;
-using Promociones.Modelo;
-using Promociones.Generador;
 
 
 public class CUP_parser_actions

@@ -79,6 +79,14 @@ namespace MileLio.ParserReglas
         /// strings but no numbers or booleans.
         /// </summary>
         endsWith=29,
-        contains=30
+        contains=30,
+
+        /// <summary>Nombres con que el motor de reglas (004) llama a los tipos de arriba.</summary>
+        Menor = menor, MenorIgual = menorOIgual, Mayor = mayor, MayorIgual = mayorOIgual, Diferente = distinto, Igual = igual,
+        Startwith = startWith, EndsWith = endsWith, Contains = contains, Like = like, Or = or, And = and, NOT = not, In = clausulaIN,
+        Variable = variableNegocio, Resta = menos, Suma = mas, Multiplicacion = por, Division = dividido, Modulo = mod,
+        Funcion = llamadoFuncion, FUNCION = llamadoFuncion, LlamadoPropiedad = propiedad, Decimal = valor_float, Entero = valor_int,
+        Booleano = valor_bool, CadenaCaracteres = valor_string, Lista = nodoEncapsulado,
+        TERMINO_AND = Cada, FACTOR_AND = CadaMismo, CADA_FUNCION = CadaSumaImporte
     };
 }
