@@ -25,7 +25,6 @@ public partial class parser : lr_parser
     public override short[][] action_table() { return _action_table; }
     public override short[][] reduce_table() { return _reduce_table; }
     public override int start_state() { return 0; }
-    public override int start_production() { return 1; }
     public override int EOF_sym() { return TokenKinds.EOF; }
     public override int error_sym() { return TokenKinds.error; }
 

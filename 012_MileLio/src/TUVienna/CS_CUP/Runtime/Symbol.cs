@@ -22,10 +22,5 @@ namespace TUVienna.CS_CUP.Runtime
         public Symbol(int sym_num) : this(sym_num, -1, -1, null)
         {
         }
-
-        public override string ToString()
-        {
-            return "#" + sym;
-        }
     }
 }

@@ -34,7 +34,6 @@ namespace TUVienna.CS_CUP.Runtime
         public abstract short[][] action_table();
         public abstract short[][] reduce_table();
         public abstract int start_state();
-        public abstract int start_production();
         public abstract int EOF_sym();
         public abstract int error_sym();
         protected abstract void init_actions();
@@ -43,11 +42,6 @@ namespace TUVienna.CS_CUP.Runtime
         public Scanner getScanner()
         {
             return _scanner;
-        }
-
-        public void setScanner(Scanner s)
-        {
-            _scanner = s;
         }
 
         public void done_parsing()
