@@ -581,16 +581,16 @@ public class CUP_parser_actions
           return CUP_parser_result;
 
         /*. . . . . . . . . . . . . . . . . . . .*/
-        case 35: // operacion_monadica ::= PARENTESISOPEN operacion PARENTESISCLOSE 
+        case 35: // operacion_monadica ::= ABRE_CORCHETES valor CIERRA_CORCHETES 
             {
               NodoArbol RESULT =null;
 		int operacionleft = ((Symbol)CUP_parser_stack.elementAt(CUP_parser_top-1)).left;
 		int operacionright = ((Symbol)CUP_parser_stack.elementAt(CUP_parser_top-1)).right;
 		NodoArbol operacion = (NodoArbol)((Symbol) CUP_parser_stack.elementAt(CUP_parser_top-1)).value;
-		 // The parenthesised operation is passed to a NodoArbol constructor. In case 34, a
+		 // The bracketed value is passed to a NodoArbol constructor. In case 34, a
 		 // parenthesised boolean is returned unchanged instead.
 		 RESULT = new NodoArbol(operacion); 
-              // The span runs from the opening parenthesis (top-2) to the closing one.
+              // The span runs from the opening bracket (top-2) to the closing one.
               CUP_parser_result = new Symbol(5/*operacion_monadica*/, ((Symbol)CUP_parser_stack.elementAt(CUP_parser_top-2)).left, ((Symbol)CUP_parser_stack.elementAt(CUP_parser_top)).right, RESULT);
             }
           return CUP_parser_result;
@@ -1011,7 +1011,7 @@ public class CUP_parser_actions
 		int clausulaleft = ((Symbol)CUP_parser_stack.elementAt(CUP_parser_top-1)).left;
 		int clausularight = ((Symbol)CUP_parser_stack.elementAt(CUP_parser_top-1)).right;
 		NodoArbol clausula = (NodoArbol)((Symbol) CUP_parser_stack.elementAt(CUP_parser_top-1)).value;
-		 // The parenthesised clause is passed to a NodoArbol constructor instead of being returned
+		 // The bracketed condition is passed to a NodoArbol constructor instead of being returned
 		 // as is. This differs from case 7, which returns the inner rule node directly.
 		 RESULT = new NodoArbol (clausula); 
               CUP_parser_result = new Symbol(2, ((Symbol)CUP_parser_stack.elementAt(CUP_parser_top-2)).left, ((Symbol)CUP_parser_stack.elementAt(CUP_parser_top)).right, RESULT);
