@@ -19,6 +19,16 @@ namespace MileLio.Commons.Exceptions
             this.ExceptionType = type;
         }
 
+        public BusinessException(string message)
+            : this(message, ExceptionType.Business)
+        {
+        }
+
+        public BusinessException(string message, System.Exception inner)
+            : this(message, inner, ExceptionType.Business)
+        {
+        }
+
         public BusinessException(string message, ExceptionType type)
             : base(message)
         {

@@ -15,6 +15,11 @@ namespace MileLio.Commons.Utils
             return ExceptionsMsgs.ResourceManager.GetString(key, ExceptionsMsgs.Culture) ?? key;
         }
 
+        public static string GetExceptionMsg(string key, params object[] args)
+        {
+            return FormatMessage(key, args);
+        }
+
         public static string FormatMessage(string key, params object[] args)
         {
             return StringUtils.FormatString(GetExceptionMsg(key), args);

@@ -20,6 +20,28 @@ namespace MileLio.Common.Utils
             Send(new SmtpClient(), message, async, null);
         }
 
+        public static void SendMail(MailConfig config, string to, string subject, string body, bool isHtml, string attachment = null, AsyncMailSendCompleted asyncCompleted = null, object userToken = null)
+        {
+            var message = new MailMessage { Subject = subject, Body = body, IsBodyHtml = isHtml };
+            message.To.Add(to);
+            if (attachment != null)
+                message.Attachments.Add(new Attachment(attachment));
+            SendMail(config, message, isHtml, asyncCompleted);
+        }
+
+        /// <summary>
+        /// Sends asynchronously when asyncCompleted is given; the sender is the config's address.
+        /// </summary>
+        public static void SendMail(MailConfig config, MailMessage message, bool isHtml, AsyncMailSendCompleted asyncCompleted)
+        {
+            message.From = new MailAddress(config.Address, config.FromDisplayName);
+            message.IsBodyHtml = isHtml;
+            var client = new SmtpClient(config.Host, config.Port) { EnableSsl = config.EnableSsl };
+            if (!string.IsNullOrEmpty(config.UserName))
+                client.Credentials = new System.Net.NetworkCredential(config.UserName, config.Password);
+            Send(client, message, asyncCompleted != null, asyncCompleted);
+        }
+
         private static void Send(SmtpClient client, MailMessage message, bool async, AsyncMailSendCompleted completed)
         {
             if (!async)
