@@ -1,0 +1,21 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Rounding of a currency's amounts. The value is stored, so keep the member order.
+    /// </summary>
+    public enum TipoRedondeo
+    {
+        NINGUNO,
+        DECIMAS,
+        CENTECIMAS,
+        MEDIAS_DECIMAS,
+        ENTEROS,
+        MEDIOS_ENTEROS,
+        DECENAS,
+        CENTENAS,
+        CUARTOS,
+        ENTERO_ANTERIOR,
+        // Names the callers use; an alias takes the value of the member it means.
+        SinRedondeo = NINGUNO,
+    }
+}

@@ -1,0 +1,17 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Branch kind. The value is stored, so keep the member order.
+    /// </summary>
+    public enum TipoSucursal
+    {
+        EXCLUSIVO,
+        MULTIMARCA,
+        OUTLET,
+        MAYORISTA,
+        INTERFAZ,
+        OTRO,
+        // Names the callers use; an alias takes the value of the member it means.
+        Shop = EXCLUSIVO,
+    }
+}

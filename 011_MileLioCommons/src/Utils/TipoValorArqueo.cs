@@ -1,0 +1,16 @@
+namespace MileLio.Commons.Utils
+{
+    /// <summary>
+    /// Kind of a line of a cash count. The value is stored, so keep the member order.
+    /// </summary>
+    public enum TipoValorArqueo
+    {
+        TIPO_MEDIO_PAGO,
+        COMPROBANTES_ENTRADA,
+        COMPROBANTES_SALIDA,
+        TipoMov,
+        Otros,
+        // Names the callers use; an alias takes the value of the member it means.
+        TipoMPago = TIPO_MEDIO_PAGO, TipoMedioPago = TIPO_MEDIO_PAGO, MedioPago = TIPO_MEDIO_PAGO,
+    }
+}
