@@ -9,5 +9,6 @@ namespace MileLio.Commons.Interfaces
     {
         TipoReporte TipoReporte { get; }
         string Nombre { get; }
+        long ID { get; }
     }
 }

@@ -17,7 +17,7 @@ namespace MileLio.Commons.Utils
 
     public class UniqueConstraint<T> : UniqueConstraint
     {
-        public UniqueConstraint(string message, params Expression<Func<T, object>>[] fields) : base(message, fields.ParamsAsString())
+        public UniqueConstraint(string message = null, params Expression<Func<T, object>>[] properties) : base(message, properties.ParamsAsString())
         {
 
         }
