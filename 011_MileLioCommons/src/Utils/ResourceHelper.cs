@@ -15,9 +15,12 @@ namespace MileLio.Commons.Utils
             return ExceptionsMsgs.ResourceManager.GetString(key, ExceptionsMsgs.Culture) ?? key;
         }
 
+        /// <summary>
+        /// Formats only when arguments are given; callers without them format the text later.
+        /// </summary>
         public static string GetExceptionMsg(string key, params object[] args)
         {
-            return FormatMessage(key, args);
+            return args.Length > 0 ? FormatMessage(key, args) : GetExceptionMsg(key);
         }
 
         public static string FormatMessage(string key, params object[] args)
