@@ -16,7 +16,7 @@ namespace MileLio.Commons.Utils
         MOVIMIENTO_STOCK,
         DEPOSITO,
         // Names the callers use; an alias takes the value of the member it means.
-        MedioPagoTC = TARJETA_CREDITO,
+        MedioPagoTC = BANCO,
         TARJETAS_DEBITO_CREDITO = TARJETA_CREDITO,
         CODIGO_TARJETA_CREDITO = TARJETA_CREDITO,
         CODIGO_MONEDA = MONEDA,
