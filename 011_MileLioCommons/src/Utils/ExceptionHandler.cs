@@ -10,6 +10,11 @@ namespace MileLio.Commons.Utils
     /// </summary>
     public static class ExceptionHandler
     {
+        public static void HandleException(Exception ex, FrameworkElement owner)
+        {
+            HandleException(ex, Window.GetWindow(owner));
+        }
+
         public static void HandleException(Exception ex, Window owner = null)
         {
             var business = ex as BusinessException ?? ex?.InnerException as BusinessException;
