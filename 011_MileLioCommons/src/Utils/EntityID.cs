@@ -6,7 +6,8 @@ namespace MileLio.Commons.Utils
 {
     /// <summary>
     /// Typed key of an entity: the ID with the entity's type, so an id of one kind can't be passed
-    /// where another is meant. Equal when the IDs are; null stands for no id.
+    /// where another is meant. Equal when the IDs are; null stands for no id. An ID or an entity
+    /// converts to it.
     /// </summary>
     [Serializable]
     [DataContract]
@@ -34,6 +35,16 @@ namespace MileLio.Commons.Utils
         public override int GetHashCode()
         {
             return ID.GetHashCode();
+        }
+
+        public static implicit operator EntityID<T>(long id)
+        {
+            return new EntityID<T>(id);
+        }
+
+        public static implicit operator EntityID<T>(T entity)
+        {
+            return entity == null ? null : new EntityID<T>(entity);
         }
 
         public static bool operator ==(EntityID<T> a, EntityID<T> b)
