@@ -30,6 +30,14 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void MathUtils_RoundsToTheCurrencyStep()
+        {
+            Assert.Equal(new[] { 100m, 0.3m }, MathUtils.RoundDecimal(99.7m, TipoRedondeo.ENTEROS));
+            Assert.Equal(new[] { 99.75m, 0.05m }, MathUtils.RoundDecimal(99.7m, TipoRedondeo.CUARTOS));
+            Assert.Equal(new[] { 99m, -0.7m }, MathUtils.RoundDecimal(99.7m, TipoRedondeo.ENTERO_ANTERIOR));
+        }
+
+        [Fact]
         public void ResourceHelper_FormatsOnlyWithArguments()
         {
             Assert.Equal("Falta {0}", ResourceHelper.GetExceptionMsg("Falta {0}"));
