@@ -33,17 +33,17 @@ namespace MileLio.Commons.Utils
             return date?.GetDateCeiling();
         }
 
-        public static DateTime? GetDateFloorOrNull(DateTime? date)
+        public static DateTime? GetDateFloorOrNull(this DateTime? date)
         {
             return date?.Date;
         }
 
-        public static DateTime GetDateFloorOrMinDate(DateTime? date)
+        public static DateTime GetDateFloorOrMinDate(this DateTime? date)
         {
             return date?.Date ?? GetMinDate();
         }
 
-        public static DateTime GetDateCeilingOrMaxDate(DateTime? date)
+        public static DateTime GetDateCeilingOrMaxDate(this DateTime? date)
         {
             return date?.GetDateCeiling() ?? GetMaxDate();
         }

@@ -7,6 +7,8 @@ namespace MileLio.Commons.Utils
 {
     public static class LinqExtensions
     {
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) => source == null || !source.Any();
+
         public static List<List<T>> Partition<T>(this List<T> values, int chunkSize)
         {
             List<List<T>> result = new List<List<T>>();

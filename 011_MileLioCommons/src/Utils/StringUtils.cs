@@ -864,7 +864,7 @@ namespace MileLio.Commons.Utils
             return mask;
         }
 
-        public static string FromDecimalToText(decimal value)
+        public static string FromDecimalToText(this decimal value)
         {
             int centavos = (int)((value % 1) * 100);
             int integer = (int)Math.Truncate(value);
