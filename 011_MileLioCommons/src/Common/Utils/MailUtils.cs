@@ -11,11 +11,14 @@ namespace MileLio.Common.Utils
     {
         public delegate void AsyncMailSendCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
 
-        public static void SendMailToSupport(string body, string subject, bool async)
+        /// <summary>
+        /// InfoMessageHTML is the subject line: the error's summary or an "INFO:" line.
+        /// </summary>
+        public static void SendMailToSupport(string body, string InfoMessageHTML, bool async = true)
         {
             var message = new MailMessage();
             message.To.Add(ConfigurationManager.AppSettings["MAIL_SOPORTE"]);
-            message.Subject = subject;
+            message.Subject = InfoMessageHTML;
             message.Body = body;
             Send(new SmtpClient(), message, async, null);
         }
