@@ -836,7 +836,7 @@ namespace MileLio.Commons.Utils
         /// <param name="decimalSeparator"></param>
         /// <param name="culture"></param>
         /// <returns></returns>
-        public static string ToExportStringFormat(decimal value, int TotalLenght, int precicion, char? decimalSeparator, CultureInfo culture)
+        public static string ToExportStringFormat(this decimal value, int TotalLenght, int precicion, char? decimalSeparator = '.', CultureInfo culture = null)
         {
             if (culture == null)
                 culture = new CultureInfo("en-US");
