@@ -33,13 +33,15 @@ namespace MileLio.Common.Utils
         }
 
         /// <summary>
-        /// Sends asynchronously when asyncCompleted is given; the sender is the config's address.
+        /// Sends asynchronously when asyncCompleted is given; the sender is the config's address, the
+        /// server the config's or, when it names none, the one of system.net/mailSettings.
         /// </summary>
         public static void SendMail(MailConfig config, MailMessage message, bool isHtml, AsyncMailSendCompleted asyncCompleted)
         {
             message.From = new MailAddress(config.Address, config.FromDisplayName);
             message.IsBodyHtml = isHtml;
-            var client = new SmtpClient(config.Host, config.Port) { EnableSsl = config.EnableSsl };
+            var client = string.IsNullOrEmpty(config.Host) ? new SmtpClient() : new SmtpClient(config.Host, config.Port);
+            client.EnableSsl |= config.EnableSsl;
             if (!string.IsNullOrEmpty(config.UserName))
                 client.Credentials = new System.Net.NetworkCredential(config.UserName, config.Password);
             Send(client, message, asyncCompleted != null, asyncCompleted);
