@@ -1,5 +1,7 @@
+using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -52,6 +54,24 @@ namespace MileLio.Tests
             Assert.Contains("sin caja", report.Item2);
             var file = Path.Combine(ApplicationHelper.GetLogsFolder(), "Errores_" + DateTime.Today.ToString("yyyyMMdd") + ".log");
             Assert.Contains("sin caja", File.ReadAllText(file));
+        }
+
+        private class Caja : ISTEntity
+        {
+            public long ID { get; set; }
+            public bool HasOnePropertyID => true;
+            public string IDPropertyName => "IDCaja";
+            public void Validate() { }
+            public List<UniqueConstraint> GetUniqueKeyProperties() => null;
+        }
+
+        [Fact]
+        public void EntityID_EqualByIdAndConvertsFromEntityOrId()
+        {
+            var ids = new List<EntityID<Caja>> { new Caja { ID = 7 } };
+            Assert.Contains((EntityID<Caja>)7L, ids);
+            Assert.True(ids[0] == new EntityID<Caja>(7));
+            Assert.Null((EntityID<Caja>)(Caja)null);
         }
 
         [Fact]
