@@ -118,9 +118,9 @@ namespace MileLio.Commons.Utils
         /// </summary>
         private static DbCommand Command(DbConnection connection, string sql, object[] parameters)
         {
-            connection = (connection as System.Data.EntityClient.EntityConnection)?.StoreConnection ?? connection;
             if (connection.State != ConnectionState.Open)
                 connection.Open();
+            connection = (connection as System.Data.EntityClient.EntityConnection)?.StoreConnection ?? connection;
             var cmd = connection.CreateCommand();
             cmd.CommandText = sql;
             for (int i = 0; i < parameters.Length; i += 2)
