@@ -33,6 +33,8 @@ namespace MileLio.Tests.CardSoap
         public void Dispose() { host.Close(); }
     }
 
+    // Mono's configuration and HTTP listener tables are not thread-safe: these classes run one at a time.
+    [Collection("CardSoap")]
     public class GeoItdServiceTests : IClassFixture<Host<Geo.POSInterfaceService>>
     {
         private readonly Geo.POSInterfaceService terminal;
@@ -87,6 +89,7 @@ namespace MileLio.Tests.CardSoap
         }
     }
 
+    [Collection("CardSoap")]
     public class TransactT4WSServiceTests : IClassFixture<Host<T4.ConcentradorService>>
     {
         private readonly T4.ConcentradorService concentrador;
