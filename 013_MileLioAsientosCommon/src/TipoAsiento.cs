@@ -9,6 +9,8 @@ namespace MileLio.AsientosCommon
         /// <summary>
         /// The numeric values are written to and read from exported files, so they must not change.
         /// </summary>
-        MOVIMIENTOS = 4 // para los movimientos contables manuales.
+        MOVIMIENTOS = 4, // para los movimientos contables manuales.
+        Diario = CIERRE_CAJA, DiarioResumido = MES, Documento = DOCUMENTO_VENTA, DocumentiosDiariosP3 = DOCUMENTO_COMPRA,
+        AsientoMovManualesP3 = MOVIMIENTOS, MovimientosCaja = MOVIMIENTOS
     }
 }

@@ -1,7 +1,5 @@
-using hfl.argentina.HasarImpresoraFiscalRG3561;
+using static hfl.argentina.HasarImpresoraFiscalRG3561;
 using hfl.argentina.Hasar_Funcs;
-using HasarLibreriaFiscal3561;
-using MileLio.ImpresionFiscal.Entities;
 using System;
 using System.Collections.Generic;
 using Hasar;

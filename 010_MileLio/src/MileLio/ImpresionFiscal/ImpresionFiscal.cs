@@ -1,7 +1,7 @@
 using Hasar;
 using hfl.argentina;
 using hfl.argentina.Hasar_Funcs;
-using hfl.argentina.HasarImpresoraFiscalRG3561;
+using static hfl.argentina.HasarImpresoraFiscalRG3561;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
