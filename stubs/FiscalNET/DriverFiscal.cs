@@ -175,7 +175,7 @@ namespace FiscalNET
             }
             int estadoFiscal = error | (i.Abierto == 'F' || i.Abierto == 'D' ? DOC_FISCAL_ABIERTO : 0) | (i.Abierto != ' ' ? DOC_ABIERTO : 0);
             if (error != 0) return Fallo(comando, "comando rechazado", estadoFiscal);
-            i.Diario.Add(comando);
+            if (!p[0].StartsWith("Get") && p[0] != "StatusRequest" && p[0] != "HistoryCapacity") i.Diario.Add(comando);
             respuesta = new List<string> { "0000", estadoFiscal.ToString("X4") };
             respuesta.AddRange(datos);
             return 0;

@@ -79,7 +79,7 @@ namespace hfl.argentina
         }
 
         /// <summary>Runs a command on the printer: rejects it when the document state doesn't allow it
-        /// and otherwise journals it; the status words then tell what happened.</summary>
+        /// and otherwise journals it (queries aside); the status words then tell what happened.</summary>
         private void Ejecutar(string comando, bool? requiereDocumento, Action accion = null)
         {
             if (equipo == null) throw new HasarException("No hay conexión con la impresora fiscal");
@@ -89,7 +89,7 @@ namespace hfl.argentina
                 if (requiereDocumento == true && equipo.Abierto == null) { fiscal.ErrorEstado = true; throw new HasarException(comando + ": STATE_NO_DOCUMENT_OPEN"); }
                 if (requiereDocumento == false && equipo.Abierto != null) { fiscal.ErrorEstado = true; throw new HasarException(comando + ": STATE_DOCUMENT_OPEN"); }
                 accion?.Invoke();
-                equipo.Diario.Add(comando);
+                if (requiereDocumento != null) equipo.Diario.Add(comando);
             }
             catch (HasarException ex) when (ex.Message.Contains("ARITHMETIC")) { fiscal.ErrorAritmetico = true; throw; }
             finally
