@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Entity;
 using System.Runtime.Serialization;
-using Commons.Models;
 
 using MileLio.Entities;
 

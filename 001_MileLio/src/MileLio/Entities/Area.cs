@@ -8,7 +8,6 @@ using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Commons.Entities;
 
 namespace MileLio.Entities
 {

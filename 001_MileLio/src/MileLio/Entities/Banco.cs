@@ -5,10 +5,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
-using MileLio.Commons.Base;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Objects;
 using MileLio.Commons.Utils;
 namespace MileLio.Entities
 {

@@ -1,4 +1,3 @@
-using MileLio.Commons.Extensions;
 using MileLio.Commons.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -6,8 +5,6 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
-using System.Data.Entity.Spatial;
-using System.Data.Entity.Validation;
 using System.Data.SqlTypes;
 using System.Linq;
 using System.Runtime.Serialization;

@@ -1,12 +1,9 @@
-using MileLio.Commons.Extensions;
 using MileLio.Commons.Interfaces;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
-using System.Data.Entity.Spatial;
-using System.Data.Entity.Validation;
 using System.Data.SqlTypes;
 using System.Runtime.Serialization;
 using MileLio.Commons.Exceptions.Validation;

@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using MileLio.Entities;
 using System.ComponentModel;
 using System.Data.Entity;
-using System.Data.Entity.Infrastructure;
 using System.Collections.Generic;
 
 namespace MileLio.Entities

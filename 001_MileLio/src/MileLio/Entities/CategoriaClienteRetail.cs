@@ -8,7 +8,6 @@ using System.ComponentModel;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Ctx;
 namespace MileLio.Entities
 {
 	

@@ -1,10 +1,10 @@
 using System.Data;
+using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 using System.Data.Entity;
 using System.Collections.Generic;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Interfaces;
 using System.Linq.Expressions;
-using MileLio.Commons.Comparers;
 
 namespace MileLio.Entities
 {

@@ -5,7 +5,6 @@ namespace MileLio.Entities
     using MileLio.Commons.Interfaces;
     using MileLio.Commons.Properties;
     using MileLio.Commons.Utils;
-    using ParserReglas.ReglaParseando;
     using System;
     using System.Collections.Generic;
     using System.Collections.Specialized;

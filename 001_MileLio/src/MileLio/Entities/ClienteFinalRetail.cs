@@ -3,10 +3,8 @@ using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
-using System.Data.Entity.Spatial;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Commons.Exceptions.DataAccess;
 using MileLio.Commons;
 
 /// <summary>

@@ -1,20 +1,9 @@
-using MileLio.Commons.Entities;
 using System.Windows;
-using MileLio.Commons.Entities.Domain;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using System.Linq;
 using System.Collections.Generic;
-using MileLio.Commons.Utils.Cons;
-using MileLio.Commons.Utils.Converters;
-using MileLio.Commons.Utils.Helpers;
-using MileLio.Commons.Utils.CollectionUtils;
-using MileLio.Commons.Utils.EntityFramework;
-using MileLio.Commons.Utils.Linq;
-using MileLio.Commons.Utils.ReflectionUtils;
-using Omu.ValueInjecter;
-using MileLio.Commons.Utils.NumberUtils;
 
 
 namespace MileLio.Entities

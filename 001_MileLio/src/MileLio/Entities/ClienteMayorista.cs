@@ -2,18 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Windows;
-using MileLio.Commons.Entities;
-using MileLio.Commons.Entities.Domain;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Utils.Converters;
-using MileLio.Commons.Utils.Helpers;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Linq.Expressions;
-using Omu.ValueInjecter;
-using MileLio.Commons.Utils.EntityFramework;
 
 
 namespace MileLio.Entities

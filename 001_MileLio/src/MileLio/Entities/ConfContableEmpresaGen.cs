@@ -1,6 +1,4 @@
 using System;
-using Commons.Utils;
-using MileLio.Entities.Entities;
 using MileLio.Commons.Interfaces;
 using System.Collections.Generic;
 using System.ComponentModel;

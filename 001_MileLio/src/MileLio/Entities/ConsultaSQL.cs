@@ -8,10 +8,8 @@ namespace MileLio.Entities
     using System.Data.Entity;
     using System.Linq;
     using System.Runtime.Serialization;
-    using System.Data.Entity.Spatial;
     using MileLio.Commons.Utils;
     using MileLio.Commons.Interfaces;
-    using MileLio.Commons.Exceptions.Base;
     using System.Diagnostics.CodeAnalysis;
 
     using MileLio.Commons.Exceptions.Validation;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data.Entity.Spatial;
 using System.Linq;
 using System.Runtime.Serialization;
 using MileLio.Commons.Exceptions.Validation;

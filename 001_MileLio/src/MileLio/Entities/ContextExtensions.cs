@@ -11,8 +11,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Pagos;
-using MileLio.Entities.Promociones;
 
 namespace MileLio.Entities
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data.SqlTypes;
 using System.Linq;
 using System.Runtime.Serialization;
-using MileLio.Commons.Extensors;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 

@@ -10,7 +10,6 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Utils.Helpers;
 using MileLio.Entities.Utils.DataImportFormatTypes;
 
 namespace MileLio.Entities

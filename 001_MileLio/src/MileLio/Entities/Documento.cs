@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Data;
+using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 using MileLio.Entities;
 
 namespace MileLio.Entities

@@ -15,7 +15,6 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Linq.Expressions;
 using PromocionesCommons;
-using MileLio.Entities.Base;
 
 namespace MileLio.Entities
 {

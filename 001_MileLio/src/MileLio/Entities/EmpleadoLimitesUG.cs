@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Commons.Schema.Core;
 using MileLio.Commons.Utils;
 	
 namespace MileLio.Entities

@@ -36,13 +36,9 @@ namespace MileLio.Entities
         /// and every kept query shares this one context, so one instance must not be used from
         /// several threads at once.
         /// </summary>
-        private ObjectQuery<AdelantoSueldo> _empty_adelantoSueldoSet;
-        private ObjectQuery<AdelantoSueldo> _adelantoSueldoSet;
     #endregion
     
     #region ObjectQuery(Area) Partial
-        private ObjectQuery<Area> _empty_areaSet;
-        private ObjectQuery<Area> _areaSet;
     #endregion
     
     #region ObjectQuery(Area) - All
@@ -52,152 +48,93 @@ namespace MileLio.Entities
         /// Within an "All" pair the "_All_" field comes first and the "_EmptyAll_" field second.
         /// Edits that copy a block should keep that order and the exact prefixes.
         /// </summary>
-        private ObjectQuery<Area> _All_areaSet;
-        private ObjectQuery<Area> _EmptyAll_areaSet;
     #endregion
     
     #region ObjectQuery(ArqueoCaja) Partial
-        private ObjectQuery<ArqueoCaja> _empty_arqueoCajaSet;
-        private ObjectQuery<ArqueoCaja> _arqueoCajaSet;
     #endregion
     
     #region ObjectQuery(ArqueoValorCaja) Partial
-        private ObjectQuery<ArqueoValorCaja> _empty_arqueoValorCajaSet;
-        private ObjectQuery<ArqueoValorCaja> _arqueoValorCajaSet;
     #endregion
     
     #region ObjectQuery(AsuntoCliente) Partial
-        private ObjectQuery<AsuntoCliente> _empty_asuntoClienteSet;
-        private ObjectQuery<AsuntoCliente> _asuntoClienteSet;
     #endregion
     
     #region ObjectQuery(AsuntoClienteEvento) Partial
-        private ObjectQuery<AsuntoClienteEvento> _empty_asuntoClienteEventoSet;
-        private ObjectQuery<AsuntoClienteEvento> _asuntoClienteEventoSet;
     #endregion
     
     #region ObjectQuery(Banco) Partial
-        private ObjectQuery<Banco> _empty_bancoSet;
-        private ObjectQuery<Banco> _bancoSet;
     #endregion
     
     #region ObjectQuery(Banco) - All
-        private ObjectQuery<Banco> _All_bancoSet;
-        private ObjectQuery<Banco> _EmptyAll_bancoSet;
     #endregion
     
     #region ObjectQuery(Caja) Partial
-        private ObjectQuery<Caja> _empty_cajaSet;
-        private ObjectQuery<Caja> _cajaSet;
     #endregion
     
     #region ObjectQuery(Caja) - All
-        private ObjectQuery<Caja> _All_cajaSet;
-        private ObjectQuery<Caja> _EmptyAll_cajaSet;
     #endregion
     
     #region ObjectQuery(Calidad) Partial
-        private ObjectQuery<Calidad> _empty_calidadSet;
-        private ObjectQuery<Calidad> _calidadSet;
     #endregion
     
     #region ObjectQuery(Calidad) - All
-        private ObjectQuery<Calidad> _All_calidadSet;
-        private ObjectQuery<Calidad> _EmptyAll_calidadSet;
     #endregion
     
     #region ObjectQuery(CampanaPublicitaria) Partial
-        private ObjectQuery<CampanaPublicitaria> _empty_campanaPublicitariaSet;
-        private ObjectQuery<CampanaPublicitaria> _campanaPublicitariaSet;
     #endregion
     
     #region ObjectQuery(CampanaPublicitaria) - All
-        private ObjectQuery<CampanaPublicitaria> _All_campanaPublicitariaSet;
-        private ObjectQuery<CampanaPublicitaria> _EmptyAll_campanaPublicitariaSet;
     #endregion
     
     #region ObjectQuery(Carton) Partial
-        private ObjectQuery<Carton> _empty_cartonSet;
-        private ObjectQuery<Carton> _cartonSet;
     #endregion
     
     #region ObjectQuery(CartonSKU) Partial
-        private ObjectQuery<CartonSKU> _empty_cartonSKUSet;
-        private ObjectQuery<CartonSKU> _cartonSKUSet;
     #endregion
     
     #region ObjectQuery(CartonSKUUF) Partial
-        private ObjectQuery<CartonSKUUF> _empty_cartonSKUUFSet;
-        private ObjectQuery<CartonSKUUF> _cartonSKUUFSet;
     #endregion
     
     #region ObjectQuery(CategoriaClienteRetail) Partial
-        private ObjectQuery<CategoriaClienteRetail> _empty_categoriaClienteRetailSet;
-        private ObjectQuery<CategoriaClienteRetail> _categoriaClienteRetailSet;
     #endregion
     
     #region ObjectQuery(CategoriaClienteRetail) - All
-        private ObjectQuery<CategoriaClienteRetail> _All_categoriaClienteRetailSet;
-        private ObjectQuery<CategoriaClienteRetail> _EmptyAll_categoriaClienteRetailSet;
     #endregion
     
     #region ObjectQuery(CategoriaProducto) Partial
-        private ObjectQuery<CategoriaProducto> _empty_categoriaProductoSet;
-        private ObjectQuery<CategoriaProducto> _categoriaProductoSet;
     #endregion
     
     #region ObjectQuery(CategoriaProducto) - All
-        private ObjectQuery<CategoriaProducto> _All_categoriaProductoSet;
-        private ObjectQuery<CategoriaProducto> _EmptyAll_categoriaProductoSet;
     #endregion
     
     #region ObjectQuery(Cliente) Partial
-        private ObjectQuery<Cliente> _empty_clienteSet;
-        private ObjectQuery<Cliente> _clienteSet;
     #endregion
     
     #region ObjectQuery(Cliente) - All
-        private ObjectQuery<Cliente> _All_clienteSet;
-        private ObjectQuery<Cliente> _EmptyAll_clienteSet;
     #endregion
     
     #region ObjectQuery(ClienteSuspenciones) Partial
-        private ObjectQuery<ClienteSuspenciones> _empty_clienteSuspencionesSet;
-        private ObjectQuery<ClienteSuspenciones> _clienteSuspencionesSet;
     #endregion
     
     #region ObjectQuery(ClienteSuspenciones) - All
-        private ObjectQuery<ClienteSuspenciones> _All_clienteSuspencionesSet;
-        private ObjectQuery<ClienteSuspenciones> _EmptyAll_clienteSuspencionesSet;
     #endregion
     
     #region ObjectQuery(CodigoBarra) Partial
-        private ObjectQuery<CodigoBarra> _empty_codigoBarraSet;
-        private ObjectQuery<CodigoBarra> _codigoBarraSet;
     #endregion
     
     #region ObjectQuery(ConfiguracionCodBarras) Partial
-        private ObjectQuery<ConfiguracionCodBarras> _empty_configuracionCodBarrasSet;
-        private ObjectQuery<ConfiguracionCodBarras> _configuracionCodBarrasSet;
     #endregion
     
     #region ObjectQuery(ConfiguracionCodBarrasItem) Partial
-        private ObjectQuery<ConfiguracionCodBarrasItem> _empty_configuracionCodBarrasItemSet;
-        private ObjectQuery<ConfiguracionCodBarrasItem> _configuracionCodBarrasItemSet;
     #endregion
     
     #region ObjectQuery(ConversionUnidad) Partial
-        private ObjectQuery<ConversionUnidad> _empty_conversionUnidadSet;
-        private ObjectQuery<ConversionUnidad> _conversionUnidadSet;
     #endregion
     
     #region ObjectQuery(Costo) Partial
-        private ObjectQuery<Costo> _empty_costoSet;
-        private ObjectQuery<Costo> _costoSet;
     #endregion
     
     #region ObjectQuery(CreditoGenerado) Partial
-        private ObjectQuery<CreditoGenerado> _empty_creditoGeneradoSet;
         private ObjectQuery<CreditoGenerado> _creditoGeneradoSet;
     #endregion
     

@@ -1,5 +1,4 @@
 using System;
-using MileLio.Commons.Constants;
 using MileLio.Commons.Exceptions;
 
 namespace MileLio.Entities {

@@ -10,7 +10,6 @@ namespace MileLio.Entities {
     using MileLio.Commons;
     using MileLio.Commons.Interfaces;
     using System.Runtime.CompilerServices;
-    using MileLio.Commons.Models;
 
     /// <summary>
     /// Clase de transferencia de datos de entidades

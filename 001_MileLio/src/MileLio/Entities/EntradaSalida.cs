@@ -1,7 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using MileLio.Entities;
-using ErrorHandling;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using MileLio.CommisionsEngine;
-using MileLio.Common.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;

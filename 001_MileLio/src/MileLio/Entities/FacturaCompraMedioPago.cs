@@ -7,6 +7,7 @@ namespace MileLio.Entities
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Data;
+    using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
     using System.Runtime.Serialization;
     
     [KnownType(typeof(ChequeEmitido)), KnownType(typeof(FacturaCompra)), KnownType(typeof(FacturaMedioPago)), KnownType(typeof(Moneda)), KnownType(typeof(TarjetaCredito)), KnownType(typeof(TipoMedioPago))]

@@ -1156,7 +1156,6 @@ namespace MileLio.Entities
     using System;
     using Commons.Exceptions.Validation;
     using MileLio.Commons.Interfaces;
-    using MileLio.Commons.LocalizedText;
     using MileLio.Commons.Utils;
 
     public partial class FacturaLinea

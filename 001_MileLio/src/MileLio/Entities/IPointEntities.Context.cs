@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace MileLio.Entities
 {
-    public partial class IPointEntities : ObjectContext
+    public partial class MileLioEntities : ObjectContext
     {
         #region FallaMercaderiaSet 
         /// <summary>

@@ -4,7 +4,7 @@ namespace MileLio.Entities
         using System.Data.Objects.DataClasses;
         using System.Linq;
         
-        public partial class IPointEntities : ObjectContext
+        public partial class MileLioEntities : ObjectContext
         {
             #region Contextos extendidos
             /// <summary>

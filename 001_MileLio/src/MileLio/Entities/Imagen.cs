@@ -7,10 +7,7 @@ using System.Runtime.Serialization.Formatters;
 using System.Linq;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Enums;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Utils.STEntityShallowStructure;
-using MileLio.Commons.Utils.STEntityStructure;
 
 namespace MileLio.Entities
 {

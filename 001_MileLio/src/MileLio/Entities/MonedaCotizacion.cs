@@ -7,13 +7,8 @@ using System.Collections.Specialized;
 using System.Linq.Expressions;
 using System.Linq;
 using MileLio.Entities;
-using MileLio.Commons.Attributes.Log;
-using MileLio.Commons.Localization;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Commons.Attributes.ReflectionMap;
-using MileLio.Commons.Extensions;
-using MileLio.Commons.Utils.Comparer;
 
 
 namespace MileLio.Entities

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 using System.Runtime.Serialization;
 using System.ComponentModel;
 using MileLio.Commons.Exceptions.Validation;

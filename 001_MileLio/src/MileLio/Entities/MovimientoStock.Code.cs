@@ -4,7 +4,6 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Utils;
 using System.Data.Entity;
-using MileLio.Commons.Exceptions.DB;
 
 namespace MileLio.Entities
 {

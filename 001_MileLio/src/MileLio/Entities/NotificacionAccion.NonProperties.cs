@@ -5,7 +5,6 @@ using System.ServiceModel;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Commons.Exceptions.DB;
 using MileLio.Commons.Interfaces;
 using System.Data.SqlClient;
 

@@ -8,9 +8,7 @@ using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Windows;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Log;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Exceptions.DB;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Utils;
 

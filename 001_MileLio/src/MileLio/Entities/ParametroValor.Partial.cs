@@ -3,8 +3,6 @@ namespace MileLio.Entities
     using System;
     using System.Collections.Generic;
     using MileLio.Commons.Interfaces;
-    using MileLio.Commons.Validation;
-    using MileLio.Commons.Utils.Extensions;
     using MileLio.Commons.Utils;
 
     public partial class ParametroValor : ISTAuditableEntity 

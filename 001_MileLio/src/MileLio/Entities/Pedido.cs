@@ -1,5 +1,4 @@
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Commons.Extensions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using System;

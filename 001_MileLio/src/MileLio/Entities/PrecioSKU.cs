@@ -9,7 +9,6 @@ namespace MileLio.Entities
     using MileLio.Commons.Interfaces;
     using MileLio.Commons.Utils;
     using System.Linq.Expressions;
-    using MileLio.Commons.Exceptions.Database;
     using MileLio.Commons.Exceptions.Validation;
 
     /// <summary>

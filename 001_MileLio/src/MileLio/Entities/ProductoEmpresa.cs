@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Commons.Exceptions.Entities;
 using System.Linq.Expressions;
 using System.ComponentModel;
 using MileLio.Commons.Utils;

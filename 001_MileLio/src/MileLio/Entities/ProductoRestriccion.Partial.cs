@@ -394,7 +394,7 @@ namespace MileLio.Entities
         }
 
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Interfaces.ObjectChangeTracker ChangeTracker
+        public ObjectChangeTracker ChangeTracker
         {
             get
             {
@@ -419,14 +419,14 @@ namespace MileLio.Entities
             }
         }
 
-        private global::MileLio.Commons.Interfaces.ObjectChangeTracker _changeTracker;
+        private ObjectChangeTracker _changeTracker;
 
         /// <summary>
         ///     This method is called when the state of the ChangeTracker is changing.
         /// </summary>
         /// <param name="sender">The object that raised this event.</param>
         /// <param name="e">The event arguments.</param>
-        private void HandleObjectStateChanging(object sender, global::MileLio.Commons.Interfaces.ObjectStateChangingEventArgs e)
+        private void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
         {
             if (e.NewState == ObjectState.Deleted)
             {
@@ -439,7 +439,7 @@ namespace MileLio.Entities
         /// </summary>
         /// <param name="sender">The object that raised this event.</param>
         /// <param name="e">The event arguments.</param>
-        internal void HandleCascadeDelete(object sender, global::MileLio.Commons.Interfaces.ObjectStateChangingEventArgs e)
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
         {
             if (e.NewState == ObjectState.Deleted)
             {

@@ -558,13 +558,13 @@ namespace MileLio.Entities
         #region Navigation Properties
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.CodigoBarra> CodigosBarras
+        public TrackableCollection<MileLio.Entities.CodigoBarra> CodigosBarras
         {
             get
             {
                 if (_codigosBarras == null)
                 {
-                    _codigosBarras = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.CodigoBarra>();
+                    _codigosBarras = new TrackableCollection<MileLio.Entities.CodigoBarra>();
                     _codigosBarras.CollectionChanged += FixupCodigosBarras;
                 }
                 return _codigosBarras;
@@ -591,7 +591,7 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.CodigoBarra> _codigosBarras;
+        private TrackableCollection<MileLio.Entities.CodigoBarra> _codigosBarras;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public MileLio.Entities.DatosEmpresa DatosEmpresa
@@ -618,13 +618,13 @@ namespace MileLio.Entities
         private MileLio.Entities.DatosEmpresa _datosEmpresa;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Orden> Ordenes
+        public TrackableCollection<MileLio.Entities.Orden> Ordenes
         {
             get
             {
                 if (_ordenes == null)
                 {
-                    _ordenes = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Orden>();
+                    _ordenes = new TrackableCollection<MileLio.Entities.Orden>();
                     _ordenes.CollectionChanged += FixupOrdenes;
                 }
                 return _ordenes;
@@ -651,16 +651,16 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Orden> _ordenes;
+        private TrackableCollection<MileLio.Entities.Orden> _ordenes;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.OrdenEntregaParcial> EntregasParcialesOrden
+        public TrackableCollection<MileLio.Entities.OrdenEntregaParcial> EntregasParcialesOrden
         {
             get
             {
                 if (_entregasParcialesOrden == null)
                 {
-                    _entregasParcialesOrden = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.OrdenEntregaParcial>();
+                    _entregasParcialesOrden = new TrackableCollection<MileLio.Entities.OrdenEntregaParcial>();
                     _entregasParcialesOrden.CollectionChanged += FixupEntregasParcialesOrden;
                 }
                 return _entregasParcialesOrden;
@@ -687,16 +687,16 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.OrdenEntregaParcial> _entregasParcialesOrden;
+        private TrackableCollection<MileLio.Entities.OrdenEntregaParcial> _entregasParcialesOrden;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Pedido> Pedidos
+        public TrackableCollection<MileLio.Entities.Pedido> Pedidos
         {
             get
             {
                 if (_pedidos == null)
                 {
-                    _pedidos = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Pedido>();
+                    _pedidos = new TrackableCollection<MileLio.Entities.Pedido>();
                     _pedidos.CollectionChanged += FixupPedidos;
                 }
                 return _pedidos;
@@ -723,16 +723,16 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Pedido> _pedidos;
+        private TrackableCollection<MileLio.Entities.Pedido> _pedidos;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.PrecioProveedor> PreciosProveedoresSKUs
+        public TrackableCollection<MileLio.Entities.PrecioProveedor> PreciosProveedoresSKUs
         {
             get
             {
                 if (_preciosProveedoresSKUs == null)
                 {
-                    _preciosProveedoresSKUs = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.PrecioProveedor>();
+                    _preciosProveedoresSKUs = new TrackableCollection<MileLio.Entities.PrecioProveedor>();
                     _preciosProveedoresSKUs.CollectionChanged += FixupPreciosProveedoresSKUs;
                 }
                 return _preciosProveedoresSKUs;
@@ -759,16 +759,16 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.PrecioProveedor> _preciosProveedoresSKUs;
+        private TrackableCollection<MileLio.Entities.PrecioProveedor> _preciosProveedoresSKUs;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Remito> Remitos
+        public TrackableCollection<MileLio.Entities.Remito> Remitos
         {
             get
             {
                 if (_remitos == null)
                 {
-                    _remitos = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Remito>();
+                    _remitos = new TrackableCollection<MileLio.Entities.Remito>();
                     _remitos.CollectionChanged += FixupRemitos;
                 }
                 return _remitos;
@@ -795,16 +795,16 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Remito> _remitos;
+        private TrackableCollection<MileLio.Entities.Remito> _remitos;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Transporte> Transportes
+        public TrackableCollection<MileLio.Entities.Transporte> Transportes
         {
             get
             {
                 if (_transportes == null)
                 {
-                    _transportes = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Transporte>();
+                    _transportes = new TrackableCollection<MileLio.Entities.Transporte>();
                     _transportes.CollectionChanged += FixupTransportes;
                 }
                 return _transportes;
@@ -831,16 +831,16 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Transporte> _transportes;
+        private TrackableCollection<MileLio.Entities.Transporte> _transportes;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.UnidadFisica> UnidadesFisicas
+        public TrackableCollection<MileLio.Entities.UnidadFisica> UnidadesFisicas
         {
             get
             {
                 if (_unidadesFisicas == null)
                 {
-                    _unidadesFisicas = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.UnidadFisica>();
+                    _unidadesFisicas = new TrackableCollection<MileLio.Entities.UnidadFisica>();
                     _unidadesFisicas.CollectionChanged += FixupUnidadesFisicas;
                 }
                 return _unidadesFisicas;
@@ -867,16 +867,16 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.UnidadFisica> _unidadesFisicas;
+        private TrackableCollection<MileLio.Entities.UnidadFisica> _unidadesFisicas;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.ProductoEmpresa> ProductosEmpresa
+        public TrackableCollection<MileLio.Entities.ProductoEmpresa> ProductosEmpresa
         {
             get
             {
                 if (_productosEmpresa == null)
                 {
-                    _productosEmpresa = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.ProductoEmpresa>();
+                    _productosEmpresa = new TrackableCollection<MileLio.Entities.ProductoEmpresa>();
                     _productosEmpresa.CollectionChanged += FixupProductosEmpresa;
                 }
                 return _productosEmpresa;
@@ -903,16 +903,16 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.ProductoEmpresa> _productosEmpresa;
+        private TrackableCollection<MileLio.Entities.ProductoEmpresa> _productosEmpresa;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.ChequeEmitido> ChequesEmitidos
+        public TrackableCollection<MileLio.Entities.ChequeEmitido> ChequesEmitidos
         {
             get
             {
                 if (_chequesEmitidos == null)
                 {
-                    _chequesEmitidos = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.ChequeEmitido>();
+                    _chequesEmitidos = new TrackableCollection<MileLio.Entities.ChequeEmitido>();
                     _chequesEmitidos.CollectionChanged += FixupChequesEmitidos;
                 }
                 return _chequesEmitidos;
@@ -939,16 +939,16 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.ChequeEmitido> _chequesEmitidos;
+        private TrackableCollection<MileLio.Entities.ChequeEmitido> _chequesEmitidos;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.FacturaCompra> FacturasCompra
+        public TrackableCollection<MileLio.Entities.FacturaCompra> FacturasCompra
         {
             get
             {
                 if (_facturasCompra == null)
                 {
-                    _facturasCompra = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.FacturaCompra>();
+                    _facturasCompra = new TrackableCollection<MileLio.Entities.FacturaCompra>();
                     _facturasCompra.CollectionChanged += FixupFacturasCompra;
                 }
                 return _facturasCompra;
@@ -975,16 +975,16 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.FacturaCompra> _facturasCompra;
+        private TrackableCollection<MileLio.Entities.FacturaCompra> _facturasCompra;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Recibo> RECIBO
+        public TrackableCollection<MileLio.Entities.Recibo> RECIBO
         {
             get
             {
                 if (_rECIBO == null)
                 {
-                    _rECIBO = new global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Recibo>();
+                    _rECIBO = new TrackableCollection<MileLio.Entities.Recibo>();
                     _rECIBO.CollectionChanged += FixupRECIBO;
                 }
                 return _rECIBO;
@@ -1011,7 +1011,7 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.TrackableCollection<MileLio.Entities.Recibo> _rECIBO;
+        private TrackableCollection<MileLio.Entities.Recibo> _rECIBO;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public MileLio.Entities.Empresa Empresa
@@ -1065,13 +1065,13 @@ namespace MileLio.Entities
         private event global::System.ComponentModel.PropertyChangedEventHandler _propertyChanged;
 
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::MileLio.Commons.Utils.ObjectChangeTracker ChangeTracker
+        public ObjectChangeTracker ChangeTracker
         {
             get
             {
                 if (_changeTracker == null)
                 {
-                    _changeTracker = new global::MileLio.Commons.Utils.ObjectChangeTracker();
+                    _changeTracker = new ObjectChangeTracker();
                     _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
                 }
                 return _changeTracker;
@@ -1089,9 +1089,9 @@ namespace MileLio.Entities
                 }
             }
         }
-        private global::MileLio.Commons.Utils.ObjectChangeTracker _changeTracker;
+        private ObjectChangeTracker _changeTracker;
 
-        private void HandleObjectStateChanging(object sender, global::MileLio.Commons.Utils.ObjectStateChangingEventArgs e)
+        private void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
         {
             if (e.NewState == ObjectState.Deleted)
             {
@@ -1099,7 +1099,7 @@ namespace MileLio.Entities
             }
         }
 
-        internal void HandleCascadeDelete(object sender, global::MileLio.Commons.Utils.ObjectStateChangingEventArgs e)
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
         {
             if (e.NewState == ObjectState.Deleted)
             {

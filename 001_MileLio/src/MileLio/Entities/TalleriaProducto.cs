@@ -10,7 +10,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
 using System.Runtime.Serialization;
-using MileLio.Commons.Extensions;
 using System.ComponentModel;
 
 namespace MileLio.Entities {

@@ -8,7 +8,6 @@ using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Utils;
 using System.Linq.Expressions;
 using MileLio.Commons.Properties;
-using MileLio.Entities.Helpers;
 namespace MileLio.Entities
 {
     #region Object got from reverse engineering

@@ -3,7 +3,6 @@ namespace MileLio.Entities
     using System;
     using MileLio.Commons.Interfaces;
     using System.ComponentModel;
-    using System.Data.Entity.Spatial;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
     

@@ -15,7 +15,6 @@ namespace MileLio.Entities
     using MileLio.Commons.Exceptions.Validation;
     using MileLio.Commons.Exceptions;
     using System.Linq.Expressions;
-    using MileLio.Entities.Validations;
 
     [DataContract(IsReference=true)]
     [KnownType(typeof(Documento))]

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Validations;
 using System.Data.Objects;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;

@@ -17,7 +17,6 @@ namespace MileLio.Entities
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using MileLio.Commons.Exceptions.Validation;
-    using MileLio.Entities.Extensions;
     using static MileLio.Commons.Utils.StringUtils;
     using System.ComponentModel.DataAnnotations.Schema;
     /// <summary>

@@ -8,7 +8,6 @@ using System.Data.Objects.DataClasses;
 using System.Linq;
 using System.Runtime.Serialization;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Exceptions.General;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Properties;

@@ -9,7 +9,6 @@ namespace MileLio.Entities
 	using MileLio.Commons.Interfaces;
 	using MileLio.Commons.Exceptions.Validation;
 	using MileLio.Commons.Utils;
-	using MileLio.Entities.Filtros;
 	
 	/// <summary>
 	/// Self-tracking entity for one fingerprint template of a user. Each assignment below records

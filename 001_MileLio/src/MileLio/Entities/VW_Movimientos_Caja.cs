@@ -2,7 +2,6 @@
 namespace MileLio.Entities
 {
     using System;
-    using System.Data.Entity.Infrastructure;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
     using MileLio.Commons.Interfaces;

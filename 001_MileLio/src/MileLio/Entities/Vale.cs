@@ -12,7 +12,6 @@ using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Commons.Exceptions.Data;
 using MileLio.Commons.Properties;
 using System.Linq.Expressions;
 

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+using MileLio.Commons.Interfaces;
+using MileLio.Commons.Utils;
+
+namespace MileLio.Entities
+{
+    /// <summary>
+    /// Entidad self-tracking de EncuestaPreguntaSet; columnas según las vistas de mapeo.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public partial class EncuestaPregunta : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
+    {
+        long _iDEncPregunta;
+        string _pregunta;
+        long _iDTipoPregunta;
+        long _iDEncuesta;
+        long _usrCreacion;
+        long? _usrModificacion;
+        DateTime? _fechaModificacion;
+        byte[] _rowVersion;
+        DateTime _fechaCreacion;
+
+        public long ID { get { return _iDEncPregunta; } }
+        public static string StaticIDPropertyName { get { return "IDEncPregunta"; } }
+        public string IDPropertyName { get { return "IDEncPregunta"; } }
+        public static bool StaticHasOnePropertyID { get { return true; } }
+        public bool HasOnePropertyID { get { return true; } }
+
+        #region Primitive Properties
+        [DataMember] public long IDEncPregunta { get { return _iDEncPregunta; } set { if (_iDEncPregunta != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDEncPregunta' is part of the object's key and cannot be changed."); _iDEncPregunta = value; OnPropertyChanged("IDEncPregunta"); } } }
+        [DataMember] public string Pregunta { get { return _pregunta; } set { if (_pregunta != value) { ChangeTracker.RecordOriginalValue("Pregunta", _pregunta); _pregunta = value; OnPropertyChanged("Pregunta"); } } }
+        [DataMember] public long IDTipoPregunta { get { return _iDTipoPregunta; } set { if (_iDTipoPregunta != value) { ChangeTracker.RecordOriginalValue("IDTipoPregunta", _iDTipoPregunta); _iDTipoPregunta = value; OnPropertyChanged("IDTipoPregunta"); } } }
+        [DataMember] public long IDEncuesta { get { return _iDEncuesta; } set { if (_iDEncuesta != value) { ChangeTracker.RecordOriginalValue("IDEncuesta", _iDEncuesta); _iDEncuesta = value; OnPropertyChanged("IDEncuesta"); } } }
+        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
+        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
+        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
+        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
+        #endregion
+
+        #region ChangeTracking
+        protected virtual void OnPropertyChanged(String propertyName)
+        {
+            if (ChangeTracker.State != ObjectState.Added && ChangeTracker.State != ObjectState.Deleted) ChangeTracker.State = ObjectState.Modified;
+            if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        protected virtual void OnNavigationPropertyChanged(String propertyName)
+        {
+            if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler _propertyChanged;
+        ObjectChangeTracker _changeTracker;
+
+        [DataMember]
+        public ObjectChangeTracker ChangeTracker
+        {
+            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
+            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+        }
+
+        void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted) ClearNavigationProperties();
+        }
+
+        protected bool IsDeserializing { get; private set; }
+        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
+        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        protected virtual void ClearNavigationProperties()
+        {
+        }
+        #endregion
+
+        public override int GetHashCode()
+        {
+            if (ID > 0) return (int)ID;
+            else return base.GetHashCode();
+        }
+
+        public override bool Equals(object o)
+        {
+            return this.IsEntityEqual(o);
+        }
+
+        public virtual List<UniqueConstraint> GetUniqueKeyProperties()
+        {
+            return new List<UniqueConstraint>();
+        }
+
+        public virtual void Validate()
+        {
+        }
+    }
+}
