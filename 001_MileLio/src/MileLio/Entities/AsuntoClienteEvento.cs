@@ -680,5 +680,9 @@ namespace MileLio.Entities
         }
         
         #endregion
+
+        public System.Collections.Generic.List<MileLio.Commons.Utils.UniqueConstraint> GetUniqueKeyProperties() { return new System.Collections.Generic.List<MileLio.Commons.Utils.UniqueConstraint>(); }
+
+        public void Validate() { }
     }
 }

@@ -3,7 +3,6 @@ namespace MileLio.Entities
     using System;
     using System.Linq;
     using System.Collections.Generic;
-    using CommisionsEngine.Interface;
     using MileLio.Commons.Interfaces;
     using MileLio.Commons.Exceptions.Validation;
     using MileLio.Commons.Utils;

@@ -20,7 +20,7 @@ namespace MileLio.Entities
     [DataContract(IsReference=true)]
     [KnownType(typeof(Caja))]
     [KnownType(typeof(Moneda))]
-    public class CajaFondoFijo: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class CajaFondoFijo: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     

@@ -32,6 +32,8 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        Remito _remito;
+        TrackableCollection<MovimientoStock> _movimientosStock;
 
         public long ID { get { return _iDCarton; } }
         public static string StaticIDPropertyName { get { return "IDCarton"; } }
@@ -59,6 +61,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Remito Remito { get { return _remito; } set { if (!ReferenceEquals(_remito, value)) { ChangeTracker.RecordOriginalValue("Remito", _remito); _remito = value; IDRemito = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Remito"); } } }
+        [DataMember] public TrackableCollection<MovimientoStock> MovimientosStock { get { if (_movimientosStock == null) { _movimientosStock = new TrackableCollection<MovimientoStock>(); _movimientosStock.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Carton = this); } return _movimientosStock; } set { if (!ReferenceEquals(_movimientosStock, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _movimientosStock = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Carton = this); OnNavigationPropertyChanged("MovimientosStock"); } } }
         #endregion
 
         #region ChangeTracking
@@ -95,6 +102,21 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Remito = null;
+            MovimientosStock.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

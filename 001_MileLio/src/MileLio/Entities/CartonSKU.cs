@@ -21,6 +21,7 @@ namespace MileLio.Entities
         long? _usrModificacion;
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
+        SKUEmpresa _sKUEmpresa;
 
         public long ID { get { return _iDCarton; } }
         public static string StaticIDPropertyName { get { return "IDCarton"; } }
@@ -37,6 +38,10 @@ namespace MileLio.Entities
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
         [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         #endregion
 
         #region ChangeTracking
@@ -67,12 +72,18 @@ namespace MileLio.Entities
             if (e.NewState == ObjectState.Deleted) ClearNavigationProperties();
         }
 
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted) this.MarkAsDeleted();
+        }
+
         protected bool IsDeserializing { get; private set; }
         [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
         [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
 
         protected virtual void ClearNavigationProperties()
         {
+            SKUEmpresa = null;
         }
         #endregion
 

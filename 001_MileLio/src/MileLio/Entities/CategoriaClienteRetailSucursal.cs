@@ -33,6 +33,8 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        CategoriaClienteRetail _categoriaClienteRetail;
+        Sucursal _sucursal;
 
         public long ID { get { return _iDCategoriaClienteRetailSucursal; } }
         public static string StaticIDPropertyName { get { return "IDCategoriaClienteRetailSucursal"; } }
@@ -61,6 +63,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public CategoriaClienteRetail CategoriaClienteRetail { get { return _categoriaClienteRetail; } set { if (!ReferenceEquals(_categoriaClienteRetail, value)) { ChangeTracker.RecordOriginalValue("CategoriaClienteRetail", _categoriaClienteRetail); _categoriaClienteRetail = value; if (value != null) IDCategoriaClienteRetail = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("CategoriaClienteRetail"); } } }
+        [DataMember] public Sucursal Sucursal { get { return _sucursal; } set { if (!ReferenceEquals(_sucursal, value)) { ChangeTracker.RecordOriginalValue("Sucursal", _sucursal); _sucursal = value; if (value != null) IDSucursal = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Sucursal"); } } }
         #endregion
 
         #region ChangeTracking
@@ -97,6 +104,8 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            CategoriaClienteRetail = null;
+            Sucursal = null;
         }
         #endregion
 

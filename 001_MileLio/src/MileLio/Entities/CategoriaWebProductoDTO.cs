@@ -55,5 +55,7 @@ namespace MileLio.Entities
         }
 
         #endregion
+
+    public int CompareTo(object obj) { return ID.CompareTo(((EntitySelectionData)obj).ID); }
   }
 }

@@ -54,5 +54,7 @@ namespace MileLio.Entities
 
 
     #endregion
+
+    public int CompareTo(object obj) { return ID.CompareTo(((EntitySelectionData)obj).ID); }
   }
 }

@@ -38,6 +38,9 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         long? _iDBanco;
+        Banco _banco;
+        Proveedor _proveedor;
+        TrackableCollection<FacturaCompraMedioPago> _facturaCompraMPUtilizado;
 
         public long ID { get { return _iDChequeEmitido; } }
         public static string StaticIDPropertyName { get { return "IDChequeEmitido"; } }
@@ -71,6 +74,12 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public long? IDBanco { get { return _iDBanco; } set { if (_iDBanco != value) { ChangeTracker.RecordOriginalValue("IDBanco", _iDBanco); _iDBanco = value; OnPropertyChanged("IDBanco"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Banco Banco { get { return _banco; } set { if (!ReferenceEquals(_banco, value)) { ChangeTracker.RecordOriginalValue("Banco", _banco); _banco = value; IDBanco = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Banco"); } } }
+        [DataMember] public Proveedor Proveedor { get { return _proveedor; } set { if (!ReferenceEquals(_proveedor, value)) { ChangeTracker.RecordOriginalValue("Proveedor", _proveedor); _proveedor = value; IDProveedor = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Proveedor"); } } }
+        [DataMember] public TrackableCollection<FacturaCompraMedioPago> FacturaCompraMPUtilizado { get { if (_facturaCompraMPUtilizado == null) { _facturaCompraMPUtilizado = new TrackableCollection<FacturaCompraMedioPago>(); _facturaCompraMPUtilizado.CollectionChanged += (s, e) => FixupCollection("FacturaCompraMPUtilizado", e, x => ((FacturaCompraMedioPago)x).ChequeEmitido = this); } return _facturaCompraMPUtilizado; } set { if (!ReferenceEquals(_facturaCompraMPUtilizado, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _facturaCompraMPUtilizado = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("FacturaCompraMPUtilizado", e, x => ((FacturaCompraMedioPago)x).ChequeEmitido = this); OnNavigationPropertyChanged("FacturaCompraMPUtilizado"); } } }
         #endregion
 
         #region ChangeTracking
@@ -107,6 +116,22 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Banco = null;
+            Proveedor = null;
+            FacturaCompraMPUtilizado.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

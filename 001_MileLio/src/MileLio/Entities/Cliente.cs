@@ -41,7 +41,7 @@ namespace MileLio.Entities
     [KnownType(typeof(SaldosCalculado))]
     [KnownType(typeof(MovimientoFidelizacion))]
 // FIN_ZONA_PROTEGIDA
-    public class Cliente : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class Cliente : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
         /// <summary>

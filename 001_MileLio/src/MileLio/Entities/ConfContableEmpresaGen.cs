@@ -21,7 +21,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Empresa))]
     [KnownType(typeof(Moneda))]
     [DataContract(IsReference = true)]
-    public class ConfContableEmpresaGen: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public class ConfContableEmpresaGen: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity, ISTEntity
     {
 
     #region Primitive Properties

@@ -28,6 +28,8 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         string _ignorarCodCalidadInicial;
+        Empresa _empresa;
+        UnidadGestion _unidadGestion;
 
         public long ID { get { return _iDConfigCodBarras; } }
         public static string StaticIDPropertyName { get { return "IDConfigCodBarras"; } }
@@ -51,6 +53,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public string IgnorarCodCalidadInicial { get { return _ignorarCodCalidadInicial; } set { if (_ignorarCodCalidadInicial != value) { ChangeTracker.RecordOriginalValue("IgnorarCodCalidadInicial", _ignorarCodCalidadInicial); _ignorarCodCalidadInicial = value; OnPropertyChanged("IgnorarCodCalidadInicial"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
+        [DataMember] public UnidadGestion UnidadGestion { get { return _unidadGestion; } set { if (!ReferenceEquals(_unidadGestion, value)) { ChangeTracker.RecordOriginalValue("UnidadGestion", _unidadGestion); _unidadGestion = value; if (value != null) IDUnidadGestion = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UnidadGestion"); } } }
         #endregion
 
         #region ChangeTracking
@@ -87,6 +94,8 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Empresa = null;
+            UnidadGestion = null;
         }
         #endregion
 

@@ -33,6 +33,7 @@ namespace MileLio.Entities
         string _caracterRelleno;
         int _tTipoRelleno;
         int _digitosDesde;
+        CategoriaProducto _categoria;
 
         public long ID { get { return _iDConfigCodBarrasItem; } }
         public static string StaticIDPropertyName { get { return "IDConfigCodBarrasItem"; } }
@@ -61,6 +62,10 @@ namespace MileLio.Entities
         [DataMember] public string CaracterRelleno { get { return _caracterRelleno; } set { if (_caracterRelleno != value) { ChangeTracker.RecordOriginalValue("CaracterRelleno", _caracterRelleno); _caracterRelleno = value; OnPropertyChanged("CaracterRelleno"); } } }
         [DataMember] public int tTipoRelleno { get { return _tTipoRelleno; } set { if (_tTipoRelleno != value) { ChangeTracker.RecordOriginalValue("tTipoRelleno", _tTipoRelleno); _tTipoRelleno = value; OnPropertyChanged("tTipoRelleno"); } } }
         [DataMember] public int DigitosDesde { get { return _digitosDesde; } set { if (_digitosDesde != value) { ChangeTracker.RecordOriginalValue("DigitosDesde", _digitosDesde); _digitosDesde = value; OnPropertyChanged("DigitosDesde"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public CategoriaProducto Categoria { get { return _categoria; } set { if (!ReferenceEquals(_categoria, value)) { ChangeTracker.RecordOriginalValue("Categoria", _categoria); _categoria = value; if (value != null) IDCategoriaProducto = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Categoria"); } } }
         #endregion
 
         #region ChangeTracking
@@ -97,6 +102,7 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Categoria = null;
         }
         #endregion
 

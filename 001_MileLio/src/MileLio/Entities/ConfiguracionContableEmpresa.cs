@@ -26,6 +26,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         string _nombreAuxiliarSucursales;
+        Empresa _empresa;
 
         public long ID { get { return _iDEmpresa; } }
         public static string StaticIDPropertyName { get { return "IDEmpresa"; } }
@@ -47,6 +48,10 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public string NombreAuxiliarSucursales { get { return _nombreAuxiliarSucursales; } set { if (_nombreAuxiliarSucursales != value) { ChangeTracker.RecordOriginalValue("NombreAuxiliarSucursales", _nombreAuxiliarSucursales); _nombreAuxiliarSucursales = value; OnPropertyChanged("NombreAuxiliarSucursales"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
         #endregion
 
         #region ChangeTracking
@@ -77,12 +82,18 @@ namespace MileLio.Entities
             if (e.NewState == ObjectState.Deleted) ClearNavigationProperties();
         }
 
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted) this.MarkAsDeleted();
+        }
+
         protected bool IsDeserializing { get; private set; }
         [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
         [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
 
         protected virtual void ClearNavigationProperties()
         {
+            Empresa = null;
         }
         #endregion
 

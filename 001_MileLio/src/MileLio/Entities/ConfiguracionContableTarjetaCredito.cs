@@ -29,6 +29,9 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        CuentaContable _cuentaContable;
+        Empresa _empresa;
+        Moneda _moneda;
 
         public long ID { get { return _iDConfiguracionContableTarjetaCredito; } }
         public static string StaticIDPropertyName { get { return "IDConfiguracionContableTarjetaCredito"; } }
@@ -53,6 +56,12 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public CuentaContable CuentaContable { get { return _cuentaContable; } set { if (!ReferenceEquals(_cuentaContable, value)) { ChangeTracker.RecordOriginalValue("CuentaContable", _cuentaContable); _cuentaContable = value; if (value != null) IDCuentaContable = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("CuentaContable"); } } }
+        [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
+        [DataMember] public Moneda Moneda { get { return _moneda; } set { if (!ReferenceEquals(_moneda, value)) { ChangeTracker.RecordOriginalValue("Moneda", _moneda); _moneda = value; if (value != null) IDMoneda = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Moneda"); } } }
         #endregion
 
         #region ChangeTracking
@@ -89,6 +98,9 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            CuentaContable = null;
+            Empresa = null;
+            Moneda = null;
         }
         #endregion
 

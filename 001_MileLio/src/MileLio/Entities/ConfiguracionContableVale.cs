@@ -31,6 +31,12 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         long _iDCuentaDescuentos;
+        CuentaContable _cuentaCobro;
+        CuentaContable _cuentaEmision;
+        CuentaContable _cuentaDescuentos;
+        Empresa _empresa;
+        Moneda _moneda;
+        TipoDocumento _tipoDocumento;
 
         public long ID { get { return _iDConfiguracionContableVale; } }
         public static string StaticIDPropertyName { get { return "IDConfiguracionContableVale"; } }
@@ -57,6 +63,15 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public long IDCuentaDescuentos { get { return _iDCuentaDescuentos; } set { if (_iDCuentaDescuentos != value) { ChangeTracker.RecordOriginalValue("IDCuentaDescuentos", _iDCuentaDescuentos); _iDCuentaDescuentos = value; OnPropertyChanged("IDCuentaDescuentos"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public CuentaContable CuentaCobro { get { return _cuentaCobro; } set { if (!ReferenceEquals(_cuentaCobro, value)) { ChangeTracker.RecordOriginalValue("CuentaCobro", _cuentaCobro); _cuentaCobro = value; if (value != null) IDCuentaCobro = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("CuentaCobro"); } } }
+        [DataMember] public CuentaContable CuentaEmision { get { return _cuentaEmision; } set { if (!ReferenceEquals(_cuentaEmision, value)) { ChangeTracker.RecordOriginalValue("CuentaEmision", _cuentaEmision); _cuentaEmision = value; if (value != null) IDCuentaEmision = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("CuentaEmision"); } } }
+        [DataMember] public CuentaContable CuentaDescuentos { get { return _cuentaDescuentos; } set { if (!ReferenceEquals(_cuentaDescuentos, value)) { ChangeTracker.RecordOriginalValue("CuentaDescuentos", _cuentaDescuentos); _cuentaDescuentos = value; if (value != null) IDCuentaDescuentos = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("CuentaDescuentos"); } } }
+        [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
+        [DataMember] public Moneda Moneda { get { return _moneda; } set { if (!ReferenceEquals(_moneda, value)) { ChangeTracker.RecordOriginalValue("Moneda", _moneda); _moneda = value; if (value != null) IDMoneda = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Moneda"); } } }
+        [DataMember] public TipoDocumento TipoDocumento { get { return _tipoDocumento; } set { if (!ReferenceEquals(_tipoDocumento, value)) { ChangeTracker.RecordOriginalValue("TipoDocumento", _tipoDocumento); _tipoDocumento = value; if (value != null) IDTipoDocumento = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TipoDocumento"); } } }
         #endregion
 
         #region ChangeTracking
@@ -93,6 +108,12 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            CuentaCobro = null;
+            CuentaEmision = null;
+            CuentaDescuentos = null;
+            Empresa = null;
+            Moneda = null;
+            TipoDocumento = null;
         }
         #endregion
 

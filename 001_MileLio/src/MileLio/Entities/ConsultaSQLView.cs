@@ -11,7 +11,7 @@ namespace MileLio.Entities
 {   
     [DataContract(IsReference = true)]
     [KnownType(typeof(ConsultaSQL))]
-    public class ConsultaSQLView : IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity
+    public class ConsultaSQLView : IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
 

@@ -33,6 +33,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        ClienteRetail _clienteRetail;
 
         public long ID { get { return _iDCreditoGenerado; } }
         public static string StaticIDPropertyName { get { return "IDCreditoGenerado"; } }
@@ -61,6 +62,10 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public ClienteRetail ClienteRetail { get { return _clienteRetail; } set { if (!ReferenceEquals(_clienteRetail, value)) { ChangeTracker.RecordOriginalValue("ClienteRetail", _clienteRetail); _clienteRetail = value; if (value != null) IDClienteRetail = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ClienteRetail"); } } }
         #endregion
 
         #region ChangeTracking
@@ -97,6 +102,7 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            ClienteRetail = null;
         }
         #endregion
 

@@ -29,6 +29,7 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        SKUEmpresa _sKUEmpresa;
 
         public long ID { get { return _iDCuotaVendedorMayorista; } }
         public static string StaticIDPropertyName { get { return "IDCuotaVendedorMayorista"; } }
@@ -53,6 +54,10 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         #endregion
 
         #region ChangeTracking
@@ -89,6 +94,7 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            SKUEmpresa = null;
         }
         #endregion
 

@@ -26,6 +26,10 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        DatosEmpresaContacto _contacto;
+        TrackableCollection<ClienteMayorista> _clientesMayoristas;
+        TrackableCollection<Proveedor> _proveedores;
+        TrackableCollection<DatosEmpresaDireccion> _direcciones;
 
         public long ID { get { return _iDDatosEmpresa; } }
         public static string StaticIDPropertyName { get { return "IDDatosEmpresa"; } }
@@ -47,6 +51,13 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public DatosEmpresaContacto Contacto { get { return _contacto; } set { if (!ReferenceEquals(_contacto, value)) { ChangeTracker.RecordOriginalValue("Contacto", _contacto); _contacto = value; if (value != null) IDContacto = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Contacto"); } } }
+        [DataMember] public TrackableCollection<ClienteMayorista> ClientesMayoristas { get { if (_clientesMayoristas == null) { _clientesMayoristas = new TrackableCollection<ClienteMayorista>(); _clientesMayoristas.CollectionChanged += (s, e) => FixupCollection("ClientesMayoristas", e, x => ((ClienteMayorista)x).DatosEmpresa = this); } return _clientesMayoristas; } set { if (!ReferenceEquals(_clientesMayoristas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _clientesMayoristas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ClientesMayoristas", e, x => ((ClienteMayorista)x).DatosEmpresa = this); OnNavigationPropertyChanged("ClientesMayoristas"); } } }
+        [DataMember] public TrackableCollection<Proveedor> Proveedores { get { if (_proveedores == null) { _proveedores = new TrackableCollection<Proveedor>(); _proveedores.CollectionChanged += (s, e) => FixupCollection("Proveedores", e, x => ((Proveedor)x).DatosEmpresa = this); } return _proveedores; } set { if (!ReferenceEquals(_proveedores, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _proveedores = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Proveedores", e, x => ((Proveedor)x).DatosEmpresa = this); OnNavigationPropertyChanged("Proveedores"); } } }
+        [DataMember] public TrackableCollection<DatosEmpresaDireccion> Direcciones { get { if (_direcciones == null) { _direcciones = new TrackableCollection<DatosEmpresaDireccion>(); _direcciones.CollectionChanged += (s, e) => FixupCollection("Direcciones", e, x => ((DatosEmpresaDireccion)x).DatosEmpresa = this); } return _direcciones; } set { if (!ReferenceEquals(_direcciones, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _direcciones = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Direcciones", e, x => ((DatosEmpresaDireccion)x).DatosEmpresa = this); OnNavigationPropertyChanged("Direcciones"); } } }
         #endregion
 
         #region ChangeTracking
@@ -83,6 +94,23 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Contacto = null;
+            ClientesMayoristas.Clear();
+            Proveedores.Clear();
+            Direcciones.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -28,6 +28,8 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        Direccion _direccion;
+        DatosEmpresa _datosEmpresa;
 
         public long ID { get { return _iDDireccion; } }
         public static string StaticIDPropertyName { get { return "IDDireccion"; } }
@@ -52,6 +54,17 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public Direccion Direccion { get { return _direccion; } set { if (!ReferenceEquals(_direccion, value)) { ChangeTracker.RecordOriginalValue("Direccion", _direccion); _direccion = value; if (value != null) IDDireccion = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Direccion"); } } }
+        [DataMember] public DatosEmpresa DatosEmpresa { get { return _datosEmpresa; } set { if (!ReferenceEquals(_datosEmpresa, value)) { ChangeTracker.RecordOriginalValue("DatosEmpresa", _datosEmpresa); _datosEmpresa = value; if (value != null) IDDatosEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("DatosEmpresa"); } } }
+        #endregion
+
+        public TipoDireccion TipoDireccion
+        {
+            get { return (TipoDireccion)tTipo; }
+            set { tTipo = (int)value; }
+        }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -87,6 +100,8 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Direccion = null;
+            DatosEmpresa = null;
         }
         #endregion
 

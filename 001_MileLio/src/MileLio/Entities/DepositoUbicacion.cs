@@ -31,6 +31,10 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        Deposito _deposito;
+        TrackableCollection<Deposito> _depositosUbicacionDefaults;
+        TrackableCollection<MovimientoStock> _movimientosStock;
+        TrackableCollection<OrdenEntregaParcial> _ordenesEntregaParcialIngreso;
 
         public long ID { get { return _iDDepositoUbicacion; } }
         public static string StaticIDPropertyName { get { return "IDDepositoUbicacion"; } }
@@ -57,6 +61,13 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Deposito Deposito { get { return _deposito; } set { if (!ReferenceEquals(_deposito, value)) { ChangeTracker.RecordOriginalValue("Deposito", _deposito); _deposito = value; if (value != null) IDDeposito = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Deposito"); } } }
+        [DataMember] public TrackableCollection<Deposito> DepositosUbicacionDefaults { get { if (_depositosUbicacionDefaults == null) { _depositosUbicacionDefaults = new TrackableCollection<Deposito>(); _depositosUbicacionDefaults.CollectionChanged += (s, e) => FixupCollection("DepositosUbicacionDefaults", e, x => ((Deposito)x).UbicacionDefault = this); } return _depositosUbicacionDefaults; } set { if (!ReferenceEquals(_depositosUbicacionDefaults, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _depositosUbicacionDefaults = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("DepositosUbicacionDefaults", e, x => ((Deposito)x).UbicacionDefault = this); OnNavigationPropertyChanged("DepositosUbicacionDefaults"); } } }
+        [DataMember] public TrackableCollection<MovimientoStock> MovimientosStock { get { if (_movimientosStock == null) { _movimientosStock = new TrackableCollection<MovimientoStock>(); _movimientosStock.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Ubicacion = this); } return _movimientosStock; } set { if (!ReferenceEquals(_movimientosStock, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _movimientosStock = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Ubicacion = this); OnNavigationPropertyChanged("MovimientosStock"); } } }
+        [DataMember] public TrackableCollection<OrdenEntregaParcial> OrdenesEntregaParcialIngreso { get { if (_ordenesEntregaParcialIngreso == null) { _ordenesEntregaParcialIngreso = new TrackableCollection<OrdenEntregaParcial>(); _ordenesEntregaParcialIngreso.CollectionChanged += (s, e) => FixupCollection("OrdenesEntregaParcialIngreso", e, x => ((OrdenEntregaParcial)x).DepositoUbicacionIngreso = this); } return _ordenesEntregaParcialIngreso; } set { if (!ReferenceEquals(_ordenesEntregaParcialIngreso, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _ordenesEntregaParcialIngreso = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("OrdenesEntregaParcialIngreso", e, x => ((OrdenEntregaParcial)x).DepositoUbicacionIngreso = this); OnNavigationPropertyChanged("OrdenesEntregaParcialIngreso"); } } }
         #endregion
 
         #region ChangeTracking
@@ -87,12 +98,34 @@ namespace MileLio.Entities
             if (e.NewState == ObjectState.Deleted) ClearNavigationProperties();
         }
 
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted) this.MarkAsDeleted();
+        }
+
         protected bool IsDeserializing { get; private set; }
         [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
         [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
 
         protected virtual void ClearNavigationProperties()
         {
+            Deposito = null;
+            DepositosUbicacionDefaults.Clear();
+            MovimientosStock.Clear();
+            OrdenesEntregaParcialIngreso.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -34,6 +34,15 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        TrackableCollection<ClienteRetail> _clientesRetail;
+        TrackableCollection<Deposito> _depositos;
+        TrackableCollection<Empresa> _empresas;
+        TrackableCollection<EnvioVenta> _enviosVentasFacturacion;
+        TrackableCollection<EnvioVenta> _enviosVentas;
+        TrackableCollection<Pedido> _pedidos;
+        TrackableCollection<Remito> _remitoes;
+        TrackableCollection<Sucursal> _sucursals;
+        TrackableCollection<DatosEmpresaDireccion> _datosEmpresasDirecciones;
 
         public long ID { get { return _iDDireccion; } }
         public static string StaticIDPropertyName { get { return "IDDireccion"; } }
@@ -64,6 +73,23 @@ namespace MileLio.Entities
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public TrackableCollection<ClienteRetail> ClientesRetail { get { if (_clientesRetail == null) { _clientesRetail = new TrackableCollection<ClienteRetail>(); _clientesRetail.CollectionChanged += (s, e) => FixupCollection("ClientesRetail", e, x => ((ClienteRetail)x).Direcciones = this); } return _clientesRetail; } set { if (!ReferenceEquals(_clientesRetail, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _clientesRetail = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ClientesRetail", e, x => ((ClienteRetail)x).Direcciones = this); OnNavigationPropertyChanged("ClientesRetail"); } } }
+        [DataMember] public TrackableCollection<Deposito> Depositos { get { if (_depositos == null) { _depositos = new TrackableCollection<Deposito>(); _depositos.CollectionChanged += (s, e) => FixupCollection("Depositos", e, x => ((Deposito)x).Direccion = this); } return _depositos; } set { if (!ReferenceEquals(_depositos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _depositos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Depositos", e, x => ((Deposito)x).Direccion = this); OnNavigationPropertyChanged("Depositos"); } } }
+        [DataMember] public TrackableCollection<Empresa> Empresas { get { if (_empresas == null) { _empresas = new TrackableCollection<Empresa>(); _empresas.CollectionChanged += (s, e) => FixupCollection("Empresas", e, x => ((Empresa)x).Direccion = this); } return _empresas; } set { if (!ReferenceEquals(_empresas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _empresas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Empresas", e, x => ((Empresa)x).Direccion = this); OnNavigationPropertyChanged("Empresas"); } } }
+        [DataMember] public TrackableCollection<EnvioVenta> EnviosVentasFacturacion { get { if (_enviosVentasFacturacion == null) { _enviosVentasFacturacion = new TrackableCollection<EnvioVenta>(); _enviosVentasFacturacion.CollectionChanged += (s, e) => FixupCollection("EnviosVentasFacturacion", e, x => ((EnvioVenta)x).DireccionFacturacion = this); } return _enviosVentasFacturacion; } set { if (!ReferenceEquals(_enviosVentasFacturacion, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _enviosVentasFacturacion = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("EnviosVentasFacturacion", e, x => ((EnvioVenta)x).DireccionFacturacion = this); OnNavigationPropertyChanged("EnviosVentasFacturacion"); } } }
+        [DataMember] public TrackableCollection<EnvioVenta> EnviosVentas { get { if (_enviosVentas == null) { _enviosVentas = new TrackableCollection<EnvioVenta>(); _enviosVentas.CollectionChanged += (s, e) => FixupCollection("EnviosVentas", e, x => ((EnvioVenta)x).DireccionEnvio = this); } return _enviosVentas; } set { if (!ReferenceEquals(_enviosVentas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _enviosVentas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("EnviosVentas", e, x => ((EnvioVenta)x).DireccionEnvio = this); OnNavigationPropertyChanged("EnviosVentas"); } } }
+        [DataMember] public TrackableCollection<Pedido> Pedidos { get { if (_pedidos == null) { _pedidos = new TrackableCollection<Pedido>(); _pedidos.CollectionChanged += (s, e) => FixupCollection("Pedidos", e, x => ((Pedido)x).Direccion = this); } return _pedidos; } set { if (!ReferenceEquals(_pedidos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _pedidos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Pedidos", e, x => ((Pedido)x).Direccion = this); OnNavigationPropertyChanged("Pedidos"); } } }
+        [DataMember] public TrackableCollection<Remito> Remitoes { get { if (_remitoes == null) { _remitoes = new TrackableCollection<Remito>(); _remitoes.CollectionChanged += (s, e) => FixupCollection("Remitoes", e, x => ((Remito)x).DireccionDestino = this); } return _remitoes; } set { if (!ReferenceEquals(_remitoes, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _remitoes = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Remitoes", e, x => ((Remito)x).DireccionDestino = this); OnNavigationPropertyChanged("Remitoes"); } } }
+        [DataMember] public TrackableCollection<Sucursal> Sucursals { get { if (_sucursals == null) { _sucursals = new TrackableCollection<Sucursal>(); _sucursals.CollectionChanged += (s, e) => FixupCollection("Sucursals", e, x => ((Sucursal)x).Direccion = this); } return _sucursals; } set { if (!ReferenceEquals(_sucursals, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sucursals = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Sucursals", e, x => ((Sucursal)x).Direccion = this); OnNavigationPropertyChanged("Sucursals"); } } }
+        [DataMember] public TrackableCollection<DatosEmpresaDireccion> DatosEmpresasDirecciones { get { if (_datosEmpresasDirecciones == null) { _datosEmpresasDirecciones = new TrackableCollection<DatosEmpresaDireccion>(); _datosEmpresasDirecciones.CollectionChanged += (s, e) => FixupCollection("DatosEmpresasDirecciones", e, x => ((DatosEmpresaDireccion)x).Direccion = this); } return _datosEmpresasDirecciones; } set { if (!ReferenceEquals(_datosEmpresasDirecciones, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _datosEmpresasDirecciones = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("DatosEmpresasDirecciones", e, x => ((DatosEmpresaDireccion)x).Direccion = this); OnNavigationPropertyChanged("DatosEmpresasDirecciones"); } } }
+        #endregion
+
+        public Direccion Clone()
+        {
+            return new Direccion { Apartamento = Apartamento, Calle = Calle, Ciudad = Ciudad, CodigoPostal = CodigoPostal, Estado = Estado, Localidad = Localidad, Numero = Numero, Pais = Pais, Dato1 = Dato1, Dato2 = Dato2, Dato3 = Dato3, Dato4 = Dato4, Dato5 = Dato5, Dato6 = Dato6, Borrado = Borrado };
+        }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -99,6 +125,28 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            ClientesRetail.Clear();
+            Depositos.Clear();
+            Empresas.Clear();
+            EnviosVentasFacturacion.Clear();
+            EnviosVentas.Clear();
+            Pedidos.Clear();
+            Remitoes.Clear();
+            Sucursals.Clear();
+            DatosEmpresasDirecciones.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -38,6 +38,10 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         long? _iDPos;
+        ArqueoCaja _arqueoApertura;
+        Cliente _cliente;
+        POS _pOS;
+        TipoDocumento _tipoDocumento;
 
         public long ID { get { return _iDDocumentoFormularioOtros; } }
         public static string StaticIDPropertyName { get { return "IDDocumentoFormularioOtros"; } }
@@ -71,6 +75,13 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public long? IDPos { get { return _iDPos; } set { if (_iDPos != value) { ChangeTracker.RecordOriginalValue("IDPos", _iDPos); _iDPos = value; OnPropertyChanged("IDPos"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public ArqueoCaja ArqueoApertura { get { return _arqueoApertura; } set { if (!ReferenceEquals(_arqueoApertura, value)) { ChangeTracker.RecordOriginalValue("ArqueoApertura", _arqueoApertura); _arqueoApertura = value; IDArqueoApertura = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ArqueoApertura"); } } }
+        [DataMember] public Cliente Cliente { get { return _cliente; } set { if (!ReferenceEquals(_cliente, value)) { ChangeTracker.RecordOriginalValue("Cliente", _cliente); _cliente = value; if (value != null) IDCliente = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Cliente"); } } }
+        [DataMember] public POS POS { get { return _pOS; } set { if (!ReferenceEquals(_pOS, value)) { ChangeTracker.RecordOriginalValue("POS", _pOS); _pOS = value; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("POS"); } } }
+        [DataMember] public TipoDocumento TipoDocumento { get { return _tipoDocumento; } set { if (!ReferenceEquals(_tipoDocumento, value)) { ChangeTracker.RecordOriginalValue("TipoDocumento", _tipoDocumento); _tipoDocumento = value; if (value != null) IDTipoDocumento = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TipoDocumento"); } } }
         #endregion
 
         #region ChangeTracking
@@ -107,6 +118,10 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            ArqueoApertura = null;
+            Cliente = null;
+            POS = null;
+            TipoDocumento = null;
         }
         #endregion
 

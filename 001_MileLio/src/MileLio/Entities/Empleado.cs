@@ -3,8 +3,6 @@ using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using PromocionesCommons.Basics;
-using PromocionesCommons.Utils;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -14,7 +12,6 @@ using System.Data.Objects;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Linq.Expressions;
-using PromocionesCommons;
 
 namespace MileLio.Entities
 {

@@ -23,6 +23,10 @@ namespace MileLio.Entities
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
         DateTime _fechaCreacion;
+        TrackableCollection<EncuestaResultado> _resultados;
+        TrackableCollection<Producto> _productos;
+        TrackableCollection<Sucursal> _sucursalesDestino;
+        TrackableCollection<Usuario> _usuarios;
 
         public long ID { get { return _iDEncuesta; } }
         public static string StaticIDPropertyName { get { return "IDEncuesta"; } }
@@ -41,6 +45,13 @@ namespace MileLio.Entities
         [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public TrackableCollection<EncuestaResultado> Resultados { get { if (_resultados == null) { _resultados = new TrackableCollection<EncuestaResultado>(); _resultados.CollectionChanged += (s, e) => FixupCollection("Resultados", e, x => ((EncuestaResultado)x).Encuesta = this); } return _resultados; } set { if (!ReferenceEquals(_resultados, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _resultados = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Resultados", e, x => ((EncuestaResultado)x).Encuesta = this); OnNavigationPropertyChanged("Resultados"); } } }
+        [DataMember] public TrackableCollection<Producto> Productos { get { if (_productos == null) { _productos = new TrackableCollection<Producto>(); _productos.CollectionChanged += (s, e) => FixupCollection("Productos", e, x => ((Producto)x).Encuestas = this); } return _productos; } set { if (!ReferenceEquals(_productos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _productos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Productos", e, x => ((Producto)x).Encuestas = this); OnNavigationPropertyChanged("Productos"); } } }
+        [DataMember] public TrackableCollection<Sucursal> SucursalesDestino { get { if (_sucursalesDestino == null) { _sucursalesDestino = new TrackableCollection<Sucursal>(); _sucursalesDestino.CollectionChanged += (s, e) => FixupCollection("SucursalesDestino", e, x => ((Sucursal)x).Encuestas = this); } return _sucursalesDestino; } set { if (!ReferenceEquals(_sucursalesDestino, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sucursalesDestino = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("SucursalesDestino", e, x => ((Sucursal)x).Encuestas = this); OnNavigationPropertyChanged("SucursalesDestino"); } } }
+        [DataMember] public TrackableCollection<Usuario> Usuarios { get { if (_usuarios == null) { _usuarios = new TrackableCollection<Usuario>(); _usuarios.CollectionChanged += (s, e) => FixupCollection("Usuarios", e, x => ((Usuario)x).Encuestas = this); } return _usuarios; } set { if (!ReferenceEquals(_usuarios, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _usuarios = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Usuarios", e, x => ((Usuario)x).Encuestas = this); OnNavigationPropertyChanged("Usuarios"); } } }
         #endregion
 
         #region ChangeTracking
@@ -77,6 +88,23 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Resultados.Clear();
+            Productos.Clear();
+            SucursalesDestino.Clear();
+            Usuarios.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -22,6 +22,8 @@ namespace MileLio.Entities
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
         DateTime _fechaCreacion;
+        EncuestaTipoPregunta _tipoPregunta;
+        TrackableCollection<EncuestaResultPreg> _resultadosPreguntas;
 
         public long ID { get { return _iDEncPregRespuesta; } }
         public static string StaticIDPropertyName { get { return "IDEncPregRespuesta"; } }
@@ -39,6 +41,11 @@ namespace MileLio.Entities
         [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public EncuestaTipoPregunta TipoPregunta { get { return _tipoPregunta; } set { if (!ReferenceEquals(_tipoPregunta, value)) { ChangeTracker.RecordOriginalValue("TipoPregunta", _tipoPregunta); _tipoPregunta = value; if (value != null) IDTipoPregunta = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TipoPregunta"); } } }
+        [DataMember] public TrackableCollection<EncuestaResultPreg> ResultadosPreguntas { get { if (_resultadosPreguntas == null) { _resultadosPreguntas = new TrackableCollection<EncuestaResultPreg>(); _resultadosPreguntas.CollectionChanged += (s, e) => FixupCollection("ResultadosPreguntas", e, x => ((EncuestaResultPreg)x).Respuesta = this); } return _resultadosPreguntas; } set { if (!ReferenceEquals(_resultadosPreguntas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _resultadosPreguntas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ResultadosPreguntas", e, x => ((EncuestaResultPreg)x).Respuesta = this); OnNavigationPropertyChanged("ResultadosPreguntas"); } } }
         #endregion
 
         #region ChangeTracking
@@ -69,12 +76,32 @@ namespace MileLio.Entities
             if (e.NewState == ObjectState.Deleted) ClearNavigationProperties();
         }
 
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted) this.MarkAsDeleted();
+        }
+
         protected bool IsDeserializing { get; private set; }
         [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
         [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
 
         protected virtual void ClearNavigationProperties()
         {
+            TipoPregunta = null;
+            ResultadosPreguntas.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

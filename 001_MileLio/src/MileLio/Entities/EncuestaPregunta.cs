@@ -22,6 +22,8 @@ namespace MileLio.Entities
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
         DateTime _fechaCreacion;
+        EncuestaTipoPregunta _tipoPregunta;
+        TrackableCollection<EncuestaResultPreg> _resultados;
 
         public long ID { get { return _iDEncPregunta; } }
         public static string StaticIDPropertyName { get { return "IDEncPregunta"; } }
@@ -39,6 +41,11 @@ namespace MileLio.Entities
         [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public EncuestaTipoPregunta TipoPregunta { get { return _tipoPregunta; } set { if (!ReferenceEquals(_tipoPregunta, value)) { ChangeTracker.RecordOriginalValue("TipoPregunta", _tipoPregunta); _tipoPregunta = value; if (value != null) IDTipoPregunta = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TipoPregunta"); } } }
+        [DataMember] public TrackableCollection<EncuestaResultPreg> Resultados { get { if (_resultados == null) { _resultados = new TrackableCollection<EncuestaResultPreg>(); _resultados.CollectionChanged += (s, e) => FixupCollection("Resultados", e, x => ((EncuestaResultPreg)x).Pregunta = this); } return _resultados; } set { if (!ReferenceEquals(_resultados, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _resultados = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Resultados", e, x => ((EncuestaResultPreg)x).Pregunta = this); OnNavigationPropertyChanged("Resultados"); } } }
         #endregion
 
         #region ChangeTracking
@@ -75,6 +82,21 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            TipoPregunta = null;
+            Resultados.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

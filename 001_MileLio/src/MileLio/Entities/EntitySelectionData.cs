@@ -5,7 +5,6 @@ namespace MileLio.Entities {
     using System.Windows.Media;
     using System.Collections.Generic;
     using System.Linq;
-    using PromocionesCommons.DataTransfer;
     using MileLio.Commons.Utils;
     using MileLio.Commons;
     using MileLio.Commons.Interfaces;

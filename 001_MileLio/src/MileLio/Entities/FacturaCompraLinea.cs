@@ -44,6 +44,7 @@ namespace MileLio.Entities
         string _dato4;
         string _dato5;
         string _dato6;
+        FacturaCompra _facturaCompra;
 
         public long ID { get { return _iDFacturaCompraLinea; } }
         public static string StaticIDPropertyName { get { return "IDFacturaCompraLinea"; } }
@@ -85,6 +86,10 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         #endregion
 
+        #region Navigation Properties
+        [DataMember] public FacturaCompra FacturaCompra { get { return _facturaCompra; } set { if (!ReferenceEquals(_facturaCompra, value)) { ChangeTracker.RecordOriginalValue("FacturaCompra", _facturaCompra); _facturaCompra = value; IDFacturaCompra = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("FacturaCompra"); } } }
+        #endregion
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {
@@ -119,6 +124,7 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            FacturaCompra = null;
         }
         #endregion
 

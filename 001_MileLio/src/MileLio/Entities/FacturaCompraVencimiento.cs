@@ -34,6 +34,8 @@ namespace MileLio.Entities
         string _dato4;
         string _dato5;
         string _dato6;
+        FacturaCompra _facturaCompra;
+        TrackableCollection<ReciboVencimientoPago> _rECIBO_VENCIMIENTO_PAGO;
 
         public long ID { get { return _iDFacturaCompraVencimiento; } }
         public static string StaticIDPropertyName { get { return "IDFacturaCompraVencimiento"; } }
@@ -63,6 +65,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato4 { get { return _dato4; } set { if (_dato4 != value) { ChangeTracker.RecordOriginalValue("Dato4", _dato4); _dato4 = value; OnPropertyChanged("Dato4"); } } }
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public FacturaCompra FacturaCompra { get { return _facturaCompra; } set { if (!ReferenceEquals(_facturaCompra, value)) { ChangeTracker.RecordOriginalValue("FacturaCompra", _facturaCompra); _facturaCompra = value; IDFacturaCompra = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("FacturaCompra"); } } }
+        [DataMember] public TrackableCollection<ReciboVencimientoPago> RECIBO_VENCIMIENTO_PAGO { get { if (_rECIBO_VENCIMIENTO_PAGO == null) { _rECIBO_VENCIMIENTO_PAGO = new TrackableCollection<ReciboVencimientoPago>(); _rECIBO_VENCIMIENTO_PAGO.CollectionChanged += (s, e) => FixupCollection("RECIBO_VENCIMIENTO_PAGO", e, x => ((ReciboVencimientoPago)x).VencimientoCompra = this); } return _rECIBO_VENCIMIENTO_PAGO; } set { if (!ReferenceEquals(_rECIBO_VENCIMIENTO_PAGO, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _rECIBO_VENCIMIENTO_PAGO = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("RECIBO_VENCIMIENTO_PAGO", e, x => ((ReciboVencimientoPago)x).VencimientoCompra = this); OnNavigationPropertyChanged("RECIBO_VENCIMIENTO_PAGO"); } } }
         #endregion
 
         #region ChangeTracking
@@ -99,6 +106,21 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            FacturaCompra = null;
+            RECIBO_VENCIMIENTO_PAGO.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -1374,6 +1374,15 @@ namespace MileLio.Entities
 
         public string ArticleCode { get { return this.CodigoSKU; } }
 
+        /// <summary>
+        /// numero cuenta desde 1; sin códigos adicionales devuelve el código interno del SKU.
+        /// </summary>
+        public string GetCodigoBarrasAdicionales(int numero)
+        {
+            var adicionales = SKUEmpresa == null ? new List<string>() : SKUEmpresa.CodigosBarras.Where(x => !x.EsInterno).Select(x => x.CodigoBarras).ToList();
+            return numero >= 1 && numero <= adicionales.Count ? adicionales[numero - 1] : CodigoSKU;
+        }
+
         public string CodigoProducto
         {
             get

@@ -29,6 +29,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        TipoFalla _tipoFalla;
 
         public long ID { get { return _iDFallaSKU; } }
         public static string StaticIDPropertyName { get { return "IDFallaSKU"; } }
@@ -53,6 +54,10 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public TipoFalla TipoFalla { get { return _tipoFalla; } set { if (!ReferenceEquals(_tipoFalla, value)) { ChangeTracker.RecordOriginalValue("TipoFalla", _tipoFalla); _tipoFalla = value; if (value != null) IDTipoFalla = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TipoFalla"); } } }
         #endregion
 
         #region ChangeTracking
@@ -89,6 +94,7 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            TipoFalla = null;
         }
         #endregion
 

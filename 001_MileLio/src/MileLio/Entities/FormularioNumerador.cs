@@ -31,6 +31,11 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         bool _internoSistema;
         string _nroUnicoEmpresa;
+        Sucursal _sucursal;
+        TrackableCollection<AnulacionFormulario> _anulaciones;
+        TrackableCollection<DocumentoFormulario> _documentosFormularios;
+        TrackableCollection<POS> _pOSsFacturas;
+        TrackableCollection<POS> _pOSsRemitos;
 
         public long ID { get { return _iDImpresora; } }
         public static string StaticIDPropertyName { get { return "IDImpresora"; } }
@@ -57,6 +62,14 @@ namespace MileLio.Entities
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool InternoSistema { get { return _internoSistema; } set { if (_internoSistema != value) { ChangeTracker.RecordOriginalValue("InternoSistema", _internoSistema); _internoSistema = value; OnPropertyChanged("InternoSistema"); } } }
         [DataMember] public string NroUnicoEmpresa { get { return _nroUnicoEmpresa; } set { if (_nroUnicoEmpresa != value) { ChangeTracker.RecordOriginalValue("NroUnicoEmpresa", _nroUnicoEmpresa); _nroUnicoEmpresa = value; OnPropertyChanged("NroUnicoEmpresa"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Sucursal Sucursal { get { return _sucursal; } set { if (!ReferenceEquals(_sucursal, value)) { ChangeTracker.RecordOriginalValue("Sucursal", _sucursal); _sucursal = value; if (value != null) IDSucursal = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Sucursal"); } } }
+        [DataMember] public TrackableCollection<AnulacionFormulario> Anulaciones { get { if (_anulaciones == null) { _anulaciones = new TrackableCollection<AnulacionFormulario>(); _anulaciones.CollectionChanged += (s, e) => FixupCollection("Anulaciones", e, x => ((AnulacionFormulario)x).Formulario = this); } return _anulaciones; } set { if (!ReferenceEquals(_anulaciones, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _anulaciones = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Anulaciones", e, x => ((AnulacionFormulario)x).Formulario = this); OnNavigationPropertyChanged("Anulaciones"); } } }
+        [DataMember] public TrackableCollection<DocumentoFormulario> DocumentosFormularios { get { if (_documentosFormularios == null) { _documentosFormularios = new TrackableCollection<DocumentoFormulario>(); _documentosFormularios.CollectionChanged += (s, e) => FixupCollection("DocumentosFormularios", e, x => ((DocumentoFormulario)x).Formulario = this); } return _documentosFormularios; } set { if (!ReferenceEquals(_documentosFormularios, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _documentosFormularios = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("DocumentosFormularios", e, x => ((DocumentoFormulario)x).Formulario = this); OnNavigationPropertyChanged("DocumentosFormularios"); } } }
+        [DataMember] public TrackableCollection<POS> POSsFacturas { get { if (_pOSsFacturas == null) { _pOSsFacturas = new TrackableCollection<POS>(); _pOSsFacturas.CollectionChanged += (s, e) => FixupCollection("POSsFacturas", e, x => ((POS)x).ImpresoraFacturas = this); } return _pOSsFacturas; } set { if (!ReferenceEquals(_pOSsFacturas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _pOSsFacturas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("POSsFacturas", e, x => ((POS)x).ImpresoraFacturas = this); OnNavigationPropertyChanged("POSsFacturas"); } } }
+        [DataMember] public TrackableCollection<POS> POSsRemitos { get { if (_pOSsRemitos == null) { _pOSsRemitos = new TrackableCollection<POS>(); _pOSsRemitos.CollectionChanged += (s, e) => FixupCollection("POSsRemitos", e, x => ((POS)x).ImpresoraRemitos = this); } return _pOSsRemitos; } set { if (!ReferenceEquals(_pOSsRemitos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _pOSsRemitos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("POSsRemitos", e, x => ((POS)x).ImpresoraRemitos = this); OnNavigationPropertyChanged("POSsRemitos"); } } }
         #endregion
 
         #region ChangeTracking
@@ -93,6 +106,24 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Sucursal = null;
+            Anulaciones.Clear();
+            DocumentosFormularios.Clear();
+            POSsFacturas.Clear();
+            POSsRemitos.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -29,6 +29,8 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        FuncionAgrupador _funcionAgrupador;
+        TrackableCollection<Rol> _roles;
 
         public long ID { get { return _iDFuncion; } }
         public static string StaticIDPropertyName { get { return "IDFuncion"; } }
@@ -54,6 +56,15 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public FuncionAgrupador FuncionAgrupador { get { return _funcionAgrupador; } set { if (!ReferenceEquals(_funcionAgrupador, value)) { ChangeTracker.RecordOriginalValue("FuncionAgrupador", _funcionAgrupador); _funcionAgrupador = value; if (value != null) IDFuncionAgrupador = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("FuncionAgrupador"); } } }
+        [DataMember] public TrackableCollection<Rol> Roles { get { if (_roles == null) { _roles = new TrackableCollection<Rol>(); _roles.CollectionChanged += (s, e) => FixupCollection("Roles", e, x => ((Rol)x).Funciones = this); } return _roles; } set { if (!ReferenceEquals(_roles, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _roles = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Roles", e, x => ((Rol)x).Funciones = this); OnNavigationPropertyChanged("Roles"); } } }
+        #endregion
+
+        public bool? EnRol { get; set; }
+
+        public void RaiseEnRol() { OnPropertyChanged("EnRol"); }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -89,6 +100,21 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            FuncionAgrupador = null;
+            Roles.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -29,6 +29,8 @@ namespace MileLio.Entities
         long? _usrModificacion;
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
+        GadgetWindowUsuario _gadgetWindow;
+        Usuario _usuario;
 
         public long ID { get { return _iDGadgetUsuario; } }
         public static string StaticIDPropertyName { get { return "IDGadgetUsuario"; } }
@@ -53,6 +55,11 @@ namespace MileLio.Entities
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
         [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public GadgetWindowUsuario GadgetWindow { get { return _gadgetWindow; } set { if (!ReferenceEquals(_gadgetWindow, value)) { ChangeTracker.RecordOriginalValue("GadgetWindow", _gadgetWindow); _gadgetWindow = value; if (value != null) IDGadgetWindow = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("GadgetWindow"); } } }
+        [DataMember] public Usuario Usuario { get { return _usuario; } set { if (!ReferenceEquals(_usuario, value)) { ChangeTracker.RecordOriginalValue("Usuario", _usuario); _usuario = value; if (value != null) IDUsuario = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Usuario"); } } }
         #endregion
 
         #region ChangeTracking
@@ -83,12 +90,19 @@ namespace MileLio.Entities
             if (e.NewState == ObjectState.Deleted) ClearNavigationProperties();
         }
 
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted) this.MarkAsDeleted();
+        }
+
         protected bool IsDeserializing { get; private set; }
         [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
         [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
 
         protected virtual void ClearNavigationProperties()
         {
+            GadgetWindow = null;
+            Usuario = null;
         }
         #endregion
 

@@ -30,6 +30,8 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        Banco _banco;
+        Pais _pais;
 
         public long ID { get { return _iDIdentificacionTarjetaBanco; } }
         public static string StaticIDPropertyName { get { return "IDIdentificacionTarjetaBanco"; } }
@@ -55,6 +57,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Banco Banco { get { return _banco; } set { if (!ReferenceEquals(_banco, value)) { ChangeTracker.RecordOriginalValue("Banco", _banco); _banco = value; IDBanco = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Banco"); } } }
+        [DataMember] public Pais Pais { get { return _pais; } set { if (!ReferenceEquals(_pais, value)) { ChangeTracker.RecordOriginalValue("Pais", _pais); _pais = value; if (value != null) IDPais = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Pais"); } } }
         #endregion
 
         #region ChangeTracking
@@ -91,6 +98,8 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Banco = null;
+            Pais = null;
         }
         #endregion
 

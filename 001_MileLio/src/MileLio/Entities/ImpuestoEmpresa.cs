@@ -18,7 +18,7 @@ namespace MileLio.Entities
     [KnownType(typeof(MileLio.Entities.Empresa))]
     [KnownType(typeof(MileLio.Entities.Impuesto))]
     [KnownType(typeof(MileLio.Entities.Moneda))]
-    public class ImpuestoEmpresa: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class ImpuestoEmpresa: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     

@@ -33,6 +33,8 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         string _filtros;
+        Deposito _deposito;
+        UnidadGestion _unidadGestion;
 
         public long ID { get { return _iDInventario; } }
         public static string StaticIDPropertyName { get { return "IDInventario"; } }
@@ -61,6 +63,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public string Filtros { get { return _filtros; } set { if (_filtros != value) { ChangeTracker.RecordOriginalValue("Filtros", _filtros); _filtros = value; OnPropertyChanged("Filtros"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Deposito Deposito { get { return _deposito; } set { if (!ReferenceEquals(_deposito, value)) { ChangeTracker.RecordOriginalValue("Deposito", _deposito); _deposito = value; if (value != null) IDDeposito = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Deposito"); } } }
+        [DataMember] public UnidadGestion UnidadGestion { get { return _unidadGestion; } set { if (!ReferenceEquals(_unidadGestion, value)) { ChangeTracker.RecordOriginalValue("UnidadGestion", _unidadGestion); _unidadGestion = value; if (value != null) IDUnidadGestion = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UnidadGestion"); } } }
         #endregion
 
         #region ChangeTracking
@@ -97,6 +104,8 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Deposito = null;
+            UnidadGestion = null;
         }
         #endregion
 

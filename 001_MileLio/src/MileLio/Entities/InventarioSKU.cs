@@ -30,6 +30,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         double _cantidadesSectores;
+        SKUEmpresa _sKUEmpresa;
 
         public long ID { get { return _iDInventarioSKU; } }
         public static string StaticIDPropertyName { get { return "IDInventarioSKU"; } }
@@ -55,6 +56,10 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public double CantidadesSectores { get { return _cantidadesSectores; } set { if (_cantidadesSectores != value) { ChangeTracker.RecordOriginalValue("CantidadesSectores", _cantidadesSectores); _cantidadesSectores = value; OnPropertyChanged("CantidadesSectores"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         #endregion
 
         #region ChangeTracking
@@ -91,6 +96,7 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            SKUEmpresa = null;
         }
         #endregion
 

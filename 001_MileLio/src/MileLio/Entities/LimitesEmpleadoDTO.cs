@@ -18,5 +18,9 @@ namespace MileLio.Entities
 
 
     #endregion
+
+    public long ID { get; set; }
+    public bool IsMultiSelected { get; set; }
+    public int CompareTo(object obj) { return ID.CompareTo(((EntitySelectionData)obj).ID); }
   }
 }

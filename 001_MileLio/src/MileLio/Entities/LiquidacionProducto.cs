@@ -22,6 +22,7 @@ namespace MileLio.Entities
         long? _usrModificacion;
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
+        Producto _producto;
 
         public long ID { get { return _iDLiquidacionProducto; } }
         public static string StaticIDPropertyName { get { return "IDLiquidacionProducto"; } }
@@ -39,6 +40,10 @@ namespace MileLio.Entities
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
         [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Producto Producto { get { return _producto; } set { if (!ReferenceEquals(_producto, value)) { ChangeTracker.RecordOriginalValue("Producto", _producto); _producto = value; if (value != null) IDProducto = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Producto"); } } }
         #endregion
 
         #region ChangeTracking
@@ -75,6 +80,7 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Producto = null;
         }
         #endregion
 

@@ -40,6 +40,16 @@ namespace MileLio.Entities
         bool _borrado;
         bool _activeForReplication;
         bool _activa;
+        Empresa _empresa;
+        Moneda _moneda;
+        Temporada _temporada;
+        ListaPrecioBase _listaBase;
+        TrackableCollection<CategoriaClienteRetail> _categoriasClientesRetail;
+        TrackableCollection<ClienteMayorista> _clientesMayoristas;
+        TrackableCollection<Empresa> _empresas;
+        TrackableCollection<Empresa> _empresas1;
+        TrackableCollection<Factura> _facturas;
+        TrackableCollection<PrecioSKU> _preciosSKUs;
 
         public long ID { get { return _iDListaPrecio; } }
         public static string StaticIDPropertyName { get { return "IDListaPrecio"; } }
@@ -77,6 +87,37 @@ namespace MileLio.Entities
         [DataMember] public bool Activa { get { return _activa; } set { if (_activa != value) { ChangeTracker.RecordOriginalValue("Activa", _activa); _activa = value; OnPropertyChanged("Activa"); } } }
         #endregion
 
+        #region Navigation Properties
+        [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
+        [DataMember] public Moneda Moneda { get { return _moneda; } set { if (!ReferenceEquals(_moneda, value)) { ChangeTracker.RecordOriginalValue("Moneda", _moneda); _moneda = value; if (value != null) IDMoneda = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Moneda"); } } }
+        [DataMember] public Temporada Temporada { get { return _temporada; } set { if (!ReferenceEquals(_temporada, value)) { ChangeTracker.RecordOriginalValue("Temporada", _temporada); _temporada = value; IDTemporada = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Temporada"); } } }
+        [DataMember] public ListaPrecioBase ListaBase { get { return _listaBase; } set { if (!ReferenceEquals(_listaBase, value)) { ChangeTracker.RecordOriginalValue("ListaBase", _listaBase); _listaBase = value; if (value != null) IDListaBase = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ListaBase"); } } }
+        [DataMember] public TrackableCollection<CategoriaClienteRetail> CategoriasClientesRetail { get { if (_categoriasClientesRetail == null) { _categoriasClientesRetail = new TrackableCollection<CategoriaClienteRetail>(); _categoriasClientesRetail.CollectionChanged += (s, e) => FixupCollection("CategoriasClientesRetail", e, x => ((CategoriaClienteRetail)x).ListaPrecio = this); } return _categoriasClientesRetail; } set { if (!ReferenceEquals(_categoriasClientesRetail, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _categoriasClientesRetail = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("CategoriasClientesRetail", e, x => ((CategoriaClienteRetail)x).ListaPrecio = this); OnNavigationPropertyChanged("CategoriasClientesRetail"); } } }
+        [DataMember] public TrackableCollection<ClienteMayorista> ClientesMayoristas { get { if (_clientesMayoristas == null) { _clientesMayoristas = new TrackableCollection<ClienteMayorista>(); _clientesMayoristas.CollectionChanged += (s, e) => FixupCollection("ClientesMayoristas", e, x => ((ClienteMayorista)x).ListaPrecios = this); } return _clientesMayoristas; } set { if (!ReferenceEquals(_clientesMayoristas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _clientesMayoristas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ClientesMayoristas", e, x => ((ClienteMayorista)x).ListaPrecios = this); OnNavigationPropertyChanged("ClientesMayoristas"); } } }
+        [DataMember] public TrackableCollection<Empresa> Empresas { get { if (_empresas == null) { _empresas = new TrackableCollection<Empresa>(); _empresas.CollectionChanged += (s, e) => FixupCollection("Empresas", e, x => ((Empresa)x).ListaPrecioValuacionSaldos = this); } return _empresas; } set { if (!ReferenceEquals(_empresas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _empresas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Empresas", e, x => ((Empresa)x).ListaPrecioValuacionSaldos = this); OnNavigationPropertyChanged("Empresas"); } } }
+        [DataMember] public TrackableCollection<Empresa> Empresas1 { get { if (_empresas1 == null) { _empresas1 = new TrackableCollection<Empresa>(); _empresas1.CollectionChanged += (s, e) => FixupCollection("Empresas1", e, x => ((Empresa)x).Lista_Precio2 = this); } return _empresas1; } set { if (!ReferenceEquals(_empresas1, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _empresas1 = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Empresas1", e, x => ((Empresa)x).Lista_Precio2 = this); OnNavigationPropertyChanged("Empresas1"); } } }
+        [DataMember] public TrackableCollection<Factura> Facturas { get { if (_facturas == null) { _facturas = new TrackableCollection<Factura>(); _facturas.CollectionChanged += (s, e) => FixupCollection("Facturas", e, x => ((Factura)x).ListaPrecio = this); } return _facturas; } set { if (!ReferenceEquals(_facturas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _facturas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Facturas", e, x => ((Factura)x).ListaPrecio = this); OnNavigationPropertyChanged("Facturas"); } } }
+        [DataMember] public TrackableCollection<PrecioSKU> PreciosSKUs { get { if (_preciosSKUs == null) { _preciosSKUs = new TrackableCollection<PrecioSKU>(); _preciosSKUs.CollectionChanged += (s, e) => FixupCollection("PreciosSKUs", e, x => ((PrecioSKU)x).ListaPrecio = this); } return _preciosSKUs; } set { if (!ReferenceEquals(_preciosSKUs, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _preciosSKUs = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("PreciosSKUs", e, x => ((PrecioSKU)x).ListaPrecio = this); OnNavigationPropertyChanged("PreciosSKUs"); } } }
+        #endregion
+
+        public TipoPreciosLista TipoPreciosLista
+        {
+            get { return (TipoPreciosLista)tTipoPrecios; }
+            set { tTipoPrecios = (int)value; }
+        }
+
+        public TipoListaPrecios TipoListaPrecios
+        {
+            get { return (TipoListaPrecios)tTipoLista; }
+            set { tTipoLista = (int)value; }
+        }
+
+        public TipoRedondeo TipoRedondeo
+        {
+            get { return (TipoRedondeo)tTipoRedondeo; }
+            set { tTipoRedondeo = (long)value; }
+        }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {
@@ -111,6 +152,29 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Empresa = null;
+            Moneda = null;
+            Temporada = null;
+            ListaBase = null;
+            CategoriasClientesRetail.Clear();
+            ClientesMayoristas.Clear();
+            Empresas.Clear();
+            Empresas1.Clear();
+            Facturas.Clear();
+            PreciosSKUs.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

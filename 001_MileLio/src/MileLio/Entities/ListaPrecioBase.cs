@@ -26,6 +26,7 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        ListaPrecio _listaPrecio;
 
         public long ID { get { return _iDListaPrecioBase; } }
         public static string StaticIDPropertyName { get { return "IDListaPrecioBase"; } }
@@ -47,6 +48,10 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public ListaPrecio ListaPrecio { get { return _listaPrecio; } set { if (!ReferenceEquals(_listaPrecio, value)) { ChangeTracker.RecordOriginalValue("ListaPrecio", _listaPrecio); _listaPrecio = value; IDListaPrecio = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ListaPrecio"); } } }
         #endregion
 
         #region ChangeTracking
@@ -83,6 +88,7 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            ListaPrecio = null;
         }
         #endregion
 

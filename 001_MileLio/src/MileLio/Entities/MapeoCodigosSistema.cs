@@ -32,6 +32,8 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        Sucursal _sucursal;
+        SistemaExterno _sistemaExterno;
 
         public long ID { get { return _iDMapeo; } }
         public static string StaticIDPropertyName { get { return "IDMapeo"; } }
@@ -59,6 +61,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Sucursal Sucursal { get { return _sucursal; } set { if (!ReferenceEquals(_sucursal, value)) { ChangeTracker.RecordOriginalValue("Sucursal", _sucursal); _sucursal = value; if (value != null) IDSucursal = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Sucursal"); } } }
+        [DataMember] public SistemaExterno SistemaExterno { get { return _sistemaExterno; } set { if (!ReferenceEquals(_sistemaExterno, value)) { ChangeTracker.RecordOriginalValue("SistemaExterno", _sistemaExterno); _sistemaExterno = value; if (value != null) IDSistemaExterno = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SistemaExterno"); } } }
         #endregion
 
         #region ChangeTracking
@@ -95,6 +102,8 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Sucursal = null;
+            SistemaExterno = null;
         }
         #endregion
 

@@ -7,7 +7,7 @@ using System.Data.Entity;
 
 namespace MileLio.Entities
 {
-    partial class MovimientoStock : ISTAuditableEntity
+    partial class MovimientoStock : ISTAuditableEntity, ISTEntity
     {
         /// <summary>
         /// Entities not yet saved (ID zero or negative) use the reference hash; saved ones hash by

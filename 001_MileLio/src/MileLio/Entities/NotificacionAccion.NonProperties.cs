@@ -11,7 +11,7 @@ using System.Data.SqlClient;
 
 namespace MileLio.Entities
 {
-    public partial class NotificacionAccion : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public partial class NotificacionAccion : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity, ISTEntity
     {
         public override int GetHashCode()
         {  

@@ -30,6 +30,8 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        OrdenEntregaParcial _entregaParcial;
+        SKUEmpresa _sKUEmpresa;
 
         public long ID { get { return _iDOrdenEntregaParcialSKU; } }
         public static string StaticIDPropertyName { get { return "IDOrdenEntregaParcialSKU"; } }
@@ -55,6 +57,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public OrdenEntregaParcial EntregaParcial { get { return _entregaParcial; } set { if (!ReferenceEquals(_entregaParcial, value)) { ChangeTracker.RecordOriginalValue("EntregaParcial", _entregaParcial); _entregaParcial = value; IDEntregaParcial = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("EntregaParcial"); } } }
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         #endregion
 
         #region ChangeTracking
@@ -91,6 +98,8 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            EntregaParcial = null;
+            SKUEmpresa = null;
         }
         #endregion
 

@@ -22,6 +22,9 @@ namespace MileLio.Entities
         long? _usrModificacion;
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
+        MovimientoStock _movimientoStock;
+        OrdenInsumo _insumo;
+        Remito _remito;
 
         public long ID { get { return _iDOrdenInsumoConsumido; } }
         public static string StaticIDPropertyName { get { return "IDOrdenInsumoConsumido"; } }
@@ -39,6 +42,12 @@ namespace MileLio.Entities
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
         [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public MovimientoStock MovimientoStock { get { return _movimientoStock; } set { if (!ReferenceEquals(_movimientoStock, value)) { ChangeTracker.RecordOriginalValue("MovimientoStock", _movimientoStock); _movimientoStock = value; if (value != null) IDMovimientoStock = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("MovimientoStock"); } } }
+        [DataMember] public OrdenInsumo Insumo { get { return _insumo; } set { if (!ReferenceEquals(_insumo, value)) { ChangeTracker.RecordOriginalValue("Insumo", _insumo); _insumo = value; if (value != null) IDInsumo = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Insumo"); } } }
+        [DataMember] public Remito Remito { get { return _remito; } set { if (!ReferenceEquals(_remito, value)) { ChangeTracker.RecordOriginalValue("Remito", _remito); _remito = value; IDRemito = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Remito"); } } }
         #endregion
 
         #region ChangeTracking
@@ -75,6 +84,9 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            MovimientoStock = null;
+            Insumo = null;
+            Remito = null;
         }
         #endregion
 

@@ -29,6 +29,8 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         decimal _precioUnitario;
+        Orden _orden;
+        SKUEmpresa _sKUEmpresa;
 
         public long ID { get { return _iDOrdenSKU; } }
         public static string StaticIDPropertyName { get { return "IDOrdenSKU"; } }
@@ -53,6 +55,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public decimal PrecioUnitario { get { return _precioUnitario; } set { if (_precioUnitario != value) { ChangeTracker.RecordOriginalValue("PrecioUnitario", _precioUnitario); _precioUnitario = value; OnPropertyChanged("PrecioUnitario"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Orden Orden { get { return _orden; } set { if (!ReferenceEquals(_orden, value)) { ChangeTracker.RecordOriginalValue("Orden", _orden); _orden = value; if (value != null) IDOrden = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Orden"); } } }
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         #endregion
 
         #region ChangeTracking
@@ -89,6 +96,8 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Orden = null;
+            SKUEmpresa = null;
         }
         #endregion
 

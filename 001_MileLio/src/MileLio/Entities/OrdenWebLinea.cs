@@ -17,7 +17,7 @@ namespace MileLio.Entities
     /// across serialization, and the KnownType entries let the related entity types travel with it.
     /// </summary>
     [DataContract(IsReference = true), KnownType(typeof(OrdenWeb)), KnownType(typeof(Remito)), KnownType(typeof(SKUEmpresa)), KnownType(typeof(Sucursal))]
-    public  class OrdenWebLinea : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public  class OrdenWebLinea : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
 

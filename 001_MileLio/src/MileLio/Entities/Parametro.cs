@@ -25,6 +25,8 @@ namespace MileLio.Entities
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
         string _categoria;
+        TrackableCollection<ParametroInst> _instanciaciones;
+        TrackableCollection<ParametroValor> _valoresPosibles;
 
         public long ID { get { return _iDParametro; } }
         public static string StaticIDPropertyName { get { return "IDParametro"; } }
@@ -46,6 +48,17 @@ namespace MileLio.Entities
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public string Categoria { get { return _categoria; } set { if (_categoria != value) { ChangeTracker.RecordOriginalValue("Categoria", _categoria); _categoria = value; OnPropertyChanged("Categoria"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public TrackableCollection<ParametroInst> Instanciaciones { get { if (_instanciaciones == null) { _instanciaciones = new TrackableCollection<ParametroInst>(); _instanciaciones.CollectionChanged += (s, e) => FixupCollection("Instanciaciones", e, x => ((ParametroInst)x).Parametro = this); } return _instanciaciones; } set { if (!ReferenceEquals(_instanciaciones, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _instanciaciones = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Instanciaciones", e, x => ((ParametroInst)x).Parametro = this); OnNavigationPropertyChanged("Instanciaciones"); } } }
+        [DataMember] public TrackableCollection<ParametroValor> ValoresPosibles { get { if (_valoresPosibles == null) { _valoresPosibles = new TrackableCollection<ParametroValor>(); _valoresPosibles.CollectionChanged += (s, e) => FixupCollection("ValoresPosibles", e, x => ((ParametroValor)x).Parametro = this); } return _valoresPosibles; } set { if (!ReferenceEquals(_valoresPosibles, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _valoresPosibles = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ValoresPosibles", e, x => ((ParametroValor)x).Parametro = this); OnNavigationPropertyChanged("ValoresPosibles"); } } }
+        #endregion
+
+        public TipoParametro TipoParametro
+        {
+            get { return (TipoParametro)tTipoParametro; }
+            set { tTipoParametro = (int)value; }
+        }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -81,6 +94,21 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Instanciaciones.Clear();
+            ValoresPosibles.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -15,6 +15,7 @@ namespace MileLio.Entities
     {
         int _orden;
         long _iDCategoriaProducto;
+        CategoriaProducto _categoria_Producto;
 
         public long ID { get { return _iDCategoriaProducto; } }
         public static string StaticIDPropertyName { get { return "IDCategoriaProducto"; } }
@@ -25,6 +26,10 @@ namespace MileLio.Entities
         #region Primitive Properties
         [DataMember] public int Orden { get { return _orden; } set { if (_orden != value) { ChangeTracker.RecordOriginalValue("Orden", _orden); _orden = value; OnPropertyChanged("Orden"); } } }
         [DataMember] public long IDCategoriaProducto { get { return _iDCategoriaProducto; } set { if (_iDCategoriaProducto != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDCategoriaProducto' is part of the object's key and cannot be changed."); _iDCategoriaProducto = value; OnPropertyChanged("IDCategoriaProducto"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public CategoriaProducto Categoria_Producto { get { return _categoria_Producto; } set { if (!ReferenceEquals(_categoria_Producto, value)) { ChangeTracker.RecordOriginalValue("Categoria_Producto", _categoria_Producto); _categoria_Producto = value; if (value != null) IDCategoriaProducto = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Categoria_Producto"); } } }
         #endregion
 
         #region ChangeTracking
@@ -55,12 +60,18 @@ namespace MileLio.Entities
             if (e.NewState == ObjectState.Deleted) ClearNavigationProperties();
         }
 
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted) this.MarkAsDeleted();
+        }
+
         protected bool IsDeserializing { get; private set; }
         [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
         [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
 
         protected virtual void ClearNavigationProperties()
         {
+            Categoria_Producto = null;
         }
         #endregion
 

@@ -33,6 +33,11 @@ namespace MileLio.Entities
         double _ptajeComision;
         double _ptajePagaTercero;
         long _iDTipoEmpleado;
+        Promocion _promocion;
+        TipoEmpleado _tipoEmpleado;
+        PromocionesGrupo _promocionesGrupo;
+        TrackableCollection<PlanPagos> _planesPagosDeshabilita;
+        TrackableCollection<PromocionFinanciera> _promocionesFinancieraDeshabilita;
 
         public long ID { get { return _iDPromocionEnGrupo; } }
         public static string StaticIDPropertyName { get { return "IDPromocionEnGrupo"; } }
@@ -61,6 +66,14 @@ namespace MileLio.Entities
         [DataMember] public double PtajeComision { get { return _ptajeComision; } set { if (_ptajeComision != value) { ChangeTracker.RecordOriginalValue("PtajeComision", _ptajeComision); _ptajeComision = value; OnPropertyChanged("PtajeComision"); } } }
         [DataMember] public double PtajePagaTercero { get { return _ptajePagaTercero; } set { if (_ptajePagaTercero != value) { ChangeTracker.RecordOriginalValue("PtajePagaTercero", _ptajePagaTercero); _ptajePagaTercero = value; OnPropertyChanged("PtajePagaTercero"); } } }
         [DataMember] public long IDTipoEmpleado { get { return _iDTipoEmpleado; } set { if (_iDTipoEmpleado != value) { ChangeTracker.RecordOriginalValue("IDTipoEmpleado", _iDTipoEmpleado); _iDTipoEmpleado = value; OnPropertyChanged("IDTipoEmpleado"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Promocion Promocion { get { return _promocion; } set { if (!ReferenceEquals(_promocion, value)) { ChangeTracker.RecordOriginalValue("Promocion", _promocion); _promocion = value; if (value != null) IDPromocion = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Promocion"); } } }
+        [DataMember] public TipoEmpleado TipoEmpleado { get { return _tipoEmpleado; } set { if (!ReferenceEquals(_tipoEmpleado, value)) { ChangeTracker.RecordOriginalValue("TipoEmpleado", _tipoEmpleado); _tipoEmpleado = value; if (value != null) IDTipoEmpleado = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TipoEmpleado"); } } }
+        [DataMember] public PromocionesGrupo PromocionesGrupo { get { return _promocionesGrupo; } set { if (!ReferenceEquals(_promocionesGrupo, value)) { ChangeTracker.RecordOriginalValue("PromocionesGrupo", _promocionesGrupo); _promocionesGrupo = value; if (value != null) IDPromocionesGrupo = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("PromocionesGrupo"); } } }
+        [DataMember] public TrackableCollection<PlanPagos> PlanesPagosDeshabilita { get { if (_planesPagosDeshabilita == null) { _planesPagosDeshabilita = new TrackableCollection<PlanPagos>(); _planesPagosDeshabilita.CollectionChanged += (s, e) => FixupCollection("PlanesPagosDeshabilita", e, x => ((PlanPagos)x).PromocionesDeshabilita = this); } return _planesPagosDeshabilita; } set { if (!ReferenceEquals(_planesPagosDeshabilita, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _planesPagosDeshabilita = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("PlanesPagosDeshabilita", e, x => ((PlanPagos)x).PromocionesDeshabilita = this); OnNavigationPropertyChanged("PlanesPagosDeshabilita"); } } }
+        [DataMember] public TrackableCollection<PromocionFinanciera> PromocionesFinancieraDeshabilita { get { if (_promocionesFinancieraDeshabilita == null) { _promocionesFinancieraDeshabilita = new TrackableCollection<PromocionFinanciera>(); _promocionesFinancieraDeshabilita.CollectionChanged += (s, e) => FixupCollection("PromocionesFinancieraDeshabilita", e, x => ((PromocionFinanciera)x).PromocionesDesahbilita = this); } return _promocionesFinancieraDeshabilita; } set { if (!ReferenceEquals(_promocionesFinancieraDeshabilita, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _promocionesFinancieraDeshabilita = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("PromocionesFinancieraDeshabilita", e, x => ((PromocionFinanciera)x).PromocionesDesahbilita = this); OnNavigationPropertyChanged("PromocionesFinancieraDeshabilita"); } } }
         #endregion
 
         #region ChangeTracking
@@ -97,6 +110,24 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Promocion = null;
+            TipoEmpleado = null;
+            PromocionesGrupo = null;
+            PlanesPagosDeshabilita.Clear();
+            PromocionesFinancieraDeshabilita.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -31,6 +31,9 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         long _iDEmpresa;
         int _tTipoPromocionComision;
+        Empresa _empresa;
+        TrackableCollection<PromocionAplicada> _promocionesAplicadas;
+        TrackableCollection<Sucursal> _sucursales;
 
         public long ID { get { return _iDPromocionesGrupo; } }
         public static string StaticIDPropertyName { get { return "IDPromocionesGrupo"; } }
@@ -58,6 +61,18 @@ namespace MileLio.Entities
         [DataMember] public long IDEmpresa { get { return _iDEmpresa; } set { if (_iDEmpresa != value) { ChangeTracker.RecordOriginalValue("IDEmpresa", _iDEmpresa); _iDEmpresa = value; OnPropertyChanged("IDEmpresa"); } } }
         [DataMember] public int tTipoPromocionComision { get { return _tTipoPromocionComision; } set { if (_tTipoPromocionComision != value) { ChangeTracker.RecordOriginalValue("tTipoPromocionComision", _tTipoPromocionComision); _tTipoPromocionComision = value; OnPropertyChanged("tTipoPromocionComision"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
+        [DataMember] public TrackableCollection<PromocionAplicada> PromocionesAplicadas { get { if (_promocionesAplicadas == null) { _promocionesAplicadas = new TrackableCollection<PromocionAplicada>(); _promocionesAplicadas.CollectionChanged += (s, e) => FixupCollection("PromocionesAplicadas", e, x => ((PromocionAplicada)x).PromocionesGrupo = this); } return _promocionesAplicadas; } set { if (!ReferenceEquals(_promocionesAplicadas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _promocionesAplicadas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("PromocionesAplicadas", e, x => ((PromocionAplicada)x).PromocionesGrupo = this); OnNavigationPropertyChanged("PromocionesAplicadas"); } } }
+        [DataMember] public TrackableCollection<Sucursal> Sucursales { get { if (_sucursales == null) { _sucursales = new TrackableCollection<Sucursal>(); _sucursales.CollectionChanged += (s, e) => FixupCollection("Sucursales", e, x => ((Sucursal)x).PromocionesGrupos = this); } return _sucursales; } set { if (!ReferenceEquals(_sucursales, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sucursales = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Sucursales", e, x => ((Sucursal)x).PromocionesGrupos = this); OnNavigationPropertyChanged("Sucursales"); } } }
+        #endregion
+
+        public TipoPromocionComision TipoPromocionComision
+        {
+            get { return (TipoPromocionComision)tTipoPromocionComision; }
+            set { tTipoPromocionComision = (int)value; }
+        }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -93,6 +108,22 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Empresa = null;
+            PromocionesAplicadas.Clear();
+            Sucursales.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

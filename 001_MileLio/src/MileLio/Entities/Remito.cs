@@ -9,7 +9,6 @@ using System.Runtime.Serialization;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using PromocionesCommons;
 
 namespace MileLio.Entities
 {

@@ -42,6 +42,12 @@ namespace MileLio.Entities
         string _textoLote;
         double _descuento1;
         double _descuento2;
+        PedidoSKU _pedidoSKUAbastece;
+        Remito _remito;
+        SKUEmpresa _sKUEmpresa;
+        Usuario _usuarioConfirmacion;
+        RemitoLineaUF _remitoLineaUnidadFisica;
+        TrackableCollection<MovimientoStock> _movimientosStock;
 
         public long ID { get { return _iDRemitoLinea; } }
         public static string StaticIDPropertyName { get { return "IDRemitoLinea"; } }
@@ -81,6 +87,15 @@ namespace MileLio.Entities
         [DataMember] public double Descuento2 { get { return _descuento2; } set { if (_descuento2 != value) { ChangeTracker.RecordOriginalValue("Descuento2", _descuento2); _descuento2 = value; OnPropertyChanged("Descuento2"); } } }
         #endregion
 
+        #region Navigation Properties
+        [DataMember] public PedidoSKU PedidoSKUAbastece { get { return _pedidoSKUAbastece; } set { if (!ReferenceEquals(_pedidoSKUAbastece, value)) { ChangeTracker.RecordOriginalValue("PedidoSKUAbastece", _pedidoSKUAbastece); _pedidoSKUAbastece = value; if (value != null) IDPedidoSKUAbastece = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("PedidoSKUAbastece"); } } }
+        [DataMember] public Remito Remito { get { return _remito; } set { if (!ReferenceEquals(_remito, value)) { ChangeTracker.RecordOriginalValue("Remito", _remito); _remito = value; IDRemito = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Remito"); } } }
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public Usuario UsuarioConfirmacion { get { return _usuarioConfirmacion; } set { if (!ReferenceEquals(_usuarioConfirmacion, value)) { ChangeTracker.RecordOriginalValue("UsuarioConfirmacion", _usuarioConfirmacion); _usuarioConfirmacion = value; IDUsuarioConfirmacion = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioConfirmacion"); } } }
+        [DataMember] public RemitoLineaUF RemitoLineaUnidadFisica { get { return _remitoLineaUnidadFisica; } set { if (!ReferenceEquals(_remitoLineaUnidadFisica, value)) { ChangeTracker.RecordOriginalValue("RemitoLineaUnidadFisica", _remitoLineaUnidadFisica); _remitoLineaUnidadFisica = value; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("RemitoLineaUnidadFisica"); } } }
+        [DataMember] public TrackableCollection<MovimientoStock> MovimientosStock { get { if (_movimientosStock == null) { _movimientosStock = new TrackableCollection<MovimientoStock>(); _movimientosStock.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).RemitoLinea = this); } return _movimientosStock; } set { if (!ReferenceEquals(_movimientosStock, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _movimientosStock = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).RemitoLinea = this); OnNavigationPropertyChanged("MovimientosStock"); } } }
+        #endregion
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {
@@ -109,12 +124,36 @@ namespace MileLio.Entities
             if (e.NewState == ObjectState.Deleted) ClearNavigationProperties();
         }
 
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted) this.MarkAsDeleted();
+        }
+
         protected bool IsDeserializing { get; private set; }
         [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
         [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
 
         protected virtual void ClearNavigationProperties()
         {
+            PedidoSKUAbastece = null;
+            Remito = null;
+            SKUEmpresa = null;
+            UsuarioConfirmacion = null;
+            RemitoLineaUnidadFisica = null;
+            MovimientosStock.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -32,6 +32,10 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        Cliente _cliente;
+        Remito _remito;
+        Sucursal _sucursalDestino;
+        Sucursal _sucursalOrigen;
 
         public long ID { get { return _iDReservaMercaderia; } }
         public static string StaticIDPropertyName { get { return "IDReservaMercaderia"; } }
@@ -59,6 +63,13 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Cliente Cliente { get { return _cliente; } set { if (!ReferenceEquals(_cliente, value)) { ChangeTracker.RecordOriginalValue("Cliente", _cliente); _cliente = value; if (value != null) IDCliente = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Cliente"); } } }
+        [DataMember] public Remito Remito { get { return _remito; } set { if (!ReferenceEquals(_remito, value)) { ChangeTracker.RecordOriginalValue("Remito", _remito); _remito = value; IDRemito = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Remito"); } } }
+        [DataMember] public Sucursal SucursalDestino { get { return _sucursalDestino; } set { if (!ReferenceEquals(_sucursalDestino, value)) { ChangeTracker.RecordOriginalValue("SucursalDestino", _sucursalDestino); _sucursalDestino = value; IDSucursalDestino = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SucursalDestino"); } } }
+        [DataMember] public Sucursal SucursalOrigen { get { return _sucursalOrigen; } set { if (!ReferenceEquals(_sucursalOrigen, value)) { ChangeTracker.RecordOriginalValue("SucursalOrigen", _sucursalOrigen); _sucursalOrigen = value; IDSucursalOrigen = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SucursalOrigen"); } } }
         #endregion
 
         #region ChangeTracking
@@ -95,6 +106,10 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Cliente = null;
+            Remito = null;
+            SucursalDestino = null;
+            SucursalOrigen = null;
         }
         #endregion
 

@@ -30,6 +30,10 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         long _iDUsuarioControlador1;
         long _iDUsuarioControlador2;
+        Usuario _usuarioAsignado;
+        Usuario _usuarioControlador1;
+        Usuario _usuarioControlador2;
+        TrackableCollection<Pedido> _pedidos;
 
         public long ID { get { return _iDSurtido; } }
         public static string StaticIDPropertyName { get { return "IDSurtido"; } }
@@ -55,6 +59,13 @@ namespace MileLio.Entities
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public long IDUsuarioControlador1 { get { return _iDUsuarioControlador1; } set { if (_iDUsuarioControlador1 != value) { ChangeTracker.RecordOriginalValue("IDUsuarioControlador1", _iDUsuarioControlador1); _iDUsuarioControlador1 = value; OnPropertyChanged("IDUsuarioControlador1"); } } }
         [DataMember] public long IDUsuarioControlador2 { get { return _iDUsuarioControlador2; } set { if (_iDUsuarioControlador2 != value) { ChangeTracker.RecordOriginalValue("IDUsuarioControlador2", _iDUsuarioControlador2); _iDUsuarioControlador2 = value; OnPropertyChanged("IDUsuarioControlador2"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Usuario UsuarioAsignado { get { return _usuarioAsignado; } set { if (!ReferenceEquals(_usuarioAsignado, value)) { ChangeTracker.RecordOriginalValue("UsuarioAsignado", _usuarioAsignado); _usuarioAsignado = value; IDUsuarioAsignado = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioAsignado"); } } }
+        [DataMember] public Usuario UsuarioControlador1 { get { return _usuarioControlador1; } set { if (!ReferenceEquals(_usuarioControlador1, value)) { ChangeTracker.RecordOriginalValue("UsuarioControlador1", _usuarioControlador1); _usuarioControlador1 = value; if (value != null) IDUsuarioControlador1 = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioControlador1"); } } }
+        [DataMember] public Usuario UsuarioControlador2 { get { return _usuarioControlador2; } set { if (!ReferenceEquals(_usuarioControlador2, value)) { ChangeTracker.RecordOriginalValue("UsuarioControlador2", _usuarioControlador2); _usuarioControlador2 = value; if (value != null) IDUsuarioControlador2 = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioControlador2"); } } }
+        [DataMember] public TrackableCollection<Pedido> Pedidos { get { if (_pedidos == null) { _pedidos = new TrackableCollection<Pedido>(); _pedidos.CollectionChanged += (s, e) => FixupCollection("Pedidos", e, x => ((Pedido)x).Surtidos = this); } return _pedidos; } set { if (!ReferenceEquals(_pedidos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _pedidos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Pedidos", e, x => ((Pedido)x).Surtidos = this); OnNavigationPropertyChanged("Pedidos"); } } }
         #endregion
 
         #region ChangeTracking
@@ -91,6 +102,23 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            UsuarioAsignado = null;
+            UsuarioControlador1 = null;
+            UsuarioControlador2 = null;
+            Pedidos.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -32,6 +32,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         long _iDSurtido;
+        SKUEmpresa _sKUEmpresa;
 
         public long ID { get { return _iDSurtidoLinea; } }
         public static string StaticIDPropertyName { get { return "IDSurtidoLinea"; } }
@@ -59,6 +60,10 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public long IDSurtido { get { return _iDSurtido; } set { if (_iDSurtido != value) { ChangeTracker.RecordOriginalValue("IDSurtido", _iDSurtido); _iDSurtido = value; OnPropertyChanged("IDSurtido"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         #endregion
 
         #region ChangeTracking
@@ -95,6 +100,7 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            SKUEmpresa = null;
         }
         #endregion
 

@@ -31,6 +31,9 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        TrackableCollection<CurvaTallesItem> _curvaTallesItems;
+        TrackableCollection<SKU> _sKUs;
+        TrackableCollection<TalleriaProducto> _talleriasProducto;
 
         public long ID { get { return _iDTalle; } }
         public static string StaticIDPropertyName { get { return "IDTalle"; } }
@@ -58,6 +61,16 @@ namespace MileLio.Entities
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public TrackableCollection<CurvaTallesItem> CurvaTallesItems { get { if (_curvaTallesItems == null) { _curvaTallesItems = new TrackableCollection<CurvaTallesItem>(); _curvaTallesItems.CollectionChanged += (s, e) => FixupCollection("CurvaTallesItems", e, x => ((CurvaTallesItem)x).Talle = this); } return _curvaTallesItems; } set { if (!ReferenceEquals(_curvaTallesItems, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _curvaTallesItems = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("CurvaTallesItems", e, x => ((CurvaTallesItem)x).Talle = this); OnNavigationPropertyChanged("CurvaTallesItems"); } } }
+        [DataMember] public TrackableCollection<SKU> SKUs { get { if (_sKUs == null) { _sKUs = new TrackableCollection<SKU>(); _sKUs.CollectionChanged += (s, e) => FixupCollection("SKUs", e, x => ((SKU)x).Talle = this); } return _sKUs; } set { if (!ReferenceEquals(_sKUs, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sKUs = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("SKUs", e, x => ((SKU)x).Talle = this); OnNavigationPropertyChanged("SKUs"); } } }
+        [DataMember] public TrackableCollection<TalleriaProducto> TalleriasProducto { get { if (_talleriasProducto == null) { _talleriasProducto = new TrackableCollection<TalleriaProducto>(); _talleriasProducto.CollectionChanged += (s, e) => FixupCollection("TalleriasProducto", e, x => ((TalleriaProducto)x).Talles = this); } return _talleriasProducto; } set { if (!ReferenceEquals(_talleriasProducto, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _talleriasProducto = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("TalleriasProducto", e, x => ((TalleriaProducto)x).Talles = this); OnNavigationPropertyChanged("TalleriasProducto"); } } }
+        #endregion
+
+        public string Nombre { get { return Codigo; } }
+
+        public override string ToString() { return Nombre; }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -93,6 +106,22 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            CurvaTallesItems.Clear();
+            SKUs.Clear();
+            TalleriasProducto.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -33,6 +33,11 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         bool _borrado;
         long _iDCliente;
+        ClienteMayorista _clienteMayorista;
+        Financiera _financiera;
+        Imagen _imagen;
+        TrackableCollection<CuponesConciliacion> _cuponesConciliacion;
+        TrackableCollection<PlanPagos> _planesPagos;
 
         public long ID { get { return _iDTarjetaCredito; } }
         public static string StaticIDPropertyName { get { return "IDTarjetaCredito"; } }
@@ -63,6 +68,20 @@ namespace MileLio.Entities
         [DataMember] public long IDCliente { get { return _iDCliente; } set { if (_iDCliente != value) { ChangeTracker.RecordOriginalValue("IDCliente", _iDCliente); _iDCliente = value; OnPropertyChanged("IDCliente"); } } }
         #endregion
 
+        #region Navigation Properties
+        [DataMember] public ClienteMayorista ClienteMayorista { get { return _clienteMayorista; } set { if (!ReferenceEquals(_clienteMayorista, value)) { ChangeTracker.RecordOriginalValue("ClienteMayorista", _clienteMayorista); _clienteMayorista = value; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ClienteMayorista"); } } }
+        [DataMember] public Financiera Financiera { get { return _financiera; } set { if (!ReferenceEquals(_financiera, value)) { ChangeTracker.RecordOriginalValue("Financiera", _financiera); _financiera = value; if (value != null) IDFinanciera = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Financiera"); } } }
+        [DataMember] public Imagen Imagen { get { return _imagen; } set { if (!ReferenceEquals(_imagen, value)) { ChangeTracker.RecordOriginalValue("Imagen", _imagen); _imagen = value; IDImagen = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Imagen"); } } }
+        [DataMember] public TrackableCollection<CuponesConciliacion> CuponesConciliacion { get { if (_cuponesConciliacion == null) { _cuponesConciliacion = new TrackableCollection<CuponesConciliacion>(); _cuponesConciliacion.CollectionChanged += (s, e) => FixupCollection("CuponesConciliacion", e, x => ((CuponesConciliacion)x).TarjetaCredito = this); } return _cuponesConciliacion; } set { if (!ReferenceEquals(_cuponesConciliacion, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _cuponesConciliacion = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("CuponesConciliacion", e, x => ((CuponesConciliacion)x).TarjetaCredito = this); OnNavigationPropertyChanged("CuponesConciliacion"); } } }
+        [DataMember] public TrackableCollection<PlanPagos> PlanesPagos { get { if (_planesPagos == null) { _planesPagos = new TrackableCollection<PlanPagos>(); _planesPagos.CollectionChanged += (s, e) => FixupCollection("PlanesPagos", e, x => ((PlanPagos)x).TarjetaCredito = this); } return _planesPagos; } set { if (!ReferenceEquals(_planesPagos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _planesPagos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("PlanesPagos", e, x => ((PlanPagos)x).TarjetaCredito = this); OnNavigationPropertyChanged("PlanesPagos"); } } }
+        #endregion
+
+        public TipoTarjeta TipoTarjeta
+        {
+            get { return (TipoTarjeta)tTipo; }
+            set { tTipo = (int)value; }
+        }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {
@@ -91,12 +110,35 @@ namespace MileLio.Entities
             if (e.NewState == ObjectState.Deleted) ClearNavigationProperties();
         }
 
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted) this.MarkAsDeleted();
+        }
+
         protected bool IsDeserializing { get; private set; }
         [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
         [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
 
         protected virtual void ClearNavigationProperties()
         {
+            ClienteMayorista = null;
+            Financiera = null;
+            Imagen = null;
+            CuponesConciliacion.Clear();
+            PlanesPagos.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -30,6 +30,8 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        Empresa _empresa;
+        TrackableCollection<FidelizacionCliente> _fidelizacionesClientes;
 
         public long ID { get { return _iDTarjetaFidelizacion; } }
         public static string StaticIDPropertyName { get { return "IDTarjetaFidelizacion"; } }
@@ -55,6 +57,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
+        [DataMember] public TrackableCollection<FidelizacionCliente> FidelizacionesClientes { get { if (_fidelizacionesClientes == null) { _fidelizacionesClientes = new TrackableCollection<FidelizacionCliente>(); _fidelizacionesClientes.CollectionChanged += (s, e) => FixupCollection("FidelizacionesClientes", e, x => ((FidelizacionCliente)x).TarjetaFidelizacion = this); } return _fidelizacionesClientes; } set { if (!ReferenceEquals(_fidelizacionesClientes, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _fidelizacionesClientes = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("FidelizacionesClientes", e, x => ((FidelizacionCliente)x).TarjetaFidelizacion = this); OnNavigationPropertyChanged("FidelizacionesClientes"); } } }
         #endregion
 
         #region ChangeTracking
@@ -91,6 +98,21 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Empresa = null;
+            FidelizacionesClientes.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 
 namespace MileLio.Entities
 {
-    [DataContract(IsReference = true)]
     [KnownType(typeof(MileLio.Entities.Empresa))]
     [KnownType(typeof(MileLio.Entities.TerminoPago))]
     public partial class TerminoPagoEmpresa : Commons.Interfaces.ISTEntity, System.ComponentModel.INotifyPropertyChanged, Commons.Interfaces.ISTAuditableEntity

@@ -28,6 +28,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        TrackableCollection<AsuntoCliente> _asuntosCliente;
 
         public long ID { get { return _iDTipoAsuntoCliente; } }
         public static string StaticIDPropertyName { get { return "IDTipoAsuntoCliente"; } }
@@ -51,6 +52,10 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public TrackableCollection<AsuntoCliente> AsuntosCliente { get { if (_asuntosCliente == null) { _asuntosCliente = new TrackableCollection<AsuntoCliente>(); _asuntosCliente.CollectionChanged += (s, e) => FixupCollection("AsuntosCliente", e, x => ((AsuntoCliente)x).TipoAsuntoCliente = this); } return _asuntosCliente; } set { if (!ReferenceEquals(_asuntosCliente, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _asuntosCliente = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("AsuntosCliente", e, x => ((AsuntoCliente)x).TipoAsuntoCliente = this); OnNavigationPropertyChanged("AsuntosCliente"); } } }
         #endregion
 
         #region ChangeTracking
@@ -87,6 +92,20 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            AsuntosCliente.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -31,6 +31,10 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         string _remesaAutomatica;
+        CuentaContable _cuentaContable;
+        Empresa _empresa;
+        Moneda _moneda;
+        TipoMedioPago _tipoMedioPago;
 
         public long ID { get { return _iDTipoMedioPagoEmpresa; } }
         public static string StaticIDPropertyName { get { return "IDTipoMedioPagoEmpresa"; } }
@@ -57,6 +61,13 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public string RemesaAutomatica { get { return _remesaAutomatica; } set { if (_remesaAutomatica != value) { ChangeTracker.RecordOriginalValue("RemesaAutomatica", _remesaAutomatica); _remesaAutomatica = value; OnPropertyChanged("RemesaAutomatica"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public CuentaContable CuentaContable { get { return _cuentaContable; } set { if (!ReferenceEquals(_cuentaContable, value)) { ChangeTracker.RecordOriginalValue("CuentaContable", _cuentaContable); _cuentaContable = value; if (value != null) IDCuentaContable = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("CuentaContable"); } } }
+        [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
+        [DataMember] public Moneda Moneda { get { return _moneda; } set { if (!ReferenceEquals(_moneda, value)) { ChangeTracker.RecordOriginalValue("Moneda", _moneda); _moneda = value; if (value != null) IDMoneda = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Moneda"); } } }
+        [DataMember] public TipoMedioPago TipoMedioPago { get { return _tipoMedioPago; } set { if (!ReferenceEquals(_tipoMedioPago, value)) { ChangeTracker.RecordOriginalValue("TipoMedioPago", _tipoMedioPago); _tipoMedioPago = value; IDTipoMedioPago = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TipoMedioPago"); } } }
         #endregion
 
         #region ChangeTracking
@@ -93,6 +104,10 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            CuentaContable = null;
+            Empresa = null;
+            Moneda = null;
+            TipoMedioPago = null;
         }
         #endregion
 

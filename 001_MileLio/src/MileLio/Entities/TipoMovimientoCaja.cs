@@ -36,6 +36,11 @@ namespace MileLio.Entities
         string _habilitadoMovimientoManual;
         string _esDeposito;
         string _requiereAutorizacion;
+        Rol _rolAutoriza;
+        Usuario _usuarioAutoriza;
+        TrackableCollection<ArqueoValorCaja> _valoresArqueosCaja;
+        TrackableCollection<MovimientoCaja> _movimientosCaja;
+        TrackableCollection<TipoDocumento> _tiposDocumentos;
 
         public long ID { get { return _iDTipoMovimientoCaja; } }
         public static string StaticIDPropertyName { get { return "IDTipoMovimientoCaja"; } }
@@ -68,6 +73,20 @@ namespace MileLio.Entities
         [DataMember] public string EsDeposito { get { return _esDeposito; } set { if (_esDeposito != value) { ChangeTracker.RecordOriginalValue("EsDeposito", _esDeposito); _esDeposito = value; OnPropertyChanged("EsDeposito"); } } }
         [DataMember] public string RequiereAutorizacion { get { return _requiereAutorizacion; } set { if (_requiereAutorizacion != value) { ChangeTracker.RecordOriginalValue("RequiereAutorizacion", _requiereAutorizacion); _requiereAutorizacion = value; OnPropertyChanged("RequiereAutorizacion"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public Rol RolAutoriza { get { return _rolAutoriza; } set { if (!ReferenceEquals(_rolAutoriza, value)) { ChangeTracker.RecordOriginalValue("RolAutoriza", _rolAutoriza); _rolAutoriza = value; if (value != null) IDRolAutoriza = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("RolAutoriza"); } } }
+        [DataMember] public Usuario UsuarioAutoriza { get { return _usuarioAutoriza; } set { if (!ReferenceEquals(_usuarioAutoriza, value)) { ChangeTracker.RecordOriginalValue("UsuarioAutoriza", _usuarioAutoriza); _usuarioAutoriza = value; if (value != null) IDUsuarioAutoriza = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioAutoriza"); } } }
+        [DataMember] public TrackableCollection<ArqueoValorCaja> ValoresArqueosCaja { get { if (_valoresArqueosCaja == null) { _valoresArqueosCaja = new TrackableCollection<ArqueoValorCaja>(); _valoresArqueosCaja.CollectionChanged += (s, e) => FixupCollection("ValoresArqueosCaja", e, x => ((ArqueoValorCaja)x).TipoMovCajaManual = this); } return _valoresArqueosCaja; } set { if (!ReferenceEquals(_valoresArqueosCaja, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _valoresArqueosCaja = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ValoresArqueosCaja", e, x => ((ArqueoValorCaja)x).TipoMovCajaManual = this); OnNavigationPropertyChanged("ValoresArqueosCaja"); } } }
+        [DataMember] public TrackableCollection<MovimientoCaja> MovimientosCaja { get { if (_movimientosCaja == null) { _movimientosCaja = new TrackableCollection<MovimientoCaja>(); _movimientosCaja.CollectionChanged += (s, e) => FixupCollection("MovimientosCaja", e, x => ((MovimientoCaja)x).TipoMovimientoCaja = this); } return _movimientosCaja; } set { if (!ReferenceEquals(_movimientosCaja, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _movimientosCaja = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("MovimientosCaja", e, x => ((MovimientoCaja)x).TipoMovimientoCaja = this); OnNavigationPropertyChanged("MovimientosCaja"); } } }
+        [DataMember] public TrackableCollection<TipoDocumento> TiposDocumentos { get { if (_tiposDocumentos == null) { _tiposDocumentos = new TrackableCollection<TipoDocumento>(); _tiposDocumentos.CollectionChanged += (s, e) => FixupCollection("TiposDocumentos", e, x => ((TipoDocumento)x).TipoMovimientoCaja = this); } return _tiposDocumentos; } set { if (!ReferenceEquals(_tiposDocumentos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _tiposDocumentos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("TiposDocumentos", e, x => ((TipoDocumento)x).TipoMovimientoCaja = this); OnNavigationPropertyChanged("TiposDocumentos"); } } }
+        #endregion
+
+        public Signo Signo
+        {
+            get { return (Signo)tSigno; }
+            set { tSigno = (int)value; }
+        }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -103,6 +122,24 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            RolAutoriza = null;
+            UsuarioAutoriza = null;
+            ValoresArqueosCaja.Clear();
+            MovimientosCaja.Clear();
+            TiposDocumentos.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

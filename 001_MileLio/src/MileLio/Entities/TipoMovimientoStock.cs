@@ -31,6 +31,9 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        TrackableCollection<MovimientoStock> _movimientosStock;
+        TrackableCollection<TipoDocumento> _tiposDocumentosSalida;
+        TrackableCollection<TipoDocumento> _tiposDocumentosEntrada;
 
         public long ID { get { return _iDTipoMovimientoStock; } }
         public static string StaticIDPropertyName { get { return "IDTipoMovimientoStock"; } }
@@ -58,6 +61,18 @@ namespace MileLio.Entities
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public TrackableCollection<MovimientoStock> MovimientosStock { get { if (_movimientosStock == null) { _movimientosStock = new TrackableCollection<MovimientoStock>(); _movimientosStock.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).TipoMovimiento = this); } return _movimientosStock; } set { if (!ReferenceEquals(_movimientosStock, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _movimientosStock = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).TipoMovimiento = this); OnNavigationPropertyChanged("MovimientosStock"); } } }
+        [DataMember] public TrackableCollection<TipoDocumento> TiposDocumentosSalida { get { if (_tiposDocumentosSalida == null) { _tiposDocumentosSalida = new TrackableCollection<TipoDocumento>(); _tiposDocumentosSalida.CollectionChanged += (s, e) => FixupCollection("TiposDocumentosSalida", e, x => ((TipoDocumento)x).TipoMovimientoStockSalida = this); } return _tiposDocumentosSalida; } set { if (!ReferenceEquals(_tiposDocumentosSalida, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _tiposDocumentosSalida = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("TiposDocumentosSalida", e, x => ((TipoDocumento)x).TipoMovimientoStockSalida = this); OnNavigationPropertyChanged("TiposDocumentosSalida"); } } }
+        [DataMember] public TrackableCollection<TipoDocumento> TiposDocumentosEntrada { get { if (_tiposDocumentosEntrada == null) { _tiposDocumentosEntrada = new TrackableCollection<TipoDocumento>(); _tiposDocumentosEntrada.CollectionChanged += (s, e) => FixupCollection("TiposDocumentosEntrada", e, x => ((TipoDocumento)x).TipoMovimientoStockEntrada = this); } return _tiposDocumentosEntrada; } set { if (!ReferenceEquals(_tiposDocumentosEntrada, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _tiposDocumentosEntrada = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("TiposDocumentosEntrada", e, x => ((TipoDocumento)x).TipoMovimientoStockEntrada = this); OnNavigationPropertyChanged("TiposDocumentosEntrada"); } } }
+        #endregion
+
+        public Signo Signo
+        {
+            get { return (Signo)tSigno; }
+            set { tSigno = (int)value; }
+        }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -93,6 +108,22 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            MovimientosStock.Clear();
+            TiposDocumentosSalida.Clear();
+            TiposDocumentosEntrada.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

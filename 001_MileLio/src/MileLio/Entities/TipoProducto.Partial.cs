@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PromocionesCommons;
 using System.Linq.Expressions;
 
 namespace MileLio.Entities

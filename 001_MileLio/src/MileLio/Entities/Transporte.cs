@@ -32,6 +32,8 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        Proveedor _proveedor;
+        TrackableCollection<Remito> _remitos;
 
         public long ID { get { return _iDTransporte; } }
         public static string StaticIDPropertyName { get { return "IDTransporte"; } }
@@ -59,6 +61,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Proveedor Proveedor { get { return _proveedor; } set { if (!ReferenceEquals(_proveedor, value)) { ChangeTracker.RecordOriginalValue("Proveedor", _proveedor); _proveedor = value; IDProveedor = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Proveedor"); } } }
+        [DataMember] public TrackableCollection<Remito> Remitos { get { if (_remitos == null) { _remitos = new TrackableCollection<Remito>(); _remitos.CollectionChanged += (s, e) => FixupCollection("Remitos", e, x => ((Remito)x).Transporte = this); } return _remitos; } set { if (!ReferenceEquals(_remitos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _remitos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Remitos", e, x => ((Remito)x).Transporte = this); OnNavigationPropertyChanged("Remitos"); } } }
         #endregion
 
         #region ChangeTracking
@@ -95,6 +102,21 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Proveedor = null;
+            Remitos.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

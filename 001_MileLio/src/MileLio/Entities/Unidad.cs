@@ -28,6 +28,9 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         double _cantDecimales;
+        TrackableCollection<ConversionUnidad> _conversionesUnidadesDestino;
+        TrackableCollection<ConversionUnidad> _conversionesUnidadesOrigen;
+        TrackableCollection<UnidadGestion> _unidadesGestionDefecto;
 
         public long ID { get { return _iDUnidad; } }
         public static string StaticIDPropertyName { get { return "IDUnidad"; } }
@@ -51,6 +54,12 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public double CantDecimales { get { return _cantDecimales; } set { if (_cantDecimales != value) { ChangeTracker.RecordOriginalValue("CantDecimales", _cantDecimales); _cantDecimales = value; OnPropertyChanged("CantDecimales"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public TrackableCollection<ConversionUnidad> ConversionesUnidadesDestino { get { if (_conversionesUnidadesDestino == null) { _conversionesUnidadesDestino = new TrackableCollection<ConversionUnidad>(); _conversionesUnidadesDestino.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesDestino", e, x => ((ConversionUnidad)x).UnidadDestino = this); } return _conversionesUnidadesDestino; } set { if (!ReferenceEquals(_conversionesUnidadesDestino, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _conversionesUnidadesDestino = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesDestino", e, x => ((ConversionUnidad)x).UnidadDestino = this); OnNavigationPropertyChanged("ConversionesUnidadesDestino"); } } }
+        [DataMember] public TrackableCollection<ConversionUnidad> ConversionesUnidadesOrigen { get { if (_conversionesUnidadesOrigen == null) { _conversionesUnidadesOrigen = new TrackableCollection<ConversionUnidad>(); _conversionesUnidadesOrigen.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesOrigen", e, x => ((ConversionUnidad)x).UnidadOrigen = this); } return _conversionesUnidadesOrigen; } set { if (!ReferenceEquals(_conversionesUnidadesOrigen, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _conversionesUnidadesOrigen = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesOrigen", e, x => ((ConversionUnidad)x).UnidadOrigen = this); OnNavigationPropertyChanged("ConversionesUnidadesOrigen"); } } }
+        [DataMember] public TrackableCollection<UnidadGestion> UnidadesGestionDefecto { get { if (_unidadesGestionDefecto == null) { _unidadesGestionDefecto = new TrackableCollection<UnidadGestion>(); _unidadesGestionDefecto.CollectionChanged += (s, e) => FixupCollection("UnidadesGestionDefecto", e, x => ((UnidadGestion)x).UnidadMedidaDefault = this); } return _unidadesGestionDefecto; } set { if (!ReferenceEquals(_unidadesGestionDefecto, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _unidadesGestionDefecto = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("UnidadesGestionDefecto", e, x => ((UnidadGestion)x).UnidadMedidaDefault = this); OnNavigationPropertyChanged("UnidadesGestionDefecto"); } } }
         #endregion
 
         #region ChangeTracking
@@ -87,6 +96,22 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            ConversionesUnidadesDestino.Clear();
+            ConversionesUnidadesOrigen.Clear();
+            UnidadesGestionDefecto.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -34,6 +34,13 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        Lote _lote;
+        Proveedor _proveedor;
+        SKUEmpresa _sKUEmpresa;
+        TrackableCollection<AsuntoCliente> _asuntosCliente;
+        TrackableCollection<FacturaLinea> _facturasLineas;
+        TrackableCollection<PrestamoMercaderia> _prestamo_Mercaderia;
+        TrackableCollection<RemitoLineaUF> _remitosLineas;
 
         public long ID { get { return _iDUnidadFisica; } }
         public static string StaticIDPropertyName { get { return "IDUnidadFisica"; } }
@@ -63,6 +70,16 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Lote Lote { get { return _lote; } set { if (!ReferenceEquals(_lote, value)) { ChangeTracker.RecordOriginalValue("Lote", _lote); _lote = value; if (value != null) IDLote = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Lote"); } } }
+        [DataMember] public Proveedor Proveedor { get { return _proveedor; } set { if (!ReferenceEquals(_proveedor, value)) { ChangeTracker.RecordOriginalValue("Proveedor", _proveedor); _proveedor = value; IDProveedor = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Proveedor"); } } }
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public TrackableCollection<AsuntoCliente> AsuntosCliente { get { if (_asuntosCliente == null) { _asuntosCliente = new TrackableCollection<AsuntoCliente>(); _asuntosCliente.CollectionChanged += (s, e) => FixupCollection("AsuntosCliente", e, x => ((AsuntoCliente)x).UnidadFisica = this); } return _asuntosCliente; } set { if (!ReferenceEquals(_asuntosCliente, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _asuntosCliente = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("AsuntosCliente", e, x => ((AsuntoCliente)x).UnidadFisica = this); OnNavigationPropertyChanged("AsuntosCliente"); } } }
+        [DataMember] public TrackableCollection<FacturaLinea> FacturasLineas { get { if (_facturasLineas == null) { _facturasLineas = new TrackableCollection<FacturaLinea>(); _facturasLineas.CollectionChanged += (s, e) => FixupCollection("FacturasLineas", e, x => ((FacturaLinea)x).UnidadesFisicas = this); } return _facturasLineas; } set { if (!ReferenceEquals(_facturasLineas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _facturasLineas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("FacturasLineas", e, x => ((FacturaLinea)x).UnidadesFisicas = this); OnNavigationPropertyChanged("FacturasLineas"); } } }
+        [DataMember] public TrackableCollection<PrestamoMercaderia> Prestamo_Mercaderia { get { if (_prestamo_Mercaderia == null) { _prestamo_Mercaderia = new TrackableCollection<PrestamoMercaderia>(); _prestamo_Mercaderia.CollectionChanged += (s, e) => FixupCollection("Prestamo_Mercaderia", e, x => ((PrestamoMercaderia)x).UnidadFisica = this); } return _prestamo_Mercaderia; } set { if (!ReferenceEquals(_prestamo_Mercaderia, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _prestamo_Mercaderia = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Prestamo_Mercaderia", e, x => ((PrestamoMercaderia)x).UnidadFisica = this); OnNavigationPropertyChanged("Prestamo_Mercaderia"); } } }
+        [DataMember] public TrackableCollection<RemitoLineaUF> RemitosLineas { get { if (_remitosLineas == null) { _remitosLineas = new TrackableCollection<RemitoLineaUF>(); _remitosLineas.CollectionChanged += (s, e) => FixupCollection("RemitosLineas", e, x => ((RemitoLineaUF)x).UnidadFisica = this); } return _remitosLineas; } set { if (!ReferenceEquals(_remitosLineas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _remitosLineas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("RemitosLineas", e, x => ((RemitoLineaUF)x).UnidadFisica = this); OnNavigationPropertyChanged("RemitosLineas"); } } }
         #endregion
 
         #region ChangeTracking
@@ -99,6 +116,26 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Lote = null;
+            Proveedor = null;
+            SKUEmpresa = null;
+            AsuntosCliente.Clear();
+            FacturasLineas.Clear();
+            Prestamo_Mercaderia.Clear();
+            RemitosLineas.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -362,6 +362,8 @@ namespace MileLio.Entities
             get { return ""; }
         }
 
+        public string GetCodigoBarrasAdicionales(int numero) { return ""; }
+
         public string MonedaSimbolo
         {
             get 

@@ -108,6 +108,13 @@ namespace MileLio.Entities
 
         public string CodigoGiftCard { get; set; }
 
+        public string SucursalNombre { get; set; }
+        public string EmpresaNombre { get; set; }
+        public DateTime FechaDocumento { get; set; }
+        public string SerieYNroInterno { get; set; }
+        public string SerieYNroPreimpreso { get; set; }
+        public bool EsReimpresion { get; set; }
+
         public override EntitySelectionData<Vale> CreateSelectionDataFromEntity(Vale entity)
         {
             return new ValeSelectionData()

@@ -50,7 +50,10 @@ namespace MileLio.Entities.PresentationModelDefinitions {
 
         public decimal TotalLinea {
             get { return LineasInternas.Sum(x => x.TotalLinea); }
+            set { LineasInternas.ForEach(x => x.TotalLinea = value / LineasInternas.Count); }
         }
+
+        public string GetCodigoBarrasAdicionales(int numero) { return LineasInternas.First().GetCodigoBarrasAdicionales(numero); }
 
         public decimal ImporteLineaDescIncludios { get { return LineasInternas.Sum(x => x.ImporteLineaDescIncludios); } }
 
