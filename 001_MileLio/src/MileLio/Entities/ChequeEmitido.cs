@@ -14,7 +14,7 @@ namespace MileLio.Entities
     public partial class ChequeEmitido : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         long _iDChequeEmitido;
-        string _ingresoManual;
+        bool _ingresoManual;
         DateTime _fechaEmision;
         decimal _importe;
         int _diasVencimiento;
@@ -50,7 +50,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
         [DataMember] public long IDChequeEmitido { get { return _iDChequeEmitido; } set { if (_iDChequeEmitido != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDChequeEmitido' is part of the object's key and cannot be changed."); _iDChequeEmitido = value; OnPropertyChanged("IDChequeEmitido"); } } }
-        [DataMember] public string IngresoManual { get { return _ingresoManual; } set { if (_ingresoManual != value) { ChangeTracker.RecordOriginalValue("IngresoManual", _ingresoManual); _ingresoManual = value; OnPropertyChanged("IngresoManual"); } } }
+        [DataMember] public bool IngresoManual { get { return _ingresoManual; } set { if (_ingresoManual != value) { ChangeTracker.RecordOriginalValue("IngresoManual", _ingresoManual); _ingresoManual = value; OnPropertyChanged("IngresoManual"); } } }
         [DataMember] public DateTime FechaEmision { get { return _fechaEmision; } set { if (_fechaEmision != value) { ChangeTracker.RecordOriginalValue("FechaEmision", _fechaEmision); _fechaEmision = value; OnPropertyChanged("FechaEmision"); } } }
         [DataMember] public decimal Importe { get { return _importe; } set { if (_importe != value) { ChangeTracker.RecordOriginalValue("Importe", _importe); _importe = value; OnPropertyChanged("Importe"); } } }
         [DataMember] public int DiasVencimiento { get { return _diasVencimiento; } set { if (_diasVencimiento != value) { ChangeTracker.RecordOriginalValue("DiasVencimiento", _diasVencimiento); _diasVencimiento = value; OnPropertyChanged("DiasVencimiento"); } } }

@@ -15,7 +15,7 @@ namespace MileLio.Entities
     {
         long _iDCodigoBarra;
         string _codigoBarras;
-        string _esInterno;
+        bool _esInterno;
         long _iDSKUEmpresa;
         long? _iDProveedor;
         long _usrCreacion;
@@ -41,7 +41,7 @@ namespace MileLio.Entities
         #region Primitive Properties
         [DataMember] public long IDCodigoBarra { get { return _iDCodigoBarra; } set { if (_iDCodigoBarra != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDCodigoBarra' is part of the object's key and cannot be changed."); _iDCodigoBarra = value; OnPropertyChanged("IDCodigoBarra"); } } }
         [DataMember] public string CodigoBarras { get { return _codigoBarras; } set { if (_codigoBarras != value) { ChangeTracker.RecordOriginalValue("CodigoBarras", _codigoBarras); _codigoBarras = value; OnPropertyChanged("CodigoBarras"); } } }
-        [DataMember] public string EsInterno { get { return _esInterno; } set { if (_esInterno != value) { ChangeTracker.RecordOriginalValue("EsInterno", _esInterno); _esInterno = value; OnPropertyChanged("EsInterno"); } } }
+        [DataMember] public bool EsInterno { get { return _esInterno; } set { if (_esInterno != value) { ChangeTracker.RecordOriginalValue("EsInterno", _esInterno); _esInterno = value; OnPropertyChanged("EsInterno"); } } }
         [DataMember] public long IDSKUEmpresa { get { return _iDSKUEmpresa; } set { if (_iDSKUEmpresa != value) { ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa); _iDSKUEmpresa = value; OnPropertyChanged("IDSKUEmpresa"); } } }
         [DataMember] public long? IDProveedor { get { return _iDProveedor; } set { if (_iDProveedor != value) { ChangeTracker.RecordOriginalValue("IDProveedor", _iDProveedor); _iDProveedor = value; OnPropertyChanged("IDProveedor"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }

@@ -27,7 +27,7 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
-        string _ignorarCodCalidadInicial;
+        bool _ignorarCodCalidadInicial;
         Empresa _empresa;
         UnidadGestion _unidadGestion;
 
@@ -52,7 +52,7 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
-        [DataMember] public string IgnorarCodCalidadInicial { get { return _ignorarCodCalidadInicial; } set { if (_ignorarCodCalidadInicial != value) { ChangeTracker.RecordOriginalValue("IgnorarCodCalidadInicial", _ignorarCodCalidadInicial); _ignorarCodCalidadInicial = value; OnPropertyChanged("IgnorarCodCalidadInicial"); } } }
+        [DataMember] public bool IgnorarCodCalidadInicial { get { return _ignorarCodCalidadInicial; } set { if (_ignorarCodCalidadInicial != value) { ChangeTracker.RecordOriginalValue("IgnorarCodCalidadInicial", _ignorarCodCalidadInicial); _ignorarCodCalidadInicial = value; OnPropertyChanged("IgnorarCodCalidadInicial"); } } }
         #endregion
 
         #region Navigation Properties

@@ -20,7 +20,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Moneda))]
     [KnownType(typeof(POS))]
     [KnownType(typeof(TipoDocumento))]
-    public class ConfiguracionMenuPOS : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class ConfiguracionMenuPOS : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     

@@ -30,7 +30,12 @@ namespace MileLio.Entities
             return GetEntitySetName(entity.GetType().Name, context);
         }
 
-        public static string GetEntitySetName(string typeName, ObjectContext context)
+        public static string GetEntitySetName(this ObjectContext context, ISTEntity entity)
+        {
+            return GetEntitySetName(entity, context);
+        }
+
+        public static string GetEntitySetName(this string typeName, ObjectContext context)
         {
             // The type is resolved by name from the Entities assembly. An unknown name makes type
             // null, and the loop below then throws.

@@ -16,7 +16,7 @@ namespace MileLio.Entities
         long _iDCuentaCliente;
         long _iDCliente;
         long _iDSistemaExterno;
-        long _identificadorExterno;
+        string _identificadorExterno;
         long? _iDImagen;
         string _nombreExterno;
         int _tMedioIngreso;
@@ -45,7 +45,7 @@ namespace MileLio.Entities
         [DataMember] public long IDCuentaCliente { get { return _iDCuentaCliente; } set { if (_iDCuentaCliente != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDCuentaCliente' is part of the object's key and cannot be changed."); _iDCuentaCliente = value; OnPropertyChanged("IDCuentaCliente"); } } }
         [DataMember] public long IDCliente { get { return _iDCliente; } set { if (_iDCliente != value) { ChangeTracker.RecordOriginalValue("IDCliente", _iDCliente); _iDCliente = value; OnPropertyChanged("IDCliente"); } } }
         [DataMember] public long IDSistemaExterno { get { return _iDSistemaExterno; } set { if (_iDSistemaExterno != value) { ChangeTracker.RecordOriginalValue("IDSistemaExterno", _iDSistemaExterno); _iDSistemaExterno = value; OnPropertyChanged("IDSistemaExterno"); } } }
-        [DataMember] public long IdentificadorExterno { get { return _identificadorExterno; } set { if (_identificadorExterno != value) { ChangeTracker.RecordOriginalValue("IdentificadorExterno", _identificadorExterno); _identificadorExterno = value; OnPropertyChanged("IdentificadorExterno"); } } }
+        [DataMember] public string IdentificadorExterno { get { return _identificadorExterno; } set { if (_identificadorExterno != value) { ChangeTracker.RecordOriginalValue("IdentificadorExterno", _identificadorExterno); _identificadorExterno = value; OnPropertyChanged("IdentificadorExterno"); } } }
         [DataMember] public long? IDImagen { get { return _iDImagen; } set { if (_iDImagen != value) { ChangeTracker.RecordOriginalValue("IDImagen", _iDImagen); _iDImagen = value; OnPropertyChanged("IDImagen"); } } }
         [DataMember] public string NombreExterno { get { return _nombreExterno; } set { if (_nombreExterno != value) { ChangeTracker.RecordOriginalValue("NombreExterno", _nombreExterno); _nombreExterno = value; OnPropertyChanged("NombreExterno"); } } }
         [DataMember] public int tMedioIngreso { get { return _tMedioIngreso; } set { if (_tMedioIngreso != value) { ChangeTracker.RecordOriginalValue("tMedioIngreso", _tMedioIngreso); _tMedioIngreso = value; OnPropertyChanged("tMedioIngreso"); } } }

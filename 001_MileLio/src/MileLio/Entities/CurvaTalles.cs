@@ -17,7 +17,7 @@ namespace MileLio.Entities
     [KnownType(typeof(CurvaTallesItem))]
     [KnownType(typeof(Producto))]
     [DataContract(IsReference = true)]
-    public class CurvaTalles : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class CurvaTalles : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
     
         #region Primitive Properties

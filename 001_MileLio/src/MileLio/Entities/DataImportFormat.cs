@@ -19,7 +19,7 @@ namespace MileLio.Entities
     /// graph come through as one object instead of copies.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class DataImportFormat : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class DataImportFormat : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     

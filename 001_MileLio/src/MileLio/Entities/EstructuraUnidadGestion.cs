@@ -21,7 +21,7 @@ namespace MileLio.Entities
     [KnownType(typeof(CategoriaProducto))]
     [KnownType(typeof(UnidadGestion))]
     [KnownType(typeof(ValorCategoria))]
-    public class EstructuraUnidadGestion : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class EstructuraUnidadGestion : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
 

@@ -32,7 +32,7 @@ namespace MileLio.Entities
         bool _precioManual;
         string _textoLote;
         int _nroOrdenCompra;
-        decimal _alertaPrecioEnviada;
+        bool _alertaPrecioEnviada;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -72,7 +72,7 @@ namespace MileLio.Entities
         [DataMember] public bool PrecioManual { get { return _precioManual; } set { if (_precioManual != value) { ChangeTracker.RecordOriginalValue("PrecioManual", _precioManual); _precioManual = value; OnPropertyChanged("PrecioManual"); } } }
         [DataMember] public string TextoLote { get { return _textoLote; } set { if (_textoLote != value) { ChangeTracker.RecordOriginalValue("TextoLote", _textoLote); _textoLote = value; OnPropertyChanged("TextoLote"); } } }
         [DataMember] public int NroOrdenCompra { get { return _nroOrdenCompra; } set { if (_nroOrdenCompra != value) { ChangeTracker.RecordOriginalValue("NroOrdenCompra", _nroOrdenCompra); _nroOrdenCompra = value; OnPropertyChanged("NroOrdenCompra"); } } }
-        [DataMember] public decimal AlertaPrecioEnviada { get { return _alertaPrecioEnviada; } set { if (_alertaPrecioEnviada != value) { ChangeTracker.RecordOriginalValue("AlertaPrecioEnviada", _alertaPrecioEnviada); _alertaPrecioEnviada = value; OnPropertyChanged("AlertaPrecioEnviada"); } } }
+        [DataMember] public bool AlertaPrecioEnviada { get { return _alertaPrecioEnviada; } set { if (_alertaPrecioEnviada != value) { ChangeTracker.RecordOriginalValue("AlertaPrecioEnviada", _alertaPrecioEnviada); _alertaPrecioEnviada = value; OnPropertyChanged("AlertaPrecioEnviada"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }

@@ -14,7 +14,7 @@ namespace MileLio.Entities
     [KnownType(typeof(Imagen))]
     [KnownType(typeof(GadgetUsuario))]
     [KnownType(typeof(Usuario))]
-    public class GadgetWindowUsuario : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class GadgetWindowUsuario : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         private long _iDGadgetWindowUsuario;
         private string _nombre;

@@ -51,7 +51,7 @@ namespace MileLio.Entities
         #endregion
 
         #region Navigation Properties
-        [DataMember] public TrackableCollection<Sucursal> Sucursales { get { if (_sucursales == null) { _sucursales = new TrackableCollection<Sucursal>(); _sucursales.CollectionChanged += (s, e) => FixupCollection("Sucursales", e, x => ((Sucursal)x).GruposSucursales = this); } return _sucursales; } set { if (!ReferenceEquals(_sucursales, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sucursales = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Sucursales", e, x => ((Sucursal)x).GruposSucursales = this); OnNavigationPropertyChanged("Sucursales"); } } }
+        [DataMember] public TrackableCollection<Sucursal> Sucursales { get { if (_sucursales == null) { _sucursales = new TrackableCollection<Sucursal>(); _sucursales.CollectionChanged += (s, e) => FixupCollection("Sucursales", e, x => { if (!((Sucursal)x).GruposSucursales.Contains(this)) ((Sucursal)x).GruposSucursales.Add(this); }); } return _sucursales; } set { if (!ReferenceEquals(_sucursales, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sucursales = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Sucursales", e, x => { if (!((Sucursal)x).GruposSucursales.Contains(this)) ((Sucursal)x).GruposSucursales.Add(this); }); OnNavigationPropertyChanged("Sucursales"); } } }
         #endregion
 
         #region ChangeTracking

@@ -70,6 +70,11 @@ namespace MileLio.Entities
         [DataMember] public UnidadGestion UnidadGestion { get { return _unidadGestion; } set { if (!ReferenceEquals(_unidadGestion, value)) { ChangeTracker.RecordOriginalValue("UnidadGestion", _unidadGestion); _unidadGestion = value; if (value != null) IDUnidadGestion = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UnidadGestion"); } } }
         #endregion
 
+        // Un inventario que no es total ("TOTAL" en Dato6) es parcial.
+        public static bool EsInventarioParcial(string dato6) { return dato6 != "TOTAL"; }
+
+        public bool EsParcial { get { return EsInventarioParcial(Dato6); } }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {

@@ -8,6 +8,7 @@ using MileLio.Commons.Interfaces;
 using System.Data.SqlClient;
 using System.Data.EntityClient;
 using System.Data;
+using UniqueConstraint = MileLio.Commons.Utils.UniqueConstraint;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Entities.Utils;

@@ -21,7 +21,7 @@ namespace MileLio.Entities
     [KnownType(typeof(TipoDocumento))]
     [KnownType(typeof(FacturaMedioPago))]
     [KnownType(typeof(ChequeRecibido))]
-	public class MovimientoCaja: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+	public class MovimientoCaja: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     

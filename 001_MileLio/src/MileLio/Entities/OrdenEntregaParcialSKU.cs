@@ -64,6 +64,25 @@ namespace MileLio.Entities
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         #endregion
 
+        public void CopyTo(OrdenEntregaParcialSKU destino)
+        {
+            if (destino == null) throw new ArgumentNullException(nameof(destino));
+            destino.CantEstimada = this.CantEstimada;
+            destino.CantEntregada = this.CantEntregada;
+            destino.IDSKUEmpresa = this.IDSKUEmpresa;
+            destino.IDFacturaTercerosLinea = this.IDFacturaTercerosLinea;
+            destino.UsrCreacion = this.UsrCreacion;
+            destino.FechaCreacion = this.FechaCreacion;
+            destino.UsrModificacion = this.UsrModificacion;
+            destino.FechaModificacion = this.FechaModificacion;
+            destino.Dato1 = this.Dato1;
+            destino.Dato2 = this.Dato2;
+            destino.Dato3 = this.Dato3;
+            destino.Dato4 = this.Dato4;
+            destino.Dato5 = this.Dato5;
+            destino.Dato6 = this.Dato6;
+        }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {

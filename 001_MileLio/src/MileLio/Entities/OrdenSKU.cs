@@ -62,6 +62,24 @@ namespace MileLio.Entities
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         #endregion
 
+        public void CopyTo(OrdenSKU destino)
+        {
+            if (destino == null) throw new ArgumentNullException(nameof(destino));
+            destino.Cantidad = this.Cantidad;
+            destino.IDSKUEmpresa = this.IDSKUEmpresa;
+            destino.UsrCreacion = this.UsrCreacion;
+            destino.FechaCreacion = this.FechaCreacion;
+            destino.UsrModificacion = this.UsrModificacion;
+            destino.FechaModificacion = this.FechaModificacion;
+            destino.Dato1 = this.Dato1;
+            destino.Dato2 = this.Dato2;
+            destino.Dato3 = this.Dato3;
+            destino.Dato4 = this.Dato4;
+            destino.Dato5 = this.Dato5;
+            destino.Dato6 = this.Dato6;
+            destino.PrecioUnitario = this.PrecioUnitario;
+        }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {

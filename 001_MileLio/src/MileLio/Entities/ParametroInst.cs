@@ -15,7 +15,7 @@ namespace MileLio.Entities
 	[DataContract(IsReference = true)]
 	[KnownType(typeof(Parametro))]
 	[KnownType(typeof(ParametroValor))]
-	public class ParametroInst : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+	public class ParametroInst : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
 	{
 		#region Primitive Properties
 

@@ -383,7 +383,7 @@ namespace MileLio.Entities
                 // handling works even on entities that never had a tracker assigned.
                 if (_changeTracker == null)
                 {
-                    _changeTracker = new Commons.Interfaces.ObjectChangeTracker();
+                    _changeTracker = new ObjectChangeTracker();
                     _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
                 }
                 return _changeTracker;

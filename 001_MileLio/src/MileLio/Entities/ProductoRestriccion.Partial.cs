@@ -400,7 +400,7 @@ namespace MileLio.Entities
             {
                 if (_changeTracker == null)
                 {
-                    _changeTracker = new Commons.Interfaces.ObjectChangeTracker();
+                    _changeTracker = new ObjectChangeTracker();
                     _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
                 }
                 return _changeTracker;

@@ -40,8 +40,8 @@ namespace MileLio.Entities
         bool _precioManual;
         decimal _precioUnitarioLista;
         string _textoLote;
-        double _descuento1;
-        double _descuento2;
+        decimal _descuento1;
+        decimal _descuento2;
         PedidoSKU _pedidoSKUAbastece;
         Remito _remito;
         SKUEmpresa _sKUEmpresa;
@@ -83,8 +83,8 @@ namespace MileLio.Entities
         [DataMember] public bool PrecioManual { get { return _precioManual; } set { if (_precioManual != value) { ChangeTracker.RecordOriginalValue("PrecioManual", _precioManual); _precioManual = value; OnPropertyChanged("PrecioManual"); } } }
         [DataMember] public decimal PrecioUnitarioLista { get { return _precioUnitarioLista; } set { if (_precioUnitarioLista != value) { ChangeTracker.RecordOriginalValue("PrecioUnitarioLista", _precioUnitarioLista); _precioUnitarioLista = value; OnPropertyChanged("PrecioUnitarioLista"); } } }
         [DataMember] public string TextoLote { get { return _textoLote; } set { if (_textoLote != value) { ChangeTracker.RecordOriginalValue("TextoLote", _textoLote); _textoLote = value; OnPropertyChanged("TextoLote"); } } }
-        [DataMember] public double Descuento1 { get { return _descuento1; } set { if (_descuento1 != value) { ChangeTracker.RecordOriginalValue("Descuento1", _descuento1); _descuento1 = value; OnPropertyChanged("Descuento1"); } } }
-        [DataMember] public double Descuento2 { get { return _descuento2; } set { if (_descuento2 != value) { ChangeTracker.RecordOriginalValue("Descuento2", _descuento2); _descuento2 = value; OnPropertyChanged("Descuento2"); } } }
+        [DataMember] public decimal Descuento1 { get { return _descuento1; } set { if (_descuento1 != value) { ChangeTracker.RecordOriginalValue("Descuento1", _descuento1); _descuento1 = value; OnPropertyChanged("Descuento1"); } } }
+        [DataMember] public decimal Descuento2 { get { return _descuento2; } set { if (_descuento2 != value) { ChangeTracker.RecordOriginalValue("Descuento2", _descuento2); _descuento2 = value; OnPropertyChanged("Descuento2"); } } }
         #endregion
 
         #region Navigation Properties
@@ -95,6 +95,40 @@ namespace MileLio.Entities
         [DataMember] public RemitoLineaUF RemitoLineaUnidadFisica { get { return _remitoLineaUnidadFisica; } set { if (!ReferenceEquals(_remitoLineaUnidadFisica, value)) { ChangeTracker.RecordOriginalValue("RemitoLineaUnidadFisica", _remitoLineaUnidadFisica); _remitoLineaUnidadFisica = value; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("RemitoLineaUnidadFisica"); } } }
         [DataMember] public TrackableCollection<MovimientoStock> MovimientosStock { get { if (_movimientosStock == null) { _movimientosStock = new TrackableCollection<MovimientoStock>(); _movimientosStock.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).RemitoLinea = this); } return _movimientosStock; } set { if (!ReferenceEquals(_movimientosStock, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _movimientosStock = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).RemitoLinea = this); OnNavigationPropertyChanged("MovimientosStock"); } } }
         #endregion
+
+        // Los precios de los remitos llevan los impuestos incluidos.
+        public decimal PrecioLineaImpuestoInc { get { return PrecioUnitario * (decimal)CantidadEnviar; } }
+
+        public void CopyTo(RemitoLinea destino)
+        {
+            if (destino == null) throw new ArgumentNullException(nameof(destino));
+            destino.IDSKUEmpresa = this.IDSKUEmpresa;
+            destino.CantidadEnviar = this.CantidadEnviar;
+            destino.CantidadRecibida = this.CantidadRecibida;
+            destino.CantidadNoEncontrada = this.CantidadNoEncontrada;
+            destino.IDUsuarioConfirmacion = this.IDUsuarioConfirmacion;
+            destino.IDPedidoSKUAbastece = this.IDPedidoSKUAbastece;
+            destino.UsrCreacion = this.UsrCreacion;
+            destino.FechaCreacion = this.FechaCreacion;
+            destino.UsrModificacion = this.UsrModificacion;
+            destino.FechaModificacion = this.FechaModificacion;
+            destino.Dato1 = this.Dato1;
+            destino.Dato2 = this.Dato2;
+            destino.Dato3 = this.Dato3;
+            destino.Dato4 = this.Dato4;
+            destino.Dato5 = this.Dato5;
+            destino.Dato6 = this.Dato6;
+            destino.EsSaldo = this.EsSaldo;
+            destino.CostoSKU = this.CostoSKU;
+            destino.PrecioUnitario = this.PrecioUnitario;
+            destino.Impuestos = this.Impuestos;
+            destino.Comentario = this.Comentario;
+            destino.PrecioManual = this.PrecioManual;
+            destino.PrecioUnitarioLista = this.PrecioUnitarioLista;
+            destino.TextoLote = this.TextoLote;
+            destino.Descuento1 = this.Descuento1;
+            destino.Descuento2 = this.Descuento2;
+        }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)

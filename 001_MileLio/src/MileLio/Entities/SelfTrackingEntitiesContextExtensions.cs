@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Metadata.Edm;
 using System.Data.Objects;
+using System.Data.Objects.DataClasses;
 using System.Linq;
 
 namespace MileLio.Entities

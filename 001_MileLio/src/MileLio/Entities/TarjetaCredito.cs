@@ -82,6 +82,12 @@ namespace MileLio.Entities
             set { tTipo = (int)value; }
         }
 
+        public int CompareTo(object obj)
+        {
+            TarjetaCredito otra = obj as TarjetaCredito;
+            return otra == null ? -1 : string.Compare(Nombre, otra.Nombre, StringComparison.CurrentCulture);
+        }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {

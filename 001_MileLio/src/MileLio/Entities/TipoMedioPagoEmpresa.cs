@@ -30,7 +30,7 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
-        string _remesaAutomatica;
+        bool _remesaAutomatica;
         CuentaContable _cuentaContable;
         Empresa _empresa;
         Moneda _moneda;
@@ -60,7 +60,7 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
-        [DataMember] public string RemesaAutomatica { get { return _remesaAutomatica; } set { if (_remesaAutomatica != value) { ChangeTracker.RecordOriginalValue("RemesaAutomatica", _remesaAutomatica); _remesaAutomatica = value; OnPropertyChanged("RemesaAutomatica"); } } }
+        [DataMember] public bool RemesaAutomatica { get { return _remesaAutomatica; } set { if (_remesaAutomatica != value) { ChangeTracker.RecordOriginalValue("RemesaAutomatica", _remesaAutomatica); _remesaAutomatica = value; OnPropertyChanged("RemesaAutomatica"); } } }
         #endregion
 
         #region Navigation Properties

@@ -17,7 +17,7 @@ namespace MileLio.Entities
         string _codigo;
         string _nombre;
         bool _internoSistema;
-        string _requiereDescripcion;
+        bool _requiereDescripcion;
         int _tSigno;
         long _iDUsuarioAutoriza;
         long _iDRolAutoriza;
@@ -33,9 +33,9 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
-        string _habilitadoMovimientoManual;
-        string _esDeposito;
-        string _requiereAutorizacion;
+        bool _habilitadoMovimientoManual;
+        bool _esDeposito;
+        bool _requiereAutorizacion;
         Rol _rolAutoriza;
         Usuario _usuarioAutoriza;
         TrackableCollection<ArqueoValorCaja> _valoresArqueosCaja;
@@ -53,7 +53,7 @@ namespace MileLio.Entities
         [DataMember] public string Codigo { get { return _codigo; } set { if (_codigo != value) { ChangeTracker.RecordOriginalValue("Codigo", _codigo); _codigo = value; OnPropertyChanged("Codigo"); } } }
         [DataMember] public string Nombre { get { return _nombre; } set { if (_nombre != value) { ChangeTracker.RecordOriginalValue("Nombre", _nombre); _nombre = value; OnPropertyChanged("Nombre"); } } }
         [DataMember] public bool InternoSistema { get { return _internoSistema; } set { if (_internoSistema != value) { ChangeTracker.RecordOriginalValue("InternoSistema", _internoSistema); _internoSistema = value; OnPropertyChanged("InternoSistema"); } } }
-        [DataMember] public string RequiereDescripcion { get { return _requiereDescripcion; } set { if (_requiereDescripcion != value) { ChangeTracker.RecordOriginalValue("RequiereDescripcion", _requiereDescripcion); _requiereDescripcion = value; OnPropertyChanged("RequiereDescripcion"); } } }
+        [DataMember] public bool RequiereDescripcion { get { return _requiereDescripcion; } set { if (_requiereDescripcion != value) { ChangeTracker.RecordOriginalValue("RequiereDescripcion", _requiereDescripcion); _requiereDescripcion = value; OnPropertyChanged("RequiereDescripcion"); } } }
         [DataMember] public int tSigno { get { return _tSigno; } set { if (_tSigno != value) { ChangeTracker.RecordOriginalValue("tSigno", _tSigno); _tSigno = value; OnPropertyChanged("tSigno"); } } }
         [DataMember] public long IDUsuarioAutoriza { get { return _iDUsuarioAutoriza; } set { if (_iDUsuarioAutoriza != value) { ChangeTracker.RecordOriginalValue("IDUsuarioAutoriza", _iDUsuarioAutoriza); _iDUsuarioAutoriza = value; OnPropertyChanged("IDUsuarioAutoriza"); } } }
         [DataMember] public long IDRolAutoriza { get { return _iDRolAutoriza; } set { if (_iDRolAutoriza != value) { ChangeTracker.RecordOriginalValue("IDRolAutoriza", _iDRolAutoriza); _iDRolAutoriza = value; OnPropertyChanged("IDRolAutoriza"); } } }
@@ -69,9 +69,9 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
-        [DataMember] public string HabilitadoMovimientoManual { get { return _habilitadoMovimientoManual; } set { if (_habilitadoMovimientoManual != value) { ChangeTracker.RecordOriginalValue("HabilitadoMovimientoManual", _habilitadoMovimientoManual); _habilitadoMovimientoManual = value; OnPropertyChanged("HabilitadoMovimientoManual"); } } }
-        [DataMember] public string EsDeposito { get { return _esDeposito; } set { if (_esDeposito != value) { ChangeTracker.RecordOriginalValue("EsDeposito", _esDeposito); _esDeposito = value; OnPropertyChanged("EsDeposito"); } } }
-        [DataMember] public string RequiereAutorizacion { get { return _requiereAutorizacion; } set { if (_requiereAutorizacion != value) { ChangeTracker.RecordOriginalValue("RequiereAutorizacion", _requiereAutorizacion); _requiereAutorizacion = value; OnPropertyChanged("RequiereAutorizacion"); } } }
+        [DataMember] public bool HabilitadoMovimientoManual { get { return _habilitadoMovimientoManual; } set { if (_habilitadoMovimientoManual != value) { ChangeTracker.RecordOriginalValue("HabilitadoMovimientoManual", _habilitadoMovimientoManual); _habilitadoMovimientoManual = value; OnPropertyChanged("HabilitadoMovimientoManual"); } } }
+        [DataMember] public bool EsDeposito { get { return _esDeposito; } set { if (_esDeposito != value) { ChangeTracker.RecordOriginalValue("EsDeposito", _esDeposito); _esDeposito = value; OnPropertyChanged("EsDeposito"); } } }
+        [DataMember] public bool RequiereAutorizacion { get { return _requiereAutorizacion; } set { if (_requiereAutorizacion != value) { ChangeTracker.RecordOriginalValue("RequiereAutorizacion", _requiereAutorizacion); _requiereAutorizacion = value; OnPropertyChanged("RequiereAutorizacion"); } } }
         #endregion
 
         #region Navigation Properties

@@ -18,7 +18,7 @@ namespace MileLio.Entities
         string _nombre;
         int _tSigno;
         bool _internoSistema;
-        string _requiereDocumento;
+        bool _requiereDocumento;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -47,7 +47,7 @@ namespace MileLio.Entities
         [DataMember] public string Nombre { get { return _nombre; } set { if (_nombre != value) { ChangeTracker.RecordOriginalValue("Nombre", _nombre); _nombre = value; OnPropertyChanged("Nombre"); } } }
         [DataMember] public int tSigno { get { return _tSigno; } set { if (_tSigno != value) { ChangeTracker.RecordOriginalValue("tSigno", _tSigno); _tSigno = value; OnPropertyChanged("tSigno"); } } }
         [DataMember] public bool InternoSistema { get { return _internoSistema; } set { if (_internoSistema != value) { ChangeTracker.RecordOriginalValue("InternoSistema", _internoSistema); _internoSistema = value; OnPropertyChanged("InternoSistema"); } } }
-        [DataMember] public string RequiereDocumento { get { return _requiereDocumento; } set { if (_requiereDocumento != value) { ChangeTracker.RecordOriginalValue("RequiereDocumento", _requiereDocumento); _requiereDocumento = value; OnPropertyChanged("RequiereDocumento"); } } }
+        [DataMember] public bool RequiereDocumento { get { return _requiereDocumento; } set { if (_requiereDocumento != value) { ChangeTracker.RecordOriginalValue("RequiereDocumento", _requiereDocumento); _requiereDocumento = value; OnPropertyChanged("RequiereDocumento"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }

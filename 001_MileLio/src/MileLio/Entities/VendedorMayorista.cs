@@ -14,7 +14,7 @@ namespace MileLio.Entities
     public partial class VendedorMayorista : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         long _iDVendedorMayorista;
-        double _aplicarCuota;
+        bool _aplicarCuota;
         DateTime _fechaLiberacioncuota;
         long _iDZona;
         long _usrCreacion;
@@ -41,7 +41,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
         [DataMember] public long IDVendedorMayorista { get { return _iDVendedorMayorista; } set { if (_iDVendedorMayorista != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDVendedorMayorista' is part of the object's key and cannot be changed."); _iDVendedorMayorista = value; OnPropertyChanged("IDVendedorMayorista"); } } }
-        [DataMember] public double AplicarCuota { get { return _aplicarCuota; } set { if (_aplicarCuota != value) { ChangeTracker.RecordOriginalValue("AplicarCuota", _aplicarCuota); _aplicarCuota = value; OnPropertyChanged("AplicarCuota"); } } }
+        [DataMember] public bool AplicarCuota { get { return _aplicarCuota; } set { if (_aplicarCuota != value) { ChangeTracker.RecordOriginalValue("AplicarCuota", _aplicarCuota); _aplicarCuota = value; OnPropertyChanged("AplicarCuota"); } } }
         [DataMember] public DateTime FechaLiberacioncuota { get { return _fechaLiberacioncuota; } set { if (_fechaLiberacioncuota != value) { ChangeTracker.RecordOriginalValue("FechaLiberacioncuota", _fechaLiberacioncuota); _fechaLiberacioncuota = value; OnPropertyChanged("FechaLiberacioncuota"); } } }
         [DataMember] public long IDZona { get { return _iDZona; } set { if (_iDZona != value) { ChangeTracker.RecordOriginalValue("IDZona", _iDZona); _iDZona = value; OnPropertyChanged("IDZona"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }

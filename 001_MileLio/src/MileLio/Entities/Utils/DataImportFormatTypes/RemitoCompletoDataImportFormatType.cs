@@ -129,7 +129,7 @@ namespace MileLio.Entities.Utils.DataImportFormatTypes {
                         CodigoSKU = codigoBarras,
                         PrecioUnitario = precioUnitario
                     };
-                    remito.Lineas.Add(remitoLSD);
+                    ((List<RemitoSelectionData.RemitoLineaSelectionData>)remito.Lineas).Add(remitoLSD);
                     if (addToList) SelectionDataList.Add(remito);
                 }
                 return SelectionDataList;
