@@ -45,6 +45,7 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         FacturaCompra _facturaCompra;
+        SKUEmpresa _sKUEmpresa;
 
         public long ID { get { return _iDFacturaCompraLinea; } }
         public static string StaticIDPropertyName { get { return "IDFacturaCompraLinea"; } }
@@ -88,7 +89,11 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public FacturaCompra FacturaCompra { get { return _facturaCompra; } set { if (!ReferenceEquals(_facturaCompra, value)) { ChangeTracker.RecordOriginalValue("FacturaCompra", _facturaCompra); _facturaCompra = value; IDFacturaCompra = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("FacturaCompra"); } } }
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         #endregion
+
+        // Producto de empresa del SKU, solo en memoria mientras se arma la compra.
+        public long IDSKUProductoTMP { get; set; }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -125,6 +130,7 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             FacturaCompra = null;
+            SKUEmpresa = null;
         }
         #endregion
 

@@ -203,6 +203,45 @@ namespace MileLio.Entities
             get { return _empty_movimientoFidelizacionSet ?? (_empty_movimientoFidelizacionSet = base.CreateObjectSet<MovimientoFidelizacion>("MovimientoFidelizacionSet")); }
         }
 
+        #region Function Imports
+
+        public ObjectResult<CRM_GET_ASUNTOS_ABIERTOS_Result> CRM_GET_ASUNTOS_ABIERTOS(DateTime? fecha, long? idVendedor)
+        {
+            return base.ExecuteFunction<CRM_GET_ASUNTOS_ABIERTOS_Result>("CRM_GET_ASUNTOS_ABIERTOS", Parameter("fecha", fecha, typeof(DateTime)), Parameter("idVendedor", idVendedor, typeof(long)));
+        }
+
+        public ObjectResult<GET_RESUMEN_VENTAS_CLIENTE_Result> GET_RESUMEN_VENTAS_CLIENTE(long? idCliente, DateTime? desde, DateTime? hasta)
+        {
+            return base.ExecuteFunction<GET_RESUMEN_VENTAS_CLIENTE_Result>("GET_RESUMEN_VENTAS_CLIENTE", Parameter("idCliente", idCliente, typeof(long)), Parameter("desde", desde, typeof(DateTime)), Parameter("hasta", hasta, typeof(DateTime)));
+        }
+
+        public ObjectResult<GET_SALDOS_CLIENTE_Result> GET_SALDOS_CLIENTE(long? idCliente, DateTime? fecha)
+        {
+            return base.ExecuteFunction<GET_SALDOS_CLIENTE_Result>("GET_SALDOS_CLIENTE", Parameter("idCliente", idCliente, typeof(long)), Parameter("fecha", fecha, typeof(DateTime)));
+        }
+
+        public ObjectResult<GET_REPOSICION_PROVEEDOR_Result> GET_REPOSICION_PROVEEDOR(DateTime? ventaDesde, long? idEmpresa, long? idProveedor)
+        {
+            return base.ExecuteFunction<GET_REPOSICION_PROVEEDOR_Result>("GET_REPOSICION_PROVEEDOR", Parameter("ventaDesde", ventaDesde, typeof(DateTime)), Parameter("idEmpresa", idEmpresa, typeof(long)), Parameter("idProveedor", idProveedor, typeof(long)));
+        }
+
+        public ObjectResult<UNIFICAR_CLIENTES_Result> UNIFICAR_CLIENTES(long? idClienteDejar, long? idClienteEliminar)
+        {
+            return base.ExecuteFunction<UNIFICAR_CLIENTES_Result>("UNIFICAR_CLIENTES", Parameter("idClienteDejar", idClienteDejar, typeof(long)), Parameter("idClienteEliminar", idClienteEliminar, typeof(long)));
+        }
+
+        public ObjectResult<GET_Facturante_Facturas_no_milelio_Result> GET_Facturante_Facturas_no_milelio(DateTime? desde, DateTime? hasta, long? idSucursal)
+        {
+            return base.ExecuteFunction<GET_Facturante_Facturas_no_milelio_Result>("GET_Facturante_Facturas_no_milelio", Parameter("desde", desde, typeof(DateTime)), Parameter("hasta", hasta, typeof(DateTime)), Parameter("idSucursal", idSucursal, typeof(long)));
+        }
+
+        // Un valor nulo va como parámetro sin valor, con su tipo, como en las importaciones generadas.
+        static ObjectParameter Parameter(string name, object value, Type type)
+        {
+            return value != null ? new ObjectParameter(name, value) : new ObjectParameter(name, type);
+        }
+        #endregion
+
         /// <summary>
         /// Corre en cada SaveChanges: valida y agrega la auditoría de lo que se guarda.
         /// </summary>
