@@ -35,6 +35,7 @@ namespace MileLio.Entities
         bool _borrado;
         CategoriaClienteRetail _categoriaClienteRetail;
         Sucursal _sucursal;
+        ListaPrecio _listaPrecio;
 
         public long ID { get { return _iDCategoriaClienteRetailSucursal; } }
         public static string StaticIDPropertyName { get { return "IDCategoriaClienteRetailSucursal"; } }
@@ -68,6 +69,7 @@ namespace MileLio.Entities
         #region Navigation Properties
         [DataMember] public CategoriaClienteRetail CategoriaClienteRetail { get { return _categoriaClienteRetail; } set { if (!ReferenceEquals(_categoriaClienteRetail, value)) { ChangeTracker.RecordOriginalValue("CategoriaClienteRetail", _categoriaClienteRetail); _categoriaClienteRetail = value; if (value != null) IDCategoriaClienteRetail = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("CategoriaClienteRetail"); } } }
         [DataMember] public Sucursal Sucursal { get { return _sucursal; } set { if (!ReferenceEquals(_sucursal, value)) { ChangeTracker.RecordOriginalValue("Sucursal", _sucursal); _sucursal = value; if (value != null) IDSucursal = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Sucursal"); } } }
+        [DataMember] public ListaPrecio ListaPrecio { get { return _listaPrecio; } set { if (!ReferenceEquals(_listaPrecio, value)) { ChangeTracker.RecordOriginalValue("ListaPrecio", _listaPrecio); _listaPrecio = value; IDListaPrecio = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ListaPrecio"); } } }
         #endregion
 
         #region ChangeTracking
@@ -106,6 +108,7 @@ namespace MileLio.Entities
         {
             CategoriaClienteRetail = null;
             Sucursal = null;
+            ListaPrecio = null;
         }
         #endregion
 

@@ -82,6 +82,12 @@ namespace MileLio.Entities
         [DataMember] public TrackableCollection<FacturaCompraMedioPago> FacturaCompraMPUtilizado { get { if (_facturaCompraMPUtilizado == null) { _facturaCompraMPUtilizado = new TrackableCollection<FacturaCompraMedioPago>(); _facturaCompraMPUtilizado.CollectionChanged += (s, e) => FixupCollection("FacturaCompraMPUtilizado", e, x => ((FacturaCompraMedioPago)x).ChequeEmitido = this); } return _facturaCompraMPUtilizado; } set { if (!ReferenceEquals(_facturaCompraMPUtilizado, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _facturaCompraMPUtilizado = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("FacturaCompraMPUtilizado", e, x => ((FacturaCompraMedioPago)x).ChequeEmitido = this); OnNavigationPropertyChanged("FacturaCompraMPUtilizado"); } } }
         #endregion
 
+        public EstadoChequeEmitido Estado
+        {
+            get { return (EstadoChequeEmitido)tEstado; }
+            set { tEstado = (int)value; }
+        }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {

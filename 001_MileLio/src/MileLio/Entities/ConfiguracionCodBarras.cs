@@ -30,6 +30,7 @@ namespace MileLio.Entities
         bool _ignorarCodCalidadInicial;
         Empresa _empresa;
         UnidadGestion _unidadGestion;
+        TrackableCollection<ConfiguracionCodBarrasItem> _items;
 
         public long ID { get { return _iDConfigCodBarras; } }
         public static string StaticIDPropertyName { get { return "IDConfigCodBarras"; } }
@@ -58,6 +59,7 @@ namespace MileLio.Entities
         #region Navigation Properties
         [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
         [DataMember] public UnidadGestion UnidadGestion { get { return _unidadGestion; } set { if (!ReferenceEquals(_unidadGestion, value)) { ChangeTracker.RecordOriginalValue("UnidadGestion", _unidadGestion); _unidadGestion = value; if (value != null) IDUnidadGestion = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UnidadGestion"); } } }
+        [DataMember] public TrackableCollection<ConfiguracionCodBarrasItem> Items { get { if (_items == null) { _items = new TrackableCollection<ConfiguracionCodBarrasItem>(); _items.CollectionChanged += (s, e) => FixupCollection("Items", e); } return _items; } set { if (!ReferenceEquals(_items, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _items = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Items", e); OnNavigationPropertyChanged("Items"); } } }
         #endregion
 
         #region ChangeTracking
@@ -96,6 +98,20 @@ namespace MileLio.Entities
         {
             Empresa = null;
             UnidadGestion = null;
+            Items.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -68,6 +68,18 @@ namespace MileLio.Entities
         [DataMember] public CategoriaProducto Categoria { get { return _categoria; } set { if (!ReferenceEquals(_categoria, value)) { ChangeTracker.RecordOriginalValue("Categoria", _categoria); _categoria = value; if (value != null) IDCategoriaProducto = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Categoria"); } } }
         #endregion
 
+        public TipoItemCodigo TipoItemCodigo
+        {
+            get { return (TipoItemCodigo)tTipoItemCodigo; }
+            set { tTipoItemCodigo = (int)value; }
+        }
+
+        public ConfigCodBarraTipoRelleno TipoRelleno
+        {
+            get { return (ConfigCodBarraTipoRelleno)tTipoRelleno; }
+            set { tTipoRelleno = (int)value; }
+        }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {

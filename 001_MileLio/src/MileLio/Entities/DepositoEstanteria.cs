@@ -30,6 +30,8 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        TrackableCollection<DepositoEstante> _estantes;
+        TrackableCollection<DepositoUbicacion> _ubicaciones;
 
         public long ID { get { return _iDDepositoEstanteria; } }
         public static string StaticIDPropertyName { get { return "IDDepositoEstanteria"; } }
@@ -55,6 +57,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public TrackableCollection<DepositoEstante> Estantes { get { if (_estantes == null) { _estantes = new TrackableCollection<DepositoEstante>(); _estantes.CollectionChanged += (s, e) => FixupCollection("Estantes", e); } return _estantes; } set { if (!ReferenceEquals(_estantes, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _estantes = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Estantes", e); OnNavigationPropertyChanged("Estantes"); } } }
+        [DataMember] public TrackableCollection<DepositoUbicacion> Ubicaciones { get { if (_ubicaciones == null) { _ubicaciones = new TrackableCollection<DepositoUbicacion>(); _ubicaciones.CollectionChanged += (s, e) => FixupCollection("Ubicaciones", e, x => ((DepositoUbicacion)x).Estanteria = this); } return _ubicaciones; } set { if (!ReferenceEquals(_ubicaciones, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _ubicaciones = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Ubicaciones", e, x => ((DepositoUbicacion)x).Estanteria = this); OnNavigationPropertyChanged("Ubicaciones"); } } }
         #endregion
 
         #region ChangeTracking
@@ -91,6 +98,21 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Estantes.Clear();
+            Ubicaciones.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

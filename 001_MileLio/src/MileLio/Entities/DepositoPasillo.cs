@@ -31,6 +31,8 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         bool _borrado;
         Deposito _deposito;
+        TrackableCollection<DepositoEstanteria> _estanterias;
+        TrackableCollection<DepositoUbicacion> _ubicaciones;
 
         public long ID { get { return _iDDepositoPasillo; } }
         public static string StaticIDPropertyName { get { return "IDDepositoPasillo"; } }
@@ -60,6 +62,8 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public Deposito Deposito { get { return _deposito; } set { if (!ReferenceEquals(_deposito, value)) { ChangeTracker.RecordOriginalValue("Deposito", _deposito); _deposito = value; if (value != null) IDDeposito = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Deposito"); } } }
+        [DataMember] public TrackableCollection<DepositoEstanteria> Estanterias { get { if (_estanterias == null) { _estanterias = new TrackableCollection<DepositoEstanteria>(); _estanterias.CollectionChanged += (s, e) => FixupCollection("Estanterias", e); } return _estanterias; } set { if (!ReferenceEquals(_estanterias, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _estanterias = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Estanterias", e); OnNavigationPropertyChanged("Estanterias"); } } }
+        [DataMember] public TrackableCollection<DepositoUbicacion> Ubicaciones { get { if (_ubicaciones == null) { _ubicaciones = new TrackableCollection<DepositoUbicacion>(); _ubicaciones.CollectionChanged += (s, e) => FixupCollection("Ubicaciones", e, x => ((DepositoUbicacion)x).Pasillo = this); } return _ubicaciones; } set { if (!ReferenceEquals(_ubicaciones, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _ubicaciones = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Ubicaciones", e, x => ((DepositoUbicacion)x).Pasillo = this); OnNavigationPropertyChanged("Ubicaciones"); } } }
         #endregion
 
         #region ChangeTracking
@@ -97,6 +101,21 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             Deposito = null;
+            Estanterias.Clear();
+            Ubicaciones.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

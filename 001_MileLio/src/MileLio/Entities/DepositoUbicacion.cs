@@ -32,6 +32,9 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         bool _borrado;
         Deposito _deposito;
+        DepositoPasillo _pasillo;
+        DepositoEstanteria _estanteria;
+        DepositoEstante _estante;
         TrackableCollection<Deposito> _depositosUbicacionDefaults;
         TrackableCollection<MovimientoStock> _movimientosStock;
         TrackableCollection<OrdenEntregaParcial> _ordenesEntregaParcialIngreso;
@@ -65,6 +68,9 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public Deposito Deposito { get { return _deposito; } set { if (!ReferenceEquals(_deposito, value)) { ChangeTracker.RecordOriginalValue("Deposito", _deposito); _deposito = value; if (value != null) IDDeposito = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Deposito"); } } }
+        [DataMember] public DepositoPasillo Pasillo { get { return _pasillo; } set { if (!ReferenceEquals(_pasillo, value)) { ChangeTracker.RecordOriginalValue("Pasillo", _pasillo); _pasillo = value; if (value != null) IDPasillo = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Pasillo"); } } }
+        [DataMember] public DepositoEstanteria Estanteria { get { return _estanteria; } set { if (!ReferenceEquals(_estanteria, value)) { ChangeTracker.RecordOriginalValue("Estanteria", _estanteria); _estanteria = value; if (value != null) IDEstanteria = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Estanteria"); } } }
+        [DataMember] public DepositoEstante Estante { get { return _estante; } set { if (!ReferenceEquals(_estante, value)) { ChangeTracker.RecordOriginalValue("Estante", _estante); _estante = value; if (value != null) IDEstante = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Estante"); } } }
         [DataMember] public TrackableCollection<Deposito> DepositosUbicacionDefaults { get { if (_depositosUbicacionDefaults == null) { _depositosUbicacionDefaults = new TrackableCollection<Deposito>(); _depositosUbicacionDefaults.CollectionChanged += (s, e) => FixupCollection("DepositosUbicacionDefaults", e, x => ((Deposito)x).UbicacionDefault = this); } return _depositosUbicacionDefaults; } set { if (!ReferenceEquals(_depositosUbicacionDefaults, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _depositosUbicacionDefaults = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("DepositosUbicacionDefaults", e, x => ((Deposito)x).UbicacionDefault = this); OnNavigationPropertyChanged("DepositosUbicacionDefaults"); } } }
         [DataMember] public TrackableCollection<MovimientoStock> MovimientosStock { get { if (_movimientosStock == null) { _movimientosStock = new TrackableCollection<MovimientoStock>(); _movimientosStock.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Ubicacion = this); } return _movimientosStock; } set { if (!ReferenceEquals(_movimientosStock, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _movimientosStock = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Ubicacion = this); OnNavigationPropertyChanged("MovimientosStock"); } } }
         [DataMember] public TrackableCollection<OrdenEntregaParcial> OrdenesEntregaParcialIngreso { get { if (_ordenesEntregaParcialIngreso == null) { _ordenesEntregaParcialIngreso = new TrackableCollection<OrdenEntregaParcial>(); _ordenesEntregaParcialIngreso.CollectionChanged += (s, e) => FixupCollection("OrdenesEntregaParcialIngreso", e, x => ((OrdenEntregaParcial)x).DepositoUbicacionIngreso = this); } return _ordenesEntregaParcialIngreso; } set { if (!ReferenceEquals(_ordenesEntregaParcialIngreso, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _ordenesEntregaParcialIngreso = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("OrdenesEntregaParcialIngreso", e, x => ((OrdenEntregaParcial)x).DepositoUbicacionIngreso = this); OnNavigationPropertyChanged("OrdenesEntregaParcialIngreso"); } } }
@@ -110,6 +116,9 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             Deposito = null;
+            Pasillo = null;
+            Estanteria = null;
+            Estante = null;
             DepositosUbicacionDefaults.Clear();
             MovimientosStock.Clear();
             OrdenesEntregaParcialIngreso.Clear();

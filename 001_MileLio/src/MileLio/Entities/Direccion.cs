@@ -86,6 +86,10 @@ namespace MileLio.Entities
         [DataMember] public TrackableCollection<DatosEmpresaDireccion> DatosEmpresasDirecciones { get { if (_datosEmpresasDirecciones == null) { _datosEmpresasDirecciones = new TrackableCollection<DatosEmpresaDireccion>(); _datosEmpresasDirecciones.CollectionChanged += (s, e) => FixupCollection("DatosEmpresasDirecciones", e, x => ((DatosEmpresaDireccion)x).Direccion = this); } return _datosEmpresasDirecciones; } set { if (!ReferenceEquals(_datosEmpresasDirecciones, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _datosEmpresasDirecciones = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("DatosEmpresasDirecciones", e, x => ((DatosEmpresaDireccion)x).Direccion = this); OnNavigationPropertyChanged("DatosEmpresasDirecciones"); } } }
         #endregion
 
+        public string DireccionCorta { get { return (Calle + " " + Numero).Trim(); } }
+
+        public bool IsEmpty { get { return string.IsNullOrWhiteSpace(Calle) && string.IsNullOrWhiteSpace(Numero) && string.IsNullOrWhiteSpace(Apartamento) && string.IsNullOrWhiteSpace(Ciudad) && string.IsNullOrWhiteSpace(Localidad) && string.IsNullOrWhiteSpace(CodigoPostal) && string.IsNullOrWhiteSpace(Estado) && string.IsNullOrWhiteSpace(Pais); } }
+
         public Direccion Clone()
         {
             return new Direccion { Apartamento = Apartamento, Calle = Calle, Ciudad = Ciudad, CodigoPostal = CodigoPostal, Estado = Estado, Localidad = Localidad, Numero = Numero, Pais = Pais, Dato1 = Dato1, Dato2 = Dato2, Dato3 = Dato3, Dato4 = Dato4, Dato5 = Dato5, Dato6 = Dato6, Borrado = Borrado };

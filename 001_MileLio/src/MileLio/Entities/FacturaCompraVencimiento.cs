@@ -72,6 +72,8 @@ namespace MileLio.Entities
         [DataMember] public TrackableCollection<ReciboVencimientoPago> RECIBO_VENCIMIENTO_PAGO { get { if (_rECIBO_VENCIMIENTO_PAGO == null) { _rECIBO_VENCIMIENTO_PAGO = new TrackableCollection<ReciboVencimientoPago>(); _rECIBO_VENCIMIENTO_PAGO.CollectionChanged += (s, e) => FixupCollection("RECIBO_VENCIMIENTO_PAGO", e, x => ((ReciboVencimientoPago)x).VencimientoCompra = this); } return _rECIBO_VENCIMIENTO_PAGO; } set { if (!ReferenceEquals(_rECIBO_VENCIMIENTO_PAGO, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _rECIBO_VENCIMIENTO_PAGO = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("RECIBO_VENCIMIENTO_PAGO", e, x => ((ReciboVencimientoPago)x).VencimientoCompra = this); OnNavigationPropertyChanged("RECIBO_VENCIMIENTO_PAGO"); } } }
         #endregion
 
+        public decimal ImportePendiente { get { return Monto - MontoPago; } }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {

@@ -62,6 +62,25 @@ namespace MileLio.Entities
         [DataMember] public Usuario Usuario { get { return _usuario; } set { if (!ReferenceEquals(_usuario, value)) { ChangeTracker.RecordOriginalValue("Usuario", _usuario); _usuario = value; if (value != null) IDUsuario = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Usuario"); } } }
         #endregion
 
+        public void CopyTo(GadgetUsuario destino)
+        {
+            if (destino == null) throw new ArgumentNullException(nameof(destino));
+            destino.IDGadgetWindow = this.IDGadgetWindow;
+            destino.PosicionX = this.PosicionX;
+            destino.PosicionY = this.PosicionY;
+            destino.IDUsuario = this.IDUsuario;
+            destino.ImplGadget = this.ImplGadget;
+            destino.Width = this.Width;
+            destino.Height = this.Height;
+            destino.Settings = this.Settings;
+            destino.tGadgetType = this.tGadgetType;
+            destino.Pagina = this.Pagina;
+            destino.UsrCreacion = this.UsrCreacion;
+            destino.FechaCreacion = this.FechaCreacion;
+            destino.UsrModificacion = this.UsrModificacion;
+            destino.FechaModificacion = this.FechaModificacion;
+        }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {

@@ -35,6 +35,8 @@ namespace MileLio.Entities
         string _filtros;
         Deposito _deposito;
         UnidadGestion _unidadGestion;
+        Usuario _usuarioResponsable;
+        TrackableCollection<InventarioSKU> _sKUs;
 
         public long ID { get { return _iDInventario; } }
         public static string StaticIDPropertyName { get { return "IDInventario"; } }
@@ -68,6 +70,8 @@ namespace MileLio.Entities
         #region Navigation Properties
         [DataMember] public Deposito Deposito { get { return _deposito; } set { if (!ReferenceEquals(_deposito, value)) { ChangeTracker.RecordOriginalValue("Deposito", _deposito); _deposito = value; if (value != null) IDDeposito = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Deposito"); } } }
         [DataMember] public UnidadGestion UnidadGestion { get { return _unidadGestion; } set { if (!ReferenceEquals(_unidadGestion, value)) { ChangeTracker.RecordOriginalValue("UnidadGestion", _unidadGestion); _unidadGestion = value; if (value != null) IDUnidadGestion = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UnidadGestion"); } } }
+        [DataMember] public Usuario UsuarioResponsable { get { return _usuarioResponsable; } set { if (!ReferenceEquals(_usuarioResponsable, value)) { ChangeTracker.RecordOriginalValue("UsuarioResponsable", _usuarioResponsable); _usuarioResponsable = value; if (value != null) IDUsuarioResponsable = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioResponsable"); } } }
+        [DataMember] public TrackableCollection<InventarioSKU> SKUs { get { if (_sKUs == null) { _sKUs = new TrackableCollection<InventarioSKU>(); _sKUs.CollectionChanged += (s, e) => FixupCollection("SKUs", e, x => ((InventarioSKU)x).Inventario = this); } return _sKUs; } set { if (!ReferenceEquals(_sKUs, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sKUs = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("SKUs", e, x => ((InventarioSKU)x).Inventario = this); OnNavigationPropertyChanged("SKUs"); } } }
         #endregion
 
         // Un inventario que no es total ("TOTAL" en Dato6) es parcial.
@@ -111,6 +115,21 @@ namespace MileLio.Entities
         {
             Deposito = null;
             UnidadGestion = null;
+            UsuarioResponsable = null;
+            SKUs.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -31,6 +31,7 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         double _cantidadesSectores;
         SKUEmpresa _sKUEmpresa;
+        Inventario _inventario;
 
         public long ID { get { return _iDInventarioSKU; } }
         public static string StaticIDPropertyName { get { return "IDInventarioSKU"; } }
@@ -60,6 +61,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public Inventario Inventario { get { return _inventario; } set { if (!ReferenceEquals(_inventario, value)) { ChangeTracker.RecordOriginalValue("Inventario", _inventario); _inventario = value; if (value != null) IDInventario = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Inventario"); } } }
         #endregion
 
         #region ChangeTracking
@@ -97,6 +99,7 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             SKUEmpresa = null;
+            Inventario = null;
         }
         #endregion
 

@@ -50,6 +50,8 @@ namespace MileLio.Entities
         TrackableCollection<Empresa> _empresas1;
         TrackableCollection<Factura> _facturas;
         TrackableCollection<PrecioSKU> _preciosSKUs;
+        TrackableCollection<ListaPrecioBase> _listasHijas;
+        TrackableCollection<ListaPrecioSucursal> _sucursales;
 
         public long ID { get { return _iDListaPrecio; } }
         public static string StaticIDPropertyName { get { return "IDListaPrecio"; } }
@@ -98,6 +100,8 @@ namespace MileLio.Entities
         [DataMember] public TrackableCollection<Empresa> Empresas1 { get { if (_empresas1 == null) { _empresas1 = new TrackableCollection<Empresa>(); _empresas1.CollectionChanged += (s, e) => FixupCollection("Empresas1", e, x => { if (!((Empresa)x).Lista_Precio2.Contains(this)) ((Empresa)x).Lista_Precio2.Add(this); }); } return _empresas1; } set { if (!ReferenceEquals(_empresas1, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _empresas1 = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Empresas1", e, x => { if (!((Empresa)x).Lista_Precio2.Contains(this)) ((Empresa)x).Lista_Precio2.Add(this); }); OnNavigationPropertyChanged("Empresas1"); } } }
         [DataMember] public TrackableCollection<Factura> Facturas { get { if (_facturas == null) { _facturas = new TrackableCollection<Factura>(); _facturas.CollectionChanged += (s, e) => FixupCollection("Facturas", e, x => ((Factura)x).ListaPrecio = this); } return _facturas; } set { if (!ReferenceEquals(_facturas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _facturas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Facturas", e, x => ((Factura)x).ListaPrecio = this); OnNavigationPropertyChanged("Facturas"); } } }
         [DataMember] public TrackableCollection<PrecioSKU> PreciosSKUs { get { if (_preciosSKUs == null) { _preciosSKUs = new TrackableCollection<PrecioSKU>(); _preciosSKUs.CollectionChanged += (s, e) => FixupCollection("PreciosSKUs", e, x => ((PrecioSKU)x).ListaPrecio = this); } return _preciosSKUs; } set { if (!ReferenceEquals(_preciosSKUs, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _preciosSKUs = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("PreciosSKUs", e, x => ((PrecioSKU)x).ListaPrecio = this); OnNavigationPropertyChanged("PreciosSKUs"); } } }
+        [DataMember] public TrackableCollection<ListaPrecioBase> ListasHijas { get { if (_listasHijas == null) { _listasHijas = new TrackableCollection<ListaPrecioBase>(); _listasHijas.CollectionChanged += (s, e) => FixupCollection("ListasHijas", e, x => ((ListaPrecioBase)x).ListaPrecio = this); } return _listasHijas; } set { if (!ReferenceEquals(_listasHijas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _listasHijas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ListasHijas", e, x => ((ListaPrecioBase)x).ListaPrecio = this); OnNavigationPropertyChanged("ListasHijas"); } } }
+        [DataMember] public TrackableCollection<ListaPrecioSucursal> Sucursales { get { if (_sucursales == null) { _sucursales = new TrackableCollection<ListaPrecioSucursal>(); _sucursales.CollectionChanged += (s, e) => FixupCollection("Sucursales", e, x => ((ListaPrecioSucursal)x).ListaPrecio = this); } return _sucursales; } set { if (!ReferenceEquals(_sucursales, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sucursales = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Sucursales", e, x => ((ListaPrecioSucursal)x).ListaPrecio = this); OnNavigationPropertyChanged("Sucursales"); } } }
         #endregion
 
         public TipoPreciosLista TipoPreciosLista
@@ -116,6 +120,19 @@ namespace MileLio.Entities
         {
             get { return (TipoRedondeo)tTipoRedondeo; }
             set { tTipoRedondeo = (long)value; }
+        }
+
+        /// <summary>
+        /// Esta lista y, en orden, las listas de las que toma sus precios base.
+        /// </summary>
+        public List<ListaPrecio> SecuenciaPadres
+        {
+            get
+            {
+                var res = new List<ListaPrecio>();
+                for (ListaPrecio l = this; l != null && !res.Contains(l); l = l.ListaBase == null ? null : l.ListaBase.ListaPrecio) res.Add(l);
+                return res;
+            }
         }
 
         #region ChangeTracking
@@ -162,6 +179,8 @@ namespace MileLio.Entities
             Empresas1.Clear();
             Facturas.Clear();
             PreciosSKUs.Clear();
+            ListasHijas.Clear();
+            Sucursales.Clear();
         }
 
         void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)

@@ -31,6 +31,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         Sucursal _sucursal;
+        ListaPrecio _listaPrecio;
 
         public long ID { get { return _iDListaPrecioSucursal; } }
         public static string StaticIDPropertyName { get { return "IDListaPrecioSucursal"; } }
@@ -60,7 +61,10 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public Sucursal Sucursal { get { return _sucursal; } set { if (!ReferenceEquals(_sucursal, value)) { ChangeTracker.RecordOriginalValue("Sucursal", _sucursal); _sucursal = value; if (value != null) IDSucursal = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Sucursal"); } } }
+        [DataMember] public ListaPrecio ListaPrecio { get { return _listaPrecio; } set { if (!ReferenceEquals(_listaPrecio, value)) { ChangeTracker.RecordOriginalValue("ListaPrecio", _listaPrecio); _listaPrecio = value; IDListaPrecio = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ListaPrecio"); } } }
         #endregion
+
+        public bool Vigente { get { return VigenciaDesde <= DateTime.Now && (VigenciaHasta == null || VigenciaHasta >= DateTime.Now); } }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -97,6 +101,7 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             Sucursal = null;
+            ListaPrecio = null;
         }
         #endregion
 

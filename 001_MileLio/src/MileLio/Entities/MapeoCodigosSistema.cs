@@ -68,6 +68,14 @@ namespace MileLio.Entities
         [DataMember] public SistemaExterno SistemaExterno { get { return _sistemaExterno; } set { if (!ReferenceEquals(_sistemaExterno, value)) { ChangeTracker.RecordOriginalValue("SistemaExterno", _sistemaExterno); _sistemaExterno = value; if (value != null) IDSistemaExterno = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SistemaExterno"); } } }
         #endregion
 
+        public MapeCodigosSistemaTipoEntidad Entidad
+        {
+            get { return (MapeCodigosSistemaTipoEntidad)tEntidad; }
+            set { tEntidad = (int)value; }
+        }
+
+        public string CodigoMileLio { get { return CodigoIPoint; } set { CodigoIPoint = value; } }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {

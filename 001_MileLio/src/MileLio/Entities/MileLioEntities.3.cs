@@ -203,6 +203,21 @@ namespace MileLio.Entities
             get { return _empty_movimientoFidelizacionSet ?? (_empty_movimientoFidelizacionSet = base.CreateObjectSet<MovimientoFidelizacion>("MovimientoFidelizacionSet")); }
         }
 
+        // Sin el filtro de borrados.
+        public ObjectQuery<Factura> _EmptyFactura { get { return _EmptyBorradosFactura ?? (_EmptyBorradosFactura = base.CreateObjectSet<Documento>("DocumentoSet").OfType<Factura>()); } }
+        public ObjectQuery<FacturaCompra> _EmptyFacturaCompra { get { return _EmptyBorradosFacturaCompra ?? (_EmptyBorradosFacturaCompra = base.CreateObjectSet<Documento>("DocumentoSet").OfType<FacturaCompra>()); } }
+        public ObjectQuery<Recibo> _EmptyRecibo { get { return _EmptyBorradosRecibo ?? (_EmptyBorradosRecibo = base.CreateObjectSet<Documento>("DocumentoSet").OfType<Recibo>()); } }
+        public ObjectQuery<ClienteMayorista> _EmptyClienteMayorista { get { return _EmptyBorradosClienteMayorista ?? (_EmptyBorradosClienteMayorista = base.CreateObjectSet<Cliente>("ClienteSet").OfType<ClienteMayorista>()); } }
+        public ObjectQuery<ClienteRetail> _EmptyClienteRetail { get { return _EmptyBorradosClienteRetail ?? (_EmptyBorradosClienteRetail = base.CreateObjectSet<Cliente>("ClienteSet").OfType<ClienteRetail>()); } }
+        public ObjectQuery<ClienteFinalRetail> _EmptyClienteFinalRetail { get { return _EmptyBorradosClienteFinalRetail ?? (_EmptyBorradosClienteFinalRetail = base.CreateObjectSet<Cliente>("ClienteSet").OfType<ClienteFinalRetail>()); } }
+
+        /// <summary>
+        /// Empresa, sucursal y POS de la sesión que usa este context (como CallerUser).
+        /// </summary>
+        public Empresa Empresa { get; set; }
+        public Sucursal Sucursal { get; set; }
+        public POS POS { get; set; }
+
         #region Function Imports
 
         public ObjectResult<CRM_GET_ASUNTOS_ABIERTOS_Result> CRM_GET_ASUNTOS_ABIERTOS(DateTime? fecha, long? idVendedor)

@@ -17,15 +17,15 @@ namespace MileLio.Entities
         long _iDSucursal;
         DateTime _fECHA;
         decimal _ventaIVAInc;
-        long _iD_CAT_PLAN_1;
-        long _iD_CAT_PLAN_2;
-        long _iD_CAT_PLAN_3;
-        long _iD_CAT_PLAN_4;
-        long _iD_CAT_PLAN_5;
-        long _iD_CAT_PLAN_6;
-        long _iD_CAT_PLAN_7;
-        long _iD_CAT_PLAN_8;
-        long _iD_CAT_PLAN_9;
+        long? _iD_CAT_PLAN_1;
+        long? _iD_CAT_PLAN_2;
+        long? _iD_CAT_PLAN_3;
+        long? _iD_CAT_PLAN_4;
+        long? _iD_CAT_PLAN_5;
+        long? _iD_CAT_PLAN_6;
+        long? _iD_CAT_PLAN_7;
+        long? _iD_CAT_PLAN_8;
+        long? _iD_CAT_PLAN_9;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -50,15 +50,15 @@ namespace MileLio.Entities
         [DataMember] public long IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
         [DataMember] public DateTime FECHA { get { return _fECHA; } set { if (_fECHA != value) { ChangeTracker.RecordOriginalValue("FECHA", _fECHA); _fECHA = value; OnPropertyChanged("FECHA"); } } }
         [DataMember] public decimal VentaIVAInc { get { return _ventaIVAInc; } set { if (_ventaIVAInc != value) { ChangeTracker.RecordOriginalValue("VentaIVAInc", _ventaIVAInc); _ventaIVAInc = value; OnPropertyChanged("VentaIVAInc"); } } }
-        [DataMember] public long ID_CAT_PLAN_1 { get { return _iD_CAT_PLAN_1; } set { if (_iD_CAT_PLAN_1 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_1", _iD_CAT_PLAN_1); _iD_CAT_PLAN_1 = value; OnPropertyChanged("ID_CAT_PLAN_1"); } } }
-        [DataMember] public long ID_CAT_PLAN_2 { get { return _iD_CAT_PLAN_2; } set { if (_iD_CAT_PLAN_2 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_2", _iD_CAT_PLAN_2); _iD_CAT_PLAN_2 = value; OnPropertyChanged("ID_CAT_PLAN_2"); } } }
-        [DataMember] public long ID_CAT_PLAN_3 { get { return _iD_CAT_PLAN_3; } set { if (_iD_CAT_PLAN_3 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_3", _iD_CAT_PLAN_3); _iD_CAT_PLAN_3 = value; OnPropertyChanged("ID_CAT_PLAN_3"); } } }
-        [DataMember] public long ID_CAT_PLAN_4 { get { return _iD_CAT_PLAN_4; } set { if (_iD_CAT_PLAN_4 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_4", _iD_CAT_PLAN_4); _iD_CAT_PLAN_4 = value; OnPropertyChanged("ID_CAT_PLAN_4"); } } }
-        [DataMember] public long ID_CAT_PLAN_5 { get { return _iD_CAT_PLAN_5; } set { if (_iD_CAT_PLAN_5 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_5", _iD_CAT_PLAN_5); _iD_CAT_PLAN_5 = value; OnPropertyChanged("ID_CAT_PLAN_5"); } } }
-        [DataMember] public long ID_CAT_PLAN_6 { get { return _iD_CAT_PLAN_6; } set { if (_iD_CAT_PLAN_6 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_6", _iD_CAT_PLAN_6); _iD_CAT_PLAN_6 = value; OnPropertyChanged("ID_CAT_PLAN_6"); } } }
-        [DataMember] public long ID_CAT_PLAN_7 { get { return _iD_CAT_PLAN_7; } set { if (_iD_CAT_PLAN_7 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_7", _iD_CAT_PLAN_7); _iD_CAT_PLAN_7 = value; OnPropertyChanged("ID_CAT_PLAN_7"); } } }
-        [DataMember] public long ID_CAT_PLAN_8 { get { return _iD_CAT_PLAN_8; } set { if (_iD_CAT_PLAN_8 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_8", _iD_CAT_PLAN_8); _iD_CAT_PLAN_8 = value; OnPropertyChanged("ID_CAT_PLAN_8"); } } }
-        [DataMember] public long ID_CAT_PLAN_9 { get { return _iD_CAT_PLAN_9; } set { if (_iD_CAT_PLAN_9 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_9", _iD_CAT_PLAN_9); _iD_CAT_PLAN_9 = value; OnPropertyChanged("ID_CAT_PLAN_9"); } } }
+        [DataMember] public long? ID_CAT_PLAN_1 { get { return _iD_CAT_PLAN_1; } set { if (_iD_CAT_PLAN_1 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_1", _iD_CAT_PLAN_1); _iD_CAT_PLAN_1 = value; OnPropertyChanged("ID_CAT_PLAN_1"); } } }
+        [DataMember] public long? ID_CAT_PLAN_2 { get { return _iD_CAT_PLAN_2; } set { if (_iD_CAT_PLAN_2 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_2", _iD_CAT_PLAN_2); _iD_CAT_PLAN_2 = value; OnPropertyChanged("ID_CAT_PLAN_2"); } } }
+        [DataMember] public long? ID_CAT_PLAN_3 { get { return _iD_CAT_PLAN_3; } set { if (_iD_CAT_PLAN_3 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_3", _iD_CAT_PLAN_3); _iD_CAT_PLAN_3 = value; OnPropertyChanged("ID_CAT_PLAN_3"); } } }
+        [DataMember] public long? ID_CAT_PLAN_4 { get { return _iD_CAT_PLAN_4; } set { if (_iD_CAT_PLAN_4 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_4", _iD_CAT_PLAN_4); _iD_CAT_PLAN_4 = value; OnPropertyChanged("ID_CAT_PLAN_4"); } } }
+        [DataMember] public long? ID_CAT_PLAN_5 { get { return _iD_CAT_PLAN_5; } set { if (_iD_CAT_PLAN_5 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_5", _iD_CAT_PLAN_5); _iD_CAT_PLAN_5 = value; OnPropertyChanged("ID_CAT_PLAN_5"); } } }
+        [DataMember] public long? ID_CAT_PLAN_6 { get { return _iD_CAT_PLAN_6; } set { if (_iD_CAT_PLAN_6 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_6", _iD_CAT_PLAN_6); _iD_CAT_PLAN_6 = value; OnPropertyChanged("ID_CAT_PLAN_6"); } } }
+        [DataMember] public long? ID_CAT_PLAN_7 { get { return _iD_CAT_PLAN_7; } set { if (_iD_CAT_PLAN_7 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_7", _iD_CAT_PLAN_7); _iD_CAT_PLAN_7 = value; OnPropertyChanged("ID_CAT_PLAN_7"); } } }
+        [DataMember] public long? ID_CAT_PLAN_8 { get { return _iD_CAT_PLAN_8; } set { if (_iD_CAT_PLAN_8 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_8", _iD_CAT_PLAN_8); _iD_CAT_PLAN_8 = value; OnPropertyChanged("ID_CAT_PLAN_8"); } } }
+        [DataMember] public long? ID_CAT_PLAN_9 { get { return _iD_CAT_PLAN_9; } set { if (_iD_CAT_PLAN_9 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_9", _iD_CAT_PLAN_9); _iD_CAT_PLAN_9 = value; OnPropertyChanged("ID_CAT_PLAN_9"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
@@ -72,6 +72,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public decimal GANANCIA { get { return _gANANCIA; } set { if (_gANANCIA != value) { ChangeTracker.RecordOriginalValue("GANANCIA", _gANANCIA); _gANANCIA = value; OnPropertyChanged("GANANCIA"); } } }
         #endregion
+
+        // Orden 1 a 9: columnas ID_CAT_PLAN_1 ... ID_CAT_PLAN_9.
+        public long? GetIDValorCategoriaPorOrden(int orden) { return (long?)GetType().GetProperty("ID_CAT_PLAN_" + orden).GetValue(this, null); }
+
+        public void SetIDValorCategoriaPorOrden(int orden, long? idValorCategoria) { GetType().GetProperty("ID_CAT_PLAN_" + orden).SetValue(this, idValorCategoria, null); }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)

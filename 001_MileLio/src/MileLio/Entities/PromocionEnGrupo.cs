@@ -38,6 +38,7 @@ namespace MileLio.Entities
         PromocionesGrupo _promocionesGrupo;
         TrackableCollection<PlanPagos> _planesPagosDeshabilita;
         TrackableCollection<PromocionFinanciera> _promocionesFinancieraDeshabilita;
+        TrackableCollection<PromocionEnGrupo> _promocionesDeshabilita;
 
         public long ID { get { return _iDPromocionEnGrupo; } }
         public static string StaticIDPropertyName { get { return "IDPromocionEnGrupo"; } }
@@ -74,7 +75,10 @@ namespace MileLio.Entities
         [DataMember] public PromocionesGrupo PromocionesGrupo { get { return _promocionesGrupo; } set { if (!ReferenceEquals(_promocionesGrupo, value)) { ChangeTracker.RecordOriginalValue("PromocionesGrupo", _promocionesGrupo); _promocionesGrupo = value; if (value != null) IDPromocionesGrupo = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("PromocionesGrupo"); } } }
         [DataMember] public TrackableCollection<PlanPagos> PlanesPagosDeshabilita { get { if (_planesPagosDeshabilita == null) { _planesPagosDeshabilita = new TrackableCollection<PlanPagos>(); _planesPagosDeshabilita.CollectionChanged += (s, e) => FixupCollection("PlanesPagosDeshabilita", e, x => { if (!((PlanPagos)x).PromocionesDeshabilita.Contains(this)) ((PlanPagos)x).PromocionesDeshabilita.Add(this); }); } return _planesPagosDeshabilita; } set { if (!ReferenceEquals(_planesPagosDeshabilita, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _planesPagosDeshabilita = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("PlanesPagosDeshabilita", e, x => { if (!((PlanPagos)x).PromocionesDeshabilita.Contains(this)) ((PlanPagos)x).PromocionesDeshabilita.Add(this); }); OnNavigationPropertyChanged("PlanesPagosDeshabilita"); } } }
         [DataMember] public TrackableCollection<PromocionFinanciera> PromocionesFinancieraDeshabilita { get { if (_promocionesFinancieraDeshabilita == null) { _promocionesFinancieraDeshabilita = new TrackableCollection<PromocionFinanciera>(); _promocionesFinancieraDeshabilita.CollectionChanged += (s, e) => FixupCollection("PromocionesFinancieraDeshabilita", e, x => { if (!((PromocionFinanciera)x).PromocionesDesahbilita.Contains(this)) ((PromocionFinanciera)x).PromocionesDesahbilita.Add(this); }); } return _promocionesFinancieraDeshabilita; } set { if (!ReferenceEquals(_promocionesFinancieraDeshabilita, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _promocionesFinancieraDeshabilita = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("PromocionesFinancieraDeshabilita", e, x => { if (!((PromocionFinanciera)x).PromocionesDesahbilita.Contains(this)) ((PromocionFinanciera)x).PromocionesDesahbilita.Add(this); }); OnNavigationPropertyChanged("PromocionesFinancieraDeshabilita"); } } }
+        [DataMember] public TrackableCollection<PromocionEnGrupo> PromocionesDeshabilita { get { if (_promocionesDeshabilita == null) { _promocionesDeshabilita = new TrackableCollection<PromocionEnGrupo>(); _promocionesDeshabilita.CollectionChanged += (s, e) => FixupCollection("PromocionesDeshabilita", e); } return _promocionesDeshabilita; } set { if (!ReferenceEquals(_promocionesDeshabilita, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _promocionesDeshabilita = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("PromocionesDeshabilita", e); OnNavigationPropertyChanged("PromocionesDeshabilita"); } } }
         #endregion
+
+        public double Comision { get { return PtajeComision; } set { PtajeComision = value; } }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -115,6 +119,7 @@ namespace MileLio.Entities
             PromocionesGrupo = null;
             PlanesPagosDeshabilita.Clear();
             PromocionesFinancieraDeshabilita.Clear();
+            PromocionesDeshabilita.Clear();
         }
 
         void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)

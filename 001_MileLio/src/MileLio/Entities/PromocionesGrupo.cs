@@ -34,6 +34,7 @@ namespace MileLio.Entities
         Empresa _empresa;
         TrackableCollection<PromocionAplicada> _promocionesAplicadas;
         TrackableCollection<Sucursal> _sucursales;
+        TrackableCollection<PromocionEnGrupo> _promocionesEnGrupo;
 
         public long ID { get { return _iDPromocionesGrupo; } }
         public static string StaticIDPropertyName { get { return "IDPromocionesGrupo"; } }
@@ -66,6 +67,7 @@ namespace MileLio.Entities
         [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
         [DataMember] public TrackableCollection<PromocionAplicada> PromocionesAplicadas { get { if (_promocionesAplicadas == null) { _promocionesAplicadas = new TrackableCollection<PromocionAplicada>(); _promocionesAplicadas.CollectionChanged += (s, e) => FixupCollection("PromocionesAplicadas", e, x => ((PromocionAplicada)x).PromocionesGrupo = this); } return _promocionesAplicadas; } set { if (!ReferenceEquals(_promocionesAplicadas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _promocionesAplicadas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("PromocionesAplicadas", e, x => ((PromocionAplicada)x).PromocionesGrupo = this); OnNavigationPropertyChanged("PromocionesAplicadas"); } } }
         [DataMember] public TrackableCollection<Sucursal> Sucursales { get { if (_sucursales == null) { _sucursales = new TrackableCollection<Sucursal>(); _sucursales.CollectionChanged += (s, e) => FixupCollection("Sucursales", e, x => { if (!((Sucursal)x).PromocionesGrupos.Contains(this)) ((Sucursal)x).PromocionesGrupos.Add(this); }); } return _sucursales; } set { if (!ReferenceEquals(_sucursales, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sucursales = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Sucursales", e, x => { if (!((Sucursal)x).PromocionesGrupos.Contains(this)) ((Sucursal)x).PromocionesGrupos.Add(this); }); OnNavigationPropertyChanged("Sucursales"); } } }
+        [DataMember] public TrackableCollection<PromocionEnGrupo> PromocionesEnGrupo { get { if (_promocionesEnGrupo == null) { _promocionesEnGrupo = new TrackableCollection<PromocionEnGrupo>(); _promocionesEnGrupo.CollectionChanged += (s, e) => FixupCollection("PromocionesEnGrupo", e, x => ((PromocionEnGrupo)x).PromocionesGrupo = this); } return _promocionesEnGrupo; } set { if (!ReferenceEquals(_promocionesEnGrupo, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _promocionesEnGrupo = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("PromocionesEnGrupo", e, x => ((PromocionEnGrupo)x).PromocionesGrupo = this); OnNavigationPropertyChanged("PromocionesEnGrupo"); } } }
         #endregion
 
         public TipoPromocionComision TipoPromocionComision
@@ -111,6 +113,7 @@ namespace MileLio.Entities
             Empresa = null;
             PromocionesAplicadas.Clear();
             Sucursales.Clear();
+            PromocionesEnGrupo.Clear();
         }
 
         void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)

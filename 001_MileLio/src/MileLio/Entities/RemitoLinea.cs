@@ -99,6 +99,10 @@ namespace MileLio.Entities
         // Los precios de los remitos llevan los impuestos incluidos.
         public decimal PrecioLineaImpuestoInc { get { return PrecioUnitario * (decimal)CantidadEnviar; } }
 
+        public double CantidadEnviada { get { return CantidadEnviar; } set { CantidadEnviar = value; } }
+
+        public double Diferencia { get { return CantidadEnviar - CantidadRecibida; } }
+
         public void CopyTo(RemitoLinea destino)
         {
             if (destino == null) throw new ArgumentNullException(nameof(destino));

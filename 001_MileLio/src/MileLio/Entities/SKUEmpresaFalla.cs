@@ -28,6 +28,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         SKUEmpresa _sKUEmpresa;
+        FallaMercaderia _fallaMercaderia;
 
         public long ID { get { return _iDFallaMercaderia; } }
         public static string StaticIDPropertyName { get { return "IDFallaMercaderia"; } }
@@ -54,6 +55,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public FallaMercaderia FallaMercaderia { get { return _fallaMercaderia; } set { if (!ReferenceEquals(_fallaMercaderia, value)) { ChangeTracker.RecordOriginalValue("FallaMercaderia", _fallaMercaderia); _fallaMercaderia = value; if (value != null) IDFallaMercaderia = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("FallaMercaderia"); } } }
         #endregion
 
         #region ChangeTracking
@@ -96,6 +98,7 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             SKUEmpresa = null;
+            FallaMercaderia = null;
         }
         #endregion
 

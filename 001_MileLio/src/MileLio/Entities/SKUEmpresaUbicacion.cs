@@ -29,6 +29,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         SKUEmpresa _sKUEmpresa;
+        DepositoUbicacion _ubicacion;
 
         public long ID { get { return _iDSKUEmpresaUbicacion; } }
         public static string StaticIDPropertyName { get { return "IDSKUEmpresaUbicacion"; } }
@@ -56,6 +57,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public DepositoUbicacion Ubicacion { get { return _ubicacion; } set { if (!ReferenceEquals(_ubicacion, value)) { ChangeTracker.RecordOriginalValue("Ubicacion", _ubicacion); _ubicacion = value; if (value != null) IDUbicacion = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Ubicacion"); } } }
         #endregion
 
         #region ChangeTracking
@@ -93,6 +95,7 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             SKUEmpresa = null;
+            Ubicacion = null;
         }
         #endregion
 

@@ -137,12 +137,12 @@ namespace MileLio.Entities
                 return false;
         }
 
-        public static bool CompareTwoEntitiesByGivenEditablePrimitiveFields(MileLio.Commons.Interfaces.ISTEntity original, MileLio.Commons.Interfaces.ISTEntity edited, string[] modificableProperties)
+        public static bool CompareTwoEntitiesByGivenEditablePrimitiveFields(this MileLio.Commons.Interfaces.ISTEntity original, MileLio.Commons.Interfaces.ISTEntity edited, string[] modificableProperties)
         {
             return CompareTwoEntitiesByGivenPrimitiveFields(original, edited, modificableProperties, true);
         }
 
-        public static bool CompareTwoEntitiesByGivenReadonlyPrimitiveFields(MileLio.Commons.Interfaces.ISTEntity original, MileLio.Commons.Interfaces.ISTEntity edited, string[] readonlyProperties)
+        public static bool CompareTwoEntitiesByGivenReadonlyPrimitiveFields(this MileLio.Commons.Interfaces.ISTEntity original, MileLio.Commons.Interfaces.ISTEntity edited, string[] readonlyProperties)
         {
             return CompareTwoEntitiesByGivenPrimitiveFields(original, edited, readonlyProperties, false);
         }

@@ -29,6 +29,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         Deposito _deposito;
+        TrackableCollection<StockCierreSKU> _sKUs;
 
         public long ID { get { return _iDStockCierre; } }
         public static string StaticIDPropertyName { get { return "IDStockCierre"; } }
@@ -56,6 +57,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public Deposito Deposito { get { return _deposito; } set { if (!ReferenceEquals(_deposito, value)) { ChangeTracker.RecordOriginalValue("Deposito", _deposito); _deposito = value; if (value != null) IDDeposito = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Deposito"); } } }
+        [DataMember] public TrackableCollection<StockCierreSKU> SKUs { get { if (_sKUs == null) { _sKUs = new TrackableCollection<StockCierreSKU>(); _sKUs.CollectionChanged += (s, e) => FixupCollection("SKUs", e, x => ((StockCierreSKU)x).StockCierre = this); } return _sKUs; } set { if (!ReferenceEquals(_sKUs, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sKUs = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("SKUs", e, x => ((StockCierreSKU)x).StockCierre = this); OnNavigationPropertyChanged("SKUs"); } } }
         #endregion
 
         #region ChangeTracking
@@ -93,6 +95,20 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             Deposito = null;
+            SKUs.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

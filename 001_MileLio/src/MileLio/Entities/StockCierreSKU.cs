@@ -30,15 +30,16 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         long _iDStockCierreSKU;
         SKUEmpresa _sKUEmpresa;
+        StockCierre _stockCierre;
 
-        public long ID { get { return _iDSKUEmpresa; } }
-        public static string StaticIDPropertyName { get { return "IDSKUEmpresa"; } }
-        public string IDPropertyName { get { return "IDSKUEmpresa"; } }
+        public long ID { get { return _iDStockCierreSKU; } }
+        public static string StaticIDPropertyName { get { return "IDStockCierreSKU"; } }
+        public string IDPropertyName { get { return "IDStockCierreSKU"; } }
         public static bool StaticHasOnePropertyID { get { return true; } }
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long IDSKUEmpresa { get { return _iDSKUEmpresa; } set { if (_iDSKUEmpresa != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDSKUEmpresa' is part of the object's key and cannot be changed."); _iDSKUEmpresa = value; OnPropertyChanged("IDSKUEmpresa"); } } }
+        [DataMember] public long IDSKUEmpresa { get { return _iDSKUEmpresa; } set { if (_iDSKUEmpresa != value) { ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa); _iDSKUEmpresa = value; OnPropertyChanged("IDSKUEmpresa"); } } }
         [DataMember] public DateTime FechaCierre { get { return _fechaCierre; } set { if (_fechaCierre != value) { ChangeTracker.RecordOriginalValue("FechaCierre", _fechaCierre); _fechaCierre = value; OnPropertyChanged("FechaCierre"); } } }
         [DataMember] public double Cantidad { get { return _cantidad; } set { if (_cantidad != value) { ChangeTracker.RecordOriginalValue("Cantidad", _cantidad); _cantidad = value; OnPropertyChanged("Cantidad"); } } }
         [DataMember] public long IDStockCierre { get { return _iDStockCierre; } set { if (_iDStockCierre != value) { ChangeTracker.RecordOriginalValue("IDStockCierre", _iDStockCierre); _iDStockCierre = value; OnPropertyChanged("IDStockCierre"); } } }
@@ -53,11 +54,12 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
-        [DataMember] public long IDStockCierreSKU { get { return _iDStockCierreSKU; } set { if (_iDStockCierreSKU != value) { ChangeTracker.RecordOriginalValue("IDStockCierreSKU", _iDStockCierreSKU); _iDStockCierreSKU = value; OnPropertyChanged("IDStockCierreSKU"); } } }
+        [DataMember] public long IDStockCierreSKU { get { return _iDStockCierreSKU; } set { if (_iDStockCierreSKU != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDStockCierreSKU' is part of the object's key and cannot be changed."); _iDStockCierreSKU = value; OnPropertyChanged("IDStockCierreSKU"); } } }
         #endregion
 
         #region Navigation Properties
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public StockCierre StockCierre { get { return _stockCierre; } set { if (!ReferenceEquals(_stockCierre, value)) { ChangeTracker.RecordOriginalValue("StockCierre", _stockCierre); _stockCierre = value; if (value != null) IDStockCierre = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("StockCierre"); } } }
         #endregion
 
         #region ChangeTracking
@@ -95,6 +97,7 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             SKUEmpresa = null;
+            StockCierre = null;
         }
         #endregion
 

@@ -28,6 +28,7 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        SucursalDatos _sucursalDatos;
 
         public long ID { get { return _iDCostoFijo; } }
         public static string StaticIDPropertyName { get { return "IDCostoFijo"; } }
@@ -51,6 +52,10 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public SucursalDatos SucursalDatos { get { return _sucursalDatos; } set { if (!ReferenceEquals(_sucursalDatos, value)) { ChangeTracker.RecordOriginalValue("SucursalDatos", _sucursalDatos); _sucursalDatos = value; if (value != null) IDSucursalDatos = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SucursalDatos"); } } }
         #endregion
 
         #region ChangeTracking
@@ -87,6 +92,7 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            SucursalDatos = null;
         }
         #endregion
 

@@ -33,6 +33,7 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         Sucursal _sucursal;
         Usuario _usuarioEncargado;
+        TrackableCollection<SucursalCostoFijo> _costosFijos;
 
         public long ID { get { return _iDSucursalDatos; } }
         public static string StaticIDPropertyName { get { return "IDSucursalDatos"; } }
@@ -64,6 +65,7 @@ namespace MileLio.Entities
         #region Navigation Properties
         [DataMember] public Sucursal Sucursal { get { return _sucursal; } set { if (!ReferenceEquals(_sucursal, value)) { ChangeTracker.RecordOriginalValue("Sucursal", _sucursal); _sucursal = value; if (value != null) IDSucursal = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Sucursal"); } } }
         [DataMember] public Usuario UsuarioEncargado { get { return _usuarioEncargado; } set { if (!ReferenceEquals(_usuarioEncargado, value)) { ChangeTracker.RecordOriginalValue("UsuarioEncargado", _usuarioEncargado); _usuarioEncargado = value; if (value != null) IDUsuarioEncargado = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioEncargado"); } } }
+        [DataMember] public TrackableCollection<SucursalCostoFijo> CostosFijos { get { if (_costosFijos == null) { _costosFijos = new TrackableCollection<SucursalCostoFijo>(); _costosFijos.CollectionChanged += (s, e) => FixupCollection("CostosFijos", e, x => ((SucursalCostoFijo)x).SucursalDatos = this); } return _costosFijos; } set { if (!ReferenceEquals(_costosFijos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _costosFijos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("CostosFijos", e, x => ((SucursalCostoFijo)x).SucursalDatos = this); OnNavigationPropertyChanged("CostosFijos"); } } }
         #endregion
 
         #region ChangeTracking
@@ -102,6 +104,20 @@ namespace MileLio.Entities
         {
             Sucursal = null;
             UsuarioEncargado = null;
+            CostosFijos.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 
