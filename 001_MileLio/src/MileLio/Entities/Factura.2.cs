@@ -6,7 +6,6 @@ using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.ParserReglas;
 using Brilania.PromocionesCommons.Interfaces;
-using Brilania.PromocionesCommons.Model;
 using System;
 using System.Collections.Generic;
 using MileLio.Entities;
