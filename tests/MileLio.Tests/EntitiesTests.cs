@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using MileLio.Commons.Exceptions;
+using MileLio.Commons.Exceptions.Validation;
+using MileLio.Commons.Utils;
+using MileLio.Entities;
+using Xunit;
+
+namespace MileLio.Tests
+{
+    public class EntitiesTests
+    {
+        // Un archivo chico de cada formato: cabecera (el orden de campos del formato) y sus líneas,
+        // separadas por coma como las parte CommonFacade.ParseDataFile.
+        static List<EntitySelectionData> Importar(DataImportType tipo, string archivo)
+        {
+            var lineas = archivo.Split('\n');
+            var formato = new DataImportFormat { Type = tipo, Fields = lineas[0], FieldSeparator = "," };
+            var categorias = new List<CategoriaProducto>();
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try { return formato.GetImportData(categorias).GetData(formato.Fields.Split(',').ToList(), lineas.Skip(1).Select(l => l.Split(',')).ToList(), categorias); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
+        }
+
+        [Theory]
+        [InlineData(DataImportType.Inventario, "Sector,CodigoBarras,CantidadContada\nA1,7790001,3\nA2,7790002,1.5", 2)]
+        [InlineData(DataImportType.RemitoLineas, "CodigoBarras,Cantidad\n7790001,2", 1)]
+        [InlineData(DataImportType.OrdenPedido, "CodigoBarras,Cantidad\n7790001,5\n7790002,1", 2)]
+        [InlineData(DataImportType.FacturaLineas, "CodigoBarras,Cantidad,Descripcion,Precio\n7790001,1,Remera,100.50", 1)]
+        [InlineData(DataImportType.ImportChequesTxt, "FechaEmision,Serie,Numero,Importe,MonedaCod,BancoNombre\n01/02/2024,A,123,1500.00,UYU,Banco Uno", 1)]
+        [InlineData(DataImportType.ValesClientes, "DocIdentidad,SucursalCodigo,Monto,FechaVencimiento,Comentarios\n12345678,S01,500,31/12/2025,Regalo", 1)]
+        [InlineData(DataImportType.Empleados, "NroEmpleado,Nombre,Apellido,CodigoTipoDocumento,NroDocumento\n7,Ana,Pérez,1,12345678", 1)]
+        [InlineData(DataImportType.LimitesCreditoEmpleados, "NroEmpleado,LimiteMesMonto,LimiteMesUnidades\n7,1000,10", 1)]
+        [InlineData(DataImportType.PlanDiario, "CodigoSucursal,Fecha,VentaIVAIncl,Ganancia\nS01,15/03/2024,25000,8000", 1)]
+        [InlineData(DataImportType.PropiedadesProductos, "CodigoProducto,NombrePropiedad,ValorPropiedad\nP1,Color,Rojo", 1)]
+        [InlineData(DataImportType.FormatoCSVPreciosSKU, "CodigoInternoSKU,Costo,PrecioLista1\nSKU1,50,100", 1)]
+        [InlineData(DataImportType.ListaPrecios, "ProductoCodigo,Costo,PrecioLista1\nP1,50,100", 1)]
+        [InlineData(DataImportType.ProductosCategoriasWeb, "ID_PRODUCTO,WEB,STOCK_SEGURIDAD,NOMBRE_PRODUCTO,HABILITADO\n10,web1,2,Remera,true", 1)]
+        [InlineData(DataImportType.RemitoCompleto, "NumeroDocumento,SucursalOrigen,DepositoOrigen,SucursalDestino,FechaDocumento,CodigoBarras,Cantidad\n" +
+            "A-1,S01,D1,S02,01/02/2024,7790001,2\nA-1,S01,D1,S02,01/02/2024,7790002,3\nA-2,S01,D1,S03,02/02/2024,7790001,1", 2)]
+        public void DataImport_CadaFormatoDaUnaFilaPorRegistro(DataImportType tipo, string archivo, int filas)
+        {
+            Assert.Equal(filas, Importar(tipo, archivo).Count);
+        }
+
+        [Fact]
+        public void DataImport_LeeLosCamposDeCadaLinea()
+        {
+            var cheque = (ChequeEmitidoSelectionData)Importar(DataImportType.ImportChequesTxt,
+                "FechaEmision,FechaPagoDiferido,Serie,Numero,Importe,MonedaCod,BancoNombre\n01/02/2024,15/03/2024,A,123,1500.25,UYU,Banco Uno").Single();
+            Assert.Equal(new DateTime(2024, 2, 1), cheque.FechaEmision);
+            Assert.Equal(new DateTime(2024, 3, 15), cheque.FechaPagoDiferido);
+            Assert.Equal(123, cheque.Numero);
+            Assert.Equal(1500.25m, cheque.Importe);
+            var remito = (RemitoSelectionData)Importar(DataImportType.RemitoCompleto, "NumeroDocumento,SucursalOrigen,DepositoOrigen,SucursalDestino,FechaDocumento,CodigoBarras,Cantidad\n" +
+                "A-1,S01,D1,S02,01/02/2024,7790001,2\nA-1,S01,D1,S02,01/02/2024,7790002,3").Single();
+            Assert.Equal("A", remito.SerieInterna);
+            Assert.Equal(5, remito.Lineas.Sum(x => x.Cantidad));
+        }
+
+        [Fact]
+        public void DataImport_LineaMalFormadaSeRechazaConSuNumero()
+        {
+            var ex = Assert.Throws<BusinessException>(() => Importar(DataImportType.Inventario, "Sector,CodigoBarras,CantidadContada\nA1,7790001,3\nA1,7790002,tres"));
+            Assert.StartsWith("Error en línea 2", ex.Message);
+            ex = Assert.Throws<BusinessException>(() => Importar(DataImportType.ImportChequesTxt, "FechaEmision,Serie,Numero,Importe,MonedaCod,BancoNombre\n01/02/2024,A,,1500,UYU,Banco Uno"));
+            Assert.StartsWith("Error en línea 1", ex.Message);
+        }
+
+        [Fact]
+        public void Entidad_ValidateYClavesUnicas()
+        {
+            var calidad = new Calidad { Codigo = " C1 ", Nombre = "Primera", Orden = 1, Descuento = 10 };
+            calidad.Validate();
+            Assert.Equal("C1", calidad.Codigo);
+            var claves = calidad.GetUniqueKeyProperties();
+            Assert.Equal(3, claves.Count);
+            Assert.Equal(new[] { "Codigo", "Nombre" }, claves.Take(2).SelectMany(u => u.Unique).ToArray());
+            Assert.Throws<InvalidPropertyValueException>(() => new Calidad { Codigo = "C", Nombre = " ", Orden = 1 }.Validate());
+            Assert.Throws<InvalidPropertyValueException>(() => new Calidad { Codigo = "C", Nombre = "N", Orden = 1, Descuento = 100.5 }.Validate());
+            Assert.Throws<InvalidPropertyValueException>(() => new Calidad { Codigo = "C", Nombre = "N", Orden = 0 }.Validate());
+        }
+
+        [Fact]
+        public void SelfTracking_EstadosEnUnGrafo()
+        {
+            var calidad = new Calidad { Codigo = "C1", Nombre = "Primera", Orden = 1 };
+            Assert.Equal(ObjectState.Added, calidad.ChangeTracker.State);
+            calidad.AcceptChanges();
+            Assert.Equal(ObjectState.Unchanged, calidad.ChangeTracker.State);
+
+            calidad.Nombre = "Segunda";
+            calidad.Nombre = "Tercera";
+            Assert.Equal(ObjectState.Modified, calidad.ChangeTracker.State);
+            Assert.Equal("Primera", calidad.ChangeTracker.OriginalValues["Nombre"]);
+
+            var sku = new SKUEmpresa { IDSKU = 1, IDEmpresa = 1 };
+            calidad.SKUsEmpresa.Add(sku);
+            Assert.Same(calidad, sku.Calidad);
+            Assert.True(sku.ChangeTracker.ChangeTrackingEnabled);
+            Assert.Equal(ObjectState.Added, sku.ChangeTracker.State);
+            Assert.Contains(sku, calidad.ChangeTracker.ObjectsAddedToCollectionProperties["SKUsEmpresa"]);
+
+            calidad.SKUsEmpresa.Remove(sku);
+            Assert.False(calidad.ChangeTracker.ObjectsAddedToCollectionProperties.ContainsKey("SKUsEmpresa"));
+            Assert.Null(sku.Calidad);
+
+            var existente = new SKUEmpresa { IDSKU = 2, IDEmpresa = 1, Calidad = calidad };
+            existente.AcceptChanges();
+            calidad.AcceptChanges();
+            calidad.MarkAsDeleted();
+            Assert.Equal(ObjectState.Deleted, calidad.ChangeTracker.State);
+            Assert.Empty(calidad.SKUsEmpresa);
+            Assert.Null(existente.Calidad);
+            Assert.Contains(existente, calidad.ChangeTracker.ObjectsRemovedFromCollectionProperties["SKUsEmpresa"]);
+
+            calidad.AcceptChanges();
+            Assert.Equal(ObjectState.Unchanged, calidad.ChangeTracker.State);
+            Assert.Empty(calidad.ChangeTracker.ObjectsRemovedFromCollectionProperties);
+            Assert.Empty(calidad.ChangeTracker.OriginalValues);
+        }
+    }
+}
