@@ -1,16 +1,17 @@
 using System.Collections.Generic;
 using System.Linq;
+using Brilania.PromocionesCommons.Interfaces;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 
 namespace MileLio.Entities
 {
     /// <summary>
-    /// La línea de compra como IFacturaLinea (FacturaCompra.LineasReales). Descuento1 guarda el
+    /// La línea de compra como IFacturaLinea e IInvoiceArticle (FacturaCompra.LineasReales, Articles). Descuento1 guarda el
     /// descuento del usuario y Descuento2 el de las reglas, como los copia FacturaCompra al
     /// convertir una línea de venta.
     /// </summary>
-    public partial class FacturaCompraLinea : IFacturaLinea
+    public partial class FacturaCompraLinea : IFacturaLinea, IInvoiceArticle
     {
         public decimal PrecioUnitarioImpuestoInc { get { return PrecioUnitario * (1 + Impuesto / 100); } set { PrecioUnitario = value / (1 + Impuesto / 100); } }
         public decimal Descuento { get { return (decimal)Descuento1; } set { Descuento1 = (double)value; } }
@@ -36,6 +37,11 @@ namespace MileLio.Entities
         public string MonedaSimbolo { get { return FacturaCompra != null && FacturaCompra.Moneda != null ? FacturaCompra.Moneda.Simbolo : ""; } }
         public double FactorPuntosGeneradosPromociones { get { return 0; } }
         public string CodigoRubroShopping { get { return ""; } }
+
+        public string InvoiceArticleID { get; set; }
+        public string ArticleCode { get { return CodigoSKU; } }
+        public bool IsReturnItem { get { return Cantidad < 0; } }
+        public decimal ItemUnitPrice { get { return PrecioUnitarioImpuestoInc; } }
 
         // numero cuenta desde 1; sin códigos adicionales, el código interno (como FacturaLinea).
         public string GetCodigoBarrasAdicionales(int numero)
