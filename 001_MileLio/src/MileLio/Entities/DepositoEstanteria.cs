@@ -64,6 +64,12 @@ namespace MileLio.Entities
         [DataMember] public TrackableCollection<DepositoUbicacion> Ubicaciones { get { if (_ubicaciones == null) { _ubicaciones = new TrackableCollection<DepositoUbicacion>(); _ubicaciones.CollectionChanged += (s, e) => FixupCollection("Ubicaciones", e, x => ((DepositoUbicacion)x).Estanteria = this); } return _ubicaciones; } set { if (!ReferenceEquals(_ubicaciones, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _ubicaciones = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Ubicaciones", e, x => ((DepositoUbicacion)x).Estanteria = this); OnNavigationPropertyChanged("Ubicaciones"); } } }
         #endregion
 
+        public Lado Lado
+        {
+            get { return (Lado)tLado; }
+            set { tLado = (int)value; }
+        }
+
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
         {
