@@ -1,4 +1,5 @@
 using MileLio.CommisionsEngine;
+using MileLio.Common.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;

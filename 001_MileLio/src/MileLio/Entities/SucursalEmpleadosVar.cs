@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
 using System.Linq;
 using System.Runtime.Serialization;
-using ValidationRule = MileLio.Commons.Utils.ValidationRule<MileLio.Entities.SucursalEmpleadosVar>;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
