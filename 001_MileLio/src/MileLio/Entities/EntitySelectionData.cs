@@ -5,12 +5,10 @@ namespace MileLio.Entities {
     using System.Windows.Media;
     using System.Collections.Generic;
     using System.Linq;
-    using PromocionesCommons.DataTransfer;
     using MileLio.Commons.Utils;
     using MileLio.Commons;
     using MileLio.Commons.Interfaces;
     using System.Runtime.CompilerServices;
-    using MileLio.Commons.Models;
 
     /// <summary>
     /// Clase de transferencia de datos de entidades
