@@ -1,0 +1,255 @@
+using MileLio.Commons.Exceptions;
+using MileLio.Commons.Interfaces;
+using MileLio.Commons.Utils;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.Globalization;
+using System.Linq;
+
+namespace ZaltaRio
+{
+    /// <summary>
+    /// Firmador de e-Factura (CFE) por la base de interfaz Efactura: escribe el documento como el data set de
+    /// EfacturaDataSetGenerator en las tablas FE* de esa base, donde el firmador (el programa en PathFirmador, o su
+    /// demonio cuando UsarDemonioFirmador) lo firma y lo envía a DGI, y lee de allí la firma y el estado.
+    /// </summary>
+    public class IxdeNix : IFirmadorElectronico
+    {
+        private readonly int IDEmpresaFE;
+        private readonly string MailEmisor;
+        private readonly short CodSucursalDGI;
+        private readonly string ConnectionString;
+        private readonly string PathFirmador;
+        private readonly string PathInstalador;
+        private readonly string RUTEmpresa;
+        private readonly bool UsarDemonioFirmador;
+        private readonly bool EnviarLineasResumidas;
+        private readonly bool EnviarRedondeoConIVA;
+
+        /// <param name="ConnectionString">Base Efactura; vacía toma la de la configuración (EfacturaConnectionString).</param>
+        public IxdeNix(int IDEmpresaFE, string MailEmisor, short CodSucursalDGI, string ConnectionString, string PathFirmador, string PathInstalador, string RUTEmpresa, bool UsarDemonioFirmador, bool EnviarLineasResumidas, bool EnviarRedondeoConIVA)
+        {
+            this.IDEmpresaFE = IDEmpresaFE;
+            this.MailEmisor = MailEmisor;
+            this.CodSucursalDGI = CodSucursalDGI;
+            this.ConnectionString = StringUtils.IsNullOrWhiteSpace(ConnectionString) ? Properties.Settings.Default.EfacturaConnectionString : ConnectionString;
+            this.PathFirmador = PathFirmador;
+            this.PathInstalador = PathInstalador;
+            this.RUTEmpresa = RUTEmpresa;
+            this.UsarDemonioFirmador = UsarDemonioFirmador;
+            this.EnviarLineasResumidas = EnviarLineasResumidas;
+            this.EnviarRedondeoConIVA = EnviarRedondeoConIVA;
+        }
+
+        /// <summary>
+        /// Tipo de CFE de DGI: e-Remito 181 (124 de exportación); e-Factura 111 con RUT, e-Ticket 101 sin él,
+        /// e-Factura de exportación 121; la devolución es su nota de crédito (el tipo + 1).
+        /// </summary>
+        public static short GetTipoCFE(bool esRemito, ModoTipoDocumento modo, bool esDevolucion, string clienteRUT, IDocumentoSelectionData documento)
+        {
+            bool exportacion = modo == ModoTipoDocumento.CFE_EXPO || modo == ModoTipoDocumento.CFE_EXPO_CONTINGENCIA || modo == ModoTipoDocumento.Exportacion
+                || modo == ModoTipoDocumento.ConstanciaEConocimientoEmbarqueEnExpo || modo == ModoTipoDocumento.FacturaDeExportacionElectronica;
+            if (esRemito)
+                return exportacion ? (short)124 : (short)181;
+            short tipo = exportacion ? (short)121 : StringUtils.IsNullOrWhiteSpace(clienteRUT) ? (short)101 : (short)111;
+            return esDevolucion ? (short)(tipo + 1) : tipo;
+        }
+
+        /// <summary>
+        /// Código ISO de dos letras del país nombrado (en castellano, inglés o por su código); "99" si no se conoce.
+        /// </summary>
+        public static string GetCodigoPais(string pais)
+        {
+            CompareInfo ci = CultureInfo.InvariantCulture.CompareInfo;
+            CompareOptions op = CompareOptions.IgnoreCase | CompareOptions.IgnoreNonSpace;
+            foreach (CultureInfo c in CultureInfo.GetCultures(CultureTypes.SpecificCultures))
+            {
+                RegionInfo r;
+                try { r = new RegionInfo(c.Name); } catch (ArgumentException) { continue; }
+                if (new[] { r.TwoLetterISORegionName, r.EnglishName, r.NativeName }.Any(n => ci.Compare(n, pais.Trim(), op) == 0))
+                    return r.TwoLetterISORegionName;
+            }
+            return "99";
+        }
+
+        public RetornoFirmaFactura FirmarFactura(IDocumentoSelectionData documento)
+        {
+            IxdeNix_DataSet ds = EfacturaDataSetGenerator.CreateDataSet(IDEmpresaFE, MailEmisor, CodSucursalDGI, ConnectionString, PathFirmador, PathInstalador,
+                RUTEmpresa, UsarDemonioFirmador, EnviarLineasResumidas, EnviarRedondeoConIVA, documento);
+            using (SqlConnection cn = Abrir())
+            using (SqlTransaction tx = cn.BeginTransaction())
+            {
+                foreach (DataTable tabla in ds.Tables)
+                    foreach (DataRow row in tabla.Rows)
+                    {
+                        DataColumn[] cols = tabla.Columns.Cast<DataColumn>().Where(c => !row.IsNull(c)).ToArray();
+                        Ejecutar(cn, tx, "INSERT INTO " + tabla.TableName + " (" + string.Join(", ", cols.Select(c => c.ColumnName)) + ") VALUES ("
+                            + string.Join(", ", cols.Select(c => "@" + c.ColumnName)) + ")", cols.Select(c => row[c]).ToArray());
+                    }
+                tx.Commit();
+            }
+            // Sin demonio, el programa firmador firma lo pendiente ahora.
+            if (!UsarDemonioFirmador)
+                EjecutarFirmador(null);
+
+            DataRow cab = LeerCabezal(documento.ID);
+            if (cab == null || !cab.IsNull("FEError") && !StringUtils.IsNullOrWhiteSpace((string)cab["FEError"]))
+                throw new BusinessException(cab == null ? "El CFE " + documento.ID + " no está en la base de e-Factura" : (string)cab["FEError"], ExceptionType.CFE_ERROR);
+            return new RetornoFirmaFactura
+            {
+                Serie = cab["FEIDDocSerie"] as string,
+                Numero = cab.IsNull("FEIDDocNro") ? null : cab["FEIDDocNro"].ToString(),
+                TipoCFE = Convert.ToInt32(cab["FEIDDocTipoCFE"]),
+                // El código de seguridad de DGI son los seis primeros caracteres del hash de la firma.
+                CodSeguridad = cab.IsNull("FEHash") ? null : ((string)cab["FEHash"]).LimitMaxLength(6),
+                URL_QR = cab["FEQRLink"] as string,
+                XML_GENERADO = cab["FEXMLFirmadoSinSobre"] as string,
+                Hora_Firmado = cab["FECabTmstFirma"] as DateTime?,
+                NumeroAutorizacionCAE = cab.IsNull("FECAENA") ? 0 : Convert.ToInt64(cab["FECAENA"]),
+                Inicio_CAE = cab.IsNull("FECAEDnro") ? 0 : Convert.ToInt32(cab["FECAEDnro"]),
+                Fin_CAE = cab.IsNull("FECAEHnro") ? 0 : Convert.ToInt32(cab["FECAEHnro"]),
+                Vencimiento_CAE = cab["FECAEFVD"] as DateTime?,
+                Estado = GetEstado(cab),
+            };
+        }
+
+        public EstadoCFE? GetEstadoFactura(long iD)
+        {
+            DataRow cab = LeerCabezal(iD);
+            return cab == null ? (EstadoCFE?)null : GetEstado(cab);
+        }
+
+        /// <summary>
+        /// Sin firma: NO_DEFINIDA; firmado sin respuesta de DGI: INICIAL hasta sincronizarse, luego ENVIADA; con
+        /// respuesta, la de DGI (AE aceptado, BE rechazado, CE observado).
+        /// </summary>
+        private static EstadoCFE GetEstado(DataRow cab)
+        {
+            if (cab.IsNull("FECabTmstFirma")) return EstadoCFE.NO_DEFINIDA;
+            switch ((cab["FECabEstadoFactura"] as string ?? "").Trim().ToUpper())
+            {
+                case "AE": return EstadoCFE.ACEPTADO;
+                case "BE": return EstadoCFE.RECHAZADO;
+                case "CE": return EstadoCFE.OBSERVADO;
+                default: return Convert.ToInt32(cab["FEFacturaSincronizada"]) == 0 ? EstadoCFE.INICIAL : EstadoCFE.ENVIADA;
+            }
+        }
+
+        public void DeleteFactura(long iD, bool controlarFacturaNoFirmada)
+        {
+            DataRow cab = LeerCabezal(iD);
+            if (cab == null) return;
+            if (controlarFacturaNoFirmada && !cab.IsNull("FECabTmstFirma"))
+                throw new BusinessException(StringUtils.FormatString("El CFE {0} ya está firmado, no es posible eliminarlo", iD), ExceptionType.CFE_ERROR);
+            using (SqlConnection cn = Abrir())
+            using (SqlTransaction tx = cn.BeginTransaction())
+            {
+                foreach (string tabla in new[] { "FEReferencia", "FEDetalleDetSubDescuentos", "FEDetalleDETCodItems", "FEDetalle", "FEFactura" })
+                    Ejecutar(cn, tx, "DELETE FROM " + tabla + " WHERE EmpresaId = @EmpresaId AND FECabId = @FECabId", IDEmpresaFE, iD);
+                tx.Commit();
+            }
+        }
+
+        /// <summary>
+        /// Retira el CFE de lo que el demonio firma (FEFinInterfase = 'N').
+        /// </summary>
+        public void MarcarFacturaParaNoFirmar(long iD)
+        {
+            using (SqlConnection cn = Abrir())
+                Ejecutar(cn, null, "UPDATE FEFactura SET FEFinInterfase = @FEFinInterfase WHERE EmpresaId = @EmpresaId AND FECabId = @FECabId", "N", IDEmpresaFE, iD);
+        }
+
+        /// <summary>
+        /// El programa firmador firma y envía a DGI los CFE pendientes.
+        /// </summary>
+        public void EnvioFacturasPendientes(Action<string> ReplicationStatusCallBack = null)
+        {
+            EjecutarFirmador(ReplicationStatusCallBack);
+        }
+
+        public int GetCantidadFacturasPendientes(Action<string> ReplicationStatusCallBack, bool mostrarInfoEmpresa = false)
+        {
+            if (mostrarInfoEmpresa && ReplicationStatusCallBack != null)
+                ReplicationStatusCallBack(StringUtils.FormatString("Empresa e-Factura {0}, RUT {1}, sucursal DGI {2}", IDEmpresaFE, RUTEmpresa, CodSucursalDGI));
+            using (SqlConnection cn = Abrir())
+                return Convert.ToInt32(Consultar(cn, "SELECT COUNT(*) FROM FEFactura WHERE EmpresaId = @EmpresaId AND FEFacturaSincronizada = 0", IDEmpresaFE).Rows[0][0]);
+        }
+
+        public DateTime? GetMinFechaComprobanteEFacturaSinSincro()
+        {
+            using (SqlConnection cn = Abrir())
+                return Consultar(cn, "SELECT MIN(FEFechaAlta) FROM FEFactura WHERE EmpresaId = @EmpresaId AND FEFacturaSincronizada = 0", IDEmpresaFE).Rows[0][0] as DateTime?;
+        }
+
+        /// <summary>
+        /// La numeración la da el firmador al firmar; los rangos de CAE y los certificados los lleva el firmador y no
+        /// se leen desde aquí.
+        /// </summary>
+        public bool ImplementsGetSiguienteNumeroCFE() => false;
+        public bool FirmadorRangoCAEsPorInstalacion() => false;
+        public RetornoPrintFactura GetSiguienteNumeroCFE(IFactura factura) => throw new NotSupportedException("IxdeNix no numera CFE antes de firmar");
+        public List<EstadoCAE> MostrarAlertaCAEs(Action<string> ReplicationStatusCallBack) => throw new NotSupportedException("IxdeNix no informa los rangos de CAE");
+        public List<EstadoCAE> GetEstadoCAEs() => throw new NotSupportedException("IxdeNix no informa los rangos de CAE");
+        public DataTable GetCAEs() => throw new NotSupportedException("IxdeNix no informa los rangos de CAE");
+        public void SolicitarCAES(List<Tuple<int, int>> LstTipoCFE, string ruc, Action<string> ReplicationStatusCallBack = null) => throw new NotSupportedException("IxdeNix no solicita CAE");
+        public void MostrarAlertaCertificados(Action<string> ReplicationStatusCallBack) => throw new NotSupportedException("IxdeNix no informa los certificados");
+        public DataTable GetCertificadosElectronicos() => throw new NotSupportedException("IxdeNix no informa los certificados");
+
+        private void EjecutarFirmador(Action<string> ReplicationStatusCallBack)
+        {
+            if (StringUtils.IsNullOrWhiteSpace(PathFirmador))
+                throw new BusinessException("No está configurado el firmador de e-Factura (FE_PATH_FIRMADOR)", ExceptionType.Configuration);
+            ProcessStartInfo psi = new ProcessStartInfo(PathFirmador) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = PathInstalador ?? "" };
+            using (Process p = Process.Start(psi))
+            {
+                string linea;
+                while ((linea = p.StandardOutput.ReadLine()) != null)
+                    ReplicationStatusCallBack?.Invoke(linea);
+                p.WaitForExit();
+            }
+        }
+
+        private DataRow LeerCabezal(long iD)
+        {
+            using (SqlConnection cn = Abrir())
+                return Consultar(cn, "SELECT * FROM FEFactura WHERE EmpresaId = @EmpresaId AND FECabId = @FECabId", IDEmpresaFE, iD).Rows.Cast<DataRow>().FirstOrDefault();
+        }
+
+        private SqlConnection Abrir()
+        {
+            SqlConnection cn = new SqlConnection(ConnectionString);
+            cn.Open();
+            return cn;
+        }
+
+        /// <summary>
+        /// Los valores van como parámetros, en el orden en que aparecen sus nombres (@X) en el SQL.
+        /// </summary>
+        private static SqlCommand Comando(SqlConnection cn, SqlTransaction tx, string sql, object[] valores)
+        {
+            SqlCommand cmd = new SqlCommand(sql, cn, tx);
+            string[] nombres = System.Text.RegularExpressions.Regex.Matches(sql, @"@\w+").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value).ToArray();
+            for (int i = 0; i < valores.Length; i++)
+                cmd.Parameters.AddWithValue(nombres[i], valores[i]);
+            return cmd;
+        }
+
+        private static void Ejecutar(SqlConnection cn, SqlTransaction tx, string sql, params object[] valores)
+        {
+            using (SqlCommand cmd = Comando(cn, tx, sql, valores))
+                cmd.ExecuteNonQuery();
+        }
+
+        private static DataTable Consultar(SqlConnection cn, string sql, params object[] valores)
+        {
+            DataTable t = new DataTable();
+            using (SqlCommand cmd = Comando(cn, null, sql, valores))
+            using (SqlDataAdapter da = new SqlDataAdapter(cmd))
+                da.Fill(t);
+            return t;
+        }
+    }
+}
