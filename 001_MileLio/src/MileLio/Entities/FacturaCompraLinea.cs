@@ -32,7 +32,7 @@ namespace MileLio.Entities
         bool _precioManual;
         string _textoLote;
         int _nroOrdenCompra;
-        decimal _alertaPrecioEnviada;
+        bool _alertaPrecioEnviada;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -45,6 +45,7 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         FacturaCompra _facturaCompra;
+        SKUEmpresa _sKUEmpresa;
 
         public long ID { get { return _iDFacturaCompraLinea; } }
         public static string StaticIDPropertyName { get { return "IDFacturaCompraLinea"; } }
@@ -72,7 +73,7 @@ namespace MileLio.Entities
         [DataMember] public bool PrecioManual { get { return _precioManual; } set { if (_precioManual != value) { ChangeTracker.RecordOriginalValue("PrecioManual", _precioManual); _precioManual = value; OnPropertyChanged("PrecioManual"); } } }
         [DataMember] public string TextoLote { get { return _textoLote; } set { if (_textoLote != value) { ChangeTracker.RecordOriginalValue("TextoLote", _textoLote); _textoLote = value; OnPropertyChanged("TextoLote"); } } }
         [DataMember] public int NroOrdenCompra { get { return _nroOrdenCompra; } set { if (_nroOrdenCompra != value) { ChangeTracker.RecordOriginalValue("NroOrdenCompra", _nroOrdenCompra); _nroOrdenCompra = value; OnPropertyChanged("NroOrdenCompra"); } } }
-        [DataMember] public decimal AlertaPrecioEnviada { get { return _alertaPrecioEnviada; } set { if (_alertaPrecioEnviada != value) { ChangeTracker.RecordOriginalValue("AlertaPrecioEnviada", _alertaPrecioEnviada); _alertaPrecioEnviada = value; OnPropertyChanged("AlertaPrecioEnviada"); } } }
+        [DataMember] public bool AlertaPrecioEnviada { get { return _alertaPrecioEnviada; } set { if (_alertaPrecioEnviada != value) { ChangeTracker.RecordOriginalValue("AlertaPrecioEnviada", _alertaPrecioEnviada); _alertaPrecioEnviada = value; OnPropertyChanged("AlertaPrecioEnviada"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
@@ -88,7 +89,11 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public FacturaCompra FacturaCompra { get { return _facturaCompra; } set { if (!ReferenceEquals(_facturaCompra, value)) { ChangeTracker.RecordOriginalValue("FacturaCompra", _facturaCompra); _facturaCompra = value; IDFacturaCompra = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("FacturaCompra"); } } }
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         #endregion
+
+        // Producto de empresa del SKU, solo en memoria mientras se arma la compra.
+        public long IDSKUProductoTMP { get; set; }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -125,6 +130,7 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             FacturaCompra = null;
+            SKUEmpresa = null;
         }
         #endregion
 
