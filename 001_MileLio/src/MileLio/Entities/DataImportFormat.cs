@@ -10,7 +10,6 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Utils.Helpers;
 using MileLio.Entities.Utils.DataImportFormatTypes;
 
 namespace MileLio.Entities
@@ -20,7 +19,7 @@ namespace MileLio.Entities
     /// graph come through as one object instead of copies.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class DataImportFormat : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class DataImportFormat : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
     
