@@ -1,158 +1,200 @@
 using System;
-using System.Configuration;
+using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.ServiceModel;
-using System.ServiceModel.Configuration;
+using MileLio.Commons.CreditValidations;
+using MileLio.Commons.Exceptions;
+using MileLio.Commons.Exceptions.CreditValidation;
+using MileLio.Commons.Interfaces;
+using MileLio.Commons.Utils;
+using MileLio.CreditValidation.GEOITD;
 using MileLio.CreditValidation.GEOITD.GEOITDReference;
-using MileLio.CreditValidation.TransactT4WS.TransactT4_CierreReference;
+using MileLio.CreditValidation.TransactT4WS;
 using MileLio.CreditValidation.TransactT4WS.TransactT4_TransaccionReference;
+using MileLio.Entities.Utils;
 using Xunit;
 using Geo = POSInterface.AppWCF;
 using T4 = TransActV4ConcentradorWS.TransActV4Concentrador;
 
 namespace MileLio.Tests.CardSoap
 {
-    // The GEOITD and TransAct T4 WS wrappers keep their WPF wait window in an instance field, and Mono
-    // has no WPF, so their classes can't load here: these tests run the layer below the window, the
-    // project's proxies (endpoints from App.config) against the service stand-ins, with the requests
-    // the wrappers send and the answers the wrappers check. Mono resolves a configured client contract
-    // by scanning every loaded assembly's types, which fails on those WPF types, so the clients are
-    // built from the configured address instead of by endpoint name.
+    // The GEOITD and TransAct T4 WS wrappers wait for the terminal in a modal WPF window while a
+    // BackgroundWorker talks to the service. WPF does not run under Mono, so these tests run the
+    // workers' DoWork handlers (what runs below the window) and the wrappers' calls that open no
+    // window, against the service stand-ins at the addresses in App.config.
     public sealed class Host<T> : IDisposable where T : new()
     {
-        public static EndpointAddress Address(string contract)
-        {
-            var client = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
-            return new EndpointAddress(client.Endpoints.Cast<ChannelEndpointElement>().Single(e => e.Contract == contract).Address);
-        }
-
-
         public readonly T Service = new T();
         private readonly ServiceHost host;
         public Host() { host = new ServiceHost(Service); host.Open(); }
         public void Dispose() { host.Close(); }
     }
 
+    internal static class Wrapper
+    {
+        // The config BranchFacade.CreateCreditValidator gives the wrapper, with its mapping rows.
+        public static CreditValidatorConfig Config(string caja, params MapeoBinDTO[] mapeos)
+        {
+            return new CreditValidatorConfig { ImrimirTransaccion = true, Empresa = "EMP", Sucursal = "SUC", Caja = caja, ListaMapeos = mapeos.Cast<IMapeoCodigosSistema>().ToList() };
+        }
+
+        public static MapeoBinDTO Mapeo(MapeCodigosSistemaTipoEntidad entidad, string milelio, string externo)
+        {
+            return new MapeoBinDTO { Entidad = entidad, CodigoMileLio = milelio, CodigoExterno = externo };
+        }
+
+        public static void Work(object wrapper, string handler, object argument = null)
+        {
+            Call(wrapper, handler, new BackgroundWorker { WorkerReportsProgress = true }, new DoWorkEventArgs(argument));
+        }
+
+        public static object Call(object wrapper, string method, params object[] args)
+        {
+            try { return wrapper.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wrapper, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        public static T Get<T>(object wrapper, string field) { return (T)wrapper.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wrapper); }
+
+        public static void Set(object wrapper, string field, object value) { wrapper.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(wrapper, value); }
+    }
+
     // Mono's configuration and HTTP listener tables are not thread-safe: these classes run one at a time.
     [Collection("CardSoap")]
-    public class GeoItdServiceTests : IClassFixture<Host<Geo.POSInterfaceService>>
+    public class GeoItdWrapperTests : IClassFixture<Host<Geo.POSInterfaceService>>
     {
         private readonly Geo.POSInterfaceService terminal;
-        private readonly POSInterfaceServiceClient service = new POSInterfaceServiceClient(new BasicHttpBinding(), Host<Geo.POSInterfaceService>.Address("GEOITDReference.IPOSInterfaceService"));
 
-        public GeoItdServiceTests(Host<Geo.POSInterfaceService> host) { terminal = host.Service; }
+        public GeoItdWrapperTests(Host<Geo.POSInterfaceService> host) { terminal = host.Service; }
 
-        // GEOITDWrapper: ReadCard opens the purchase and polls 10 -> 12, DoQuery confirms and polls to 0.
-        private PurchaseQueryResponse Venta(string pos, string amount, decimal saldo)
+        private static GEOITDWrapper Crear(string caja)
         {
-            var purchase = service.processFinancialPurchase(new PurchaseRequest { PosID = pos, SystemId = "EMP", Branch = "SUC", Plan = 0, Amount = amount, Quotas = 1, Currency = "858", TaxRefound = 1, InvoiceAmount = amount, NeedToReadCard = true });
-            var query = new PurchaseQueryRequest { TransacctionId = purchase.TransacctionId, PosID = pos, SystemId = "EMP" };
-            Assert.Equal(10, service.processFinancialPurchaseQuery(query).ResponseCode);
+            return new GEOITDWrapper(Wrapper.Config(caja, Wrapper.Mapeo(MapeCodigosSistemaTipoEntidad.TARJETA, "VISA", "1"), Wrapper.Mapeo(MapeCodigosSistemaTipoEntidad.MONEDA, "UYU", "858")));
+        }
+
+        // ReadCard's worker opens the sale and waits for the card; DoQuery(VENTA)'s worker confirms it
+        // with the invoice and waits for the host's answer.
+        private PurchaseQueryResponse Venta(GEOITDWrapper w, decimal monto, decimal saldo)
+        {
             terminal.PasarTarjeta(new Geo.Tarjeta { Numero = "4507990000004905", Issuer = "1", AcquirerId = "10", Ci = "12345672", Saldo = saldo });
-            var read = service.processFinancialPurchaseQuery(query);
-            Assert.Equal(12, read.ResponseCode);
-            Assert.Equal("1", read.Issuer);
-            var confirm = service.processConfirmFinancialPurchase(new ConfirmPurchaseRequest { PosID = pos, SystemId = "EMP", TransacctionId = purchase.TransacctionId, Amount = amount, Quotas = 1, Currency = "858", TaxRefound = 1, InvoiceAmount = amount, InvoiceNumber = "1234" });
-            Assert.Equal(0, confirm.ResponseCode);
-            return service.processFinancialPurchaseQuery(query);
+            var p = new CreditValidatorParams { Operacion = CreditValidatorParams.TipoOperacion.VENTA, Monto = monto, MileLioMonedaCode = "UYU", TarjetaCod = "VISA", Cuotas = 1, NroDGI = "A-1234", TotalFacturaIVAInc = monto };
+            Wrapper.Set(w, "service", new POSInterfaceServiceClient());   // ReadCard creates it before its window
+            Wrapper.Work(w, "_backgroundWorker_DoWorkReadCard", p);
+            Assert.Equal("VISA", Wrapper.Call(w, "ConvertToCodTarjetaMilelio", Wrapper.Get<PurchaseQueryResponse>(w, "purchaseQueryResponse").Issuer));
+            p.TransactionId = Wrapper.Get<PurchaseResponse>(w, "purchaseResponse").TransacctionId;   // ReadCard's result carries it back
+            Wrapper.Set(w, "creditValidatorParams", p);   // RealizarVenta sets it before its window
+            Wrapper.Work(w, "_backgroundWorker_DoWorkVenta");
+            return Wrapper.Get<PurchaseQueryResponse>(w, "purchaseQueryResponse");
         }
 
         [Fact]
-        public void Sale_is_authorised_after_the_card_is_read_and_confirmed()
+        public void Sale_is_authorised_and_confirmed()
         {
-            var end = Venta("POS1", "150000", 5000);
-            Assert.Equal(0, end.ResponseCode);
-            Assert.Equal("00", end.PosResponseCode);
-            Assert.False(string.IsNullOrEmpty(end.AuthorizationCode));
-            Assert.EndsWith("4905", end.CardNumber);
+            var w = Crear("POS1");
+            var r = Venta(w, 1500m, 5000m);
+            Assert.True(r.ResponseCode == 0 && (bool)Wrapper.Call(w, "CheckPosResponseCode", r.PosResponseCode));
+            Assert.False(string.IsNullOrEmpty(r.AuthorizationCode));
+            Assert.True(w.ConfirmTransaction("A-1234", new CreditValidatorResult()));
         }
 
         [Fact]
-        public void Sale_over_the_card_balance_is_declined_with_51()
+        public void Sale_over_the_card_balance_is_declined()
         {
-            var end = Venta("POS2", "150000", 1000);
-            Assert.Equal(0, end.ResponseCode);
-            Assert.Equal("51", end.PosResponseCode);   // the wrapper raises Transaction_SaldoInsuficiente
+            var e = Assert.Throws<CreditValidationException>(() => Venta(Crear("POS2"), 1500m, 1000m));
+            Assert.Equal("Saldo insuficiente.", e.Message);
         }
 
         [Fact]
-        public void Last_close_reports_totals_per_acquirer_and_issuer()
+        public void Batch_close_report_carries_the_closed_totals()
         {
-            Venta("POS3", "150000", 5000);
-            Venta("POS3", "2550", 5000);
+            var w = Crear("POS3");
+            Venta(w, 1500m, 5000m);
             terminal.CerrarLote("POS3");
-            var close = service.processQueryLastNClose(new QueryLastNCloseRequest { TerminalNum = "POS3", SystemId = "EMP", LastNCloseReg = 1, FromDateyyyyMMddHHmmss = "", ToDateyyyyMMddHHmmss = "" });
-            var totals = Assert.Single(Assert.Single(close.Acquirers).AcquirersClose).CloseTotals;
-            Assert.Equal(1525.50m, Assert.Single(totals).TotalAmount);
-            Assert.Equal(2, totals[0].TransactionsCount);
-            Assert.Equal("858", totals[0].Currency);
+            Assert.False(GEOITDWrapper.GetCreditValidatorBehaviour(new[] { "SELF_PRINT=false" }).AutomaticSelfPrintTransactions);
+            var report = w.DoCloseOfTransactions();
+            Assert.StartsWith("$ 1500::POS3::10::1::", report);
+            Assert.EndsWith("::1500@@0@@1@@1@@858!!GEOITDUNPARSEDDATA", report);
+
+            GEOITDWrapper.GetCreditValidatorBehaviour(new[] { "SELF_PRINT=true" });
+            Assert.Throws<BusinessException>(() => w.DoCloseOfTransactions());   // closed on the terminal itself
         }
     }
 
     [Collection("CardSoap")]
-    public class TransactT4WSServiceTests : IClassFixture<Host<T4.ConcentradorService>>
+    public class TransactT4WSWrapperTests : IClassFixture<Host<T4.ConcentradorService>>
     {
         private readonly T4.ConcentradorService concentrador;
-        private readonly TarjetasTransaccion_400Client service = new TarjetasTransaccion_400Client(new BasicHttpBinding(), Host<T4.ConcentradorService>.Address("TransactT4_TransaccionReference.ITarjetasTransaccion_400"));
+        private T4.Terminal terminal;
 
-        public TransactT4WSServiceTests(Host<T4.ConcentradorService> host)
+        public TransactT4WSWrapperTests(Host<T4.ConcentradorService> host)
         {
             concentrador = host.Service;
             concentrador.SegundosConsultar = 0;
         }
 
-        // TransactT4WSWrapper: InitComponent splits Caja "TERM_COD|HASH"; DoQuery sends cents.
-        private ITarjetasTransaccion_400RespuestaConsultarTransaccion Venta(string term, double cents, decimal saldo)
+        private TransactT4WSWrapper Crear(string term, decimal saldo)
         {
-            concentrador.AltaTerminal("EMP", term, "HASH");
+            terminal = concentrador.AltaTerminal("EMP", term, "HASH");
             concentrador.PasarTarjeta(term, new T4.Tarjeta { TarjetaId = 2, TarjetaTipo = "DEB", Numero = "5413330000000019", EmisorId = 7, Titular = "ANA PEREZ", Saldo = saldo });
-            var tx = new ITarjetasTransaccion_400Transaccion { EmpCod = "EMP", TermCod = term, EmpHASH = "HASH", Operacion = "VTA", TarjetaId = 2, Monto = cents, MonedaISO = "0858", FacturaNro = 1234, Extendida = new ITarjetasTransaccion_400TransaccionExtendida { Cuotas = 1 } };
-            var posted = service.PostearTransaccion(tx);
-            Assert.Equal(0, posted.Resp_CodigoRespuesta);
-            return service.ConsultarTransaccion(posted.TokenNro);
+            return new TransactT4WSWrapper(Wrapper.Config(term + " | HASH",
+                Wrapper.Mapeo(MapeCodigosSistemaTipoEntidad.TarjetasCredito, "MAESTRO", "2(D)"),
+                Wrapper.Mapeo(MapeCodigosSistemaTipoEntidad.Monedas, "UYU", "0858"),
+                Wrapper.Mapeo(MapeCodigosSistemaTipoEntidad.Bancos, "BROU", "541333")));
+        }
+
+        // DoQuery fills the transaction before its window; its worker posts it and polls the answer.
+        private CreditValidatorResult Venta(TransactT4WSWrapper w, double centesimos, out bool aprobada)
+        {
+            var tx = Wrapper.Get<ITarjetasTransaccion_400Transaccion>(w, "TransActTransaccion");
+            tx.Operacion = "VTA";
+            tx.Monto = centesimos;
+            tx.MonedaISO = "0858";
+            tx.TarjetaId = 2;
+            Wrapper.Work(w, "_backgroundWorker_DoWorkConfirmarTransaccion", new CreditValidatorParams());
+            var result = new CreditValidatorResult();
+            aprobada = w.ConfirmTransaction("A-1234", result);
+            return result;
         }
 
         [Fact]
-        public void Card_read_reports_type_iin_and_last_four()
+        public void Card_read_maps_debit_card_bank_and_last_four()
         {
-            concentrador.AltaTerminal("EMP", "T10", "HASH");
-            var posted = service.PostearConsultaDatosTarjeta(new ITarjetasTransaccion_400ConsultaTarjeta { EmpCod = "EMP", TermCod = "T10", EmpHASH = "HASH" });
-            Assert.False(service.ConsultarDatosTarjeta(posted.TokenNro).Resp_TransaccionFinalizada);
-            concentrador.PasarTarjeta("T10", new T4.Tarjeta { TarjetaId = 1, TarjetaTipo = "CRE", Numero = "4507990000004905", EmisorId = 3 });
-            var card = service.ConsultarDatosTarjeta(posted.TokenNro);
-            Assert.True(card.Resp_TransaccionFinalizada);
-            Assert.Equal("4905", card.TarjetaUlt4);
-            Assert.Equal("450799", card.TarjetaIIN);
+            var w = Crear("T10", 0);
+            Wrapper.Set(w, "result", new CreditValidatorResult());   // ReadCard creates it before its window
+            Wrapper.Work(w, "_backgroundWorker_DoWorkReadCard", new CreditValidatorParams { MileLioMonedaCode = "UYU" });
+            var r = Wrapper.Get<CreditValidatorResult>(w, "result");
+            Assert.True(r.Aprobado && r.EsDebito);
+            Assert.Equal("MAESTRO", r.MileLioTarjetaCode);
+            Assert.Equal("0019", r.NroTarjeta);
+            Assert.Equal("BROU", r.MileLioBancoCode);
         }
 
         [Fact]
-        public void Sale_is_approved_with_its_transaction_data()
+        public void Sale_is_approved_and_confirmed_with_its_authorisation()
         {
-            var r = Venta("T11", 14000, 500);
-            Assert.True(r.Resp_TransaccionFinalizada && r.Aprobada);
-            Assert.Equal(14000, r.DatosTransaccion.Monto);
-            Assert.Equal("VTA", r.DatosTransaccion.Operacion);
-            Assert.Equal("ANA PEREZ", r.DatosTransaccion.Extendida.TarjetaTitular);
+            bool aprobada;
+            var r = Venta(Crear("T11", 500), 14000, out aprobada);
+            Assert.True(aprobada);
+            Assert.Equal("000001", r.NroAutorizacion);
+            Assert.Equal("1", r.Lote);
         }
 
         [Fact]
-        public void Sale_over_the_card_balance_is_not_approved()
+        public void Sale_over_the_card_balance_is_not_confirmed()
         {
-            var r = Venta("T12", 14000, 100);
-            Assert.True(r.Resp_TransaccionFinalizada);
-            Assert.False(r.Aprobada);
+            bool aprobada;
+            var r = Venta(Crear("T12", 100), 14000, out aprobada);
+            Assert.False(aprobada);
+            Assert.Equal("Saldo insuficiente", r.Respuesta);
         }
 
         [Fact]
-        public void Batch_close_finishes_and_opens_a_new_batch()
+        public void Batch_close_is_posted_and_polled_until_finished()
         {
-            Assert.Equal(1, Venta("T13", 1000, 500).Lote);
-            var cierre = new TarjetasCierre_400Client(new BasicHttpBinding(), Host<T4.ConcentradorService>.Address("TransactT4_CierreReference.ITarjetasCierre_400"));
-            var posted = cierre.PostearCierre(new ITarjetasCierre_400Cierre { EmpCod = "EMP", TermCod = "T13", EmpHASH = "HASH", ProcesadorId = 0 });
-            Assert.True(cierre.ConsultarCierre(posted.TokenNro).Resp_CierreFinalizado);
-            concentrador.PasarTarjeta("T13", new T4.Tarjeta { TarjetaId = 2, TarjetaTipo = "DEB", Numero = "5413330000000019", Saldo = 500 });
-            var tx = service.PostearTransaccion(new ITarjetasTransaccion_400Transaccion { EmpCod = "EMP", TermCod = "T13", EmpHASH = "HASH", Operacion = "VTA", Monto = 1000, MonedaISO = "0858" });
-            Assert.Equal(2, service.ConsultarTransaccion(tx.TokenNro).Lote);
+            var w = Crear("T13", 0);
+            Wrapper.Work(w, "_backgroundWorker_DoWorkCierreLote");
+            Assert.Equal(2, terminal.Lote);   // the terminal closed batch 1 and opened batch 2
         }
     }
 }
