@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using MileLio.Entities;
-using MileLio.DAL;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.BL.Transacciones;
 using MileLio.AsientosCommon;
 using System.Diagnostics;
 

@@ -8,8 +8,6 @@ using MileLio.Commons;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Commons.DTO;
-using MileLio.Commons.Services;
 using Microsoft.Extensions.Logging;
 using MileLio.Common.BL;
 

@@ -6,18 +6,7 @@ using System.Linq;
 using MileLio.Entities;
 using MileLio.Entities.Utils;
 using MileLio.AsientosCommon;
-using MileLio.Commons.SistemaModuloInterno;
-using MileLio.AsientosContablesOLAP;
-using MileLio.Entities.MySqlTables.Aux;
-using MileLio.Entities.OutputData;
 using System.Data.Entity;
-using MileLio.Entities.DTOs;
-using MileLio.Entities.ExternalModules;
-using MileLio.Commons.ExternalModules;
-using Common.BL.DataAccess;
-using MileLio.Commissions;
-using Common.BL.Models;
-using MileLio.Common.BL.Log;
 using MileLio.Common.BL;
 
 namespace MileLio.Common.BL

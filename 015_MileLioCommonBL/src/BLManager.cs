@@ -12,8 +12,6 @@ using MileLio.Commons;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Commons.DTO;
-using MileLio.Commons.Services;
 
 namespace MileLio.Common.BL
 {

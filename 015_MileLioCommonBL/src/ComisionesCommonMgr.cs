@@ -1,13 +1,10 @@
 using MileLio.CommisionsEngine;
 using MileLio.Commons;
 using MileLio.Commons.ClassExplorerUtils;
-using MileLio.Commons.EventArguments;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.ParserReglas;
-using Brilania.PromocionesCommons.Facturacion;
-using Brilania.PromocionesCommons.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -19,7 +19,6 @@ namespace MileLio.Common.BL
     using InvalidOperationException = System.InvalidOperationException;
 
     using System.Data.Common;
-    using MileLio.Common.BL.DTO;
     
     public partial class CommonFacade
     {

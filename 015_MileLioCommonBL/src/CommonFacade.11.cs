@@ -9,10 +9,7 @@ using MileLio.Commons.Exceptions;
 using MileLio.Entities;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Entities.Utils;
-using MileLio.Facturacion.ConfiguracionEmpresas;
 using MileLio.Common.BL.Utils;
-using MileLio.Commons.Cache;
-using MileLio.Common.BL.Modules.Analytics;
 
 namespace MileLio.Common.BL
 {

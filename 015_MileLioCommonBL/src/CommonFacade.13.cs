@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Common.BL.Utils;
-using MileLio.Commons.Validations;
 using MileLio.Common.BL.Model;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Interfaces;
 using System.Linq.Expressions;
-using MileLio.Commons.BL;
 using System.Data.SqlClient;
 using System.Data.EntityClient;
 

@@ -5,10 +5,7 @@ using System.Linq;
 using System.Data;
 using System.Data.Common;
 
-using Facturante.Entities;
-using Facturante.DTE.Comprobante;
 
-using MileLio.Commons.Constants;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;

@@ -7,13 +7,8 @@ using System.Linq;
 using System.Transactions;
 
 using MileLio.Entities;
-using MileLio.BusinessLogic;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Extensions;
-using MileLio.Fiscal.BusinessLogic;
-using MileLio.Entities.Reports;
 using MileLio.Commons.Exceptions;
-using MileLio.BusinessLogic.AuditAccountsReports;
 using MileLio.Common.BL.Utils;
 
 namespace MileLio.Common.BL

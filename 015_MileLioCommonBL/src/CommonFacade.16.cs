@@ -2,19 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using MileLio.Commons.BL;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Common.BL.Model;
 
 using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.BL.EventsMgr;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Log;
 using MileLio.Commons.Properties;
-using MileLio.Commons.AsientosContables;
-using MileLio.Reports.ComandasPorGrupoPrinter;
 
 namespace MileLio.Common.BL
 {

@@ -1,21 +1,11 @@
 using DevExpress.XtraReports.UI;
-using Facturante.API;
 using MileLio.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
-using MileLio.Common.BL.Configuration;
-using MileLio.Common.BL.Facturacion;
 using MileLio.Common.BL.Model;
 using MileLio.Common.BL.Utils;
 using MileLio.Entities;
-using MileLio.Entities.Util;
-using MileLio.Reports.Impl;
-using RuleFunctions;
-using RZEInvoicing.BL;
-using RZEInvoicing.BL.Enums;
-using RZEInvoicing.BL.Exceptions;
-using RZEInvoicing.BL.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -23,9 +13,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Web.Script.Serialization;
 using MileLio.Common;
-using MileLio.Reports.Impresion.Services;
 using Azure.Storage.Blobs.Models;
-using MileLio.Common.BL.Comparers;
 
 namespace MileLio.Common.BL
 {

@@ -9,19 +9,12 @@ using SystemConfig = System.Configuration.ConfigurationManager;
 // Entidades
 using Entidades = MileLio.Entities;
 using Errores = MileLio.Commons.Exceptions;
-using AppConfig = MileLio.Commons.Properties.Settings;
-using ProyectoReglasNegocio; // Libreria de Reglas de FP
-using Maps = MileLio.Common.BL.BLMappers;
 
 using MileLio.Commons.Exceptions;
 using System.Data.Objects;
-using MileLio.Commons.Logging;
 
-using MileLio.Commons.BL;
 using System.Reflection.Emit;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Objects.Report;
-using MileLio.Entities.Pricing;
 
 using MileLio.Commons.Properties;
 using MileLio.Commons.Interfaces;
@@ -30,18 +23,11 @@ using DevExpress.XtraReports.UI;
 
 using MileLio.Entities;
 
-using MileLio.Entities.Model;
 
-using AsientoContable;
-using System.Data.Entity.Infrastructure;
 using MileLio.Common.BL.Model;
-using MileLio.Common.BL.Impresion;
 using MileLio.Common.BL.Utils;
 using MileLio.Common.Utils;
-using MileLio.Commons.Utils.MileLioSistema;
-using DevExpress.Data.ODataLinq.Helpers;
 using static MileLio.Entities.NotificacionSelectionData;
-using MileLio.Commons.Utils.Encriptador;
 
 namespace MileLio.Common.BL
 {

@@ -1,17 +1,8 @@
-using MileLio.Common.BL.CommonContracts;
-using MileLio.Common.BL.CommonMgrs;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Common.BL.QueryPredicatesExtension;
 using MileLio.Common.BL.Utils;
-using MileLio.Common.Params;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Utils.Interfaces;
 using MileLio.Entities;
-using MileLio.Entities.Exceptions;
 using MileLio.Entities.PresentationModelDefinitions;
-using MileLio.Entities.PresentationModels.Documentos;
-using MileLio.Entities.PresentationModels.General;
-using MileLio.Entities.Reports.BindingObjects;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;

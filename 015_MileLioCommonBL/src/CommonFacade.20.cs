@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using MileLio.Entities;
-using MileLio.Entities.Enums;
 using MileLio.Entities.Utils;
 using MileLio.Common.BL.Utils;
 using MileLio.Commons.Utils;

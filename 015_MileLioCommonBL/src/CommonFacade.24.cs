@@ -6,13 +6,9 @@ using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Common.BL.Utils;
 using System.Text;
-using MileLio.Commons.Configuration;
 using MileLio.Commons.Exceptions;
 
-using MileLio.Common.BL.Reportes;
 
-using MileLio.Entities.BackOffice;
-using MileLio.Common.BL.PromocionesComerciales.Parser;
 
 
 namespace MileLio.Common.BL

@@ -10,7 +10,6 @@ using MileLio.ParserReglas;
 using MileLio.Common.BL.ParamObjects;
 using Brilania.PromocionesCommons.Exceptions;
 using MileLio.Commons.Exceptions;
-using AsientosCommon.Exceptions;
 
 namespace MileLio.Common.BL
 {

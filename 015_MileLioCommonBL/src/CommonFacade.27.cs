@@ -8,15 +8,8 @@ using MileLio.Common.BL.Utils;
 using MileLio.Commons;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Properties;
-using MileLio.Clases.ADM;
-using MileLio.Common.BL.Clases;
-using MileLio.Comisiones;
-using MileLio.Clases.Procesos.Comisiones;
-using MileLio.Entities.Asientos;
-using MileLio.Comisiones.ConfigSys;
 using MileLio.Common.BL.ParamObjects;
 using System.Collections.Concurrent;
-using PromocionesCommons.Clases;
 using Facebook;
 using System.Web;
 

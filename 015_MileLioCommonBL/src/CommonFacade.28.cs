@@ -8,15 +8,11 @@ using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Common.BL;
 using MileLio.Common.BL.Model;
-using MileLio.Common.BL.Model.Licencias;
 using MileLio.Common.BL.Utils;
-using MileLio.Common.BL.Model.ViewModel;
 using System.Web.Configuration;
 using System.Web;
-using MileLio.Server.BL.Model.Reports;
 using MileLio.Server.BL.Model.ReportsDTO;
 using MileLio.Commons;
-using MileLio.Common.BL.Model.ConfiguracionOrdenDeCompra;
 
 namespace MileLio.Common.BL
 {

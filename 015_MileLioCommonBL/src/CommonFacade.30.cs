@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MileLio.Common.BL.Helper;
 using MileLio.Common.BL.Utils;
-using MileLio.Common.RuleFunctions;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Utils.FilteringProvider;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;

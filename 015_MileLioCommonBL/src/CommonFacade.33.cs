@@ -1,20 +1,15 @@
 using MileLio.Common.BL.Model;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Common.BL.Utils;
-using MileLio.Common.Utils.Printing;
 using MileLio.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Utils.Extensions;
-using MileLio.Data;
 using MileLio.Entities;
-using MileLio.Entities.Extensions;
 using MileLio.Reports;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using MileLio.Entities.Util;
 
 namespace MileLio.Common.BL
 {

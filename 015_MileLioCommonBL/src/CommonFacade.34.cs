@@ -2,7 +2,6 @@ using Facebook;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL;
 using MileLio.Common.BL.Model;
-using MileLio.Common.BL.Model.OrdenesCompra;
 using MileLio.Common.BL.Utils;
 using MileLio.Common.Utils;
 using MileLio.Entities;
@@ -15,8 +14,6 @@ using System.Linq.Expressions;
 using System.Security.Principal;
 using System.Transactions;
 using CC = MileLio.Entities.ContextExtensions;
-using MileLio.Common.BL.RuleFunctions;
-using MileLio.Entities.OMS;
 using System.Web.Script.Serialization;
 
 namespace MileLio.Common.BL

@@ -3,34 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using MileLio.Common.BL.AntecedentesHelper;
 using MileLio.Common.BL.Utils;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Export;
-using MileLio.Commons.Facturacion;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.Entities.Visitors.Impl;
-using MileLio.Entities.Enums;
-using MileLio.Entities.Exceptions;
-using MileLio.Entities.Security.Permission;
-using MileLio.Entities.Security.Principal;
 using MileLio.Entities.Utils;
-using MileLio.Entities.Utils.Exceptions;
-using MileLio.ModelResolver.Utils;
-using MileLio.Reports.DataSets;
-using MileLio.Reports.Impresiones;
-using MileLio.Reports.Impresiones.DataSources;
-using MileLio.ModelResolver;
 using System.Xml.Serialization;
-using MileLio.Entities.Validations.Impl;
-using MileLio.Common.BL.VM;
-using FacturacionElectronica.Facturante.Commons;
-using MileLio.Entities.Utils.Validations;
-using MileLio.ModelResolver.Messaging;
-using CommonRangeConditionException = MileLio.Entities.Utils.Exceptions.CommonRangeConditionException;
-using FacturacionElectronica.Facturante.Impl;
-using FacturacionElectronica.Facturante.Impl.Types;
 
 namespace MileLio.Common.BL
 {

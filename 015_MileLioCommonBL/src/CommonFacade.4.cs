@@ -3,24 +3,18 @@ using System.Linq.Expressions;
 using System.Data.Objects;
 using System.Data.SqlClient;
 using System.Transactions;
-using Sollavo.SQLServer;
 using MileLio.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.Specifications;
 using MileLio.Entities.Utils;
-using IPointContext = MileLio.Entities.IPointEntities;
+using IPointContext = MileLio.Entities.MileLioEntities;
 using System.Linq;
 using System.Data.SqlTypes;
 using MileLio.Common.BL.Utils;
 using System.Collections.Generic;
 using MileLio.Common.BL.Model;
-using MileLio.Entities.Utils.AxSP;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Common.BL.Exceptions;
-using RuleFunctions;
-using RuleFunctions.Entities;
 
 namespace MileLio.Common.BL
 {

@@ -5,17 +5,10 @@ using MileLio.Entities;
 using MileLio.Commons.Exceptions;
 using MileLio.Entities.Utils;
 using System.Data;
-using MileLio.Commons.BL;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Common.BL.Utils;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Commons.BL.Entities;
-using MileLio.Commons.Entities;
-using MileLio.Commons.Resources;
-using MileLio.Commons.Entities.FilterParams;
-using MileLio.Entities.Dimensions;
-using MileLio.Commons.Entities.Links;
 using System.Transactions;
 
 namespace MileLio.Common.BL

@@ -1,19 +1,9 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Xml.XPath;
-using MileLio.Common.BL.DataInterfaces;
 using MileLio.Common.BL.Utils;
-using MileLio.Common.Commons;
-using MileLio.Common.Exceptions;
 using MileLio.Entities;
-using MileLio.Entities.AppModel;
-using MileLio.Entities.AppModel.Simple;
-using MileLio.Entities.BusinessModelEntities;
-using MileLio.Entities.Commons;
-using MileLio.Entities.CriteriaSelect;
 using MileLio.Entities.PresentationModelDefinitions;
-using MileLio.Entities.UniqueIdentifiers;
-using SistemaPymes_RND.BL;
 
 namespace MileLio.Common.BL
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using MileLio.Common.BL.Utils;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.TupleExpandExtensions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Entities.PresentationModelDefinitions;

@@ -3,10 +3,7 @@ using System.Linq;
 
 using MileLio.Entities;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Reflection;
 using MileLio.Common.BL.Utils;
-using MileLio.Common.Commons;
-using Milelio.Commons;
 using MileLio.Commons;
 
 namespace MileLio.Common.BL

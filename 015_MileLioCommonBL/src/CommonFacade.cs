@@ -5,11 +5,7 @@ using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using Entities = MileLio.Entities;
-using MileLio.Common.BL.NotificationsSystem;
 using MileLio.Common.BL.ParamObjects;
-using QuestData;
-using MileLio.Reports.Views;
-using MileLio.BusinessRules;
 using System;
 
 namespace MileLio.Common.BL

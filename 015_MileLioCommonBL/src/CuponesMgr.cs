@@ -1,4 +1,3 @@
-using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using MileLio.Commons.Exceptions;
@@ -17,7 +16,6 @@ using System.IO;
 using System.Linq;
 using System.Net.Mail;
 using System.Text;
-using static MileLio.Entities.SPEntities;
 
 namespace MileLio.Common.BL
 {

@@ -7,7 +7,6 @@ using System.Linq;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Reports.Report_Bases;
 
 namespace MileLio.Common.BL
 {

@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using MileLio.Entities;
-using MileLio.Entities.Filters;
 using MileLio.Entities.Utils;
-using MileLio.Common.BL.Dto;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.Utils;
-using MileLio.BL.Common.Impresion;
-using MileLio.Common.BL.FirmaDigital.Xades;
-using MileLio.BL.Common;
 
 namespace MileLio.Common.BL
 {

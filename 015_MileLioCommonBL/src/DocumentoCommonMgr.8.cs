@@ -7,25 +7,15 @@ using System.Text;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Commons.Reflection;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Reports.CommonParams;
 using System.Web.Script.Serialization;
-using MileLio.Common.BL.Reportes.ParamObjects;
-using MileLio.Commons.Attributes;
 
-using MileLio.Entities.Constants;
 using System.Web.Hosting;
-using MileLio.Common.BL.Reportes.Logic;
 using System.Runtime.Remoting.Contexts;
 using System.Data.EntityClient;
-using MileLio.Common.BL.Reglas;
-using MileLio.Commons.Printing;
 using MileLio.Commons.Properties;
 using MileLio.Common.BL.Model;
-using MileLio.Common.BL.Reportes;
-using MileLio.Common.Printing.ParamObjects;
 using MileLio.Commons;
 
 namespace MileLio.Common.BL

@@ -2,7 +2,6 @@
 
 using System;
 using System.Linq;
-using MileLio.Commons.Entities;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;

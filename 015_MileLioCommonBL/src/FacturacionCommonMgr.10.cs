@@ -12,7 +12,7 @@ using System.Linq;
 
 namespace MileLio.Common.BL
 {
-    public class FacturacionCommonMgr : BLManager
+    public partial class FacturacionCommonMgr : BLManager
     {
         #region Informe de Ventas Por Articulo
         /// <summary>

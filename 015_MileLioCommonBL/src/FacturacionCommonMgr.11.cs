@@ -6,15 +6,12 @@ using MileLio.Entities;
 using MileLio.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Entities.ViewEntities;
-using MileLio.Entities.Jerarquias;
-using MileLio.Entities.Param;
 using MileLio.Server.BL.Model.ReportsDTO;
 
 
 namespace MileLio.Common.BL
 {
-    public class FacturacionCommonMgr : BLManager
+    public partial class FacturacionCommonMgr : BLManager
     {
 
         #region RptVentasEmpleado ok

@@ -9,30 +9,18 @@ using System.Linq;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Exceptions.Subtypes;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
-using MileLio.Common.BL.CommonReports;
-using MileLio.Common.BL.CommonReports.Fiscal;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Common.BL.ReportConfig;
 using MileLio.Common.Utils;
 using MileLio.Entities;
-using IPoint.Reports;
 using System.Resources;
-using IPoint.FacturacionElectronica_Facturante;
-using MileLio.Commons.BroadcastingData;
 using Microsoft.Extensions.Logging;
-using MileLio.Common.Utils.Notificaciones;
-using AsientosCommon.BL;
-using AsientosCommon.Utils;
-using MileLio.Commons.Extensions;
-using IPoint.ZaltaRio;
 
 namespace MileLio.Common.BL
 {
-    public class FacturacionCommonMgr : BLManager
+    public partial class FacturacionCommonMgr : BLManager
     {
 
         internal bool ExistenDevolucionesIVAPromoPendientes(EntityID<ArqueoCaja> aperturaID)

@@ -7,38 +7,24 @@ using System.Data.Objects.DataClasses;
 using System.Data.Objects;
 
 using MileLio.Entities;
-using MileLio.Entities.Derived;
 using MileLio.Entities.Utils;
 using MileLio.Commons;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Reports;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Interfaces.Entities;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Parser;
-using MileLio.Commons.Reports.Entities;
-using MileLio.Commons.Extensions;
 
 using MileLio.Common.Utils;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
-using Microsoft.Exchange.WebServices;
 using MileLio.Reports;
 using DevExpress.Drawing;
 
-using MileLio.Entities.Views;
 using System.Transactions;
-using RuleFunctions;
-using MileLio.Commons.Parser.Entities;
-using MileLio.Commons.FacturacionElectronica;
 using System.Drawing.Imaging;
 using System.Web.Configuration;
-using MileLio.Common.Utils.Reports;
 using Facebook;
 using static System.Net.Mime.MediaTypeNames;
-using ZXing;
-using DevExpress.Document;
 using Azure.Storage.Blobs;
 using Azure.Storage.Blobs.Models;
 using Azure.Storage;

@@ -13,7 +13,7 @@ namespace MileLio.Common.BL
     /// <summary>
     /// This manager builds the receipt read models used for listing and selection.
     /// </summary>
-    public class FacturacionCommonMgr : BLManager
+    public partial class FacturacionCommonMgr : BLManager
     {
         /// <summary>
         /// This returns one ReciboSelectionData per matching receipt, with its paid documents, paid

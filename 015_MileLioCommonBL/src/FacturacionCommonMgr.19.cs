@@ -2,12 +2,10 @@ using System;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Helpers;
 using System.Data.Objects.DataClasses;
 using System.Data.Objects.SqlClient;
 using System.Transactions;
 using System.Data.Objects;
-using EntitiesCommons;
 
 namespace MileLio.Common.BL
 {

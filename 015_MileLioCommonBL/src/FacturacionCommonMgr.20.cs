@@ -6,7 +6,6 @@ using System.Data.EntityClient;
 using System.Data.Objects;
 using System.Data.Objects.SqlClient;
 using MileLio.Entities;
-using MileLio.Entities.Lite;
 using MileLio.Commons.Utils;
 
 namespace MileLio.Common.BL

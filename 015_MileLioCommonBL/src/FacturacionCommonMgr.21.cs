@@ -1,9 +1,5 @@
-using BaseRZ.BL;
-using BaseRZ.Commons.BL;
-using BaseRZ.Commons.DA.Utils;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.BLStrategies;
 using System;
 using System.Collections.Generic;
 using System.Linq;

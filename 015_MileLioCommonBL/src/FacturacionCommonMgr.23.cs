@@ -8,7 +8,6 @@ using MileLio.Commons.Utils;
 
 using MileLio.Commons.Exceptions;
 
-using MileLio.Entities.Dashboard;
 
 namespace MileLio.Common.BL
 {

@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
-using MileLio.Entities.Locs;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons;
 using MileLio.Commons.Utils;
 using System.Data.Objects.SqlClient;
-using MileLio.Entities.Reports;
-using MileLio.Common.BL.Utils.EFExtensions;
-using MileLio.Common.BL.ParamObjects.CobranzaParams;
 using MileLio.Common.BL.Utils;
-using MileLio.Commons.Enums;
 
 
 namespace MileLio.Common.BL

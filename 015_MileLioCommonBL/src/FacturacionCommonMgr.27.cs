@@ -2,16 +2,11 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Data.Entity;
 using MileLio.Entities;
-using MileLio.Entities.Filters;
-using MileLio.Entities.Base;
-using MileLio.Entities.Interfaces;
 using MileLio.Entities.Utils;
 using MileLio.Commons.Utils;
 using MileLio.Commons;
-using AsientosCommon.BL;
 using MileLio.Common.BL.Utils;
 using System.Data;
-using MileLio.Commons.Utils.Threading;
 
 namespace MileLio.Common.BL
 {

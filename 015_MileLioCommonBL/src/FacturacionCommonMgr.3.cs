@@ -2,25 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using MileLio.Common.DA;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
-using MileLio.Common.BL.ValueObjects;
 using System.Transactions;
-using MileLio.Commons.Column;
-using MileLio.Entities.Extensions;
 using MileLio.Commons.Utils;
-using MileLio.Common.DA.Printing;
 using System.Data.Objects;
-using MileLio.Entities.Helpers;
 using System.Linq.Expressions;
 using MileLio.Commons;
-using RuleFunctions;
-using Facturante.LIB.Entities;
-using Facturante.LIB.Entities.Request.EDocumentoRequest;
-using Facturante.LIB.Entities.Response;
-using MileLio.Reports.ListadosOperativos.Adapters;
-using ParserReglas;
 
 namespace MileLio.Common.BL
 {

@@ -2,7 +2,6 @@ using MileLio.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.LocalEnums;
 using System;
 using System.Collections.Generic;
 using System.Data.Objects;

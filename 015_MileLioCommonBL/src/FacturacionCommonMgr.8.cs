@@ -1,14 +1,7 @@
-using Commons.Utils.Exceptions;
-using MileLio.Commons.ResourceText;
 using MileLio.Commons.Utils;
-using IPoint.DataContexts;
 using MileLio.Entities;
-using MileLio.Entities.BusinessLogic;
-using IPoint.Reports.ReportsManager;
 using MileLio.Server.BL;
-using MileLio.Server.BL.Meta.ReportsDTO;
 using MileLio.Server.BL.Model.ReportsDTO;
-using IPoint.Services;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

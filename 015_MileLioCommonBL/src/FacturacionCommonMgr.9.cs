@@ -7,10 +7,7 @@ namespace MileLio.Common.BL
     using BL.Model;
     using Commons;
     using Commons.Utils;
-    using Entities.LogicEntities;
-    using ParserFunctions;
     using Server.BL.Model.ReportsDTO;
-    using Commons.Logging;
 
 
     public partial class FacturacionCommonMgr : BLManager

@@ -1,11 +1,8 @@
 using MileLio.Common;
-using MileLio.Common.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Reports.ListadosOperativos;
-using MileLio.Reports.ListadosOperativos.Adapters;
 using System;
 using System.Collections.Generic;
 using System.Linq;

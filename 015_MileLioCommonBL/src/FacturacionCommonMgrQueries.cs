@@ -5,18 +5,14 @@ using System.Linq;
 using System.Data.Objects.SqlClient;
 using System.ComponentModel.DataAnnotations;
 using System.Transactions;
-using MileLio.Commons.Extensions;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Properties;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
-using MileLio.Common.BL.Extensions;
 using MileLio.Common.BL.Model;
 using MileLio.Common.Utils;
-using MileLio.Reports.ListadosOperativos.Adapters;
 using MileLio.Reports.Documentos;
 using System.Data.Entity;
-using MileLio.Commons.Exceptions.ErrorManager.Loggers;
 
 namespace MileLio.Common.BL
 {

@@ -1,12 +1,7 @@
-using MileLio.Commons.Collections.LateBind;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Utils.MudLetras;
-using MileLio.Commons.Utils.Validations;
 using MileLio.Entities;
-using MileLio.Entities.LateBind;
 using MileLio.ParserReglas;
-using MileLio.RuleFunctions;
 using System;
 using System.Collections.Generic;
 using System.Data;

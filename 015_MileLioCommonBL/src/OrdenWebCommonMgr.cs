@@ -6,24 +6,17 @@ using MileLio.Commons.Exceptions;
 using MileLio.Common.BL.Utils;
 using System.Data;
 using System.Data.Entity;
-using MileLio.Facturacion.Facturante.Invoice;
 using MileLio.AsientosCommon;
 using MileLio.Common.BL.Model;
 using MileLio.Commons.Utils;
-using MileLio.Common.BL.OtherObjects;
 using MileLio.CommisionsEngine;
-using MileLio.Common.BL.Utils.PrintingObjects.FacturasA4CuotasPH;
-using MileLio.Common.BL.Utils.JSONObjects;
 using System.Web.Script.Serialization;
 using MileLio.Commons;
 using System.Data.Objects.SqlClient;
-using MileLio.Facturacion.Facturante;
-using MileLio.Common.BL.Utils.PrintingObjects;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using System.Collections;
 using System.Data.Objects;
-using MileLio.Common.BL.Utils.API_Data_Contracts;
 
 namespace MileLio.Common.BL
 {

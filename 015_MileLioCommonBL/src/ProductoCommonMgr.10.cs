@@ -4,17 +4,9 @@ using MileLio.Commons.Utils;
 using MileLio.Entities;
 using System.Linq;
 using System.Data.Objects;
-using MileLio.Commons.Constants;
-using MileLio.Commons.Text;
-using MileLio.Commons.Types;
 using Facebook;
 using System.Data;
 using System.Data.SqlClient;
-using MileLio.Entities.Exceptions;
-using MileLio.Entities.Authentication;
-using MileLio.Commissions.Configuration;
-using MileLio.Promociones.Commons;
-using MileLio.Entities.Authorizations;
 
 namespace MileLio.Common.BL
 {

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace MileLio.Common.BL
 {
-    public class ProductoCommonMgr : BLManager
+    public partial class ProductoCommonMgr : BLManager
     {
         public List<SKUPrecioEdit> GetPreciosSKU(List<SKUEmpresaSelectionData> skus, List<EntityID<ListaPrecio>> listasDePrecioIDs)
         {

@@ -1,14 +1,7 @@
-using Commons;
-using CommonValidators;
-using Entities;
 using MileLio.Entities;
-using MileLio.Entities.EntitiesProlongGarantias;
-using Microsoft.Data.SqlClient;
-using Servidor.AccesoPeticiones;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity;
-using System.Data.Entity.SqlServer;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Linq.Expressions;

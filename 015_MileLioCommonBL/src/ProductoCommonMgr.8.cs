@@ -6,7 +6,6 @@ using MileLio.Entities;
 using MileLio.Commons.Exceptions;
 using System.Data.Entity;
 using System.Data.Objects;
-using MileLio.Entities.Entities;
 using MileLio.Commons.Properties;
 
 namespace MileLio.Common.BL

@@ -1,18 +1,12 @@
-using AccesoBD;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Utils;
 using MileLio.Entities;
-using StoredProceduresExecutor;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Common.BL.Model;
-using MileLio.Commons.Utils.Events;
 using System.Data.Objects.SqlClient;
 using System.Data.Objects;
-using log4net;
-using ApiCommons;
 
 namespace MileLio.Common.BL
 {

@@ -8,9 +8,7 @@ using MileLio.Commons.Exceptions;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.CommisionsEngine;
 using MileLio.ParserReglas;
-using RuleFunctions;
 using Brilania.PromocionesCommons;
-using MileLio.Common.BL.GenericDTOs;
 
 namespace MileLio.Common.BL
 {

@@ -6,9 +6,7 @@ using MileLio.Entities;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using System.Data.Entity;
-using MileLio.Commons.BL;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Entities.Audit;
 					
 
 namespace MileLio.Common.BL

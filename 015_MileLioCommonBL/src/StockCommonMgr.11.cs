@@ -1,6 +1,5 @@
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Reflection;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.Model;
 using MileLio.Common.BL.ParamObjects;
@@ -14,8 +13,6 @@ using System.Linq;
 #region Alias
 
 using EstadoRemito = MileLio.Entities.Remito.EstadoRemito;
-using MileLio.Common.BL.Reports.InformeTareas.DataProviders;
-using MileLio.Commons.BusinessData;
 
 #endregion
 

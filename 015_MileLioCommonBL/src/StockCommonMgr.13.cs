@@ -5,13 +5,11 @@ using System.Collections.Generic;
 
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.BL;
 using MileLio.Entities;
 using System.Linq.Expressions;
 
 using MileLio.Common.BL.ParamObjects;
 
-using SR = MileLio.Commons.Texts.SharedResource;
 
 
 namespace MileLio.Common.BL

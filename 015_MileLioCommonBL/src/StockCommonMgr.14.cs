@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.LINQExtensions;
 using System.Data;
 using MileLio.Common.BL.Utils;
 using MileLio.Commons.Exceptions;
-using MileLio.Common.BL.Utils.Importador;
 using System.Transactions;
 using System.Data.Entity;
-using MileLio.Commons.Utils.Data;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Exceptions.Db;
 
 namespace MileLio.Common.BL
 {

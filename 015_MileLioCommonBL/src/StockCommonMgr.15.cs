@@ -1,5 +1,4 @@
 using MileLio.Entities;
-using MileLio.Entities.Common;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Entities.Utils;
@@ -8,7 +7,6 @@ using System.Data;
 using System;
 using System.Linq.Expressions;
 using System.Linq;
-using MileLio.Common.DTOs;
 
 namespace MileLio.Common.BL
 {

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using MileLio.Commons;
-using MileLio.Commons.BL;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Extensions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Reports.BL;
 using MileLio.Common.BL.Model;
 
 namespace MileLio.Common.BL

@@ -4,17 +4,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MileLio.Commons.Utils;
-using MileLio.Test.Entities.Utils;
-using MileLio.Commons.Filters;
 using MileLio.Commons.Exceptions;
 using MileLio.Entities;
 using MileLio.Commons.Properties;
-using MileLio.Entities.TO;
-using MileLio.Common.Common_BL;
 using System.Data;
 using MileLio.Commons;
 using System.Transactions;
-using MileLio.Data.DAL;
 using MileLio.Common.BL.ParamObjects;
 
 #endregion

@@ -5,13 +5,10 @@ using System.Text;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.IO;
-using MileLio.Common.Data;
 using System.Data;
 using System.Data.SqlClient;
 using MileLio.Commons.Properties;
 using MileLio.Commons;
-using MileLio.Common.Datamodel.Enums;
 using MileLio.Common.BL.Model;
 
 namespace MileLio.Common.BL

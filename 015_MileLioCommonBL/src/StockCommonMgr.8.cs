@@ -8,10 +8,7 @@ using System.Linq;
 using MileLio.Entities;
 using System.Data.Objects;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Enums;
 using MileLio.Commons.Exceptions;
-using MileLio.Entities.Sorting;
-using MileLio.Entities.Filters;
 using MileLio.Commons.Properties;
 using MileLio.Common.BL.ParamObjects;
 

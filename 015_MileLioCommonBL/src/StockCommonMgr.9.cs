@@ -1,16 +1,13 @@
-using MileLio.AFIP.FE;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.Promociones;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons;
-using MileLio.Entities.Auditor;
 
 namespace MileLio.Common.BL
 {

@@ -7,13 +7,10 @@ using System.Data.Objects;
 
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Validation.IValidation;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Extensions;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Properties;
 using MileLio.AsientosCommon;
-using MileLio.Entities.ReportingClasses;
 
 namespace MileLio.Common.BL
 {

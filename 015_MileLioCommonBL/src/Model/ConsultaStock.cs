@@ -1,7 +1,6 @@
 using System;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Factories;
 using MileLio.Entities;
 
 namespace MileLio.Common.BL.Model

@@ -9,13 +9,13 @@ namespace MileLio.Common.BL.Utils
     /// </summary>
     public class QueryHelper : IDisposable
     {
-        private IPointEntities Context { get; set; }
+        private MileLioEntities Context { get; set; }
 
         /// <summary>
         /// Creates the context lazily and reuses it; the caller user is replaced on every call,
         /// including with null.
         /// </summary>
-        public IPointEntities GetContext(Usuario callerUser = null)
+        public MileLioEntities GetContext(Usuario callerUser = null)
         {
             if (Context == null)
             {
@@ -38,7 +38,7 @@ namespace MileLio.Common.BL.Utils
 
             if (mainServerConnectionString != null)
             {
-                Context = new IPointEntities(mainServerConnectionString);
+                Context = new MileLioEntities(mainServerConnectionString);
             }
             else
             {
