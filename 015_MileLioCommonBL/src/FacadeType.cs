@@ -7,6 +7,8 @@ namespace MileLio.Common.BL
     {
         ServerFacade = 0,
         BranchFacade = 1,
-        CommonFacade = 2
+        CommonFacade = 2,
+        Branch = BranchFacade,
+        SERVER = ServerFacade
     }
 }
