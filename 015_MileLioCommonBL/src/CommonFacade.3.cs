@@ -8,6 +8,7 @@ using System.Data.Objects;
 using System.Data;
 using System.Data.Common;
 using System.Transactions;
+using MileLio.Common.BL.Utils;
 
 namespace MileLio.Common.BL
 {

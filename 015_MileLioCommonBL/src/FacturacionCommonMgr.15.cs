@@ -10,11 +10,7 @@ using System.Web;
 using MileLio.Commons;
 using DevExpress.XtraReports.UI;
 using MileLio.Reports;
-using MileLio.Entities.POS;
-using MileLio.Entities.POS.Security;
-using MileLio.Entities.POS.Extensions;
 using System.Transactions;
-using MileLio.Entities.POS.Tesoreria;
 using MileLio.Commons.Properties;
 
 namespace MileLio.Common.BL

@@ -7,6 +7,8 @@ using System.Data.Objects;
 using System.Linq;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
+using MileLio.Reports.ListadosOperativos;
+using MileLio.Reports.ListadosOperativos.Adapters;
 
 #endregion
 

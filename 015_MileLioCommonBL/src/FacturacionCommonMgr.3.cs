@@ -9,6 +9,7 @@ using MileLio.Commons.Utils;
 using System.Data.Objects;
 using System.Linq.Expressions;
 using MileLio.Commons;
+using MileLio.Reports.ListadosOperativos.Adapters;
 
 namespace MileLio.Common.BL
 {

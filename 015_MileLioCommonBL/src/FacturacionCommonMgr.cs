@@ -6,6 +6,8 @@ using MileLio.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MileLio.Reports.ListadosOperativos;
+using MileLio.Reports.ListadosOperativos.Adapters;
 
 namespace MileLio.Common.BL
 {

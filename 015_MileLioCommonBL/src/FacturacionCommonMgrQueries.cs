@@ -13,6 +13,7 @@ using MileLio.Common.BL.Model;
 using MileLio.Common.Utils;
 using MileLio.Reports.Documentos;
 using System.Data.Entity;
+using MileLio.Reports.ListadosOperativos.Adapters;
 
 namespace MileLio.Common.BL
 {

@@ -10,8 +10,6 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Linq.Expressions;
 using Collections = System.Collections;
-using DTO = MileLio.Commons.DTO;
-using CalculoComisiones = MileLio.Common.BL.CalculoComisiones;
 
 namespace MileLio.Common.BL
 {

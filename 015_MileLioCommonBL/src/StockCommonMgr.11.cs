@@ -12,7 +12,6 @@ using System.Linq;
 
 #region Alias
 
-using EstadoRemito = MileLio.Entities.Remito.EstadoRemito;
 
 #endregion
 

@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace MileLio.Reports.ListadosOperativos.Adapters
+{
+    public class CierreCajaControlFormularioDataTipoDoc
+    {
+    }
+}

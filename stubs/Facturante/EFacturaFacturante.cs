@@ -1,0 +1,8 @@
+// Stand-in for the Facturante e-invoicing adapter: the code only tests whether the configured
+// signer is this one (CommonFacade.16), so the type is all it needs.
+namespace FacturacionElectronica_Facturante
+{
+    public class EFacturaFacturante
+    {
+    }
+}
