@@ -13,7 +13,7 @@ namespace MileLio.Reports.Documentos
 
         public FacturaReport()
         {
-            Layout = "[TipoDocumentoNombre] [Serie] [Numero]\n[Fecha]\n[ClienteNombre]\nTotal: [MonedaSimbolo] [Total]";
+            Layout = "[EmpresaNombre]\n[TipoDocumentoNombre] [SerieInterna] [NumeroInterno]\n[FechaDocumento]\n[ClienteString]\nTotal: [MonedaSimbolo] [TotalFinalIVAIncl]";
         }
 
         public TipoReporte TipoReporte

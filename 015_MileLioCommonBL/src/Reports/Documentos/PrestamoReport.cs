@@ -13,7 +13,7 @@ namespace MileLio.Reports.Documentos
 
         public PrestamoReport()
         {
-            Layout = "[TipoDocumentoNombre] [Serie] [Numero]\n[Fecha]\n[Observaciones]";
+            Layout = "[EmpresaNombre] - [Sucursal]\nPréstamo a [Cliente]\nDepósito: [Deposito]\nResponsable: [UsuarioResponsable]\n[Comentarios]";
         }
 
         public TipoReporte TipoReporte

@@ -16,7 +16,7 @@ namespace MileLio.Reports.Documentos
         public VoucherTCReport()
         {
             Parameters.Add(EsCliente);
-            Layout = "[EsCliente]\n[TarjetaNombre] [NumeroTarjeta]\nAutorización: [Autorizacion]\nCuotas: [Cuotas]\nImporte: [MonedaSimbolo] [Importe]";
+            Layout = "[Empresa] - [Sucursal]\n[Documento] [Fecha]\n[TarjetaNombre] [NumeroTarjeta]\nAutorización: [Autorizacion]\nCuotas: [Cuotas]\nImporte: [MonedaSimbolo] [Importe]";
         }
 
         public TipoReporte TipoReporte

@@ -13,7 +13,7 @@ namespace MileLio.Reports.ListadosOperativos
 
         public CierreDeCajaReport()
         {
-            Layout = "[SucursalNombre] POS [POSNumero]\nCierre [FechaCierre] [UsuarioCierre]";
+            Layout = "[TipoArqueoTxt]\nMoneda local: [MonedaLocal]";
         }
 
         public TipoReporte TipoReporte
