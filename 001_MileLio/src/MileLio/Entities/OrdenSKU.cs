@@ -29,6 +29,8 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         decimal _precioUnitario;
+        Orden _orden;
+        SKUEmpresa _sKUEmpresa;
 
         public long ID { get { return _iDOrdenSKU; } }
         public static string StaticIDPropertyName { get { return "IDOrdenSKU"; } }
@@ -54,6 +56,29 @@ namespace MileLio.Entities
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public decimal PrecioUnitario { get { return _precioUnitario; } set { if (_precioUnitario != value) { ChangeTracker.RecordOriginalValue("PrecioUnitario", _precioUnitario); _precioUnitario = value; OnPropertyChanged("PrecioUnitario"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public Orden Orden { get { return _orden; } set { if (!ReferenceEquals(_orden, value)) { ChangeTracker.RecordOriginalValue("Orden", _orden); _orden = value; if (value != null) IDOrden = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Orden"); } } }
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        #endregion
+
+        public void CopyTo(OrdenSKU destino)
+        {
+            if (destino == null) throw new ArgumentNullException(nameof(destino));
+            destino.Cantidad = this.Cantidad;
+            destino.IDSKUEmpresa = this.IDSKUEmpresa;
+            destino.UsrCreacion = this.UsrCreacion;
+            destino.FechaCreacion = this.FechaCreacion;
+            destino.UsrModificacion = this.UsrModificacion;
+            destino.FechaModificacion = this.FechaModificacion;
+            destino.Dato1 = this.Dato1;
+            destino.Dato2 = this.Dato2;
+            destino.Dato3 = this.Dato3;
+            destino.Dato4 = this.Dato4;
+            destino.Dato5 = this.Dato5;
+            destino.Dato6 = this.Dato6;
+            destino.PrecioUnitario = this.PrecioUnitario;
+        }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -89,6 +114,8 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Orden = null;
+            SKUEmpresa = null;
         }
         #endregion
 
