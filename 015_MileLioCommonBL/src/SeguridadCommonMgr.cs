@@ -13,7 +13,7 @@ using FingerReader;
 
 namespace MileLio.Common.BL
 {
-    public class SeguridadCommonMgr : BLManager
+    public partial class SeguridadCommonMgr : BLManager
     {
         public SeguridadCommonMgr(MileLioEntities context, Usuario callerUser, MileLio.Entities.Empresa empresa, MileLio.Entities.Sucursal sucursal)
             : base(context, callerUser, empresa, sucursal)
