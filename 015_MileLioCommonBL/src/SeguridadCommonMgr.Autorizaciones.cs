@@ -11,7 +11,7 @@ namespace MileLio.Common.BL
         public List<AutorizacionSelectionData> GetAutorizaciones(DateTime? fechaDesde, DateTime? fechaHasta, long? idUsuarioAutorizaAccion, long? idUsuarioAutorizaSistema, EstadoAuditoriaAutorizacion? estado)
         {
             int? tEstado = (int?)estado;
-            return ToSelectionData(Context.AutorizacionesSet.Where(x =>
+            return ToSelectionData(Context.EmptyAutorizacion.Where(x =>
                 (fechaDesde == null || x.Fecha >= fechaDesde) && (fechaHasta == null || x.Fecha <= fechaHasta)
                 && (idUsuarioAutorizaAccion == null || x.IDUsuarioAutorizaAccion == idUsuarioAutorizaAccion)
                 && (idUsuarioAutorizaSistema == null || x.IDUsuarioAutorizaSistema == idUsuarioAutorizaSistema)
@@ -21,7 +21,7 @@ namespace MileLio.Common.BL
         public List<AutorizacionSelectionData> GetAutorizacionesFactura(long idDocumento)
         {
             string entidad = typeof(Factura).Name;
-            return ToSelectionData(Context.AutorizacionesSet.Where(x => x.Entidad == entidad && x.IDEntidad == idDocumento));
+            return ToSelectionData(Context.EmptyAutorizacion.Where(x => x.Entidad == entidad && x.IDEntidad == idDocumento));
         }
 
         private List<AutorizacionSelectionData> ToSelectionData(IQueryable<Autorizacion> query)
