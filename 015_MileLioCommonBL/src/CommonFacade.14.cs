@@ -259,7 +259,7 @@ namespace MileLio.Common.BL
 
         #region Configuracion
 
-        public ParametroInst GetValorParametro(ISTEntity entity, string codParametro, bool recursivo, QueryHelper qHelper = null)
+        public ParametroInst GetValorParametro(ISTEntity entity, string codParametro, bool recursivo = true, QueryHelper qHelper = null)
         {
             #region Sanity Check
 

@@ -104,7 +104,7 @@ namespace MileLio.Common.BL
                     // numerator, so it stays null and the local sync below is skipped.
                     if (tipoConexion == TipoConexion.RZE && cnnString != null)
                     {
-                        using (var ctxRem = this.CreateEmptyContext(null))
+                        using (var ctxRem = CreateEmptyContext(null))
                         {
                             numerador = new DocumentoCommonMgr(ctxRem, CallerUser, Empresa, Sucursal).GetSucursalNumeradorDocumento(tipDoc.GetEntityID());
                         }
@@ -171,7 +171,7 @@ namespace MileLio.Common.BL
                         if (tipoConexion == TipoConexion.RZE && cnnString != null)
                         {
                             numerador = new DocumentoCommonMgr(ctx, CallerUser, Empresa, Sucursal).GetSucursalNumeradorDocumento(tipDoc.GetEntityID());
-                            using (var ctxRem = this.CreateEmptyContext(null))
+                            using (var ctxRem = CreateEmptyContext(null))
                             {
                                 numeradorLocal = new DocumentoCommonMgr(ctxRem, CallerUser, Empresa, Sucursal).GetSucursalNumeradorDocumento(tipDoc.GetEntityID());
 

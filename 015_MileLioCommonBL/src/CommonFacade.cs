@@ -430,7 +430,7 @@ namespace MileLio.Common.BL
             }
         }
 
-        public List<CategoriaProducto> GetAllCategoriaProducto(bool includeBorrados, QueryHelper qHelper)
+        public List<CategoriaProducto> GetAllCategoriaProducto(bool includeBorrados, QueryHelper qHelper = null)
         {
             MileLioEntities ctx = GetContext(qHelper);
             List<CategoriaProducto> ret;

@@ -30,7 +30,7 @@ namespace MileLio.Common.BL
         /// The value set for the entity; with recursivo, the first one up the chain POS, branch,
         /// company, commercial group. Null when the parameter or any value is missing.
         /// </summary>
-        public ParametroInst GetValorParametro(ISTEntity entity, string codParametro, bool recursivo)
+        public ParametroInst GetValorParametro(ISTEntity entity, string codParametro, bool recursivo = true)
         {
             Parametro param = GetParametros(codParametro).FirstOrDefault();
             return param == null ? null : GetValorParametro(param, entity, recursivo);

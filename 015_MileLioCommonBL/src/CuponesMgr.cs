@@ -139,7 +139,7 @@ namespace MileLio.Common.BL
             ConfiguracionCommonMgr configMgr = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal);
             // The branch parameter is read when there is a branch, otherwise the company parameter
             // is read.
-            ParametroInst param = configMgr.GetValorParametro(Sucursal ?? Empresa, ParametrosCodes.CUPON_CAMBIO_MAIL_REPORTE, true);
+            ParametroInst param = configMgr.GetValorParametro((ISTEntity)Sucursal ?? Empresa, ParametrosCodes.CUPON_CAMBIO_MAIL_REPORTE, true);
             if (param == null)
                 return null;
             long? reporteID = param.GetIDEntidad();
@@ -170,7 +170,7 @@ namespace MileLio.Common.BL
             if (cliente == null)
                 throw new ArgumentNullException("cliente");
             ConfiguracionCommonMgr configMgr = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal);
-            ParametroInst param = configMgr.GetValorParametro(Sucursal ?? Empresa, ParametrosCodes.CUPON_CAMBIO_MAIL_REPORTE, true);
+            ParametroInst param = configMgr.GetValorParametro((ISTEntity)Sucursal ?? Empresa, ParametrosCodes.CUPON_CAMBIO_MAIL_REPORTE, true);
             if (param == null)
                 return null;
             long? reporteID = param.GetIDEntidad();
@@ -184,21 +184,21 @@ namespace MileLio.Common.BL
             CuponPromo cupon = new CuponPromo();
             // Validity, percentage and amount parameters are each optional. When one is missing,
             // that coupon field keeps its default.
-            ParametroInst paramVig = configMgr.GetValorParametro(Sucursal ?? Empresa,
+            ParametroInst paramVig = configMgr.GetValorParametro((ISTEntity)Sucursal ?? Empresa,
                 ParametrosCodes.CUPON_CAMBIO_MAIL_VIGENCIA, true);
             if (paramVig != null)
                 cupon.Vencimiento = DateTime.Today.AddDays(paramVig.GetInt());
-            ParametroInst paramDto = configMgr.GetValorParametro(Sucursal ?? Empresa,
+            ParametroInst paramDto = configMgr.GetValorParametro((ISTEntity)Sucursal ?? Empresa,
                 ParametrosCodes.CUPON_CAMBIO_MAIL_DTO, true);
             if (paramDto != null)
                 cupon.ValorDto = (double)paramDto.GetDecimal();
-            ParametroInst paramImporte = configMgr.GetValorParametro(Sucursal ?? Empresa,
+            ParametroInst paramImporte = configMgr.GetValorParametro((ISTEntity)Sucursal ?? Empresa,
                ParametrosCodes.CUPON_CAMBIO_MAIL_IMPORTE, true);
             if (paramImporte != null)
                 cupon.ValorImporte = paramImporte.GetDecimal();
             // Unlike the other parameters, this one is not null-checked, so a missing coupon text
             // parameter throws here.
-            cupon.TextoCupon = configMgr.GetValorParametro(Sucursal ?? Empresa, ParametrosCodes.CUPON_CAMBIO_MAIL_TEXTO_CUPON, true).GetString();
+            cupon.TextoCupon = configMgr.GetValorParametro((ISTEntity)Sucursal ?? Empresa, ParametrosCodes.CUPON_CAMBIO_MAIL_TEXTO_CUPON, true).GetString();
 
             cupon.IDReporteLayout = param.GetIDEntidad();
             cupon.MailEnviado = cliente.Email;

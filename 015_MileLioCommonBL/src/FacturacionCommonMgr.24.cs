@@ -233,7 +233,7 @@ namespace MileLio.Common.BL
         }
 
         internal ReciboSelectionData GetReciboForPrint(EntityID<Recibo> reciboID, bool esInstalacionMultiEmpresa,
-           List<PagoFacturaSelectionData> vencimientosPendientesToShow //si no quieren isntalar el "POSPREVIMPR.exe/dll" o equivalente para preimprimir en su pos los recibos les paso una lista prearmada
+           List<PagoFacturaSelectionData> vencimientosPendientesToShow = null //si no quieren isntalar el "POSPREVIMPR.exe/dll" o equivalente para preimprimir en su pos los recibos les paso una lista prearmada
            )
         {
             if (reciboID == null)

@@ -183,7 +183,7 @@ namespace MileLio.Common.BL
       return n;
     }
 
-    public List<NotificacionSelectionData> GetNotificacionesInbox(NotificationFilterType filterType, DateTime? fechaDesde, DateTime? fechaHasta, bool mostrarCerradas, int? lastNNotificaciones)
+    public List<NotificacionSelectionData> GetNotificacionesInbox(NotificationFilterType filterType, DateTime? fechaDesde, DateTime? fechaHasta, bool mostrarCerradas, int? lastNNotificaciones = null)
     {
       return GetNotificacionesInboxQuery(filterType, fechaDesde, fechaHasta, mostrarCerradas, lastNNotificaciones, false);
     }
@@ -479,7 +479,7 @@ namespace MileLio.Common.BL
     /// <param name="idNotificacion"></param>
     /// <param name="comentarios"></param>
     /// <returns></returns>
-    public Notificacion CerrarNotificacion(long idNotificacion, string comentarios)
+    public Notificacion CerrarNotificacion(long idNotificacion, string comentarios = null)
     {
       // Ids of zero or below are rejected. The exception type is ArgumentNullException even though
       // the argument is a non-nullable long.

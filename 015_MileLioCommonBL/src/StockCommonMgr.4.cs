@@ -14,7 +14,7 @@ namespace MileLio.Common.BL
         /// Builds one stock row per SKU for a single warehouse. A null selection means every SKU
         /// held there; an empty selection returns an empty list without querying.
         /// </summary>
-        public List<ConsultaStock> GetConsultaStockSKUEmpresaEnDeposito(List<SKUEmpresaSelectionData> skusEmpresaSel, long idDeposito, bool calcularReservados, bool ignoreStockZero)
+        public List<ConsultaStock> GetConsultaStockSKUEmpresaEnDeposito(List<SKUEmpresaSelectionData> skusEmpresaSel, long idDeposito, bool calcularReservados, bool ignoreStockZero = false)
         {
             var retorno = new List<ConsultaStock>();
             var retornoTable = new Dictionary<long, List<ConsultaStock>>();

@@ -83,7 +83,7 @@ namespace MileLio.Common.BL
             return retorno;
         }
 
-        public List<ConsultaStock> GetConsultaStockProducto(long idProductoEmpresa, bool calcularStockTeorico, EntityID<Sucursal> idSucursalStock)
+        public List<ConsultaStock> GetConsultaStockProducto(long idProductoEmpresa, bool calcularStockTeorico = false, EntityID<Sucursal> idSucursalStock = null)
         {
             ProductoEmpresa productoEmpresa = new GenericCommonMgr(Context, CallerUser, Empresa, Sucursal).GetObjectByID<ProductoEmpresa>(idProductoEmpresa);
             List<ConsultaStock> retorno = new List<ConsultaStock>();
