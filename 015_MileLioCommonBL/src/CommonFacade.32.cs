@@ -308,7 +308,7 @@ namespace MileLio.Common.BL
                     // Distinct collapses the SKUs of one product that share a size (for example
                     // several colours in one size) into a single product–size pair, so each size
                     // appears once per product.
-                    IQueryable<IGrouping<long, BK<long, Talle>>> skusFijosGroup = skusOrdered.Select(x => new BK<long, Talle>(x.IDProducto, x.Talle))
+                    var skusFijosGroup = skusOrdered.Select(x => new { x.IDProducto, x.Talle })
                                                                                               .Distinct()
                                                                                               .GroupBy(x => x.IDProducto);
 

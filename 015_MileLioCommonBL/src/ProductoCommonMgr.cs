@@ -41,7 +41,7 @@ namespace MileLio.Common.BL
             // Only this SKU's rows are fetched and projected to plain values before matching
             // against the in-memory lists, since the dictionary lookup cannot run inside the store
             // query.
-            List<dv<long, decimal, double, long>> qP = qPrecios.Select(p => new dv<long, decimal, double, long>(p.IDListaPrecio, p.Precio, p.Porcentaje, p.IDSKUEmpresa)).ToList();
+            var qP = qPrecios.Select(p => new { p.IDListaPrecio, p.Precio, p.Porcentaje, p.IDSKUEmpresa }).ToList();
             foreach (var precioItem in qP)
             {
                 //Por alguna razón, algunos precios se están perdiendo cuando se consulta con las ByteArray de SubCatalogoSetting (si quito el join a subCatalogoSetting funciona), por lo tanto se valida que esté presente
