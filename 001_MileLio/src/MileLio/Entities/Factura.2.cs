@@ -1,4 +1,5 @@
 using MileLio.CommisionsEngine;
+using MileLio.Common.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
@@ -6,7 +7,6 @@ using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.ParserReglas;
 using Brilania.PromocionesCommons.Interfaces;
-using Brilania.PromocionesCommons.Model;
 using System;
 using System.Collections.Generic;
 using MileLio.Entities;
