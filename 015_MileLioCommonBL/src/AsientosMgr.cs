@@ -73,7 +73,7 @@ namespace MileLio.Common.BL
         /// <param name="actualizarFechaPasajeContabilidad">Indica si se debe actualizar o no el campo FechaPasajeContabilidad</param>
         /// <param name="fieldSeparator">Separador de Campos</param>
         /// <param name="incluirFiltaRotulos">Indica si se debe incluir o no la fila de rótulos</param>
-        internal Tuple<int, int, string> GenerarAsientos(EntityID<Entities.ArqueoCaja> idArqueo, bool forzarRegeneracion, string outputDir, string logFile, bool actualizarFechaPasajeContabilidad, char fieldSeparator, bool incluirFiltaRotulos, int maxDifRedondeoInternoAutomatico, long? idDocumentoGenerar, bool eliminarAsientosVacios)
+        internal Tuple<int, int, string> GenerarAsientos(EntityID<Entities.ArqueoCaja> idArqueo, bool forzarRegeneracion, string outputDir, string logFile, bool actualizarFechaPasajeContabilidad, char fieldSeparator, bool incluirFiltaRotulos, int maxDifRedondeoInternoAutomatico, long? idDocumentoGenerar = null, bool eliminarAsientosVacios = false)
         {
             var q = (from x in Context.ArqueoCajaSet.Include(x => x.Valores[0].PlanPagos.TarjetaCredito)
                      where x.tTipoArqueo == (int)Entities.TiposArqueo.Apertura &&

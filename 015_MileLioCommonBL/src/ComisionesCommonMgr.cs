@@ -21,7 +21,7 @@ namespace MileLio.Common.BL
         #region COMISION - Logica Principal
         internal void CompileComsRegla(Promocion regla, bool chequearFuncionesValidas = true)
         {
-            ParsedRule arbolRegla = this.parser.GenerarArbol(regla.TextoCondicion);
+            ParsedRule arbolRegla = parser.GenerarArbol(regla.TextoCondicion);
             List<string> diagnosticos = new List<string>();
             List<string> recomendaciones = new List<string>();
         }

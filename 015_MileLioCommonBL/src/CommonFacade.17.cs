@@ -63,7 +63,7 @@ namespace MileLio.Common.BL
         #endregion
 
         #region Print Methods
-        public void PrintRecibo(EntityID<Recibo> reciboID, long idPos, TipoConexion tipoConexion, List<PagoFacturaSelectionData> vencimientosPedientesToShow)
+        public void PrintRecibo(EntityID<Recibo> reciboID, long idPos, TipoConexion tipoConexion = TipoConexion.Local, List<PagoFacturaSelectionData> vencimientosPedientesToShow = null)
         {
             try
             {
