@@ -5,6 +5,7 @@ using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using System.IO;
 using MileLio.AsientosCommon;
+using MileLio.Entities;
 
 namespace MileLio.Common.BL
 {

@@ -209,7 +209,7 @@ namespace MileLio.Common.BL
         // Para el autocomplete
         public List<TResult> QuickFind<TData, TResult>(string searchText, int maxResultsCount, ObjectQuery<TData> objectQuery,
                                                 Func<string, Expression<Func<TData, bool>>> getFilter, Expression<Func<TData, object>> getSelection,
-                                                Func<object, TResult> mapResult, QueryHelper qHelper = null)
+                                                Func<dynamic, TResult> mapResult, QueryHelper qHelper = null)
             where TData : class
         {
             // An empty or null search text returns null rather than an empty list, so callers must

@@ -446,7 +446,7 @@ namespace MileLio.Common.BL
 			// read from the branch, else the company, else the first commercial group.
 			if (factura.TotalFinalIVAIncl == 0 && factura.LineasReales.Count > 0)
 			{//Si con los redondeos, los descuentos y recargos el total de la venta queda en 0, se aplica el redondeo configurado para ese caso
-				ISTEntity entityConfigDefecto = (ISTEntity)Sucursal ?? Empresa ?? Context.EmptyGrupoComercialSet.First();
+				ISTEntity entityConfigDefecto = (ISTEntity)Sucursal ?? (ISTEntity)Empresa ?? Context.EmptyGrupoComercialSet.First();
 				decimal redondeoWhenCero = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal).GetValorParametro(entityConfigDefecto, ParametrosCodes.REDONDEO_WHEN_ZERO, true).GetDecimal();
 				factura.Redondeo += redondeoWhenCero;
 				factura.TotalFinalIVAIncl = Math.Round(factura.TotalFinalIVAIncl + redondeoWhenCero, 2);
