@@ -159,5 +159,58 @@ namespace MileLio.Common.BL
             }
             return result;
         }
+
+        /// <summary>
+        /// One row per SKU and branch. CantDeposito is the stock counted in the branch's locations,
+        /// or, with calcularStockTeorico or usarFechaHastaComoColumnaStockEnDeposito, the sum of its
+        /// stock movements (up to fechaHasta when given). Goods sent and not yet received count as in
+        /// transit on both ends; with calcularReservados or paraoms, units reserved by web orders
+        /// picked up at the branch (but IDOrdenWebNoTomar) go to CantEnOrdenWeb. fechaDesde does not
+        /// narrow stock.
+        /// </summary>
+        public List<ConsultaStock> GetConsultaStockSKUsEmpresa(List<SKUEmpresaSelectionData> skusEmpresa, List<long> idsSucursales, bool calcularStockTeorico = false, bool calcularReservados = false,
+            DateTime? fechaDesde = null, DateTime? fechaHasta = null, bool ignoreStockZero = false, bool usarFechaHastaComoColumnaStockEnDeposito = false, bool paraoms = false, EntityID<OrdenWeb> IDOrdenWebNoTomar = null)
+        {
+            var ids = skusEmpresa.Select(x => x.ID).Distinct().ToList();
+            var sucursales = Context.EmptySucursalSet.Where(x => idsSucursales.Contains(x.IDSucursal)).ToList();
+            bool porMovimientos = calcularStockTeorico || usarFechaHastaComoColumnaStockEnDeposito;
+            DateTime hasta = fechaHasta ?? DateTime.MaxValue;
+
+            var deposito = porMovimientos
+                ? Context.EmptyMovimientoStockSet.Where(x => ids.Contains(x.IDSKUEmpresa) && idsSucursales.Contains(x.IDSucursal) && x.Fecha <= hasta)
+                    .GroupBy(x => new { x.IDSKUEmpresa, x.IDSucursal }).Select(g => new { g.Key.IDSKUEmpresa, g.Key.IDSucursal, Cantidad = (double)g.Sum(x => x.Cantidad) }).ToList()
+                : Context.EmptySKUEmpresaUbicacionSet.Where(x => ids.Contains(x.IDSKUEmpresa) && idsSucursales.Contains(x.Ubicacion.Deposito.IDSucursal))
+                    .GroupBy(x => new { x.IDSKUEmpresa, x.Ubicacion.Deposito.IDSucursal }).Select(g => new { g.Key.IDSKUEmpresa, g.Key.IDSucursal, Cantidad = g.Sum(x => x.Cantidad) }).ToList();
+
+            int enviado = (int)EstadoRemito.ENVIADO;
+            var transito = Context.EmptyRemitoLineaSet.Where(x => x.Remito.tEstado == enviado && ids.Contains(x.IDSKUEmpresa))
+                .Select(x => new { x.IDSKUEmpresa, Origen = x.Remito.DepositoOrigen.IDSucursal, Destino = (long?)x.Remito.DepositoDestino.IDSucursal, x.CantidadEnviar }).ToList();
+
+            long noTomar = IDOrdenWebNoTomar.GetIDOrMenos1IfNull();
+            var ordenesWeb = calcularReservados || paraoms
+                ? Context.EmptyOrdenWebLineaSet.Where(x => x.Reservado == true && ids.Contains(x.IDSKUEmpresa) && x.OrdenWeb.IDRemitoFinal == null && x.IDOrdenWeb != noTomar)
+                    .Select(x => new { x.IDSKUEmpresa, x.OrdenWeb.IDSucursalRetiro, x.Cantidad }).ToList()
+                : null;
+
+            var result = new List<ConsultaStock>();
+            foreach (SKUEmpresaSelectionData sku in skusEmpresa)
+                foreach (Sucursal sucursal in sucursales)
+                {
+                    var consulta = new ConsultaStock()
+                    {
+                        SKUEmpresaData = sku,
+                        IDSkuEmpresa = sku.ID,
+                        Sucursal = sucursal,
+                        IDSucursal = sucursal.IDSucursal,
+                        CantDeposito = deposito.Where(x => x.IDSKUEmpresa == sku.ID && x.IDSucursal == sucursal.IDSucursal).Sum(x => x.Cantidad),
+                        CantEnTransitoEnviada = transito.Where(x => x.IDSKUEmpresa == sku.ID && x.Origen == sucursal.IDSucursal).Sum(x => x.CantidadEnviar),
+                        CantEnTransitoRecibir = transito.Where(x => x.IDSKUEmpresa == sku.ID && x.Destino == sucursal.IDSucursal).Sum(x => x.CantidadEnviar),
+                        CantEnOrdenWeb = ordenesWeb == null ? 0 : ordenesWeb.Where(x => x.IDSKUEmpresa == sku.ID && x.IDSucursalRetiro == sucursal.IDSucursal).Sum(x => (double)(x.Cantidad ?? 0))
+                    };
+                    if (!ignoreStockZero || consulta.CantDeposito != 0 || consulta.CantEnTransitoEnviada != 0 || consulta.CantEnTransitoRecibir != 0)
+                        result.Add(consulta);
+                }
+            return result;
+        }
     }
 }
