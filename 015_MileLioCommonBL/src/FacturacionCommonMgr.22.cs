@@ -17,17 +17,17 @@ namespace MileLio.Common.BL
         /// </summary>
         internal List<FacturaCompraSelectionData> GetFacturasCompra(
             List<long> facturasID,
-            EntityID<ArqueoCaja> aperturaID,
-            TipoDocumento tipoDoc,
-            Moneda moneda,
-            DateTime? fechaDesde,
-            DateTime? fechaHasta,
-            string serie,
-            long? numero,
-            EntityID<Sucursal> sucursalRecepcion,
-            EntityID<Proveedor> proveedor,
-            bool soloPendendientesDePago,
-            string numeroSerie_Lote,
+            EntityID<ArqueoCaja> aperturaID = null,
+            TipoDocumento tipoDoc = null,
+            Moneda moneda = null,
+            DateTime? fechaDesde = null,
+            DateTime? fechaHasta = null,
+            string serie = null,
+            long? numero = null,
+            EntityID<Sucursal> sucursalRecepcion = null,
+            EntityID<Proveedor> proveedor = null,
+            bool soloPendendientesDePago = false,
+            string numeroSerie_Lote = null,
             TipoIncluirImagen incluirImagenProductos = TipoIncluirImagen.noIncluirImagenProducto)
         {
             var qQuery = Context.VWFacturasCompra.Select(d => d);

@@ -144,7 +144,7 @@ namespace MileLio.Common.BL
             return unidadesGestionConEstructura;
         }
 
-        public List<CategoriaProducto> GetCategoriasDeUnidadGestion(EntityID<UnidadGestion> idUnidadGestion, bool estructurasLoaded)
+        public List<CategoriaProducto> GetCategoriasDeUnidadGestion(EntityID<UnidadGestion> idUnidadGestion, bool estructurasLoaded = false)
         {
             if (idUnidadGestion == null)
                 throw new ArgumentNullException("idUnidadGestion");

@@ -36,7 +36,7 @@ namespace MileLio.Common.BL
         /// <param name="entidad">Entidad sobre la cual el CallerUser quiere ejecutar la función {@nombrePermiso}</param>
         /// <param name="recursivoEnEstructuraEmpresa">Consultar recursivamente en la estructura de la empresa?</param>
         /// <param name="recursivoEnUnidadDeGestion">Consultar recursivamente en la unidad de gestión?</param>        
-        public bool UsuarioTienePermiso(string nombrePermiso, ISTEntity entidad, bool recursivoEnEstructuraEmpresa, bool recursivoEnUnidadDeGestion, UnidadGestion unidadGestion = null)
+        public bool UsuarioTienePermiso(string nombrePermiso, ISTEntity entidad, bool recursivoEnEstructuraEmpresa = true, bool recursivoEnUnidadDeGestion = true, UnidadGestion unidadGestion = null)
         {
             return UsuarioTienePermiso(nombrePermiso, entidad, recursivoEnEstructuraEmpresa, recursivoEnUnidadDeGestion, CallerUser.ID, unidadGestion);
         }
