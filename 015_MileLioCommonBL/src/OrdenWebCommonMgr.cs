@@ -28,7 +28,7 @@ namespace MileLio.Common.BL
 
         }
 
-        public List<OrdenWebSelectionData> GetOrdenesWebByFilter(DateTime? desde, DateTime? hasta, bool obtenerEstado, OrdenWebEstado? estado = null, OrdenWebTipoPickup? tipoPickup = null, EntityID<OrdenWeb> idRef = null, string orderNumber = null, string nombre = null, EntityID<Sucursal> IDSucursalRetiro = null, EntityID<Sucursal> soloEnSucursal = null)
+        public List<OrdenWebSelectionData> GetOrdenesWebByFilter(DateTime? desde, DateTime? hasta, bool obtenerEstado, OrdenWebEstado? estado = null, OrdenWebTipoPickup? tipo = null, EntityID<OrdenWeb> idOrden = null, string ordenNumber = null, string nombre = null, EntityID<Sucursal> IDSucursalRetiro = null, EntityID<Sucursal> soloEnSucursal = null)
         {
             // While a transaction is open on the context, no query runs and an empty list comes
             // back.
@@ -52,9 +52,9 @@ namespace MileLio.Common.BL
                 query = query.Where(x => x.FechaCreacion <= hasta.Value);
             }
 
-            if (tipoPickup.HasValue)
+            if (tipo.HasValue)
             {
-                query = query.Where(x => x.TipoPickup == (byte)tipoPickup.Value);
+                query = query.Where(x => x.TipoPickup == (byte)tipo.Value);
             }
 
             if (estado.HasValue)
@@ -68,14 +68,14 @@ namespace MileLio.Common.BL
             }
 
 
-            if (idRef != null)
+            if (idOrden != null)
             {
-                query = query.Where(x => x.IDOrdenWeb == idRef.ID);
+                query = query.Where(x => x.IDOrdenWeb == idOrden.ID);
             }
 
-            if (orderNumber != null)
+            if (ordenNumber != null)
             {
-                query = query.Where(x => x.NumeroTracking == orderNumber);
+                query = query.Where(x => x.NumeroTracking == ordenNumber);
             }
 
             if(soloEnSucursal != null)

@@ -54,10 +54,10 @@ namespace MileLio.Common.BL.ParamObjects
         /// Replaces the empty id list with the caller's list, so a null argument leaves
         /// IdsSKUsEmpresa null and IsEmptyOnlyCalidad would throw.
         /// </summary>
-        public ProductoFilterParam(List<long> idsSKUsEmpresa)
+        public ProductoFilterParam(List<long> idsSKUEmp)
             : this()
         {
-            IdsSKUsEmpresa = idsSKUsEmpresa;
+            IdsSKUsEmpresa = idsSKUEmp;
         }
 
         /// <summary>
