@@ -212,5 +212,42 @@ namespace MileLio.Common.BL
                 }
             return result;
         }
+
+        /// <summary>
+        /// Stock movements of a branch or warehouse between two dates (whole days unless usarHoras),
+        /// of the given SKUs when filtrarPorSKUs, and of one movement type when given.
+        /// </summary>
+        public List<MovimientoStockSelectionData> GetAllMovimientosDeStockSinSKUData(List<long> idsSKUsEmpresa, EntityID<Sucursal> idSucursal, EntityID<Deposito> idDeposito, DateTime fechaDesde, DateTime fechaHasta,
+            bool usarHoras, bool filtrarPorSKUs, EntityID<TipoMovimientoStock> idTipoMovimientoStock)
+        {
+            DateTime desde = usarHoras ? fechaDesde : fechaDesde.Date;
+            DateTime hasta = usarHoras ? fechaHasta : fechaHasta.Date.AddDays(1).AddTicks(-1);
+            long? sucursal = idSucursal.GetIDOrNull(), deposito = idDeposito.GetIDOrNull(), tipo = idTipoMovimientoStock.GetIDOrNull();
+            var skus = idsSKUsEmpresa ?? new List<long>();
+            return Context.EmptyMovimientoStockSet.Where(x => x.Fecha >= desde && x.Fecha <= hasta
+                    && (sucursal == null || x.IDSucursal == sucursal) && (deposito == null || x.Ubicacion.IDDeposito == deposito)
+                    && (tipo == null || x.IDTipoMovimiento == tipo) && (!filtrarPorSKUs || skus.Contains(x.IDSKUEmpresa)))
+                .OrderBy(x => x.Fecha)
+                .Select(x => new MovimientoStockSelectionData()
+                {
+                    ID = x.IDMovimientoStock,
+                    IDSKUEmpresa = x.IDSKUEmpresa,
+                    Fecha = x.Fecha,
+                    TipoMovimiento = x.TipoMovimiento.Nombre,
+                    Cantidad = (double)x.Cantidad,
+                    Pasillo = x.Ubicacion.Pasillo.Nombre,
+                    Estanteria = x.Ubicacion.Estanteria.Nombre,
+                    Estante = x.Ubicacion.Estante.Nombre,
+                    Usuario = x.Usuario.NombreUsuario,
+                    DocumentoSerieInterna = x.Documento.SerieInterna,
+                    DocumentoNumeroInterno = (long?)x.Documento.NumeroInterno,
+                    TipoDocumentoNombre = x.Documento.TipoDocumento.Nombre,
+                    Observaciones = x.Observaciones,
+                    SucursalCodigo = x.Ubicacion.Deposito.Sucursal.Codigo,
+                    SucursalNombre = x.Ubicacion.Deposito.Sucursal.Nombre,
+                    DepositoNombre = x.Ubicacion.Deposito.Nombre,
+                    DepositoCodigo = x.Ubicacion.Deposito.Codigo
+                }).ToList();
+        }
     }
 }
