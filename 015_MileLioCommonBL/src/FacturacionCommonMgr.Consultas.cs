@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
+using MileLio.Common.BL.ParamObjects;
 
 namespace MileLio.Common.BL
 {
@@ -76,6 +77,52 @@ namespace MileLio.Common.BL
                     IDAperturaCaja = x.IDAperturaCaja, TotalVentasML = x.TotalVentasML, FechaPasajeContabilidad = x.FechaPasajeContabilidad,
                     SerieInterna = x.SerieInterna, NumeroInterno = x.NumeroInterno
                 }).ToList();
+        }
+
+        /// <summary>
+        /// Payments of invoices between two dates, by branch, cash desk, customer, session, card,
+        /// payment type and financial promotions (names); vouchers only with incluirVales; with
+        /// soloConPromocion only card payments under a promotion, and with
+        /// soloPendientesDevolverIVA only those whose VAT refund document is still missing.
+        /// </summary>
+        public List<ConsultaMediosPagoData> ConsultaMediosPago(DateTime fechaDesde, DateTime fechaHasta, EntityID<Sucursal> sucursal, EntityID<Caja> caja, EntityID<Cliente> cliente,
+            EntityID<ArqueoCaja> aperturaID, bool incluirVales, EntityID<TarjetaCredito> tarjeta, List<string> selectedPromocionesFinancieras, bool soloPendientesDevolverIVA,
+            bool soloConPromocion, EntityID<TipoMedioPago> tipoMedioPago)
+        {
+            long? suc = sucursal.GetIDOrNull(), idCaja = caja.GetIDOrNull(), cli = cliente.GetIDOrNull(), apertura = aperturaID.GetIDOrNull(),
+                idTarjeta = tarjeta.GetIDOrNull(), tipo = tipoMedioPago.GetIDOrNull();
+            int vale = (int)TipoMPago.VALE;
+            var promos = selectedPromocionesFinancieras != null && selectedPromocionesFinancieras.Any() ? selectedPromocionesFinancieras : null;
+            var pagos = Context.EmptyFacturaMedioPagoSet.Where(x => x.Factura.FechaDocumento >= fechaDesde && x.Factura.FechaDocumento <= fechaHasta && !x.Factura.Suspendida
+                    && (suc == null || x.Factura.IDSucursal == suc) && (idCaja == null || x.Factura.ArqueoApertura.IDCaja == idCaja)
+                    && (cli == null || x.Factura.IDCliente == cli) && (apertura == null || x.Factura.IDArqueoApertura == apertura)
+                    && (incluirVales || x.TipoMedioPago.tMedioPago != vale) && (tipo == null || x.IDTipoMedioPago == tipo)
+                    && (idTarjeta == null || x.TarjetaCreditoPlanPagos.IDTarjetaCredito == idTarjeta)
+                    && (promos == null || promos.Contains(x.TarjetaCreditoPromocionFinanciera.Nombre))
+                    && (!soloConPromocion || x.IDTarjetaCreditoPromocion != null)
+                    && (!soloPendientesDevolverIVA || x.TarjetaCreditoIDDocDevIVAPromo == null))
+                .Select(x => new
+                {
+                    x.IDFacturaMediopago, x.Monto, x.ValorCotizacion, x.IDMoneda, x.ChequeNumero, x.ChequeSerie, x.ChequeFecha, x.IDChequeBanco,
+                    x.Descripcion, x.TarjetaCreditoIDDocDevIVAPromo, x.TarjetaCreditoMontoInteres,
+                    Sucursal = x.Factura.Sucursal.Nombre, x.Factura.IDSucursal, Caja = x.Factura.ArqueoApertura.Caja.NombreCaja, Moneda = x.Moneda.Nombre,
+                    TipoMedioPago = x.TipoMedioPago.Nombre, x.TipoMedioPago.tMedioPago, Tarjeta = x.TarjetaCreditoPlanPagos.TarjetaCredito.Nombre,
+                    IDTarjeta = (long?)x.TarjetaCreditoPlanPagos.IDTarjetaCredito, Cuotas = (int?)x.TarjetaCreditoPlanPagos.Cuotas,
+                    Cliente = x.Factura.Cliente.FullNombre, x.Factura.FechaDocumento, x.Factura.IDDocumento, x.Factura.SerieInterna, x.Factura.NumeroInterno,
+                    Promocion = x.TarjetaCreditoPromocionFinanciera.Nombre, Banco = x.TarjetaCreditoBanco.Nombre, ChequeBanco = x.ChequeBanco.Nombre,
+                    x.Factura.TipoDocumento.EsDevolucion
+                }).ToList();
+
+            return pagos.Select(x => new ConsultaMediosPagoData()
+            {
+                IDFacturaMedioPago = x.IDFacturaMediopago, Sucursal = x.Sucursal, IDSucursal = x.IDSucursal, Caja = x.Caja, Moneda = x.Moneda, IDMoneda = x.IDMoneda ?? 0,
+                TipoMedioPago = x.TipoMedioPago, TipoMedioPagoTipo = (TipoMPago)x.tMedioPago, TarjetaCredito = x.Tarjeta, IDTarjetaCredito = x.IDTarjeta, Cuotas = x.Cuotas,
+                Cliente = x.Cliente, Fecha = x.FechaDocumento, Cotizacion = x.ValorCotizacion, IDDocumento = x.IDDocumento, DocumentoSerie = x.SerieInterna, DocumentoNro = x.NumeroInterno,
+                PromocionFinanciera = x.Promocion, Banco = x.Banco, TarjetaCreditoIDDocDevIVAPromo = x.TarjetaCreditoIDDocDevIVAPromo, InteresesTotalSinSigno = x.TarjetaCreditoMontoInteres,
+                VentaSinSigno = x.Monto, EsDevolucion = x.EsDevolucion, EsFactura = true,
+                ChequeNumero = x.ChequeNumero, ChequeSerie = x.ChequeSerie, ChequeVencimiento = x.ChequeFecha, IDBancoCheque = x.IDChequeBanco, ChequeBancoNombre = x.ChequeBanco,
+                ChequeDescripcion = x.Descripcion
+            }).ToList();
         }
     }
 }
