@@ -156,9 +156,12 @@ namespace MileLio.Common.BL {
 
         #region Print Preparation
 
-        public MapeoImpresoraLocal PreparePrintDocument(EntityID<Documento> documento, EntityID<TipoDocumento> tipoDocumento, EntityID<POS> idPos,
-                                                            int cantLineas, DateTime? fechaDocumentoManual = null,
-                                                            string serieInternaManual = null, long? numeroInternoManual = null, bool doNotUpdateNumerador = false) {
+        public MapeoImpresoraLocal PreparePrintDocument(EntityID<Documento> documentoID, EntityID<TipoDocumento> tipoDocID, EntityID<POS> posID,
+                                                            int cantLineas, DateTime? fechaDocumento = null,
+                                                            string serieInterna = null, long? nroInterno = null, bool doNotUpdateNumerador = false, bool saveChanges = true, bool isReimpresion = false) {
+            // A reprint keeps the document's series and number.
+            var documento = documentoID; var tipoDocumento = tipoDocID; var idPos = posID; var fechaDocumentoManual = fechaDocumento;
+            var serieInternaManual = serieInterna; var numeroInternoManual = nroInterno; doNotUpdateNumerador |= isReimpresion;
             LogFacturacionMessage("Inicio: PreparePrintDocument");
             if (documento == null) throw new ArgumentNullException("documento");
             if (tipoDocumento == null) throw new ArgumentNullException("tipoDocumento");
@@ -186,12 +189,12 @@ namespace MileLio.Common.BL {
             }
 
 
-            var fechaDocumento = DateTime.Now;
+            var fechaImpresion = DateTime.Now;
             var fechaActual = CommonFacade.FechaActual();
             // A manual document date replaces both the print date and the document date. Otherwise
             // the print date is the local clock and the document date comes from CommonFacade.
             if (fechaDocumentoManual.HasValue) {
-                fechaDocumento = fechaDocumentoManual.Value;
+                fechaImpresion = fechaDocumentoManual.Value;
                 fechaActual = fechaDocumentoManual.Value;
             }
 
@@ -217,13 +220,13 @@ namespace MileLio.Common.BL {
                 doc.SerieInterna = serieInternaManual;
                 doc.NumeroInterno = numeroInternoManual.Value;
                 Context.ApplyChanges(doc);
-                Context.SaveChanges();
+                if (saveChanges) Context.SaveChanges();
             }
             //Preparo los datos del doc como para imprimir
             Context.ExecuteStoreProcedure("PrepareForPrint", 30, new StoredProcedureParameter[] {
                 new StoredProcedureParameter("ID_Documento", documento.ID, DbType.Int64, false, ParameterDirection.Input),
                 new StoredProcedureParameter("ID_POS", idPos.ID, DbType.Int64, false, ParameterDirection.Input),
-                new StoredProcedureParameter("Fecha_Impresion", fechaDocumento , DbType.DateTime, false, ParameterDirection.Input),
+                new StoredProcedureParameter("Fecha_Impresion", fechaImpresion , DbType.DateTime, false, ParameterDirection.Input),
                 new StoredProcedureParameter("Fecha_Documento", fechaActual, DbType.DateTime, false, ParameterDirection.Input),
                 new StoredProcedureParameter("ID_Impresora", mapeoImpresora != null ? mapeoImpresora.IDImpresoraVirtual : -1L, DbType.Int64, false, ParameterDirection.Input),                
                 new StoredProcedureParameter("ID_Usuario_Creacion", CallerUser.ID, DbType.Int64, false, ParameterDirection.Input),
