@@ -97,7 +97,7 @@ namespace MileLio.Common.BL
 
         /* -------------------------------- Sucursales -------------------------------*/
 
-        public virtual List<SucursalSelectionData> GetSucursalesByFilters(EntityID<Sucursal> id, string codigo, string nombre, bool incluirBorrados, QueryHelper qHelper = null)
+        public virtual List<SucursalSelectionData> GetSucursalesByFilters(EntityID<Sucursal> id, string codigo = null, string nombre = null, bool incluirBorrados = false, QueryHelper qHelper = null)
         {
             // This calls the same search as SearchSucursales, but with tipo and grupo null and
             // without images. Only the id, codigo, nombre and deleted-row filters take effect.

@@ -123,6 +123,11 @@ namespace MileLio.Common.BL
             ownContext = null;
         }
 
+        protected static MileLioEntities GetContextStatic(QueryHelper qHelper)
+        {
+            return qHelper != null ? qHelper.GetContext() : CreateEmptyContext();
+        }
+
         protected static void DisposeIfNeededStatic(QueryHelper qHelper, MileLioEntities ctx)
         {
             if (qHelper == null && ctx != null)
@@ -140,6 +145,11 @@ namespace MileLio.Common.BL
         public static DateTime FechaActual()
         {
             return DateTime.Now;
+        }
+
+        public DateTime GetFechaActual()
+        {
+            return FechaActual();
         }
 
         public DataTable ExecuteSelectSQL(string sql, string connectionString = null)

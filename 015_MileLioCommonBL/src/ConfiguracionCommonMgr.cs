@@ -162,6 +162,35 @@ namespace MileLio.Common.BL
             return GetMapeoImpresoraLocal(idPos).FirstOrDefault(x => x.IDTipoDocumento == idTipoDocumento.ID);
         }
 
+        public MapeoImpresoraLocal FindMapeoImpresoraLocal(long idTipoDocumento, POS pos)
+        {
+            return FindMapeoImpresoraLocal(new EntityID<TipoDocumento>(idTipoDocumento), pos.GetEntityID());
+        }
+
+        /// <summary>
+        /// True when a document type printed on this form at this POS prints on a roll.
+        /// </summary>
+        public bool IsImpresionRollo(EntityID<FormularioNumerador> formulario, EntityID<POS> idPos)
+        {
+            var tipos = GetMapeoImpresoraLocal(idPos).Where(x => x.IDImpresoraVirtual == formulario.ID).Select(x => x.IDTipoDocumento).ToList();
+            return Context.EmptyTipoDocumentoSet.Any(x => tipos.Contains(x.IDTipoDocumento) && x.ImpresionEnRollo);
+        }
+
+        /// <summary>
+        /// Forms (virtual printers) mapped at this POS, for the document type of that code when given.
+        /// </summary>
+        public List<FormularioNumerador> GetFormulariosDeDocumentosPOS(EntityID<POS> idPos, string codigoTipoDocumento)
+        {
+            var mapa = GetMapeoImpresoraLocal(idPos);
+            if (!StringUtils.IsNullOrWhiteSpace(codigoTipoDocumento))
+            {
+                var tipos = Context.EmptyTipoDocumentoSet.Where(x => x.Codigo == codigoTipoDocumento).Select(x => x.IDTipoDocumento).ToList();
+                mapa = mapa.Where(x => tipos.Contains(x.IDTipoDocumento)).ToList();
+            }
+            var impresoras = mapa.Where(x => x.IDImpresoraVirtual.HasValue).Select(x => x.IDImpresoraVirtual.Value).Distinct().ToList();
+            return Context.FormularioNumeradorSet.Where(x => impresoras.Contains(x.IDImpresora)).ToList();
+        }
+
         private MapeoImpresoraLocal FindMapeoImpresoraEspecial(long idImpresoraEspecial, long idPos)
         {
             return GetMapeoImpresoraLocal(new EntityID<POS>(idPos)).FirstOrDefault(x => x.IDTipoDocumento == idImpresoraEspecial);
@@ -272,6 +301,14 @@ namespace MileLio.Common.BL
         {
             return Context.TalleriaProductoSet.Include(x => x.Talles).Where(x => nombre == null || x.Nombre.Contains(nombre)).ToList()
                 .Select(x => new TalleriaSelectionData() { ID = x.IDTalleria, Nombre = x.Nombre, Talles = x.Talles }).ToList();
+        }
+
+        public List<CuentaContableSelectionData> GetCuentasContablesByFilter(string codigo)
+        {
+            long? idEmpresa = Empresa?.IDEmpresa;
+            return Context.EmptyCuentaContableSet.Where(x => !x.Borrado && (codigo == null || x.Codigo.StartsWith(codigo)) && (idEmpresa == null || x.IDEmpresa == idEmpresa))
+                .OrderBy(x => x.Codigo)
+                .Select(x => new CuentaContableSelectionData() { ID = x.IDCuentaContable, Codigo = x.Codigo, Nombre = x.Nombre, Descripcion = x.Descripcion, IDEmpresa = x.IDEmpresa }).ToList();
         }
 
         public List<VariableNegocioSelectionData> GetVariablesNegocioByFilters(string nombre)
@@ -403,6 +440,25 @@ namespace MileLio.Common.BL
         #endregion
 
         #region Mantenimiento
+        /// <summary>
+        /// The e-invoice database of the POS (FE_CONNECTION_STRING) and the company id it keeps
+        /// there (FE_ID_EMPRESA).
+        /// </summary>
+        public string GetEFacturaConnectionString(MileLioEntities ctx, out int idEmpresa, POS pos)
+        {
+            var mgr = new ConfiguracionCommonMgr(ctx, CallerUser, Empresa, Sucursal);
+            idEmpresa = mgr.GetValorParametro(pos, ParametrosCodes.FE_ID_EMPRESA, true).GetInt();
+            return mgr.GetValorParametro(pos, ParametrosCodes.FE_CONNECTION_STRING, true).GetString();
+        }
+
+        /// <summary>
+        /// Rebuilds (force) or reorganizes every index of the database.
+        /// </summary>
+        public void ReIndex(bool force)
+        {
+            Context.ExecuteStoreCommand(force ? "EXEC sp_MSforeachtable 'ALTER INDEX ALL ON ? REBUILD'" : "EXEC sp_MSforeachtable 'ALTER INDEX ALL ON ? REORGANIZE'");
+        }
+
         /// <summary>
         /// Rebuilds Producto_All_Categorias and SKU_All_Categorias: one row per product (SKU) with a
         /// NOM_CAT_n column holding its value for each category n.

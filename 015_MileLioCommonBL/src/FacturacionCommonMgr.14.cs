@@ -117,14 +117,14 @@ namespace MileLio.Common.BL
         /// <summary>
         /// Convierte el monto del precio segun la moneda a PUNTOS
         /// </summary>
-        public decimal ConvertMonedaToPuntos(decimal precio, EntityID<Moneda> moneda, TarjetaFidelizacion tarjeta, bool esGeneracionPuntos)
+        public decimal ConvertMonedaToPuntos(decimal precio, EntityID<Moneda> moneda, TarjetaFidelizacion tarjeta, bool addBonus = true)
         {
             // The amount is first converted into the company's currency, then divided by the
             // card's rate. Generating points uses the currency-to-points rate, while spending uses
             // the points-to-currency rate. With a rate of 10, an amount of 500 gives 50 points. A
             // rate of zero throws DivideByZeroException.
             var precioML = new ProductoCommonMgr(this.Context, this.CallerUser, Empresa, Sucursal).ConvertPrecio(precio, moneda, Empresa.Moneda.GetEntityID(), false);
-            if (esGeneracionPuntos)
+            if (addBonus)
                 return precioML / tarjeta.TasaConversionMLPuntos;
 
             return precioML / tarjeta.TasaConversionPuntosML;

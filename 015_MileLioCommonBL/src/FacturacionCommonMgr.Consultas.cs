@@ -124,5 +124,15 @@ namespace MileLio.Common.BL
                 ChequeDescripcion = x.Descripcion
             }).ToList();
         }
+
+        /// <summary>
+        /// Financial promotions of a card's payment plans; only those in force unless incluirHistoricas.
+        /// </summary>
+        public List<PromocionFinanciera> GetPromocionesFinancierasTarjeta(EntityID<TarjetaCredito> tarjeta, bool incluirHistoricas)
+        {
+            var promociones = Context.PromocionFinancieraSet.Include(x => x.PlanPagos).Include(x => x.Banco)
+                .Where(x => x.PlanPagos.IDTarjetaCredito == tarjeta.ID && !x.Borrado).ToList();
+            return incluirHistoricas ? promociones : promociones.Where(x => x.IsVigente || x.IsVigenteAFuturo).ToList();
+        }
     }
 }

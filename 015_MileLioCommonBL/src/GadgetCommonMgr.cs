@@ -23,12 +23,12 @@ namespace MileLio.Common.BL
         /// Returns the first plug-in of the given type whose GadgetID equals implGadget, or null
         /// when none matches.
         /// </summary>
-        public Commons.Interfaces.IGadget GetGadget(Commons.Interfaces.GadgetType gadgetType, long implGadget, POS pos)
+        public Commons.Interfaces.IGadget GetGadget(Commons.Interfaces.GadgetType gadgetType, long implGadget, POS pos = null)
         {
             return GetGadgetPrivate(gadgetType, implGadget, Empresa, Sucursal, CallerUser, pos).FirstOrDefault();
         }
 
-        public List<Commons.Interfaces.IGadget> GetAllAvailableGadgets(Commons.Interfaces.GadgetType gadgetType, POS pos)
+        public List<Commons.Interfaces.IGadget> GetAllAvailableGadgets(Commons.Interfaces.GadgetType gadgetType, POS pos = null)
         {
             return GetGadgetPrivate(gadgetType, null, Empresa, Sucursal, CallerUser, pos);
         }
