@@ -36,6 +36,14 @@ namespace MileLio.Common.BL
             return param == null ? null : GetValorParametro(param, entity, recursivo);
         }
 
+        /// <summary>
+        /// The call shape of 003's FacturacionMgr.14 (third argument by that name): the same lookup.
+        /// </summary>
+        public ParametroInst GetValorParametro(ISTEntity entity, string codParametro, bool? wrapUnChangedVariable)
+        {
+            return GetValorParametro(entity, codParametro, wrapUnChangedVariable ?? true);
+        }
+
         public ParametroInst GetValorParametro(ISTEntity entity, string codParametro, bool recursivo, List<Parametro> parametros)
         {
             Parametro param = parametros.FirstOrDefault(x => x.Codigo == codParametro);
