@@ -101,6 +101,14 @@ namespace MileLio.Common.BL
 
 
 		/// <summary>
+		/// The call shape of 003's FacturacionMgr.16 (second argument by that name): the same computation.
+		/// </summary>
+		public void CalculateFacturaTotals(Factura factura, bool? updateCotizacionVenta)
+		{
+			CalculateFacturaTotals(factura, updateCotizacionVenta ?? true);
+		}
+
+		/// <summary>
 		/// Calculo los subtotales e impuestos
 		/// </summary>
 		public void CalculateFacturaTotals(Factura factura, bool calculateMedioPagoVale = true)

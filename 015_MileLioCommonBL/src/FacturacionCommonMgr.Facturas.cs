@@ -64,6 +64,14 @@ namespace MileLio.Common.BL
         }
 
         /// <summary>
+        /// Suspended invoices of this branch, of that document type and currency, to resume.
+        /// </summary>
+        public List<FacturaSelectionData> GetFacturasForReaundacion(TipoDocumento tipoDocumento, Moneda moneda)
+        {
+            return GetFacturas(false, null, null, null, true, tipoDocumento, moneda, sucursal: Sucursal.GetEntityID());
+        }
+
+        /// <summary>
         /// The call shape of GetUltimasFacturasCliente: only the client, dates, ids, kind and count
         /// narrow the search.
         /// </summary>
