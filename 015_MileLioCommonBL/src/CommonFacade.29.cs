@@ -429,8 +429,8 @@ namespace MileLio.Common.BL
                 {
                     address = address + StringUtils.FormatString("%20{0}", pais);
                 }
-                string key = "key=YOUR_GOOGLE_MAPS_API_KEY";
-                string url = StringUtils.FormatString("https://maps.googleapis.com/maps/api/geocode/json{0}&{1}", address, key);
+                string key = "key=" + (System.Configuration.ConfigurationManager.AppSettings["GoogleMapsApiKey"] ?? "YOUR_GOOGLE_MAPS_API_KEY");
+                string url = StringUtils.FormatString((System.Configuration.ConfigurationManager.AppSettings["GoogleGeocodingUrl"] ?? "https://maps.googleapis.com/maps/api/geocode/json") + "{0}&{1}", address, key);
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "GET";
                 request.UserAgent = "MileLioBrilania";

@@ -33,7 +33,7 @@ namespace MileLio.Common.BL
         /// </summary>
         private string PublisherName, PublisherDbName, PublisherLogin, PublisherPassword;
 
-        private static string ReplMergPath;
+        private static string ReplMergPath = System.Configuration.ConfigurationManager.AppSettings["ReplMergPath"];
 
         public ReplicationMgr(MileLioEntities context, Usuario callerUser, Empresa empresa, Sucursal sucursal)
             : base(context, callerUser, empresa, sucursal)
