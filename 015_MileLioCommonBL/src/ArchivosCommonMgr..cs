@@ -39,7 +39,7 @@ namespace MileLio.Common.BL
             {
                 // A failure while building the client leaves Initialized false and the lists null,
                 // so callers must check Initialized before using the manager.
-                BlobServiceClient blobServiceClient = new("DefaultEndpointsProtocol=https;AccountName=<storage-account-name>;AccountKey=<storage-account-key>;EndpointSuffix=core.windows.net");
+                BlobServiceClient blobServiceClient = new(System.Configuration.ConfigurationManager.AppSettings["BlobStorageConnectionString"] ?? "DefaultEndpointsProtocol=https;AccountName=<storage-account-name>;AccountKey=<storage-account-key>;EndpointSuffix=core.windows.net");
                 this.BlobService = new BlobService(blobServiceClient, _logger);
                 this.NombreContainer = nombreContainer;
                 this.FilesToAdd = new List<Archivo>();
