@@ -152,7 +152,7 @@ namespace MileLio.Common.BL
                                 // was rejected by the check above.
                                 var docData = docsData[mov.IDDocumento.Value];
                                 //Esto se agrego pq las remesas ahora no generan su documento REMESA, se hacen directamente, entonces hay que tratarlas como movimientos normales y no documentos
-                                var esDocumentoReal = docData.tTipo == (int)TipoDocumento.ReciboNo || docData.tTipo == (int)TipoDocumento.ReciboSi;
+                                var esDocumentoReal = docData.tTipo == (int)TipoDoc.ReciboNo || docData.tTipo == (int)TipoDoc.ReciboSi;
                                 asiento = new AsientoContable(cierreCaja.ID, mov.IDDocumento.Value, mov.FechaHora, cierreCaja.Caja.Sucursal.Codigo, esDocumentoReal);
                             }
                             else

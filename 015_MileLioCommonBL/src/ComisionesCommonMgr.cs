@@ -118,10 +118,10 @@ namespace MileLio.Common.BL
                 PromocionesGrupo grupoComs = this.GetEffectiveComsGrupoReglas(factura.FechaDocumento, new EntityID<Sucursal>(factura.IDSucursal));
                 List<VariableNegocio> variablesNegocio = this.GetAllEffectiveVariablesNegocioForDate(factura.FechaDocumento);
 
-                factura.LoadPropertiesIfNull(x => x.PromocionesAplicadas);
+                factura.LoadPropertiesIfNull(Context, x => x.PromocionesAplicadas);
 
                 //...Eliminar las comisiones anteriores
-                var promosAplicadasComision = factura.PromocionesAplicadas.Where(x => x.Promocion.tTipoPromocionComision == TipoReglaComision.Vendedor).ToList();   //importante.ToList x si no salta error
+                var promosAplicadasComision = factura.PromocionesAplicadas.Where(x => x.Promocion.tTipoPromocionComision == (int)TipoReglaComision.Vendedor).ToList();   //importante.ToList x si no salta error
                 foreach (var promocionAplicadaAnterior in promosAplicadasComision)
                 {
                     Context.DeleteObject(promocionAplicadaAnterior);
@@ -165,7 +165,7 @@ namespace MileLio.Common.BL
         {
             var q = Context.EmptyPromocionesGrupoSet.Include(x => x.PromocionesEnGrupo[0].Promocion);  //devolver solo reglas de vendedor
             // A null VigenciaHasta means the group has no end date.
-            q = q.Where(g => g.tTipoPromocionComision == TipoReglaComision.Vendedor && g.VigenciaDesde <= d && (g.VigenciaHasta >= d || g.VigenciaHasta == null));
+            q = q.Where(g => g.tTipoPromocionComision == (int)TipoReglaComision.Vendedor && g.VigenciaDesde <= d && (g.VigenciaHasta >= d || g.VigenciaHasta == null));
 
             // With no branch given, groups from any branch qualify.
             if (sucursal != null)

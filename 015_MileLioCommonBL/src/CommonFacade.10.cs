@@ -89,7 +89,7 @@ namespace MileLio.Common.BL
                                                              Observaciones   = observaciones, 
                                                              Puntos          = puntosAgregar * multMovimientoPuntos, 
                                                              Fecha           = DateTime.Now, 
-                                                             IDEmpresa       = this.Empresa.IDEmpresa, tTipoMovimiento = TiposMovimientoFidelizacion.AJUSTE_MANUAL };
+                                                             IDEmpresa       = this.Empresa.IDEmpresa, tTipoMovimiento = TipoMovimientoFidelizacion.AJUSTE_MANUAL };
 
                     // The movement and the updated balance are committed by the single SaveChanges
                     // below, so either both are stored or neither is.

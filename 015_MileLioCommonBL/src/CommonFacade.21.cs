@@ -376,7 +376,7 @@ namespace MileLio.Common.BL
                             // Documents whose type is in Pedidos mode are left out here, so their
                             // form gets the new series and number but the document's internal
                             // series and number stay unchanged.
-                            var docFormsToUpd = ctx.EmptyDocumentoFormularioSet.Include(x => x.Documento.TipoDocumento).Where(x => formsDocNormalID.Contains(x.IDDocumentoFormulario) && x.Documento.TipoDocumento.tModo != TiposModoDocumento.Pedidos).ToList();
+                            var docFormsToUpd = ctx.EmptyDocumentoFormularioSet.Include(x => x.Documento.TipoDocumento).Where(x => formsDocNormalID.Contains(x.IDDocumentoFormulario) && x.Documento.TipoDocumento.tModo != (int)ModoTipoDocumento.Pedidos).ToList();
 
 
                             foreach (var df in docForms)

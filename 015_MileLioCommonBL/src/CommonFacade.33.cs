@@ -271,7 +271,7 @@ namespace MileLio.Common.BL
                         throw new BusinessException("No se puede cancelar una orden web finalizada");
                     }
                     //Eliminar Remitos de la orden web
-                    var remitosAQuitar = ctx.GetEmptyRemitoSet().Where(x => x.IDOrdenWeb == idorden.ID && x.tEstado == (int)ProcessHelper.EstadoComprobante.Pendiente).ToList();
+                    var remitosAQuitar = ctx.GetEmptyRemitoSet().Where(x => x.IDOrdenWeb == idorden.ID && x.tEstado == (int)EstadoRemito.Pendiente).ToList();
 
                     //Quitar la referencia desde la orden web a los remitos pendientes que se van a borrar
                     var remitosAQuitar2 = new List<Remito>(remitosAQuitar);

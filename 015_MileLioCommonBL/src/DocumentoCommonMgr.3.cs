@@ -64,7 +64,7 @@ namespace MileLio.Common.BL
 			// contribute no units.
 			var pedidosPositivos = this.Context.EmptyPedidoSet
 								.Where(x => x.IDCliente == cliente.ID
-								&& (int)x.tEstado == (int)EstadosPedidosEntity.parcial)
+								&& (int)x.tEstado == (int)EstadoPedido.parcial)
 								.Select(x => x.IDDocumento)
 								.ToList();
 
@@ -105,7 +105,7 @@ namespace MileLio.Common.BL
             // ones, those tied to a sold voucher and those never printed are skipped, and the
             // newest by creation date wins.
             var doc = Context.EmptyFacturaSet
-                .Where(d => d.TipoDocumento.EsDevolucion == facturaEsDevolucion && d.IDSucursal == this.Sucursal.IDSucursal && d.IDPOS == idPosLong && d.TipoDocumento.tModo != (int)ModosDeTipoDocumento.Digital && !d.Suspendida && d.ValeVendido == null && d.FechaImpresion != null)
+                .Where(d => d.TipoDocumento.EsDevolucion == facturaEsDevolucion && d.IDSucursal == this.Sucursal.IDSucursal && d.IDPOS == idPosLong && d.TipoDocumento.tModo != (int)ModoTipoDocumento.Digital && !d.Suspendida && d.ValeVendido == null && d.FechaImpresion != null)
                 .OrderByDescending(x => x.FechaCreacion)
                 .Select(x => x.IDDocumento)
                 .FirstOrDefault();

@@ -62,12 +62,12 @@ namespace MileLio.Common.BL
 			}
 			#endregion
 
-			doc.LoadPropertiesIfNull(x => x.Formularios);
-			doc.LoadPropertiesIfNull(x => x.TipoDocumento);
+			doc.LoadPropertiesIfNull(Context, x => x.Formularios);
+			doc.LoadPropertiesIfNull(Context, x => x.TipoDocumento);
 			if (doc is Remito)
-				(doc as Remito).LoadPropertiesIfNull(x => x.Lineas);
+				(doc as Remito).LoadPropertiesIfNull(Context, x => x.Lineas);
 			if (doc is Pedido)
-				(doc as Pedido).LoadPropertiesIfNull(x => x.SKUs);
+				(doc as Pedido).LoadPropertiesIfNull(Context, x => x.SKUs);
 
 			if (doc is Factura)
 			{
@@ -77,7 +77,7 @@ namespace MileLio.Common.BL
 				{
 					throw new BusinessException(ExceptionsMsgs.ReimprimirDocumento_FiscalConFormularios, ExceptionType.BusinessException);
 				}
-				(doc as Factura).LoadPropertiesIfNull( x=>x.Lineas);
+				(doc as Factura).LoadPropertiesIfNull(Context, x=>x.Lineas);
 			}
 
 			// This must be captured before the forms are deleted below, because later steps depend

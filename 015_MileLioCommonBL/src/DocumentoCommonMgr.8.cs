@@ -176,10 +176,10 @@ namespace MileLio.Common.BL
                 var codeParams = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal).GetValorParametro(entForParams, ParametrosCodes.EXEC_PROG_AFTER_FACTURA_PARAMS, true);
 
                 List<IMapeoCodigosSistema> articulosMapeo = Context.EmptyMapeoCodigosSistemaSet
-                    .Where(x => x.SistemaExterno.Nombre == interfaz.CodeName && x.tEntidad == TipoEntidadCodigoSistema.Articulo).ToList().Cast<IMapeoCodigosSistema>().ToList();
+                    .Where(x => x.SistemaExterno.Nombre == interfaz.CodeName && x.tEntidad == (int)MapeCodigosSistemaTipoEntidad.Articulo).ToList().Cast<IMapeoCodigosSistema>().ToList();
 
                 List<IMapeoCodigosSistema> monedasMapeo = Context.EmptyMapeoCodigosSistemaSet
-                    .Where(x => x.SistemaExterno.Nombre == interfaz.CodeName && x.tEntidad == TipoEntidadCodigoSistema.Moneda).ToList().Cast<IMapeoCodigosSistema>().ToList();
+                    .Where(x => x.SistemaExterno.Nombre == interfaz.CodeName && x.tEntidad == (int)MapeCodigosSistemaTipoEntidad.Moneda).ToList().Cast<IMapeoCodigosSistema>().ToList();
 
 
                 return interfaz.ReportarAnulacionFormulario(anulacion.SerieOriginal, anulacion.NumeroOriginal, tipoDocumento.CondicionIVA, tipoDocumento.EsDevolucion, anulacion.Fecha,

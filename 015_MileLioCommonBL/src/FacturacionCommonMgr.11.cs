@@ -63,42 +63,42 @@ namespace MileLio.Common.BL
         {
             // FirstOrDefault returns one arbitrary match if the type is configured twice; absence
             // is treated as a setup error, never as null.
-            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMedioPago.TipoMedioPago_Enum.CN_AUTO).FirstOrDefault();
+            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMPago.CN_AUTO).FirstOrDefault();
             if (res == null) throw new ErrorDeProgramacionException("No se definió el Tipo de Medio de Pago AUTO en la configuración INICIAL");
             return res;
         }
 
         public TipoMedioPago GetTipoMedioPagoEfectivo()
         {
-            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMedioPago.TipoMedioPago_Enum.EFECTIVO).FirstOrDefault();
+            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMPago.EFECTIVO).FirstOrDefault();
             if (res == null) throw new ErrorDeProgramacionException("No se definió el Tipo de Medio de Pago EFECTIVO en la configuración INICIAL");
             return res;
         }
 
         public TipoMedioPago GetTipoMedioPagoTarjetaCredito()
         {
-            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMedioPago.TipoMedioPago_Enum.TARJETA_CREDITO).FirstOrDefault();
+            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMPago.TARJETA_CREDITO).FirstOrDefault();
             if (res == null) throw new ErrorDeProgramacionException("No se definió el Tipo de Medio de Pago TARJETA en la configuración INICIAL");
             return res;
         }
 
         public TipoMedioPago GetTipoMedioPagoCheque()
         {
-            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMedioPago.TipoMedioPago_Enum.CHEQUE).FirstOrDefault();
+            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMPago.CHEQUE).FirstOrDefault();
             if (res == null) throw new ErrorDeProgramacionException("No se definió el Tipo de Medio de Pago CHEQUE en la configuración INICIAL");
             return res;
         }
 
         public TipoMedioPago GetTipoMedioPagoVale()
         {
-            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMedioPago.TipoMedioPago_Enum.VALE).FirstOrDefault();
+            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMPago.VALE).FirstOrDefault();
             if (res == null) throw new ErrorDeProgramacionException("No se definió el Tipo de Medio de Pago VALE en la configuración INICIAL");
             return res;
         }
 
         public TipoMedioPago GetTipoMedioPagoTarjetaFidelizacion()
         {
-            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMedioPago.TipoMedioPago_Enum.TARJETA_FIDELIZACION).FirstOrDefault();
+            var res = Context.TipoMedioPagoSet.Include(x => x.TiposMediosPagoEmpresa).Where(x => x.tMedioPago == (decimal)TipoMPago.TARJETA_FIDELIZACION).FirstOrDefault();
             if (res == null) throw new ErrorDeProgramacionException("No se definió el Tipo de Medio de Pago TARJETA_FIDELIZACION en la configuración INICIAL");
             return res;
         }
@@ -110,7 +110,7 @@ namespace MileLio.Common.BL
         /// </summary>
         public List<TipoMedioPago> GetTiposMediosPagoExternos()
         {
-            var res = GetAllTiposMedioPago().Where(x => x.tMedioPago == (decimal)TipoMedioPago.TipoMedioPago_Enum.EXTERNO).ToList();
+            var res = GetAllTiposMedioPago().Where(x => x.tMedioPago == (decimal)TipoMPago.EXTERNO).ToList();
             return res;
         }
 

@@ -269,8 +269,8 @@ namespace MileLio.Common.BL
                     // other entity mappings, because the interface takes them as two separate
                     // lists.
                     List<MapeoCodigosSistema> maps = Context.EmptyMapeoCodigosSistemaSet.Where(x => x.SistemaExterno.Nombre == sh.CodeName).ToList();
-                    List<IMapeoCodigosSistema> mapTipoEntidadOtros = maps.Where(x => x.tEntidad != TipoEntidad.FAMILIA).ToList().Cast<IMapeoCodigosSistema>().ToList();
-                    List<IMapeoCodigosSistema> mapTipoEntidadFamilias = maps.Where(x => x.tEntidad == TipoEntidad.FAMILIA).ToList().Cast<IMapeoCodigosSistema>().ToList();
+                    List<IMapeoCodigosSistema> mapTipoEntidadOtros = maps.Where(x => x.tEntidad != (int)MapeCodigosSistemaTipoEntidad.FAMILIA).ToList().Cast<IMapeoCodigosSistema>().ToList();
+                    List<IMapeoCodigosSistema> mapTipoEntidadFamilias = maps.Where(x => x.tEntidad == (int)MapeCodigosSistemaTipoEntidad.FAMILIA).ToList().Cast<IMapeoCodigosSistema>().ToList();
 
                     // The database connection is passed through so the interface can work inside
                     // the same connection as this context.

@@ -57,8 +57,8 @@ namespace MileLio.Common.BL
                 var pparams = new ConfiguracionCommonMgr(this.Context, this.CallerUser, this.Empresa, this.Sucursal).GetValorParametro(this.Sucursal, Commons.Properties.ParametrosCodes.EXEC_PROG_AFTER_CIERRE_CAJA_PARAMS);
                 // Only mappings for the interface's external system are passed, split into product
                 // mappings and loyalty-card mappings.
-                var producMapeos = Context.EmptyMapeoCodigosSistemaSet.Where(x => x.SistemaExterno.Nombre == shopping.CodeName && x.tEntidad == EntityCodes.PRODUCTO).ToList().Cast<IMapeoCodigosSistema>().ToList();
-                var entityMapeos = Context.EmptyMapeoCodigosSistemaSet.Where(x => x.SistemaExterno.Nombre == shopping.CodeName && x.tEntidad == EntityCodes.TARJETA_FIDELIZACION).ToList().Cast<IMapeoCodigosSistema>().ToList();
+                var producMapeos = Context.EmptyMapeoCodigosSistemaSet.Where(x => x.SistemaExterno.Nombre == shopping.CodeName && x.tEntidad == (int)MapeCodigosSistemaTipoEntidad.PRODUCTO).ToList().Cast<IMapeoCodigosSistema>().ToList();
+                var entityMapeos = Context.EmptyMapeoCodigosSistemaSet.Where(x => x.SistemaExterno.Nombre == shopping.CodeName && x.tEntidad == (int)MapeCodigosSistemaTipoEntidad.TARJETA_FIDELIZACION).ToList().Cast<IMapeoCodigosSistema>().ToList();
                 // When the branch has a value for the after-close parameters, the close itself is
                 // reported with the product and loyalty-card code mappings and the invoice loop is
                 // skipped.

@@ -44,9 +44,9 @@ namespace MileLio.Common.BL
             // This always applies. Purchase receipts are exactly the supplier receipt type, and
             // every other document type counts as a sales receipt.
             if(recibosDeCompra)
-                lst = lst.Where(x => x.TipoDocumento.tTipo == (int)TipoDocumento.Tipos.DOCUMENTO_COMPRA_RECIBO_PROVEEDOR);
+                lst = lst.Where(x => x.TipoDocumento.tTipo == (int)TipoDoc.DOCUMENTO_COMPRA_RECIBO_PROVEEDOR);
             else
-                lst = lst.Where(x => x.TipoDocumento.tTipo != (int)TipoDocumento.Tipos.DOCUMENTO_COMPRA_RECIBO_PROVEEDOR);
+                lst = lst.Where(x => x.TipoDocumento.tTipo != (int)TipoDoc.DOCUMENTO_COMPRA_RECIBO_PROVEEDOR);
 
             // An ID of 0 is treated the same as a missing session and rejected, rather than
             // silently matching no receipts.
@@ -209,7 +209,7 @@ namespace MileLio.Common.BL
             // ToDictionary throws if two closings share one opening. Receipts whose session is not
             // closed yet get a null IDArqueoCierre.
             var aperturasIDCierreID = this.Context.EmptyArqueoCajaSet
-                .Where(x => x.tTipoArqueo == (int)ArqueoCaja.TiposArqueos.Apertura && idsAperturas.Contains(x.IDAperturaCaja.Value))
+                .Where(x => x.tTipoArqueo == (int)TipoArqueo.Apertura && idsAperturas.Contains(x.IDAperturaCaja.Value))
                 .Select(x => new { IDApertura = x.IDAperturaCaja, IDCierre = x.IDArqueoCaja })
                 .ToDictionary(x => x.IDApertura, x => x.IDCierre);
 

@@ -26,11 +26,11 @@ namespace MileLio.Common.BL
           
             
             if (facturasDeContingencia)
-                result = result.Where(f => f.TipoDocumento.tModo == (byte)TipoModoFactura.FACPCON
-                                        || f.TipoDocumento.tModo == (byte)TipoModoFactura.NCPCON);
+                result = result.Where(f => f.TipoDocumento.tModo == (byte)ModoTipoDocumento.FACPCON
+                                        || f.TipoDocumento.tModo == (byte)ModoTipoDocumento.NCPCON);
             else
-                result = result.Where(f => f.TipoDocumento.tModo == (byte)TipoModoFactura.FACP
-                                        || f.TipoDocumento.tModo == (byte)TipoModoFactura.NCP);
+                result = result.Where(f => f.TipoDocumento.tModo == (byte)ModoTipoDocumento.FACP
+                                        || f.TipoDocumento.tModo == (byte)ModoTipoDocumento.NCP);
           
             // The query runs here. ToList yields an empty list when nothing matches, never null.
             return result.Select(f => f.IDDocumento).ToList();

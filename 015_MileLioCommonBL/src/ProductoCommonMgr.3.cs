@@ -354,12 +354,12 @@ namespace MileLio.Common.BL
                 {
                     //Cargo las categorias del Producto
                     if (categoriasProductosDictionary.TryGetValue(skuEmpresa.IDProducto, out categoriaValoresFromProductoEmpresa))
-                        skuEmpresa.ValoresProdcutoTupla.AddRange(categoriaValoresFromProductoEmpresa);
+                        ((List<TuplaCategoriaValor>)skuEmpresa.ValoresProdcutoTupla).AddRange(categoriaValoresFromProductoEmpresa);
                 }
 
                 //Cargo las categorias del SKU
                 if (categoriasSKUsDictionary.TryGetValue(skuEmpresa.IDSKU, out categoriaValoresFromProductoEmpresa))
-                    skuEmpresa.ValoresSKUTupla.AddRange(categoriaValoresFromProductoEmpresa);
+                    ((List<TuplaCategoriaValor>)skuEmpresa.ValoresSKUTupla).AddRange(categoriaValoresFromProductoEmpresa);
             }
         }
     }

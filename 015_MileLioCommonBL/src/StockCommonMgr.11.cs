@@ -74,7 +74,7 @@ namespace MileLio.Common.BL
                     IDSKUEmpresa = x.IDSKUEmpresa,
                     IDPedidoSKU = x.IDPedidoProducto,
                     CantidadPendienteSinReservada = x.CantidadPedida - x.CantidadNoAbastecer - x.CantidadAbastecida,
-                    CantidadEnRemitosNuevos = x.RemitoLineasAbastecidas.Where(rSku => rSku.Remito.tEstado == 0).Sum(rSku => rSku.CantidadEnviar) ?? 0
+                    CantidadEnRemitosNuevos = x.RemitoLineasAbastecidas.Where(rSku => rSku.Remito.tEstado == 0).Sum(rSku => (double?)rSku.CantidadEnviar) ?? 0
                 }).ToList();
 
             List<long> idsSKUsEmpresa;

@@ -67,7 +67,7 @@ namespace MileLio.Common.BL
         {
           MovimientoStock movimiento = new MovimientoStock()
                                          {
-                                           Cantidad = linea.CantidadRecibida,
+                                           Cantidad = (decimal)linea.CantidadRecibida,
                                            IDSKUEmpresa = linea.IDSKUEmpresa,
                                            IDTipoMovimiento = remito.TipoDocumento.IDTipoMovimientoStockEntrada.Value,
                                            IDDocumento = remito.ID,
@@ -163,7 +163,7 @@ namespace MileLio.Common.BL
       //Movimiento de ajuste positivo en deposito destino
       CreateMovimientosStock(new MovimientoStock()
       {
-        Cantidad = linea.CantidadEnviada - linea.CantidadRecibida,
+        Cantidad = (decimal)(linea.CantidadEnviada - linea.CantidadRecibida),
         IDSKUEmpresa = linea.IDSKUEmpresa,
         IDTipoMovimiento = movAjustePositivo.ID,
         IDDocumento = remito.ID,
@@ -354,7 +354,7 @@ namespace MileLio.Common.BL
             case ArticuloRemito.AccionesDiferenciasRemito.RECHAZAR_FALTA:
               movsEntradaRemitoReenvio.Add(new MovimientoStock()
               {
-                Cantidad = linea.CantidadEnviada - linea.CantidadRecibida,
+                Cantidad = (decimal)(linea.CantidadEnviada - linea.CantidadRecibida),
                 IDSKUEmpresa = linea.IDSKUEmpresa,
                 IDTipoMovimiento = movEntradaFalta.ID,
                 IDDocumento = remito.ID,
@@ -412,7 +412,7 @@ namespace MileLio.Common.BL
             case ArticuloRemito.AccionesDiferenciasRemito.RECHAZAR_SOBRANTE:
               movsEntradaRemitoReenvio.Add(new MovimientoStock()
               {
-                Cantidad = linea.CantidadRecibida - linea.CantidadEnviada,
+                Cantidad = (decimal)(linea.CantidadRecibida - linea.CantidadEnviada),
                 IDSKUEmpresa = linea.SKUEmpresa.ID,
                 IDTipoMovimiento = movSalidaSobre.ID,
                 IDDocumento = remito.ID,

@@ -291,7 +291,7 @@ namespace MileLio.Common.BL
                 {
                     MovimientoStock movimientoDesdoblado = new MovimientoStock
                     {
-                        Cantidad = movimiento.Cantidad * comp.Cantidad,
+                        Cantidad = movimiento.Cantidad * (decimal)comp.Cantidad,
                         SKUEmpresa = comp.Componente,
                         IDSKUEmpresa = comp.IDComponente,
                         Documento = movimiento.Documento,

@@ -15,7 +15,7 @@ namespace MileLio.Commons.Interfaces
         /// <summary>
         /// The flag decides whether deletion is checked against the invoice still being unsigned.
         /// </summary>
-        void DeleteFactura(long iD, bool controlarFacturaNoFirmada);
+        void DeleteFactura(long iD, bool controlarFacturaNoFirmada = true);
 
         RetornoFirmaFactura FirmarFactura(IDocumentoSelectionData documento);
 

@@ -26,5 +26,6 @@ namespace MileLio.Commons.Utils
         Confirmado = CONFIRMADO_SOLICITANTE,
         Remitado = REMITIDO,
         Cancelado = CANCELADO,
+        parcial = PENDIENTE_BACKORDER,
     }
 }

@@ -15,6 +15,10 @@ namespace MileLio.Commons.Utils
         MOVIMIENTO_CAJA,
         MOVIMIENTO_STOCK,
         DEPOSITO,
+        PRODUCTO,
+        TARJETA_FIDELIZACION,
+        FAMILIA,
+        Articulo = PRODUCTO,
         // Names the callers use; an alias takes the value of the member it means.
         MedioPagoTC = BANCO,
         TARJETAS_DEBITO_CREDITO = TARJETA_CREDITO,

@@ -23,6 +23,11 @@ namespace MileLio.Commons.Utils
             return new[] { rounded, rounded - value };
         }
 
+        public static decimal Round(this decimal value, int decimals)
+        {
+            return Math.Round(value, decimals);
+        }
+
         private static decimal RoundTo(decimal value, decimal step)
         {
             return Math.Round(value / step, MidpointRounding.AwayFromZero) * step;

@@ -31,5 +31,11 @@ namespace MileLio.Commons.Utils
         CF_Manual = 22,
         Manual = MANUAL,
         Fiscal = FISCAL,
+        Pedidos = 23,
+        Digital = CFE,
+        FACP = CFE,
+        NCP = CFE,
+        FACPCON = CFE_CONTINGENCIA,
+        NCPCON = CFE_CONTINGENCIA,
     }
 }

@@ -34,5 +34,8 @@ namespace MileLio.Commons.Utils
         Pedido = PEDIDO,
         FacturaVenta = FACTURA,
         FacturaCompra = FACTURA_COMPRA,
+        DOCUMENTO_COMPRA_RECIBO_PROVEEDOR = RECIBO_COMPRA,
+        ReciboSi = RECIBO,
+        ReciboNo = RECIBO_COMPRA,
     }
 }

@@ -29,6 +29,7 @@ namespace MileLio.Commons.Utils
         Vale = VALE, Vales = VALE, ValeCambio = VALE, ValeDeRegalo = VALE,
         TarjetaFidelizacion = TARJETA_FIDELIZACION, Fidelizacion = TARJETA_FIDELIZACION, TarjetaFidelización = TARJETA_FIDELIZACION, TarjetaFidelizaciónCliente = TARJETA_FIDELIZACION, Puntos = TARJETA_FIDELIZACION, Monedero = TARJETA_FIDELIZACION,
         Externo = EXTERNO, EstadoExterno = EXTERNO, QR = EXTERNO, ECommerce = EXTERNO,
-        NoAplicado = Ninguno, Sindefinir = Ninguno
+        NoAplicado = Ninguno, Sindefinir = Ninguno,
+        CN_AUTO = AUTO
     }
 }

@@ -32,5 +32,6 @@ namespace MileLio.Entities
 
         public IEnumerable<ConsultaSQLViewSelectionData> Views { get; set; }
         public int? IDInternoSYVAZO { get; set; }
+        public int? IDInternoR2B { get { return IDInternoSYVAZO; } set { IDInternoSYVAZO = value; } }
     }
 }

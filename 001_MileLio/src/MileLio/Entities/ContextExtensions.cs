@@ -238,6 +238,22 @@ namespace MileLio.Entities
             return objSet;
         }
 
+        public static ObjectQuery<T> PropertiesWithORStartsWithUsingLikeIgnoreCase<T>(this ObjectQuery<T> set, string compareValue, params Expression<Func<T, object>>[] properties)
+            where T : class
+        {
+            return set.PropertiesWithORStartsWithUsingLikeIgnoreCase(compareValue, properties.ParamsAsString());
+        }
+
+        /// <summary>
+        /// The entity whose key is id; EntityNotFoundException when there is none.
+        /// </summary>
+        public static T GetById<T>(this ObjectQuery<T> query, long id)
+            where T : class, ISTEntity, new()
+        {
+            return query.Where("it." + new T().IDPropertyName + " = @id", new ObjectParameter("id", id)).FirstOrDefault()
+                ?? throw new EntityNotFoundException(typeof(T), id);
+        }
+
         public static bool IsTransactionStarted(this MileLioEntities context)
         {
             System.Data.Common.DbConnection myConnection = context.Connection;
@@ -262,6 +278,17 @@ namespace MileLio.Entities
             LoadPropertiesInternal(context, entity, false, properties.ParamsAsString());
         }
         public static void LoadCollectionPropertiesIfNull<T>(this ObjectContext context, IEnumerable entities, params Expression<Func<T, object>>[] properties)
+            where T : class
+        {
+            LoadCollectionPropertiesInternal(context, entities, false, properties.ParamsAsString());
+        }
+
+        public static void LoadPropertiesIfNull<T>(this T entity, ObjectContext context, params Expression<Func<T, object>>[] properties)
+            where T : class, ISTEntity
+        {
+            LoadPropertiesInternal(context, entity, false, properties.ParamsAsString());
+        }
+        public static void LoadCollectionPropertiesIfNull<T>(this ObjectContext context, IEnumerable<T> entities, params Expression<Func<T, object>>[] properties)
             where T : class
         {
             LoadCollectionPropertiesInternal(context, entities, false, properties.ParamsAsString());

@@ -17,7 +17,7 @@ namespace MileLio.Entities
         long _iDPais;
         long _iDMoneda;
         DateTime _fecha;
-        string _valor;
+        decimal _valor;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -41,7 +41,7 @@ namespace MileLio.Entities
         [DataMember] public long IDPais { get { return _iDPais; } set { if (_iDPais != value) { ChangeTracker.RecordOriginalValue("IDPais", _iDPais); _iDPais = value; OnPropertyChanged("IDPais"); } } }
         [DataMember] public long IDMoneda { get { return _iDMoneda; } set { if (_iDMoneda != value) { ChangeTracker.RecordOriginalValue("IDMoneda", _iDMoneda); _iDMoneda = value; OnPropertyChanged("IDMoneda"); } } }
         [DataMember] public DateTime Fecha { get { return _fecha; } set { if (_fecha != value) { ChangeTracker.RecordOriginalValue("Fecha", _fecha); _fecha = value; OnPropertyChanged("Fecha"); } } }
-        [DataMember] public string Valor { get { return _valor; } set { if (_valor != value) { ChangeTracker.RecordOriginalValue("Valor", _valor); _valor = value; OnPropertyChanged("Valor"); } } }
+        [DataMember] public decimal Valor { get { return _valor; } set { if (_valor != value) { ChangeTracker.RecordOriginalValue("Valor", _valor); _valor = value; OnPropertyChanged("Valor"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }

@@ -14,7 +14,7 @@ namespace MileLio.Entities
     public partial class FacturaCompraVencimiento : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         long _iDFacturaCompraVencimiento;
-        long? _iDFacturaCompra;
+        long _iDFacturaCompra;
         int _cuota;
         int _totalCuotas;
         decimal _monto;
@@ -45,7 +45,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
         [DataMember] public long IDFacturaCompraVencimiento { get { return _iDFacturaCompraVencimiento; } set { if (_iDFacturaCompraVencimiento != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDFacturaCompraVencimiento' is part of the object's key and cannot be changed."); _iDFacturaCompraVencimiento = value; OnPropertyChanged("IDFacturaCompraVencimiento"); } } }
-        [DataMember] public long? IDFacturaCompra { get { return _iDFacturaCompra; } set { if (_iDFacturaCompra != value) { ChangeTracker.RecordOriginalValue("IDFacturaCompra", _iDFacturaCompra); _iDFacturaCompra = value; OnPropertyChanged("IDFacturaCompra"); } } }
+        [DataMember] public long IDFacturaCompra { get { return _iDFacturaCompra; } set { if (_iDFacturaCompra != value) { ChangeTracker.RecordOriginalValue("IDFacturaCompra", _iDFacturaCompra); _iDFacturaCompra = value; OnPropertyChanged("IDFacturaCompra"); } } }
         [DataMember] public int Cuota { get { return _cuota; } set { if (_cuota != value) { ChangeTracker.RecordOriginalValue("Cuota", _cuota); _cuota = value; OnPropertyChanged("Cuota"); } } }
         [DataMember] public int TotalCuotas { get { return _totalCuotas; } set { if (_totalCuotas != value) { ChangeTracker.RecordOriginalValue("TotalCuotas", _totalCuotas); _totalCuotas = value; OnPropertyChanged("TotalCuotas"); } } }
         [DataMember] public decimal Monto { get { return _monto; } set { if (_monto != value) { ChangeTracker.RecordOriginalValue("Monto", _monto); _monto = value; OnPropertyChanged("Monto"); } } }
@@ -68,7 +68,7 @@ namespace MileLio.Entities
         #endregion
 
         #region Navigation Properties
-        [DataMember] public FacturaCompra FacturaCompra { get { return _facturaCompra; } set { if (!ReferenceEquals(_facturaCompra, value)) { ChangeTracker.RecordOriginalValue("FacturaCompra", _facturaCompra); _facturaCompra = value; IDFacturaCompra = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("FacturaCompra"); } } }
+        [DataMember] public FacturaCompra FacturaCompra { get { return _facturaCompra; } set { if (!ReferenceEquals(_facturaCompra, value)) { ChangeTracker.RecordOriginalValue("FacturaCompra", _facturaCompra); _facturaCompra = value; if (value != null) IDFacturaCompra = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("FacturaCompra"); } } }
         [DataMember] public TrackableCollection<ReciboVencimientoPago> RECIBO_VENCIMIENTO_PAGO { get { if (_rECIBO_VENCIMIENTO_PAGO == null) { _rECIBO_VENCIMIENTO_PAGO = new TrackableCollection<ReciboVencimientoPago>(); _rECIBO_VENCIMIENTO_PAGO.CollectionChanged += (s, e) => FixupCollection("RECIBO_VENCIMIENTO_PAGO", e, x => ((ReciboVencimientoPago)x).VencimientoCompra = this); } return _rECIBO_VENCIMIENTO_PAGO; } set { if (!ReferenceEquals(_rECIBO_VENCIMIENTO_PAGO, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _rECIBO_VENCIMIENTO_PAGO = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("RECIBO_VENCIMIENTO_PAGO", e, x => ((ReciboVencimientoPago)x).VencimientoCompra = this); OnNavigationPropertyChanged("RECIBO_VENCIMIENTO_PAGO"); } } }
         #endregion
 

@@ -12,7 +12,7 @@ using System.Windows;
 
 namespace MileLio.Entities
 {
-    public class FacturaSelectionData : DocumentoSelectionData<Factura>, IFacturaSelectionData
+    public class FacturaSelectionData : DocumentoSelectionData<Factura>, IFacturaSelectionData, IFactura
     {
         private const int CIFRAS_REDONDEO = 2;
 

@@ -15,7 +15,7 @@ namespace MileLio.Entities
     {
         long _iDImpresora;
         string _ultimaSerieImpresa;
-        int _ultimoNumeroImpreso;
+        long? _ultimoNumeroImpreso;
         string _nombre;
         long _iDSucursal;
         long _usrCreacion;
@@ -30,7 +30,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _internoSistema;
-        string _nroUnicoEmpresa;
+        bool _nroUnicoEmpresa;
         Sucursal _sucursal;
         TrackableCollection<AnulacionFormulario> _anulaciones;
         TrackableCollection<DocumentoFormulario> _documentosFormularios;
@@ -46,7 +46,7 @@ namespace MileLio.Entities
         #region Primitive Properties
         [DataMember] public long IDImpresora { get { return _iDImpresora; } set { if (_iDImpresora != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDImpresora' is part of the object's key and cannot be changed."); _iDImpresora = value; OnPropertyChanged("IDImpresora"); } } }
         [DataMember] public string UltimaSerieImpresa { get { return _ultimaSerieImpresa; } set { if (_ultimaSerieImpresa != value) { ChangeTracker.RecordOriginalValue("UltimaSerieImpresa", _ultimaSerieImpresa); _ultimaSerieImpresa = value; OnPropertyChanged("UltimaSerieImpresa"); } } }
-        [DataMember] public int UltimoNumeroImpreso { get { return _ultimoNumeroImpreso; } set { if (_ultimoNumeroImpreso != value) { ChangeTracker.RecordOriginalValue("UltimoNumeroImpreso", _ultimoNumeroImpreso); _ultimoNumeroImpreso = value; OnPropertyChanged("UltimoNumeroImpreso"); } } }
+        [DataMember] public long? UltimoNumeroImpreso { get { return _ultimoNumeroImpreso; } set { if (_ultimoNumeroImpreso != value) { ChangeTracker.RecordOriginalValue("UltimoNumeroImpreso", _ultimoNumeroImpreso); _ultimoNumeroImpreso = value; OnPropertyChanged("UltimoNumeroImpreso"); } } }
         [DataMember] public string Nombre { get { return _nombre; } set { if (_nombre != value) { ChangeTracker.RecordOriginalValue("Nombre", _nombre); _nombre = value; OnPropertyChanged("Nombre"); } } }
         [DataMember] public long IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
@@ -61,7 +61,7 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool InternoSistema { get { return _internoSistema; } set { if (_internoSistema != value) { ChangeTracker.RecordOriginalValue("InternoSistema", _internoSistema); _internoSistema = value; OnPropertyChanged("InternoSistema"); } } }
-        [DataMember] public string NroUnicoEmpresa { get { return _nroUnicoEmpresa; } set { if (_nroUnicoEmpresa != value) { ChangeTracker.RecordOriginalValue("NroUnicoEmpresa", _nroUnicoEmpresa); _nroUnicoEmpresa = value; OnPropertyChanged("NroUnicoEmpresa"); } } }
+        [DataMember] public bool NroUnicoEmpresa { get { return _nroUnicoEmpresa; } set { if (_nroUnicoEmpresa != value) { ChangeTracker.RecordOriginalValue("NroUnicoEmpresa", _nroUnicoEmpresa); _nroUnicoEmpresa = value; OnPropertyChanged("NroUnicoEmpresa"); } } }
         #endregion
 
         #region Navigation Properties

@@ -19,7 +19,7 @@ namespace MileLio.Entities
         DateTime _fechaFin;
         long _iDUsuarioResponsable;
         long _iDUnidadGestion;
-        long _iDDeposito;
+        long? _iDDeposito;
         long _iDDepositoUbicacion;
         long _usrCreacion;
         DateTime _fechaCreacion;
@@ -51,7 +51,7 @@ namespace MileLio.Entities
         [DataMember] public DateTime FechaFin { get { return _fechaFin; } set { if (_fechaFin != value) { ChangeTracker.RecordOriginalValue("FechaFin", _fechaFin); _fechaFin = value; OnPropertyChanged("FechaFin"); } } }
         [DataMember] public long IDUsuarioResponsable { get { return _iDUsuarioResponsable; } set { if (_iDUsuarioResponsable != value) { ChangeTracker.RecordOriginalValue("IDUsuarioResponsable", _iDUsuarioResponsable); _iDUsuarioResponsable = value; OnPropertyChanged("IDUsuarioResponsable"); } } }
         [DataMember] public long IDUnidadGestion { get { return _iDUnidadGestion; } set { if (_iDUnidadGestion != value) { ChangeTracker.RecordOriginalValue("IDUnidadGestion", _iDUnidadGestion); _iDUnidadGestion = value; OnPropertyChanged("IDUnidadGestion"); } } }
-        [DataMember] public long IDDeposito { get { return _iDDeposito; } set { if (_iDDeposito != value) { ChangeTracker.RecordOriginalValue("IDDeposito", _iDDeposito); _iDDeposito = value; OnPropertyChanged("IDDeposito"); } } }
+        [DataMember] public long? IDDeposito { get { return _iDDeposito; } set { if (_iDDeposito != value) { ChangeTracker.RecordOriginalValue("IDDeposito", _iDDeposito); _iDDeposito = value; OnPropertyChanged("IDDeposito"); } } }
         [DataMember] public long IDDepositoUbicacion { get { return _iDDepositoUbicacion; } set { if (_iDDepositoUbicacion != value) { ChangeTracker.RecordOriginalValue("IDDepositoUbicacion", _iDDepositoUbicacion); _iDDepositoUbicacion = value; OnPropertyChanged("IDDepositoUbicacion"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }

@@ -29,7 +29,7 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
-        double _cantidadesSectores;
+        string _cantidadesSectores;
         SKUEmpresa _sKUEmpresa;
         Inventario _inventario;
 
@@ -56,7 +56,7 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
-        [DataMember] public double CantidadesSectores { get { return _cantidadesSectores; } set { if (_cantidadesSectores != value) { ChangeTracker.RecordOriginalValue("CantidadesSectores", _cantidadesSectores); _cantidadesSectores = value; OnPropertyChanged("CantidadesSectores"); } } }
+        [DataMember] public string CantidadesSectores { get { return _cantidadesSectores; } set { if (_cantidadesSectores != value) { ChangeTracker.RecordOriginalValue("CantidadesSectores", _cantidadesSectores); _cantidadesSectores = value; OnPropertyChanged("CantidadesSectores"); } } }
         #endregion
 
         #region Navigation Properties

@@ -14,7 +14,7 @@ namespace MileLio.Entities
     public partial class ListaPrecioBase : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         long _iDListaPrecioBase;
-        long? _iDListaPrecio;
+        long _iDListaPrecio;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -36,7 +36,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
         [DataMember] public long IDListaPrecioBase { get { return _iDListaPrecioBase; } set { if (_iDListaPrecioBase != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDListaPrecioBase' is part of the object's key and cannot be changed."); _iDListaPrecioBase = value; OnPropertyChanged("IDListaPrecioBase"); } } }
-        [DataMember] public long? IDListaPrecio { get { return _iDListaPrecio; } set { if (_iDListaPrecio != value) { ChangeTracker.RecordOriginalValue("IDListaPrecio", _iDListaPrecio); _iDListaPrecio = value; OnPropertyChanged("IDListaPrecio"); } } }
+        [DataMember] public long IDListaPrecio { get { return _iDListaPrecio; } set { if (_iDListaPrecio != value) { ChangeTracker.RecordOriginalValue("IDListaPrecio", _iDListaPrecio); _iDListaPrecio = value; OnPropertyChanged("IDListaPrecio"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
@@ -51,7 +51,7 @@ namespace MileLio.Entities
         #endregion
 
         #region Navigation Properties
-        [DataMember] public ListaPrecio ListaPrecio { get { return _listaPrecio; } set { if (!ReferenceEquals(_listaPrecio, value)) { ChangeTracker.RecordOriginalValue("ListaPrecio", _listaPrecio); _listaPrecio = value; IDListaPrecio = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ListaPrecio"); } } }
+        [DataMember] public ListaPrecio ListaPrecio { get { return _listaPrecio; } set { if (!ReferenceEquals(_listaPrecio, value)) { ChangeTracker.RecordOriginalValue("ListaPrecio", _listaPrecio); _listaPrecio = value; if (value != null) IDListaPrecio = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ListaPrecio"); } } }
         #endregion
 
         #region ChangeTracking

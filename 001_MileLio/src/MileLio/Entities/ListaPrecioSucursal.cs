@@ -16,7 +16,7 @@ namespace MileLio.Entities
         long _iDListaPrecioSucursal;
         DateTime _vigenciaDesde;
         DateTime? _vigenciaHasta;
-        long? _iDListaPrecio;
+        long _iDListaPrecio;
         long _iDSucursal;
         int _ordenbusqueda;
         long _usrCreacion;
@@ -43,7 +43,7 @@ namespace MileLio.Entities
         [DataMember] public long IDListaPrecioSucursal { get { return _iDListaPrecioSucursal; } set { if (_iDListaPrecioSucursal != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDListaPrecioSucursal' is part of the object's key and cannot be changed."); _iDListaPrecioSucursal = value; OnPropertyChanged("IDListaPrecioSucursal"); } } }
         [DataMember] public DateTime VigenciaDesde { get { return _vigenciaDesde; } set { if (_vigenciaDesde != value) { ChangeTracker.RecordOriginalValue("VigenciaDesde", _vigenciaDesde); _vigenciaDesde = value; OnPropertyChanged("VigenciaDesde"); } } }
         [DataMember] public DateTime? VigenciaHasta { get { return _vigenciaHasta; } set { if (_vigenciaHasta != value) { ChangeTracker.RecordOriginalValue("VigenciaHasta", _vigenciaHasta); _vigenciaHasta = value; OnPropertyChanged("VigenciaHasta"); } } }
-        [DataMember] public long? IDListaPrecio { get { return _iDListaPrecio; } set { if (_iDListaPrecio != value) { ChangeTracker.RecordOriginalValue("IDListaPrecio", _iDListaPrecio); _iDListaPrecio = value; OnPropertyChanged("IDListaPrecio"); } } }
+        [DataMember] public long IDListaPrecio { get { return _iDListaPrecio; } set { if (_iDListaPrecio != value) { ChangeTracker.RecordOriginalValue("IDListaPrecio", _iDListaPrecio); _iDListaPrecio = value; OnPropertyChanged("IDListaPrecio"); } } }
         [DataMember] public long IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
         [DataMember] public int Ordenbusqueda { get { return _ordenbusqueda; } set { if (_ordenbusqueda != value) { ChangeTracker.RecordOriginalValue("Ordenbusqueda", _ordenbusqueda); _ordenbusqueda = value; OnPropertyChanged("Ordenbusqueda"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
@@ -61,7 +61,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public Sucursal Sucursal { get { return _sucursal; } set { if (!ReferenceEquals(_sucursal, value)) { ChangeTracker.RecordOriginalValue("Sucursal", _sucursal); _sucursal = value; if (value != null) IDSucursal = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Sucursal"); } } }
-        [DataMember] public ListaPrecio ListaPrecio { get { return _listaPrecio; } set { if (!ReferenceEquals(_listaPrecio, value)) { ChangeTracker.RecordOriginalValue("ListaPrecio", _listaPrecio); _listaPrecio = value; IDListaPrecio = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ListaPrecio"); } } }
+        [DataMember] public ListaPrecio ListaPrecio { get { return _listaPrecio; } set { if (!ReferenceEquals(_listaPrecio, value)) { ChangeTracker.RecordOriginalValue("ListaPrecio", _listaPrecio); _listaPrecio = value; if (value != null) IDListaPrecio = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ListaPrecio"); } } }
         #endregion
 
         public bool Vigente { get { return VigenciaDesde <= DateTime.Now && (VigenciaHasta == null || VigenciaHasta >= DateTime.Now); } }

@@ -20,7 +20,7 @@ namespace MileLio.Entities
         string _datosAdicionales;
         string _codigoIPoint;
         int _tEntidad;
-        long _iDSucursal;
+        long? _iDSucursal;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -49,7 +49,7 @@ namespace MileLio.Entities
         [DataMember] public string DatosAdicionales { get { return _datosAdicionales; } set { if (_datosAdicionales != value) { ChangeTracker.RecordOriginalValue("DatosAdicionales", _datosAdicionales); _datosAdicionales = value; OnPropertyChanged("DatosAdicionales"); } } }
         [DataMember] public string CodigoIPoint { get { return _codigoIPoint; } set { if (_codigoIPoint != value) { ChangeTracker.RecordOriginalValue("CodigoIPoint", _codigoIPoint); _codigoIPoint = value; OnPropertyChanged("CodigoIPoint"); } } }
         [DataMember] public int tEntidad { get { return _tEntidad; } set { if (_tEntidad != value) { ChangeTracker.RecordOriginalValue("tEntidad", _tEntidad); _tEntidad = value; OnPropertyChanged("tEntidad"); } } }
-        [DataMember] public long IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
+        [DataMember] public long? IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }

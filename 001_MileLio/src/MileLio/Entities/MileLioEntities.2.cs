@@ -384,6 +384,11 @@ namespace MileLio.Entities
 
         #region Stored Procedures
 
+        public EntityCommand ExecuteStoreProcedure(string name, params StoredProcedureParameter[] parameters)
+        {
+            return ExecuteStoreProcedure(name, CommandTimeout ?? 30, parameters);
+        }
+
         public EntityCommand ExecuteStoreProcedure(string name, int commandTimeOut, params StoredProcedureParameter[] parameters)
         {
             EntityCommand _storedProcedureCommand;
@@ -426,7 +431,7 @@ namespace MileLio.Entities
             ApplicationHelper.SetConfigDB(key, value, Connection);
         }
 
-        public string GetPropiedadSucursal(string key, long? idSucursal, long? idPos, bool recursivo)
+        public string GetPropiedadSucursal(string key, long? idSucursal = null, long? idPos = null, bool recursivo = true)
         {
             return ApplicationHelper.GetPropiedadSucursal(key, idSucursal, idPos, recursivo, Connection);
         }

@@ -17,7 +17,7 @@ namespace MileLio.Entities
         double _cantEstimada;
         double _cantEntregada;
         long _iDSKUEmpresa;
-        long? _iDEntregaParcial;
+        long _iDEntregaParcial;
         long _iDFacturaTercerosLinea;
         long _usrCreacion;
         DateTime _fechaCreacion;
@@ -44,7 +44,7 @@ namespace MileLio.Entities
         [DataMember] public double CantEstimada { get { return _cantEstimada; } set { if (_cantEstimada != value) { ChangeTracker.RecordOriginalValue("CantEstimada", _cantEstimada); _cantEstimada = value; OnPropertyChanged("CantEstimada"); } } }
         [DataMember] public double CantEntregada { get { return _cantEntregada; } set { if (_cantEntregada != value) { ChangeTracker.RecordOriginalValue("CantEntregada", _cantEntregada); _cantEntregada = value; OnPropertyChanged("CantEntregada"); } } }
         [DataMember] public long IDSKUEmpresa { get { return _iDSKUEmpresa; } set { if (_iDSKUEmpresa != value) { ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa); _iDSKUEmpresa = value; OnPropertyChanged("IDSKUEmpresa"); } } }
-        [DataMember] public long? IDEntregaParcial { get { return _iDEntregaParcial; } set { if (_iDEntregaParcial != value) { ChangeTracker.RecordOriginalValue("IDEntregaParcial", _iDEntregaParcial); _iDEntregaParcial = value; OnPropertyChanged("IDEntregaParcial"); } } }
+        [DataMember] public long IDEntregaParcial { get { return _iDEntregaParcial; } set { if (_iDEntregaParcial != value) { ChangeTracker.RecordOriginalValue("IDEntregaParcial", _iDEntregaParcial); _iDEntregaParcial = value; OnPropertyChanged("IDEntregaParcial"); } } }
         [DataMember] public long IDFacturaTercerosLinea { get { return _iDFacturaTercerosLinea; } set { if (_iDFacturaTercerosLinea != value) { ChangeTracker.RecordOriginalValue("IDFacturaTercerosLinea", _iDFacturaTercerosLinea); _iDFacturaTercerosLinea = value; OnPropertyChanged("IDFacturaTercerosLinea"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
@@ -60,7 +60,7 @@ namespace MileLio.Entities
         #endregion
 
         #region Navigation Properties
-        [DataMember] public OrdenEntregaParcial EntregaParcial { get { return _entregaParcial; } set { if (!ReferenceEquals(_entregaParcial, value)) { ChangeTracker.RecordOriginalValue("EntregaParcial", _entregaParcial); _entregaParcial = value; IDEntregaParcial = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("EntregaParcial"); } } }
+        [DataMember] public OrdenEntregaParcial EntregaParcial { get { return _entregaParcial; } set { if (!ReferenceEquals(_entregaParcial, value)) { ChangeTracker.RecordOriginalValue("EntregaParcial", _entregaParcial); _entregaParcial = value; if (value != null) IDEntregaParcial = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("EntregaParcial"); } } }
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         #endregion
 

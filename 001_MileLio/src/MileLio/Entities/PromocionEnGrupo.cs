@@ -11,7 +11,7 @@ namespace MileLio.Entities
     /// Entidad self-tracking de PromocionEnGrupoSet; columnas según las vistas de mapeo.
     /// </summary>
     [DataContract(IsReference = true)]
-    public partial class PromocionEnGrupo : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
+    public partial class PromocionEnGrupo : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity, Brilania.PromocionesCommons.Interfaces.IComsRule
     {
         long _iDPromocionEnGrupo;
         int _orden;
@@ -79,6 +79,9 @@ namespace MileLio.Entities
         #endregion
 
         public double Comision { get { return PtajeComision; } set { PtajeComision = value; } }
+
+        /// <summary>The rule of a commission is the condition of its promotion.</summary>
+        public string TextoRegla { get { return Promocion.TextoCondicion; } }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)

@@ -14,7 +14,7 @@ namespace MileLio.Entities
     public partial class RemitoLinea : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         long _iDRemitoLinea;
-        long? _iDRemito;
+        long _iDRemito;
         long _iDSKUEmpresa;
         double _cantidadEnviar;
         double _cantidadRecibida;
@@ -35,7 +35,7 @@ namespace MileLio.Entities
         bool _esSaldo;
         decimal? _costoSKU;
         decimal _precioUnitario;
-        double _impuestos;
+        decimal _impuestos;
         string _comentario;
         bool _precioManual;
         decimal _precioUnitarioLista;
@@ -57,7 +57,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
         [DataMember] public long IDRemitoLinea { get { return _iDRemitoLinea; } set { if (_iDRemitoLinea != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDRemitoLinea' is part of the object's key and cannot be changed."); _iDRemitoLinea = value; OnPropertyChanged("IDRemitoLinea"); } } }
-        [DataMember] public long? IDRemito { get { return _iDRemito; } set { if (_iDRemito != value) { ChangeTracker.RecordOriginalValue("IDRemito", _iDRemito); _iDRemito = value; OnPropertyChanged("IDRemito"); } } }
+        [DataMember] public long IDRemito { get { return _iDRemito; } set { if (_iDRemito != value) { ChangeTracker.RecordOriginalValue("IDRemito", _iDRemito); _iDRemito = value; OnPropertyChanged("IDRemito"); } } }
         [DataMember] public long IDSKUEmpresa { get { return _iDSKUEmpresa; } set { if (_iDSKUEmpresa != value) { ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa); _iDSKUEmpresa = value; OnPropertyChanged("IDSKUEmpresa"); } } }
         [DataMember] public double CantidadEnviar { get { return _cantidadEnviar; } set { if (_cantidadEnviar != value) { ChangeTracker.RecordOriginalValue("CantidadEnviar", _cantidadEnviar); _cantidadEnviar = value; OnPropertyChanged("CantidadEnviar"); } } }
         [DataMember] public double CantidadRecibida { get { return _cantidadRecibida; } set { if (_cantidadRecibida != value) { ChangeTracker.RecordOriginalValue("CantidadRecibida", _cantidadRecibida); _cantidadRecibida = value; OnPropertyChanged("CantidadRecibida"); } } }
@@ -78,7 +78,7 @@ namespace MileLio.Entities
         [DataMember] public bool EsSaldo { get { return _esSaldo; } set { if (_esSaldo != value) { ChangeTracker.RecordOriginalValue("EsSaldo", _esSaldo); _esSaldo = value; OnPropertyChanged("EsSaldo"); } } }
         [DataMember] public decimal? CostoSKU { get { return _costoSKU; } set { if (_costoSKU != value) { ChangeTracker.RecordOriginalValue("CostoSKU", _costoSKU); _costoSKU = value; OnPropertyChanged("CostoSKU"); } } }
         [DataMember] public decimal PrecioUnitario { get { return _precioUnitario; } set { if (_precioUnitario != value) { ChangeTracker.RecordOriginalValue("PrecioUnitario", _precioUnitario); _precioUnitario = value; OnPropertyChanged("PrecioUnitario"); } } }
-        [DataMember] public double Impuestos { get { return _impuestos; } set { if (_impuestos != value) { ChangeTracker.RecordOriginalValue("Impuestos", _impuestos); _impuestos = value; OnPropertyChanged("Impuestos"); } } }
+        [DataMember] public decimal Impuestos { get { return _impuestos; } set { if (_impuestos != value) { ChangeTracker.RecordOriginalValue("Impuestos", _impuestos); _impuestos = value; OnPropertyChanged("Impuestos"); } } }
         [DataMember] public string Comentario { get { return _comentario; } set { if (_comentario != value) { ChangeTracker.RecordOriginalValue("Comentario", _comentario); _comentario = value; OnPropertyChanged("Comentario"); } } }
         [DataMember] public bool PrecioManual { get { return _precioManual; } set { if (_precioManual != value) { ChangeTracker.RecordOriginalValue("PrecioManual", _precioManual); _precioManual = value; OnPropertyChanged("PrecioManual"); } } }
         [DataMember] public decimal PrecioUnitarioLista { get { return _precioUnitarioLista; } set { if (_precioUnitarioLista != value) { ChangeTracker.RecordOriginalValue("PrecioUnitarioLista", _precioUnitarioLista); _precioUnitarioLista = value; OnPropertyChanged("PrecioUnitarioLista"); } } }
@@ -89,7 +89,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public PedidoSKU PedidoSKUAbastece { get { return _pedidoSKUAbastece; } set { if (!ReferenceEquals(_pedidoSKUAbastece, value)) { ChangeTracker.RecordOriginalValue("PedidoSKUAbastece", _pedidoSKUAbastece); _pedidoSKUAbastece = value; if (value != null) IDPedidoSKUAbastece = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("PedidoSKUAbastece"); } } }
-        [DataMember] public Remito Remito { get { return _remito; } set { if (!ReferenceEquals(_remito, value)) { ChangeTracker.RecordOriginalValue("Remito", _remito); _remito = value; IDRemito = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Remito"); } } }
+        [DataMember] public Remito Remito { get { return _remito; } set { if (!ReferenceEquals(_remito, value)) { ChangeTracker.RecordOriginalValue("Remito", _remito); _remito = value; if (value != null) IDRemito = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Remito"); } } }
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
         [DataMember] public Usuario UsuarioConfirmacion { get { return _usuarioConfirmacion; } set { if (!ReferenceEquals(_usuarioConfirmacion, value)) { ChangeTracker.RecordOriginalValue("UsuarioConfirmacion", _usuarioConfirmacion); _usuarioConfirmacion = value; IDUsuarioConfirmacion = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioConfirmacion"); } } }
         [DataMember] public RemitoLineaUF RemitoLineaUnidadFisica { get { return _remitoLineaUnidadFisica; } set { if (!ReferenceEquals(_remitoLineaUnidadFisica, value)) { ChangeTracker.RecordOriginalValue("RemitoLineaUnidadFisica", _remitoLineaUnidadFisica); _remitoLineaUnidadFisica = value; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("RemitoLineaUnidadFisica"); } } }

@@ -18,7 +18,7 @@ namespace MileLio.Entities
         long _iDSucursal;
         bool _esTemporal;
         string _serieInt;
-        int _numeroInt;
+        long _numeroInt;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -39,7 +39,7 @@ namespace MileLio.Entities
         [DataMember] public long IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
         [DataMember] public bool EsTemporal { get { return _esTemporal; } set { if (_esTemporal != value) { ChangeTracker.RecordOriginalValue("EsTemporal", _esTemporal); _esTemporal = value; OnPropertyChanged("EsTemporal"); } } }
         [DataMember] public string SerieInt { get { return _serieInt; } set { if (_serieInt != value) { ChangeTracker.RecordOriginalValue("SerieInt", _serieInt); _serieInt = value; OnPropertyChanged("SerieInt"); } } }
-        [DataMember] public int NumeroInt { get { return _numeroInt; } set { if (_numeroInt != value) { ChangeTracker.RecordOriginalValue("NumeroInt", _numeroInt); _numeroInt = value; OnPropertyChanged("NumeroInt"); } } }
+        [DataMember] public long NumeroInt { get { return _numeroInt; } set { if (_numeroInt != value) { ChangeTracker.RecordOriginalValue("NumeroInt", _numeroInt); _numeroInt = value; OnPropertyChanged("NumeroInt"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }

@@ -16,8 +16,8 @@ namespace MileLio.Entities
         long _iDTarjetaFidelizacion;
         string _nombre;
         long _iDEmpresa;
-        double _tasaConversionMLPuntos;
-        double _tasaConversionPuntosML;
+        decimal _tasaConversionMLPuntos;
+        decimal _tasaConversionPuntosML;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -43,8 +43,8 @@ namespace MileLio.Entities
         [DataMember] public long IDTarjetaFidelizacion { get { return _iDTarjetaFidelizacion; } set { if (_iDTarjetaFidelizacion != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDTarjetaFidelizacion' is part of the object's key and cannot be changed."); _iDTarjetaFidelizacion = value; OnPropertyChanged("IDTarjetaFidelizacion"); } } }
         [DataMember] public string Nombre { get { return _nombre; } set { if (_nombre != value) { ChangeTracker.RecordOriginalValue("Nombre", _nombre); _nombre = value; OnPropertyChanged("Nombre"); } } }
         [DataMember] public long IDEmpresa { get { return _iDEmpresa; } set { if (_iDEmpresa != value) { ChangeTracker.RecordOriginalValue("IDEmpresa", _iDEmpresa); _iDEmpresa = value; OnPropertyChanged("IDEmpresa"); } } }
-        [DataMember] public double TasaConversionMLPuntos { get { return _tasaConversionMLPuntos; } set { if (_tasaConversionMLPuntos != value) { ChangeTracker.RecordOriginalValue("TasaConversionMLPuntos", _tasaConversionMLPuntos); _tasaConversionMLPuntos = value; OnPropertyChanged("TasaConversionMLPuntos"); } } }
-        [DataMember] public double TasaConversionPuntosML { get { return _tasaConversionPuntosML; } set { if (_tasaConversionPuntosML != value) { ChangeTracker.RecordOriginalValue("TasaConversionPuntosML", _tasaConversionPuntosML); _tasaConversionPuntosML = value; OnPropertyChanged("TasaConversionPuntosML"); } } }
+        [DataMember] public decimal TasaConversionMLPuntos { get { return _tasaConversionMLPuntos; } set { if (_tasaConversionMLPuntos != value) { ChangeTracker.RecordOriginalValue("TasaConversionMLPuntos", _tasaConversionMLPuntos); _tasaConversionMLPuntos = value; OnPropertyChanged("TasaConversionMLPuntos"); } } }
+        [DataMember] public decimal TasaConversionPuntosML { get { return _tasaConversionPuntosML; } set { if (_tasaConversionPuntosML != value) { ChangeTracker.RecordOriginalValue("TasaConversionPuntosML", _tasaConversionPuntosML); _tasaConversionPuntosML = value; OnPropertyChanged("TasaConversionPuntosML"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }

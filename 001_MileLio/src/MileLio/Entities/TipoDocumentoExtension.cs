@@ -68,6 +68,8 @@ namespace MileLio.Entities
             }
         }
         
+        public Boolean ImprimirDocumentoInterno { get { return ModoImpresion != ModoImpresion.NO_IMPRIME; } }
+
         public Boolean EsExpo { get { return Modo == ModoTipoDocumento.Expo || Modo == ModoTipoDocumento.ExpoRemito; } }
 
         public Boolean Fiscal { get { return Modo == ModoTipoDocumento.Fiscal; } }

@@ -11,6 +11,8 @@ namespace MileLio.Entities
 
         public string Apellido { get; set; }
 
+        public long NumeroEmpleado { get; set; }
+
         public string NombreApellido { get { return Nombre + " " + Apellido; } }
 
         public override string ToString()

@@ -22,7 +22,7 @@ namespace MileLio.Entities
         string _proveedorCodigo;
         DateTime? _fechaImpresion;
         DateTime _fechaDocumento;
-        long _iDMoneda;
+        long? _iDMoneda;
         string _serieInterna;
         long? _numeroInterno;
         long _iDSucursal;
@@ -37,7 +37,7 @@ namespace MileLio.Entities
         decimal _monto;
         decimal _totalImpuestos;
         string _totalDescuentosIVAInc;
-        string _totalFinalIVAInc;
+        decimal _totalFinalIVAInc;
         decimal? _importePendiente;
         decimal? _redondeo;
         decimal _recargo;
@@ -115,7 +115,7 @@ namespace MileLio.Entities
         [DataMember] public string ProveedorCodigo { get { return _proveedorCodigo; } set { if (_proveedorCodigo != value) { ChangeTracker.RecordOriginalValue("ProveedorCodigo", _proveedorCodigo); _proveedorCodigo = value; OnPropertyChanged("ProveedorCodigo"); } } }
         [DataMember] public DateTime? FechaImpresion { get { return _fechaImpresion; } set { if (_fechaImpresion != value) { ChangeTracker.RecordOriginalValue("FechaImpresion", _fechaImpresion); _fechaImpresion = value; OnPropertyChanged("FechaImpresion"); } } }
         [DataMember] public DateTime FechaDocumento { get { return _fechaDocumento; } set { if (_fechaDocumento != value) { ChangeTracker.RecordOriginalValue("FechaDocumento", _fechaDocumento); _fechaDocumento = value; OnPropertyChanged("FechaDocumento"); } } }
-        [DataMember] public long IDMoneda { get { return _iDMoneda; } set { if (_iDMoneda != value) { ChangeTracker.RecordOriginalValue("IDMoneda", _iDMoneda); _iDMoneda = value; OnPropertyChanged("IDMoneda"); } } }
+        [DataMember] public long? IDMoneda { get { return _iDMoneda; } set { if (_iDMoneda != value) { ChangeTracker.RecordOriginalValue("IDMoneda", _iDMoneda); _iDMoneda = value; OnPropertyChanged("IDMoneda"); } } }
         [DataMember] public string SerieInterna { get { return _serieInterna; } set { if (_serieInterna != value) { ChangeTracker.RecordOriginalValue("SerieInterna", _serieInterna); _serieInterna = value; OnPropertyChanged("SerieInterna"); } } }
         [DataMember] public long? NumeroInterno { get { return _numeroInterno; } set { if (_numeroInterno != value) { ChangeTracker.RecordOriginalValue("NumeroInterno", _numeroInterno); _numeroInterno = value; OnPropertyChanged("NumeroInterno"); } } }
         [DataMember] public long IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
@@ -130,7 +130,7 @@ namespace MileLio.Entities
         [DataMember] public decimal Monto { get { return _monto; } set { if (_monto != value) { ChangeTracker.RecordOriginalValue("Monto", _monto); _monto = value; OnPropertyChanged("Monto"); } } }
         [DataMember] public decimal TotalImpuestos { get { return _totalImpuestos; } set { if (_totalImpuestos != value) { ChangeTracker.RecordOriginalValue("TotalImpuestos", _totalImpuestos); _totalImpuestos = value; OnPropertyChanged("TotalImpuestos"); } } }
         [DataMember] public string TotalDescuentosIVAInc { get { return _totalDescuentosIVAInc; } set { if (_totalDescuentosIVAInc != value) { ChangeTracker.RecordOriginalValue("TotalDescuentosIVAInc", _totalDescuentosIVAInc); _totalDescuentosIVAInc = value; OnPropertyChanged("TotalDescuentosIVAInc"); } } }
-        [DataMember] public string TotalFinalIVAInc { get { return _totalFinalIVAInc; } set { if (_totalFinalIVAInc != value) { ChangeTracker.RecordOriginalValue("TotalFinalIVAInc", _totalFinalIVAInc); _totalFinalIVAInc = value; OnPropertyChanged("TotalFinalIVAInc"); } } }
+        [DataMember] public decimal TotalFinalIVAInc { get { return _totalFinalIVAInc; } set { if (_totalFinalIVAInc != value) { ChangeTracker.RecordOriginalValue("TotalFinalIVAInc", _totalFinalIVAInc); _totalFinalIVAInc = value; OnPropertyChanged("TotalFinalIVAInc"); } } }
         [DataMember] public decimal? ImportePendiente { get { return _importePendiente; } set { if (_importePendiente != value) { ChangeTracker.RecordOriginalValue("ImportePendiente", _importePendiente); _importePendiente = value; OnPropertyChanged("ImportePendiente"); } } }
         [DataMember] public decimal? Redondeo { get { return _redondeo; } set { if (_redondeo != value) { ChangeTracker.RecordOriginalValue("Redondeo", _redondeo); _redondeo = value; OnPropertyChanged("Redondeo"); } } }
         [DataMember] public decimal Recargo { get { return _recargo; } set { if (_recargo != value) { ChangeTracker.RecordOriginalValue("Recargo", _recargo); _recargo = value; OnPropertyChanged("Recargo"); } } }

@@ -25,7 +25,7 @@ namespace MileLio.Entities
         int _tEntidad;
         long _iDEntidad;
         long? _iDUsuarioAsignado;
-        long _iDArea;
+        long? _iDArea;
         int _tEstado;
         DateTime _fechaNotificacion;
         long? _iDNotificacionRelacionada;
@@ -57,7 +57,7 @@ namespace MileLio.Entities
         [DataMember] public int tEntidad { get { return _tEntidad; } set { if (_tEntidad != value) { ChangeTracker.RecordOriginalValue("tEntidad", _tEntidad); _tEntidad = value; OnPropertyChanged("tEntidad"); } } }
         [DataMember] public long IDEntidad { get { return _iDEntidad; } set { if (_iDEntidad != value) { ChangeTracker.RecordOriginalValue("IDEntidad", _iDEntidad); _iDEntidad = value; OnPropertyChanged("IDEntidad"); } } }
         [DataMember] public long? IDUsuarioAsignado { get { return _iDUsuarioAsignado; } set { if (_iDUsuarioAsignado != value) { ChangeTracker.RecordOriginalValue("IDUsuarioAsignado", _iDUsuarioAsignado); _iDUsuarioAsignado = value; OnPropertyChanged("IDUsuarioAsignado"); } } }
-        [DataMember] public long IDArea { get { return _iDArea; } set { if (_iDArea != value) { ChangeTracker.RecordOriginalValue("IDArea", _iDArea); _iDArea = value; OnPropertyChanged("IDArea"); } } }
+        [DataMember] public long? IDArea { get { return _iDArea; } set { if (_iDArea != value) { ChangeTracker.RecordOriginalValue("IDArea", _iDArea); _iDArea = value; OnPropertyChanged("IDArea"); } } }
         [DataMember] public int tEstado { get { return _tEstado; } set { if (_tEstado != value) { ChangeTracker.RecordOriginalValue("tEstado", _tEstado); _tEstado = value; OnPropertyChanged("tEstado"); } } }
         [DataMember] public DateTime FechaNotificacion { get { return _fechaNotificacion; } set { if (_fechaNotificacion != value) { ChangeTracker.RecordOriginalValue("FechaNotificacion", _fechaNotificacion); _fechaNotificacion = value; OnPropertyChanged("FechaNotificacion"); } } }
         [DataMember] public long? IDNotificacionRelacionada { get { return _iDNotificacionRelacionada; } set { if (_iDNotificacionRelacionada != value) { ChangeTracker.RecordOriginalValue("IDNotificacionRelacionada", _iDNotificacionRelacionada); _iDNotificacionRelacionada = value; OnPropertyChanged("IDNotificacionRelacionada"); } } }

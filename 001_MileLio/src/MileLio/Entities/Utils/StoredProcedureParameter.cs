@@ -38,6 +38,11 @@ namespace MileLio.Entities.Utils
             IsNulleable = isNulleable;
         }
 
+        public StoredProcedureParameter(string name, object value, DbType type) : this(name, value, type, false) { }
+
+        /// <summary>The type is the one SqlParameter infers from the value.</summary>
+        public StoredProcedureParameter(string name, object value) : this(name, value, new SqlParameter(name, value).DbType) { }
+
         /// <summary>
         /// Creates a new instance of StoredProcedureParameter
         /// Used for TableType parameters in Stored Procedures

@@ -1,0 +1,10 @@
+namespace MileLio.Entities
+{
+    /// <summary>
+    /// Row of the table-valued function VW_Ventas_Articulos(desde, hasta) (sales by article); the callers
+    /// name the function through this type and read its rows by column name.
+    /// </summary>
+    public class VW_Ventas_Articulos
+    {
+    }
+}
