@@ -163,7 +163,7 @@ namespace MileLio.Common.BL
 
         internal PromocionesGrupo GetEffectiveComsGrupoReglas(DateTime d, EntityID<Sucursal> sucursal)
         {
-            var q = Context.EmptyPromocionesGrupoSet.Include(x => x.PromocionesEnGrupo[0].Promocion);  //devolver solo reglas de vendedor
+            IQueryable<PromocionesGrupo> q = Context.EmptyPromocionesGrupoSet.Include(x => x.PromocionesEnGrupo[0].Promocion);  //devolver solo reglas de vendedor
             // A null VigenciaHasta means the group has no end date.
             q = q.Where(g => g.tTipoPromocionComision == (int)TipoReglaComision.Vendedor && g.VigenciaDesde <= d && (g.VigenciaHasta >= d || g.VigenciaHasta == null));
 

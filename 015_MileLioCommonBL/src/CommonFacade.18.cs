@@ -101,7 +101,7 @@ namespace MileLio.Common.BL
                                         {
                                             try
                                             {
-                                                this.PrintFacturaPrivate(context, doc.ID, doc.POS.GetEntityID(), false, (selectionData as FacturaSelectionData).FacturasClientePendientesPago, printDocument: true, isPDFGeneratorEnabled: true);
+                                                this.PrintFacturaPrivate(context, doc.ID, doc.POS.GetEntityID(), false, (selectionData as FacturaSelectionData).FacturasClientePendientesPago);
                                             }
                                             catch (BusinessException be)
                                             {
@@ -230,7 +230,7 @@ namespace MileLio.Common.BL
                                                 // from the printer's return (retorno) rather than
                                                 // from the local sequence. retorno is null here only
                                                 // if PrintFactura returned null.
-                                                mapeoImpresora = docMgr.PreparePrintDocument(doc.GetEntityID(), doc.GetReferenceEntityID(e => e.TipoDocumento), new EntityID<POS>(idPos), doc.CantLineas, null, retorno.Serie, retorno.NumeroLong, sumDocNumber: false);
+                                                mapeoImpresora = docMgr.PreparePrintDocument(doc.GetEntityID(), doc.GetReferenceEntityID(e => e.TipoDocumento), new EntityID<POS>(idPos), doc.CantLineas, null, retorno.Serie, retorno.NumeroLong);
                                             }
 
                                             context.SaveChanges();

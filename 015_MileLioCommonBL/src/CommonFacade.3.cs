@@ -37,8 +37,7 @@ namespace MileLio.Common.BL
                     List<long> remitosID = remitoID == null ? null : new List<long> { remitoID.ID };
                     return new DocumentoCommonMgr(ctx, CallerUser, Empresa, Sucursal)
                         .GetRemitosByFilter(remitosID, idSucursalOrigen, idDepositoOrigen, idSucursalDestino, estado
-                                            , desde, hasta, idCliente, tipoDocID, numeroSerie_Lote, idDepositoDestino
-                                            , soloNormales:false);
+                                            , desde, hasta, idCliente, tipoDocID, numeroSerie_Lote, idDepositoDestino);
                 }
             }
             catch (Exception ex)
@@ -65,8 +64,7 @@ namespace MileLio.Common.BL
                 {
                     return new DocumentoCommonMgr(ctx, CallerUser, Empresa, Sucursal)
                         .GetRemitosByFilter(remitosID, idSucursalOrigen, idDepositoOrigen, idSucursalDestino, estado
-                                            , desde, hasta, idCliente, tipoDocID, numeroSerie_Lote, idDepositoDestino
-                                            , soloNormales: false);
+                                            , desde, hasta, idCliente, tipoDocID, numeroSerie_Lote, idDepositoDestino);
                 }
             }
             catch (Exception ex)

@@ -229,7 +229,7 @@ namespace MileLio.Common.BL
         #endregion
 
         #region Common - Abstract Methods Implement
-        public void BorrarRemito(EntityID<Remito> remitoID, EntityID<Usuario> idUsuarioAutorizacion, bool solosucursalorigen = true, Utils.QueryHelper qHelper = null, bool useMainConnectionString = false)
+        public void BorrarRemito(EntityID<Remito> remitoID, EntityID<Usuario> idUsuarioAutorizacion = null, bool solosucursalorigen = true, Utils.QueryHelper qHelper = null, bool useMainConnectionString = false)
         {
             var ctx = GetContext(qHelper);
             try

@@ -132,7 +132,7 @@ namespace MileLio.Common.BL
             ctx.TalleSet.ToList();
 
             //Cargo los datos para la validación y el grabado
-            new ProductoCommonMgr(ctx, CallerUser, Empresa, Sucursal).LoadEstructuras(cargarTodasLasEmpresas: false);
+            new ProductoCommonMgr(ctx, CallerUser, Empresa, Sucursal).LoadEstructuras();
             // All companies are loaded after LoadEstructuras was told not to load every company.
             ctx.EmpresaSet.ToList();
 

@@ -170,6 +170,11 @@ namespace MileLio.Common.BL
             return GetMapeoImpresoraLocal(idPos).FirstOrDefault(x => x.IDTipoDocumento == idTipoDocumento.ID);
         }
 
+        public MapeoImpresoraLocal FindMapeoImpresoraLocal(EntityID<FormularioNumerador> formulario, EntityID<POS> idPos)
+        {
+            return GetMapeoImpresoraLocal(idPos).FirstOrDefault(x => x.IDImpresoraVirtual == formulario.ID);
+        }
+
         public MapeoImpresoraLocal FindMapeoImpresoraLocal(long idTipoDocumento, POS pos)
         {
             return FindMapeoImpresoraLocal(new EntityID<TipoDocumento>(idTipoDocumento), pos.GetEntityID());

@@ -207,7 +207,7 @@ namespace MileLio.Common.BL
 		#endregion
 		#region Métodos proxy del DAO
 
-		public SerieNumero GetSiguienteNumeroPreimpreso(EntityID<FormularioNumerador> impresora, bool impresionEnRollo, bool doUpdate)
+		public SerieNumero GetSiguienteNumeroPreimpreso(EntityID<FormularioNumerador> impresora, bool impresionEnRollo, bool doUpdate = true)
 		{
 			// The stored procedure returns the series and number through output parameters, and
 			// the timeout is 30. When doUpdate is false, the caller passes it to read the number

@@ -163,7 +163,7 @@ namespace MileLio.Common.BL
 			// eagerly; null when the session has not been closed.
 			ArqueoCaja arqueo = Context.ArqueoCajaSet
 				.Include(x => x.Valores)
-				.Where(x => x.IDAperturaCaja == arqueoID.ID && x.tTipoArqueo == (int)Arqueo.TipoArqueo.Cierre)
+				.Where(x => x.IDAperturaCaja == arqueoID.ID && x.tTipoArqueo == (int)TipoArqueo.Cierre)
 				.FirstOrDefault();
 
 			return arqueo;

@@ -16,6 +16,11 @@ namespace MileLio.Common.BL
     public partial class ProductoCommonMgr : BLManager
     {
 
+        public List<SKUEmpresaSelectionData> GetSKUsEmpresaByFilter(ProductoFilterParam filterParam)
+        {
+            return GetSKUsEmpresaByFilter(null, null, false, false, filterParam);
+        }
+
         public List<SKUEmpresaSelectionData> GetSKUsEmpresaByFilter(List<Calidad> calidadesFiltrar, List<UnidadGestion> allUnidadesGestionFiltradas, bool conCategoriasDeProductos, bool conPrecio = false, ProductoFilterParam filter = null, EntityID<ListaPrecio> listaPrecio = null, bool conStockPorSucursal = false, EntityID<Sucursal> sucursalStock = null, bool conStockPorEmpresa = false)
         {
             // A null list is treated as no quality filter.

@@ -75,7 +75,7 @@ namespace MileLio.Common.BL
                     FechaEstimadaArriboRemito = x.FechaEstimadaArribo,
                     FechaEnvio = x.FechaEnviar,
                     FechaEntrega = x.FechaEntregado,
-                    IDRemito = x.IDRemito ?? 0
+                    IDRemito = x.IDRemito
                 }).ToList();
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
@@ -28,6 +29,41 @@ namespace MileLio.Entities
     public EntityID<FacturaCompra> GetSelectionEntityID()
     {
       return new EntityID<FacturaCompra>(this.ID);
+    }
+
+    public FacturaCompraSelectionData() { }
+
+    /// <summary>
+    /// One purchase invoice from the rows of the purchase-invoice view grouped by header: the key's
+    /// values go to the properties of the same name (IDDocumento to ID), the row values named
+    /// Linea* / MedioPago* to the lines and payments of the rows that have one (ID &gt; 0), each
+    /// without its prefix. Invoices read this way are manual.
+    /// </summary>
+    public FacturaCompraSelectionData(System.Linq.IGrouping<object, object> filas)
+    {
+      Copiar(filas.Key, this, "");
+      ID = (long)Valor(filas.Key, "IDDocumento");
+      Manual = true;
+      _Lineas = filas.Where(f => Convert.ToInt64(Valor(f, "LineaID") ?? 0L) > 0).Select(f => Copiar(f, new FacturaLineaSelectionData { IDFactura = ID }, "Linea")).Distinct().ToList();
+      _AllMediosPago = filas.Where(f => Convert.ToInt64(Valor(f, "MedioPagoID") ?? 0L) > 0).Select(f => Copiar(f, new FacturaMedioPagoSelectionData { IDFactura = ID }, "MedioPago")).Distinct().ToList();
+    }
+
+    private static object Valor(object origen, string nombre)
+    {
+      var p = origen.GetType().GetProperty(nombre);
+      return p == null ? null : p.GetValue(origen, null);
+    }
+
+    private static T Copiar<T>(object origen, T destino, string prefijo)
+    {
+      foreach (var p in origen.GetType().GetProperties().Where(x => x.Name.StartsWith(prefijo)))
+      {
+        var d = typeof(T).GetProperty(p.Name.Substring(prefijo.Length));
+        var v = p.GetValue(origen, null);
+        if (d != null && d.CanWrite && v != null && d.PropertyType.IsInstanceOfType(v))
+          d.SetValue(destino, v, null);
+      }
+      return destino;
     }
 
     #region Propiedades
