@@ -16,5 +16,6 @@ namespace MileLio.Commons.Utils
         OK_OP = 7,
         Pendiente = PENDIENTE_AUDITAR,
         Diferencias = PENDIENTE_CON_DIF,
+        EnObservacion = PENDIENTE_CON_DIF,
     }
 }

@@ -773,6 +773,14 @@ namespace MileLio.Commons.Utils
             return next;
         }
         /// <summary>
+        /// Fixed-width line with amounts of headerSize implied decimals (no separator).
+        /// </summary>
+        public static string ToExportStringFormat(object[] values, int[] fieldLengths, int headerSize, string dateTimeFormat)
+        {
+            return ToExportStringFormat(values, fieldLengths, null, headerSize, dateTimeFormat);
+        }
+
+        /// <summary>
         /// Convierte un arreglo de objetos a un string rellenando con espacios o "ceros ala izquierda" los caracteres o números respectivamente para que cada elemento tenga el tamaño de fieldLenght.
         /// </summary>
         /// <param name="values"></param>

@@ -30,6 +30,6 @@ namespace MileLio.Commons.Utils
         TarjetaFidelizacion = TARJETA_FIDELIZACION, Fidelizacion = TARJETA_FIDELIZACION, TarjetaFidelización = TARJETA_FIDELIZACION, TarjetaFidelizaciónCliente = TARJETA_FIDELIZACION, Puntos = TARJETA_FIDELIZACION, Monedero = TARJETA_FIDELIZACION,
         Externo = EXTERNO, EstadoExterno = EXTERNO, QR = EXTERNO, ECommerce = EXTERNO,
         NoAplicado = Ninguno, Sindefinir = Ninguno,
-        CN_AUTO = AUTO
+        CN_AUTO = AUTO, TarjCredito = TARJETA, Points = TARJETA_FIDELIZACION
     }
 }

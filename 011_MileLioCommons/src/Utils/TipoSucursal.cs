@@ -11,6 +11,7 @@ namespace MileLio.Commons.Utils
         MAYORISTA,
         INTERFAZ,
         OTRO,
+        CentroDistribucion,
         // Names the callers use; an alias takes the value of the member it means.
         Shop = EXCLUSIVO,
     }

@@ -16,14 +16,14 @@ namespace MileLio.Entities
         long _iDDocumentoFormularioOtros;
         long _iDTipoDocumento;
         double _cantidad;
-        long _iDCliente;
+        long? _iDCliente;
         string _detalle;
         long _iDSucursal;
         long _iDFormularioNumerador;
         string _formularioSerie;
-        int _formularioNumero;
+        long _formularioNumero;
         string _documentoSerie;
-        int _documentoNumero;
+        long _documentoNumero;
         bool _activeForReplication;
         long _usrCreacion;
         long? _iDArqueoApertura;
@@ -53,14 +53,14 @@ namespace MileLio.Entities
         [DataMember] public long IDDocumentoFormularioOtros { get { return _iDDocumentoFormularioOtros; } set { if (_iDDocumentoFormularioOtros != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDDocumentoFormularioOtros' is part of the object's key and cannot be changed."); _iDDocumentoFormularioOtros = value; OnPropertyChanged("IDDocumentoFormularioOtros"); } } }
         [DataMember] public long IDTipoDocumento { get { return _iDTipoDocumento; } set { if (_iDTipoDocumento != value) { ChangeTracker.RecordOriginalValue("IDTipoDocumento", _iDTipoDocumento); _iDTipoDocumento = value; OnPropertyChanged("IDTipoDocumento"); } } }
         [DataMember] public double Cantidad { get { return _cantidad; } set { if (_cantidad != value) { ChangeTracker.RecordOriginalValue("Cantidad", _cantidad); _cantidad = value; OnPropertyChanged("Cantidad"); } } }
-        [DataMember] public long IDCliente { get { return _iDCliente; } set { if (_iDCliente != value) { ChangeTracker.RecordOriginalValue("IDCliente", _iDCliente); _iDCliente = value; OnPropertyChanged("IDCliente"); } } }
+        [DataMember] public long? IDCliente { get { return _iDCliente; } set { if (_iDCliente != value) { ChangeTracker.RecordOriginalValue("IDCliente", _iDCliente); _iDCliente = value; OnPropertyChanged("IDCliente"); } } }
         [DataMember] public string Detalle { get { return _detalle; } set { if (_detalle != value) { ChangeTracker.RecordOriginalValue("Detalle", _detalle); _detalle = value; OnPropertyChanged("Detalle"); } } }
         [DataMember] public long IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
         [DataMember] public long IDFormularioNumerador { get { return _iDFormularioNumerador; } set { if (_iDFormularioNumerador != value) { ChangeTracker.RecordOriginalValue("IDFormularioNumerador", _iDFormularioNumerador); _iDFormularioNumerador = value; OnPropertyChanged("IDFormularioNumerador"); } } }
         [DataMember] public string FormularioSerie { get { return _formularioSerie; } set { if (_formularioSerie != value) { ChangeTracker.RecordOriginalValue("FormularioSerie", _formularioSerie); _formularioSerie = value; OnPropertyChanged("FormularioSerie"); } } }
-        [DataMember] public int FormularioNumero { get { return _formularioNumero; } set { if (_formularioNumero != value) { ChangeTracker.RecordOriginalValue("FormularioNumero", _formularioNumero); _formularioNumero = value; OnPropertyChanged("FormularioNumero"); } } }
+        [DataMember] public long FormularioNumero { get { return _formularioNumero; } set { if (_formularioNumero != value) { ChangeTracker.RecordOriginalValue("FormularioNumero", _formularioNumero); _formularioNumero = value; OnPropertyChanged("FormularioNumero"); } } }
         [DataMember] public string DocumentoSerie { get { return _documentoSerie; } set { if (_documentoSerie != value) { ChangeTracker.RecordOriginalValue("DocumentoSerie", _documentoSerie); _documentoSerie = value; OnPropertyChanged("DocumentoSerie"); } } }
-        [DataMember] public int DocumentoNumero { get { return _documentoNumero; } set { if (_documentoNumero != value) { ChangeTracker.RecordOriginalValue("DocumentoNumero", _documentoNumero); _documentoNumero = value; OnPropertyChanged("DocumentoNumero"); } } }
+        [DataMember] public long DocumentoNumero { get { return _documentoNumero; } set { if (_documentoNumero != value) { ChangeTracker.RecordOriginalValue("DocumentoNumero", _documentoNumero); _documentoNumero = value; OnPropertyChanged("DocumentoNumero"); } } }
         [DataMember] public bool ActiveForReplication { get { return _activeForReplication; } set { if (_activeForReplication != value) { ChangeTracker.RecordOriginalValue("ActiveForReplication", _activeForReplication); _activeForReplication = value; OnPropertyChanged("ActiveForReplication"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public long? IDArqueoApertura { get { return _iDArqueoApertura; } set { if (_iDArqueoApertura != value) { ChangeTracker.RecordOriginalValue("IDArqueoApertura", _iDArqueoApertura); _iDArqueoApertura = value; OnPropertyChanged("IDArqueoApertura"); } } }

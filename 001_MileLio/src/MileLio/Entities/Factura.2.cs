@@ -1110,6 +1110,8 @@ namespace MileLio.Entities
             get { return SerieYNroInterno; }
         }
 
+        public string SerieNumero { get { return SerieYNroInterno; } }
+
         public string BranchID
         {
             get { return Sucursal!=null ? Sucursal.Codigo : null; }

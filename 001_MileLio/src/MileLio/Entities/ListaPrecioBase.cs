@@ -27,6 +27,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         ListaPrecio _listaPrecio;
+        TrackableCollection<ListaPrecio> _listasPrecioHijas;
 
         public long ID { get { return _iDListaPrecioBase; } }
         public static string StaticIDPropertyName { get { return "IDListaPrecioBase"; } }
@@ -52,6 +53,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public ListaPrecio ListaPrecio { get { return _listaPrecio; } set { if (!ReferenceEquals(_listaPrecio, value)) { ChangeTracker.RecordOriginalValue("ListaPrecio", _listaPrecio); _listaPrecio = value; if (value != null) IDListaPrecio = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ListaPrecio"); } } }
+        [DataMember] public TrackableCollection<ListaPrecio> ListasPrecioHijas { get { if (_listasPrecioHijas == null) { _listasPrecioHijas = new TrackableCollection<ListaPrecio>(); _listasPrecioHijas.CollectionChanged += (s, e) => FixupCollection("ListasPrecioHijas", e, x => ((ListaPrecio)x).ListaBase = this); } return _listasPrecioHijas; } set { if (!ReferenceEquals(_listasPrecioHijas, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _listasPrecioHijas = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ListasPrecioHijas", e, x => ((ListaPrecio)x).ListaBase = this); OnNavigationPropertyChanged("ListasPrecioHijas"); } } }
         #endregion
 
         #region ChangeTracking
@@ -89,6 +91,20 @@ namespace MileLio.Entities
         protected virtual void ClearNavigationProperties()
         {
             ListaPrecio = null;
+            ListasPrecioHijas.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

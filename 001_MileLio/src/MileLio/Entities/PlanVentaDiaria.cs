@@ -16,7 +16,7 @@ namespace MileLio.Entities
         long _iDObjetivoVentaDiara;
         long _iDSucursal;
         DateTime _fECHA;
-        decimal _ventaIVAInc;
+        decimal? _ventaIVAInc;
         long? _iD_CAT_PLAN_1;
         long? _iD_CAT_PLAN_2;
         long? _iD_CAT_PLAN_3;
@@ -37,7 +37,7 @@ namespace MileLio.Entities
         string _dato4;
         string _dato5;
         string _dato6;
-        decimal _gANANCIA;
+        decimal? _gANANCIA;
 
         public long ID { get { return _iDObjetivoVentaDiara; } }
         public static string StaticIDPropertyName { get { return "IDObjetivoVentaDiara"; } }
@@ -49,7 +49,7 @@ namespace MileLio.Entities
         [DataMember] public long IDObjetivoVentaDiara { get { return _iDObjetivoVentaDiara; } set { if (_iDObjetivoVentaDiara != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDObjetivoVentaDiara' is part of the object's key and cannot be changed."); _iDObjetivoVentaDiara = value; OnPropertyChanged("IDObjetivoVentaDiara"); } } }
         [DataMember] public long IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
         [DataMember] public DateTime FECHA { get { return _fECHA; } set { if (_fECHA != value) { ChangeTracker.RecordOriginalValue("FECHA", _fECHA); _fECHA = value; OnPropertyChanged("FECHA"); } } }
-        [DataMember] public decimal VentaIVAInc { get { return _ventaIVAInc; } set { if (_ventaIVAInc != value) { ChangeTracker.RecordOriginalValue("VentaIVAInc", _ventaIVAInc); _ventaIVAInc = value; OnPropertyChanged("VentaIVAInc"); } } }
+        [DataMember] public decimal? VentaIVAInc { get { return _ventaIVAInc; } set { if (_ventaIVAInc != value) { ChangeTracker.RecordOriginalValue("VentaIVAInc", _ventaIVAInc); _ventaIVAInc = value; OnPropertyChanged("VentaIVAInc"); } } }
         [DataMember] public long? ID_CAT_PLAN_1 { get { return _iD_CAT_PLAN_1; } set { if (_iD_CAT_PLAN_1 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_1", _iD_CAT_PLAN_1); _iD_CAT_PLAN_1 = value; OnPropertyChanged("ID_CAT_PLAN_1"); } } }
         [DataMember] public long? ID_CAT_PLAN_2 { get { return _iD_CAT_PLAN_2; } set { if (_iD_CAT_PLAN_2 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_2", _iD_CAT_PLAN_2); _iD_CAT_PLAN_2 = value; OnPropertyChanged("ID_CAT_PLAN_2"); } } }
         [DataMember] public long? ID_CAT_PLAN_3 { get { return _iD_CAT_PLAN_3; } set { if (_iD_CAT_PLAN_3 != value) { ChangeTracker.RecordOriginalValue("ID_CAT_PLAN_3", _iD_CAT_PLAN_3); _iD_CAT_PLAN_3 = value; OnPropertyChanged("ID_CAT_PLAN_3"); } } }
@@ -70,7 +70,7 @@ namespace MileLio.Entities
         [DataMember] public string Dato4 { get { return _dato4; } set { if (_dato4 != value) { ChangeTracker.RecordOriginalValue("Dato4", _dato4); _dato4 = value; OnPropertyChanged("Dato4"); } } }
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
-        [DataMember] public decimal GANANCIA { get { return _gANANCIA; } set { if (_gANANCIA != value) { ChangeTracker.RecordOriginalValue("GANANCIA", _gANANCIA); _gANANCIA = value; OnPropertyChanged("GANANCIA"); } } }
+        [DataMember] public decimal? GANANCIA { get { return _gANANCIA; } set { if (_gANANCIA != value) { ChangeTracker.RecordOriginalValue("GANANCIA", _gANANCIA); _gANANCIA = value; OnPropertyChanged("GANANCIA"); } } }
         #endregion
 
         // Orden 1 a 9: columnas ID_CAT_PLAN_1 ... ID_CAT_PLAN_9.

@@ -16,7 +16,7 @@ namespace MileLio.Entities
         long _iDPrecioCompetencia;
         string _empresa;
         decimal _precio;
-        long _iDSKUEmpresa;
+        long? _iDSKUEmpresa;
         DateTime _fechaRelevado;
         long _iDMoneda;
         long _usrCreacion;
@@ -45,7 +45,7 @@ namespace MileLio.Entities
         [DataMember] public long IDPrecioCompetencia { get { return _iDPrecioCompetencia; } set { if (_iDPrecioCompetencia != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDPrecioCompetencia' is part of the object's key and cannot be changed."); _iDPrecioCompetencia = value; OnPropertyChanged("IDPrecioCompetencia"); } } }
         [DataMember] public string Empresa { get { return _empresa; } set { if (_empresa != value) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; OnPropertyChanged("Empresa"); } } }
         [DataMember] public decimal Precio { get { return _precio; } set { if (_precio != value) { ChangeTracker.RecordOriginalValue("Precio", _precio); _precio = value; OnPropertyChanged("Precio"); } } }
-        [DataMember] public long IDSKUEmpresa { get { return _iDSKUEmpresa; } set { if (_iDSKUEmpresa != value) { ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa); _iDSKUEmpresa = value; OnPropertyChanged("IDSKUEmpresa"); } } }
+        [DataMember] public long? IDSKUEmpresa { get { return _iDSKUEmpresa; } set { if (_iDSKUEmpresa != value) { ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa); _iDSKUEmpresa = value; OnPropertyChanged("IDSKUEmpresa"); } } }
         [DataMember] public DateTime FechaRelevado { get { return _fechaRelevado; } set { if (_fechaRelevado != value) { ChangeTracker.RecordOriginalValue("FechaRelevado", _fechaRelevado); _fechaRelevado = value; OnPropertyChanged("FechaRelevado"); } } }
         [DataMember] public long IDMoneda { get { return _iDMoneda; } set { if (_iDMoneda != value) { ChangeTracker.RecordOriginalValue("IDMoneda", _iDMoneda); _iDMoneda = value; OnPropertyChanged("IDMoneda"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }

@@ -21,7 +21,7 @@ namespace MileLio.Entities
         string _notaVendedor;
         double _puntoPedido;
         double _stockMaximo;
-        decimal? _stockMinimo;
+        double _stockMinimo;
         long _iDSKUEmpresa;
         long _iDSucursal;
         long _usrCreacion;
@@ -54,7 +54,7 @@ namespace MileLio.Entities
         [DataMember] public string NotaVendedor { get { return _notaVendedor; } set { if (_notaVendedor != value) { ChangeTracker.RecordOriginalValue("NotaVendedor", _notaVendedor); _notaVendedor = value; OnPropertyChanged("NotaVendedor"); } } }
         [DataMember] public double PuntoPedido { get { return _puntoPedido; } set { if (_puntoPedido != value) { ChangeTracker.RecordOriginalValue("PuntoPedido", _puntoPedido); _puntoPedido = value; OnPropertyChanged("PuntoPedido"); } } }
         [DataMember] public double StockMaximo { get { return _stockMaximo; } set { if (_stockMaximo != value) { ChangeTracker.RecordOriginalValue("StockMaximo", _stockMaximo); _stockMaximo = value; OnPropertyChanged("StockMaximo"); } } }
-        [DataMember] public decimal? StockMinimo { get { return _stockMinimo; } set { if (_stockMinimo != value) { ChangeTracker.RecordOriginalValue("StockMinimo", _stockMinimo); _stockMinimo = value; OnPropertyChanged("StockMinimo"); } } }
+        [DataMember] public double StockMinimo { get { return _stockMinimo; } set { if (_stockMinimo != value) { ChangeTracker.RecordOriginalValue("StockMinimo", _stockMinimo); _stockMinimo = value; OnPropertyChanged("StockMinimo"); } } }
         [DataMember] public long IDSKUEmpresa { get { return _iDSKUEmpresa; } set { if (_iDSKUEmpresa != value) { ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa); _iDSKUEmpresa = value; OnPropertyChanged("IDSKUEmpresa"); } } }
         [DataMember] public long IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }

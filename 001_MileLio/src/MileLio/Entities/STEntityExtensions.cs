@@ -137,7 +137,7 @@ namespace MileLio.Entities
                 return false;
         }
 
-        public static bool CompareTwoEntitiesByGivenEditablePrimitiveFields(this MileLio.Commons.Interfaces.ISTEntity original, MileLio.Commons.Interfaces.ISTEntity edited, string[] modificableProperties)
+        public static bool CompareTwoEntitiesByGivenEditablePrimitiveFields(this MileLio.Commons.Interfaces.ISTEntity original, MileLio.Commons.Interfaces.ISTEntity edited, params string[] modificableProperties)
         {
             return CompareTwoEntitiesByGivenPrimitiveFields(original, edited, modificableProperties, true);
         }
