@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using MileLio.Common.BL;
+using MileLio.Common.BL.ParamObjects;
+using MileLio.Commons.Utils;
+using MileLio.Entities;
+using Xunit;
+
+namespace MileLio.Tests
+{
+    public class CommonBLTests
+    {
+        private static readonly Usuario Cajero = new Usuario();
+
+        [Fact]
+        public void PrecioDeListaDinamica_AplicaSuPorcentajeAlPrecioDeLaBase()
+        {
+            var fija = new ListaPrecioSelectionData { TipoPreciosLista = TipoPreciosLista.Fijo };
+            fija.Precios.Add(7, new PrecioSKUSelectionData { Precio = 200m });
+            fija.Precios.Add(8, new PrecioSKUSelectionData { Precio = 80m });
+            var dinamica = new ListaPrecioSelectionData { TipoPreciosLista = TipoPreciosLista.Dinamico, ListaPrecioBase = fija };
+            dinamica.Precios.Add(7, new PrecioSKUSelectionData { Porcentaje = 10 });
+
+            Assert.Equal(220m, ProductoCommonMgr.GetPrecioRealSKUEmpresa(dinamica, 7));
+            Assert.Equal(80m, ProductoCommonMgr.GetPrecioRealSKUEmpresa(dinamica, 8));
+            Assert.Null(ProductoCommonMgr.GetPrecioRealSKUEmpresa(dinamica, 9));
+        }
+
+        [Fact]
+        public void TotalesDeFactura_ImpuestoPorLineaYDescuentoDeLinea()
+        {
+            var factura = new Factura { IDMoneda = 1 };
+            factura.Lineas.Add(new FacturaLinea { PrecioUnitario = 100m, Cantidad = 2, Impuesto = 22m });
+            factura.Lineas.Add(new FacturaLinea { PrecioUnitario = 50m, Cantidad = 1, Impuesto = 10m, Descuento = 10m });
+
+            new FacturacionCommonMgr(null, Cajero, null, null).CalculateFacturaTotals(factura);
+
+            Assert.Equal(245m, factura.Monto);
+            Assert.Equal(48.5m, factura.TotalImpuestos);
+            Assert.Equal(5.5m, factura.TotalDescuentos);
+            Assert.Equal(293.5m, factura.TotalFinalIVAIncl);
+            Assert.Equal(49.5m, factura.Lineas[1].TotalLinea);
+        }
+
+        [Fact]
+        public void SerieYNumero_SeFormateanComoSerieGuionNumero()
+        {
+            Assert.Equal("A-1234", new SerieNumero { Serie = "A", Numero = 1234 }.ToString());
+            Assert.Equal("1234", new SerieNumero { Numero = 1234 }.ToString());
+        }
+
+        private static PromocionEnGrupo Promo(long id, int orden, string accion)
+        {
+            return new PromocionEnGrupo
+            {
+                IDPromocion = id, Orden = orden,
+                Promocion = new Promocion { IDPromocion = id, Nombre = "P" + id, Habilitada = true, VigenciaDesde = DateTime.Today.AddDays(-1), TextoCondicion = "Factura.TotalFinalIVAIncl > 0", TextoCADA = "", TextoAccion = accion }
+            };
+        }
+
+        [Fact]
+        public void Promociones_ElDescuentoDeFacturaMayorGanaYElMenorNoSeAplica()
+        {
+            var factura = new Factura { TotalFinalIVAIncl = 500m };
+            var promos = new List<PromocionEnGrupo> { Promo(1, 1, "APLICARDESCUENTOFACTURA(15)"), Promo(2, 2, "APLICARDESCUENTOFACTURA(10)") };
+
+            var resultado = new PromocionesCommonMgr(null, Cajero, null, null).EjecutarPromociones(factura, promos, new List<VariableNegocio>());
+
+            Assert.Equal(15d, factura.DescuentoPromoReglas);
+            Assert.Same(promos[0], Assert.Single(resultado.PromocionesAplicadas));
+            Assert.Equal(1, Assert.Single(factura.PromocionesAplicadas).IDPromocion);
+        }
+    }
+}
