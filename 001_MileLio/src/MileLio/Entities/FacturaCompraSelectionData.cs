@@ -35,7 +35,7 @@ namespace MileLio.Entities
 
     /// <summary>
     /// One purchase invoice from the rows of the purchase-invoice view grouped by header: the key's
-    /// values go to the properties of the same name (IDDocumento to ID), the row values named
+    /// values go to the properties of the same name or the name in Renombres (IDDocumento to ID), the row values named
     /// Linea* / MedioPago* to the lines and payments of the rows that have one (ID &gt; 0), each
     /// without its prefix. Invoices read this way are manual.
     /// </summary>
@@ -54,13 +54,29 @@ namespace MileLio.Entities
       return p == null ? null : p.GetValue(origen, null);
     }
 
+    /// <summary>Row names (without their prefix) that the selection data calls otherwise.</summary>
+    private static readonly System.Collections.Generic.Dictionary<string, string> Renombres = new System.Collections.Generic.Dictionary<string, string>
+    {
+      { "ProveeorNombre", "ProveedorNombre" }, { "EmisorEmpresa", "ClienteEmpresa" }, { "Descuento1", "Descuento" }, { "Descuento2", "DescuentoPromoReglas" },
+      { "TotalDescuentosIVAInc", "TotalDescuentos" }, { "TotalNetoSinIVA", "TotalNeto" }, { "EmpresaNroRegistroImpositivo", "SucursalNroRegistroImpositivo" },
+      { "CalidadNombre", "CalidadSKU" }, { "CodigoInteno", "CodigoSKU" }, { "ProductoNombre", "NombreProducto" }, { "ProductoCodigoInterno", "CodigoInternoProducto" },
+      { "Total", "TotalLinea" }, { "Texto", "TextoLinea" }, { "Tipo", "TipoMedioPago" }, { "TipoNombre", "TipoMedioPagoDesc" }, { "Descripcion", "Detalle" },
+      { "TCNroTarjetaCredito", "NroTarjetaCredito" }, { "TCTitularTarjeta", "TitularTarjeta" }, { "TCCodigoTarjeta", "TarjetaCreditoCodigo" }, { "TCNombreTarjeta", "TarjetaNombre" },
+    };
+
     private static T Copiar<T>(object origen, T destino, string prefijo)
     {
       foreach (var p in origen.GetType().GetProperties().Where(x => x.Name.StartsWith(prefijo)))
       {
-        var d = typeof(T).GetProperty(p.Name.Substring(prefijo.Length));
+        string nombre = p.Name.Substring(prefijo.Length), renombre;
+        var d = typeof(T).GetProperty(Renombres.TryGetValue(nombre, out renombre) ? renombre : nombre);
         var v = p.GetValue(origen, null);
-        if (d != null && d.CanWrite && v != null && d.PropertyType.IsInstanceOfType(v))
+        if (d == null || !d.CanWrite || v == null)
+          continue;
+        var tipo = Nullable.GetUnderlyingType(d.PropertyType) ?? d.PropertyType;
+        if (!tipo.IsInstanceOfType(v))
+          v = tipo.IsEnum ? Enum.ToObject(tipo, v) : tipo == typeof(string) ? v.ToString() : v is IConvertible && typeof(IConvertible).IsAssignableFrom(tipo) ? Convert.ChangeType(v, tipo) : null;
+        if (v != null)
           d.SetValue(destino, v, null);
       }
       return destino;
