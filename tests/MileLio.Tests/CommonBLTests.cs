@@ -43,6 +43,21 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void DescuentoDeFactura_SeQuitaDelNetoYDelImpuesto()
+        {
+            var factura = new Factura { IDMoneda = 1, Descuento = 10 };
+            factura.Lineas.Add(new FacturaLinea { PrecioUnitario = 100m, Cantidad = 1, Impuesto = 22m });
+
+            new FacturacionCommonMgr(null, Cajero, null, null).CalculateFacturaTotals(factura);
+
+            Assert.Equal(12.2m, factura.TotalDescuentos);
+            Assert.Equal(19.8m, factura.TotalImpuestos);
+            Assert.Equal(90m, factura.TotalNeto);
+            Assert.Equal(109.8m, factura.TotalFinalIVAIncl);
+            Assert.Equal(10d, factura.DescuentoTotalPorcentaje);
+        }
+
+        [Fact]
         public void SerieYNumero_SeFormateanComoSerieGuionNumero()
         {
             Assert.Equal("A-1234", new SerieNumero { Serie = "A", Numero = 1234 }.ToString());
