@@ -6,18 +6,7 @@ using System.Linq;
 using MileLio.Entities;
 using MileLio.Entities.Utils;
 using MileLio.AsientosCommon;
-using MileLio.Commons.SistemaModuloInterno;
-using MileLio.AsientosContablesOLAP;
-using MileLio.Entities.MySqlTables.Aux;
-using MileLio.Entities.OutputData;
 using System.Data.Entity;
-using MileLio.Entities.DTOs;
-using MileLio.Entities.ExternalModules;
-using MileLio.Commons.ExternalModules;
-using Common.BL.DataAccess;
-using MileLio.Commissions;
-using Common.BL.Models;
-using MileLio.Common.BL.Log;
 using MileLio.Common.BL;
 
 namespace MileLio.Common.BL
@@ -163,7 +152,7 @@ namespace MileLio.Common.BL
                                 // was rejected by the check above.
                                 var docData = docsData[mov.IDDocumento.Value];
                                 //Esto se agrego pq las remesas ahora no generan su documento REMESA, se hacen directamente, entonces hay que tratarlas como movimientos normales y no documentos
-                                var esDocumentoReal = docData.tTipo == (int)TipoDocumento.ReciboNo || docData.tTipo == (int)TipoDocumento.ReciboSi;
+                                var esDocumentoReal = docData.tTipo == (int)TipoDoc.ReciboNo || docData.tTipo == (int)TipoDoc.ReciboSi;
                                 asiento = new AsientoContable(cierreCaja.ID, mov.IDDocumento.Value, mov.FechaHora, cierreCaja.Caja.Sucursal.Codigo, esDocumentoReal);
                             }
                             else

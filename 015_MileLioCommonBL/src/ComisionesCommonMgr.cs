@@ -1,13 +1,10 @@
 using MileLio.CommisionsEngine;
 using MileLio.Commons;
 using MileLio.Commons.ClassExplorerUtils;
-using MileLio.Commons.EventArguments;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.ParserReglas;
-using Brilania.PromocionesCommons.Facturacion;
-using Brilania.PromocionesCommons.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,7 +21,7 @@ namespace MileLio.Common.BL
         #region COMISION - Logica Principal
         internal void CompileComsRegla(Promocion regla, bool chequearFuncionesValidas = true)
         {
-            ParsedRule arbolRegla = this.parser.GenerarArbol(regla.TextoCondicion);
+            ParsedRule arbolRegla = parser.GenerarArbol(regla.TextoCondicion);
             List<string> diagnosticos = new List<string>();
             List<string> recomendaciones = new List<string>();
         }
@@ -121,10 +118,10 @@ namespace MileLio.Common.BL
                 PromocionesGrupo grupoComs = this.GetEffectiveComsGrupoReglas(factura.FechaDocumento, new EntityID<Sucursal>(factura.IDSucursal));
                 List<VariableNegocio> variablesNegocio = this.GetAllEffectiveVariablesNegocioForDate(factura.FechaDocumento);
 
-                factura.LoadPropertiesIfNull(x => x.PromocionesAplicadas);
+                factura.LoadPropertiesIfNull(Context, x => x.PromocionesAplicadas);
 
                 //...Eliminar las comisiones anteriores
-                var promosAplicadasComision = factura.PromocionesAplicadas.Where(x => x.Promocion.tTipoPromocionComision == TipoReglaComision.Vendedor).ToList();   //importante.ToList x si no salta error
+                var promosAplicadasComision = factura.PromocionesAplicadas.Where(x => x.Promocion.tTipoPromocionComision == (int)TipoReglaComision.Vendedor).ToList();   //importante.ToList x si no salta error
                 foreach (var promocionAplicadaAnterior in promosAplicadasComision)
                 {
                     Context.DeleteObject(promocionAplicadaAnterior);
@@ -166,9 +163,9 @@ namespace MileLio.Common.BL
 
         internal PromocionesGrupo GetEffectiveComsGrupoReglas(DateTime d, EntityID<Sucursal> sucursal)
         {
-            var q = Context.EmptyPromocionesGrupoSet.Include(x => x.PromocionesEnGrupo[0].Promocion);  //devolver solo reglas de vendedor
+            IQueryable<PromocionesGrupo> q = Context.EmptyPromocionesGrupoSet.Include(x => x.PromocionesEnGrupo[0].Promocion);  //devolver solo reglas de vendedor
             // A null VigenciaHasta means the group has no end date.
-            q = q.Where(g => g.tTipoPromocionComision == TipoReglaComision.Vendedor && g.VigenciaDesde <= d && (g.VigenciaHasta >= d || g.VigenciaHasta == null));
+            q = q.Where(g => g.tTipoPromocionComision == (int)TipoReglaComision.Vendedor && g.VigenciaDesde <= d && (g.VigenciaHasta >= d || g.VigenciaHasta == null));
 
             // With no branch given, groups from any branch qualify.
             if (sucursal != null)

@@ -2,29 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
-using MileLio.Entities.ExcelLoading;
 using System.Data.Objects;
-using MileLio.Commons.ExcelLoading;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using System.Data;
-using MileLio.BL;
-using MileLio.BL.ExcelLoading;
 using System.Xml.Serialization;
 using MileLio.Commons;
 using DevExpress.XtraReports.UI;
 using MileLio.Common.BL.Utils;
-using MileLio.Common.BL.Contracts;
-using MileLio.Commons.Constants;
-using MileLio.BL.Utils.Softland;
-using MileLio.Common.BL.Entities;
-using MileLio.Entities.DTO;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Collections;
-using MileLio.Common.BL.SincronizacionDatos;
-using MileLio.Entities.MileLioEntitiesExtensions;
 using MileLio.Reports;
-using MileLio.Common.BL.TasasImpositivas;
 using MileLio.Commons.Utils;
 
 namespace MileLio.Common.BL
@@ -102,7 +89,7 @@ namespace MileLio.Common.BL
                                                              Observaciones   = observaciones, 
                                                              Puntos          = puntosAgregar * multMovimientoPuntos, 
                                                              Fecha           = DateTime.Now, 
-                                                             IDEmpresa       = this.Empresa.IDEmpresa, tTipoMovimiento = TiposMovimientoFidelizacion.AJUSTE_MANUAL };
+                                                             IDEmpresa       = this.Empresa.IDEmpresa, tTipoMovimiento = TipoMovimientoFidelizacion.AJUSTE_MANUAL };
 
                     // The movement and the updated balance are committed by the single SaveChanges
                     // below, so either both are stored or neither is.

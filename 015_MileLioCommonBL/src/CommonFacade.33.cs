@@ -1,20 +1,15 @@
 using MileLio.Common.BL.Model;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Common.BL.Utils;
-using MileLio.Common.Utils.Printing;
 using MileLio.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Utils.Extensions;
-using MileLio.Data;
 using MileLio.Entities;
-using MileLio.Entities.Extensions;
 using MileLio.Reports;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using MileLio.Entities.Util;
 
 namespace MileLio.Common.BL
 {
@@ -276,7 +271,7 @@ namespace MileLio.Common.BL
                         throw new BusinessException("No se puede cancelar una orden web finalizada");
                     }
                     //Eliminar Remitos de la orden web
-                    var remitosAQuitar = ctx.GetEmptyRemitoSet().Where(x => x.IDOrdenWeb == idorden.ID && x.tEstado == (int)ProcessHelper.EstadoComprobante.Pendiente).ToList();
+                    var remitosAQuitar = ctx.GetEmptyRemitoSet().Where(x => x.IDOrdenWeb == idorden.ID && x.tEstado == (int)EstadoRemito.Pendiente).ToList();
 
                     //Quitar la referencia desde la orden web a los remitos pendientes que se van a borrar
                     var remitosAQuitar2 = new List<Remito>(remitosAQuitar);

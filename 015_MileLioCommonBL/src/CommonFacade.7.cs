@@ -7,43 +7,20 @@ using System.Linq.Expressions;
 using System.ServiceModel;
 using System.Transactions;
 using System.Data.Objects.DataClasses;
-using System.Data.Entity.Infrastructure;
 using System.Data.Entity;
-using System.Linq.Dynamic;
 using Microsoft.VisualBasic;
 using MileLio.Entities;
-using MileLio.Entities.Denormalizacion;
 using MileLio.Commons.Interfaces;
-using MileLio.Entities.Extensions;
-using Common_BL_Tests;
 using MileLio.Commons.Exceptions;
 using MileLio.Common.BL.Utils;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Log;
 using MileLio.Commons.Properties;
 using System.Data.Linq.Mapping;
-using MileLio.Entities.Constants;
 using System.ServiceModel.Configuration;
-using Microsoft.Reporting.WebForms;
 using System.Diagnostics;
-using MileLio.CommisionsEngine.BL;
-using MileLio.Commons.Search;
 using System.Drawing.Drawing2D;
-using MileLio.Entities.Identities;
 using System.Xml.Serialization;
-using Microsoft.VisualBasic.CompilerServices;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraReports.Extensions;
-using MileLio.Entities.EntitiesExtrasLogicas;
-using MileLio.Entities.EntitiesExtrasLogicas.Identities;
-using static MileLio.Entities.Identities.MileLioIdentityProvider;
-using MileLio.Common.BL.Offline;
-using MileLio.Commons.Extensions;
-using MileLio.Entities.Constants.Caja;
-using MileLio.Combos;
-using DevExpress.Office.Utils;
-using MileLio.Facturas;
-using MileLio.Commons.Utils.Export;
 
 namespace MileLio.Common.BL
 {
@@ -232,7 +209,7 @@ namespace MileLio.Common.BL
         // Para el autocomplete
         public List<TResult> QuickFind<TData, TResult>(string searchText, int maxResultsCount, ObjectQuery<TData> objectQuery,
                                                 Func<string, Expression<Func<TData, bool>>> getFilter, Expression<Func<TData, object>> getSelection,
-                                                Func<object, TResult> mapResult, QueryHelper qHelper = null)
+                                                Func<dynamic, TResult> mapResult, QueryHelper qHelper = null)
             where TData : class
         {
             // An empty or null search text returns null rather than an empty list, so callers must

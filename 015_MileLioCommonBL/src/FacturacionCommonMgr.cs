@@ -1,14 +1,13 @@
 using MileLio.Common;
-using MileLio.Common.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Reports.ListadosOperativos;
-using MileLio.Reports.ListadosOperativos.Adapters;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MileLio.Reports.ListadosOperativos;
+using MileLio.Reports.ListadosOperativos.Adapters;
 
 namespace MileLio.Common.BL
 {
@@ -164,7 +163,7 @@ namespace MileLio.Common.BL
 			// eagerly; null when the session has not been closed.
 			ArqueoCaja arqueo = Context.ArqueoCajaSet
 				.Include(x => x.Valores)
-				.Where(x => x.IDAperturaCaja == arqueoID.ID && x.tTipoArqueo == (int)Arqueo.TipoArqueo.Cierre)
+				.Where(x => x.IDAperturaCaja == arqueoID.ID && x.tTipoArqueo == (int)TipoArqueo.Cierre)
 				.FirstOrDefault();
 
 			return arqueo;

@@ -2,12 +2,10 @@ using MileLio.Common.BL.Model;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Entities;
 using MileLio.Entities.Utils;
-using MileLio.Reports.Report.Model;
 using System.Collections.Generic;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using System.Linq;
-using EntityFramework.Extensions;
 using System;
 using System.Data.Objects;
 using System.Data;
@@ -17,6 +15,11 @@ namespace MileLio.Common.BL
 {
     public partial class ProductoCommonMgr : BLManager
     {
+
+        public List<SKUEmpresaSelectionData> GetSKUsEmpresaByFilter(ProductoFilterParam filterParam)
+        {
+            return GetSKUsEmpresaByFilter(null, null, false, false, filterParam);
+        }
 
         public List<SKUEmpresaSelectionData> GetSKUsEmpresaByFilter(List<Calidad> calidadesFiltrar, List<UnidadGestion> allUnidadesGestionFiltradas, bool conCategoriasDeProductos, bool conPrecio = false, ProductoFilterParam filter = null, EntityID<ListaPrecio> listaPrecio = null, bool conStockPorSucursal = false, EntityID<Sucursal> sucursalStock = null, bool conStockPorEmpresa = false)
         {
@@ -356,12 +359,12 @@ namespace MileLio.Common.BL
                 {
                     //Cargo las categorias del Producto
                     if (categoriasProductosDictionary.TryGetValue(skuEmpresa.IDProducto, out categoriaValoresFromProductoEmpresa))
-                        skuEmpresa.ValoresProdcutoTupla.AddRange(categoriaValoresFromProductoEmpresa);
+                        ((List<TuplaCategoriaValor>)skuEmpresa.ValoresProdcutoTupla).AddRange(categoriaValoresFromProductoEmpresa);
                 }
 
                 //Cargo las categorias del SKU
                 if (categoriasSKUsDictionary.TryGetValue(skuEmpresa.IDSKU, out categoriaValoresFromProductoEmpresa))
-                    skuEmpresa.ValoresSKUTupla.AddRange(categoriaValoresFromProductoEmpresa);
+                    ((List<TuplaCategoriaValor>)skuEmpresa.ValoresSKUTupla).AddRange(categoriaValoresFromProductoEmpresa);
             }
         }
     }

@@ -13,7 +13,7 @@ using FingerReader;
 
 namespace MileLio.Common.BL
 {
-    public class SeguridadCommonMgr : BLManager
+    public partial class SeguridadCommonMgr : BLManager
     {
         public SeguridadCommonMgr(MileLioEntities context, Usuario callerUser, MileLio.Entities.Empresa empresa, MileLio.Entities.Sucursal sucursal)
             : base(context, callerUser, empresa, sucursal)
@@ -36,7 +36,7 @@ namespace MileLio.Common.BL
         /// <param name="entidad">Entidad sobre la cual el CallerUser quiere ejecutar la función {@nombrePermiso}</param>
         /// <param name="recursivoEnEstructuraEmpresa">Consultar recursivamente en la estructura de la empresa?</param>
         /// <param name="recursivoEnUnidadDeGestion">Consultar recursivamente en la unidad de gestión?</param>        
-        public bool UsuarioTienePermiso(string nombrePermiso, ISTEntity entidad, bool recursivoEnEstructuraEmpresa, bool recursivoEnUnidadDeGestion, UnidadGestion unidadGestion = null)
+        public bool UsuarioTienePermiso(string nombrePermiso, ISTEntity entidad, bool recursivoEnEstructuraEmpresa = true, bool recursivoEnUnidadDeGestion = true, UnidadGestion unidadGestion = null)
         {
             return UsuarioTienePermiso(nombrePermiso, entidad, recursivoEnEstructuraEmpresa, recursivoEnUnidadDeGestion, CallerUser.ID, unidadGestion);
         }

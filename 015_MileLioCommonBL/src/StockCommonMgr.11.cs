@@ -1,6 +1,5 @@
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Reflection;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.Model;
 using MileLio.Common.BL.ParamObjects;
@@ -13,9 +12,6 @@ using System.Linq;
 
 #region Alias
 
-using EstadoRemito = MileLio.Entities.Remito.EstadoRemito;
-using MileLio.Common.BL.Reports.InformeTareas.DataProviders;
-using MileLio.Commons.BusinessData;
 
 #endregion
 
@@ -78,7 +74,7 @@ namespace MileLio.Common.BL
                     IDSKUEmpresa = x.IDSKUEmpresa,
                     IDPedidoSKU = x.IDPedidoProducto,
                     CantidadPendienteSinReservada = x.CantidadPedida - x.CantidadNoAbastecer - x.CantidadAbastecida,
-                    CantidadEnRemitosNuevos = x.RemitoLineasAbastecidas.Where(rSku => rSku.Remito.tEstado == 0).Sum(rSku => rSku.CantidadEnviar) ?? 0
+                    CantidadEnRemitosNuevos = x.RemitoLineasAbastecidas.Where(rSku => rSku.Remito.tEstado == 0).Sum(rSku => (double?)rSku.CantidadEnviar) ?? 0
                 }).ToList();
 
             List<long> idsSKUsEmpresa;
