@@ -1,5 +1,4 @@
 using MileLio.CommisionsEngine;
-using MileLio.Common.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Interfaces;
@@ -7,7 +6,6 @@ using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.ParserReglas;
 using Brilania.PromocionesCommons.Interfaces;
-using Brilania.PromocionesCommons.Model;
 using System;
 using System.Collections.Generic;
 using MileLio.Entities;

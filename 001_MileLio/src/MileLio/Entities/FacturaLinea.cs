@@ -1156,7 +1156,6 @@ namespace MileLio.Entities
     using System;
     using Commons.Exceptions.Validation;
     using MileLio.Commons.Interfaces;
-    using MileLio.Commons.LocalizedText;
     using MileLio.Commons.Utils;
 
     public partial class FacturaLinea
@@ -1374,6 +1373,15 @@ namespace MileLio.Entities
         public decimal ItemUnitPrice { get { return this.PrecioUnitarioImpuestoInc; } }
 
         public string ArticleCode { get { return this.CodigoSKU; } }
+
+        /// <summary>
+        /// numero cuenta desde 1; sin códigos adicionales devuelve el código interno del SKU.
+        /// </summary>
+        public string GetCodigoBarrasAdicionales(int numero)
+        {
+            var adicionales = SKUEmpresa == null ? new List<string>() : SKUEmpresa.CodigosBarras.Where(x => !x.EsInterno).Select(x => x.CodigoBarras).ToList();
+            return numero >= 1 && numero <= adicionales.Count ? adicionales[numero - 1] : CodigoSKU;
+        }
 
         public string CodigoProducto
         {

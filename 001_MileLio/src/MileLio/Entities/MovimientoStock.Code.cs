@@ -4,11 +4,10 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Utils;
 using System.Data.Entity;
-using MileLio.Commons.Exceptions.DB;
 
 namespace MileLio.Entities
 {
-    partial class MovimientoStock : ISTAuditableEntity
+    partial class MovimientoStock : ISTAuditableEntity, ISTEntity
     {
         /// <summary>
         /// Entities not yet saved (ID zero or negative) use the reference hash; saved ones hash by

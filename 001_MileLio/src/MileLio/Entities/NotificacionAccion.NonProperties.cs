@@ -5,14 +5,13 @@ using System.ServiceModel;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions.Validation;
-using MileLio.Commons.Exceptions.DB;
 using MileLio.Commons.Interfaces;
 using System.Data.SqlClient;
 
 
 namespace MileLio.Entities
 {
-    public partial class NotificacionAccion : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
+    public partial class NotificacionAccion : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity, ISTEntity
     {
         public override int GetHashCode()
         {  
