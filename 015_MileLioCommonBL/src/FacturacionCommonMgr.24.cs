@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
-using MileLio.Entities.Locs;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons;
 using MileLio.Commons.Utils;
 using System.Data.Objects.SqlClient;
-using MileLio.Entities.Reports;
-using MileLio.Common.BL.Utils.EFExtensions;
-using MileLio.Common.BL.ParamObjects.CobranzaParams;
 using MileLio.Common.BL.Utils;
-using MileLio.Commons.Enums;
 
 
 namespace MileLio.Common.BL
@@ -238,7 +233,7 @@ namespace MileLio.Common.BL
         }
 
         internal ReciboSelectionData GetReciboForPrint(EntityID<Recibo> reciboID, bool esInstalacionMultiEmpresa,
-           List<PagoFacturaSelectionData> vencimientosPendientesToShow //si no quieren isntalar el "POSPREVIMPR.exe/dll" o equivalente para preimprimir en su pos los recibos les paso una lista prearmada
+           List<PagoFacturaSelectionData> vencimientosPendientesToShow = null //si no quieren isntalar el "POSPREVIMPR.exe/dll" o equivalente para preimprimir en su pos los recibos les paso una lista prearmada
            )
         {
             if (reciboID == null)
