@@ -1,14 +1,13 @@
 using MileLio.Common;
-using MileLio.Common.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Reports.ListadosOperativos;
-using MileLio.Reports.ListadosOperativos.Adapters;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MileLio.Reports.ListadosOperativos;
+using MileLio.Reports.ListadosOperativos.Adapters;
 
 namespace MileLio.Common.BL
 {
