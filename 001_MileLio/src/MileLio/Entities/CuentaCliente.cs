@@ -16,7 +16,7 @@ namespace MileLio.Entities
         long _iDCuentaCliente;
         long _iDCliente;
         long _iDSistemaExterno;
-        long _identificadorExterno;
+        string _identificadorExterno;
         long? _iDImagen;
         string _nombreExterno;
         int _tMedioIngreso;
@@ -32,6 +32,8 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        Cliente _cliente;
+        SistemaExterno _sistemaExterno;
 
         public long ID { get { return _iDCuentaCliente; } }
         public static string StaticIDPropertyName { get { return "IDCuentaCliente"; } }
@@ -43,7 +45,7 @@ namespace MileLio.Entities
         [DataMember] public long IDCuentaCliente { get { return _iDCuentaCliente; } set { if (_iDCuentaCliente != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDCuentaCliente' is part of the object's key and cannot be changed."); _iDCuentaCliente = value; OnPropertyChanged("IDCuentaCliente"); } } }
         [DataMember] public long IDCliente { get { return _iDCliente; } set { if (_iDCliente != value) { ChangeTracker.RecordOriginalValue("IDCliente", _iDCliente); _iDCliente = value; OnPropertyChanged("IDCliente"); } } }
         [DataMember] public long IDSistemaExterno { get { return _iDSistemaExterno; } set { if (_iDSistemaExterno != value) { ChangeTracker.RecordOriginalValue("IDSistemaExterno", _iDSistemaExterno); _iDSistemaExterno = value; OnPropertyChanged("IDSistemaExterno"); } } }
-        [DataMember] public long IdentificadorExterno { get { return _identificadorExterno; } set { if (_identificadorExterno != value) { ChangeTracker.RecordOriginalValue("IdentificadorExterno", _identificadorExterno); _identificadorExterno = value; OnPropertyChanged("IdentificadorExterno"); } } }
+        [DataMember] public string IdentificadorExterno { get { return _identificadorExterno; } set { if (_identificadorExterno != value) { ChangeTracker.RecordOriginalValue("IdentificadorExterno", _identificadorExterno); _identificadorExterno = value; OnPropertyChanged("IdentificadorExterno"); } } }
         [DataMember] public long? IDImagen { get { return _iDImagen; } set { if (_iDImagen != value) { ChangeTracker.RecordOriginalValue("IDImagen", _iDImagen); _iDImagen = value; OnPropertyChanged("IDImagen"); } } }
         [DataMember] public string NombreExterno { get { return _nombreExterno; } set { if (_nombreExterno != value) { ChangeTracker.RecordOriginalValue("NombreExterno", _nombreExterno); _nombreExterno = value; OnPropertyChanged("NombreExterno"); } } }
         [DataMember] public int tMedioIngreso { get { return _tMedioIngreso; } set { if (_tMedioIngreso != value) { ChangeTracker.RecordOriginalValue("tMedioIngreso", _tMedioIngreso); _tMedioIngreso = value; OnPropertyChanged("tMedioIngreso"); } } }
@@ -59,6 +61,11 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Cliente Cliente { get { return _cliente; } set { if (!ReferenceEquals(_cliente, value)) { ChangeTracker.RecordOriginalValue("Cliente", _cliente); _cliente = value; if (value != null) IDCliente = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Cliente"); } } }
+        [DataMember] public SistemaExterno SistemaExterno { get { return _sistemaExterno; } set { if (!ReferenceEquals(_sistemaExterno, value)) { ChangeTracker.RecordOriginalValue("SistemaExterno", _sistemaExterno); _sistemaExterno = value; if (value != null) IDSistemaExterno = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SistemaExterno"); } } }
         #endregion
 
         #region ChangeTracking
@@ -95,6 +102,8 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Cliente = null;
+            SistemaExterno = null;
         }
         #endregion
 

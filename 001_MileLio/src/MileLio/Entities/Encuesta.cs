@@ -14,7 +14,7 @@ namespace MileLio.Entities
     public partial class Encuesta : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         long _iDEncuesta;
-        string _porProducto;
+        bool _porProducto;
         string _nombre;
         string _descripcion;
         DateTime _fecha;
@@ -23,6 +23,10 @@ namespace MileLio.Entities
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
         DateTime _fechaCreacion;
+        TrackableCollection<EncuestaResultado> _resultados;
+        TrackableCollection<Producto> _productos;
+        TrackableCollection<Sucursal> _sucursalesDestino;
+        TrackableCollection<Usuario> _usuarios;
 
         public long ID { get { return _iDEncuesta; } }
         public static string StaticIDPropertyName { get { return "IDEncuesta"; } }
@@ -32,7 +36,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
         [DataMember] public long IDEncuesta { get { return _iDEncuesta; } set { if (_iDEncuesta != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDEncuesta' is part of the object's key and cannot be changed."); _iDEncuesta = value; OnPropertyChanged("IDEncuesta"); } } }
-        [DataMember] public string PorProducto { get { return _porProducto; } set { if (_porProducto != value) { ChangeTracker.RecordOriginalValue("PorProducto", _porProducto); _porProducto = value; OnPropertyChanged("PorProducto"); } } }
+        [DataMember] public bool PorProducto { get { return _porProducto; } set { if (_porProducto != value) { ChangeTracker.RecordOriginalValue("PorProducto", _porProducto); _porProducto = value; OnPropertyChanged("PorProducto"); } } }
         [DataMember] public string Nombre { get { return _nombre; } set { if (_nombre != value) { ChangeTracker.RecordOriginalValue("Nombre", _nombre); _nombre = value; OnPropertyChanged("Nombre"); } } }
         [DataMember] public string Descripcion { get { return _descripcion; } set { if (_descripcion != value) { ChangeTracker.RecordOriginalValue("Descripcion", _descripcion); _descripcion = value; OnPropertyChanged("Descripcion"); } } }
         [DataMember] public DateTime Fecha { get { return _fecha; } set { if (_fecha != value) { ChangeTracker.RecordOriginalValue("Fecha", _fecha); _fecha = value; OnPropertyChanged("Fecha"); } } }
@@ -41,6 +45,13 @@ namespace MileLio.Entities
         [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public TrackableCollection<EncuestaResultado> Resultados { get { if (_resultados == null) { _resultados = new TrackableCollection<EncuestaResultado>(); _resultados.CollectionChanged += (s, e) => FixupCollection("Resultados", e, x => ((EncuestaResultado)x).Encuesta = this); } return _resultados; } set { if (!ReferenceEquals(_resultados, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _resultados = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Resultados", e, x => ((EncuestaResultado)x).Encuesta = this); OnNavigationPropertyChanged("Resultados"); } } }
+        [DataMember] public TrackableCollection<Producto> Productos { get { if (_productos == null) { _productos = new TrackableCollection<Producto>(); _productos.CollectionChanged += (s, e) => FixupCollection("Productos", e, x => { if (!((Producto)x).Encuestas.Contains(this)) ((Producto)x).Encuestas.Add(this); }); } return _productos; } set { if (!ReferenceEquals(_productos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _productos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Productos", e, x => { if (!((Producto)x).Encuestas.Contains(this)) ((Producto)x).Encuestas.Add(this); }); OnNavigationPropertyChanged("Productos"); } } }
+        [DataMember] public TrackableCollection<Sucursal> SucursalesDestino { get { if (_sucursalesDestino == null) { _sucursalesDestino = new TrackableCollection<Sucursal>(); _sucursalesDestino.CollectionChanged += (s, e) => FixupCollection("SucursalesDestino", e, x => { if (!((Sucursal)x).Encuestas.Contains(this)) ((Sucursal)x).Encuestas.Add(this); }); } return _sucursalesDestino; } set { if (!ReferenceEquals(_sucursalesDestino, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sucursalesDestino = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("SucursalesDestino", e, x => { if (!((Sucursal)x).Encuestas.Contains(this)) ((Sucursal)x).Encuestas.Add(this); }); OnNavigationPropertyChanged("SucursalesDestino"); } } }
+        [DataMember] public TrackableCollection<Usuario> Usuarios { get { if (_usuarios == null) { _usuarios = new TrackableCollection<Usuario>(); _usuarios.CollectionChanged += (s, e) => FixupCollection("Usuarios", e, x => { if (!((Usuario)x).Encuestas.Contains(this)) ((Usuario)x).Encuestas.Add(this); }); } return _usuarios; } set { if (!ReferenceEquals(_usuarios, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _usuarios = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Usuarios", e, x => { if (!((Usuario)x).Encuestas.Contains(this)) ((Usuario)x).Encuestas.Add(this); }); OnNavigationPropertyChanged("Usuarios"); } } }
         #endregion
 
         #region ChangeTracking
@@ -77,6 +88,23 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            Resultados.Clear();
+            Productos.Clear();
+            SucursalesDestino.Clear();
+            Usuarios.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

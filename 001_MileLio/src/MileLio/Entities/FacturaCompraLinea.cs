@@ -32,7 +32,7 @@ namespace MileLio.Entities
         bool _precioManual;
         string _textoLote;
         int _nroOrdenCompra;
-        decimal _alertaPrecioEnviada;
+        bool _alertaPrecioEnviada;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -44,6 +44,7 @@ namespace MileLio.Entities
         string _dato4;
         string _dato5;
         string _dato6;
+        FacturaCompra _facturaCompra;
 
         public long ID { get { return _iDFacturaCompraLinea; } }
         public static string StaticIDPropertyName { get { return "IDFacturaCompraLinea"; } }
@@ -71,7 +72,7 @@ namespace MileLio.Entities
         [DataMember] public bool PrecioManual { get { return _precioManual; } set { if (_precioManual != value) { ChangeTracker.RecordOriginalValue("PrecioManual", _precioManual); _precioManual = value; OnPropertyChanged("PrecioManual"); } } }
         [DataMember] public string TextoLote { get { return _textoLote; } set { if (_textoLote != value) { ChangeTracker.RecordOriginalValue("TextoLote", _textoLote); _textoLote = value; OnPropertyChanged("TextoLote"); } } }
         [DataMember] public int NroOrdenCompra { get { return _nroOrdenCompra; } set { if (_nroOrdenCompra != value) { ChangeTracker.RecordOriginalValue("NroOrdenCompra", _nroOrdenCompra); _nroOrdenCompra = value; OnPropertyChanged("NroOrdenCompra"); } } }
-        [DataMember] public decimal AlertaPrecioEnviada { get { return _alertaPrecioEnviada; } set { if (_alertaPrecioEnviada != value) { ChangeTracker.RecordOriginalValue("AlertaPrecioEnviada", _alertaPrecioEnviada); _alertaPrecioEnviada = value; OnPropertyChanged("AlertaPrecioEnviada"); } } }
+        [DataMember] public bool AlertaPrecioEnviada { get { return _alertaPrecioEnviada; } set { if (_alertaPrecioEnviada != value) { ChangeTracker.RecordOriginalValue("AlertaPrecioEnviada", _alertaPrecioEnviada); _alertaPrecioEnviada = value; OnPropertyChanged("AlertaPrecioEnviada"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
@@ -83,6 +84,10 @@ namespace MileLio.Entities
         [DataMember] public string Dato4 { get { return _dato4; } set { if (_dato4 != value) { ChangeTracker.RecordOriginalValue("Dato4", _dato4); _dato4 = value; OnPropertyChanged("Dato4"); } } }
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public FacturaCompra FacturaCompra { get { return _facturaCompra; } set { if (!ReferenceEquals(_facturaCompra, value)) { ChangeTracker.RecordOriginalValue("FacturaCompra", _facturaCompra); _facturaCompra = value; IDFacturaCompra = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("FacturaCompra"); } } }
         #endregion
 
         #region ChangeTracking
@@ -119,6 +124,7 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            FacturaCompra = null;
         }
         #endregion
 

@@ -30,6 +30,8 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        OrdenEntregaParcial _entregaParcial;
+        SKUEmpresa _sKUEmpresa;
 
         public long ID { get { return _iDOrdenEntregaParcialSKU; } }
         public static string StaticIDPropertyName { get { return "IDOrdenEntregaParcialSKU"; } }
@@ -56,6 +58,30 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public OrdenEntregaParcial EntregaParcial { get { return _entregaParcial; } set { if (!ReferenceEquals(_entregaParcial, value)) { ChangeTracker.RecordOriginalValue("EntregaParcial", _entregaParcial); _entregaParcial = value; IDEntregaParcial = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("EntregaParcial"); } } }
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        #endregion
+
+        public void CopyTo(OrdenEntregaParcialSKU destino)
+        {
+            if (destino == null) throw new ArgumentNullException(nameof(destino));
+            destino.CantEstimada = this.CantEstimada;
+            destino.CantEntregada = this.CantEntregada;
+            destino.IDSKUEmpresa = this.IDSKUEmpresa;
+            destino.IDFacturaTercerosLinea = this.IDFacturaTercerosLinea;
+            destino.UsrCreacion = this.UsrCreacion;
+            destino.FechaCreacion = this.FechaCreacion;
+            destino.UsrModificacion = this.UsrModificacion;
+            destino.FechaModificacion = this.FechaModificacion;
+            destino.Dato1 = this.Dato1;
+            destino.Dato2 = this.Dato2;
+            destino.Dato3 = this.Dato3;
+            destino.Dato4 = this.Dato4;
+            destino.Dato5 = this.Dato5;
+            destino.Dato6 = this.Dato6;
+        }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -91,6 +117,8 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            EntregaParcial = null;
+            SKUEmpresa = null;
         }
         #endregion
 

@@ -40,8 +40,14 @@ namespace MileLio.Entities
         bool _precioManual;
         decimal _precioUnitarioLista;
         string _textoLote;
-        double _descuento1;
-        double _descuento2;
+        decimal _descuento1;
+        decimal _descuento2;
+        PedidoSKU _pedidoSKUAbastece;
+        Remito _remito;
+        SKUEmpresa _sKUEmpresa;
+        Usuario _usuarioConfirmacion;
+        RemitoLineaUF _remitoLineaUnidadFisica;
+        TrackableCollection<MovimientoStock> _movimientosStock;
 
         public long ID { get { return _iDRemitoLinea; } }
         public static string StaticIDPropertyName { get { return "IDRemitoLinea"; } }
@@ -77,9 +83,52 @@ namespace MileLio.Entities
         [DataMember] public bool PrecioManual { get { return _precioManual; } set { if (_precioManual != value) { ChangeTracker.RecordOriginalValue("PrecioManual", _precioManual); _precioManual = value; OnPropertyChanged("PrecioManual"); } } }
         [DataMember] public decimal PrecioUnitarioLista { get { return _precioUnitarioLista; } set { if (_precioUnitarioLista != value) { ChangeTracker.RecordOriginalValue("PrecioUnitarioLista", _precioUnitarioLista); _precioUnitarioLista = value; OnPropertyChanged("PrecioUnitarioLista"); } } }
         [DataMember] public string TextoLote { get { return _textoLote; } set { if (_textoLote != value) { ChangeTracker.RecordOriginalValue("TextoLote", _textoLote); _textoLote = value; OnPropertyChanged("TextoLote"); } } }
-        [DataMember] public double Descuento1 { get { return _descuento1; } set { if (_descuento1 != value) { ChangeTracker.RecordOriginalValue("Descuento1", _descuento1); _descuento1 = value; OnPropertyChanged("Descuento1"); } } }
-        [DataMember] public double Descuento2 { get { return _descuento2; } set { if (_descuento2 != value) { ChangeTracker.RecordOriginalValue("Descuento2", _descuento2); _descuento2 = value; OnPropertyChanged("Descuento2"); } } }
+        [DataMember] public decimal Descuento1 { get { return _descuento1; } set { if (_descuento1 != value) { ChangeTracker.RecordOriginalValue("Descuento1", _descuento1); _descuento1 = value; OnPropertyChanged("Descuento1"); } } }
+        [DataMember] public decimal Descuento2 { get { return _descuento2; } set { if (_descuento2 != value) { ChangeTracker.RecordOriginalValue("Descuento2", _descuento2); _descuento2 = value; OnPropertyChanged("Descuento2"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public PedidoSKU PedidoSKUAbastece { get { return _pedidoSKUAbastece; } set { if (!ReferenceEquals(_pedidoSKUAbastece, value)) { ChangeTracker.RecordOriginalValue("PedidoSKUAbastece", _pedidoSKUAbastece); _pedidoSKUAbastece = value; if (value != null) IDPedidoSKUAbastece = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("PedidoSKUAbastece"); } } }
+        [DataMember] public Remito Remito { get { return _remito; } set { if (!ReferenceEquals(_remito, value)) { ChangeTracker.RecordOriginalValue("Remito", _remito); _remito = value; IDRemito = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Remito"); } } }
+        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public Usuario UsuarioConfirmacion { get { return _usuarioConfirmacion; } set { if (!ReferenceEquals(_usuarioConfirmacion, value)) { ChangeTracker.RecordOriginalValue("UsuarioConfirmacion", _usuarioConfirmacion); _usuarioConfirmacion = value; IDUsuarioConfirmacion = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioConfirmacion"); } } }
+        [DataMember] public RemitoLineaUF RemitoLineaUnidadFisica { get { return _remitoLineaUnidadFisica; } set { if (!ReferenceEquals(_remitoLineaUnidadFisica, value)) { ChangeTracker.RecordOriginalValue("RemitoLineaUnidadFisica", _remitoLineaUnidadFisica); _remitoLineaUnidadFisica = value; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("RemitoLineaUnidadFisica"); } } }
+        [DataMember] public TrackableCollection<MovimientoStock> MovimientosStock { get { if (_movimientosStock == null) { _movimientosStock = new TrackableCollection<MovimientoStock>(); _movimientosStock.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).RemitoLinea = this); } return _movimientosStock; } set { if (!ReferenceEquals(_movimientosStock, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _movimientosStock = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).RemitoLinea = this); OnNavigationPropertyChanged("MovimientosStock"); } } }
+        #endregion
+
+        // Los precios de los remitos llevan los impuestos incluidos.
+        public decimal PrecioLineaImpuestoInc { get { return PrecioUnitario * (decimal)CantidadEnviar; } }
+
+        public void CopyTo(RemitoLinea destino)
+        {
+            if (destino == null) throw new ArgumentNullException(nameof(destino));
+            destino.IDSKUEmpresa = this.IDSKUEmpresa;
+            destino.CantidadEnviar = this.CantidadEnviar;
+            destino.CantidadRecibida = this.CantidadRecibida;
+            destino.CantidadNoEncontrada = this.CantidadNoEncontrada;
+            destino.IDUsuarioConfirmacion = this.IDUsuarioConfirmacion;
+            destino.IDPedidoSKUAbastece = this.IDPedidoSKUAbastece;
+            destino.UsrCreacion = this.UsrCreacion;
+            destino.FechaCreacion = this.FechaCreacion;
+            destino.UsrModificacion = this.UsrModificacion;
+            destino.FechaModificacion = this.FechaModificacion;
+            destino.Dato1 = this.Dato1;
+            destino.Dato2 = this.Dato2;
+            destino.Dato3 = this.Dato3;
+            destino.Dato4 = this.Dato4;
+            destino.Dato5 = this.Dato5;
+            destino.Dato6 = this.Dato6;
+            destino.EsSaldo = this.EsSaldo;
+            destino.CostoSKU = this.CostoSKU;
+            destino.PrecioUnitario = this.PrecioUnitario;
+            destino.Impuestos = this.Impuestos;
+            destino.Comentario = this.Comentario;
+            destino.PrecioManual = this.PrecioManual;
+            destino.PrecioUnitarioLista = this.PrecioUnitarioLista;
+            destino.TextoLote = this.TextoLote;
+            destino.Descuento1 = this.Descuento1;
+            destino.Descuento2 = this.Descuento2;
+        }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -109,12 +158,36 @@ namespace MileLio.Entities
             if (e.NewState == ObjectState.Deleted) ClearNavigationProperties();
         }
 
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted) this.MarkAsDeleted();
+        }
+
         protected bool IsDeserializing { get; private set; }
         [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
         [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
 
         protected virtual void ClearNavigationProperties()
         {
+            PedidoSKUAbastece = null;
+            Remito = null;
+            SKUEmpresa = null;
+            UsuarioConfirmacion = null;
+            RemitoLineaUnidadFisica = null;
+            MovimientosStock.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

@@ -18,7 +18,7 @@ namespace MileLio.Entities
         string _nombre;
         int _tSigno;
         bool _internoSistema;
-        string _requiereDocumento;
+        bool _requiereDocumento;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -31,6 +31,9 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        TrackableCollection<MovimientoStock> _movimientosStock;
+        TrackableCollection<TipoDocumento> _tiposDocumentosSalida;
+        TrackableCollection<TipoDocumento> _tiposDocumentosEntrada;
 
         public long ID { get { return _iDTipoMovimientoStock; } }
         public static string StaticIDPropertyName { get { return "IDTipoMovimientoStock"; } }
@@ -44,7 +47,7 @@ namespace MileLio.Entities
         [DataMember] public string Nombre { get { return _nombre; } set { if (_nombre != value) { ChangeTracker.RecordOriginalValue("Nombre", _nombre); _nombre = value; OnPropertyChanged("Nombre"); } } }
         [DataMember] public int tSigno { get { return _tSigno; } set { if (_tSigno != value) { ChangeTracker.RecordOriginalValue("tSigno", _tSigno); _tSigno = value; OnPropertyChanged("tSigno"); } } }
         [DataMember] public bool InternoSistema { get { return _internoSistema; } set { if (_internoSistema != value) { ChangeTracker.RecordOriginalValue("InternoSistema", _internoSistema); _internoSistema = value; OnPropertyChanged("InternoSistema"); } } }
-        [DataMember] public string RequiereDocumento { get { return _requiereDocumento; } set { if (_requiereDocumento != value) { ChangeTracker.RecordOriginalValue("RequiereDocumento", _requiereDocumento); _requiereDocumento = value; OnPropertyChanged("RequiereDocumento"); } } }
+        [DataMember] public bool RequiereDocumento { get { return _requiereDocumento; } set { if (_requiereDocumento != value) { ChangeTracker.RecordOriginalValue("RequiereDocumento", _requiereDocumento); _requiereDocumento = value; OnPropertyChanged("RequiereDocumento"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
         [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
@@ -58,6 +61,18 @@ namespace MileLio.Entities
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
         #endregion
+
+        #region Navigation Properties
+        [DataMember] public TrackableCollection<MovimientoStock> MovimientosStock { get { if (_movimientosStock == null) { _movimientosStock = new TrackableCollection<MovimientoStock>(); _movimientosStock.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).TipoMovimiento = this); } return _movimientosStock; } set { if (!ReferenceEquals(_movimientosStock, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _movimientosStock = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).TipoMovimiento = this); OnNavigationPropertyChanged("MovimientosStock"); } } }
+        [DataMember] public TrackableCollection<TipoDocumento> TiposDocumentosSalida { get { if (_tiposDocumentosSalida == null) { _tiposDocumentosSalida = new TrackableCollection<TipoDocumento>(); _tiposDocumentosSalida.CollectionChanged += (s, e) => FixupCollection("TiposDocumentosSalida", e, x => ((TipoDocumento)x).TipoMovimientoStockSalida = this); } return _tiposDocumentosSalida; } set { if (!ReferenceEquals(_tiposDocumentosSalida, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _tiposDocumentosSalida = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("TiposDocumentosSalida", e, x => ((TipoDocumento)x).TipoMovimientoStockSalida = this); OnNavigationPropertyChanged("TiposDocumentosSalida"); } } }
+        [DataMember] public TrackableCollection<TipoDocumento> TiposDocumentosEntrada { get { if (_tiposDocumentosEntrada == null) { _tiposDocumentosEntrada = new TrackableCollection<TipoDocumento>(); _tiposDocumentosEntrada.CollectionChanged += (s, e) => FixupCollection("TiposDocumentosEntrada", e, x => ((TipoDocumento)x).TipoMovimientoStockEntrada = this); } return _tiposDocumentosEntrada; } set { if (!ReferenceEquals(_tiposDocumentosEntrada, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _tiposDocumentosEntrada = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("TiposDocumentosEntrada", e, x => ((TipoDocumento)x).TipoMovimientoStockEntrada = this); OnNavigationPropertyChanged("TiposDocumentosEntrada"); } } }
+        #endregion
+
+        public Signo Signo
+        {
+            get { return (Signo)tSigno; }
+            set { tSigno = (int)value; }
+        }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)
@@ -93,6 +108,22 @@ namespace MileLio.Entities
 
         protected virtual void ClearNavigationProperties()
         {
+            MovimientosStock.Clear();
+            TiposDocumentosSalida.Clear();
+            TiposDocumentosEntrada.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 

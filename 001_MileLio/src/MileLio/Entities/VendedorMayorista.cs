@@ -14,7 +14,7 @@ namespace MileLio.Entities
     public partial class VendedorMayorista : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         long _iDVendedorMayorista;
-        double _aplicarCuota;
+        bool _aplicarCuota;
         DateTime _fechaLiberacioncuota;
         long _iDZona;
         long _usrCreacion;
@@ -29,6 +29,9 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         bool _borrado;
+        Empleado _empleado;
+        Zona _zona;
+        TrackableCollection<Pedido> _pedidos;
 
         public long ID { get { return _iDVendedorMayorista; } }
         public static string StaticIDPropertyName { get { return "IDVendedorMayorista"; } }
@@ -38,7 +41,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
         [DataMember] public long IDVendedorMayorista { get { return _iDVendedorMayorista; } set { if (_iDVendedorMayorista != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDVendedorMayorista' is part of the object's key and cannot be changed."); _iDVendedorMayorista = value; OnPropertyChanged("IDVendedorMayorista"); } } }
-        [DataMember] public double AplicarCuota { get { return _aplicarCuota; } set { if (_aplicarCuota != value) { ChangeTracker.RecordOriginalValue("AplicarCuota", _aplicarCuota); _aplicarCuota = value; OnPropertyChanged("AplicarCuota"); } } }
+        [DataMember] public bool AplicarCuota { get { return _aplicarCuota; } set { if (_aplicarCuota != value) { ChangeTracker.RecordOriginalValue("AplicarCuota", _aplicarCuota); _aplicarCuota = value; OnPropertyChanged("AplicarCuota"); } } }
         [DataMember] public DateTime FechaLiberacioncuota { get { return _fechaLiberacioncuota; } set { if (_fechaLiberacioncuota != value) { ChangeTracker.RecordOriginalValue("FechaLiberacioncuota", _fechaLiberacioncuota); _fechaLiberacioncuota = value; OnPropertyChanged("FechaLiberacioncuota"); } } }
         [DataMember] public long IDZona { get { return _iDZona; } set { if (_iDZona != value) { ChangeTracker.RecordOriginalValue("IDZona", _iDZona); _iDZona = value; OnPropertyChanged("IDZona"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
@@ -53,6 +56,12 @@ namespace MileLio.Entities
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
         [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        #endregion
+
+        #region Navigation Properties
+        [DataMember] public Empleado Empleado { get { return _empleado; } set { if (!ReferenceEquals(_empleado, value)) { ChangeTracker.RecordOriginalValue("Empleado", _empleado); _empleado = value; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empleado"); } } }
+        [DataMember] public Zona Zona { get { return _zona; } set { if (!ReferenceEquals(_zona, value)) { ChangeTracker.RecordOriginalValue("Zona", _zona); _zona = value; if (value != null) IDZona = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Zona"); } } }
+        [DataMember] public TrackableCollection<Pedido> Pedidos { get { if (_pedidos == null) { _pedidos = new TrackableCollection<Pedido>(); _pedidos.CollectionChanged += (s, e) => FixupCollection("Pedidos", e, x => ((Pedido)x).VendedorMayorista = this); } return _pedidos; } set { if (!ReferenceEquals(_pedidos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _pedidos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Pedidos", e, x => ((Pedido)x).VendedorMayorista = this); OnNavigationPropertyChanged("Pedidos"); } } }
         #endregion
 
         #region ChangeTracking
@@ -83,12 +92,33 @@ namespace MileLio.Entities
             if (e.NewState == ObjectState.Deleted) ClearNavigationProperties();
         }
 
+        internal void HandleCascadeDelete(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted) this.MarkAsDeleted();
+        }
+
         protected bool IsDeserializing { get; private set; }
         [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
         [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
 
         protected virtual void ClearNavigationProperties()
         {
+            Empleado = null;
+            Zona = null;
+            Pedidos.Clear();
+        }
+
+        void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (IsDeserializing) return;
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
         }
         #endregion
 
