@@ -15,6 +15,14 @@ namespace MileLio.Commons.Utils
             return ExceptionsMsgs.ResourceManager.GetString(key, ExceptionsMsgs.Culture) ?? key;
         }
 
+        /// <summary>
+        /// Formats only when arguments are given; callers without them format the text later.
+        /// </summary>
+        public static string GetExceptionMsg(string key, params object[] args)
+        {
+            return args.Length > 0 ? FormatMessage(key, args) : GetExceptionMsg(key);
+        }
+
         public static string FormatMessage(string key, params object[] args)
         {
             return StringUtils.FormatString(GetExceptionMsg(key), args);
