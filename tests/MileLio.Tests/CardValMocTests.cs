@@ -12,7 +12,7 @@ namespace MileLio.Tests
         [Fact]
         public void MocApruebaSegunSuCodigo()
         {
-            using (var moc = new MOCCreditValidator(CardValConfig.ComoFactory(null,
+            using (var moc = new MOCCreditValidator(CardValConfig.ComoFactory("CAJA_MOC", null,
                 CardValConfig.Mapeo(MapeCodigosSistemaTipoEntidad.CODIGO_TARJETA_CREDITO, "VISA", "1"),
                 CardValConfig.Mapeo(MapeCodigosSistemaTipoEntidad.CODIGO_MONEDA, "UYU", "1"))))
             {
@@ -46,7 +46,7 @@ namespace MileLio.Tests
             return new MapeoRow { Entidad = entidad, CodigoMileLio = milelio, CodigoExterno = externo };
         }
 
-        internal static CreditValidatorConfig ComoFactory(string parametrosWrapper, params IMapeoCodigosSistema[] mapeos)
+        internal static CreditValidatorConfig ComoFactory(string caja, string parametrosWrapper, params IMapeoCodigosSistema[] mapeos)
         {
             return new CreditValidatorConfig
             {
@@ -57,7 +57,7 @@ namespace MileLio.Tests
                 DirTelImpresion = "Av. Principal 1234 - Tel: ",
                 Empresa = "EMP1",
                 Sucursal = "SUC1",
-                Caja = "CAJA1",
+                Caja = caja,
                 DireccionIPServidorCentral = "127.0.0.1",
                 ParametrosWrapper = parametrosWrapper,
                 ModificarOperacion = false,
