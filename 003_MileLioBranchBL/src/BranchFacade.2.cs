@@ -1,15 +1,11 @@
-using MileLio.Branch.BL.DTO;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Extensions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL;
 using MileLio.Common.BL.Model;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Common.BL.Utils;
-using MileLio.Common.FiscalAPI.Model.General;
 using MileLio.Entities;
-using PaymentAPI.Redpagos.RequestFormat;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,17 +1,12 @@
 #region Using
 
 
-using MileLio.Commons.BL.Utils;
-using MileLio.Commons.CommonModule;
-using MileLio.Commons.DataModule;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Common.BL.Utils;
 using MileLio.Common.BL;
 using MileLio.Entities;
-using MileLio.Entities.BL;
-using MileLio.Entities.Reports;
 using MileLio.Entities.Utils;
 using System;
 using System.Collections.Generic;
@@ -434,7 +429,7 @@ namespace MileLio.Branch.BL {
             try {
 
                 FacturacionMgr facturacionMgr = new FacturacionMgr(localCtx, this.CallerUser, this.Sucursal, this.Pos);
-                return facturacionMgr.UpdatePrecioWS(IDProductoEmpresa, IDListaPrecio, IDCalidad, Precio);
+                return facturacionMgr.UpdatePrecioWS(IDProductoEmpresa, IDCalidad, IDListaPrecio, Precio);
 
             } catch (Exception ex) {
                 throw BLExceptionHandler.HandleException(ex);

@@ -6,7 +6,6 @@ using MileLio.Entities;
 using System;
 using MileLio.Common.BL;
 using MileLio.Commons.Interfaces;
-using MileLio.Entities.Classes.Reports.Facturacion;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.CreditValidations;
 using MileLio.Commons.Properties;
@@ -15,9 +14,7 @@ using MileLio.Common.BL.Utils;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Entities.Utils;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Classes.Reports;
 using MileLio.Common.BL.Model;
-using MileLio.Common.BL.CreditValidation;
 
 namespace MileLio.Branch.BL
 {

@@ -8,19 +8,12 @@ using MileLio.Common.BL.Model;
 using MileLio.Common.BL;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Properties;
-using MileLio.Common.BL.Properties;
 using MileLio.Commons.Exceptions;
-using MileLio.Common.BL.Mgr;
 using MileLio.Common.BL.Utils;
 using System.Transactions;
 using DevExpress.XtraReports.UI;
 using MileLio.Reports;
-using MileLio.Commons.Enumerators;
-using MileLio.Commons.BL.Mgr;
 using System.Net.NetworkInformation;
-using MileLio.Common.BL.Mgr.API.Venta;
-using MileLio.Common.BL.Mgr.API;
-using MileLio.Commons.Controls;
 
 namespace MileLio.Branch.BL
 {

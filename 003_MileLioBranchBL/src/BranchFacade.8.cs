@@ -1,21 +1,13 @@
 using DevExpress.XtraReports.UI;
-using MileLio.Branch.BL.DTO;
-using MileLio.Branch.BL.Enums;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL;
-using MileLio.Common.BL.Managers;
 using MileLio.Common.BL.Model;
 using MileLio.Common.BL.Utils;
-using MileLio.Commons.DataAccess;
-using MileLio.Commons.Entities;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Entities.PresentationModelDefinitions;
 using MileLio.Entities.Utils;
-using MileLio.GEOITD.BL.DTO;
-using MileLio.GEOITD.BL.Extensions;
-using MileLio.GEOITD.BL.Utils;
 using MileLio.Common.BL.Utils;
 using System;
 using System.Collections.Generic;
@@ -25,15 +17,11 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
 using DevExpress.XtraReports.UI;
-using MileLio.Common.BL.Exceptions;
 using MileLio.Common.BL.Utils;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.JI.BL.DTO;
-using MileLio.JI.BL.Extensions;
 using System.Collections.Generic;
 using System.Linq;
-using MileLio.Common.BL.Managers;
 
 namespace MileLio.Branch.BL
 {

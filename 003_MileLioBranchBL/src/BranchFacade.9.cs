@@ -9,36 +9,15 @@ using System.Linq.Expressions;
 using System.ServiceModel;
 using System.Transactions;
 using DevExpress.XtraReports.UI;
-using MileLio.APIsPagos.BL;
-using MileLio.APIsPagos.BL.APIsImp;
-using MileLio.APIsPagos.BL.Model;
-using MileLio.APIsPagos.BL.Model.TransServices;
-using MileLio.APIsPagos.BL.TransaccionService;
-using MileLio.APIsPagos.BL.TransaccionServiceImp;
-using MileLio.Branch.BL.Printers;
-using MileLio.Branch.BL.Utils;
 using MileLio.Commons;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Commons.ValidacionFinancieraMOC;
-using MileLio.Commons.Validations.DocumentosFinancieros;
 using MileLio.Common.BL;
-using MileLio.Common.BL.Printers;
-using MileLio.Common.BL.Reports;
 using MileLio.Common.BL.Utils;
-using MileLio.DataTransferObject;
 using MileLio.Entities;
 using MileLio.Server.BL;
 using MileLio.Server.BL.Model;
 using MileLio.Server.BL.Model.ReportsDTO;
-using MileLio.Server.BL.Model.UI;
-using MileLio.Server.WS;
-using MileLio.Server.WS.Client;
-using MileLio.Server.WS.SyncMessages;
-using MileLio.Server.WS.SyncMessages.Transaccion;
-using ICaja = MileLio.Commons.ICaja;
-using IRollo = MileLio.Commons.IRollo;
-using ITicket = MileLio.Commons.ITicket;
 
 namespace MileLio.Branch.BL
 {

@@ -9,7 +9,6 @@ using MileLio.Entities;
 using MileLio.Commons.Exceptions;
 using System.Globalization;
 using MileLio.Commons.Utils;
-using MileLio.Common.BL.Reportes;
 using System.Data;
 using System.Data.Objects.DataClasses;
 using System.Data.Objects;
@@ -18,19 +17,10 @@ using System.Data.EntityClient;
 using MileLio.Commons.Interfaces;
 using System.Linq.Expressions;
 using System.Data.SqlClient;
-using MileLio.Branch.BL.EFOperations;
-using MileLio.Branch.BL.EFOperations.TransactCodePos;
-using ST = MileLio.Commons.Utils.StaticCode;
-using POSCommons.Enum;
-using MileLio.Branch.BL.Documentos;
-using POSCommons;
-using TransactCrossRef;
-using MileLio.Commons.Interfaces.POS;
-using MileLio.Entities.Reportes;
 
 namespace MileLio.Branch.BL
 {
-    public class BranchFacade : CommonFacade
+    public partial class BranchFacade : CommonFacade
     {
         public override FacadeType FacadeType
         {
@@ -57,7 +47,7 @@ namespace MileLio.Branch.BL
                     ConnectionString = connectionString;
                 }
                 #endregion
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     LoginCommonMgr loginMgr = new LoginCommonMgr();
                     this.CallerUser = loginMgr.ValidateUser(usuario, password, iPointEntity);
@@ -137,7 +127,7 @@ namespace MileLio.Branch.BL
                     ConnectionString = connectionString;
                 }
                 #endregion
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     // This constructor trusts an already-identified user ID and skips password
                     // validation and the sales-login check. It also leaves EsMultiEmpresa and
@@ -187,7 +177,7 @@ namespace MileLio.Branch.BL
             try
             {
 
-                using (IPointEntities iPointEntity = CreateEmptyContext(connectionString))
+                using (MileLioEntities iPointEntity = CreateEmptyContext(connectionString))
                 {
                     // One projected query covers the normal case. The separate lookups in the else
                     // branch only run to decide which error message applies.
@@ -239,7 +229,7 @@ namespace MileLio.Branch.BL
             List<Sucursal> sucursal;
             // The context is kept alive with the returned entities, so Empresa and POSs stay
             // reachable on the list items.
-            IPointEntities iPointEntity = CreateEmptyContext(connectionString);
+            MileLioEntities iPointEntity = CreateEmptyContext(connectionString);
             sucursal = iPointEntity.EmptySucursalSet.Include(x => x.Empresa).Include(x => x.POSs).ToList();
             return sucursal;
         }
@@ -257,7 +247,7 @@ namespace MileLio.Branch.BL
                 if (sucursal == null)
                     throw new ArgumentNullException("sucursal");
 
-                using (IPointEntities iPointEntity = CreateEmptyContext(null))
+                using (MileLioEntities iPointEntity = CreateEmptyContext(null))
                 {
                     #region Busco el valor del parametro en la propiedad de la sucursal/pos y luego en la de iManager.
                     // The trailing true lets the branch/terminal value fall back to the central
@@ -288,7 +278,7 @@ namespace MileLio.Branch.BL
                 if (sucursal == null)
                     throw new ArgumentNullException("sucursal");
 
-                using (IPointEntities iPointEntity = CreateEmptyContext(null))
+                using (MileLioEntities iPointEntity = CreateEmptyContext(null))
                 {
                     #region Busco el valor del parametro en la propiedad de la sucursal y luego en la de iManager.
                     // The update permission is a branch-wide setting, so no terminal is passed,
@@ -316,7 +306,7 @@ namespace MileLio.Branch.BL
                 // branch database needs a second connection to the central server.
                 if (!CommonFacade.EsSucursalDB()) return null;
 
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     var cfg = new ConfiguracionCommonMgr(iPointEntity, this.CallerUser, this.Empresa, this.Sucursal);
                     // Sucursal is loaded in both constructors, so the Empresa fallback only
@@ -390,7 +380,7 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     // false disables the central fallback, so the version read is always the one
                     // stored for this branch and terminal.
@@ -407,7 +397,7 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     iPointEntity.SavePropiedadSucursal("PROPIEDAD_SUCURSAL_APP_VERSION", version, this.Sucursal.ID, this.Pos.ID);
                 }
@@ -422,7 +412,7 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     var v = iPointEntity.GetPropiedadSucursal(
                         "PROPIEDAD_SUCURSAL_DESCUENTO_FACTURA_DEAFULT",
@@ -467,11 +457,11 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     // timeOut bounds the web-service call, and the service is disposed before the
                     // context.
-                    using (var ws = WSManager.GetIpointWebServiceInstance(iPointEntity, this.CallerUser, this.Empresa, this.Sucursal, timeOut))
+                    using (var ws = WSManager.GetMilelioWebServiceInstance(iPointEntity, this.CallerUser, this.Empresa, this.Sucursal, timeOut))
                     {
                             // The returned time comes from the central service, not from the local
                             // database clock.
@@ -492,7 +482,7 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     GadgetCommonMgr gadgetMgr = new GadgetCommonMgr(iPointEntity, this.CallerUser, this.Empresa, this.Sucursal);
                     // Gadgets are always asked for as branch gadgets and scoped to this terminal.
@@ -509,7 +499,7 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     GadgetCommonMgr gadgetMgr = new GadgetCommonMgr(iPointEntity, this.CallerUser, this.Empresa, this.Sucursal);
                     return gadgetMgr.GetAllAvailableGadgets(GadgetType.Branch, this.Pos);
@@ -556,7 +546,7 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     ProductoMgr mgr = new ProductoMgr(iPointEntity, this.CallerUser, this.Sucursal, this.Pos);
                     return mgr.GetProductoByCode(code);
@@ -572,7 +562,7 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     ProductoMgr mgr = new ProductoMgr(iPointEntity, this.CallerUser, this.Sucursal, this.Pos);
 
@@ -621,7 +611,7 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     DocumentoMgr documentoMgr = new DocumentoMgr(iPointEntity, this.CallerUser, this.Sucursal, this.Pos);
                     return documentoMgr.GetTipoDocumentoDefaultForFacturacion();
@@ -637,7 +627,7 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                using (IPointEntities iPointEntity = CreateNewContext())
+                using (MileLioEntities iPointEntity = CreateNewContext())
                 {
                     MileLio.Common.BL.DocumentoCommonMgr documentoCommonMgr = new MileLio.Common.BL.DocumentoCommonMgr(iPointEntity, this.CallerUser, this.Empresa, this.Sucursal);
                     // Preprinted numbering is taken per terminal, so two terminals of one branch

@@ -8,23 +8,12 @@ using System.Data.SqlTypes;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using MileLio.APIsPagos.BL;
-using MileLio.APIsPagos.BL.Model;
-using MileLio.APIsPagos.BL.Model.APIsQR_TT1;
-using MileLio.Branch.BL.Printers;
 using MileLio.Commons;
 using MileLio.Common.BL;
 using MileLio.Commons.Utils;
-using MileLio.DataTransferObject;
 using MileLio.Entities;
-using MileLio.Entities.Enum.Pagos;
-using CAT = MileLio.Entities.TiposCAT;
 using Documento = MileLio.Entities.Documento;
 using Factura = MileLio.Entities.Factura;
-using FolderType = MileLio.Entities.FolderType;
-using ImpresionMgr = MileLio.Common.BL.ImpresionMgr;
-using Printer = MileLio.Entities.Printer;
-using TipoFactura = MileLio.Entities.TipoFactura;
 
 #endregion
 

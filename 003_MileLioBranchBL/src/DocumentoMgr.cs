@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Commons;
 using System.Data.Objects;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Exceptions;

@@ -1,17 +1,10 @@
-using MileLio.Branch.BL.EmailCreators.EmailData;
-using MileLio.Branch.BL.ParamObjects;
 using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Values;
 using MileLio.Entities;
-using MileLio.Entities.Commons;
-using MileLio.Entities.Helpers;
-using MileLio.Entities.Validation;
-using MileLio.Entities.WS;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,19 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using MileLio.Commons.Constants;
-using MileLio.Commons.Domain;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Filters;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Logging;
 using MileLio.Commons;
-using MileLio.Commons.Reports;
 
 namespace MileLio.Branch.BL
 {

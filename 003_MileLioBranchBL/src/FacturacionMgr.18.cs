@@ -1,18 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Transactions;
-using MileLio.BL.Generics;
-using MileLio.Common.Auxiliares;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using System.Linq;
 using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Commons.Constants;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Resources.MessageResources;
-using MileLio.Entities.BranchMovements;
 
 namespace MileLio.Branch.BL
 {

@@ -3,22 +3,16 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Transactions;
-using MileLio.Branch.BL.Validations;
 using MileLio.Common.BL;
 using MileLio.Commons;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Helpers;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.EntityExtensions;
-using MileLio.GEO.ITD.Calculo;
-using MileLio.Reports.Code;
 using DevExpress.XtraReports.UI;
 using System.Data.SqlClient;
 using System.Data.Entity;
-using MileLio.Branch.BL.Reports;
 
 namespace MileLio.Branch.BL
 {

@@ -1,10 +1,7 @@
 using System.Linq;
 using System.Linq.Expressions;
-using MileLio.Branch.BL.Tasks;
-using MileLio.Branch.BL.Utiles;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Parameters;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;

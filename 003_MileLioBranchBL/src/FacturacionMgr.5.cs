@@ -10,10 +10,8 @@ namespace MileLio.Branch.BL
     using MileLio.Entities;
     using MileLio.Commons.Utils;
     using MileLio.Commons.Properties;
-    using loc = MileLio.Commons.Localization;
     using MileLio.Common;
     using System.Data;
-    using MileLio.GEOITD;
 
 
 	public partial class FacturacionMgr : BranchBLManager

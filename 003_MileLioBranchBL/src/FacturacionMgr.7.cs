@@ -3,7 +3,6 @@ using MileLio.Common.BL;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Common.Utils;
-using MileLio.Common.Utils.Extensions;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using System.Linq;

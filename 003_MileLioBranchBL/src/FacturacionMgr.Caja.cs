@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Common.BL;
-using MileLio.Entities.Filters;
 using MileLio.Commons;
 using MileLio.Commons.Utils;
 using System.Transactions;

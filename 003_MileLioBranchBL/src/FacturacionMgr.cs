@@ -10,9 +10,6 @@ using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Entities.ParamObjects;
-using MileLio.Common.Util;
-using MileLio.Commons.Exceptions.FEX;
 
 namespace MileLio.Branch.BL
 {

@@ -1,4 +1,3 @@
-using MileLio.Commons.BL;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;

@@ -1,4 +1,3 @@
-using MileLio.Commons.BL;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Entities.Utils;
