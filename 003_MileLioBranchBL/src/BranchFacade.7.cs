@@ -17,6 +17,8 @@ using MileLio.Common.BL;
 using System.Data.Entity;
 using MileLio.Commons;
 using MileLio.Commons.Properties;
+using MileLio.Integrations.MercadoPago;
+using MileLio.Integrations.SantanderSoy;
 using System.Data.Objects.DataClasses;
 using Microsoft.SqlServer.Server;
 

@@ -484,7 +484,7 @@ namespace MileLio.Branch.BL
         {
             try
             {
-                FEController ctrl = GetFirmador();
+                IFirmadorElectronico ctrl = GetFirmador();
                 return ctrl?.GetCertificadosElectronicos();
             }
             catch (Exception ex)

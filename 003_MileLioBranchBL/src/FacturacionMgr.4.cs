@@ -12,6 +12,13 @@ namespace MileLio.Branch.BL
 {
 	public partial class FacturacionMgr : BranchBLManager
 	{
+		// Invoices that are not annulments: delivery notes, late fees and the POS (PagoContado is the down payment).
+		internal ReturnFacturacion CreateFactura(Factura factura, Vale valeManual = null, EntityID<FidelizacionCliente> idTarjetaFidelizacion = null,
+			decimal vueltoMonedaLocal = 0, decimal vueltoMonedaUSD = 0, EntityID<Deposito> idDepositoFacturacion = null, decimal? PagoContado = null, bool mantenerSucursal = false)
+		{
+			return CreateFactura(factura, valeManual, idTarjetaFidelizacion, vueltoMonedaLocal, vueltoMonedaUSD, false, idDepositoFacturacion, PagoContado, mantenerSucursal);
+		}
+
 		internal ReturnFacturacion CreateFactura(Factura factura, Vale valeManual,
 			EntityID<FidelizacionCliente> idTarjetaFidelizacion,
 			decimal vueltoMonedaLocal, decimal vueltoMonedaUSD, bool isAnulacion,

@@ -219,7 +219,7 @@ namespace MileLio.Branch.BL
             if (!factura.IFacturaMediosPagoSinVales.Any())
             {
                 //Se genera un movimiento de caja en cero para que solucione el cálculo de denominación.
-                TipoMedioPago tipoMP = Context.EmptyTipoMedioPagoSet.Where(x => x.tMedioPago == TipoMPago.Efectivo).FirstOrDefault();
+                TipoMedioPago tipoMP = Context.EmptyTipoMedioPagoSet.Where(x => x.tMedioPago == (int)TipoMPago.Efectivo).FirstOrDefault();
                 // If no cash payment type is defined, nothing is written.
                 if (tipoMP != null)
                 {
@@ -242,7 +242,7 @@ namespace MileLio.Branch.BL
             }
             else
             {
-                tipoMedioPagoEfectivo = Context.EmptyTipoMedioPagoSet.Where(x => x.tMedioPago == TipoMPago.Efectivo).FirstOrDefault();
+                tipoMedioPagoEfectivo = Context.EmptyTipoMedioPagoSet.Where(x => x.tMedioPago == (int)TipoMPago.Efectivo).FirstOrDefault();
                 // Only cash payments use the generic cash payment type and pass their exchange
                 // rate on to CreateMovimientoCaja.
                 var efectivo = factura.IFacturaMediosPagoSinVales.Where(x => x.TipoMPago == TipoMPago.Efectivo).ToList();

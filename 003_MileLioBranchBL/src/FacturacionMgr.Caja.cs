@@ -265,6 +265,20 @@ namespace MileLio.Branch.BL
 
             return newArqueo;
         }
+        /// <summary>
+        /// Deletes a suspended invoice with its sold voucher and unlinks its delivery notes, as
+        /// BranchFacade.DeleteFacturaSuspendida does; the caller saves.
+        /// </summary>
+        private void DeleteFacturaSuspendida(Factura facturaSuspendida)
+        {
+            Context.LoadPropertiesIfNull(facturaSuspendida, x => x.ValeVendido);
+            Context.LoadPropertiesIfNull(facturaSuspendida, x => x.Lineas[0].PromocionesAplicadas);
+            Context.LoadPropertiesIfNull(facturaSuspendida, x => x.Remitos);
+            if (facturaSuspendida.ValeVendido != null) Context.DeleteObject(facturaSuspendida.ValeVendido);
+            facturaSuspendida.Remitos.Clear();
+            Context.DeleteObject(facturaSuspendida);
+        }
+
         private decimal CalculateTotalVentasML(long idArqueoPertura)
         {
             decimal result = 0M;
@@ -279,7 +293,7 @@ namespace MileLio.Branch.BL
             var pCommon = new ProductoCommonMgr(Context, CallerUser, Empresa, Sucursal);
             foreach(var item in totalPorMoneda)
             {
-                var totalConSigno = item.Total * (item.signo == Signo.Negativo ? -1 : 1);
+                var totalConSigno = item.Total * (item.signo == (int)Signo.Negativo ? -1 : 1);
 
                 result += pCommon.ConvertPrecio(totalConSigno, item.Moneda, Empresa.Moneda, false, Sucursal.ID);
             }

@@ -22,7 +22,7 @@ namespace MileLio.Branch.BL {
         /// Books one remittance movement per value on the sending register and, when that register
         /// has a receiving register, a matching movement there.
         /// </summary>
-        internal void CreateMovimientosCajaRemesa(List<ArqueoValorCajaDTO> valores, string descripcion, bool movimientosFromArqueo, DateTime? fecha = null) {
+        internal void CreateMovimientosCajaRemesa(List<ArqueoValorCajaDTO> valores, string descripcion, bool movimientosFromArqueo = false, DateTime? fecha = null) {
             var tipoMovimientoCajaRemesa = Context.EmptyTipoMovimientoCajaSet.Where(x => x.Codigo == "REMESA").FirstOrDefault();
 
             if (tipoMovimientoCajaRemesa == null) {
