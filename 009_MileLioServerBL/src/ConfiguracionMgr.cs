@@ -13,7 +13,7 @@ namespace MileLio.Server.BL
     class ConfiguracionMgr : ServerBLManager
     {
         #region Constructor
-        internal ConfiguracionMgr(Entities.IPointEntities context, Entities.Usuario callerUser, Entities.Empresa empresa, Sucursal sucursal) :
+        internal ConfiguracionMgr(Entities.MileLioEntities context, Entities.Usuario callerUser, Entities.Empresa empresa, Sucursal sucursal) :
             base(context, callerUser, empresa, sucursal)
         {
         }

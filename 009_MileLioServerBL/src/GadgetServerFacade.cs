@@ -1,29 +1,16 @@
-using MileLio.Commons.BL;
 using System;
 using System.Collections.Generic;
 using System.Transactions;
 using MileLio.Common.BL;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.BL.Interfaces;
 using MileLio.Entities;
-using MileLio.Model;
-using MileLio.Model.Filters;
-using MileLio.Model.Report;
 using MileLio.Server.BL.Model;
-using MileLio.Server.BL.Model.QueryResults;
-using Microsoft.ApplicationBlocks.ExceptionManagement;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Utils.Extensions;
-using MileLio.Commons.BL.UBL;
 using System.Data.Objects.DataClasses;
-using MileLio.Server.BL.Validacion;
-using MileLio.Server.DAL;
-using MileLio.Server.BL.QueryResults;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons;
 using MileLio.Server.BL.Model.ReportsDTO;
 using MileLio.Commons.Properties;
-using MileLio.Server.BL.UBL;
 
 namespace MileLio.Server.BL
 {

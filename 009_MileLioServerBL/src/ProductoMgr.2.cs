@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
-using MileLio.Entities.AbstractClasses;
 using MileLio.Commons;
 using MileLio.Commons.Interfaces;
 using System.Data.SqlClient;

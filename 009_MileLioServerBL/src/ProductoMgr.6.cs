@@ -8,14 +8,9 @@ using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Common.BL;
-using MileLio.Commons.Utils.Property;
 using MileLio.Commons.Interfaces;
 using System.Transactions;
-using MileLio.Common.BL.Managers;
-using MileLio.Server.BL.Managers;
 using MileLio.Server.BL.ParamObjects;
-using MileLio.BL;
-using MileLio.Commons.Extensions;
 
 namespace MileLio.Server.BL
 {

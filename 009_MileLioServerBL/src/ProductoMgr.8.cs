@@ -1,15 +1,9 @@
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Exceptions.Messages;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using IPoint.Reports.Data;
-using MileLio.Server.BL.Helpers;
 using MileLio.Server.BL.ParamObjects;
-using MileLio.Server.BL.Provider;
 using System;
 using System.Collections.Generic;
-using System.Data.Entity.Validation;
-using System.Ipoint.Reports.IPosReport;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;

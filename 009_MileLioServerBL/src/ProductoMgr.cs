@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MileLio.Commons.DTOs.Load;
-using MileLio.Commons.DTOs.Load.Capacitacion;
-using MileLio.Commons.DTOs.Load.Facturacion;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;

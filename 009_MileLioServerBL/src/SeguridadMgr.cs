@@ -1,24 +1,17 @@
 using System.Data;
 using System.Linq.Expressions;
-using MileLio.Commons.Definitions;
 using MileLio.Entities;
-using MileLio.Entities.Commons.Context;
 using System;
 using System.Collections.Generic;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using System.Linq;
 using System.Text.RegularExpressions;
-using MileLio.Entities.Map;
-using MileLio.Entities.Payments.JobTitles;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Validators;
-using MileLio.Entities.Payments.StoreEmployees;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Interfaces;
 using System.Data.Common;
-using MileLio.Common.BL.Queries;
 using MileLio.Common.BL;
 using Entidad = MileLio.Commons.Utils.Entidad;
 
@@ -30,7 +23,7 @@ namespace MileLio.Server.BL
     internal class SeguridadMgr : ServerBLManager
     {
 
-        internal SeguridadMgr(IPointEntities context, Usuario callerUser, Empresa empresa,Sucursal sucursal)
+        internal SeguridadMgr(MileLioEntities context, Usuario callerUser, Empresa empresa,Sucursal sucursal)
             : base(context, callerUser, empresa, sucursal)
         { }
 

@@ -4,7 +4,6 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Server.DAL;
 
 namespace MileLio.Server.BL
 {

@@ -2,7 +2,6 @@ using MileLio.Common.BL;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Server.BL.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -16,15 +16,7 @@ using MileLio.Commons.Utils;
 using MileLio.Common;
 using MileLio.Commons;
 
-using MileLio.Commons.DTO.Trama;
-using MileLio.Commons.DTO.Server;
-using MileLio.DataSource.Utils;
-using MileLio.Reports.Utils;
-using MileLio.Entities.ModuloOPCSucursal;
 
-using MileLio.Common.Parameters;
-using MileLio.Common.BL.CPClasses;
-using MileLio.Common.SINC;
 using MileLio.Commons.Interfaces;
 
 

@@ -2,7 +2,6 @@
 
 using System.Data.Entity;
 using MileLio.Common.BL;
-using MileLio.Common.Commons;
 using MileLio.Entities;
 
 #endregion

@@ -6,82 +6,11 @@ namespace MileLio.Server.BL
     using System.Linq;
 
     using MileLio.Commons.Interfaces;
-    using MileLio.Commons.Logging;
     using MileLio.Common.BL;
     using MileLio.Common.BL.Utils;
-    using MileLio.Common.BL.Validation;
+    using Utils = MileLio.Common.BL.Utils;
     using MileLio.Commons.Utils;
     using MileLio.Entities;
-    using MileLio.Entities.Enums;
-    using MileLio.Entities.ValuesObjects;
-    using MileLio.Entities.Enums;
-    using MileLio.Entities.ValuesObjects;
-    using MileLio.Server.BL.StockMgr;
-    using MileLio.Server.BL.DiferenciaAutorizada;
-    using MileLio.Server.BL.EmailMgr;
-    using MileLio.Server.BL.AdministradoraTarjetaMgr;
-    using MileLio.Server.BL.ArqueoMgr;
-    using MileLio.Server.BL.AuditoriaMgr;
-    using MileLio.Server.BL.CajaMgr;
-    using MileLio.Server.BL.CargaDatosMgr;
-    using MileLio.Server.BL.ClienteMgr;
-    using MileLio.Server.BL.CobrosMgr;
-    using MileLio.Server.BL.ConductorMgr;
-    using MileLio.Server.BL.ConfiguracionMgr;
-    using MileLio.Server.BL.ConsultorCajaMgr;
-    using MileLio.Server.BL.CorrectorMgr;
-    using MileLio.Server.BL.CreditosMgr;
-    using MileLio.Server.BL.CuentaCorreoMgr;
-    using MileLio.Server.BL.DepositoMgr;
-    using MileLio.Server.BL.DescuentoHelper;
-    using MileLio.Server.BL.DevolucionesMgr;
-    using MileLio.Server.BL.EmpleadoMgr;
-    using MileLio.Server.BL.EncuestaMgr;
-    using MileLio.Server.BL.EquipoMgr;
-    using MileLio.Server.BL.ExcepcionCuentaCorrienteMgr;
-    using MileLio.Server.BL.FichadaMgr;
-    using MileLio.Server.BL.ImportadorArticulosMgr;
-    using MileLio.Server.BL.IntegracionMgr;
-    using MileLio.Server.BL.LogisticaMgr;
-    using MileLio.Server.BL.MonedaMgr;
-    using MileLio.Server.BL.MostradorMgr;
-    using MileLio.Server.BL.OfflineDBMgr;
-    using MileLio.Server.BL.OperationLogMgr;
-    using MileLio.Server.BL.PerfilImpresionMgr;
-    using MileLio.Server.BL.PermisoMgr;
-    using MileLio.Server.BL.PreciosMgr;
-    using MileLio.Server.BL.ProductoMgr;
-    using MileLio.Server.BL.ProveedorMgr;
-    using MileLio.Server.BL.PuntoPartidaMgr;
-    using MileLio.Server.BL.ReportesMgr;
-    using MileLio.Server.BL.RestrictorMgr;
-    using MileLio.Server.BL.ServicioTecnicoMgr;
-    using MileLio.Server.BL.SucursalMgr;
-    using MileLio.Server.BL.SyncMgr;
-    using MileLio.Server.BL.TimerTaskMgr;
-    using MileLio.Server.BL.TransaccionMgr;
-    using MileLio.Server.BL.UserContextMgr;
-    using MileLio.Server.BL.UsuarioMgr;
-    using MileLio.Server.BL.Watchers.MGR;
-    using MileLio.Server.BL.WebServiceMgr;
-    using MileLio.Common.BL.SIACOMA.Facturacion;
-    using MileLio.Common.BL.SIACOMA.WebService;
-    using MileLio.Common.BL.SIACOMA.Facturacion.Afip;
-    using MileLio.Common.BL.Utils.EmailUtils;
-    using MileLio.Common.BL.Utils.Reports;
-    using MileLio.Common.BL.Watchers.MGR;
-    using MileLio.Commons.Utils.ExcelHandler;
-    using MileLio.Commons.Utils.SSCCSql;
-    using MileLio.Commons.Extensions;
-    using MileLio.Commons.Utils.AlbaranesPCs;
-    using MileLio.Commons.Utils.CLConfig;
-    using MileLio.Commons.Utils.Misc;
-    using MileLio.Common.BL.IntegradorMobile;
-    using MileLio.Common.BL.IntegradorMobile.DTO;
-    using MileLio.Common.BL.Ssee.BL;
-    using MileLio.Common.BL.Ssee.BL.Common;
-    using MileLio.Common.BL.Ssee.Product;
-    using MileLio.Entities.ValuesObjects;
 
     public partial class ServerFacade : CommonFacade
     {
@@ -94,7 +23,7 @@ namespace MileLio.Server.BL
                 // The returned list is built before the context is disposed.
                 using (MileLioEntities context = CreateNewContext())
                 {
-                    return new StockMgr.StockMgr(context, CallerUser, Empresa, Sucursal).GetAllTipoMovimientoStockParaAuditoriaHold(confirmacionHold);
+                    return new StockMgr(context, CallerUser, Empresa, Sucursal).GetAllTipoMovimientoStockParaAuditoriaHold(confirmacionHold);
                 }
             }
             catch (Exception ex)
@@ -109,7 +38,7 @@ namespace MileLio.Server.BL
             MileLioEntities context = GetContext(qHelper);
             try
             {
-                return new StockMgr.StockMgr(context, CallerUser, Empresa, Sucursal).GetAllTipoMovimientoStockParaMovimientoManual();
+                return new StockMgr(context, CallerUser, Empresa, Sucursal).GetAllTipoMovimientoStockParaMovimientoManual();
             }
             catch (Exception ex)
             {
@@ -167,7 +96,7 @@ namespace MileLio.Server.BL
                 {
                     // The manager registers the change and this method does the save, so both
                     // happen in one context.
-                    new ConfiguracionMgr.ConfiguracionMgr(context, CallerUser, Empresa, Sucursal).SaveTipoMovimientoCaja(tipo);
+                    new ConfiguracionMgr(context, CallerUser, Empresa, Sucursal).SaveTipoMovimientoCaja(tipo);
                     context.SaveChanges();
                     tipo.AcceptChanges();
                 }
@@ -203,7 +132,7 @@ namespace MileLio.Server.BL
                 {
                     // The quality move and everything the manager stages are saved together by the
                     // single SaveChanges below.
-                    new ProductoMgr.ProductoMgr(context, CallerUser, Empresa, Sucursal)
+                    new ProductoMgr(context, CallerUser, Empresa, Sucursal)
                         .GenerarPasajeDeCalidad(idSKUEmpresaOrigen, idCalidadDestino, cantidadAPasar, fallas, idUbicacionMovimiento, nuevoCodigoInterno);
                     context.SaveChanges();
                 }
@@ -220,7 +149,7 @@ namespace MileLio.Server.BL
             {
                 using (MileLioEntities context = CreateNewContext())
                 {
-                    var result = new ProductoMgr.ProductoMgr(context, CallerUser, Empresa, Sucursal)
+                    var result = new ProductoMgr(context, CallerUser, Empresa, Sucursal)
                         .CrearNuevaCalidad(sku, productoEmpresaID, calidad);
                     // The result is returned only after the save, so an exception from SaveChanges
                     // prevents a true or false from being reported.
@@ -248,7 +177,7 @@ namespace MileLio.Server.BL
                         conv.MarkAsDeleted();
                         ctx.ApplyChanges(conv);
                     }
-                    new ConfiguracionMgr.ConfiguracionMgr(ctx, CallerUser, Empresa, Sucursal).SaveConversionUnidadList(insert);
+                    new ConfiguracionMgr(ctx, CallerUser, Empresa, Sucursal).SaveConversionUnidadList(insert);
                     ctx.SaveChanges();
                     // Only the inserted items are reset. The deleted ones are not touched after
                     // saving.
@@ -274,7 +203,7 @@ namespace MileLio.Server.BL
 
                     using (var transaction = ctx.Connection.BeginTransaction())
                     {
-                        new SucursalMgr.SucursalMgr(ctx, CallerUser, Empresa, Sucursal).SaveSucursal(e);
+                        new SucursalMgr(ctx, CallerUser, Empresa, Sucursal).SaveSucursal(e);
                         // The commit covers only work that SucursalMgr did on this connection. If
                         // an exception is thrown before this point, disposing the transaction
                         // rolls it back.
@@ -318,7 +247,7 @@ namespace MileLio.Server.BL
             {
                 using (MileLioEntities context = CreateNewContext())
                 {
-                    new SucursalMgr.SucursalMgr(context, CallerUser, Empresa, Sucursal).DeleteSucursal(sucursalEntityID);
+                    new SucursalMgr(context, CallerUser, Empresa, Sucursal).DeleteSucursal(sucursalEntityID);
                 }
             }
             catch (Exception ex)
@@ -332,7 +261,7 @@ namespace MileLio.Server.BL
             {
                 using (MileLioEntities context = CreateNewContext())
                 {
-                    new SucursalMgr.SucursalMgr(context, CallerUser, Empresa, Sucursal).RecoverSucursal(new EntityID<Sucursal>(sucursalID));
+                    new SucursalMgr(context, CallerUser, Empresa, Sucursal).RecoverSucursal(new EntityID<Sucursal>(sucursalID));
                 }
             }
             catch (Exception ex)

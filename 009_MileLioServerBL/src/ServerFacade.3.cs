@@ -8,10 +8,7 @@ using MileLio.Common.BL;
 using MileLio.Common.BL.Utils;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Utils;
-using MileLio.Entities.Interfaces;
 using System.Diagnostics;
-using MileLio.Commons.CommonsExceptions;
-using MileLio.Commons.DataBaseConnection;
 
 namespace MileLio.Server.BL
 {

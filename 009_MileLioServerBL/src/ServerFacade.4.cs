@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
-using MileLio.Server.BL.Utils;
 using MileLio.Common.BL;
 using MileLio.Commons.Interfaces;
 using MileLio.Common.BL.Utils;
@@ -13,7 +12,6 @@ using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Utils;
 using MileLio.Server.BL.Model.ReportsDTO;
 using MileLio.Server.BL.ParamObjects;
-using MileLio.Common.BL.Models.ReportsDTO;
 using System.Data;
 
 namespace MileLio.Server.BL

@@ -17,7 +17,7 @@ namespace MileLio.Server.BL
     /// delegates to it, and rethrows any failure through BLExceptionHandler.HandleException so
     /// callers get one exception shape.
     /// </summary>
-    public class ServerFacade : CommonFacade
+    public partial class ServerFacade : CommonFacade
     {
         #region PEDIDOS
 

@@ -8,20 +8,10 @@ using System.Data.SqlClient;
 using SystemIO = System.IO;
 using System.Data;
 using MileLio.Entities;
-using MileLio.Commons.Configuration;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Messages;
-using MileLio.Entities.Queries;
-using MileLio.Localization;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
-using MileLio.Common.BL.OfflineControl;
-using MileLio.Common.BL.OfflineControl.ParamObjects;
-using MileLio.Common.BL.Utils.PromocionesAndPlanes;
-using MileLio.Common.BL.Schemas;
 using MileLio.Server.BL.ParamObjects;
-using MileLio.Common.BL.PromocionesAndPlanes;
-using MileLio.Common.BL.Transactions;
 using MileLio.Server.BL.Model.ReportsDTO;
 
 

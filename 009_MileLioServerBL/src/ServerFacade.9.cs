@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MileLio.Commons.BL;
 using MileLio.Commons.Exceptions;
 using MileLio.Common.BL;
 using MileLio.Common.BL.Utils;

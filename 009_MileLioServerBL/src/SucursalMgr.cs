@@ -7,18 +7,10 @@ using System.Transactions;
 using MileLio.Common.BL;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.BL.Interfaces;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Utils.Extensions;
 using MileLio.Entities;
-using MileLio.Model.Filters;
 using MileLio.Server.BL.Model;
-using MileLio.Server.BL.Validacion;
-using MileLio.Server.DAL;
-using MileLio.Server.BL.QueryResults;
-using MileLio.Commons.BL.UBL;
-using Microsoft.ApplicationBlocks.ExceptionManagement;
 using System.Data.Objects;
 
 namespace MileLio.Server.BL

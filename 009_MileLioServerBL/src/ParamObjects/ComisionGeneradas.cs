@@ -1,7 +1,6 @@
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Entities.Rules;
 using System;
 using System.Xml.Serialization;
 
