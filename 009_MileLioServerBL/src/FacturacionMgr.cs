@@ -510,7 +510,7 @@ namespace MileLio.Server.BL
             Context.UsuarioSet.Where(x => idsUsuarios.Contains((long?)x.IDUsuario)).ToList();
 
             var conciliaciones =  Context.EmptyFacturaMedioPagoSet
-                        .Where(x => x.TipoMedioPago.tMedioPago == (int)TipoMedioPagoMedios.TarjCredito
+                        .Where(x => x.TipoMedioPago.tMedioPago == (int)TipoMPago.TarjCredito
                                     && x.Factura.FechaDocumento >= fechaDesde && x.Factura.FechaDocumento <= fechaHasta
                                     && (idMoneda == -1 || x.IDMoneda == idMoneda)
                                     && idsTarjetas.Contains(x.TarjetaCreditoPlanPagos.IDTarjetaCredito)
@@ -547,7 +547,7 @@ namespace MileLio.Server.BL
                 }).ToList();
 
             var conciliacionesRecibo = Context.EmptyReciboMedioPagoSet
-                                    .Where(x => x.TipoMedioPago.tMedioPago == (int)TipoMedioPagoMedios.TarjCredito
+                                    .Where(x => x.TipoMedioPago.tMedioPago == (int)TipoMPago.TarjCredito
                                                 && x.Recibo.FechaDocumento >= fechaDesde && x.Recibo.FechaDocumento <= fechaHasta
                                     && (idMoneda == -1 || x.IDMoneda == idMoneda)
                                     && idsTarjetas.Contains(x.TarjetaCreditoPlanPagos.IDTarjetaCredito)

@@ -27,7 +27,7 @@ namespace MileLio.Server.BL
         /// before branch.
         /// </summary>
         public GadgetServerFacade(Usuario usuario, Empresa empresa, Sucursal sucursal)
-            : base(usuario, sucursal, empresa)
+            : base(usuario, sucursal, empresa, false)
         {
             // A null company or branch is passed on as a null ID rather than rejected.
             base.Facade = new ServerFacade(usuario.ID, empresa.IdOrNull(), sucursal.IdOrNull(), null);

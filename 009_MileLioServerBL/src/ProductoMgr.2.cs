@@ -180,7 +180,7 @@ namespace MileLio.Server.BL
             return sKUEmpresa;
         }
 
-        internal void SaveProducto(Producto e, List<MileLio.Common.BL.ParamObjects.SKUPrecioEdit> precios, bool esSaldo, decimal? costoSKUsAdded, bool crearSKUsEmpresa, List<ProductoImagen> imagenesRemoved = null)
+        internal void SaveProducto(Producto e, List<MileLio.Common.BL.ParamObjects.SKUPrecioEdit> precios = null, bool esSaldo = false, decimal? costoSKUsAdded = null, bool crearSKUsEmpresa = true, List<ProductoImagen> imagenesRemoved = null)
         {
             //verifica la existencia de sku sin talle luego de modificar el producto para usarlo
             if (e.RequiereTalle)

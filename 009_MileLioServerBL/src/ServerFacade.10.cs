@@ -49,13 +49,13 @@ namespace MileLio.Server.BL
 
                     var queryVentasMinoristasAgrupadas = context.EmptyFacturaSet
                         .Where(f =>
-                            f.TipoDocumento.tCondicionIVA != (int)ECondicionIVA.Exento //De momento no se reportan los excentos.
+                            f.TipoDocumento.tCondicionIVA != (int)CondicionIVA.Exento //De momento no se reportan los excentos.
                             && f.TipoDocumento.EsDevolucion == false //De momento no se reportan devoluciones.
                             && f.IDEmpresa == Empresa.IDEmpresa
                             && f.Suspendida == false
                             && f.FechaDocumento >= desde
                             && f.FechaDocumento <= hasta
-                            && (f.Sucursal.tTipoSucursal != (int)ETipoSucursal.CentroDistribucion) // Excluyo facturas de sucursal centro de distribucion
+                            && (f.Sucursal.tTipoSucursal != (int)TipoSucursal.CentroDistribucion) // Excluyo facturas de sucursal centro de distribucion
                         );
 
                     // Groups are by calendar day, series, document type and currency. Totals are
@@ -96,7 +96,7 @@ namespace MileLio.Server.BL
                     // above. The first filter excluded exempt types and returns, so no invoice
                     // reaches both the grouped and the per-document output.
                     var queryVentasMinoristasUnitarias = context.EmptyFacturaSet
-                        .Where(f => (f.TipoDocumento.tCondicionIVA == (int)ECondicionIVA.Exento 
+                        .Where(f => (f.TipoDocumento.tCondicionIVA == (int)CondicionIVA.Exento 
                                 || f.TipoDocumento.EsDevolucion == true
                                 || idsdocumentosBAReportarUnitario.Contains(f.IDDocumento) // Estos son los documentos que en la informacion agrupada estaban con un solo numero interno, y por tanto no los pude unificar.
                             )
@@ -104,7 +104,7 @@ namespace MileLio.Server.BL
                             && f.Suspendida == false
                             && f.FechaDocumento >= desde
                             && f.FechaDocumento <= hasta
-                            && (f.Sucursal.tTipoSucursal != (int)ETipoSucursal.CentroDistribucion) // Excluyo facturas de sucursal centro de distribucion
+                            && (f.Sucursal.tTipoSucursal != (int)TipoSucursal.CentroDistribucion) // Excluyo facturas de sucursal centro de distribucion
                         );
 
                     var ventasMinoristasUnitariasQueryResult = queryVentasMinoristasUnitarias.Select(f=>
