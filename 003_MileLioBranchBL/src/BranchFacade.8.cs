@@ -8,6 +8,7 @@ using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Entities.PresentationModelDefinitions;
 using MileLio.Entities.Utils;
+using MileLio.Common.Utils;
 using MileLio.Common.BL.Utils;
 using System;
 using System.Collections.Generic;

@@ -98,7 +98,7 @@ namespace MileLio.Branch.BL
 						Comentario = vencInteres.FechaGeneracionDeMora.ToString() ?? "",
 						IDSKUEmpresa = artMora.ID,
 						IDUnidadVenta = artMora.UnidadVentas.ID,
-						Impuesto = artMora.ProductoEmpresa.Impuesto.Tasa,
+						Impuesto = (decimal)artMora.ProductoEmpresa.Impuesto.Tasa,
 						IDImpuestoIVA = artMora.ProductoEmpresa.IDImpuesto,
 						PrecioManual = false,
 						PrecioUnitarioImpuestoInc = importe,
