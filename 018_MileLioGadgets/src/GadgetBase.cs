@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Drawing;
-using MileLio.Commons.Resources;
 using MileLio.Commons.Interfaces;
 using System.Xml;
 using System.ComponentModel;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Resources;
 using MileLio.Common.BL;
 
 
