@@ -285,9 +285,8 @@ namespace MileLio.Server.BL
                 var estanteria = AddEstanteria(deposito, pasillo, lado, estanteriaIdx++);
                 for (int k = 0; k < estantesCount; k++)
                 {
-                    // Every shelf of a shelving gets the same order, one more than the next
-                    // shelving index, so its shelves share one name and barcode.
-                    var estante = AddEstante(deposito, pasillo, estanteria, estanteriaIdx + 1);
+                    // Shelves are numbered from 1 within their shelving.
+                    var estante = AddEstante(deposito, pasillo, estanteria, k + 1);
                     var ubicacion = new DepositoUbicacion();
                     // Each location is added to the shelf, shelving, aisle and warehouse
                     // collections so it is reachable from every level.
