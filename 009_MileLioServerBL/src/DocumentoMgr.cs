@@ -31,8 +31,10 @@ namespace MileLio.Server.BL
             IQueryable<Vale> q = Context.EmptyValeSet.Include(x => x.Cliente).Include(x => x.Moneda).Include(x => x.TipoDocumento).FilterEmpresaAndBorrados(Empresa);
             if (id != null) q = q.Where(x => x.IDDocumento == id.Value);
             if (idSucursal != null) q = q.Where(x => x.IDSucursal == idSucursal.ID);
-            if (utilizado != null) q = q.Where(x => (x.FechaUso != null) == utilizado.Value);
-            if (cancelado != null) q = q.Where(x => (x.FechaCancelacion != null) == cancelado.Value);
+            if (utilizado == true) q = q.Where(x => x.FechaUso != null);
+            if (utilizado == false) q = q.Where(x => x.FechaUso == null);
+            if (cancelado == true) q = q.Where(x => x.FechaCancelacion != null);
+            if (cancelado == false) q = q.Where(x => x.FechaCancelacion == null);
             if (idCliente != null) q = q.Where(x => x.IDCliente == idCliente.ID);
             if (emisionDesde != null) q = q.Where(x => x.FechaDocumento >= emisionDesde.Value);
             if (emisionHasta != null) q = q.Where(x => x.FechaDocumento <= emisionHasta.Value);
