@@ -5,7 +5,6 @@ namespace MileLio.Entities
     using MileLio.Commons.Interfaces;
     using MileLio.Commons.Properties;
     using MileLio.Commons.Utils;
-    using ParserReglas.ReglaParseando;
     using System;
     using System.Collections.Generic;
     using System.Collections.Specialized;
@@ -42,7 +41,7 @@ namespace MileLio.Entities
     [KnownType(typeof(SaldosCalculado))]
     [KnownType(typeof(MovimientoFidelizacion))]
 // FIN_ZONA_PROTEGIDA
-    public class Cliente : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity
+    public class Cliente : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
         /// <summary>
