@@ -7,6 +7,7 @@ using Xunit;
 
 namespace MileLio.Tests
 {
+    [Collection("CardValLog")] // the wrappers append to one daily log file
     public class CardValMocTests
     {
         [Fact]
