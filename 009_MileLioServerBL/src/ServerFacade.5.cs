@@ -203,7 +203,7 @@ namespace MileLio.Server.BL
                         to.TotalFinalIVAIncl = (decimal)x.total;
                         to.TotalImpuestos = (decimal)x.iva;
                         to.TipoDocumentoEsDevolucion = x.Es_Devolucion;
-                        to.ImpuestoEmpresaTasa = (decimal)x.tasa_iva;
+                        to.ImpuestoEmpresaTasa = (double)x.tasa_iva;
 
                         to.Lineas = new List<FacturaSelectionData.FacturaLineaSelectionData>()
                         {

@@ -430,7 +430,7 @@ namespace MileLio.Server.BL
                 // returned, with their branches included.
                 List<PromocionesGrupo> promocionesGrupo = ctx.EmptyPromocionesGrupoSet.FilterEmpresaAndBorrados(Empresa)
                                                                                       .Include(x => x.Sucursales)
-                                                                                      .Where(x => x.tTipoPromocionComision == TipoPromocionComision.Promocion)
+                                                                                      .Where(x => x.tTipoPromocionComision == (int)TipoPromocionComision.Promocion)
                                                                                       .ToList();
 
                 // These sets are loaded into the same context as the groups. Entity Framework
