@@ -5,6 +5,7 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using System.Linq;
+using TipoMPagoBB = MileLio.Commons.Utils.TipoMPago;
 
 namespace MileLio.Branch.BL
 {

@@ -6,6 +6,7 @@ using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using System.Linq;
 using System;
+using TMedioPago = MileLio.Commons.Utils.TipoMPago;
 
 namespace MileLio.Branch.BL
 {

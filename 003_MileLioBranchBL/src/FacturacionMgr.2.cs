@@ -13,6 +13,7 @@ using MileLio.Entities;
 using DevExpress.XtraReports.UI;
 using System.Data.SqlClient;
 using System.Data.Entity;
+using EstadoAuditoriaArqueo = MileLio.Commons.Utils.EstadoAuditoria;
 
 namespace MileLio.Branch.BL
 {

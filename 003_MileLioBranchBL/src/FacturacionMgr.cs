@@ -10,6 +10,7 @@ using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.ParamObjects;
+using TipoValorArqueoCaja = MileLio.Commons.Utils.TipoValorArqueo;
 
 namespace MileLio.Branch.BL
 {

@@ -1112,6 +1112,8 @@ namespace MileLio.Entities
 
         public string SerieNumero { get { return SerieYNroInterno; } }
 
+        public EntityID<T> ReferenceID<T>(Expression<Func<Factura, T>> property) where T : ISTEntity { return this.GetReferenceEntityID(property); }
+
         public string BranchID
         {
             get { return Sucursal!=null ? Sucursal.Codigo : null; }
