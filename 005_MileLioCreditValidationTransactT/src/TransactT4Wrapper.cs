@@ -8,11 +8,9 @@ using MileLio.Commons.CreditValidations;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.CreditValidation;
-using MileLio.Commons.Messages;
 using MileLio.Common.Utils;
 using MileLio.Commons.Consts;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Seguridades;
 
 namespace MileLio.CreditValidation.TransactT4Api
 {

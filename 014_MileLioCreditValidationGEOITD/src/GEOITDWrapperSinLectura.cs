@@ -11,8 +11,6 @@ using System.Text.RegularExpressions;
 using System.Linq;
 using System.IO;
 using System.Threading;
-using MileLio.Commons.DAL.XPO;
-using MileLio.Commons.Components;
 
 namespace MileLio.CreditValidation.GEOITD
 {
