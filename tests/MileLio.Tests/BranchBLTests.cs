@@ -71,6 +71,7 @@ namespace MileLio.Tests
     }
 
     // The head-office web service through the branch's client proxy, against its stand-in (address in App.config).
+    [Collection("CardSoap")]
     public class BranchWSTests : IClassFixture<Host<MileLioWS.MileLioWSService>>
     {
         private readonly MileLioWS.MileLioWSService servidor;
