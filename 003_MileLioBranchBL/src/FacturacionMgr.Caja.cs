@@ -265,6 +265,8 @@ namespace MileLio.Branch.BL
 
             return newArqueo;
         }
+        private ConfirmarInternoMgr ConfirmarInternoMgr { get { return new ConfirmarInternoMgr(Context); } }
+
         /// <summary>
         /// Deletes a suspended invoice with its sold voucher and unlinks its delivery notes, as
         /// BranchFacade.DeleteFacturaSuspendida does; the caller saves.
