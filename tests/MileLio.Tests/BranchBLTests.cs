@@ -1,6 +1,9 @@
 using System;
+using System.Configuration;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.ServiceModel;
+using System.ServiceModel.Configuration;
 using MileLio.Branch.BL;
 using MileLio.Branch.BL.MilelioWS;
 using MileLio.Commons.Exceptions;
@@ -77,12 +80,16 @@ namespace MileLio.Tests
         private readonly MileLioWS.MileLioWSService servidor;
         public BranchWSTests(Host<MileLioWS.MileLioWSService> host) { servidor = host.Service; }
 
+        // The branch builds its client from the WS_URL parameter with a plain BasicHttpBinding (WSManager).
+        private static readonly EndpointAddress WsUrl = new EndpointAddress(((ClientSection)ConfigurationManager.GetSection("system.serviceModel/client"))
+            .Endpoints.Cast<ChannelEndpointElement>().Single(e => e.Name == "MileLioWSSoap").Address);
+
         [Fact]
         public void LaFacturaDelServidorLlegaConSusLineasYElPrecioQuedaEnSuLista()
         {
             servidor.Facturas[5] = new FacturaDTO_V1 { IDFacturaDTO = 5, IDMoneda = 1, SerieNumero = "A 5",
                 FacturaLineas = new[] { new FacturaLineaDTO_V1 { IDFacturaLineaDTO = 9, IDSKUEmpresa = "77", PrecioUnitario = 10.5, Cantidad = 2, TotalLinea = 21, PrecioUnitarioPagadoIVAInc = 12.81m } } };
-            using (var ws = new PointWSSoapClient(new BasicHttpBinding(), Host<MileLioWS.MileLioWSService>.Address("MilelioWS.MileLioWSSoap")))
+            using (var ws = new PointWSSoapClient(new BasicHttpBinding(), WsUrl))
             {
                 var factura = WSManager.GetMyFacturaDTOFromFacturaDTO_V1(ws.GetFacturaByID_V1("CLIENTE", "", 5));
                 Assert.Equal("A 5", factura.SerieNumero);
