@@ -10,52 +10,8 @@ using MileLio.Entities;
 using MileLio.Common.BL;
 using MileLio.Commons.Interfaces;
 using System.Transactions;
-using MileLio.TransAct.BL.Interfaces;
-using MileLio.TransAct.BL;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Common.SISO.App;
-using MileLio.Entities.Procedure;
-using MileLio.Commons.Glicks;
-using MileLio.Comision;
-using MileLio.Commons.Utils.JsonValues;
-using MileLio.Services.ResonanceWS;
-using MileLio.Comision.BL;
-using MileLio.Commissions.BL.ImplementacionesComisionXML.ComisionXMLA;
-using MileLio.Common.BL.Integracion.Comercio;
 
-using MileLio.Commissions.BL.ImplementacionesComisionXML.SaliXML;
-using MileLio.ValidacionFinancieraMOC.IntegracionWS_DNIT;
-using Model.SKArticles;
-using ValidacionFinancieraMOC.IntegracionWS_DNIT.DTO.Auxiliar;
-using MileLio.Commons.Exceptions.Exceptions;
-using MileLio.Common.BL.Promotions;
-using MileLio.Commons.Utils.SelectionData;
-using MileLio.Common.BL.PromotionsV3;
-using MileLio.Common.BL.Promotions.PromocionarArticulos;
-using LAPOS.Domain.Facturacion;
-using MileLio.Entities.HeavySelection;
-using MileLio.Entities.AttrsCollections;
-using MileLio.Branch.Entities;
-using MileLio.TransAct.BL.TransactV1;
-using MileLio.Entities.ExportImport;
-using TransactT4Api.BL;
-using TransactT4Api.BL.FilesRequests.Paso1.Response;
-using MileLio.Commons.Log;
-using MileLio.Common.BL.Preturna;
-using MileLio.Branch.BL.TemporalState;
-using MileLio.LAPOS;
-using MileLio.Common.BL.Integracion;
-using MileLio.Comision.DTO;
-using Model.SKArticles.TestePOS;
-using TransactT4WS.SAF;
-using TransactT4WS.Respuestas;
-using MileLio.Common.BL.Preturna.DTO;
-using MileLio.Comision.BL.Provision;
-using MileLio.Comision.DTO.BonusDTO;
-using ValidacionFinancieraMOC.IntegracionWS_DNIT.DTO;
-using MileLio.Common.BL.Integracion.Mercadito.DTO.Select;
-using MileLio.Common.BL.Facturacion.Fidelizacion;
-using CQCodeConverter;
 using System.Data.Objects;
 using DevExpress.XtraReports.UI;
 using MileLio.Reports;
@@ -142,7 +98,7 @@ namespace MileLio.Branch.BL
 						Comentario = vencInteres.FechaGeneracionDeMora.ToString() ?? "",
 						IDSKUEmpresa = artMora.ID,
 						IDUnidadVenta = artMora.UnidadVentas.ID,
-						Impuesto = artMora.ProductoEmpresa.Impuesto.Tasa,
+						Impuesto = (decimal)artMora.ProductoEmpresa.Impuesto.Tasa,
 						IDImpuestoIVA = artMora.ProductoEmpresa.IDImpuesto,
 						PrecioManual = false,
 						PrecioUnitarioImpuestoInc = importe,

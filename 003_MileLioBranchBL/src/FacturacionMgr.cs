@@ -10,9 +10,7 @@ using MileLio.Commons.Interfaces;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Entities.ParamObjects;
-using MileLio.Common.Util;
-using MileLio.Commons.Exceptions.FEX;
+using TipoValorArqueoCaja = MileLio.Commons.Utils.TipoValorArqueo;
 
 namespace MileLio.Branch.BL
 {

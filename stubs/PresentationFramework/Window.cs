@@ -13,6 +13,8 @@ namespace System.Windows
         public bool ForceCursor { get { throw NoWpf(); } set { throw NoWpf(); } }
         public double Width { get { throw NoWpf(); } set { throw NoWpf(); } }
         public double Height { get { throw NoWpf(); } set { throw NoWpf(); } }
+        public VerticalAlignment VerticalAlignment { get { throw NoWpf(); } set { throw NoWpf(); } }
+        public HorizontalAlignment HorizontalAlignment { get { throw NoWpf(); } set { throw NoWpf(); } }
     }
 
     public class Window : Controls.ContentControl
