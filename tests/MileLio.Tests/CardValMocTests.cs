@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MileLio.Tests
 {
-    [Collection("CardValLog")] // the wrappers append to one daily log file
+    [Collection("CardSoap")] // the TransAct wrappers (also 017 in CardSoap) append to one daily log file
     public class CardValMocTests
     {
         [Fact]
