@@ -34,6 +34,8 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         Remito _remito;
         TrackableCollection<MovimientoStock> _movimientosStock;
+        DepositoUbicacion _depositoUbicacion;
+        TipoCarton _tipoCarton;
 
         public long ID { get { return _iDCarton; } }
         public static string StaticIDPropertyName { get { return "IDCarton"; } }
@@ -66,6 +68,8 @@ namespace MileLio.Entities
         #region Navigation Properties
         [DataMember] public Remito Remito { get { return _remito; } set { if (!ReferenceEquals(_remito, value)) { ChangeTracker.RecordOriginalValue("Remito", _remito); _remito = value; IDRemito = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Remito"); } } }
         [DataMember] public TrackableCollection<MovimientoStock> MovimientosStock { get { if (_movimientosStock == null) { _movimientosStock = new TrackableCollection<MovimientoStock>(); _movimientosStock.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Carton = this); } return _movimientosStock; } set { if (!ReferenceEquals(_movimientosStock, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _movimientosStock = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Carton = this); OnNavigationPropertyChanged("MovimientosStock"); } } }
+        [DataMember] public DepositoUbicacion DepositoUbicacion { get { return _depositoUbicacion; } set { if (!ReferenceEquals(_depositoUbicacion, value)) { ChangeTracker.RecordOriginalValue("DepositoUbicacion", _depositoUbicacion); _depositoUbicacion = value; if (value != null) { IDDepositoUbicacion = value.IDDepositoUbicacion; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("DepositoUbicacion"); } } }
+        [DataMember] public TipoCarton TipoCarton { get { return _tipoCarton; } set { if (!ReferenceEquals(_tipoCarton, value)) { ChangeTracker.RecordOriginalValue("TipoCarton", _tipoCarton); _tipoCarton = value; if (value != null) { IDTipoCarton = value.IDTipoCarton; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TipoCarton"); } } }
         #endregion
 
         #region ChangeTracking

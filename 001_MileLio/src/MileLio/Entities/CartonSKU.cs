@@ -22,6 +22,7 @@ namespace MileLio.Entities
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
         SKUEmpresa _sKUEmpresa;
+        Carton _carton;
 
         public long ID { get { return _iDCarton; } }
         public static string StaticIDPropertyName { get { return "IDCarton"; } }
@@ -42,6 +43,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public Carton Carton { get { return _carton; } set { if (!ReferenceEquals(_carton, value)) { ChangeTracker.RecordOriginalValue("Carton", _carton); _carton = value; if (value != null) { IDCarton = value.IDCarton; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Carton"); } } }
         #endregion
 
         #region ChangeTracking

@@ -21,6 +21,8 @@ namespace MileLio.Entities
         long? _usrModificacion;
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
+        CartonSKU _cartonSKU;
+        UnidadFisica _unidadFisica;
 
         public long ID { get { return _iDUnidadFisica; } }
         public static string StaticIDPropertyName { get { return "IDUnidadFisica"; } }
@@ -37,6 +39,8 @@ namespace MileLio.Entities
         [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
         [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        [DataMember] public CartonSKU CartonSKU { get { return _cartonSKU; } set { if (!ReferenceEquals(_cartonSKU, value)) { ChangeTracker.RecordOriginalValue("CartonSKU", _cartonSKU); _cartonSKU = value; if (value != null) { IDCarton = value.IDCarton; IDSKUEmpresa = value.IDSKUEmpresa; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("CartonSKU"); } } }
+        [DataMember] public UnidadFisica UnidadFisica { get { return _unidadFisica; } set { if (!ReferenceEquals(_unidadFisica, value)) { ChangeTracker.RecordOriginalValue("UnidadFisica", _unidadFisica); _unidadFisica = value; if (value != null) { IDUnidadFisica = value.IDUnidadFisica; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UnidadFisica"); } } }
         #endregion
 
         #region ChangeTracking

@@ -34,6 +34,7 @@ namespace MileLio.Entities
         int _tTipoRelleno;
         int _digitosDesde;
         CategoriaProducto _categoria;
+        ConfiguracionCodBarras _configuracionCodBarras;
 
         public long ID { get { return _iDConfigCodBarrasItem; } }
         public static string StaticIDPropertyName { get { return "IDConfigCodBarrasItem"; } }
@@ -66,6 +67,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public CategoriaProducto Categoria { get { return _categoria; } set { if (!ReferenceEquals(_categoria, value)) { ChangeTracker.RecordOriginalValue("Categoria", _categoria); _categoria = value; if (value != null) IDCategoriaProducto = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Categoria"); } } }
+        [DataMember] public ConfiguracionCodBarras ConfiguracionCodBarras { get { return _configuracionCodBarras; } set { if (!ReferenceEquals(_configuracionCodBarras, value)) { ChangeTracker.RecordOriginalValue("ConfiguracionCodBarras", _configuracionCodBarras); _configuracionCodBarras = value; if (value != null) { IDConfigCodBarras = value.IDConfigCodBarras; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ConfiguracionCodBarras"); } } }
         #endregion
 
         public TipoItemCodigo TipoItemCodigo

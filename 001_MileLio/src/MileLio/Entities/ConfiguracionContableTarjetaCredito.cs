@@ -32,6 +32,7 @@ namespace MileLio.Entities
         CuentaContable _cuentaContable;
         Empresa _empresa;
         Moneda _moneda;
+        TarjetaCredito _tarjetaCredito;
 
         public long ID { get { return _iDConfiguracionContableTarjetaCredito; } }
         public static string StaticIDPropertyName { get { return "IDConfiguracionContableTarjetaCredito"; } }
@@ -62,6 +63,7 @@ namespace MileLio.Entities
         [DataMember] public CuentaContable CuentaContable { get { return _cuentaContable; } set { if (!ReferenceEquals(_cuentaContable, value)) { ChangeTracker.RecordOriginalValue("CuentaContable", _cuentaContable); _cuentaContable = value; if (value != null) IDCuentaContable = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("CuentaContable"); } } }
         [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
         [DataMember] public Moneda Moneda { get { return _moneda; } set { if (!ReferenceEquals(_moneda, value)) { ChangeTracker.RecordOriginalValue("Moneda", _moneda); _moneda = value; if (value != null) IDMoneda = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Moneda"); } } }
+        [DataMember] public TarjetaCredito TarjetaCredito { get { return _tarjetaCredito; } set { if (!ReferenceEquals(_tarjetaCredito, value)) { ChangeTracker.RecordOriginalValue("TarjetaCredito", _tarjetaCredito); _tarjetaCredito = value; if (value != null) { IDTarjetaCredito = value.IDTarjetaCredito; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TarjetaCredito"); } } }
         #endregion
 
         #region ChangeTracking

@@ -30,6 +30,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         SKUEmpresa _sKUEmpresa;
+        VendedorMayorista _vendedorMayorista;
 
         public long ID { get { return _iDCuotaVendedorMayorista; } }
         public static string StaticIDPropertyName { get { return "IDCuotaVendedorMayorista"; } }
@@ -58,6 +59,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public VendedorMayorista VendedorMayorista { get { return _vendedorMayorista; } set { if (!ReferenceEquals(_vendedorMayorista, value)) { ChangeTracker.RecordOriginalValue("VendedorMayorista", _vendedorMayorista); _vendedorMayorista = value; if (value != null) { IDVendedorMayorista = value.IDVendedorMayorista; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("VendedorMayorista"); } } }
         #endregion
 
         #region ChangeTracking

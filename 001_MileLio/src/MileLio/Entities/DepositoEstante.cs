@@ -30,6 +30,7 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         bool _borrado;
         TrackableCollection<DepositoUbicacion> _ubicaciones;
+        DepositoEstanteria _estanteria;
 
         public long ID { get { return _iDDepositoEstante; } }
         public static string StaticIDPropertyName { get { return "IDDepositoEstante"; } }
@@ -58,6 +59,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public TrackableCollection<DepositoUbicacion> Ubicaciones { get { if (_ubicaciones == null) { _ubicaciones = new TrackableCollection<DepositoUbicacion>(); _ubicaciones.CollectionChanged += (s, e) => FixupCollection("Ubicaciones", e, x => ((DepositoUbicacion)x).Estante = this); } return _ubicaciones; } set { if (!ReferenceEquals(_ubicaciones, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _ubicaciones = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Ubicaciones", e, x => ((DepositoUbicacion)x).Estante = this); OnNavigationPropertyChanged("Ubicaciones"); } } }
+        [DataMember] public DepositoEstanteria Estanteria { get { return _estanteria; } set { if (!ReferenceEquals(_estanteria, value)) { ChangeTracker.RecordOriginalValue("Estanteria", _estanteria); _estanteria = value; if (value != null) { IDEstanteria = value.IDDepositoEstanteria; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Estanteria"); } } }
         #endregion
 
         #region ChangeTracking

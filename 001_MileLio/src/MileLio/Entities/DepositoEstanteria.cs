@@ -32,6 +32,7 @@ namespace MileLio.Entities
         bool _borrado;
         TrackableCollection<DepositoEstante> _estantes;
         TrackableCollection<DepositoUbicacion> _ubicaciones;
+        DepositoPasillo _pasillo;
 
         public long ID { get { return _iDDepositoEstanteria; } }
         public static string StaticIDPropertyName { get { return "IDDepositoEstanteria"; } }
@@ -62,6 +63,7 @@ namespace MileLio.Entities
         #region Navigation Properties
         [DataMember] public TrackableCollection<DepositoEstante> Estantes { get { if (_estantes == null) { _estantes = new TrackableCollection<DepositoEstante>(); _estantes.CollectionChanged += (s, e) => FixupCollection("Estantes", e); } return _estantes; } set { if (!ReferenceEquals(_estantes, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _estantes = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Estantes", e); OnNavigationPropertyChanged("Estantes"); } } }
         [DataMember] public TrackableCollection<DepositoUbicacion> Ubicaciones { get { if (_ubicaciones == null) { _ubicaciones = new TrackableCollection<DepositoUbicacion>(); _ubicaciones.CollectionChanged += (s, e) => FixupCollection("Ubicaciones", e, x => ((DepositoUbicacion)x).Estanteria = this); } return _ubicaciones; } set { if (!ReferenceEquals(_ubicaciones, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _ubicaciones = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Ubicaciones", e, x => ((DepositoUbicacion)x).Estanteria = this); OnNavigationPropertyChanged("Ubicaciones"); } } }
+        [DataMember] public DepositoPasillo Pasillo { get { return _pasillo; } set { if (!ReferenceEquals(_pasillo, value)) { ChangeTracker.RecordOriginalValue("Pasillo", _pasillo); _pasillo = value; if (value != null) { IDPasillo = value.IDDepositoPasillo; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Pasillo"); } } }
         #endregion
 
         public Lado Lado

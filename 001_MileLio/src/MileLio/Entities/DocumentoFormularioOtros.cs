@@ -42,6 +42,8 @@ namespace MileLio.Entities
         Cliente _cliente;
         POS _pOS;
         TipoDocumento _tipoDocumento;
+        FormularioNumerador _formularioNumerador;
+        Sucursal _sucursal;
 
         public long ID { get { return _iDDocumentoFormularioOtros; } }
         public static string StaticIDPropertyName { get { return "IDDocumentoFormularioOtros"; } }
@@ -82,6 +84,8 @@ namespace MileLio.Entities
         [DataMember] public Cliente Cliente { get { return _cliente; } set { if (!ReferenceEquals(_cliente, value)) { ChangeTracker.RecordOriginalValue("Cliente", _cliente); _cliente = value; if (value != null) IDCliente = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Cliente"); } } }
         [DataMember] public POS POS { get { return _pOS; } set { if (!ReferenceEquals(_pOS, value)) { ChangeTracker.RecordOriginalValue("POS", _pOS); _pOS = value; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("POS"); } } }
         [DataMember] public TipoDocumento TipoDocumento { get { return _tipoDocumento; } set { if (!ReferenceEquals(_tipoDocumento, value)) { ChangeTracker.RecordOriginalValue("TipoDocumento", _tipoDocumento); _tipoDocumento = value; if (value != null) IDTipoDocumento = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TipoDocumento"); } } }
+        [DataMember] public FormularioNumerador FormularioNumerador { get { return _formularioNumerador; } set { if (!ReferenceEquals(_formularioNumerador, value)) { ChangeTracker.RecordOriginalValue("FormularioNumerador", _formularioNumerador); _formularioNumerador = value; if (value != null) { IDFormularioNumerador = value.IDImpresora; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("FormularioNumerador"); } } }
+        [DataMember] public Sucursal Sucursal { get { return _sucursal; } set { if (!ReferenceEquals(_sucursal, value)) { ChangeTracker.RecordOriginalValue("Sucursal", _sucursal); _sucursal = value; if (value != null) { IDSucursal = value.IDSucursal; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Sucursal"); } } }
         #endregion
 
         #region ChangeTracking

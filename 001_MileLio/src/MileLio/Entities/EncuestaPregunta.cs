@@ -24,6 +24,7 @@ namespace MileLio.Entities
         DateTime _fechaCreacion;
         EncuestaTipoPregunta _tipoPregunta;
         TrackableCollection<EncuestaResultPreg> _resultados;
+        Encuesta _encuesta;
 
         public long ID { get { return _iDEncPregunta; } }
         public static string StaticIDPropertyName { get { return "IDEncPregunta"; } }
@@ -46,6 +47,7 @@ namespace MileLio.Entities
         #region Navigation Properties
         [DataMember] public EncuestaTipoPregunta TipoPregunta { get { return _tipoPregunta; } set { if (!ReferenceEquals(_tipoPregunta, value)) { ChangeTracker.RecordOriginalValue("TipoPregunta", _tipoPregunta); _tipoPregunta = value; if (value != null) IDTipoPregunta = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TipoPregunta"); } } }
         [DataMember] public TrackableCollection<EncuestaResultPreg> Resultados { get { if (_resultados == null) { _resultados = new TrackableCollection<EncuestaResultPreg>(); _resultados.CollectionChanged += (s, e) => FixupCollection("Resultados", e, x => ((EncuestaResultPreg)x).Pregunta = this); } return _resultados; } set { if (!ReferenceEquals(_resultados, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _resultados = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Resultados", e, x => ((EncuestaResultPreg)x).Pregunta = this); OnNavigationPropertyChanged("Resultados"); } } }
+        [DataMember] public Encuesta Encuesta { get { return _encuesta; } set { if (!ReferenceEquals(_encuesta, value)) { ChangeTracker.RecordOriginalValue("Encuesta", _encuesta); _encuesta = value; if (value != null) { IDEncuesta = value.IDEncuesta; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Encuesta"); } } }
         #endregion
 
         #region ChangeTracking

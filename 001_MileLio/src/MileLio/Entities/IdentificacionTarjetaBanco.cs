@@ -32,6 +32,7 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         Banco _banco;
         Pais _pais;
+        TarjetaCredito _tarjetaCredito;
 
         public long ID { get { return _iDIdentificacionTarjetaBanco; } }
         public static string StaticIDPropertyName { get { return "IDIdentificacionTarjetaBanco"; } }
@@ -62,6 +63,7 @@ namespace MileLio.Entities
         #region Navigation Properties
         [DataMember] public Banco Banco { get { return _banco; } set { if (!ReferenceEquals(_banco, value)) { ChangeTracker.RecordOriginalValue("Banco", _banco); _banco = value; IDBanco = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Banco"); } } }
         [DataMember] public Pais Pais { get { return _pais; } set { if (!ReferenceEquals(_pais, value)) { ChangeTracker.RecordOriginalValue("Pais", _pais); _pais = value; if (value != null) IDPais = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Pais"); } } }
+        [DataMember] public TarjetaCredito TarjetaCredito { get { return _tarjetaCredito; } set { if (!ReferenceEquals(_tarjetaCredito, value)) { ChangeTracker.RecordOriginalValue("TarjetaCredito", _tarjetaCredito); _tarjetaCredito = value; if (value != null) { IDTarjetaCredito = value.IDTarjetaCredito; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TarjetaCredito"); } } }
         #endregion
 
         #region ChangeTracking

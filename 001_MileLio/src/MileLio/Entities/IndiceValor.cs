@@ -30,6 +30,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         Empresa _empresa;
+        Indice _indice;
 
         public long ID { get { return _iDIndiceValor; } }
         public static string StaticIDPropertyName { get { return "IDIndiceValor"; } }
@@ -58,6 +59,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
+        [DataMember] public Indice Indice { get { return _indice; } set { if (!ReferenceEquals(_indice, value)) { ChangeTracker.RecordOriginalValue("Indice", _indice); _indice = value; if (value != null) { IDIndice = value.IDIndice; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Indice"); } } }
         #endregion
 
         #region ChangeTracking

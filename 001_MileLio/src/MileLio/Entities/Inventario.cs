@@ -37,6 +37,7 @@ namespace MileLio.Entities
         UnidadGestion _unidadGestion;
         Usuario _usuarioResponsable;
         TrackableCollection<InventarioSKU> _sKUs;
+        DepositoUbicacion _depositoUbicacion;
 
         public long ID { get { return _iDInventario; } }
         public static string StaticIDPropertyName { get { return "IDInventario"; } }
@@ -72,6 +73,7 @@ namespace MileLio.Entities
         [DataMember] public UnidadGestion UnidadGestion { get { return _unidadGestion; } set { if (!ReferenceEquals(_unidadGestion, value)) { ChangeTracker.RecordOriginalValue("UnidadGestion", _unidadGestion); _unidadGestion = value; if (value != null) IDUnidadGestion = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UnidadGestion"); } } }
         [DataMember] public Usuario UsuarioResponsable { get { return _usuarioResponsable; } set { if (!ReferenceEquals(_usuarioResponsable, value)) { ChangeTracker.RecordOriginalValue("UsuarioResponsable", _usuarioResponsable); _usuarioResponsable = value; if (value != null) IDUsuarioResponsable = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioResponsable"); } } }
         [DataMember] public TrackableCollection<InventarioSKU> SKUs { get { if (_sKUs == null) { _sKUs = new TrackableCollection<InventarioSKU>(); _sKUs.CollectionChanged += (s, e) => FixupCollection("SKUs", e, x => ((InventarioSKU)x).Inventario = this); } return _sKUs; } set { if (!ReferenceEquals(_sKUs, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _sKUs = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("SKUs", e, x => ((InventarioSKU)x).Inventario = this); OnNavigationPropertyChanged("SKUs"); } } }
+        [DataMember] public DepositoUbicacion DepositoUbicacion { get { return _depositoUbicacion; } set { if (!ReferenceEquals(_depositoUbicacion, value)) { ChangeTracker.RecordOriginalValue("DepositoUbicacion", _depositoUbicacion); _depositoUbicacion = value; if (value != null) { IDDepositoUbicacion = value.IDDepositoUbicacion; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("DepositoUbicacion"); } } }
         #endregion
 
         // Un inventario que no es total ("TOTAL" en Dato6) es parcial.

@@ -30,6 +30,8 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        InventarioSKU _inventarioSKU;
+        UnidadFisica _unidadFisica;
 
         public long ID { get { return _iDUnidadFisica; } }
         public static string StaticIDPropertyName { get { return "IDUnidadFisica"; } }
@@ -55,6 +57,8 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        [DataMember] public InventarioSKU InventarioSKU { get { return _inventarioSKU; } set { if (!ReferenceEquals(_inventarioSKU, value)) { ChangeTracker.RecordOriginalValue("InventarioSKU", _inventarioSKU); _inventarioSKU = value; if (value != null) { IDInventarioSKU = value.IDInventarioSKU; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("InventarioSKU"); } } }
+        [DataMember] public UnidadFisica UnidadFisica { get { return _unidadFisica; } set { if (!ReferenceEquals(_unidadFisica, value)) { ChangeTracker.RecordOriginalValue("UnidadFisica", _unidadFisica); _unidadFisica = value; if (value != null) { IDUnidadFisica = value.IDUnidadFisica; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UnidadFisica"); } } }
         #endregion
 
         #region ChangeTracking

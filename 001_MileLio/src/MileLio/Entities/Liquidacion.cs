@@ -32,6 +32,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         Empresa _empresa;
+        Liquidacion _liquidacionAnterior;
 
         public long ID { get { return _iDLiquidacion; } }
         public static string StaticIDPropertyName { get { return "IDLiquidacion"; } }
@@ -62,6 +63,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public Empresa Empresa { get { return _empresa; } set { if (!ReferenceEquals(_empresa, value)) { ChangeTracker.RecordOriginalValue("Empresa", _empresa); _empresa = value; if (value != null) IDEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Empresa"); } } }
+        [DataMember] public Liquidacion LiquidacionAnterior { get { return _liquidacionAnterior; } set { if (!ReferenceEquals(_liquidacionAnterior, value)) { ChangeTracker.RecordOriginalValue("LiquidacionAnterior", _liquidacionAnterior); _liquidacionAnterior = value; if (value != null) { IDLiquidacionAnterior = value.IDLiquidacion; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("LiquidacionAnterior"); } } }
         #endregion
 
         #region ChangeTracking

@@ -23,6 +23,7 @@ namespace MileLio.Entities
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
         Producto _producto;
+        Liquidacion _liquidacion;
 
         public long ID { get { return _iDLiquidacionProducto; } }
         public static string StaticIDPropertyName { get { return "IDLiquidacionProducto"; } }
@@ -44,6 +45,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public Producto Producto { get { return _producto; } set { if (!ReferenceEquals(_producto, value)) { ChangeTracker.RecordOriginalValue("Producto", _producto); _producto = value; if (value != null) IDProducto = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Producto"); } } }
+        [DataMember] public Liquidacion Liquidacion { get { return _liquidacion; } set { if (!ReferenceEquals(_liquidacion, value)) { ChangeTracker.RecordOriginalValue("Liquidacion", _liquidacion); _liquidacion = value; if (value != null) { IDLiquidacion = value.IDLiquidacion; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Liquidacion"); } } }
         #endregion
 
         #region ChangeTracking

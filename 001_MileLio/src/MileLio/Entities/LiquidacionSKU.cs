@@ -29,6 +29,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         SKUEmpresa _sKUEmpresa;
+        LiquidacionProducto _liquidacionProducto;
 
         public long ID { get { return _iDLiquidacionSKU; } }
         public static string StaticIDPropertyName { get { return "IDLiquidacionSKU"; } }
@@ -56,6 +57,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public LiquidacionProducto LiquidacionProducto { get { return _liquidacionProducto; } set { if (!ReferenceEquals(_liquidacionProducto, value)) { ChangeTracker.RecordOriginalValue("LiquidacionProducto", _liquidacionProducto); _liquidacionProducto = value; if (value != null) { IDLiquidacionProducto = value.IDLiquidacionProducto; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("LiquidacionProducto"); } } }
         #endregion
 
         #region ChangeTracking

@@ -29,6 +29,7 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         Usuario _usuario;
+        ListaPrecio _listaPrecio;
 
         public long ID { get { return _iDListaPrecio; } }
         public static string StaticIDPropertyName { get { return "IDListaPrecio"; } }
@@ -56,6 +57,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public Usuario Usuario { get { return _usuario; } set { if (!ReferenceEquals(_usuario, value)) { ChangeTracker.RecordOriginalValue("Usuario", _usuario); _usuario = value; if (value != null) IDUsuario = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Usuario"); } } }
+        [DataMember] public ListaPrecio ListaPrecio { get { return _listaPrecio; } set { if (!ReferenceEquals(_listaPrecio, value)) { ChangeTracker.RecordOriginalValue("ListaPrecio", _listaPrecio); _listaPrecio = value; if (value != null) { IDListaPrecio = value.IDListaPrecio; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ListaPrecio"); } } }
         #endregion
 
         #region ChangeTracking

@@ -25,6 +25,7 @@ namespace MileLio.Entities
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
         SKUEmpresa _sKUEmpresa;
+        ListaPrecio _listaPrecio;
 
         public long ID { get { return _iDModificacionPrecioSKU; } }
         public static string StaticIDPropertyName { get { return "IDModificacionPrecioSKU"; } }
@@ -48,6 +49,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public ListaPrecio ListaPrecio { get { return _listaPrecio; } set { if (!ReferenceEquals(_listaPrecio, value)) { ChangeTracker.RecordOriginalValue("ListaPrecio", _listaPrecio); _listaPrecio = value; if (value != null) { IDListaPrecio = value.IDListaPrecio; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ListaPrecio"); } } }
         #endregion
 
         #region ChangeTracking

@@ -22,6 +22,7 @@ namespace MileLio.Entities
         DateTime? _fechaModificacion;
         byte[] _rowVersion;
         MovimientoStock _movimientoStock;
+        UnidadFisica _unidadFisica;
 
         public long ID { get { return _iDMovimientoStock; } }
         public static string StaticIDPropertyName { get { return "IDMovimientoStock"; } }
@@ -42,6 +43,7 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public MovimientoStock MovimientoStock { get { return _movimientoStock; } set { if (!ReferenceEquals(_movimientoStock, value)) { ChangeTracker.RecordOriginalValue("MovimientoStock", _movimientoStock); _movimientoStock = value; if (value != null) IDMovimientoStock = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("MovimientoStock"); } } }
+        [DataMember] public UnidadFisica UnidadFisica { get { return _unidadFisica; } set { if (!ReferenceEquals(_unidadFisica, value)) { ChangeTracker.RecordOriginalValue("UnidadFisica", _unidadFisica); _unidadFisica = value; if (value != null) { IDUnidadFisica = value.IDUnidadFisica; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UnidadFisica"); } } }
         #endregion
 
         #region ChangeTracking

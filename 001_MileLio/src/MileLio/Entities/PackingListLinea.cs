@@ -29,6 +29,8 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         Remito _remito;
+        Carton _carton;
+        Surtido _surtido;
 
         public long ID { get { return _iDPackingListLinea; } }
         public static string StaticIDPropertyName { get { return "IDPackingListLinea"; } }
@@ -56,6 +58,8 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public Remito Remito { get { return _remito; } set { if (!ReferenceEquals(_remito, value)) { ChangeTracker.RecordOriginalValue("Remito", _remito); _remito = value; IDRemito = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Remito"); } } }
+        [DataMember] public Carton Carton { get { return _carton; } set { if (!ReferenceEquals(_carton, value)) { ChangeTracker.RecordOriginalValue("Carton", _carton); _carton = value; if (value != null) { IDCarton = value.IDCarton; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Carton"); } } }
+        [DataMember] public Surtido Surtido { get { return _surtido; } set { if (!ReferenceEquals(_surtido, value)) { ChangeTracker.RecordOriginalValue("Surtido", _surtido); _surtido = value; if (value != null) { IDSurtido = value.IDSurtido; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Surtido"); } } }
         #endregion
 
         #region ChangeTracking

@@ -38,6 +38,7 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         decimal _gANANCIA;
+        Sucursal _sucursal;
 
         public long ID { get { return _iDObjetivoVentaDiara; } }
         public static string StaticIDPropertyName { get { return "IDObjetivoVentaDiara"; } }
@@ -71,6 +72,7 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public decimal GANANCIA { get { return _gANANCIA; } set { if (_gANANCIA != value) { ChangeTracker.RecordOriginalValue("GANANCIA", _gANANCIA); _gANANCIA = value; OnPropertyChanged("GANANCIA"); } } }
+        [DataMember] public Sucursal Sucursal { get { return _sucursal; } set { if (!ReferenceEquals(_sucursal, value)) { ChangeTracker.RecordOriginalValue("Sucursal", _sucursal); _sucursal = value; if (value != null) { IDSucursal = value.IDSucursal; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Sucursal"); } } }
         #endregion
 
         // Orden 1 a 9: columnas ID_CAT_PLAN_1 ... ID_CAT_PLAN_9.

@@ -31,6 +31,9 @@ namespace MileLio.Entities
         string _dato6;
         byte[] _rowVersion;
         SKUEmpresa _sKUEmpresa;
+        RemitoLinea _remitoLinea;
+        ReservaMercaderia _reservaMercaderia;
+        UnidadFisica _unidadFisica;
 
         public long ID { get { return _iDReservaMercaderiaSKU; } }
         public static string StaticIDPropertyName { get { return "IDReservaMercaderiaSKU"; } }
@@ -60,6 +63,9 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public RemitoLinea RemitoLinea { get { return _remitoLinea; } set { if (!ReferenceEquals(_remitoLinea, value)) { ChangeTracker.RecordOriginalValue("RemitoLinea", _remitoLinea); _remitoLinea = value; if (value != null) { IDRemitoLinea = value.IDRemitoLinea; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("RemitoLinea"); } } }
+        [DataMember] public ReservaMercaderia ReservaMercaderia { get { return _reservaMercaderia; } set { if (!ReferenceEquals(_reservaMercaderia, value)) { ChangeTracker.RecordOriginalValue("ReservaMercaderia", _reservaMercaderia); _reservaMercaderia = value; if (value != null) { IDReservaMercaderia = value.IDReservaMercaderia; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("ReservaMercaderia"); } } }
+        [DataMember] public UnidadFisica UnidadFisica { get { return _unidadFisica; } set { if (!ReferenceEquals(_unidadFisica, value)) { ChangeTracker.RecordOriginalValue("UnidadFisica", _unidadFisica); _unidadFisica = value; if (value != null) { IDUnidadFisica = value.IDUnidadFisica; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UnidadFisica"); } } }
         #endregion
 
         #region ChangeTracking

@@ -29,6 +29,8 @@ namespace MileLio.Entities
         string _dato5;
         string _dato6;
         byte[] _rowVersion;
+        LugarExhibicion _lugarExhibicion;
+        SKUSucursal _sKUSucursal;
 
         public long ID { get { return _iDSKUSucLugExhi; } }
         public static string StaticIDPropertyName { get { return "IDSKUSucLugExhi"; } }
@@ -53,6 +55,8 @@ namespace MileLio.Entities
         [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
         [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
         [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        [DataMember] public LugarExhibicion LugarExhibicion { get { return _lugarExhibicion; } set { if (!ReferenceEquals(_lugarExhibicion, value)) { ChangeTracker.RecordOriginalValue("LugarExhibicion", _lugarExhibicion); _lugarExhibicion = value; if (value != null) { IDLugarExhibicion = value.IDLugarExhibicion; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("LugarExhibicion"); } } }
+        [DataMember] public SKUSucursal SKUSucursal { get { return _sKUSucursal; } set { if (!ReferenceEquals(_sKUSucursal, value)) { ChangeTracker.RecordOriginalValue("SKUSucursal", _sKUSucursal); _sKUSucursal = value; if (value != null) { IDSKUSucursal = value.IDSKUSucursal; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUSucursal"); } } }
         #endregion
 
         #region ChangeTracking

@@ -33,6 +33,9 @@ namespace MileLio.Entities
         byte[] _rowVersion;
         long _iDSurtido;
         SKUEmpresa _sKUEmpresa;
+        Carton _carton;
+        DepositoUbicacion _depositoUbicacion;
+        Surtido _surtido;
 
         public long ID { get { return _iDSurtidoLinea; } }
         public static string StaticIDPropertyName { get { return "IDSurtidoLinea"; } }
@@ -64,6 +67,9 @@ namespace MileLio.Entities
 
         #region Navigation Properties
         [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
+        [DataMember] public Carton Carton { get { return _carton; } set { if (!ReferenceEquals(_carton, value)) { ChangeTracker.RecordOriginalValue("Carton", _carton); _carton = value; if (value != null) { IDCarton = value.IDCarton; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Carton"); } } }
+        [DataMember] public DepositoUbicacion DepositoUbicacion { get { return _depositoUbicacion; } set { if (!ReferenceEquals(_depositoUbicacion, value)) { ChangeTracker.RecordOriginalValue("DepositoUbicacion", _depositoUbicacion); _depositoUbicacion = value; if (value != null) { IDDepositoUbicacion = value.IDDepositoUbicacion; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("DepositoUbicacion"); } } }
+        [DataMember] public Surtido Surtido { get { return _surtido; } set { if (!ReferenceEquals(_surtido, value)) { ChangeTracker.RecordOriginalValue("Surtido", _surtido); _surtido = value; if (value != null) { IDSurtido = value.IDSurtido; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Surtido"); } } }
         #endregion
 
         #region ChangeTracking
