@@ -1,0 +1,36 @@
+// Stand-in for WPF's colour types (PresentationCore, System.Windows.Media), which Mono lacks: only so that
+// entity classes with Color/Brush members (Factura, Promocion, ValorCategoria, ListaPrecioSelectionData)
+// load under Mono when Entity Framework reads their properties; the members are the ones those classes call.
+namespace System.Windows.Media
+{
+    public struct Color
+    {
+        public byte A { get; set; }
+        public byte R { get; set; }
+        public byte G { get; set; }
+        public byte B { get; set; }
+
+        public static Color FromRgb(byte r, byte g, byte b) { return FromArgb(255, r, g, b); }
+
+        public static Color FromArgb(byte a, byte r, byte g, byte b) { return new Color { A = a, R = r, G = g, B = b }; }
+    }
+
+    public static class Colors
+    {
+        public static Color Black { get { return Color.FromRgb(0, 0, 0); } }
+    }
+
+    public abstract class Brush { }
+
+    public class SolidColorBrush : Brush
+    {
+        public SolidColorBrush(Color color) { Color = color; }
+
+        public Color Color { get; set; }
+    }
+
+    public static class Brushes
+    {
+        public static SolidColorBrush Black { get { return new SolidColorBrush(Colors.Black); } }
+    }
+}
