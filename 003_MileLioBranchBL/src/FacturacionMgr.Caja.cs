@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Common.BL;
-using MileLio.Entities.Filters;
 using MileLio.Commons;
 using MileLio.Commons.Utils;
 using System.Transactions;
@@ -266,6 +265,22 @@ namespace MileLio.Branch.BL
 
             return newArqueo;
         }
+        private ConfirmarInternoMgr ConfirmarInternoMgr { get { return new ConfirmarInternoMgr(Context); } }
+
+        /// <summary>
+        /// Deletes a suspended invoice with its sold voucher and unlinks its delivery notes, as
+        /// BranchFacade.DeleteFacturaSuspendida does; the caller saves.
+        /// </summary>
+        private void DeleteFacturaSuspendida(Factura facturaSuspendida)
+        {
+            Context.LoadPropertiesIfNull(facturaSuspendida, x => x.ValeVendido);
+            Context.LoadPropertiesIfNull(facturaSuspendida, x => x.Lineas[0].PromocionesAplicadas);
+            Context.LoadPropertiesIfNull(facturaSuspendida, x => x.Remitos);
+            if (facturaSuspendida.ValeVendido != null) Context.DeleteObject(facturaSuspendida.ValeVendido);
+            facturaSuspendida.Remitos.Clear();
+            Context.DeleteObject(facturaSuspendida);
+        }
+
         private decimal CalculateTotalVentasML(long idArqueoPertura)
         {
             decimal result = 0M;
@@ -280,7 +295,7 @@ namespace MileLio.Branch.BL
             var pCommon = new ProductoCommonMgr(Context, CallerUser, Empresa, Sucursal);
             foreach(var item in totalPorMoneda)
             {
-                var totalConSigno = item.Total * (item.signo == Signo.Negativo ? -1 : 1);
+                var totalConSigno = item.Total * (item.signo == (int)Signo.Negativo ? -1 : 1);
 
                 result += pCommon.ConvertPrecio(totalConSigno, item.Moneda, Empresa.Moneda, false, Sucursal.ID);
             }

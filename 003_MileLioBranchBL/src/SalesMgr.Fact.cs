@@ -1,54 +1,20 @@
 using MileLio.Commons;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.Jobs.Params;
-using MileLio.Commons.Jobs.Result;
-using MileLio.Commons.Jobs.Service;
-using MileLio.Commons.Logging;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Reflection;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
-using MileLio.Facturacion;
-using MileLio.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using System.Web;
-using Common.BL;
-using MileLio.Interfaces.ViewModel;
-using MileLio.Commons.AppCfg;
-using MileLio.Interfaces.Exceptions;
-using ValidacionFinancieraMOC;
-using MileLio.Commons.Helpers;
-using MileLio.Common.BL.Validaciones;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Common.BL;
-using MileLio.Ticketera;
-using MileLio.Entities.EntityTypeHelper;
-using MileLio.Entities.STEntities.STEntities;
-using MileLio.Branch.BL.ExecutionParams;
-using MileLio.Branch.BL.ResultsDaCasaCambio;
-using MileLio.Facturacion.Interfaces;
-using MileLio.Facturacion.Service;
-using MileLio.Facturacion.Argentina.WSCompPaisFactory.WSFEV1;
 using System.Security.Cryptography.X509Certificates;
-using MileLio.Commons.Printing.Support;
-using MileLio.Commons.AppFramework;
-using MileLio.Commons.AppFramework.Security;
-using MileLio.Entities.AddData;
-using MileLio.Facturacion.Base;
-using MileLio.Facturacion.InvoiceQRHelper;
-using MileLio.Common.BL.SalesHelpers;
-using MileLio.Branch.BL.Fiscalization;
-using MileLio.Interfaces;
 using System.ServiceModel;
 using System.Transactions;
 using MileLio.Branch.BL;
 using System.Linq.Expressions;
-using MileLio.Entities.STEntities;
-using MileLio.Entities.STEntities.STEntities.Aux;
-using MileLio.Entities.ExtensionMethods;
 
 namespace MileLio.Branch.BL {
     public partial class FacturacionMgr : BranchBLManager {
@@ -56,7 +22,7 @@ namespace MileLio.Branch.BL {
         /// Books one remittance movement per value on the sending register and, when that register
         /// has a receiving register, a matching movement there.
         /// </summary>
-        internal void CreateMovimientosCajaRemesa(List<ArqueoValorCajaDTO> valores, string descripcion, bool movimientosFromArqueo, DateTime? fecha = null) {
+        internal void CreateMovimientosCajaRemesa(List<ArqueoValorCajaDTO> valores, string descripcion, bool movimientosFromArqueo = false, DateTime? fecha = null) {
             var tipoMovimientoCajaRemesa = Context.EmptyTipoMovimientoCajaSet.Where(x => x.Codigo == "REMESA").FirstOrDefault();
 
             if (tipoMovimientoCajaRemesa == null) {

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using MileLio.Entities;
 using MileLio.Commons.Exceptions;
-using MileLio.Entities.AbstractClasses;
 using MileLio.Commons;
 using MileLio.Commons.Interfaces;
 using System.Data.SqlClient;
@@ -181,7 +180,7 @@ namespace MileLio.Server.BL
             return sKUEmpresa;
         }
 
-        internal void SaveProducto(Producto e, List<MileLio.Common.BL.ParamObjects.SKUPrecioEdit> precios, bool esSaldo, decimal? costoSKUsAdded, bool crearSKUsEmpresa, List<ProductoImagen> imagenesRemoved = null)
+        internal void SaveProducto(Producto e, List<MileLio.Common.BL.ParamObjects.SKUPrecioEdit> precios = null, bool esSaldo = false, decimal? costoSKUsAdded = null, bool crearSKUsEmpresa = true, List<ProductoImagen> imagenesRemoved = null)
         {
             //verifica la existencia de sku sin talle luego de modificar el producto para usarlo
             if (e.RequiereTalle)

@@ -6,20 +6,11 @@ using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Common.BL.Utils;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Utils.ExceptionHandler;
-using MileLio.Server.BL.MyImport;
 using MileLio.Entities.Utils;
-using DevExpress.XtraExport;
-using MileLio.Entities.Extensions.Utils;
-using MileLio.Data.RemoteValidator;
 using System.Xml.Serialization;
-using MileLio.Server.BL.SerializableReturns;
-using MileLio.Reports.ReportesLegales;
 using MileLio.Common.BL.ParamObjects;
-using MileLio.Reports.FacturacionElectronica;
 using MileLio.Server.BL.ParamObjects;
-using MileLio.Commons.Enumerables;
-using MileLio.Commons.Contables;
+using MileLio.Reports.ReportesLegales;
 using MileLio.Reports.ListadosOperativos;
 using MileLio.Reports.ListadosOperativos.Adapters;
 
@@ -212,7 +203,7 @@ namespace MileLio.Server.BL
                         to.TotalFinalIVAIncl = (decimal)x.total;
                         to.TotalImpuestos = (decimal)x.iva;
                         to.TipoDocumentoEsDevolucion = x.Es_Devolucion;
-                        to.ImpuestoEmpresaTasa = (decimal)x.tasa_iva;
+                        to.ImpuestoEmpresaTasa = (double)x.tasa_iva;
 
                         to.Lineas = new List<FacturaSelectionData.FacturaLineaSelectionData>()
                         {

@@ -5,10 +5,7 @@ using System.Linq;
 using System.Data;
 using System.Data.Common;
 
-using Facturante.Entities;
-using Facturante.DTE.Comprobante;
 
-using MileLio.Commons.Constants;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
@@ -262,7 +259,7 @@ namespace MileLio.Common.BL
 
         #region Configuracion
 
-        public ParametroInst GetValorParametro(ISTEntity entity, string codParametro, bool recursivo, QueryHelper qHelper = null)
+        public ParametroInst GetValorParametro(ISTEntity entity, string codParametro, bool recursivo = true, QueryHelper qHelper = null)
         {
             #region Sanity Check
 

@@ -1,21 +1,11 @@
 using DevExpress.XtraReports.UI;
-using Facturante.API;
 using MileLio.Commons;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
-using MileLio.Common.BL.Configuration;
-using MileLio.Common.BL.Facturacion;
 using MileLio.Common.BL.Model;
 using MileLio.Common.BL.Utils;
 using MileLio.Entities;
-using MileLio.Entities.Util;
-using MileLio.Reports.Impl;
-using RuleFunctions;
-using RZEInvoicing.BL;
-using RZEInvoicing.BL.Enums;
-using RZEInvoicing.BL.Exceptions;
-using RZEInvoicing.BL.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -23,9 +13,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Web.Script.Serialization;
 using MileLio.Common;
-using MileLio.Reports.Impresion.Services;
 using Azure.Storage.Blobs.Models;
-using MileLio.Common.BL.Comparers;
 
 namespace MileLio.Common.BL
 {
@@ -75,7 +63,7 @@ namespace MileLio.Common.BL
         #endregion
 
         #region Print Methods
-        public void PrintRecibo(EntityID<Recibo> reciboID, long idPos, TipoConexion tipoConexion, List<PagoFacturaSelectionData> vencimientosPedientesToShow)
+        public void PrintRecibo(EntityID<Recibo> reciboID, long idPos, TipoConexion tipoConexion = TipoConexion.Local, List<PagoFacturaSelectionData> vencimientosPedientesToShow = null)
         {
             try
             {
@@ -116,7 +104,7 @@ namespace MileLio.Common.BL
                     // numerator, so it stays null and the local sync below is skipped.
                     if (tipoConexion == TipoConexion.RZE && cnnString != null)
                     {
-                        using (var ctxRem = this.CreateEmptyContext(null))
+                        using (var ctxRem = CreateEmptyContext(null))
                         {
                             numerador = new DocumentoCommonMgr(ctxRem, CallerUser, Empresa, Sucursal).GetSucursalNumeradorDocumento(tipDoc.GetEntityID());
                         }
@@ -183,7 +171,7 @@ namespace MileLio.Common.BL
                         if (tipoConexion == TipoConexion.RZE && cnnString != null)
                         {
                             numerador = new DocumentoCommonMgr(ctx, CallerUser, Empresa, Sucursal).GetSucursalNumeradorDocumento(tipDoc.GetEntityID());
-                            using (var ctxRem = this.CreateEmptyContext(null))
+                            using (var ctxRem = CreateEmptyContext(null))
                             {
                                 numeradorLocal = new DocumentoCommonMgr(ctxRem, CallerUser, Empresa, Sucursal).GetSucursalNumeradorDocumento(tipDoc.GetEntityID());
 

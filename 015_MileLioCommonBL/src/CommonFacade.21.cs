@@ -1,33 +1,19 @@
 using System;
 using System.Collections.Generic;
 using MileLio.Entities;
-using MileLio.Commons.DTO;
 using MileLio.Common.BL.Utils;
-using AsientosOCommon.Utils;
 using MileLio.Entities.Utils;
 using MileLio.Reports;
-using MileLio.Commons.Reports;
-using MileLio.Contabilidad.BL;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Data.Entity;
 using System.Data;
-using AsientosOCommon;
 using MileLio.Commons.Exceptions;
-using ImportExportCommon;
 using MileLio.Commons.Utils;
 using Azure.Storage.Blobs;
-using MileLio.Common.BL.Reports;
-using MileLio.Commons.POS.BalanzaUSB;
-using MileLio.Commons.POS.Fiscal.Tickets;
-using PromocionesCommons.DTO;
-using Commissions;
 using System.Data.Common;
-using PromotionsEngine;
-using CommisionsEngine.BL;
 using MileLio.Commons;
 using System.Data.Objects;
-using Facebook.Models.Catalogs;
 using System.Runtime.ExceptionServices;
 
 namespace MileLio.Common.BL
@@ -390,7 +376,7 @@ namespace MileLio.Common.BL
                             // Documents whose type is in Pedidos mode are left out here, so their
                             // form gets the new series and number but the document's internal
                             // series and number stay unchanged.
-                            var docFormsToUpd = ctx.EmptyDocumentoFormularioSet.Include(x => x.Documento.TipoDocumento).Where(x => formsDocNormalID.Contains(x.IDDocumentoFormulario) && x.Documento.TipoDocumento.tModo != TiposModoDocumento.Pedidos).ToList();
+                            var docFormsToUpd = ctx.EmptyDocumentoFormularioSet.Include(x => x.Documento.TipoDocumento).Where(x => formsDocNormalID.Contains(x.IDDocumentoFormulario) && x.Documento.TipoDocumento.tModo != (int)ModoTipoDocumento.Pedidos).ToList();
 
 
                             foreach (var df in docForms)

@@ -3,10 +3,7 @@ using System.Linq;
 
 using MileLio.Entities;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Reflection;
 using MileLio.Common.BL.Utils;
-using MileLio.Common.Commons;
-using Milelio.Commons;
 using MileLio.Commons;
 
 namespace MileLio.Common.BL
@@ -135,7 +132,7 @@ namespace MileLio.Common.BL
             ctx.TalleSet.ToList();
 
             //Cargo los datos para la validación y el grabado
-            new ProductoCommonMgr(ctx, CallerUser, Empresa, Sucursal).LoadEstructuras(cargarTodasLasEmpresas: false);
+            new ProductoCommonMgr(ctx, CallerUser, Empresa, Sucursal).LoadEstructuras();
             // All companies are loaded after LoadEstructuras was told not to load every company.
             ctx.EmpresaSet.ToList();
 

@@ -5,11 +5,7 @@ using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using Entities = MileLio.Entities;
-using MileLio.Common.BL.NotificationsSystem;
 using MileLio.Common.BL.ParamObjects;
-using QuestData;
-using MileLio.Reports.Views;
-using MileLio.BusinessRules;
 using System;
 
 namespace MileLio.Common.BL
@@ -434,7 +430,7 @@ namespace MileLio.Common.BL
             }
         }
 
-        public List<CategoriaProducto> GetAllCategoriaProducto(bool includeBorrados, QueryHelper qHelper)
+        public List<CategoriaProducto> GetAllCategoriaProducto(bool includeBorrados, QueryHelper qHelper = null)
         {
             MileLioEntities ctx = GetContext(qHelper);
             List<CategoriaProducto> ret;

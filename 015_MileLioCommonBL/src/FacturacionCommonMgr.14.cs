@@ -7,38 +7,24 @@ using System.Data.Objects.DataClasses;
 using System.Data.Objects;
 
 using MileLio.Entities;
-using MileLio.Entities.Derived;
 using MileLio.Entities.Utils;
 using MileLio.Commons;
 using MileLio.Commons.Utils;
-using MileLio.Commons.Reports;
 using MileLio.Commons.Properties;
-using MileLio.Commons.Interfaces.Entities;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Interfaces;
-using MileLio.Commons.Parser;
-using MileLio.Commons.Reports.Entities;
-using MileLio.Commons.Extensions;
 
 using MileLio.Common.Utils;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
-using Microsoft.Exchange.WebServices;
 using MileLio.Reports;
 using DevExpress.Drawing;
 
-using MileLio.Entities.Views;
 using System.Transactions;
-using RuleFunctions;
-using MileLio.Commons.Parser.Entities;
-using MileLio.Commons.FacturacionElectronica;
 using System.Drawing.Imaging;
 using System.Web.Configuration;
-using MileLio.Common.Utils.Reports;
 using Facebook;
 using static System.Net.Mime.MediaTypeNames;
-using ZXing;
-using DevExpress.Document;
 using Azure.Storage.Blobs;
 using Azure.Storage.Blobs.Models;
 using Azure.Storage;
@@ -71,8 +57,8 @@ namespace MileLio.Common.BL
                 var pparams = new ConfiguracionCommonMgr(this.Context, this.CallerUser, this.Empresa, this.Sucursal).GetValorParametro(this.Sucursal, Commons.Properties.ParametrosCodes.EXEC_PROG_AFTER_CIERRE_CAJA_PARAMS);
                 // Only mappings for the interface's external system are passed, split into product
                 // mappings and loyalty-card mappings.
-                var producMapeos = Context.EmptyMapeoCodigosSistemaSet.Where(x => x.SistemaExterno.Nombre == shopping.CodeName && x.tEntidad == EntityCodes.PRODUCTO).ToList().Cast<IMapeoCodigosSistema>().ToList();
-                var entityMapeos = Context.EmptyMapeoCodigosSistemaSet.Where(x => x.SistemaExterno.Nombre == shopping.CodeName && x.tEntidad == EntityCodes.TARJETA_FIDELIZACION).ToList().Cast<IMapeoCodigosSistema>().ToList();
+                var producMapeos = Context.EmptyMapeoCodigosSistemaSet.Where(x => x.SistemaExterno.Nombre == shopping.CodeName && x.tEntidad == (int)MapeCodigosSistemaTipoEntidad.PRODUCTO).ToList().Cast<IMapeoCodigosSistema>().ToList();
+                var entityMapeos = Context.EmptyMapeoCodigosSistemaSet.Where(x => x.SistemaExterno.Nombre == shopping.CodeName && x.tEntidad == (int)MapeCodigosSistemaTipoEntidad.TARJETA_FIDELIZACION).ToList().Cast<IMapeoCodigosSistema>().ToList();
                 // When the branch has a value for the after-close parameters, the close itself is
                 // reported with the product and loyalty-card code mappings and the invoice loop is
                 // skipped.
@@ -131,14 +117,14 @@ namespace MileLio.Common.BL
         /// <summary>
         /// Convierte el monto del precio segun la moneda a PUNTOS
         /// </summary>
-        public decimal ConvertMonedaToPuntos(decimal precio, EntityID<Moneda> moneda, TarjetaFidelizacion tarjeta, bool esGeneracionPuntos)
+        public decimal ConvertMonedaToPuntos(decimal precio, EntityID<Moneda> moneda, TarjetaFidelizacion tarjeta, bool addBonus = true)
         {
             // The amount is first converted into the company's currency, then divided by the
             // card's rate. Generating points uses the currency-to-points rate, while spending uses
             // the points-to-currency rate. With a rate of 10, an amount of 500 gives 50 points. A
             // rate of zero throws DivideByZeroException.
             var precioML = new ProductoCommonMgr(this.Context, this.CallerUser, Empresa, Sucursal).ConvertPrecio(precio, moneda, Empresa.Moneda.GetEntityID(), false);
-            if (esGeneracionPuntos)
+            if (addBonus)
                 return precioML / tarjeta.TasaConversionMLPuntos;
 
             return precioML / tarjeta.TasaConversionPuntosML;

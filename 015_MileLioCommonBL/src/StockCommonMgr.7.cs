@@ -5,13 +5,10 @@ using System.Text;
 using MileLio.Entities;
 using MileLio.Commons.Utils;
 using MileLio.Commons.Exceptions;
-using MileLio.Commons.IO;
-using MileLio.Common.Data;
 using System.Data;
 using System.Data.SqlClient;
 using MileLio.Commons.Properties;
 using MileLio.Commons;
-using MileLio.Common.Datamodel.Enums;
 using MileLio.Common.BL.Model;
 
 namespace MileLio.Common.BL
@@ -70,7 +67,7 @@ namespace MileLio.Common.BL
         {
           MovimientoStock movimiento = new MovimientoStock()
                                          {
-                                           Cantidad = linea.CantidadRecibida,
+                                           Cantidad = (decimal)linea.CantidadRecibida,
                                            IDSKUEmpresa = linea.IDSKUEmpresa,
                                            IDTipoMovimiento = remito.TipoDocumento.IDTipoMovimientoStockEntrada.Value,
                                            IDDocumento = remito.ID,
@@ -166,7 +163,7 @@ namespace MileLio.Common.BL
       //Movimiento de ajuste positivo en deposito destino
       CreateMovimientosStock(new MovimientoStock()
       {
-        Cantidad = linea.CantidadEnviada - linea.CantidadRecibida,
+        Cantidad = (decimal)(linea.CantidadEnviada - linea.CantidadRecibida),
         IDSKUEmpresa = linea.IDSKUEmpresa,
         IDTipoMovimiento = movAjustePositivo.ID,
         IDDocumento = remito.ID,
@@ -357,7 +354,7 @@ namespace MileLio.Common.BL
             case ArticuloRemito.AccionesDiferenciasRemito.RECHAZAR_FALTA:
               movsEntradaRemitoReenvio.Add(new MovimientoStock()
               {
-                Cantidad = linea.CantidadEnviada - linea.CantidadRecibida,
+                Cantidad = (decimal)(linea.CantidadEnviada - linea.CantidadRecibida),
                 IDSKUEmpresa = linea.IDSKUEmpresa,
                 IDTipoMovimiento = movEntradaFalta.ID,
                 IDDocumento = remito.ID,
@@ -415,7 +412,7 @@ namespace MileLio.Common.BL
             case ArticuloRemito.AccionesDiferenciasRemito.RECHAZAR_SOBRANTE:
               movsEntradaRemitoReenvio.Add(new MovimientoStock()
               {
-                Cantidad = linea.CantidadRecibida - linea.CantidadEnviada,
+                Cantidad = (decimal)(linea.CantidadRecibida - linea.CantidadEnviada),
                 IDSKUEmpresa = linea.SKUEmpresa.ID,
                 IDTipoMovimiento = movSalidaSobre.ID,
                 IDDocumento = remito.ID,

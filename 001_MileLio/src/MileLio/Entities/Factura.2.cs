@@ -1110,6 +1110,10 @@ namespace MileLio.Entities
             get { return SerieYNroInterno; }
         }
 
+        public string SerieNumero { get { return SerieYNroInterno; } }
+
+        public EntityID<T> ReferenceID<T>(Expression<Func<Factura, T>> property) where T : ISTEntity { return this.GetReferenceEntityID(property); }
+
         public string BranchID
         {
             get { return Sucursal!=null ? Sucursal.Codigo : null; }
