@@ -85,5 +85,26 @@ namespace MileLio.Tests
             Assert.Same(promos[0], Assert.Single(resultado.PromocionesAplicadas));
             Assert.Equal(1, Assert.Single(factura.PromocionesAplicadas).IDPromocion);
         }
+
+        [Fact]
+        public void QueryHelper_NoGuardaCambios()
+        {
+            EF4Resources.ResourceBridge.Register();
+            var anterior = CommonFacade.ConnectionString;
+            CommonFacade.ConnectionString = "name=MileLioEntities";
+            try
+            {
+                using (var qHelper = new MileLio.Common.BL.Utils.QueryHelper())
+                {
+                    var ctx = qHelper.GetContext(Cajero);
+                    Assert.Same(ctx, qHelper.GetContext());
+                    Assert.Throws<MileLio.Commons.Exceptions.ErrorDeProgramacionException>(() => ctx.SaveChanges());
+                }
+            }
+            finally
+            {
+                CommonFacade.ConnectionString = anterior;
+            }
+        }
     }
 }
