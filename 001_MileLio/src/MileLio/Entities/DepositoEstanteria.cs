@@ -112,15 +112,7 @@ namespace MileLio.Entities
 
         void FixupCollection(string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
         {
-            if (IsDeserializing) return;
-            if (e.NewItems != null)
-                foreach (IObjectWithChangeTracker item in e.NewItems)
-                {
-                    if (setInverse != null) setInverse(item);
-                    if (ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
-                }
-            if (e.OldItems != null && ChangeTracker.ChangeTrackingEnabled)
-                foreach (IObjectWithChangeTracker item in e.OldItems) ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
+            if (!IsDeserializing) this.RecordCollectionChanges(propertyName, e, setInverse);
         }
         #endregion
 

@@ -33,6 +33,22 @@ namespace MileLio.Entities
             trackingItem.ChangeTracker.ChangeTrackingEnabled = true;
         }
 
+        /// <summary>
+        /// Records the items added to or removed from a collection navigation of the owner; added
+        /// items get the inverse reference and start tracking with it.
+        /// </summary>
+        public static void RecordCollectionChanges(this IObjectWithChangeTracker owner, string propertyName, System.Collections.Specialized.NotifyCollectionChangedEventArgs e, Action<object> setInverse = null)
+        {
+            if (e.NewItems != null)
+                foreach (IObjectWithChangeTracker item in e.NewItems)
+                {
+                    if (setInverse != null) setInverse(item);
+                    if (owner.ChangeTracker.ChangeTrackingEnabled) { if (!item.ChangeTracker.ChangeTrackingEnabled) item.StartTracking(); owner.ChangeTracker.RecordAdditionToCollectionProperties(propertyName, item); }
+                }
+            if (e.OldItems != null && owner.ChangeTracker.ChangeTrackingEnabled)
+                foreach (IObjectWithChangeTracker item in e.OldItems) owner.ChangeTracker.RecordRemovalFromCollectionProperties(propertyName, item);
+        }
+
         public static void StopTracking(this IObjectWithChangeTracker trackingItem)
         {
             if (trackingItem == null) throw new ArgumentNullException("trackingItem");
