@@ -17,6 +17,13 @@ namespace System.Windows
         public HorizontalAlignment HorizontalAlignment { get { throw NoWpf(); } set { throw NoWpf(); } }
     }
 
+    public enum MessageBoxResult { None = 0, OK = 1, Cancel = 2, Yes = 6, No = 7 }
+
+    public static class MessageBox
+    {
+        public static MessageBoxResult Show(string messageBoxText) { throw new NotSupportedException("WPF does not run under Mono."); }
+    }
+
     public class Window : Controls.ContentControl
     {
         public Window() { throw NoWpf(); }

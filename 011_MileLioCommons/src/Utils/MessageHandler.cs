@@ -13,14 +13,6 @@ namespace MileLio.Commons.Utils
             return Application.Current?.Windows.OfType<Window>().FirstOrDefault(x => x.IsActive);
         }
 
-        /// <summary>
-        /// Over the active window; its signature names no WPF type, so callers without a screen load.
-        /// </summary>
-        public static void ShowErrorMessage(string message)
-        {
-            ShowErrorMessage(null, message);
-        }
-
         public static void ShowErrorMessage(Window owner, string message, WaitCursorHelper wait = null)
         {
             Show(owner, message, MessageBoxButton.OK, MessageBoxImage.Error, wait);

@@ -1,4 +1,4 @@
-﻿using System;
+using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data.EntityClient;
@@ -565,7 +565,7 @@ namespace MileLio.Commons.Utils
                 {
                     // The line variable holds the last line read. It is null if the failure
                     // happened after the whole file had been read.
-                    MessageHandler.ShowErrorMessage(StringUtils.FormatString("Error al Leer el archivo de Conexión. Linea: {0}. Error: {1}. Se utilizará el app.config", line, ex.Message));
+                    System.Windows.MessageBox.Show(StringUtils.FormatString("Error al Leer el archivo de Conexión. Linea: {0}. Error: {1}. Se utilizará el app.config", line, ex.Message));
                     return GetApplicationProperty(CONNECTION_STRING);
                 }
                 finally
