@@ -91,9 +91,9 @@ namespace ZaltaRio
                     }
                 tx.Commit();
             }
-            // Sin demonio, el programa firmador firma lo pendiente ahora.
+            // Sin demonio, el programa firmador firma ahora este CFE (empresa y cabezal como argumentos).
             if (!UsarDemonioFirmador)
-                EjecutarFirmador(null);
+                EjecutarFirmador(null, IDEmpresaFE + " " + documento.ID);
 
             DataRow cab = LeerCabezal(documento.ID);
             if (cab == null || !cab.IsNull("FEError") && !StringUtils.IsNullOrWhiteSpace((string)cab["FEError"]))
@@ -163,11 +163,12 @@ namespace ZaltaRio
         }
 
         /// <summary>
-        /// El programa firmador firma y envía a DGI los CFE pendientes.
+        /// El programa firmador, sin argumentos, firma y envía a DGI los CFE pendientes que se le entregaron
+        /// (FEFinInterfase = 'S').
         /// </summary>
         public void EnvioFacturasPendientes(Action<string> ReplicationStatusCallBack = null)
         {
-            EjecutarFirmador(ReplicationStatusCallBack);
+            EjecutarFirmador(ReplicationStatusCallBack, "");
         }
 
         public int GetCantidadFacturasPendientes(Action<string> ReplicationStatusCallBack, bool mostrarInfoEmpresa = false)
@@ -185,24 +186,87 @@ namespace ZaltaRio
         }
 
         /// <summary>
-        /// La numeración la da el firmador al firmar; los rangos de CAE y los certificados los lleva el firmador y no
-        /// se leen desde aquí.
+        /// Estado de un rango de CAE en CAES: vigente, como lo guarda BranchFacade.SaveCAE, o solicitado a DGI y aún sin
+        /// numeración (SolicitarCAES).
+        /// </summary>
+        private const int CAE_VIGENTE = 0, CAE_SOLICITADO = 1;
+
+        /// <summary>
+        /// La numeración la da el firmador al firmar, de los rangos de CAE de la empresa en CAES (por empresa, no por
+        /// instalación).
         /// </summary>
         public bool ImplementsGetSiguienteNumeroCFE() => false;
         public bool FirmadorRangoCAEsPorInstalacion() => false;
         public RetornoPrintFactura GetSiguienteNumeroCFE(IFactura factura) => throw new NotSupportedException("IxdeNix no numera CFE antes de firmar");
-        public List<EstadoCAE> MostrarAlertaCAEs(Action<string> ReplicationStatusCallBack) => throw new NotSupportedException("IxdeNix no informa los rangos de CAE");
-        public List<EstadoCAE> GetEstadoCAEs() => throw new NotSupportedException("IxdeNix no informa los rangos de CAE");
-        public DataTable GetCAEs() => throw new NotSupportedException("IxdeNix no informa los rangos de CAE");
-        public void SolicitarCAES(List<Tuple<int, int>> LstTipoCFE, string ruc, Action<string> ReplicationStatusCallBack = null) => throw new NotSupportedException("IxdeNix no solicita CAE");
-        public void MostrarAlertaCertificados(Action<string> ReplicationStatusCallBack) => throw new NotSupportedException("IxdeNix no informa los certificados");
-        public DataTable GetCertificadosElectronicos() => throw new NotSupportedException("IxdeNix no informa los certificados");
 
-        private void EjecutarFirmador(Action<string> ReplicationStatusCallBack)
+        /// <summary>
+        /// Avisa de los rangos vigentes que se acaban o vencen (EstadoCAE.alert) y los devuelve.
+        /// </summary>
+        public List<EstadoCAE> MostrarAlertaCAEs(Action<string> ReplicationStatusCallBack)
+        {
+            List<EstadoCAE> alertas = GetEstadoCAEs().Where(x => x.alert).ToList();
+            foreach (EstadoCAE e in alertas)
+                ReplicationStatusCallBack?.Invoke(StringUtils.FormatString("**** Rango de CAE del tipo {0}: quedan {1} de {2} números ({3} %), vence el {4:dd/MM/yyyy} ****",
+                    e.TipoCFE, e.cant, e.TotalCaes, e.porcentaje, e.Vencimiento));
+            return alertas;
+        }
+
+        /// <summary>
+        /// Un estado por rango vigente con números sin usar: los que quedan después del último usado (CAEUAS), el total del
+        /// rango y su vencimiento.
+        /// </summary>
+        public List<EstadoCAE> GetEstadoCAEs()
+        {
+            using (SqlConnection cn = Abrir())
+                return Consultar(cn, "SELECT CAETCFE, CAEDNro, CAEHNro, CAEUAS, CAEFVD FROM CAES WHERE EmpresaID = @EmpresaID AND CAEEstado = @CAEEstado AND CAEUAS < CAEHNro ORDER BY CAETCFE, CAEDNro",
+                    IDEmpresaFE, CAE_VIGENTE).Rows.Cast<DataRow>().Select(r => new EstadoCAE
+                    {
+                        TipoCFE = Convert.ToInt16(r["CAETCFE"]),
+                        TotalCaes = (int)(Convert.ToInt64(r["CAEHNro"]) - Convert.ToInt64(r["CAEDNro"]) + 1),
+                        cant = (int)(Convert.ToInt64(r["CAEHNro"]) - Math.Max(Convert.ToInt64(r["CAEUAS"]), Convert.ToInt64(r["CAEDNro"]) - 1)),
+                        Vencimiento = Convert.ToDateTime(r["CAEFVD"]),
+                    }).ToList();
+        }
+
+        /// <summary>
+        /// Los rangos de CAE de la empresa, vigentes y solicitados.
+        /// </summary>
+        public DataTable GetCAEs()
+        {
+            using (SqlConnection cn = Abrir())
+                return Consultar(cn, "SELECT * FROM CAES WHERE EmpresaID = @EmpresaID ORDER BY CAETCFE, CAEFA, CAEDNro", IDEmpresaFE);
+        }
+
+        /// <summary>
+        /// El pedido a DGI lo hace el firmador: queda en CAES un rango solicitado por tipo (sin serie, números, autorización ni
+        /// vencimiento; CAEHNro la cantidad pedida, 0 la que asigne DGI; CAEFA la fecha del pedido) mientras no haya otro pendiente del tipo.
+        /// </summary>
+        public void SolicitarCAES(List<Tuple<int, int>> LstTipoCFE, string ruc, Action<string> ReplicationStatusCallBack = null)
+        {
+            using (SqlConnection cn = Abrir())
+                foreach (Tuple<int, int> tipo in LstTipoCFE)
+                {
+                    bool pendiente = Convert.ToInt32(Consultar(cn, "SELECT COUNT(*) FROM CAES WHERE EmpresaID = @EmpresaID AND CAETCFE = @CAETCFE AND CAEEstado = @CAEEstado",
+                        IDEmpresaFE, tipo.Item1, CAE_SOLICITADO).Rows[0][0]) > 0;
+                    if (!pendiente)
+                        Ejecutar(cn, null, "INSERT INTO CAES (EmpresaID, CAERucE, CAETCFE, CAESerie, CAEDNro, CAEHNro, CAENA, CAEFA, CAEFVD, CAEUAS, CAEEstado, CAEFinalizandoNumerador, CAEProximoVencimiento, CAEAvisoVencido) "
+                            + "VALUES (@EmpresaID, @CAERucE, @CAETCFE, '', 0, @CAEHNro, NULL, @CAEFA, NULL, 0, @CAEEstado, 0, 0, 0)", IDEmpresaFE, ruc, tipo.Item1, tipo.Item2, DateTime.Now, CAE_SOLICITADO);
+                    ReplicationStatusCallBack?.Invoke(StringUtils.FormatString(pendiente ? "Ya hay un rango de CAE del tipo {0} solicitado" : "Rango de CAE del tipo {0} solicitado", tipo.Item1));
+                }
+        }
+
+        /// <summary>
+        /// El certificado de firma lo guarda el programa firmador en su instalación: la base Efactura no tiene
+        /// certificados, no hay ninguno que listar ni de cuyo vencimiento avisar.
+        /// </summary>
+        public void MostrarAlertaCertificados(Action<string> ReplicationStatusCallBack) { }
+        public DataTable GetCertificadosElectronicos() => new DataTable("Certificados");
+
+        private void EjecutarFirmador(Action<string> ReplicationStatusCallBack, string argumentos)
         {
             if (StringUtils.IsNullOrWhiteSpace(PathFirmador))
                 throw new BusinessException("No está configurado el firmador de e-Factura (FE_PATH_FIRMADOR)", ExceptionType.Configuration);
-            ProcessStartInfo psi = new ProcessStartInfo(PathFirmador) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = PathInstalador ?? "" };
+            ProcessStartInfo psi = new ProcessStartInfo(PathFirmador, argumentos) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = PathInstalador ?? "" };
             using (Process p = Process.Start(psi))
             {
                 string linea;

@@ -448,7 +448,17 @@ namespace MileLio.Common.BL
             if (StringUtils.IsNullOrWhiteSpace(codigo))
                 return null;
             Type tipo = GetExtensionesTypes(typeof(IFirmadorElectronico)).FirstOrDefault(t => t.Name == codigo || t.FullName == codigo);
-            return tipo == null ? null : (IFirmadorElectronico)Activator.CreateInstance(tipo);
+            if (tipo == null || tipo.GetConstructor(Type.EmptyTypes) != null)
+                return tipo == null ? null : (IFirmadorElectronico)Activator.CreateInstance(tipo);
+            // A signer without a parameterless constructor (ZaltaRio's IxdeNix) takes the e-invoice settings of the
+            // POS: company id, issuer mail, DGI branch code, Efactura connection (empty: the signer's own setting),
+            // signer program and its folder, company RUT, no daemon (no parameter names one: the program signs at
+            // once), summarised lines, rounding with IVA (no parameter names it: off).
+            Func<string, ParametroInst> p = c => GetValorParametro(entidad, c, true);
+            return (IFirmadorElectronico)Activator.CreateInstance(tipo, p(ParametrosCodes.FE_ID_EMPRESA)?.GetInt() ?? 0, p(ParametrosCodes.FE_MAIL_EMISOR)?.GetString(),
+                (short)(p(ParametrosCodes.FE_COD_SUCURSAL_DGI)?.GetInt() ?? 0), p(ParametrosCodes.FE_CONNECTION_STRING)?.GetString(), p(ParametrosCodes.FE_PATH_FIRMADOR)?.GetString(),
+                p(ParametrosCodes.FE_PATH_INS_FIRMADOR)?.GetString(), (Empresa ?? Sucursal?.Empresa)?.NroRegImpositivo, false,
+                p(ParametrosCodes.FE_ENVIAR_DGI_LINEAS_RESUMIDAS)?.GetBoolean() ?? false, false);
         }
         #endregion
 
