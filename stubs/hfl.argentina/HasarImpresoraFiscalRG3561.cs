@@ -51,7 +51,7 @@ namespace hfl.argentina
             public const int CapacidadZetas = 2000;
             public readonly Dictionary<TiposComprobante, int> Ultimos = new Dictionary<TiposComprobante, int>();
             public readonly Dictionary<string, string> Zonas = new Dictionary<string, string>(), Configuracion = new Dictionary<string, string>();
-            public readonly List<string> Diario = new List<string>();
+            public readonly List<string> Diario = new List<string>(), Asociados = new List<string>();
             public string UltimoImpreso;
             public EstadoFiscal Fiscal = new EstadoFiscal();
             public readonly EstadoImpresora Impresora = new EstadoImpresora();
@@ -152,9 +152,26 @@ namespace hfl.argentina
             });
         }
 
+        /// <summary>A credit note opens only with the document it refers to loaded first; the loaded documents
+        /// belong to the next document opened.</summary>
         public void AbrirDocumento(TiposComprobante tipo)
         {
-            Ejecutar("AbrirDocumento|" + tipo, false, () => { equipo.Abierto = tipo; equipo.Total = equipo.Pagado = 0; });
+            Ejecutar("AbrirDocumento|" + tipo, false, () =>
+            {
+                if (EsNotaDeCredito(tipo) && equipo.Asociados.Count == 0) throw new HasarException("AbrirDocumento: MISSING_ASSOCIATED_DOCUMENT");
+                equipo.Abierto = tipo; equipo.Total = equipo.Pagado = 0; equipo.Asociados.Clear();
+            });
+        }
+
+        public void CargarDocumentoAsociado(int linea, TiposComprobante tipo, int puntoDeVenta, int numero)
+        {
+            Ejecutar("CargarDocumentoAsociado|" + linea + "|" + tipo + "|" + puntoDeVenta + "-" + numero, false, () => equipo.Asociados.Add(tipo + " " + puntoDeVenta + "-" + numero));
+        }
+
+        private static bool EsNotaDeCredito(TiposComprobante tipo)
+        {
+            return tipo == TiposComprobante.NOTA_DE_CREDITO_A || tipo == TiposComprobante.NOTA_DE_CREDITO_B || tipo == TiposComprobante.NOTA_DE_CREDITO_C
+                || tipo == TiposComprobante.TIQUE_NOTA_CREDITO_A || tipo == TiposComprobante.TIQUE_NOTA_CREDITO_B || tipo == TiposComprobante.TIQUE_NOTA_CREDITO_C;
         }
 
         public void CargarDatosCliente(string razonSocial, string documento, TiposDeResponsabilidadesCliente responsabilidad, TiposDeDocumentoCliente tipoDocumento, string domicilio, string linea2, string linea3, string linea4)
@@ -201,9 +218,7 @@ namespace hfl.argentina
             {
                 var tipo = equipo.Abierto.Value;
                 equipo.Ultimos[tipo] = UltimoNumero(tipo) + 1;
-                bool credito = tipo == TiposComprobante.NOTA_DE_CREDITO_A || tipo == TiposComprobante.NOTA_DE_CREDITO_B || tipo == TiposComprobante.NOTA_DE_CREDITO_C
-                    || tipo == TiposComprobante.TIQUE_NOTA_CREDITO_A || tipo == TiposComprobante.TIQUE_NOTA_CREDITO_B || tipo == TiposComprobante.TIQUE_NOTA_CREDITO_C;
-                if (tipo != TiposComprobante.GENERICO) equipo.AcumuladoJornada += credito ? -equipo.Total : equipo.Total;
+                if (tipo != TiposComprobante.GENERICO) equipo.AcumuladoJornada += EsNotaDeCredito(tipo) ? -equipo.Total : equipo.Total;
                 equipo.UltimoImpreso = tipo + " " + equipo.Ultimos[tipo];
                 equipo.Abierto = null;
                 equipo.UltimoCancelado = false;

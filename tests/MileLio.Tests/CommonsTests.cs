@@ -19,6 +19,7 @@ namespace MileLio.Tests
             Assert.Equal("veintiuno", StringUtils.FromIntToText(21));
             Assert.Equal("mil doscientos treinta y cuatro con 50/100", StringUtils.FromDecimalToText(1234.5m));
             Assert.Equal("menos cuarenta y un", StringUtils.FromIntToText(-41));
+            Assert.Equal("menos cinco con 25/100", StringUtils.FromDecimalToText(-5.25m));
         }
 
         [Fact]
@@ -29,6 +30,15 @@ namespace MileLio.Tests
             Assert.Equal("abc", "abcdef".LimitMaxLength(3));
             Assert.Equal("def", "abcdef".LimitMaxLength(3, false));
             Assert.Equal("Camion ACCION", "Camión ACCIÓN".SacarTildes());
+            Assert.Equal("creme a", "crème à".ToUniversalCharacters());
+            Assert.Equal("creme a", "crème à".ToFiscalCharacters());
+        }
+
+        [Fact]
+        public void StringUtils_ExportLineWithTheDefaultDateFormat()
+        {
+            var fecha = new DateTime(2024, 3, 15);
+            Assert.Equal("AB " + fecha.ToString("dd/MM/yyyy") + "007", StringUtils.ToExportStringFormat(new object[] { "AB", fecha, 7 }, new[] { 3, 10, 3 }));
         }
 
         [Fact]
@@ -127,6 +137,12 @@ namespace MileLio.Tests
             Assert.False(LicenceManager.EmergencyLicence("clave"));
             File.WriteAllLines(path, new[] { "OTRO-PROCESADOR", "2612130099" + DateTime.Today.AddDays(60).ToString("yyMMdd") });
             Assert.False(LicenceManager.EmergencyLicence("2612130099" + DateTime.Today.AddDays(60).ToString("yyMMdd")));
+        }
+
+        [Fact]
+        public void LicenceManager_CheckAsksTheLicenceServiceWhichRefuses()
+        {
+            Assert.False(LicenceManager.CheckWSLicenceSync());
         }
     }
 }

@@ -66,6 +66,23 @@ namespace MileLio.Tests
             Assert.Equal(libres - 1, fiscal.GetCierresZDisponibles_HistoryCapacity(p));
         }
 
+        [Theory]
+        [InlineData("SMH250")]
+        [InlineData("715")]
+        [InlineData("441")]
+        public void ValeYTicketDeCambioSeImprimenYDejanLaImpresoraListaParaElCierre(string modelo)
+        {
+            var p = Impresora(modelo);
+            var factura = DosItems(false);
+            factura.TipoDocumentoNombre = "Factura";
+
+            impresion.PrintVale(new Vale { Referencia = 82, TipoDocumentoNombre = "Vale", Vencimiento = DateTime.Today.AddDays(30), MonedaSimbolo = "$", MontoIVAInc = 500 }, p);
+            impresion.PrintTicketCambio(factura, factura.LineasReales, new List<string> { "TICKET DE CAMBIO" }, new List<string> { "30 dias para cambios" }, p, "1");
+
+            Assert.True(impresion.LastDocumentPrintedOK(p));
+            impresion.RealizarCierre(false, 1, p);
+        }
+
         [Fact]
         public void NotaDeCreditoSinLaFacturaQueAnulaNoSeImprime()
         {
@@ -160,6 +177,25 @@ namespace MileLio.Tests
             public string CanalVentaNombre { get; set; }
             public string IntervencionInterfaz { get; set; }
             public decimal? CotizacionUSD { get; set; }
+        }
+
+        private class Vale : IVale
+        {
+            public long Referencia { get; set; }
+            public string TipoDocumentoNombre { get; set; }
+            public DateTime? Vencimiento { get; set; }
+            public string ClienteString { get; set; }
+            public string Comentarios { get; set; }
+            public string SucursalNombre { get; set; }
+            public string EmpresaNombre { get; set; }
+            public DateTime FechaDocumento { get; set; }
+            public string SerieYNroInterno { get; set; }
+            public string SerieYNroPreimpreso { get; set; }
+            public decimal MontoIVAInc { get; set; }
+            public decimal MontoSinIVA { get; set; }
+            public decimal TotalImpuestos { get; set; }
+            public bool EsReimpresion { get; set; }
+            public string MonedaSimbolo { get; set; }
         }
 
         private class Linea : IFacturaLinea

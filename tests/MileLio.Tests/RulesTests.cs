@@ -102,6 +102,16 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void Promocion_ConCada_CadaLineaCuentaUnaSolaVez()
+        {
+            var promo = new ReglaPrueba { ConditionText = "Factura.Total > 0", ForEachText = "CADA(2, Linea.Rubro = 'BEB')", ActionText = "APLICARDESCUENTOARTICULOSSELECCIONADOS(10)" };
+            var factura = Factura();
+            factura.Articles = Enumerable.Range(1, 4).Select(i => (IInvoiceArticle)new LineaPrueba { InvoiceArticleID = "L" + i, ArticleCode = "COCA", ItemUnitPrice = 50m, Rubro = "BEB" }).ToList();
+            var acciones = procesador.ExcecutePromo(promo, factura, procesador.CreateContenedorObjetos(factura));
+            Assert.Equal(new[] { "L1", "L2", "L3", "L4" }, acciones.Select(a => a.InvoiceArticleID));
+        }
+
+        [Fact]
         public void Promocion_AccionConCondicionDeLinea_DescuentaLaLineaQueCumple()
         {
             var promo = new ReglaPrueba { ConditionText = "Factura.Cliente.Categoria = 'A'", ActionText = "APPLYITEMDISCOUNT(Linea.ItemUnitPrice / 4, Linea.Rubro LIKE 'AL%')" };

@@ -23,9 +23,9 @@ namespace MileLio.CommisionsEngine
       PromoAppliedMark = true;
     }
 
-    public void MarkAsSelectedForEachSame()
+    public void MarkAsSelectedForEachSame(bool selected = true)
     {
-      SelectedForEachSame = true;
+      SelectedForEachSame = selected;
     }
 
     public override bool Equals(object obj)

@@ -867,8 +867,9 @@ namespace MileLio.CommisionsEngine
                                 artsUsedFor.ForEach(x => x.MarkAsSelectedForEachSame());
 
                                 allActions.AddRange(CreateActionList(action, articleList, contenedorPrincipal));
-                                // Cleared after each repetition so the next group starts empty.
-                                // Marks stay on the lines, so they are not reused.
+                                // Cleared after each repetition, flags included, so the next group
+                                // starts empty. Marks stay on the lines, so they are not reused.
+                                artsUsedFor.ForEach(x => x.MarkAsSelectedForEachSame(false));
                                 artsUsedFor.Clear();
                             }
                         }

@@ -36,6 +36,8 @@ namespace MileLio.Commons.Utils
         public static bool CheckWSLicenceSync()
         {
             bool result = false;
+            bgWorker = new System.ComponentModel.BackgroundWorker();
+            bgWorker.DoWork += new DoWorkEventHandler(bgWorker_DoWork);
             bgWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorkerExpiredLicence_RunWorkerCompleted);
             bgWorker.RunWorkerAsync();
             while (bgWorker.IsBusy)
@@ -95,8 +97,14 @@ namespace MileLio.Commons.Utils
 
         private static bool? WSLicenceResult = null;
 
+        /// <summary>
+        /// Runs on the worker: asks the licence web service; without an answer there is no result.
+        /// </summary>
         private static void CheckWSLicence()
         {
+            WSLicenceResult = null;
+            LoadWSParameters();
+            WSLicenceResult = GetWSInstance().CheckLicence(CodigoEmpresa, CodigoSucursal, CPUId, NombrePC, UsuarioWindows, NombreAplicacion);
         }
         #endregion 
 
@@ -344,8 +352,8 @@ namespace MileLio.Commons.Utils
         {
             try
             {
-                LoadWSParameters();
-                e.Result = GetWSInstance().CheckLicence(CodigoEmpresa, CodigoSucursal, CPUId, NombrePC, UsuarioWindows, NombreAplicacion);
+                CheckWSLicence();
+                e.Result = WSLicenceResult;
             }
             catch (Exception)
             { }

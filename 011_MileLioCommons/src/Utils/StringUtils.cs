@@ -397,11 +397,11 @@ namespace MileLio.Commons.Utils
             texto = texto.Replace("Ñ", "N");
             texto = texto.Replace("Ç", "C");
 
-            texto = texto.Replace("à", "A");
-            texto = texto.Replace("è", "E");
-            texto = texto.Replace("ì", "I");
-            texto = texto.Replace("ò", "O");
-            texto = texto.Replace("ù", "U");
+            texto = texto.Replace("à", "a");
+            texto = texto.Replace("è", "e");
+            texto = texto.Replace("ì", "i");
+            texto = texto.Replace("ò", "o");
+            texto = texto.Replace("ù", "u");
             texto = texto.Replace("À", "A");
             texto = texto.Replace("È", "E");
             texto = texto.Replace("Ì", "I");
@@ -467,11 +467,11 @@ namespace MileLio.Commons.Utils
 
             texto = texto.Replace("ç", "c");
             texto = texto.Replace("Ç", "C");
-            texto = texto.Replace("à", "A");
-            texto = texto.Replace("è", "E");
-            texto = texto.Replace("ì", "I");
-            texto = texto.Replace("ò", "O");
-            texto = texto.Replace("ù", "U");
+            texto = texto.Replace("à", "a");
+            texto = texto.Replace("è", "e");
+            texto = texto.Replace("ì", "i");
+            texto = texto.Replace("ò", "o");
+            texto = texto.Replace("ù", "u");
             texto = texto.Replace("À", "A");
             texto = texto.Replace("È", "E");
             texto = texto.Replace("Ì", "I");
@@ -789,7 +789,7 @@ namespace MileLio.Commons.Utils
         /// <param name="decimalPresicion"></param>
         /// <param name="dateFormat"></param>
         /// <returns></returns>
-        public static string ToExportStringFormat(object[] values, int[] fieldLength, char? decimalSeparator = '.', int decimalPresicion = 2, string dateFormat = "dd/MM/yyyy}")
+        public static string ToExportStringFormat(object[] values, int[] fieldLength, char? decimalSeparator = '.', int decimalPresicion = 2, string dateFormat = "dd/MM/yyyy")
         {
             if (values.Length != fieldLength.Length)
                 throw new Exception("values.Length debe ser igual a  fieldLength.Length");
@@ -874,6 +874,7 @@ namespace MileLio.Commons.Utils
 
         public static string FromDecimalToText(this decimal value)
         {
+            if (value < 0) return "menos " + FromDecimalToText(-value);
             int centavos = (int)((value % 1) * 100);
             int integer = (int)Math.Truncate(value);
             return FromIntToText(integer) + " con " + (centavos).ToString() + "/100";

@@ -761,8 +761,19 @@ namespace MileLio.ImpresionFiscal
 
         private void PrintTicketDeCambioPrivate(ImpresoraFiscalWrappper impr, IFactura factura, List<string> header, List<string> footer, List<IFacturaLinea> lineasFacturas, bool useCantidad)
         {
-            impr.AbrirDocumentoNoFiscal(TiposComprobante.TiqueteNegocio);
+            // The footer is set before the document is opened, as in PrintFactura: the printers
+            // refuse footer commands while a document is open.
             impr.InicializarTrailer();
+            List<string> newFooter = new List<string>();
+            if (!string.IsNullOrWhiteSpace(factura.Mensaje))
+            {
+                newFooter.AddRange(StringUtils.Wrap(factura.Mensaje, 40, '#'));
+            }
+            newFooter.AddRange(StringUtils.Wrap(footer, 40));
+            footer = newFooter;
+            impr.SetTrailer(footer);
+
+            impr.AbrirDocumentoNoFiscal(TiposComprobante.TiqueteNegocio);
             AtributosDeTexto atrib = new AtributosDeTexto();
             AtributosDeTexto atribCentrado = new AtributosDeTexto();
             atribCentrado.setCentrado(true);
@@ -775,15 +786,6 @@ namespace MileLio.ImpresionFiscal
                     impr.ImprimirTextoNoFiscal(lineaTicket, atribCentrado);
                 }
             }
-
-            List<string> newFooter = new List<string>();
-            if (!string.IsNullOrWhiteSpace(factura.Mensaje))
-            {
-                newFooter.AddRange(StringUtils.Wrap(factura.Mensaje, 40, '#'));
-            }
-            newFooter.AddRange(StringUtils.Wrap(footer, 40));
-            footer = newFooter;
-            impr.SetTrailer(footer);
 
             impr.ImprimirTextoNoFiscal(StringUtils.FormatString("FECHA: {0:dd/MM/yyyy HH:mm}", DateTime.Now), atrib);
 
@@ -856,8 +858,8 @@ namespace MileLio.ImpresionFiscal
                 {
                     impr.CancelarDocumentoAbierto();
 
-                    impr.AbrirDocumentoNoFiscal(TiposComprobante.TiqueteNegocio);
                     impr.InicializarTrailer();
+                    impr.AbrirDocumentoNoFiscal(TiposComprobante.TiqueteNegocio);
 
                     AtributosDeTexto atrib = new AtributosDeTexto();
                     AtributosDeTexto atribCentrado = new AtributosDeTexto();

@@ -16,6 +16,7 @@ namespace MileLio.ImpresionFiscal
         HasarImpresoraFiscalRG3561 impr;
         ModosDeDisplay Display = ModosDeDisplay.DISPLAY_NO;
         private string printerModelo;
+        private string facturaOriginal;
 
         public SMH250Wrapper(string direccionIP, string printerPuerto, string printerModelo) : base(direccionIP, printerPuerto)
         {
@@ -72,12 +73,20 @@ namespace MileLio.ImpresionFiscal
 
         public override void AbrirDocumento(TiposComprobante tipoComprobante)
         {
+            // A credit note carries the invoice it cancels as its associated document, loaded just
+            // before opening: "0001-00000007" is POS 1, number 7, an invoice of the note's letter.
+            if (facturaOriginal != null)
+            {
+                var serieNro = facturaOriginal.Split('-');
+                impr.CargarDocumentoAsociado(1, tipoComprobante == TiposComprobante.NotaDeCreditoA ? TiposComprobante.TIQUE_FACTURA_A : TiposComprobante.TIQUE_FACTURA_B,
+                    int.Parse(serieNro[0]), int.Parse(serieNro[serieNro.Length - 1]));
+            }
             impr.AbrirDocumento(tipoComprobante);
         }
 
         public override void CargarNroFacturaOriginal(string serieNro)
         {
-            
+            facturaOriginal = serieNro;
         }
 
         public override void Dispose()
