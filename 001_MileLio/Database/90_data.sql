@@ -5,7 +5,7 @@
 -- System user and administrator role: the internal cash movement types need an authorising user and role
 -- (Tipo_Movimiento_Caja.ID_Usuario_Autoriza / ID_Rol_Autoriza). SISTEMA has no employee, so it cannot log in.
 insert into dbo."Usuario" ("ID_Usuario", "Nombre_Usuario", "Password", "Tope_Descuento_Linea_Factura", "Tope_Descuento_Total_Factura",
-  "Usr_Creacion", "Fecha_Creacion", "Borrado")
+  "Usr_Creacion", "Fecha_Creacion", "Borrado") overriding system value
 values (1, 'SISTEMA', null, 0, 0, 1, localtimestamp, false);
 insert into dbo."Rol" ("ID_Rol", "Nombre", "Descripcion", "Usr_Creacion", "Fecha_Creacion") overriding system value
 values (1, 'Administrador', 'Todas las funciones', 1, localtimestamp);
@@ -185,20 +185,20 @@ from (values
 ) as m(codigo, nombre, signo);
 
 -- Internal document types, looked up by Codigo (Enums TipoDocumento_*_Code; Tipo: 3 pedido, 5 otros).
-insert into dbo."Tipo_Documento" ("Tipo", "Codigo", "Nombre", "Interno_Sistema", "Admite_Cancelacion", "Calcula_Impuestos", "Genera_Asiento",
+insert into dbo."Tipo_Documento" ("Tipo", "Codigo", "Nombre", "Prefijo", "Interno_Sistema", "Admite_Cancelacion", "Calcula_Impuestos", "Genera_Asiento",
   "Mueve_Stock", "Ventas", "Es_Contado", "Es_Devolucion", "Cant_Vias_Imprimir", "Cant_Lineas_Formulario", "PreImpreso_Correlativo",
   "Requiere_Factura", "Dias_Vencimiento", "Condicion_IVA", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Modo_Impresion", "Modo")
-select d.tipo, d.codigo, d.nombre, true, false, false, false, false, false, false, false, 1, 0, false, false, 0, 0, 1, localtimestamp,
+select d.tipo, d.codigo, d.nombre, d.prefijo, true, false, false, false, false, false, false, false, 1, 0, false, false, 0, 0, 1, localtimestamp,
   false, 1, 0
 from (values
-  (3, 'PEDIDO_INTERNO', 'Pedido interno'),
-  (3, 'PEDIDO_EXTERNO', 'Pedido externo'),
-  (3, 'PEDIDO_CLIENTE', 'Pedido de cliente'),
-  (3, 'PEDIDO_CONSIGNACION', 'Pedido de consignación'),
-  (5, 'PRESTAMO_MERCADERIA', 'Préstamo de mercadería'),
-  (5, 'TICKET_CAMBIO', 'Ticket de cambio'),
-  (5, 'CIERRE_Z', 'Cierre Z')
-) as d(tipo, codigo, nombre);
+  (3, 'PEDIDO_INTERNO', 'Pedido interno', 'PI'),
+  (3, 'PEDIDO_EXTERNO', 'Pedido externo', 'PE'),
+  (3, 'PEDIDO_CLIENTE', 'Pedido de cliente', 'PC'),
+  (3, 'PEDIDO_CONSIGNACION', 'Pedido de consignación', 'PCO'),
+  (5, 'PRESTAMO_MERCADERIA', 'Préstamo de mercadería', 'PM'),
+  (5, 'TICKET_CAMBIO', 'Ticket de cambio', 'TC'),
+  (5, 'CIERRE_Z', 'Cierre Z', 'CZ')
+) as d(tipo, codigo, nombre, prefijo);
 
 -- US dollar: the interbank rate of the invoices reads currency id 3 (FacturacionMgr.4), change in dollars looks up
 -- Codigo 'USD'.
@@ -213,6 +213,7 @@ insert into dbo."Tipo_Asunto_Cliente" ("Nombre", "Usr_Creacion", "Fecha_Creacion
 insert into dbo."CONFIGURATION_DB" ("CLAVE", "VALOR") values ('ES_SUCURSAL', 'N'), ('POSTSNAPSHOT_EJECUTADO', 'S');
 
 -- Identity sequences past the explicit ids.
+select setval(pg_get_serial_sequence('dbo."Usuario"', 'ID_Usuario'), (select max("ID_Usuario") from dbo."Usuario"));
 select setval(pg_get_serial_sequence('dbo."Rol"', 'ID_Rol'), (select max("ID_Rol") from dbo."Rol"));
 select setval(pg_get_serial_sequence('dbo."Funcion_Agrupador"', 'ID_Funcion_Agrupador'), (select max("ID_Funcion_Agrupador") from dbo."Funcion_Agrupador"));
 select setval(pg_get_serial_sequence('dbo."Moneda"', 'ID_Moneda'), (select max("ID_Moneda") from dbo."Moneda"));

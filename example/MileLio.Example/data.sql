@@ -95,7 +95,7 @@ insert into dbo."Empleado" ("ID_Cliente", "Numero_Empleado", "Empleado_Habilitad
 values (1, 1, true, 0, 0, 0, 0, 1, '2020-01-01');
 insert into dbo."Usuario" ("ID_Usuario", "Nombre_Usuario", "Password", "Tope_Descuento_Linea_Factura", "Tope_Descuento_Total_Factura", "ID_Cliente",
   "Usr_Creacion", "Fecha_Creacion", "Borrado", "Codigo_Barras")
-values (2, 'demo', 'demo', 100, 100, 1, 1, localtimestamp, false, null);
+overriding system value values (2, 'demo', 'demo', 100, 100, 1, 1, localtimestamp, false, null);
 insert into dbo."Permiso_Seguridad" ("ID_Permiso_Seguridad", "ID_Entidad_Sistema", "ID_Usuario", "ID_Rol", "Entidad", "Usr_Creacion", "Fecha_Creacion")
 overriding system value values (1, 1, 2, 1, 2, 1, localtimestamp), (2, 1, 2, 1, 0, 1, localtimestamp);
 
