@@ -238,8 +238,8 @@ namespace ZaltaRio
         }
 
         /// <summary>
-        /// El pedido a DGI lo hace el firmador: queda en CAES un rango solicitado por tipo (sin serie, números, autorización ni
-        /// vencimiento; CAEHNro la cantidad pedida, 0 la que asigne DGI; CAEFA la fecha del pedido) mientras no haya otro pendiente del tipo.
+        /// El pedido a DGI lo hace el firmador: queda en CAES un rango solicitado por tipo (sin serie, números ni autorización;
+        /// CAEHNro la cantidad pedida, 0 la que asigne DGI; CAEFA y CAEFVD la fecha del pedido) mientras no haya otro pendiente del tipo.
         /// </summary>
         public void SolicitarCAES(List<Tuple<int, int>> LstTipoCFE, string ruc, Action<string> ReplicationStatusCallBack = null)
         {
@@ -250,7 +250,7 @@ namespace ZaltaRio
                         IDEmpresaFE, tipo.Item1, CAE_SOLICITADO).Rows[0][0]) > 0;
                     if (!pendiente)
                         Ejecutar(cn, null, "INSERT INTO CAES (EmpresaID, CAERucE, CAETCFE, CAESerie, CAEDNro, CAEHNro, CAENA, CAEFA, CAEFVD, CAEUAS, CAEEstado, CAEFinalizandoNumerador, CAEProximoVencimiento, CAEAvisoVencido) "
-                            + "VALUES (@EmpresaID, @CAERucE, @CAETCFE, '', 0, @CAEHNro, NULL, @CAEFA, NULL, 0, @CAEEstado, 0, 0, 0)", IDEmpresaFE, ruc, tipo.Item1, tipo.Item2, DateTime.Now, CAE_SOLICITADO);
+                            + "VALUES (@EmpresaID, @CAERucE, @CAETCFE, '', 0, @CAEHNro, 0, @CAEFA, @CAEFVD, 0, @CAEEstado, 0, 0, 0)", IDEmpresaFE, ruc, tipo.Item1, tipo.Item2, DateTime.Now, DateTime.Today, CAE_SOLICITADO);
                     ReplicationStatusCallBack?.Invoke(StringUtils.FormatString(pendiente ? "Ya hay un rango de CAE del tipo {0} solicitado" : "Rango de CAE del tipo {0} solicitado", tipo.Item1));
                 }
         }
