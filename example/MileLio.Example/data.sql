@@ -22,13 +22,13 @@ overriding system value values
 insert into dbo."Moneda" ("ID_Moneda", "Nombre", "Simbolo", "Codigo", "Tipo_Redondeo", "Usr_Creacion", "Fecha_Creacion", "Borrado") overriding system value
 values (1, 'Peso uruguayo', '$', 'UYU', 0, 1, localtimestamp, false);
 
--- Company 1 with its accounting configuration row (the SSDL makes Empresa.ID_Empresa reference Conf_Contable_Empresa).
-insert into dbo."Conf_Contable_Empresa" ("ID_EMPRESA", "Nombre_Auxiliar_Sucursales", "Usr_Creacion", "Fecha_Creacion") overriding system value
-values (1, null, 1, localtimestamp);
+-- Company 1 and its accounting configuration.
 insert into dbo."Empresa" ("ID_Empresa", "Codigo", "Nombre", "Razon_Social", "Nro_Reg_Impositivo", "Es_Franquicia", "Usa_Presupuesto_Liquidacion",
   "Tipo_Calculo_Cuota_Vendedores", "ID_Direccion", "ID_Grupo_Comercial", "ID_Moneda_Local", "ID_ImpuestoIVA", "Cod_Valid_TC", "ID_Pais",
   "Usr_Creacion", "Fecha_Creacion", "Borrado", "Tipo_Documento_Reg_Impositivo_Default")
-values (1, 'DEMO', 'MileLio Demo', 'MileLio Demo S.A.', '210000000012', false, false, 0, 1, 1, 1, 1, 'EMP1', 1, 1, localtimestamp, false, 0);
+overriding system value values (1, 'DEMO', 'MileLio Demo', 'MileLio Demo S.A.', '210000000012', false, false, 0, 1, 1, 1, 1, 'EMP1', 1, 1,
+  localtimestamp, false, 0);
+insert into dbo."Conf_Contable_Empresa" ("ID_EMPRESA", "Nombre_Auxiliar_Sucursales", "Usr_Creacion", "Fecha_Creacion") values (1, null, 1, localtimestamp);
 
 -- Branch 1 with its sales warehouse 1 and that warehouse's default location 1 (aisle / rack / shelf 1).
 insert into dbo."Sucursal" ("ID_Sucursal", "Codigo", "Nombre", "Descripcion_Abreviada", "Prefijo_Numeracion", "Outlet_Usa_Presupuesto", "Es_Shopping",
@@ -164,14 +164,11 @@ overriding system value values (1, 1, false, 0, 1, 1, 1, 1, 1, true, 1, localtim
 insert into dbo."Codigo_Barra" ("ID_Codigo_Barra", "Codigo_Barras", "Es_Interno", "ID_SKU_Empresa", "Usr_Creacion", "Fecha_Creacion") overriding system value
 values (1, '7730000000011', true, 1, 1, localtimestamp), (2, '7730000000028', true, 2, 1, localtimestamp);
 
--- Price list 1 (fixed prices in pesos, authorised, public), in force at branch 1 since 2020 (search order 1): 500 and
--- 1200. Lista_Precio.ID_Lista_Precio_Base is NOT NULL with a foreign key in the SSDL, so the list's base row 1 names
--- the list itself; every SKU it sells has its own price, so the base is never followed.
-insert into dbo."Lista_Precio_Base" ("ID_Lista_Precio_Base", "ID_Lista_Precio", "Usr_Creacion", "Fecha_Creacion") overriding system value
-values (1, 1, 1, localtimestamp);
+-- Price list 1 (fixed prices in pesos, authorised, public, no base list), in force at branch 1 since 2020 (search
+-- order 1): 500 and 1200.
 insert into dbo."Lista_Precio" ("ID_Lista_Precio", "Nombre", "Descripcion", "ID_Empresa", "Estado", "Tipo_Lista", "Tipo_Precios", "Tipo_Redondeo",
   "ID_Lista_Precio_Base", "ID_Moneda", "ACTIVE_FOR_REPLICATION", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Activa")
-overriding system value values (1, 'Precios de venta', 'Lista de precios al público', 1, 1, 0, 0, 0, 1, 1, true, 1, localtimestamp, false, true);
+overriding system value values (1, 'Precios de venta', 'Lista de precios al público', 1, 1, 0, 0, 0, null, 1, true, 1, localtimestamp, false, true);
 insert into dbo."Lista_Precio_Sucursal" ("ID_Lista_Precio_Sucursal", "Vigencia_Desde", "Vigencia_Hasta", "ID_Lista_Precio", "ID_Sucursal",
   "Orden_busqueda", "Usr_Creacion", "Fecha_Creacion")
 overriding system value values (1, '2020-01-01', null, 1, 1, 1, 1, localtimestamp);

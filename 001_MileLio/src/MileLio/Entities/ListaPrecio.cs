@@ -23,7 +23,7 @@ namespace MileLio.Entities
         long _tTipoRedondeo;
         string _colorFuente;
         string _colorFondo;
-        long _iDListaBase;
+        long? _iDListaBase;
         long _iDMoneda;
         long? _iDTemporada;
         long _usrCreacion;
@@ -70,7 +70,7 @@ namespace MileLio.Entities
         [DataMember] public long tTipoRedondeo { get { return _tTipoRedondeo; } set { if (_tTipoRedondeo != value) { ChangeTracker.RecordOriginalValue("tTipoRedondeo", _tTipoRedondeo); _tTipoRedondeo = value; OnPropertyChanged("tTipoRedondeo"); } } }
         [DataMember] public string ColorFuente { get { return _colorFuente; } set { if (_colorFuente != value) { ChangeTracker.RecordOriginalValue("ColorFuente", _colorFuente); _colorFuente = value; OnPropertyChanged("ColorFuente"); } } }
         [DataMember] public string ColorFondo { get { return _colorFondo; } set { if (_colorFondo != value) { ChangeTracker.RecordOriginalValue("ColorFondo", _colorFondo); _colorFondo = value; OnPropertyChanged("ColorFondo"); } } }
-        [DataMember] public long IDListaBase { get { return _iDListaBase; } set { if (_iDListaBase != value) { ChangeTracker.RecordOriginalValue("IDListaBase", _iDListaBase); _iDListaBase = value; OnPropertyChanged("IDListaBase"); } } }
+        [DataMember] public long? IDListaBase { get { return _iDListaBase; } set { if (_iDListaBase != value) { ChangeTracker.RecordOriginalValue("IDListaBase", _iDListaBase); _iDListaBase = value; OnPropertyChanged("IDListaBase"); } } }
         [DataMember] public long IDMoneda { get { return _iDMoneda; } set { if (_iDMoneda != value) { ChangeTracker.RecordOriginalValue("IDMoneda", _iDMoneda); _iDMoneda = value; OnPropertyChanged("IDMoneda"); } } }
         [DataMember] public long? IDTemporada { get { return _iDTemporada; } set { if (_iDTemporada != value) { ChangeTracker.RecordOriginalValue("IDTemporada", _iDTemporada); _iDTemporada = value; OnPropertyChanged("IDTemporada"); } } }
         [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
