@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.Data.EntityClient;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using MileLio.Branch.BL;
+using MileLio.Common.BL;
+using MileLio.Commons.Exceptions;
+using MileLio.Commons.Properties;
+using Xunit;
+
+namespace MileLio.Tests
+{
+    /// <summary>
+    /// e-invoice (CFE) through BranchFacade as the point of sale creates it (seller demo of the sample shop, branch 1,
+    /// POS 1) and the IxdeNix signer that GetFirmador loads from the extension folder, on the Efactura database of the
+    /// SQL Server stand-in; the signing program is stubs/FirmadorCFE. Each test works on a CFE type of its own.
+    /// </summary>
+    public class EFacturaTests
+    {
+        const string RUT = "210000000012";   // company 1 of the sample shop
+        static readonly string MileLioCS = new EntityConnectionStringBuilder(ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
+        static readonly string EfacturaCS = ConfigurationManager.ConnectionStrings["ZaltaRio.Properties.Settings.EfacturaConnectionString"].ConnectionString;
+        static readonly BranchFacade Caja;
+
+        static EFacturaTests()
+        {
+            EF4Resources.ResourceBridge.Register();
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            // Parameters the signer is created from (POS 1; the extension folder is read for the branch), as e-Factura
+            // company 1 of the Efactura database, whose ranges and CFE start empty.
+            Parametro(ParametrosCodes.DIR_DLLS_EXTENSION, 2, Path.Combine(dir, ConfigurationManager.AppSettings["DirExtensiones"]));
+            Parametro(ParametrosCodes.FE_FIRMADOR_CFE, 4, "IxdeNix");
+            Parametro(ParametrosCodes.FE_ID_EMPRESA, 4, "1");
+            Parametro(ParametrosCodes.FE_CONNECTION_STRING, 4, EfacturaCS);
+            Parametro(ParametrosCodes.FE_PATH_FIRMADOR, 4, Path.GetFullPath(Path.Combine(dir, ConfigurationManager.AppSettings["FirmadorCFE"])));
+            foreach (string tabla in new[] { "CAES", "FEReferencia", "FEDetalleDetSubDescuentos", "FEDetalleDETCodItems", "FEDetalle", "FEFactura" })
+                Sql(EfacturaCS, "DELETE FROM " + tabla + " WHERE " + (tabla == "CAES" ? "EmpresaID" : "EmpresaId") + " = 1");
+            Caja = new BranchFacade("demo", "demo", 1, 1, connectionString: Conexion);
+        }
+
+        // The point-of-sale program's connection, which the facades keep per thread.
+        const string Conexion = "name=MileLioEntities";
+        public EFacturaTests() { CommonFacade.ConnectionString = Conexion; }
+
+        /// <summary>
+        /// The value of the parameter for the branch (2) or POS (4) 1, replacing the one there; the definition of a
+        /// parameter 90_data.sql lacks is added (text).
+        /// </summary>
+        static void Parametro(string codigo, int entidad, string valor)
+        {
+            Sql(MileLioCS, "IF NOT EXISTS (SELECT 1 FROM Parametro WHERE Codigo = @c) INSERT INTO Parametro (Codigo, Nombre, Tipo_Parametro, Categoria, Usr_Creacion, Fecha_Creacion) VALUES (@c, @c, 0, 'Facturación electrónica', 1, GETDATE())",
+                ("@c", codigo));
+            Sql(MileLioCS, "DELETE FROM Parametro_Inst WHERE Entidad = @e AND ID_Entidad_Sistema = 1 AND ID_Parametro IN (SELECT ID_Parametro FROM Parametro WHERE Codigo = @c)",
+                ("@e", entidad), ("@c", codigo));
+            Sql(MileLioCS, "INSERT INTO Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, ID_Parametro_Valor, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) "
+                + "SELECT p.ID_Parametro, @e, 1, (SELECT v.ID_Parametro_Valor FROM Parametro_Valor v WHERE v.ID_Parametro = p.ID_Parametro AND v.Codigo = @v), @v2, 1, GETDATE() FROM Parametro p WHERE p.Codigo = @c",
+                ("@e", entidad), ("@v", valor), ("@v2", valor), ("@c", codigo));
+        }
+
+        static DataTable Sql(string cs, string sql, params (string, object)[] parametros)
+        {
+            using (var cn = new SqlConnection(cs))
+            using (var cmd = new SqlCommand(sql, cn))
+            {
+                foreach (var (n, v) in parametros)
+                    cmd.Parameters.AddWithValue(n, v);
+                var t = new DataTable();
+                new SqlDataAdapter(cmd).Fill(t);
+                return t;
+            }
+        }
+
+        static void Rango(short tipo, long desde, long hasta, long ultimoUsado, DateTime vence) =>
+            Caja.SaveCAE(RUT, tipo.ToString(), "A", desde.ToString(), hasta.ToString(), "9000" + tipo, DateTime.Today.AddMonths(-1), vence, ultimoUsado);
+
+        [Fact]
+        public void UnRangoDeCAEGuardadoSeLeeConSuEstado()
+        {
+            Rango(111, 1, 500, 0, DateTime.Today.AddYears(1));
+
+            DataRow caes = Caja.GetCAEs().Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["CAETCFE"]) == 111);
+            Assert.Equal(("A", 1L, 500L, 9000111L, 0), ((string)caes["CAESerie"], Convert.ToInt64(caes["CAEDNro"]), Convert.ToInt64(caes["CAEHNro"]),
+                Convert.ToInt64(caes["CAENA"]), Convert.ToInt32(caes["CAEEstado"])));
+            var estado = Caja.GetEstadoCAEs().Single(x => x.TipoCFE == 111);
+            Assert.Equal((500, 500, 100, DateTime.Today.AddYears(1), false), (estado.cant, estado.TotalCaes, estado.porcentaje, estado.Vencimiento, estado.alert));
+        }
+
+        [Fact]
+        public void UnRangoCasiUsadoOCercaDeVencerAvisaAlSincronizar()
+        {
+            Rango(181, 1, 100, 95, DateTime.Today.AddYears(1));
+            Rango(124, 1, 100, 0, DateTime.Today.AddDays(10));
+            var mensajes = new List<string>();
+
+            Caja.InvokeSyncCFE(mensajes.Add);
+
+            Assert.Contains(mensajes, m => m.Contains("tipo 181: quedan 5 de 100"));
+            Assert.Contains(mensajes, m => m.Contains("tipo 124: quedan 100 de 100") && m.Contains(DateTime.Today.AddDays(10).ToString("dd/MM/yyyy")));
+            Assert.True(Caja.GetEstadoCAEs().Where(x => x.TipoCFE == 181 || x.TipoCFE == 124).All(x => x.alert));
+        }
+
+        [Fact]
+        public void UnRangoRepetidoSeRechazaComoExistente()
+        {
+            Rango(112, 1, 50, 0, DateTime.Today.AddYears(1));
+
+            var ex = Assert.Throws<BusinessException>(() => Rango(112, 1, 50, 0, DateTime.Today.AddYears(1)));
+            Assert.Equal(ExceptionType.AlreadyExistsException, ex.ExceptionType);
+            Assert.Single(Caja.GetCAEs().Rows.Cast<DataRow>(), r => Convert.ToInt32(r["CAETCFE"]) == 112);
+        }
+
+        [Fact]
+        public void UnRangoPedidoQuedaSolicitadoUnaVez()
+        {
+            Caja.SolicitarRangoCAE(102, 200);
+            Caja.SolicitarRangoCAE(102, 200);
+
+            DataRow pedido = Caja.GetCAEs().Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["CAETCFE"]) == 102);
+            Assert.Equal((RUT, 200L, 1), ((string)pedido["CAERucE"], Convert.ToInt64(pedido["CAEHNro"]), Convert.ToInt32(pedido["CAEEstado"])));
+            Assert.DoesNotContain(Caja.GetEstadoCAEs(), x => x.TipoCFE == 102);
+        }
+    }
+}
