@@ -19,6 +19,7 @@ namespace MileLio.Tests
     /// POS 1) and the IxdeNix signer that GetFirmador loads from the extension folder, on the Efactura database of the
     /// SQL Server stand-in; the signing program is stubs/FirmadorCFE. Each test works on a CFE type of its own.
     /// </summary>
+    [Collection("Database")]
     public class EFacturaTests
     {
         const string RUT = "210000000012";   // company 1 of the sample shop
@@ -32,33 +33,35 @@ namespace MileLio.Tests
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             // Parameters the signer is created from (POS 1; the extension folder is read for the branch), as e-Factura
             // company 1 of the Efactura database, whose ranges and CFE start empty.
-            Parametro(ParametrosCodes.DIR_DLLS_EXTENSION, 2, Path.Combine(dir, ConfigurationManager.AppSettings["DirExtensiones"]));
-            Parametro(ParametrosCodes.FE_FIRMADOR_CFE, 4, "IxdeNix");
-            Parametro(ParametrosCodes.FE_ID_EMPRESA, 4, "1");
-            Parametro(ParametrosCodes.FE_CONNECTION_STRING, 4, EfacturaCS);
-            Parametro(ParametrosCodes.FE_PATH_FIRMADOR, 4, Path.GetFullPath(Path.Combine(dir, ConfigurationManager.AppSettings["FirmadorCFE"])));
+            Parametro(ParametrosCodes.DIR_DLLS_EXTENSION, Sucursal, Path.Combine(dir, ConfigurationManager.AppSettings["DirExtensiones"]));
+            Parametro(ParametrosCodes.FE_FIRMADOR_CFE, POS, "IxdeNix");
+            Parametro(ParametrosCodes.FE_ID_EMPRESA, POS, "1");
+            Parametro(ParametrosCodes.FE_CONNECTION_STRING, POS, EfacturaCS);
+            Parametro(ParametrosCodes.FE_PATH_FIRMADOR, POS, Path.GetFullPath(Path.Combine(dir, ConfigurationManager.AppSettings["FirmadorCFE"])));
             foreach (string tabla in new[] { "CAES", "FEReferencia", "FEDetalleDetSubDescuentos", "FEDetalleDETCodItems", "FEDetalle", "FEFactura" })
                 Sql(EfacturaCS, "DELETE FROM " + tabla + " WHERE " + (tabla == "CAES" ? "EmpresaID" : "EmpresaId") + " = 1");
-            Caja = new BranchFacade("demo", "demo", 1, 1, connectionString: Conexion);
+            Caja = new BranchFacade(SampleShop.User, SampleShop.Password, SampleShop.Sucursal, SampleShop.POS, connectionString: Conexion);
         }
 
         // The point-of-sale program's connection, which the facades keep per thread.
         const string Conexion = "name=MileLioEntities";
         public EFacturaTests() { CommonFacade.ConnectionString = Conexion; }
 
+        static readonly (int, long) Sucursal = (2, SampleShop.Sucursal), POS = (4, SampleShop.POS);   // Entidad and id
+
         /// <summary>
-        /// The value of the parameter for the branch (2) or POS (4) 1, replacing the one there; the definition of a
-        /// parameter 90_data.sql lacks is added (text).
+        /// The value of the parameter for the branch or POS, replacing the one there; the definition of a parameter
+        /// 90_data.sql lacks is added (text).
         /// </summary>
-        static void Parametro(string codigo, int entidad, string valor)
+        static void Parametro(string codigo, (int, long) entidad, string valor)
         {
             Sql(MileLioCS, "IF NOT EXISTS (SELECT 1 FROM Parametro WHERE Codigo = @c) INSERT INTO Parametro (Codigo, Nombre, Tipo_Parametro, Categoria, Usr_Creacion, Fecha_Creacion) VALUES (@c, @c, 0, 'Facturación electrónica', 1, GETDATE())",
                 ("@c", codigo));
-            Sql(MileLioCS, "DELETE FROM Parametro_Inst WHERE Entidad = @e AND ID_Entidad_Sistema = 1 AND ID_Parametro IN (SELECT ID_Parametro FROM Parametro WHERE Codigo = @c)",
-                ("@e", entidad), ("@c", codigo));
+            Sql(MileLioCS, "DELETE FROM Parametro_Inst WHERE Entidad = @e AND ID_Entidad_Sistema = @id AND ID_Parametro IN (SELECT ID_Parametro FROM Parametro WHERE Codigo = @c)",
+                ("@e", entidad.Item1), ("@id", entidad.Item2), ("@c", codigo));
             Sql(MileLioCS, "INSERT INTO Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, ID_Parametro_Valor, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) "
-                + "SELECT p.ID_Parametro, @e, 1, (SELECT v.ID_Parametro_Valor FROM Parametro_Valor v WHERE v.ID_Parametro = p.ID_Parametro AND v.Codigo = @v), @v2, 1, GETDATE() FROM Parametro p WHERE p.Codigo = @c",
-                ("@e", entidad), ("@v", valor), ("@v2", valor), ("@c", codigo));
+                + "SELECT p.ID_Parametro, @e, @id, (SELECT v.ID_Parametro_Valor FROM Parametro_Valor v WHERE v.ID_Parametro = p.ID_Parametro AND v.Codigo = @v), @v2, 1, GETDATE() FROM Parametro p WHERE p.Codigo = @c",
+                ("@e", entidad.Item1), ("@id", entidad.Item2), ("@v", valor), ("@v2", valor), ("@c", codigo));
         }
 
         static DataTable Sql(string cs, string sql, params (string, object)[] parametros)
