@@ -38,6 +38,9 @@ namespace MileLio.Tests
             Parametro(ParametrosCodes.FE_ID_EMPRESA, POS, "1");
             Parametro(ParametrosCodes.FE_CONNECTION_STRING, POS, EfacturaCS);
             Parametro(ParametrosCodes.FE_PATH_FIRMADOR, POS, Path.GetFullPath(Path.Combine(dir, ConfigurationManager.AppSettings["FirmadorCFE"])));
+            // The e-invoice sync runs through the replication manager, which needs the publisher login of the branch.
+            Parametro(ParametrosCodes.USUARIO_SINCRONIZACION, Sucursal, "replicador");
+            Parametro(ParametrosCodes.PASSWORD_SINCRONIZACION, Sucursal, "replicador");
             foreach (string tabla in new[] { "CAES", "FEReferencia", "FEDetalleDetSubDescuentos", "FEDetalleDETCodItems", "FEDetalle", "FEFactura" })
                 Sql(EfacturaCS, "DELETE FROM " + tabla + " WHERE " + (tabla == "CAES" ? "EmpresaID" : "EmpresaId") + " = 1");
             Caja = new BranchFacade(SampleShop.User, SampleShop.Password, SampleShop.Sucursal, SampleShop.POS, connectionString: Conexion);

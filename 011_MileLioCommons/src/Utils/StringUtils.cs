@@ -195,6 +195,7 @@ namespace MileLio.Commons.Utils
         {
             string result = selector.Body.ToString(); 
             result = result.Replace("get_Item(0).", "");
+            result = result.Replace(".First()", "");   // Mono writes x.A.First().B where .NET writes First(x.A).B
             result = result.Replace("Convert(", "").Replace(")", "");
 
             if (useFirstIndexOf)
