@@ -9,7 +9,10 @@ using System.Linq;
 using MileLio.Branch.BL;
 using MileLio.Common.BL;
 using MileLio.Commons.Exceptions;
+using MileLio.Common.BL.Model;
 using MileLio.Commons.Properties;
+using MileLio.Commons.Utils;
+using MileLio.Entities;
 using Xunit;
 
 namespace MileLio.Tests
@@ -82,6 +85,67 @@ namespace MileLio.Tests
 
         static void Rango(short tipo, long desde, long hasta, long ultimoUsado, DateTime vence) =>
             Caja.SaveCAE(RUT, tipo.ToString(), "A", desde.ToString(), hasta.ToString(), "9000" + tipo, DateTime.Today.AddMonths(-1), vence, ultimoUsado);
+
+        /// <summary>
+        /// The e-Ticket document type of the test (a copy of the sample shop's cash invoice in CFE mode), mapped on POS 1.
+        /// </summary>
+        static long TipoCFE()
+        {
+            Sql(MileLioCS, "INSERT INTO Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, "
+                + "Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, "
+                + "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) "
+                + "SELECT Tipo, 'E_TICKET', 'e-Ticket', Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, 'ET', Es_Contado, "
+                + "Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, ID_Tipo_Movimiento_Stock, "
+                + "ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, 1, GETDATE(), Borrado, Modo_Impresion, @modo FROM Tipo_Documento "
+                + "WHERE ID_Tipo_Documento = @tipo AND NOT EXISTS (SELECT 1 FROM Tipo_Documento WHERE Codigo = 'E_TICKET')",
+                ("@modo", (int)ModoTipoDocumento.CFE), ("@tipo", SampleShop.TipoDocumentoFactura));
+            long id = Convert.ToInt64(Sql(MileLioCS, "SELECT ID_Tipo_Documento FROM Tipo_Documento WHERE Codigo = 'E_TICKET'").Rows[0][0]);
+            var pos = new EntityID<POS>(SampleShop.POS);
+            var mapa = Caja.GetMapeoImpresoraLocal(pos);
+            if (!mapa.Any(m => m.IDTipoDocumento == id))
+            {
+                mapa.Add(new MapeoImpresoraLocal { IDTipoDocumento = id, IDImpresoraVirtual = SampleShop.Impresora, NombreImpresoraSistema = "TICKETS" });
+                Caja.SaveMapeoImpresoraLocal(mapa, pos);
+            }
+            return id;
+        }
+
+        /// <summary>A cash sale of one unit of the sample shop's first SKU with the document type, in pesos, the till open.</summary>
+        static Factura Vender(long tipoDocumento)
+        {
+            if (!Caja.IsCajaDelPOSAbierta())
+                Caja.SaveArqueoCaja(Caja.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
+            Moneda moneda; TipoDocumento tipo; TipoMedioPago efectivo;
+            using (var ctx = CommonFacade.CreateEmptyContext(Conexion))
+            {
+                moneda = ctx.EmptyMonedaSet.Single(m => m.IDMoneda == 1);
+                tipo = ctx.EmptyTipoDocumentoSet.Single(t => t.IDTipoDocumento == tipoDocumento);
+                efectivo = ctx.EmptyTipoMedioPagoSet.Single(t => t.IDTipoMedioPago == SampleShop.MedioPagoEfectivo);
+            }
+            var sku = Caja.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(SampleShop.SKUEmpresa1), false);
+            var factura = new Factura { TipoDocumento = tipo, Moneda = moneda, IDVendedor = Caja.CallerUser.ID, FechaVencimiento = DateTime.Today };
+            factura.Lineas.Add(Caja.CreateLineaFacturaRetail(sku, 1, null, moneda, null, Caja.Sucursal, null, new List<CategoriaProducto>(), true, null));
+            Caja.CalculateFacturaTotals(factura);
+            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = efectivo, Moneda = moneda, Monto = factura.TotalFinalIVAIncl });
+            return Caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+        }
+
+        [Fact]
+        public void UnaFacturaCFEFirmadaPorElFirmadorSeVeFirmada()
+        {
+            Rango(101, 1, 1000, 0, DateTime.Today.AddYears(1));
+            Factura factura = Vender(TipoCFE());
+            Assert.Contains(factura.ID, Caja.GetFacturasSinFirma(null, null, false));
+
+            var impresa = Caja.PrintFactura(factura.ID, new EntityID<POS>(SampleShop.POS), false, null, false, realPrint: false);
+
+            Assert.True(Caja.IsDocumentoFirmado(new EntityID<Documento>(factura.ID)));
+            Assert.DoesNotContain(factura.ID, Caja.GetFacturasSinFirma(null, null, false));
+            Assert.Equal((101, 9000101L, 1, 1000), (impresa.CFEData.TipoCFE, impresa.CFEData.AutorizacionCAE, impresa.CFEData.InicioCAE, impresa.CFEData.FinCAE));
+            Assert.Equal(6, impresa.CFEData.CodSeguridad.Length);
+            Assert.Equal(1L, Convert.ToInt64(Caja.GetCAEs().Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["CAETCFE"]) == 101)["CAEUAS"]));
+            Assert.Equal(999, Caja.GetEstadoCAEs().Single(x => x.TipoCFE == 101).cant);
+        }
 
         [Fact]
         public void UnRangoDeCAEGuardadoSeLeeConSuEstado()
