@@ -29,7 +29,12 @@ namespace MileLio.Common.BL
                 .Include(x => x.TipoDocumento).Include(x => x.Moneda).Include(x => x.Cliente).Include(x => x.Sucursal).Include(x => x.Empresa)
                 .Include(x => x.POS.CajaAcumula).Include(x => x.Cajero.Empleado).Include(x => x.Vendedor.Empleado).Include(x => x.FacturaAnulacion)
                 .Include(x => x.ValeAutoGenerado).Include(x => x.ValeVendido).Include(x => x.Formularios)
-                .Include(x => x.Lineas).Include(x => x.MediosPago).Include(x => x.TerminosPago).Include(x => x.Vencimientos);
+                .Include(x => x.Lineas).Include(x => x.MediosPago).Include(x => x.TerminosPago).Include(x => x.Vencimientos)
+                // what the selection data reads through them: branch address, the line's SKU (quality, size, product,
+                // barcodes), payment type and currency
+                .Include(x => x.Sucursal.Direccion).Include(x => x.Lineas.First().SKUEmpresa.Calidad).Include(x => x.Lineas.First().SKUEmpresa.SKU.Talle)
+                .Include(x => x.Lineas.First().SKUEmpresa.ProductoEmpresa.Producto).Include(x => x.Lineas.First().SKUEmpresa.CodigosBarras)
+                .Include(x => x.MediosPago.First().TipoMedioPago).Include(x => x.MediosPago.First().Moneda);
 
             long? idEmpresa = esInstalacionMultiEmpresa && Empresa != null ? Empresa.IDEmpresa : (long?)null;
             long? cli = cliente != null ? cliente.IDCliente : idCliente.GetIDOrNull();
