@@ -274,6 +274,7 @@ namespace SqlServerStandIn
         {
             cols = null;
             rows = new List<object[]>();
+            if (Program.Trace) Program.Log("sql: " + rw.Sql);
             using (var cmd = new NpgsqlCommand(rw.Sql, pg))
             {
                 cmd.CommandTimeout = 0;

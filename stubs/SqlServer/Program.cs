@@ -11,6 +11,8 @@ namespace SqlServerStandIn
     static class Program
     {
         static readonly object logLock = new object();
+        /// <summary>SQLSERVER_STANDIN_TRACE=1 logs every statement as sent to PostgreSQL (standin.log).</summary>
+        public static readonly bool Trace = Environment.GetEnvironmentVariable("SQLSERVER_STANDIN_TRACE") == "1";
 
         static void Main(string[] args)
         {

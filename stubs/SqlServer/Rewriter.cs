@@ -258,7 +258,7 @@ namespace SqlServerStandIn
             target = null;
             for (int i = 0; i < t.Count; i++)
             {
-                if (!t[i].IsName || (i + 1 < t.Count && (t[i + 1].IsOp(".") || t[i + 1].IsOp("(")))) continue;
+                if (!t[i].IsName || (i + 1 < t.Count && (t[i + 1].IsOp(".") || (t[i + 1].IsOp("(") && !InsertTarget(t, i))))) continue;
                 bool qualified = i >= 2 && t[i - 1].IsOp(".");
                 if (qualified && !t[i - 2].Text.Equals("dbo", StringComparison.OrdinalIgnoreCase)) continue;
                 if (!cat.Tables.TryGetValue(t[i].Text, out var table)) continue;
@@ -275,6 +275,13 @@ namespace SqlServerStandIn
                     map[t[a].Text] = table;
             }
             return map;
+        }
+
+        /// <summary>The table of INSERT [INTO] [dbo.]t (columns ...), which a '(' follows like a call.</summary>
+        static bool InsertTarget(List<Token> t, int i)
+        {
+            int b = i >= 2 && t[i - 1].IsOp(".") ? i - 3 : i - 1;
+            return b >= 0 && (t[b].Is("into") || t[b].Is("insert"));
         }
 
         /// <summary>SUM over an int/smallint column gives int in SQL Server, bigint in PostgreSQL.</summary>
@@ -306,7 +313,7 @@ namespace SqlServerStandIn
             {
                 var x = t[i];
                 if (!x.IsName) continue;
-                bool call = i + 1 < t.Count && t[i + 1].IsOp("(");
+                bool call = i + 1 < t.Count && t[i + 1].IsOp("(") && !InsertTarget(t, i);
                 bool qualifier = i + 1 < t.Count && t[i + 1].IsOp(".");
                 string q = i >= 2 && t[i - 1].IsOp(".") ? t[i - 2].Text : null;
                 string name = x.Text;
