@@ -59,7 +59,8 @@ start() {
     if [ ! -f "$exe" ] || [ -n "$(find "$here" -name '*.cs' -newer "$exe" -not -path '*/obj/*')" ]; then
         dotnet build "$here/SqlServer.csproj" -nologo -v q >"$run/build.log" || { cat "$run/build.log"; exit 1; }
     fi
-    nohup mono "$exe" >"$run/standin.log" 2>&1 &
+    rm -rf "$run/bin" && cp -r "$here/bin/Debug" "$run/bin"     # a later build can't replace it under mono
+    nohup mono "$run/bin/SqlServer.exe" >"$run/standin.log" 2>&1 &
     echo $! >"$run/standin.pid"
     for _ in $(seq 1 100); do
         if (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
