@@ -246,7 +246,7 @@ namespace SqlServerStandIn
                     to_char(pg_database_size(current_database()) / 1048576.0, 'FM999999990.00') || ' MB' as database_size,
                     '0.00 MB' as ""unallocated space"";
                 select (r + i) || ' KB' as reserved, r || ' KB' as data, i || ' KB' as index_size, '0 KB' as unused
-                from (select coalesce(sum(pg_table_size(c.oid)), 0) / 1024 as r, coalesce(sum(pg_indexes_size(c.oid)), 0) / 1024 as i
+                from (select (coalesce(sum(pg_table_size(c.oid)), 0) / 1024)::bigint as r, (coalesce(sum(pg_indexes_size(c.oid)), 0) / 1024)::bigint as i
                       from pg_class c join pg_namespace n on n.oid = c.relnamespace where n.nspname = 'dbo' and c.relkind = 'r') s";
             Guarded(rq, () =>
             {

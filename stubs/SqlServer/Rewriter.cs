@@ -284,7 +284,7 @@ namespace SqlServerStandIn
             return b >= 0 && (t[b].Is("into") || t[b].Is("insert"));
         }
 
-        /// <summary>SUM over an int/smallint column gives int in SQL Server, bigint in PostgreSQL.</summary>
+        /// <summary>SUM over an int/smallint column gives int in SQL Server (bigint in PostgreSQL), over bigint a bigint (numeric).</summary>
         static void SumOfInts(List<Token> t, Catalog cat, Dictionary<string, string> aliases, HashSet<string> tables)
         {
             for (int i = 0; i + 3 < t.Count; i++)
@@ -295,8 +295,8 @@ namespace SqlServerStandIn
                 if (close == i + 3) col = tables.Select(tb => cat.Column(tb, t[i + 2].Text)).FirstOrDefault(c => c != null);
                 else if (close == i + 5 && t[i + 3].IsOp("."))
                     col = cat.Column(aliases.TryGetValue(t[i + 2].Text, out var tb) ? tb : t[i + 2].Text, t[i + 4].Text);
-                if (col == null || !(col.Type == "integer" || col.Type == "smallint" || col.Domain == "tinyint")) continue;
-                t.Insert(close + 1, Op(")")); t.Insert(close + 1, Raw("integer")); t.Insert(close + 1, Raw("AS"));
+                if (col == null || !(col.Type == "integer" || col.Type == "smallint" || col.Type == "bigint" || col.Domain == "tinyint")) continue;
+                t.Insert(close + 1, Op(")")); t.Insert(close + 1, Raw(col.Type == "bigint" ? "bigint" : "integer")); t.Insert(close + 1, Raw("AS"));
                 t.Insert(i, Op("(")); t.Insert(i, Raw("CAST"));
                 i += 2;
             }
