@@ -31,6 +31,8 @@ namespace SqlServerStandIn
         public readonly Dictionary<string, FuncInfo> Functions = new Dictionary<string, FuncInfo>(CI);
         public readonly Dictionary<string, List<ColumnInfo>> TableTypes = new Dictionary<string, List<ColumnInfo>>(CI);
         public readonly Dictionary<(uint, short), string> Domains = new Dictionary<(uint, short), string>();
+        public readonly Dictionary<(uint, short), ColumnInfo> ByAttribute = new Dictionary<(uint, short), ColumnInfo>();
+        public readonly HashSet<(uint, short)> IdentityAttributes = new HashSet<(uint, short)>();
 
         public static Catalog Get(NpgsqlConnection pg, string db)
         {
@@ -71,8 +73,10 @@ namespace SqlServerStandIn
                     var col = new ColumnInfo { Name = r.GetString(3), Type = r.GetString(5), Domain = r.IsDBNull(6) ? null : r.GetString(6) };
                     cols[col.Name] = col;
                     if (!c.AllColumns.ContainsKey(col.Name)) c.AllColumns[col.Name] = col.Name;
-                    if (col.Domain != null) c.Domains[((uint)r.GetFieldValue<uint>(0), r.GetInt16(4))] = col.Domain;
-                    if (!r.IsDBNull(7) && r.GetChar(7) != '\0' && r.GetChar(7) != ' ') c.Identity[table] = col.Name;
+                    var key = (r.GetFieldValue<uint>(0), r.GetInt16(4));
+                    c.ByAttribute[key] = col;
+                    if (col.Domain != null) c.Domains[key] = col.Domain;
+                    if (!r.IsDBNull(7) && r.GetChar(7) != '\0' && r.GetChar(7) != ' ') { c.Identity[table] = col.Name; c.IdentityAttributes.Add(key); }
                 }
             const string funcs = @"select p.proname, coalesce(array_to_string(p.proargnames, ','), ''),
                     coalesce(array_to_string(p.proargmodes::text[], ','), ''),

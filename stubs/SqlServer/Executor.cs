@@ -137,6 +137,7 @@ namespace SqlServerStandIn
                     }
                 case SetOptionStmt so:
                     if (so.Toks.Count >= 2 && so.Toks[0].Is("nocount")) noCount = so.Toks[1].Is("on");
+                    if (so.Toks.Count >= 2 && so.Toks[0].Is("fmtonly")) rq.Rx.FmtOnly = so.Toks[1].Is("on");
                     break;
                 case ExecStmt ex:
                     ExecText(ex.Toks, rq);
@@ -224,6 +225,7 @@ namespace SqlServerStandIn
 
         void RunStatement(List<Token> toks, Request rq)
         {
+            if (toks.Count > 2 && toks[0].Is("insert") && toks[1].Is("bulk")) { InsertBulk(toks, rq); return; }
             Rewritten rw;
             try { rw = Rewriter.Rewrite(toks, rq.Rx); }
             catch (Exception e) { rq.Error(102, 15, "Incorrect syntax near '" + string.Join(" ", toks.Take(3)) + "': " + e.Message); rq.Aborted = true; return; }
@@ -364,7 +366,8 @@ namespace SqlServerStandIn
             for (int i = 0; i < cols.Count; i++)
             {
                 types[i] = ColumnType(cols[i], rows, i);
-                w.Int(types[i].Id == TdsType.BIGBINARY ? 0x50 : 0).UShort(0x0001);
+                bool identity = cols[i].TableOID != 0 && Cat.IdentityAttributes.Contains((cols[i].TableOID, cols[i].ColumnAttributeNumber ?? 0));
+                w.Int(types[i].Id == TdsType.BIGBINARY ? 0x50 : 0).UShort(identity ? 0x0011 : 0x0001);
                 types[i].WriteTypeInfo(w);
                 string name = cols[i].ColumnName;
                 w.BVarChar(name == "?column?" ? "" : name);
@@ -384,6 +387,12 @@ namespace SqlServerStandIn
             {
                 if (domain == "tinyint") return TdsType.Int(1);
                 if (domain == "rowversion") return new TdsType { Id = TdsType.BIGBINARY, MaxLen = 8 };
+            }
+            if (table != 0 && Cat.ByAttribute.TryGetValue((table, att), out var col))
+            {   // string columns of tables: nvarchar(n) or nvarchar(max) as declared, also when no row says it
+                if (col.Type == "text") return TdsType.NVarChar(true);
+                if (col.Type.StartsWith("character varying(") && int.TryParse(col.Type.Substring(18).TrimEnd(')'), out int n) && n <= 4000)
+                    return new TdsType { Id = TdsType.NVARCHAR, MaxLen = 2 * n };
             }
             switch (c.TypeOID)
             {

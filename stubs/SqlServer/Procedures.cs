@@ -172,6 +172,11 @@ namespace SqlServerStandIn
         void CallProcedure(string name, List<ProcArg> args, Request rq, bool rpc)
         {
             if (name.Equals("sp_spaceused", StringComparison.OrdinalIgnoreCase)) { SpaceUsed(rq); return; }
+            if (name.StartsWith("sp_tablecollations", StringComparison.OrdinalIgnoreCase))
+            {
+                TableCollations(args.Count > 0 && args[0].Expr.Count == 1 ? args[0].Expr[0].Text : "", rq);
+                return;
+            }
             if (name.Equals("sp_MSforeachtable", StringComparison.OrdinalIgnoreCase))
             {
                 var cmd = args.Count > 0 ? args[0].Expr : null;

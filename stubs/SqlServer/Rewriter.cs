@@ -16,6 +16,7 @@ namespace SqlServerStandIn
         public Dictionary<string, string> Spelling = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         public Func<string, string> SysValue;           // @@ROWCOUNT, SCOPE_IDENTITY() ... as a PostgreSQL literal
         public Dictionary<string, string> TvpTables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        public bool FmtOnly;                            // SET FMTONLY ON: queries give their columns, no rows
     }
 
     class Rewritten
@@ -68,6 +69,7 @@ namespace SqlServerStandIn
             Names(t, cx, aliases, tables);
             Top(t);
             Apply(t);
+            if (cx.FmtOnly && head.Is("select") && TopLevel(t, 0, "limit") < 0) { t.Add(Raw("LIMIT")); t.Add(Raw("0")); }
             for (int i = 0; i < t.Count; i++)
             {
                 if (t[i].Is("like") && !res.Ddl) t[i] = Raw("ILIKE");

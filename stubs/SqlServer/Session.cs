@@ -14,7 +14,7 @@ namespace SqlServerStandIn
 {
     partial class Session
     {
-        const byte PRELOGIN = 0x12, LOGIN7 = 0x10, SQLBATCH = 0x01, RPC = 0x03, TM = 0x0E, ATTENTION = 0x06, REPLY = 0x04;
+        const byte PRELOGIN = 0x12, LOGIN7 = 0x10, SQLBATCH = 0x01, RPC = 0x03, TM = 0x0E, ATTENTION = 0x06, BULKLOAD = 0x07, REPLY = 0x04;
 
         readonly object gate = new object();    // one request at a time on the PostgreSQL session
         NpgsqlConnection pg;
@@ -77,7 +77,7 @@ namespace SqlServerStandIn
                 case PRELOGIN: reply = PreLogin(m.Data); break;
                 case LOGIN7: reply = Login(m.Data); break;
                 case ATTENTION: reply = new TdsWriter().Byte(0xFD).UShort(0x20).UShort(0).Long(0).ToArray(); break;
-                case SQLBATCH: case RPC: case TM:
+                case SQLBATCH: case RPC: case TM: case BULKLOAD:
                     lock (gate)
                     {
                         if ((m.Status & 0x08) != 0) Reset();
@@ -86,6 +86,7 @@ namespace SqlServerStandIn
                         {
                             if (m.Type == SQLBATCH) Batch(m.Data, rq);
                             else if (m.Type == RPC) Rpc(m.Data, rq);
+                            else if (m.Type == BULKLOAD) BulkLoad(m.Data, rq);
                             else Transaction(m.Data, rq);
                         }
                         catch (Exception e) when (!(e is IOException))

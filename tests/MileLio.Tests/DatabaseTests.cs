@@ -144,6 +144,46 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void ExecuteQuery_ConTablaDeIds()
+        {
+            var pais = NuevoPais("T1", "T2", "T3");
+            var ids = pais.Bancos.Where(b => !b.Nombre.StartsWith("T2")).Select(b => b.IDBanco).ToList();
+            using (var ctx = Contexto())
+            {
+                var dt = ctx.ExecuteQuery("SELECT Banco.Nombre FROM Banco inner join (SELECT ID FROM @param_BANCOS) filter on filter.id = Banco.ID_Banco ORDER BY 1",
+                    StoredProcedureParameter.CreateIDsTableParameter("param_BANCOS", ids));
+
+                Assert.Equal(new[] { "T1", "T3" }, dt.Rows.Cast<DataRow>().Select(r => Corto((string)r[0])));
+            }
+        }
+
+        [Fact]
+        public void BulkCopy_TrasSondeoDeEsquema()
+        {
+            long proceso = DateTime.Now.Ticks;
+            using (var ctx = Contexto())
+            {
+                var tabla = ctx.ExecuteQuery("select * from __Load_Productos_Entry where 1=2");   // as the product import does
+                Assert.Equal(0, tabla.Rows.Count);
+                foreach (var codigo in new[] { "P-1", "P-2" })
+                {
+                    var fila = tabla.NewRow();
+                    fila["Process_ID"] = proceso;
+                    fila["ROW_DATE"] = DateTime.Now;
+                    fila["Codigo_Producto"] = codigo;
+                    fila["Nombre"] = new string('n', 5000);
+                    tabla.Rows.Add(fila);
+                }
+                ctx.BulkCopy(tabla, "__Load_Productos_Entry");
+
+                var copiadas = ctx.ExecuteQuery("select Codigo_Producto, LEN(Nombre) from __Load_Productos_Entry where Process_ID = @p order by 1",
+                    new StoredProcedureParameter("p", proceso, DbType.Int64));
+                Assert.Equal(new object[] { "P-1", "P-2" }, copiadas.Rows.Cast<DataRow>().Select(r => r[0]));
+                Assert.Equal(5000, copiadas.Rows[0][1]);
+            }
+        }
+
+        [Fact]
         public void SqlDataAdapter_SobreGetSqlConnection()
         {
             var pais = NuevoPais("Uno");
