@@ -358,14 +358,15 @@ namespace SqlServerStandIn
 
         // ------------------------------------------------------------------ result sets
 
-        void WriteResult(Request rq, List<Npgsql.Schema.NpgsqlDbColumn> cols, List<object[]> rows)
+        /// <param name="domains">declared dbo domain per column name, for columns no table describes (function results)</param>
+        void WriteResult(Request rq, List<Npgsql.Schema.NpgsqlDbColumn> cols, List<object[]> rows, Dictionary<string, string> domains = null)
         {
             var types = new TdsType[cols.Count];
             var w = rq.W;
             w.Byte(0x81).UShort(cols.Count);
             for (int i = 0; i < cols.Count; i++)
             {
-                types[i] = ColumnType(cols[i], rows, i);
+                types[i] = ColumnType(cols[i], rows, i, domains != null && domains.TryGetValue(cols[i].ColumnName, out var dom) ? dom : null);
                 bool identity = cols[i].TableOID != 0 && Cat.IdentityAttributes.Contains((cols[i].TableOID, cols[i].ColumnAttributeNumber ?? 0));
                 w.Int(types[i].Id == TdsType.BIGBINARY ? 0x50 : 0).UShort(identity ? 0x0011 : 0x0001);
                 types[i].WriteTypeInfo(w);
@@ -379,12 +380,13 @@ namespace SqlServerStandIn
             }
         }
 
-        TdsType ColumnType(Npgsql.Schema.NpgsqlDbColumn c, List<object[]> rows, int i)
+        TdsType ColumnType(Npgsql.Schema.NpgsqlDbColumn c, List<object[]> rows, int i, string domain)
         {
             uint table = c.TableOID;
             short att = c.ColumnAttributeNumber ?? 0;
-            if (table != 0 && Cat.Domains.TryGetValue((table, att), out var domain))
+            if (domain != null || (table != 0 && Cat.Domains.TryGetValue((table, att), out domain)))
             {
+                domain = domain.Substring(domain.LastIndexOf('.') + 1);
                 if (domain == "tinyint") return TdsType.Int(1);
                 if (domain == "rowversion") return new TdsType { Id = TdsType.BIGBINARY, MaxLen = 8 };
             }

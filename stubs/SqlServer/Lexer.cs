@@ -310,7 +310,6 @@ namespace SqlServerStandIn
                     if (insert && !sawSelectOrValues) { sawSelectOrValues = true; continue; }
                 }
                 if (x.Is("set") && update && !sawSet) { sawSet = true; continue; }
-                if (x.Is("begin") && cond && false) continue;
                 return j;
             }
             return t.Count;

@@ -187,6 +187,7 @@ namespace SqlServerStandIn
                     RunBatch(text.Replace("?", "[dbo].[" + table + "]"), rq);
                 return;
             }
+            if (!Cat.Functions.ContainsKey(name)) Catalog.Invalidate(database);      // made since the catalog was read?
             if (!Cat.Functions.TryGetValue(name, out var f))
             {
                 rq.Error(2812, 16, $"Could not find stored procedure '{name}'.");
@@ -228,7 +229,7 @@ namespace SqlServerStandIn
                 bool returnsRows = f.ReturnsSet || outs.Count == 0;
                 if (returnsRows)
                 {
-                    WriteResult(rq, cols, rows);
+                    WriteResult(rq, cols, rows, f.Args.Where(x => x.Mode == 't').ToDictionary(x => x.Name, x => x.Type, StringComparer.OrdinalIgnoreCase));
                     rowCount = rows.Count;
                     rq.StatementDone(0xC1, rows.Count, !noCount);
                     return;

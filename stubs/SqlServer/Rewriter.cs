@@ -63,6 +63,7 @@ namespace SqlServerStandIn
                 int on = t.FindIndex(x => x.Is("on"));
                 t = new[] { Raw("REINDEX"), Raw("TABLE") }.Concat(t.GetRange(on + 1, t.Count - on - 2)).ToList();
             }
+            TableHints(t);
             Functions(t, cx);
             var aliases = Aliases(t, cx.Cat, out string target, out var tables);
             SumOfInts(t, cx.Cat, aliases, tables);
@@ -92,6 +93,18 @@ namespace SqlServerStandIn
             }
             res.Sql = Emit(t, res.Vars);
             return res;
+        }
+
+        static readonly HashSet<string> Hints = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        { "nolock", "readuncommitted", "readcommitted", "rowlock", "updlock", "holdlock", "readpast", "tablock", "tablockx",
+          "xlock", "paglock", "serializable", "nowait", "index", "forceseek", "repeatableread" };
+
+        /// <summary>Table hints WITH (NOLOCK ...) go: PostgreSQL's MVCC needs none.</summary>
+        static void TableHints(List<Token> t)
+        {
+            for (int i = 0; i + 2 < t.Count; i++)
+                if (t[i].Is("with") && t[i + 1].IsOp("(") && t[i + 2].Kind == Tk.Word && Hints.Contains(t[i + 2].Text))
+                    t.RemoveRange(i, Lexer.Close(t, i + 1) - i + 1);
         }
 
         /// <summary>Index of a keyword at the top paren level, or -1.</summary>
@@ -158,6 +171,7 @@ namespace SqlServerStandIn
                         t.Insert(i, Raw(cx.SysValue("SCOPE_IDENTITY")));
                         break;
                     case "count":
+                        close = WithOver(t, close);
                         t.Insert(close + 1, Op(")"));
                         t.Insert(close + 1, Raw("integer"));
                         t.Insert(close + 1, Raw("AS"));
@@ -279,6 +293,12 @@ namespace SqlServerStandIn
             return map;
         }
 
+        /// <summary>End of an aggregate call, including its OVER (...) window if it has one.</summary>
+        static int WithOver(List<Token> t, int close)
+        {
+            return close + 2 < t.Count && t[close + 1].Is("over") && t[close + 2].IsOp("(") ? Lexer.Close(t, close + 2) : close;
+        }
+
         /// <summary>The table of INSERT [INTO] [dbo.]t (columns ...), which a '(' follows like a call.</summary>
         static bool InsertTarget(List<Token> t, int i)
         {
@@ -298,6 +318,7 @@ namespace SqlServerStandIn
                 else if (close == i + 5 && t[i + 3].IsOp("."))
                     col = cat.Column(aliases.TryGetValue(t[i + 2].Text, out var tb) ? tb : t[i + 2].Text, t[i + 4].Text);
                 if (col == null || !(col.Type == "integer" || col.Type == "smallint" || col.Type == "bigint" || col.Domain == "tinyint")) continue;
+                close = WithOver(t, close);
                 t.Insert(close + 1, Op(")")); t.Insert(close + 1, Raw(col.Type == "bigint" ? "bigint" : "integer")); t.Insert(close + 1, Raw("AS"));
                 t.Insert(i, Op("(")); t.Insert(i, Raw("CAST"));
                 i += 2;
@@ -311,13 +332,14 @@ namespace SqlServerStandIn
         static void Names(List<Token> t, RewriteContext cx, Dictionary<string, string> aliases, HashSet<string> tables)
         {
             var cat = cx.Cat;
+            var orig = t.ToArray();         // qualifiers as written, before they are replaced
             for (int i = 0; i < t.Count; i++)
             {
                 var x = t[i];
                 if (!x.IsName) continue;
                 bool call = i + 1 < t.Count && t[i + 1].IsOp("(") && !InsertTarget(t, i);
                 bool qualifier = i + 1 < t.Count && t[i + 1].IsOp(".");
-                string q = i >= 2 && t[i - 1].IsOp(".") ? t[i - 2].Text : null;
+                string q = i >= 2 && t[i - 1].IsOp(".") ? orig[i - 2].Text : null;
                 string name = x.Text;
                 string outName = null;
                 if (q != null && (q.Equals("sys", StringComparison.OrdinalIgnoreCase) || q.Equals("information_schema", StringComparison.OrdinalIgnoreCase)))
@@ -342,7 +364,7 @@ namespace SqlServerStandIn
                 }
                 else
                 {
-                    var prev = i > 0 ? t[i - 1] : null;
+                    var prev = i > 0 ? orig[i - 1] : null;
                     bool tableSpot = prev != null && (prev.Is("from") || prev.Is("join") || prev.Is("into") || prev.Is("update")
                         || prev.Is("delete") || prev.Is("table") || prev.Is("apply") || prev.Is("insert"));
                     if ((tableSpot || qualifier) && cat.Tables.TryGetValue(name, out var tb)) outName = Quote(tb);

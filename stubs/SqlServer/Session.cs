@@ -116,7 +116,6 @@ namespace SqlServerStandIn
                 int off = (r.Byte() << 8) | r.Byte();
                 int len = (r.Byte() << 8) | r.Byte();
                 if (tok == 0x04 && len > 0) marsAsked = d[off] == 1;
-                r.Pos += 0;
             }
             var opts = new List<(byte, byte[])>
             {
