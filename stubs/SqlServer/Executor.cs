@@ -339,7 +339,7 @@ namespace SqlServerStandIn
                     case TdsType.TIMEN: return NpgsqlDbType.Time;
                     case TdsType.DATETIME: case TdsType.DATETIM4: case TdsType.DATETIMN: case TdsType.DATETIME2N: case TdsType.DATETIMEOFFSETN: return NpgsqlDbType.Timestamp;
                     case TdsType.BIGVARBIN: case TdsType.BIGBINARY: return NpgsqlDbType.Bytea;
-                    default: return v.Value is DBNull ? NpgsqlDbType.Unknown : NpgsqlDbType.Text;
+                    default: return NpgsqlDbType.Unknown;      // strings: typed by where they are used, as SQL Server converts them
                 }
             }
             string t = v.PgType ?? "text";

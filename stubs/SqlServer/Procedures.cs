@@ -114,7 +114,6 @@ namespace SqlServerStandIn
                     }
                     imp.Complete();
                 }
-            Catalog.Invalidate(database);
             return table;
         }
 
