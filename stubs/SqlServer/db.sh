@@ -42,6 +42,10 @@ start() {
     mkdir -p "$run"
     [ "$(id -u)" = 0 ] && chown postgres "$run"
     if ! { [ -f "$run/postgres.pid" ] && kill -0 "$(cat "$run/postgres.pid")" 2>/dev/null; }; then
+        if (exec 3<>"/dev/tcp/127.0.0.1/$pgport") 2>/dev/null; then
+            echo "127.0.0.1:$pgport is taken by another server (stop it first, or run in a network namespace of your own)" >&2
+            exit 1
+        fi
         if [ ! -f "$run/pgdata/PG_VERSION" ]; then
             asuser "$bin/initdb" -D "$run/pgdata" -A trust -U postgres -E UTF8 --locale=C.UTF-8 >"$run/initdb.log"
         fi
