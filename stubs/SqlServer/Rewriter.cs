@@ -74,6 +74,8 @@ namespace SqlServerStandIn
             for (int i = 0; i < t.Count; i++)
             {
                 if (t[i].Is("like") && !res.Ddl) t[i] = Raw("ILIKE");
+                else if (t[i].Is("asc") && !res.Ddl) t[i] = Raw("ASC NULLS FIRST");      // SQL Server sorts NULL lowest
+                else if (t[i].Is("desc") && !res.Ddl) t[i] = Raw("DESC NULLS LAST");
                 else if (t[i].IsOp("+") && ((i > 0 && t[i - 1].Kind == Tk.Str) || (i + 1 < t.Count && t[i + 1].Kind == Tk.Str))) t[i] = Raw("||");
             }
             if (head.Is("delete") && t.Count > 1 && !t[1].Is("from"))
