@@ -201,7 +201,7 @@ namespace SqlServerStandIn
             if (k.Is("if"))
             {
                 int st = ++i;
-                i = End(t, st, true);
+                i = End(t, st);
                 var s = new IfStmt { Cond = t.GetRange(st, i - st) };
                 s.Then = One(t, ref i);
                 while (i < t.Count && t[i].IsOp(";")) i++;
@@ -236,11 +236,11 @@ namespace SqlServerStandIn
                 return new TranStmt { Op = k.Text.ToLowerInvariant() };
             }
             if (k.Is("end")) { i++; return null; }      // stray END (e.g. END TRY)
-            if (k.Is("return")) { i++; if (i < t.Count && !IsStarter(t[i])) i = End(t, i, false); return new ReturnStmt(); }
+            if (k.Is("return")) { i++; if (i < t.Count && !IsStarter(t[i])) i = End(t, i); return new ReturnStmt(); }
             if (k.Is("declare"))
             {
                 int st = ++i;
-                i = End(t, st, false);
+                i = End(t, st);
                 var d = new DeclareStmt();
                 foreach (var a in Lexer.Args(t, st, i))
                 {
@@ -255,7 +255,7 @@ namespace SqlServerStandIn
             if (k.Is("set"))
             {
                 int st = ++i;
-                i = End(t, st, false);
+                i = End(t, st);
                 if (st < t.Count && t[st].Kind == Tk.Var && st + 1 < i && t[st + 1].IsOp("="))
                     return new SetVarStmt { Var = t[st].Text, Expr = t.GetRange(st + 2, i - st - 2) };
                 return new SetOptionStmt { Toks = t.GetRange(st, i - st) };
@@ -263,12 +263,12 @@ namespace SqlServerStandIn
             if (k.Is("exec") || k.Is("execute"))
             {
                 int st = ++i;
-                i = End(t, st, false);
+                i = End(t, st);
                 return new ExecStmt { Toks = t.GetRange(st, i - st) };
             }
             {
                 int st = i;
-                i = End(t, i + 1, false, k);
+                i = End(t, i + 1, k);
                 return new SqlStmt { Toks = t.GetRange(st, i - st) };
             }
         }
@@ -284,7 +284,7 @@ namespace SqlServerStandIn
         /// End (exclusive) of the statement whose body starts at st: a ';', or a statement keyword at depth 0 that does
         /// not continue this statement (SELECT after INSERT/UNION, SET after UPDATE, ELSE/END of a CASE).
         /// </summary>
-        static int End(List<Token> t, int st, bool cond, Token head = null)
+        static int End(List<Token> t, int st, Token head = null)
         {
             int d = 0, cases = 0;
             bool ddl = head != null && (head.Is("create") || head.Is("alter"));
