@@ -108,7 +108,7 @@ namespace SqlServerStandIn
                     {
                         var v = Scalar(Wrap(new[] { "SELECT", "CASE", "WHEN" }, i.Cond, new[] { "THEN", "1", "ELSE", "0", "END" }), rq);
                         if (rq.Aborted) return;
-                        if (Convert.ToInt32(v) == 1) { if (i.Then != null) Exec(i.Then, rq); }
+                        if (!(v is DBNull) && Convert.ToInt32(v) == 1) { if (i.Then != null) Exec(i.Then, rq); }
                         else if (i.Else != null) Exec(i.Else, rq);
                         break;
                     }
@@ -392,7 +392,7 @@ namespace SqlServerStandIn
             }
             if (table != 0 && Cat.ByAttribute.TryGetValue((table, att), out var col))
             {   // string columns of tables: nvarchar(n) or nvarchar(max) as declared, also when no row says it
-                if (col.Type == "text") return TdsType.NVarChar(true);
+                if (col.Type == "text" || col.Type == "citext") return TdsType.NVarChar(true);
                 if (col.Type.StartsWith("character varying(") && int.TryParse(col.Type.Substring(18).TrimEnd(')'), out int n) && n <= 4000)
                     return new TdsType { Id = TdsType.NVARCHAR, MaxLen = 2 * n };
             }
