@@ -101,8 +101,9 @@ namespace SqlServerStandIn
         readonly object writeLock = new object();
         readonly Dictionary<ushort, SmpSession> sessions = new Dictionary<ushort, SmpSession>();
         readonly Action<SmpSession> start;
+        readonly Action<Channel> attention;
 
-        public SmpMux(Stream tcp, Action<SmpSession> start) { this.tcp = tcp; this.start = start; }
+        public SmpMux(Stream tcp, Action<SmpSession> start, Action<Channel> attention) { this.tcp = tcp; this.start = start; this.attention = attention; }
 
         public void Run(byte[] first8)
         {
@@ -128,7 +129,11 @@ namespace SqlServerStandIn
                 else if (ses != null)
                 {
                     ses.Window(wnd);
-                    if ((flags & 0x08) != 0) ses.Receive(data);
+                    if ((flags & 0x08) != 0)
+                    {
+                        if (data.Length >= 8 && data[0] == 0x06) attention(ses);     // a TDS attention packet
+                        ses.Receive(data);
+                    }
                     if ((flags & 0x04) != 0)
                     {
                         ses.Close();

@@ -286,20 +286,25 @@ namespace SqlServerStandIn
                         throw new PostgresException($"Must declare the scalar variable \"{name}\".", "ERROR", "ERROR", "42704");
                     cmd.Parameters.Add(Parameter(v));
                 }
-                using (var r = cmd.ExecuteReader())
+                lock (running) runningCommand = cmd;
+                try
                 {
-                    if (r.FieldCount > 0)
+                    using (var r = cmd.ExecuteReader())
                     {
-                        cols = r.GetColumnSchema().ToList();
-                        while (r.Read())
+                        if (r.FieldCount > 0)
                         {
-                            var row = new object[r.FieldCount];
-                            r.GetValues(row);
-                            rows.Add(row);
+                            cols = r.GetColumnSchema().ToList();
+                            while (r.Read())
+                            {
+                                var row = new object[r.FieldCount];
+                                r.GetValues(row);
+                                rows.Add(row);
+                            }
                         }
+                        affected = r.RecordsAffected;
                     }
-                    affected = r.RecordsAffected;
                 }
+                finally { lock (running) runningCommand = null; }
             }
         }
 

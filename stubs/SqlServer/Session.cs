@@ -2,6 +2,7 @@
 // One client connection: PRELOGIN, LOGIN7, then SQL batches, RPCs, transaction requests and attentions, answered in
 // TDS 7.4 tokens. All MARS sessions of the connection share its one PostgreSQL session and transaction.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
@@ -17,6 +18,10 @@ namespace SqlServerStandIn
         const byte PRELOGIN = 0x12, LOGIN7 = 0x10, SQLBATCH = 0x01, RPC = 0x03, TM = 0x0E, ATTENTION = 0x06, BULKLOAD = 0x07, REPLY = 0x04;
 
         readonly object gate = new object();    // one request at a time on the PostgreSQL session
+        readonly BlockingCollection<TdsMessage> requests = new BlockingCollection<TdsMessage>();
+        readonly object running = new object();
+        NpgsqlCommand runningCommand;
+        Channel runningChannel;
         NpgsqlConnection pg;
         string database;
         bool marsAsked;
@@ -35,6 +40,12 @@ namespace SqlServerStandIn
             {
                 var stream = client.GetStream();
                 var plain = new PlainChannel(stream);
+                // Requests run on a worker, so that an attention read meanwhile can cancel the running statement.
+                new Thread(() =>
+                {
+                    try { foreach (var m in requests.GetConsumingEnumerable()) Handle(m, plain); }
+                    catch (Exception e) { Program.Log("connection: " + e); }
+                }) { IsBackground = true }.Start();
                 try
                 {
                     while (true)
@@ -43,20 +54,30 @@ namespace SqlServerStandIn
                         if (h == null) break;
                         if (h[0] == 0x53)
                         {   // MARS: from here on everything comes in SMP packets
-                            new SmpMux(stream, ses => new Thread(() => Worker(ses)) { IsBackground = true }.Start()).Run(h);
+                            new SmpMux(stream, ses => new Thread(() => Worker(ses)) { IsBackground = true }.Start(), Attention).Run(h);
                             break;
                         }
                         var m = plain.Read(h);
                         if (m == null) break;
-                        Handle(m, plain);
+                        if (m.Type == ATTENTION) Attention(plain);
+                        requests.Add(m);
                     }
                 }
                 catch (Exception e) { Program.Log("connection: " + e); }
                 finally
                 {
+                    requests.CompleteAdding();
                     lock (gate) { try { pg?.Dispose(); } catch { } pg = null; }
                 }
             }
+        }
+
+        /// <summary>Cancels the statement running for this channel; the ATTENTION message itself is answered in turn.</summary>
+        void Attention(Channel ch)
+        {
+            lock (running)
+                if (runningCommand != null && runningChannel == ch)
+                    try { runningCommand.Cancel(); } catch (Exception e) { Program.Log("cancel: " + e.Message); }
         }
 
         void Worker(SmpSession ses)
@@ -80,6 +101,7 @@ namespace SqlServerStandIn
                 case SQLBATCH: case RPC: case TM: case BULKLOAD:
                     lock (gate)
                     {
+                        runningChannel = ch;
                         if ((m.Status & 0x08) != 0) Reset();
                         var rq = new Request(this);
                         try
