@@ -15,6 +15,7 @@ namespace MileLio.Tests
     /// The data paths of MileLioEntities against the database (the SQL Server stand-in that .ci/run starts with
     /// stubs/SqlServer/db.sh): EF queries and SaveChanges, MARS, raw SQL, procedures and errors.
     /// </summary>
+    [Collection("Database")]
     public class DatabaseTests
     {
         static DatabaseTests() { EF4Resources.ResourceBridge.Register(); }
