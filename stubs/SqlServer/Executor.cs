@@ -343,7 +343,7 @@ namespace SqlServerStandIn
                     case TdsType.DATEN: return NpgsqlDbType.Date;
                     case TdsType.TIMEN: return NpgsqlDbType.Time;
                     case TdsType.DATETIME: case TdsType.DATETIM4: case TdsType.DATETIMN: case TdsType.DATETIME2N: case TdsType.DATETIMEOFFSETN: return NpgsqlDbType.Timestamp;
-                    case TdsType.BIGVARBIN: case TdsType.BIGBINARY: return NpgsqlDbType.Bytea;
+                    case TdsType.BIGVARBIN: case TdsType.BIGBINARY: case TdsType.IMAGE: return NpgsqlDbType.Bytea;
                     default: return NpgsqlDbType.Unknown;      // strings: typed by where they are used, as SQL Server converts them
                 }
             }

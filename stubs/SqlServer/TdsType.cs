@@ -13,7 +13,7 @@ namespace SqlServerStandIn
             DATETIME = 0x3D, FLT8 = 0x3E, MONEY4 = 0x7A, INT8 = 0x7F, GUID = 0x24, INTN = 0x26, DECIMALN = 0x6A,
             NUMERICN = 0x6C, BITN = 0x68, FLTN = 0x6D, MONEYN = 0x6E, DATETIMN = 0x6F, DATEN = 0x28, TIMEN = 0x29,
             DATETIME2N = 0x2A, DATETIMEOFFSETN = 0x2B, BIGVARBIN = 0xA5, BIGVARCHR = 0xA7, BIGBINARY = 0xAD,
-            BIGCHAR = 0xAF, NVARCHAR = 0xE7, NCHAR = 0xEF, TVP = 0xF3;
+            BIGCHAR = 0xAF, NVARCHAR = 0xE7, NCHAR = 0xEF, TVP = 0xF3, TEXT = 0x23, NTEXT = 0x63, IMAGE = 0x22;
 
         /// <summary>Latin1_General_CI_AS-like collation the login announces (LCID 0x0409).</summary>
         public static readonly byte[] DefaultCollation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
@@ -88,6 +88,10 @@ namespace SqlServerStandIn
                 case BIGVARCHR: case BIGCHAR: case NVARCHAR: case NCHAR:
                     t.MaxLen = r.UShort(); t.Collation = r.Bytes(5);
                     break;
+                case TEXT: case NTEXT: case IMAGE:
+                    t.MaxLen = r.Int();
+                    if (t.Id != IMAGE) t.Collation = r.Bytes(5);
+                    break;
                 case TVP:
                     r.BVarChar();                       // database
                     r.BVarChar();                       // schema
@@ -132,6 +136,13 @@ namespace SqlServerStandIn
                 case DATETIME: return ReadDateTime(r, 8);
                 case DATETIM4: return ReadDateTime(r, 4);
                 case TVP: return ReadTvpRows(r);
+                case TEXT: case NTEXT: case IMAGE:
+                    {
+                        int n = r.Int();
+                        if (n < 0) return DBNull.Value;
+                        var b = r.Bytes(n);
+                        return Id == IMAGE ? (object)b : Id == NTEXT ? Encoding.Unicode.GetString(b) : Encoding.GetEncoding(1252).GetString(b);
+                    }
             }
             if (Plp)
             {

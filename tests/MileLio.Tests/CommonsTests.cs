@@ -119,14 +119,15 @@ namespace MileLio.Tests
         {
             File.WriteAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MileLio_Connection_Config.txt"), new[]
             {
-                "# prueba", "USE_CONNECTION_FILE=true", "SERVER=127.0.0.1", "DATABASE=MileLio", "INTEGRATED_SECURITY=false", "USERNAME=milelio", "PASSWORD=secreto"
+                // the SQL Server stand-in's settings: the file stays for later tests that open facades without a connection string
+                "# prueba", "USE_CONNECTION_FILE=true", "SERVER=127.0.0.1,14330", "DATABASE=MileLio", "INTEGRATED_SECURITY=false", "USERNAME=sa", "PASSWORD=milelio"
             });
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             var cs = PropertiesManager.GetConnectionString();
             Assert.Contains("res://*/EFModel.csdl", cs);
-            Assert.Contains("Data Source=127.0.0.1", cs);
+            Assert.Contains("Data Source=127.0.0.1,14330", cs);
             Assert.Contains("Initial Catalog=MileLio", cs);
-            Assert.Contains("User ID=milelio", cs);
+            Assert.Contains("User ID=sa", cs);
         }
 
         [Fact]
