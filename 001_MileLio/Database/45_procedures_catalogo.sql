@@ -48,7 +48,7 @@ create function dbo."APLANAR_LISTA_PRECIOS"("ID_LISTA_PRECIO_ACTUAL" bigint, "ID
 returns void language plpgsql as $$
 declare
   v_actual bigint := "ID_LISTA_PRECIO_ACTUAL"; v_nueva bigint := "ID_NUEVA_LISTA_PRECIO";
-  v_quitar boolean := coalesce("QUITAR_HERENCIA", false); v_usr bigint; v_tipo_nueva integer;
+  v_quitar boolean := coalesce("QUITAR_HERENCIA", false); v_usr bigint; v_tipo_nueva integer; v_base bigint;
 begin
   if not exists (select 1 from dbo."Lista_Precio" where "ID_Lista_Precio" = v_actual) then
     raise exception 'La lista de precios % no existe', v_actual;
@@ -87,9 +87,21 @@ begin
   select 0, a.precio, v_nueva, a.sku, v_usr, localtimestamp from catalogo_aplanar a
   where not exists (select 1 from dbo."Precio_SKU" p where p."ID_Lista_Precio" = v_nueva and p."ID_SKU_Empresa" = a.sku);
 
-  update dbo."Lista_Precio" set "Tipo_Precios" = 0,
-         "ID_Lista_Precio_Base" = case when v_quitar then null else "ID_Lista_Precio_Base" end,
-         "Usr_Modificacion" = v_usr, "Fecha_Modificacion" = localtimestamp
+  -- Without inheritance the list has no base; where the schema keeps a base for every list (ID_Lista_Precio_Base not
+  -- null), its base is a Lista_Precio_Base row naming the list itself, as the sample data does.
+  if v_quitar then
+    if exists (select 1 from pg_attribute where attrelid = 'dbo."Lista_Precio"'::regclass and attname = 'ID_Lista_Precio_Base'
+               and attnotnull) then
+      select "ID_Lista_Precio_Base" into v_base from dbo."Lista_Precio_Base" where "ID_Lista_Precio" = v_nueva
+      order by "ID_Lista_Precio_Base" limit 1;
+      if v_base is null then
+        insert into dbo."Lista_Precio_Base" ("ID_Lista_Precio", "Usr_Creacion", "Fecha_Creacion") values (v_nueva, v_usr, localtimestamp)
+        returning "ID_Lista_Precio_Base" into v_base;
+      end if;
+    end if;
+    update dbo."Lista_Precio" set "ID_Lista_Precio_Base" = v_base where "ID_Lista_Precio" = v_nueva;
+  end if;
+  update dbo."Lista_Precio" set "Tipo_Precios" = 0, "Usr_Modificacion" = v_usr, "Fecha_Modificacion" = localtimestamp
   where "ID_Lista_Precio" = v_nueva;
   drop table pg_temp.catalogo_aplanar;
 end $$;
@@ -101,10 +113,14 @@ create function dbo.catalogo_valor_categoria(p_categoria bigint, p_id bigint, p_
                                              p_crear boolean, p_codigo_no_encontrado text, p_usuario bigint)
 returns bigint language plpgsql as $$
 declare
-  v_id bigint; v_nombre_categoria text;
+  v_id bigint; v_nombre_categoria text; v_digitos integer;
 begin
-  select coalesce(c."Nombre", c."Codigo", c."ID_Categoria_Producto"::text) into v_nombre_categoria
+  select coalesce(c."Nombre", c."Codigo", c."ID_Categoria_Producto"::text), c."Cantidad_Digitos"
+  into v_nombre_categoria, v_digitos
   from dbo."Categoria_Producto" c where c."ID_Categoria_Producto" = p_categoria;
+  -- Codes are kept left-padded with zeros to the category's digits (ProductoMgr.SaveNewCategoria).
+  if length(p_codigo) < v_digitos then p_codigo := lpad(p_codigo, v_digitos, '0'); end if;
+  if length(p_codigo_no_encontrado) < v_digitos then p_codigo_no_encontrado := lpad(p_codigo_no_encontrado, v_digitos, '0'); end if;
   if p_id is not null then
     select v."ID_Valor_Categoria" into v_id from dbo."Valor_Categoria" v
     where v."ID_Valor_Categoria" = p_id and v."ID_Categoria_Producto" = p_categoria;
@@ -228,9 +244,24 @@ begin
   return format('lista %s: %s', p_lista, v_neto);
 end $$;
 
+-- Categories whose values define the SKU for a management unit: those whose nearest structure, on the unit or
+-- up its parents, has Define_SKU (UnidadGestion.EstructurasUnidadesGestionHeredadas keeps the nearest one).
+create function dbo.catalogo_categorias_sku(p_unidad_gestion bigint) returns setof bigint language sql stable as $$
+  with recursive ug(id, nivel) as (
+    select p_unidad_gestion, 0
+    union all
+    select u."ID_Unidad_Gestion_Padre", ug.nivel + 1 from ug join dbo."Unidad_Gestion" u on u."ID_Unidad_Gestion" = ug.id
+    where u."ID_Unidad_Gestion_Padre" is not null and ug.nivel < 50)
+  select e.categoria from (
+    select distinct on (e."ID_Categoria_Producto") e."ID_Categoria_Producto" as categoria, e."Define_SKU"
+    from dbo."Estructura_Unidad_Gestion" e join ug on ug.id = e."ID_Unidad_Gestion"
+    order by e."ID_Categoria_Producto", ug.nivel, e."ID_Estructura_Unidad_Gestion") e
+  where e."Define_SKU"
+$$;
+
 -- One staged product row: finds or creates the product (Producto + Producto_Empresa), the SKU (SKU + SKU_Empresa +
 -- internal and extra barcodes, with the defaults ProductoMgr.SaveProducto/CreateSKUEmpresa give), assigns the
--- category values (product or SKU level by Estructura_Unidad_Gestion.Define_SKU), and sets cost and prices.
+-- category values (product or SKU level by dbo.catalogo_categorias_sku), and sets cost and prices.
 -- Rejections raise ML001. Log_Type is OK or IGNORADO.
 create function dbo.catalogo_importar_producto(r dbo."__Load_Productos_Entry", p_empresa bigint, p_iva_inc boolean,
     p_cod_no_encontrado text, p_ignorar_act_precio boolean, p_ignorar_existentes boolean, p_ceros boolean,
@@ -244,7 +275,7 @@ declare
   v_cod_adic text := nullif(trim(r."CodigoBarras_Adic_SKU"), '');
   v_prod dbo."Producto"; v_ug dbo."Unidad_Gestion";
   v_pe bigint; v_sku bigint; v_se bigint; v_talle bigint; v_calidad bigint; v_impuesto bigint; v_temporada bigint;
-  v_proveedor bigint; v_temporalidad integer; v_valor bigint; v_define_sku boolean; v_otro text;
+  v_proveedor bigint; v_temporalidad integer; v_valor bigint; v_otro text;
   v_valores_prod bigint[] := '{}'; v_valores_sku bigint[] := '{}'; v_hecho text[] := '{}'; v_txt text; n integer;
   cat record;
 begin
@@ -371,9 +402,7 @@ begin
     continue when cat.id_valor is null and cat.codigo is null and cat.nombre is null;
     v_valor := dbo.catalogo_valor_categoria(cat.id, cat.id_valor, cat.codigo, cat.nombre, p_crear_valores,
                                             nullif(trim(p_cod_no_encontrado), ''), p_usuario);
-    select bool_or(e."Define_SKU") into v_define_sku from dbo."Estructura_Unidad_Gestion" e
-    where e."ID_Unidad_Gestion" = v_prod."ID_Unidad_Gestion" and e."ID_Categoria_Producto" = cat.id;
-    if coalesce(v_define_sku, false) then v_valores_sku := v_valores_sku || v_valor;
+    if cat.id in (select dbo.catalogo_categorias_sku(v_prod."ID_Unidad_Gestion")) then v_valores_sku := v_valores_sku || v_valor;
     else v_valores_prod := v_valores_prod || v_valor; end if;
   end loop;
 
@@ -392,9 +421,8 @@ begin
     where s."ID_Producto" = v_prod."ID_Producto" and not s."Borrado" and s."ID_Talle" is not distinct from v_talle
       and coalesce((select array_agg(a."ID_Valor_Categoria" order by a."ID_Valor_Categoria") from dbo."SKU_Valores_Asignados" a
                     join dbo."Valor_Categoria" v on v."ID_Valor_Categoria" = a."ID_Valor_Categoria"
-                    where a."ID_SKU" = s."ID_SKU" and v."ID_Categoria_Producto" in
-                      (select e."ID_Categoria_Producto" from dbo."Estructura_Unidad_Gestion" e
-                       where e."ID_Unidad_Gestion" = v_prod."ID_Unidad_Gestion" and e."Define_SKU")), '{}')
+                    where a."ID_SKU" = s."ID_SKU"
+                      and v."ID_Categoria_Producto" in (select dbo.catalogo_categorias_sku(v_prod."ID_Unidad_Gestion"))), '{}')
           = (select coalesce(array_agg(x order by x), '{}') from unnest(v_valores_sku) x)
     order by s."ID_SKU" limit 1;
     if v_sku is null then
@@ -462,7 +490,8 @@ $$;
 -- category values, cost, the prices of the lists ID_LISTA_PRECIOS_1..6), one log line per row in
 -- __Load_Productos_Log (rejected rows with the reason, nothing of them written). APLICAR_ACTUALIZACION false only
 -- checks: every row is run and logged as SIMULACION, then undone. BLOQUEAR_SKUS_INEXISTENTES blocks the company's
--- SKUs of the imported products that the file does not list. Caller: ServerFacade.8.cs ImporProductosExcecute,
+-- SKUs of the imported products that the file does not list. The imported products' category tables and web
+-- catalogue rows are refreshed as after SaveProducto. Caller: ServerFacade.8.cs ImporProductosExcecute,
 -- after ImportProductos_CopyToEntryTable; the back office reads the log with GetImportProductosLog.
 create function dbo."LOAD_PRODUCTOS"("Process_ID" bigint, "ID_EMPRESA" bigint, "PRECIOS_IVA_INC" boolean default false,
     "BLOQUEAR_SKUS_INEXISTENTES" boolean default false, "APLICAR_ACTUALIZACION" boolean default true,
@@ -482,11 +511,11 @@ declare
   v_ignorar_existentes boolean := coalesce("IGNORAR_PRODUCTOS_EXISTENTES", false);
   v_ceros boolean := coalesce("PROCESAR_PRECIOS_COSTOS_CEROS", false); v_crear boolean := coalesce("CREAR_VALORES_CATEGORIAS", false);
   v_creados bigint[] := '{}'; v_productos bigint[] := '{}'; v_codigos text[] := '{}';
-  v_ok integer := 0; v_error integer := 0; v_ignorados integer := 0; v_bloqueados integer := 0;
+  v_ok integer := 0; v_error integer := 0; v_ignorados integer := 0; v_bloqueados integer := 0; v_producto bigint;
   r dbo."__Load_Productos_Entry"; res record;
 begin
   if v_usr is null then v_usr := 0; end if;
-  for r in select * from dbo."__Load_Productos_Entry" e where e."Process_ID" = v_proceso loop
+  for r in select * from dbo."__Load_Productos_Entry" e where e."Process_ID" = v_proceso order by e.ctid loop
     begin
       res := dbo.catalogo_importar_producto(r, v_empresa, v_iva, v_cod_no_encontrado, v_ignorar_precio, v_ignorar_existentes,
                                             v_ceros, v_usr, v_crear, v_listas, v_creados);
@@ -524,6 +553,16 @@ begin
       returning se."ID_SKU_Empresa")
     select count(*) into v_bloqueados from bloqueados;
   end if;
+
+  -- The category tables and the web catalogue of the imported products, as SaveProducto refreshes them.
+  for v_producto in select distinct x from unnest(v_productos) x loop
+    begin
+      perform dbo."UPDATE_Producto_Categorias_Table"(v_producto);
+      perform dbo."INSERT_CATEGORIAS_WEB"(v_producto);
+    exception when others then
+      perform dbo.catalogo_log(v_proceso, 'ERROR', (select "Codigo_Interno" from dbo."Producto" where "ID_Producto" = v_producto), sqlerrm);
+    end;
+  end loop;
 
   perform dbo.catalogo_log(v_proceso, 'FIN', null,
     format('%s filas aplicadas%s, %s rechazadas, %s ignoradas%s', v_ok, case when v_aplicar then '' else ' (simulación)' end,
@@ -569,7 +608,7 @@ declare
   v_ok integer := 0; v_error integer := 0; v_skus integer; v_cambios integer; v_txt text; v_hecho text[]; n integer;
   r dbo."__Update_precios_Productos_Entry"; fila jsonb; s record; v_pes bigint[];
 begin
-  for r in select * from dbo."__Update_precios_Productos_Entry" e where e."Process_ID" = v_proceso loop
+  for r in select * from dbo."__Update_precios_Productos_Entry" e where e."Process_ID" = v_proceso order by e.ctid loop
     begin
       fila := to_jsonb(r); v_skus := 0; v_cambios := 0; v_hecho := '{}'; v_pes := '{}';
       if nullif(trim(r."Codigo_Producto"), '') is null then perform dbo.catalogo_rechazo('Falta el código'); end if;
