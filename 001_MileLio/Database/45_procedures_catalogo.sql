@@ -8,7 +8,7 @@ begin
 end $$;
 
 -- The list a price list takes its base prices from (Lista_Precio.ID_Lista_Precio_Base -> Lista_Precio_Base
--- .ID_Lista_Precio), or null when it has none (no base row, or a base that is the list itself).
+-- .ID_Lista_Precio), or null when it has none (a base naming the list itself counts as none).
 create function dbo.catalogo_lista_padre(p_lista bigint) returns bigint language sql stable as $$
   select nullif(b."ID_Lista_Precio", l."ID_Lista_Precio")
   from dbo."Lista_Precio" l left join dbo."Lista_Precio_Base" b on b."ID_Lista_Precio_Base" = l."ID_Lista_Precio_Base"
@@ -48,7 +48,7 @@ create function dbo."APLANAR_LISTA_PRECIOS"("ID_LISTA_PRECIO_ACTUAL" bigint, "ID
 returns void language plpgsql as $$
 declare
   v_actual bigint := "ID_LISTA_PRECIO_ACTUAL"; v_nueva bigint := "ID_NUEVA_LISTA_PRECIO";
-  v_quitar boolean := coalesce("QUITAR_HERENCIA", false); v_usr bigint; v_tipo_nueva integer; v_base bigint;
+  v_quitar boolean := coalesce("QUITAR_HERENCIA", false); v_usr bigint; v_tipo_nueva integer;
 begin
   if not exists (select 1 from dbo."Lista_Precio" where "ID_Lista_Precio" = v_actual) then
     raise exception 'La lista de precios % no existe', v_actual;
@@ -87,21 +87,9 @@ begin
   select 0, a.precio, v_nueva, a.sku, v_usr, localtimestamp from catalogo_aplanar a
   where not exists (select 1 from dbo."Precio_SKU" p where p."ID_Lista_Precio" = v_nueva and p."ID_SKU_Empresa" = a.sku);
 
-  -- Without inheritance the list has no base; where the schema keeps a base for every list (ID_Lista_Precio_Base not
-  -- null), its base is a Lista_Precio_Base row naming the list itself, as the sample data does.
-  if v_quitar then
-    if exists (select 1 from pg_attribute where attrelid = 'dbo."Lista_Precio"'::regclass and attname = 'ID_Lista_Precio_Base'
-               and attnotnull) then
-      select "ID_Lista_Precio_Base" into v_base from dbo."Lista_Precio_Base" where "ID_Lista_Precio" = v_nueva
-      order by "ID_Lista_Precio_Base" limit 1;
-      if v_base is null then
-        insert into dbo."Lista_Precio_Base" ("ID_Lista_Precio", "Usr_Creacion", "Fecha_Creacion") values (v_nueva, v_usr, localtimestamp)
-        returning "ID_Lista_Precio_Base" into v_base;
-      end if;
-    end if;
-    update dbo."Lista_Precio" set "ID_Lista_Precio_Base" = v_base where "ID_Lista_Precio" = v_nueva;
-  end if;
-  update dbo."Lista_Precio" set "Tipo_Precios" = 0, "Usr_Modificacion" = v_usr, "Fecha_Modificacion" = localtimestamp
+  update dbo."Lista_Precio" set "Tipo_Precios" = 0,
+         "ID_Lista_Precio_Base" = case when v_quitar then null else "ID_Lista_Precio_Base" end,
+         "Usr_Modificacion" = v_usr, "Fecha_Modificacion" = localtimestamp
   where "ID_Lista_Precio" = v_nueva;
   drop table pg_temp.catalogo_aplanar;
 end $$;

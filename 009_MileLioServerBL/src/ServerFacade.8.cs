@@ -63,7 +63,8 @@ namespace MileLio.Server.BL
                         row["BLOQUEADO\t\t\t\t".Trim()] = l.Bloqueado;
                         row["MOTIVO_BLOQUEO\t\t\t".Trim()] = l.RazonBloqueo;
 
-                        row["ES_SALDO\t\t\t\t".Trim()] = l.EsSaldo;
+                        // EsSaldo stays null when the file has no IndicadorSaldo; a DataRow takes DBNull.
+                        row["ES_SALDO\t\t\t\t".Trim()] = l.EsSaldo ?? (object)DBNull.Value;
                         row["ES_IMPORTADO\t\t\t".Trim()] = l.Importado;
                         row["ES_TAG_ON\t\t\t\t".Trim()] = l.TagOn;
 

@@ -14,7 +14,7 @@ namespace MileLio.Tests
     /// <summary>
     /// The catalogue procedures (001_MileLio/Database/45_procedures_catalogo.sql) through the back-office facade, on
     /// the sample shop (example/MileLio.Example/data.sql) served by the SQL Server stand-in: company 1, branch 1,
-    /// user demo, price list 1 in force at the branch, tax IVA 22 %, management unit GEN.
+    /// user 2 (demo), price list 1 in force at the branch, tax IVA 22 %, management unit GEN.
     /// </summary>
     public class DbCatalogoTests : IDisposable
     {
@@ -26,7 +26,7 @@ namespace MileLio.Tests
         public DbCatalogoTests()
         {
             EF4Resources.ResourceBridge.Register();
-            server = new ServerFacade("demo", "demo", new Empresa { IDEmpresa = 1 }, new Sucursal { IDSucursal = 1 }, false, "name=MileLioEntities");
+            server = new ServerFacade(2, 1, 1, "name=MileLioEntities");
         }
 
         public void Dispose()
@@ -78,6 +78,13 @@ namespace MileLio.Tests
 
         SKUEmpresa SKU(string codigo) => server.GetSKUEmpresaByCodigoBarras(codigo, null, null, true);
 
+        // The price a sale at branch 1 takes from the list (by default the sample list 1, in pesos).
+        decimal Precio(long idSKUEmpresa, string lista = "Precios de venta")
+        {
+            var listaPrecio = server.GetListaPrecioByNombre(lista, null);
+            return server.GetPrecioSKUEmpresaRetail(idSKUEmpresa, null, listaPrecio.Moneda, listaPrecio, server.Sucursal);
+        }
+
         [Fact]
         public void ImportProductos_CreaElProductoConSuPrecioYRechazaLaFilaMala()
         {
@@ -95,7 +102,7 @@ namespace MileLio.Tests
             Assert.Contains("NOEXISTE", (string)log[1]["Log_Message"]);
             var sku = SKU($"A{id}-1");
             Assert.Equal("Buzo", sku.ProductoEmpresa.Producto.Nombre);
-            Assert.Equal(1000m, server.GetPrecioSKUEmpresaRetail(sku.ID, server.Sucursal));
+            Assert.Equal(1000m, Precio(sku.ID));
             Assert.Null(SKU($"B{id}-1"));
         }
 
@@ -119,7 +126,7 @@ namespace MileLio.Tests
             // (BLOQUEAR_SKUS_INEXISTENTES); then the whole product is skipped (IGNORAR_PRODUCTOS_EXISTENTES).
             var soloUno = LeerArchivo(DataImportType.FormatoCSVProducto, CamposProducto, $"A{id},Buzo,GEN,T{id},A{id}-1,5000,300");
             Assert.Equal(new[] { "OK", "FIN" }, Importar(soloUno, bloquearSKUsInexistentes: true, ignorarActualizacionPrecio: true));
-            Assert.Equal(1000m, server.GetPrecioSKUEmpresaRetail(SKU($"A{id}-1").ID, server.Sucursal));
+            Assert.Equal(1000m, Precio(SKU($"A{id}-1").ID));
             Assert.Equal(EstadoSKU.BLOQUEADO_VENTA, SKU($"A{id}-2").EstadoSKU);
             Assert.Equal(new[] { "IGNORADO", "FIN" }, Importar(soloUno, ignorarProductosExistentes: true));
         }
@@ -136,15 +143,15 @@ namespace MileLio.Tests
             server.UpdatePreciosExcecute(proceso, 1, true, true, false, true, false, 1, null, null, null, null, null);
             Assert.Equal(new[] { "OK", "ERROR", "FIN" },
                 server.GetImportProductosLog(proceso).Rows.Cast<DataRow>().Select(x => (string)x["Log_Type"]));
-            Assert.Equal(500m, server.GetPrecioSKUEmpresaRetail(SKU($"A{id}-1").ID, server.Sucursal));
-            Assert.Equal(500m, server.GetPrecioSKUEmpresaRetail(SKU($"A{id}-2").ID, server.Sucursal));
+            Assert.Equal(500m, Precio(SKU($"A{id}-1").ID));
+            Assert.Equal(500m, Precio(SKU($"A{id}-2").ID));
 
             proceso = server.GetImportProductosLastProcessID() + 1;
             server.UpdatePreciosPorSKU_CopyToEntryTable(LeerArchivo(DataImportType.FormatoCSVPreciosSKU, "CodigoInternoSKU,PrecioLista1",
                 $"A{id}-2,732"), proceso);
             server.UpdatePreciosExcecute(proceso, 1, true, true, false, false, false, 1, null, null, null, null, null);
-            Assert.Equal(500m, server.GetPrecioSKUEmpresaRetail(SKU($"A{id}-1").ID, server.Sucursal));
-            Assert.Equal(600m, server.GetPrecioSKUEmpresaRetail(SKU($"A{id}-2").ID, server.Sucursal));
+            Assert.Equal(500m, Precio(SKU($"A{id}-1").ID));
+            Assert.Equal(600m, Precio(SKU($"A{id}-2").ID));
         }
 
         [Fact]
@@ -163,11 +170,10 @@ namespace MileLio.Tests
 
             server.AplanarListaPreciosExcecute(hija.ID, plana.ID, true);
 
-            var lista = server.GetListaPreciosByID(plana.ID);
-            Assert.Equal(550m, server.GetPrecioSKUEmpresaRetail(1, null, null, lista, server.Sucursal));
-            Assert.Equal(1200m, server.GetPrecioSKUEmpresaRetail(2, null, null, lista, server.Sucursal));
+            Assert.Equal(550m, Precio(1, plana.Nombre));
+            Assert.Equal(1200m, Precio(2, plana.Nombre));
             // QUITAR_HERENCIA: the list takes its prices from no other list any more.
-            Assert.True(lista.ListaBase == null || lista.ListaBase.IDListaPrecio == lista.ID);
+            Assert.Null(server.GetListaPreciosByID(plana.ID).ListaBase);
         }
 
         [Fact]

@@ -13,6 +13,8 @@ namespace System.Windows.Media
         public static Color FromRgb(byte r, byte g, byte b) { return FromArgb(255, r, g, b); }
 
         public static Color FromArgb(byte a, byte r, byte g, byte b) { return new Color { A = a, R = r, G = g, B = b }; }
+
+        public bool Equals(Color color) { return A == color.A && R == color.R && G == color.G && B == color.B; }
     }
 
     public static class Colors
