@@ -771,8 +771,8 @@ end $$;
 -- ASOCIAR_IMAGENES_PRODUCTOS_POR_NOMBRE: links each product image (Imagen.Dato4 PRODUCTO, as SaveImagen stores the
 -- category) that no product uses yet to the product whose code its name carries: "<code>[_<colour code>][_<n>]"
 -- with any file extension, the colour being a value of the product's SKUs (Producto_Imagen.ID_CATEGORIA_VARIANTE)
--- and n the image number (else the next one); then numbers the images and sets missing main images as
--- FIX_PRODUCTO_IMAGEN_NRO_IMAGEN_AND_IMG_PRINCIPAL. Caller: CommonFacade.31.cs AsociarImagenesProductos.
+-- and n the image number (1 without it); then numbers the images and sets missing main images as
+-- FIX_PRODUCTO_IMAGEN_NRO_IMAGEN_AND_IMG_PRINCIPAL (images of one number go in the order they came). Caller: CommonFacade.31.cs AsociarImagenesProductos.
 create function dbo."ASOCIAR_IMAGENES_PRODUCTOS_POR_NOMBRE"() returns void language plpgsql as $$
 declare
   img record; v_producto bigint; v_codigo text; v_resto text[]; v_token text; v_variante bigint; v_nro integer;
@@ -803,12 +803,8 @@ begin
         order by v."ID_Valor_Categoria" limit 1;
       end if;
     end loop;
-    if v_nro is null then
-      select coalesce(max("Nro_Imagen"), 0) + 1 into v_nro from dbo."Producto_Imagen"
-      where "ID_Producto" = v_producto and "ID_CATEGORIA_VARIANTE" is not distinct from v_variante;
-    end if;
     insert into dbo."Producto_Imagen" ("ID_Producto", "ID_Imagen", "Nro_Imagen", "ID_CATEGORIA_VARIANTE", "Usr_Creacion", "Fecha_Creacion")
-    values (v_producto, img."ID_Imagen", v_nro, v_variante, img."Usr_Creacion", localtimestamp);
+    values (v_producto, img."ID_Imagen", coalesce(v_nro, 1), v_variante, img."Usr_Creacion", localtimestamp);
   end loop;
   perform dbo."FIX_PRODUCTO_IMAGEN_NRO_IMAGEN_AND_IMG_PRINCIPAL"();
 end $$;
