@@ -13,9 +13,10 @@ namespace MileLio.Tests
 {
     /// <summary>
     /// The catalogue procedures (001_MileLio/Database/45_procedures_catalogo.sql) through the back-office facade, on
-    /// the sample shop (example/MileLio.Example/data.sql) served by the SQL Server stand-in: company 1, branch 1,
-    /// user 2 (demo), price list 1 in force at the branch, tax IVA 22 %, management unit GEN.
+    /// the sample shop (SampleShop) served by the SQL Server stand-in: price list 1 "Precios de venta" in force at the
+    /// branch (SKUs 1 and 2 at 500 and 1200), tax IVA 22 %, management unit GEN.
     /// </summary>
+    [Collection("Database")]
     public class DbCatalogoTests : IDisposable
     {
         readonly string anterior = CommonFacade.ConnectionString;
@@ -26,7 +27,7 @@ namespace MileLio.Tests
         public DbCatalogoTests()
         {
             EF4Resources.ResourceBridge.Register();
-            server = new ServerFacade(2, 1, 1, "name=MileLioEntities");
+            server = new ServerFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal, "name=MileLioEntities");
         }
 
         public void Dispose()
@@ -46,11 +47,11 @@ namespace MileLio.Tests
             finally { File.Delete(archivo); }
         }
 
-        Talle NuevoTalle()
+        // Sizes T<id> and U<id>: the import names a SKU's size by its code.
+        void NuevosTalles()
         {
-            var talle = new Talle { Codigo = "T" + id, Valor1 = "Único", Orden = 1 };
-            server.SaveTalle(talle);
-            return talle;
+            server.SaveTalle(new Talle { Codigo = "T" + id, Valor1 = "S", Orden = 1 });
+            server.SaveTalle(new Talle { Codigo = "U" + id, Valor1 = "M", Orden = 2 });
         }
 
         const string CamposProducto = "ProductoCodigo,NombrePorducto,CodigoUnidadGestion,CodigoTalle,CodigoInternoSKU,PrecioLista1,Costo";
@@ -67,13 +68,14 @@ namespace MileLio.Tests
             return server.GetImportProductosLog(proceso).Rows.Cast<DataRow>().Select(x => (string)x["Log_Type"]).ToList();
         }
 
-        // A product A<id> with SKUs A<id>-1 and A<id>-2 (1220 and 2440 with VAT in list 1).
-        List<ImportProductoSelectionData> ArchivoProducto(params string[] columnasExtra)
+        // A product A<id> of management unit ug with SKUs A<id>-1 and A<id>-2 (sizes T and U; 1220 and 2440 with VAT in
+        // list 1), and the given "Field=value" columns.
+        List<ImportProductoSelectionData> ArchivoProducto(string ug = "GEN", params string[] columnasExtra)
         {
             string extra = string.Concat(columnasExtra.Select(x => "," + x.Split('=')[0]));
             string valores = string.Concat(columnasExtra.Select(x => "," + x.Split('=')[1]));
             return LeerArchivo(DataImportType.FormatoCSVProducto, CamposProducto + extra,
-                $"A{id},Buzo,GEN,T{id},A{id}-1,1220,300" + valores, $"A{id},Buzo,GEN,T{id},A{id}-2,2440,300" + valores);
+                $"A{id},Buzo,{ug},T{id},A{id}-1,1220,300" + valores, $"A{id},Buzo,{ug},U{id},A{id}-2,2440,300" + valores);
         }
 
         SKUEmpresa SKU(string codigo) => server.GetSKUEmpresaByCodigoBarras(codigo, null, null, true);
@@ -88,7 +90,7 @@ namespace MileLio.Tests
         [Fact]
         public void ImportProductos_CreaElProductoConSuPrecioYRechazaLaFilaMala()
         {
-            NuevoTalle();
+            NuevosTalles();
             var lineas = LeerArchivo(DataImportType.FormatoCSVProducto, CamposProducto,
                 $"A{id},Buzo,GEN,T{id},A{id}-1,1220,300",
                 $"B{id},Gorro,NOEXISTE,T{id},B{id}-1,100,10");
@@ -109,7 +111,7 @@ namespace MileLio.Tests
         [Fact]
         public void ImportProductos_RespetaLasOpcionesDeLaCarga()
         {
-            NuevoTalle();
+            NuevosTalles();
             var categoria = new CategoriaProducto { Codigo = "M" + id, Nombre = "Marca" + id, CantidadDigitos = 0 };
             server.SaveCategoria(categoria);
 
@@ -118,7 +120,7 @@ namespace MileLio.Tests
             Assert.Null(SKU($"A{id}-1"));
 
             // A category value the file names and the category lacks is created (CREAR_VALORES_CATEGORIAS).
-            Assert.Equal(new[] { "OK", "OK", "FIN" }, Importar(ArchivoProducto($"Codigo_Marca{id}=NUEVA"), crearValoresCategoria: true));
+            Assert.Equal(new[] { "OK", "OK", "FIN" }, Importar(ArchivoProducto("GEN", $"Codigo_Marca{id}=NUEVA"), crearValoresCategoria: true));
             var producto = server.GetProductoForEdit(SKU($"A{id}-1").ProductoEmpresa.Producto.GetEntityID());
             Assert.Equal("NUEVA", Assert.Single(producto.ValoresCategoria).Codigo);
 
@@ -134,7 +136,7 @@ namespace MileLio.Tests
         [Fact]
         public void UpdatePrecios_PorProductoYPorSKU()
         {
-            NuevoTalle();
+            NuevosTalles();
             Importar(ArchivoProducto());
 
             long proceso = server.GetImportProductosLastProcessID() + 1;
@@ -179,14 +181,14 @@ namespace MileLio.Tests
         [Fact]
         public void UnificarValoresCategorias_PasaLosProductosAlValorQueQueda()
         {
-            NuevoTalle();
+            NuevosTalles();
             var categoria = new CategoriaProducto { Codigo = "C" + id, Nombre = "Color" + id, CantidadDigitos = 2 };
             categoria.Valores.Add(new ValorCategoria { Codigo = "1", Valor = "Rojo" });
             categoria.Valores.Add(new ValorCategoria { Codigo = "2", Valor = "Colorado" });
             server.SaveCategoria(categoria);
             long dejar = categoria.Valores.Single(x => x.Codigo == "01").ID, eliminar = categoria.Valores.Single(x => x.Codigo == "02").ID;
             // The file names the value by its code without the zero padding.
-            Assert.Equal(new[] { "OK", "OK", "FIN" }, Importar(ArchivoProducto($"Codigo_Color{id}=2")));
+            Assert.Equal(new[] { "OK", "OK", "FIN" }, Importar(ArchivoProducto("GEN", $"Codigo_Color{id}=2")));
 
             server.UnificarValroresCategorias(dejar, eliminar);
 
@@ -198,7 +200,7 @@ namespace MileLio.Tests
         [Fact]
         public void AsociarImagenesProductos_PorElNombreDelArchivo()
         {
-            NuevoTalle();
+            NuevosTalles();
             Importar(ArchivoProducto());
             var imagenes = new[] { $"A{id}_2.jpg", $"a{id}.png", $"Z{id}.png" }
                 .Select(nombre => new ImagenSelectionData { Nombre = nombre, CategoriaStr = "PRODUCTO", Formato = FormatoImagen.RASTER,
@@ -217,11 +219,16 @@ namespace MileLio.Tests
         [Fact]
         public void SaveProducto_RefrescaLasTablasDeCategoriasYLaWeb()
         {
-            NuevoTalle();
+            NuevosTalles();
             var categoria = new CategoriaProducto { Codigo = "R" + id, Nombre = "Rubro" + id, CantidadDigitos = 0 };
             categoria.Valores.Add(new ValorCategoria { Codigo = "CAM", Valor = "Camperas" });
             server.SaveCategoria(categoria);
-            Importar(ArchivoProducto());
+            // A management unit whose structure has the category: the category tables carry a column for it.
+            var ug = new UnidadGestion { Codigo = "G" + id, Nombre = "Abrigos " + id, LargoMaxCodProd = 20, IDUnidadMedidaDefault = 1,
+                IDTipoProductoDefault = 1 };
+            ug.EstructurasUnidadesGestion.Add(new EstructuraUnidadGestion { IDCategoria = categoria.ID, OrdenDespliegue = 1, TodosValores = true });
+            server.SaveUnidadGestion(ug);
+            Importar(ArchivoProducto("G" + id, "CodigoImpuestoIVA=IVA"));
             server.SaveCategoriasWebAtributos("web" + id, "VAL_CAT_1", "Rubro", null, null, false);
 
             var producto = server.GetProductoForEdit(SKU($"A{id}-1").ProductoEmpresa.Producto.GetEntityID());
