@@ -8,9 +8,9 @@ begin
 end $$;
 
 -- The list a price list takes its base prices from (Lista_Precio.ID_Lista_Precio_Base -> Lista_Precio_Base
--- .ID_Lista_Precio), or null when it has none (a base naming the list itself counts as none).
+-- .ID_Lista_Precio), or null when it has none.
 create function dbo.catalogo_lista_padre(p_lista bigint) returns bigint language sql stable as $$
-  select nullif(b."ID_Lista_Precio", l."ID_Lista_Precio")
+  select b."ID_Lista_Precio"
   from dbo."Lista_Precio" l left join dbo."Lista_Precio_Base" b on b."ID_Lista_Precio_Base" = l."ID_Lista_Precio_Base"
   where l."ID_Lista_Precio" = p_lista
 $$;
@@ -557,7 +557,7 @@ begin
            v_error, v_ignorados, case when v_bloquear and v_aplicar then format(', %s SKUs no listados bloqueados', v_bloqueados) else '' end));
 end $$;
 
--- UPDATE_PRICES row: the company's SKUs a staged code names. TIPO_COD_PRODUCTOS true: Codigo_Producto is a product
+-- UPDATE_PRECIOS: the company's SKUs a staged code names. TIPO_COD_PRODUCTOS true: Codigo_Producto is a product
 -- code, and Codigo_CALIDAD (when given) picks one quality of its SKUs; false: Codigo_Producto is a SKU barcode
 -- (UpdatePreciosPorSKU_CopyToEntryTable stages the internal code there).
 create function dbo.catalogo_skus_por_codigo(p_empresa bigint, p_codigo text, p_calidad text, p_por_producto boolean)

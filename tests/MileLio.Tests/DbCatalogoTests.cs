@@ -63,8 +63,8 @@ namespace MileLio.Tests
         {
             long proceso = server.GetImportProductosLastProcessID() + 1;
             server.ImportProductos_CopyToEntryTable(lineas, proceso);
-            server.ImporProductosExcecute(proceso, 1, true, bloquearSKUsInexistentes, aplicar, null, ignorarActualizacionPrecio,
-                ignorarProductosExistentes, crearValoresCategoria, false, 1, null, null, null, null, null);
+            server.ImporProductosExcecute(proceso, SampleShop.Empresa, true, bloquearSKUsInexistentes, aplicar, null, ignorarActualizacionPrecio,
+                ignorarProductosExistentes, crearValoresCategoria, false, SampleShop.ListaPrecio, null, null, null, null, null);
             return server.GetImportProductosLog(proceso).Rows.Cast<DataRow>().Select(x => (string)x["Log_Type"]).ToList();
         }
 
@@ -97,7 +97,8 @@ namespace MileLio.Tests
             long proceso = server.GetImportProductosLastProcessID() + 1;
 
             server.ImportProductos_CopyToEntryTable(lineas, proceso);
-            server.ImporProductosExcecute(proceso, 1, true, false, true, null, false, false, false, false, 1, null, null, null, null, null);
+            server.ImporProductosExcecute(proceso, SampleShop.Empresa, true, false, true, null, false, false, false, false, SampleShop.ListaPrecio,
+                null, null, null, null, null);
 
             var log = server.GetImportProductosLog(proceso).Rows.Cast<DataRow>().ToList();
             Assert.Equal(new[] { "OK", "ERROR", "FIN" }, log.Select(x => (string)x["Log_Type"]));
@@ -142,7 +143,7 @@ namespace MileLio.Tests
             long proceso = server.GetImportProductosLastProcessID() + 1;
             server.UpdatePrecios_CopyToEntryTable(LeerArchivo(DataImportType.ListaPrecios, "ProductoCodigo,CodigoCalidad,Costo,PrecioLista1",
                 $"A{id},,350,610", $"X{id},,1,1"), proceso);
-            server.UpdatePreciosExcecute(proceso, 1, true, true, false, true, false, 1, null, null, null, null, null);
+            server.UpdatePreciosExcecute(proceso, SampleShop.Empresa, true, true, false, true, false, SampleShop.ListaPrecio, null, null, null, null, null);
             Assert.Equal(new[] { "OK", "ERROR", "FIN" },
                 server.GetImportProductosLog(proceso).Rows.Cast<DataRow>().Select(x => (string)x["Log_Type"]));
             Assert.Equal(500m, Precio(SKU($"A{id}-1").ID));
@@ -151,7 +152,7 @@ namespace MileLio.Tests
             proceso = server.GetImportProductosLastProcessID() + 1;
             server.UpdatePreciosPorSKU_CopyToEntryTable(LeerArchivo(DataImportType.FormatoCSVPreciosSKU, "CodigoInternoSKU,PrecioLista1",
                 $"A{id}-2,732"), proceso);
-            server.UpdatePreciosExcecute(proceso, 1, true, true, false, false, false, 1, null, null, null, null, null);
+            server.UpdatePreciosExcecute(proceso, SampleShop.Empresa, true, true, false, false, false, SampleShop.ListaPrecio, null, null, null, null, null);
             Assert.Equal(500m, Precio(SKU($"A{id}-1").ID));
             Assert.Equal(600m, Precio(SKU($"A{id}-2").ID));
         }
@@ -159,21 +160,21 @@ namespace MileLio.Tests
         [Fact]
         public void AplanarListaPrecios_EscribeLosPreciosHeredados()
         {
-            // A list 10 % over the sample list 1 (SKU 1 at 500, SKU 2 at 1200) with its own percentage for SKU 1, and an
-            // empty fixed-price list that also inherits from list 1.
-            var hija = new ListaPrecio { Nombre = "Hija " + id, IDEmpresa = 1, IDMoneda = 1, TipoPreciosLista = TipoPreciosLista.Porcentaje,
-                ListaBase = new ListaPrecioBase { IDListaPrecio = 1 }, Activa = true };
-            var precio = new MileLio.Common.BL.ParamObjects.PrecioSKUObject(new PrecioSKUSelectionData { IDSKUEmpresa = 1 }, null);
+            // A list in pesos (currency 1) 10 % over the sample list 1 (SKU 1 at 500, SKU 2 at 1200) with its own percentage
+            // for SKU 1, and an empty fixed-price list that also inherits from list 1.
+            var hija = new ListaPrecio { Nombre = "Hija " + id, IDEmpresa = SampleShop.Empresa, IDMoneda = 1, TipoPreciosLista = TipoPreciosLista.Porcentaje,
+                ListaBase = new ListaPrecioBase { IDListaPrecio = SampleShop.ListaPrecio }, Activa = true };
+            var precio = new MileLio.Common.BL.ParamObjects.PrecioSKUObject(new PrecioSKUSelectionData { IDSKUEmpresa = SampleShop.SKUEmpresa1 }, null);
             precio.Porcentaje = 10;
             server.SaveListaPrecios(hija, new List<MileLio.Common.BL.ParamObjects.PrecioSKUObject> { precio }, new List<long>());
-            var plana = new ListaPrecio { Nombre = "Plana " + id, IDEmpresa = 1, IDMoneda = 1, TipoPreciosLista = TipoPreciosLista.Fijo,
-                ListaBase = new ListaPrecioBase { IDListaPrecio = 1 }, Activa = true };
+            var plana = new ListaPrecio { Nombre = "Plana " + id, IDEmpresa = SampleShop.Empresa, IDMoneda = 1, TipoPreciosLista = TipoPreciosLista.Fijo,
+                ListaBase = new ListaPrecioBase { IDListaPrecio = SampleShop.ListaPrecio }, Activa = true };
             server.SaveListaPrecios(plana, new List<MileLio.Common.BL.ParamObjects.PrecioSKUObject>(), new List<long>());
 
             server.AplanarListaPreciosExcecute(hija.ID, plana.ID, true);
 
-            Assert.Equal(550m, Precio(1, plana.Nombre));
-            Assert.Equal(1200m, Precio(2, plana.Nombre));
+            Assert.Equal(550m, Precio(SampleShop.SKUEmpresa1, plana.Nombre));
+            Assert.Equal(1200m, Precio(SampleShop.SKUEmpresa2, plana.Nombre));
             // QUITAR_HERENCIA: the list takes its prices from no other list any more.
             Assert.Null(server.GetListaPreciosByID(plana.ID).ListaBase);
         }
