@@ -70,7 +70,7 @@ namespace SqlServerStandIn
                             imp.StartRow();
                             foreach (var type in types)
                             {
-                                var v = type.ReadValue(r);
+                                var v = type.Id == TdsType.DECIMALN || type.Id == TdsType.NUMERICN ? BulkDecimal(type, r) : type.ReadValue(r);
                                 if (v is DBNull) { imp.WriteNull(); continue; }
                                 var p = Parameter(new Var { Name = "x", Type = type, Value = v });
                                 imp.Write(p.Value, p.NpgsqlDbType);
@@ -85,6 +85,15 @@ namespace SqlServerStandIn
             bulkTable = null;
             rowCount = rows;
             rq.Done(0xFD, rq.HadError ? 0x02 : 0x10, 0xC3, rows);
+        }
+
+        /// <summary>SqlBulkCopy writes a decimal as its sign and 16 bytes, whatever length byte precedes them.</summary>
+        static object BulkDecimal(TdsType type, TdsReader r)
+        {
+            if (r.Byte() == 0) return DBNull.Value;
+            bool pos = r.Byte() == 1;
+            var mag = new System.Numerics.BigInteger(r.Bytes(16).Concat(new byte[] { 0 }).ToArray());
+            return TdsType.ToDecimal(pos ? mag : -mag, type.Scale);
         }
     }
 }
