@@ -23,8 +23,16 @@ namespace MileLio.Tests
         static readonly string Cs = new EntityConnectionStringBuilder(
             ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
 
-        static CommonFacade Common() => new CommonFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal);
-        static ServerFacade Server() => new ServerFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal);
+        static CommonFacade Common()
+        {
+            CommonFacade.ConnectionString = "name=MileLioEntities";
+            return new CommonFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal);
+        }
+
+        static ServerFacade Server()
+        {
+            return new ServerFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal, "name=MileLioEntities");
+        }
 
         /// <summary>Runs SQL with @p0, @p1... and returns the first value (or null).</summary>
         static object Sql(string sql, params object[] args)
@@ -32,7 +40,9 @@ namespace MileLio.Tests
             using (var cn = new SqlConnection(Cs))
             using (var cmd = new SqlCommand(sql, cn))
             {
-                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+                for (int i = 0; i < args.Length; i++)
+                    if (args[i] is string) cmd.Parameters.Add("@p" + i, System.Data.SqlDbType.NVarChar, 4000).Value = args[i];
+                    else cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
                 cn.Open();
                 var v = cmd.ExecuteScalar();
                 return v is DBNull ? null : v;
@@ -139,26 +149,46 @@ namespace MileLio.Tests
 
         // ---------------------------------------------------------------- numbering and printing
 
+        /// <summary>The document manager of the sample shop's branch, on a context of its own.</summary>
+        static DocumentoCommonMgr DocumentoMgr(MileLioEntities ctx) =>
+            new DocumentoCommonMgr(ctx, ctx.EmptyUsuarioSet.First(u => u.IDUsuario == SampleShop.Usuario),
+                ctx.EmptyEmpresaSet.First(e => e.IDEmpresa == SampleShop.Empresa), ctx.EmptySucursalSet.First(s => s.IDSucursal == SampleShop.Sucursal));
+
+        static long UltimoFormulario() => Convert.ToInt64(Sql("select Ultimo_Numero_Impreso from Impresora where ID_Impresora = 1"));
+
         [Fact]
-        public void PrintFactura_NumeraLaFacturaYSusFormularios_YLaReimpresionConservaElNumero()
+        public void PreparePrintDocument_NumeraElDocumentoYSusFormularios_YConservaElNumeroManual()
         {
-            long factura = Factura(null, 500, DateTime.Now);
+            long factura = Factura(null, 500, DateTime.Now), manual = Factura(null, 700, DateTime.Now);
             long ultimoNumerador = Convert.ToInt64(Sql("select coalesce(max(Numero_Int), 0) from Sucursal_Numerador_Doc " +
                 "where ID_Tipo_Documento = 100 and ID_Sucursal = 1 and ES_TEMPORAL = 0"));
-            long ultimoFormulario = Convert.ToInt64(Sql("select Ultimo_Numero_Impreso from Impresora where ID_Impresora = 1"));
+            long ultimoFormulario = UltimoFormulario();
+            var tipo = new EntityID<TipoDocumento>(SampleShop.TipoDocumentoFactura);
+            var pos = new EntityID<POS>(SampleShop.POS);
 
-            var impresa = Common().PrintFactura(factura, new EntityID<POS>(SampleShop.POS), false, null, false, false);
+            using (var ctx = CommonFacade.CreateEmptyContext("name=MileLioEntities"))
+            {
+                var mapeo = DocumentoMgr(ctx).PreparePrintDocument(new EntityID<Documento>(factura), tipo, pos, 1);
+                ctx.SaveChanges();
+                Assert.Equal(SampleShop.Impresora, mapeo.IDImpresoraVirtual);
+            }
 
-            Assert.Equal(ultimoNumerador + 1, impresa.NumeroInterno);
-            Assert.False(string.IsNullOrEmpty(impresa.SerieInterna));
-            Assert.Equal(ultimoFormulario + 1, impresa.NumeroPreImpresoFormVia1);
-            Assert.Equal(ultimoFormulario + 1, Convert.ToInt64(Sql("select Ultimo_Numero_Impreso from Impresora where ID_Impresora = 1")));
-            Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from Documento_Formulario where ID_Documento = @p0", factura)));
+            Assert.Equal(ultimoNumerador + 1, Convert.ToInt64(Sql("select Numero_Interno from Documento where ID_Documento = @p0", factura)));
             Assert.Equal(SampleShop.POS, Convert.ToInt64(Sql("select ID_POS from Documento where ID_Documento = @p0", factura)));
+            Assert.NotNull(Sql("select Fecha_Impresion from Documento where ID_Documento = @p0", factura));
+            Assert.Equal(ultimoFormulario + 1, Convert.ToInt64(Sql("select Numero_Pre_Imp from Documento_Formulario where ID_Documento = @p0 and Nro_Via = 1", factura)));
+            Assert.Equal(ultimoFormulario + 1, UltimoFormulario());
 
-            var otraVez = Common().PrintFactura(factura, new EntityID<POS>(SampleShop.POS), false, null, false, false);
-            Assert.Equal(impresa.NumeroInterno, otraVez.NumeroInterno);
-            Assert.Equal(ultimoFormulario + 2, Convert.ToInt64(Sql("select max(Numero_Pre_Imp) from Documento_Formulario where ID_Documento = @p0", factura)));
+            // A manual series and number (as a fiscal printer returns them) are kept, and the form follows them.
+            using (var ctx = CommonFacade.CreateEmptyContext("name=MileLioEntities"))
+            {
+                DocumentoMgr(ctx).PreparePrintDocument(new EntityID<Documento>(manual), tipo, pos, 1, null, "M", 90000 + manual);
+                ctx.SaveChanges();
+            }
+            Assert.Equal("M", Sql("select Serie_Interna from Documento where ID_Documento = @p0", manual));
+            Assert.Equal(90000 + manual, Convert.ToInt64(Sql("select Numero_Interno from Documento where ID_Documento = @p0", manual)));
+            Assert.Equal(90000 + manual, UltimoFormulario());
+            Assert.Equal(ultimoNumerador + 1, Convert.ToInt64(Sql("select max(Numero_Int) from Sucursal_Numerador_Doc where ID_Tipo_Documento = 100 and ID_Sucursal = 1")));
         }
 
         [Fact]
@@ -166,9 +196,7 @@ namespace MileLio.Tests
         {
             using (var ctx = CommonFacade.CreateEmptyContext("name=MileLioEntities"))
             {
-                var usuario = ctx.EmptyUsuarioSet.First(u => u.IDUsuario == SampleShop.Usuario);
-                var mgr = new DocumentoCommonMgr(ctx, usuario, ctx.EmptyEmpresaSet.First(e => e.IDEmpresa == SampleShop.Empresa),
-                    ctx.EmptySucursalSet.First(s => s.IDSucursal == SampleShop.Sucursal));
+                var mgr = DocumentoMgr(ctx);
                 long tipo = Convert.ToInt64(Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'CIERRE_Z'"));
 
                 var primero = mgr.GetNextNumeroTipoDocumento(new EntityID<TipoDocumento>(tipo), new EntityID<Sucursal>(SampleShop.Sucursal));
@@ -181,7 +209,7 @@ namespace MileLio.Tests
             var leido = Common().GetSiguienteNumeroPreimpreso(new EntityID<TipoDocumento>(SampleShop.TipoDocumentoFactura), new EntityID<POS>(SampleShop.POS));
             var otraLectura = Common().GetSiguienteNumeroPreimpreso(new EntityID<TipoDocumento>(SampleShop.TipoDocumentoFactura), new EntityID<POS>(SampleShop.POS));
             Assert.Equal(leido.Numero, otraLectura.Numero);
-            Assert.Equal(leido.Numero - 1, Convert.ToInt64(Sql("select Ultimo_Numero_Impreso from Impresora where ID_Impresora = 1")));
+            Assert.Equal(leido.Numero - 1, UltimoFormulario());
         }
 
         // ---------------------------------------------------------------- orders and delivery notes
