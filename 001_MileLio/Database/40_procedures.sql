@@ -62,13 +62,14 @@ begin
   end if;
 end $$;
 
--- PrepareForPrint: readies a document for printing: sets its POS, print date and document date; gives it its internal
--- series/number from the branch numerator unless it already has one (manual numbers the caller stored just before,
--- reprints: Numero_Interno > 0 and a series other than the 'TEMP' of a resumed invoice); with a form (ID_Impresora <> -1)
--- inserts one Documento_Formulario per copy (Cant_Vias_Imprimir) and sheet (Cant_Lineas_Doc over the type's
--- Cant_Lineas_Formulario; roll printing is one sheet), each with the form's next pre-printed number, which advances
--- the form. Callers: DocumentoCommonMgr.4 PreparePrintDocument (CommonFacade.16 PrintFactura, .17 PrintRecibo, .18,
--- +Printing vales/remitos/pedidos, .3 SaveRemito, DocumentoCommonMgr.6 reprints, BranchFacade.2/.4/.7).
+-- PrepareForPrint: readies a document for printing: it goes to the POS; a document without its number yet
+-- (Numero_Interno 0, or the 'TEMP' series of a resumed invoice) takes the next internal series/number of its branch and
+-- the document date given; one that has it (manual numbers the caller stored just before, reprints) keeps number and
+-- date; the print date is set on the first print. With a form (ID_Impresora <> -1) it inserts one Documento_Formulario
+-- per copy (Cant_Vias_Imprimir) and sheet (Cant_Lineas_Doc over the type's Cant_Lineas_Formulario; roll printing is one
+-- sheet), each with the form's next pre-printed number, which advances the form. Callers: DocumentoCommonMgr.4
+-- PreparePrintDocument (CommonFacade.16 PrintFactura, .17 PrintRecibo, .18, +Printing vales/remitos/pedidos, .3
+-- SaveRemito, DocumentoCommonMgr.6 reprints, BranchFacade.2/.4/.7).
 create or replace function dbo."PrepareForPrint"("ID_Documento" bigint, "ID_POS" bigint, "Fecha_Impresion" timestamp,
   "Fecha_Documento" timestamp, "ID_Impresora" bigint, "ID_Usuario_Creacion" bigint, "Fecha_Creacion" timestamp,
   "Cant_Lineas_Doc" integer)
@@ -92,22 +93,22 @@ begin
   end if;
 
   if doc."Numero_Interno" > 0 and coalesce(doc."Serie_Interna", '') <> 'TEMP' then
-    serie := doc."Serie_Interna";
-    numero := doc."Numero_Interno";
+    update dbo."Documento" d
+      set "ID_POS" = "PrepareForPrint"."ID_POS",
+          "Fecha_Impresion" = coalesce(d."Fecha_Impresion", "PrepareForPrint"."Fecha_Impresion"),
+          "Usr_Modificacion" = "ID_Usuario_Creacion", "Fecha_Modificacion" = "PrepareForPrint"."Fecha_Creacion"
+      where d."ID_Documento" = id_doc;
   else
     select n."Return_Serie", n."Return_Numero" into serie, numero
       from dbo."TakeNextNumeroDocumento"(doc."ID_Tipo_Documento", doc."ID_Sucursal_Emision", false, null, null) n;
+    update dbo."Documento" d
+      set "ID_POS" = "PrepareForPrint"."ID_POS",
+          "Fecha_Impresion" = coalesce(d."Fecha_Impresion", "PrepareForPrint"."Fecha_Impresion"),
+          "Fecha_Documento" = coalesce("PrepareForPrint"."Fecha_Documento", d."Fecha_Documento"),
+          "Serie_Interna" = serie, "Numero_Interno" = numero,
+          "Usr_Modificacion" = "ID_Usuario_Creacion", "Fecha_Modificacion" = "PrepareForPrint"."Fecha_Creacion"
+      where d."ID_Documento" = id_doc;
   end if;
-
-  update dbo."Documento" d
-    set "ID_POS" = "PrepareForPrint"."ID_POS",
-        "Fecha_Impresion" = "PrepareForPrint"."Fecha_Impresion",
-        "Fecha_Documento" = coalesce("PrepareForPrint"."Fecha_Documento", d."Fecha_Documento"),
-        "Serie_Interna" = serie,
-        "Numero_Interno" = numero,
-        "Usr_Modificacion" = "ID_Usuario_Creacion",
-        "Fecha_Modificacion" = "PrepareForPrint"."Fecha_Creacion"
-    where d."ID_Documento" = id_doc;
 
   if coalesce("PrepareForPrint"."ID_Impresora", -1) > 0 then
     if doc."Cant_Lineas_Formulario" > 0 then
