@@ -12,7 +12,8 @@
 -- ============================================================================================================
 
 -- GetSiguienteNumeroPreimpreso: the next pre-printed series/number of a form (Impresora = FormularioNumerador):
--- last number + 1 in the last series; Do_Update = 1 takes it (the form's last number moves on), 0 only reads it.
+-- last number + 1 in the last series (roll and form printing alike); Do_Update = 1 takes it (the form's last number
+-- moves on), 0 only reads it.
 -- Callers: DocumentoCommonMgr.6 GetSiguienteNumeroPreimpreso (C/B.GetSiguienteNumeroPreimpreso, cash closing
 -- FacturacionMgr.Caja, ticket de cambio FacturacionMgr.16, coupons CuponesMgr, IVA refund documents), PrepareForPrint.
 create or replace function dbo."GetSiguienteNumeroPreimpreso"("ID_Impresora" bigint, "Impresion_Rollo" boolean,
@@ -37,7 +38,7 @@ end $$;
 -- TakeNextNumeroDocumento: reserves the next internal number of a document type in a branch: the branch numerator
 -- (Sucursal_Numerador_Doc, temporary or not as NUM_TEMP says) keeps the last number taken, so the next is
 -- Numero_Int + 1 (as DocumentoCommonMgr.6 GetSiguienteNumeroDocumento reads it). A type with no numerator in the branch
--- gets one, series 'A', starting at 1. Callers: DocumentoCommonMgr.7 GetNextNumeroTipoDocumento (cash closing
+-- gets one (series 'A', starting at 1, created by the system user 1 of 90_data.sql). Callers: DocumentoCommonMgr.7 GetNextNumeroTipoDocumento (cash closing
 -- FacturacionMgr.Caja, ticket de cambio FacturacionMgr.16), PrepareForPrint.
 create or replace function dbo."TakeNextNumeroDocumento"("ID_TIPO_DOCUMENTO" bigint, "ID_Sucursal" bigint,
   "NUM_TEMP" boolean, inout "Return_Serie" text, inout "Return_Numero" bigint)
