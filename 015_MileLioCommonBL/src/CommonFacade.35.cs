@@ -58,8 +58,9 @@ namespace MileLio.Common.BL
                             if (remito.Lineas.Count == 0)
                             {
                                 // The stored procedure runs right away on the connection inside
-                                // the open transaction, unlike the tracked deletes, which wait for
-                                // SaveChanges.
+                                // the open transaction and deletes the note with its lines, so the
+                                // tracked line deletes are saved first (later they would find no rows).
+                                ipObjContext.SaveChanges();
                                 ipObjContext.ExecuteStoreProcedure("Delete_Remito", new StoredProcedureParameter("ID_REMITO", remito.IDDocumento, DbType.Int64, false, ParameterDirection.Input)
                                     , new StoredProcedureParameter("IGNORE_IMPRESION", true, DbType.Boolean, false, ParameterDirection.Input)
                                     , new StoredProcedureParameter("IGNORE_RECEPCION", false, DbType.Boolean, false, ParameterDirection.Input)

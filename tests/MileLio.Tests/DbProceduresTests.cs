@@ -289,6 +289,22 @@ namespace MileLio.Tests
             Assert.Equal(2, Convert.ToInt32(Sql("select l.Cantidad from Orden_Web_Linea l join Orden_Web o on o.ID_Orden_Web = l.ID_Orden_Web where o.ID_Factura = @p0", factura)));
         }
 
+        [Fact]
+        public void ModificarPreRemitosWebOrder_BorraElPreRemitoQueQuedaVacio()
+        {
+            long factura = Factura(null, 500, DateTime.Now);
+            Common().AddFacturaToOMS(new EntityID<Factura>(factura), "WEB-" + factura, false);
+            long orden = Convert.ToInt64(Sql("select ID_Orden_Web from Orden_Web where ID_Factura = @p0", factura));
+            long remito = Remito(1, 17, null);                          // the web order's pre-remito
+            RemitoLinea(remito, SampleShop.SKUEmpresa1, 1, Pedido(SampleShop.SKUEmpresa1, 1)[1]);
+            Sql("update Orden_Web_Linea set ID_Remito = @p1, Requiere_Atencion = @p2 where ID_Orden_Web = @p0", orden, remito, true);
+
+            Common().ModificarPreRemitosWebOrder(new EntityID<OrdenWeb>(orden), new System.Collections.Generic.List<OrdenWebLinea>());
+
+            Assert.Equal(0L, Convert.ToInt64(Sql("select count(*) from Remito where ID_Documento = @p0", remito)));
+            Assert.Null(Sql("select ID_Remito from Orden_Web_Linea where ID_Orden_Web = @p0", orden));
+        }
+
         // ---------------------------------------------------------------- purchasing and costs
 
         [Fact]
