@@ -213,8 +213,9 @@ namespace MileLio.Common.BL
 
                 Context.ApplyChanges<PedidoSKU>(li);
             }
-            // The order status procedure runs once per distinct order, after every line of that
-            // order has been updated, so it sees all the new quantities.
+            // The order status procedure runs once per distinct order and reads the lines from the
+            // database, so the new quantities are saved first.
+            Context.SaveChanges();
             foreach (var pedido in idsPedidos)
             {
                 Context.ExecuteStoreProcedure("SP_UPDATE_ESTADO_PEDIDO", 30,

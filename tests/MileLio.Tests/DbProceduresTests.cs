@@ -259,6 +259,19 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void ActualizarCantidadesANoEnviarEnPedidos_ElPedidoSinPendienteQuedaRemitido()
+        {
+            var pedido = Pedido(SampleShop.SKUEmpresa1, 5);
+            long remito = Remito(1, 1, pedido[0]);                       // confirmed: supplies 3
+            RemitoLinea(remito, SampleShop.SKUEmpresa1, 3, pedido[1]);
+
+            Common().ActualizarCantidadesANoEnviarEnPedidos(new System.Collections.Generic.Dictionary<long, double> { { pedido[1], 2 } });
+
+            Assert.Equal(2d, Convert.ToDouble(Sql("select Cantidad_No_Abastecer from Pedido_SKU where ID_Pedido_Producto = @p0", pedido[1])));
+            Assert.Equal(3, Convert.ToInt32(Sql("select Estado from Pedido where ID_Pedido = @p0", pedido[0])));
+        }
+
+        [Fact]
         public void ChangeRemitoDestination_MueveElRemitoRecibidoYSuStock_SoloForzadoSiNoEsManual()
         {
             string mal = "MAL" + Guid.NewGuid().ToString("N").Substring(0, 6), bien = "BIE" + Guid.NewGuid().ToString("N").Substring(0, 6);
