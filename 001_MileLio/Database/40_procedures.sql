@@ -38,8 +38,8 @@ end $$;
 -- TakeNextNumeroDocumento: reserves the next internal number of a document type in a branch: the branch numerator
 -- (Sucursal_Numerador_Doc, temporary or not as NUM_TEMP says) keeps the last number taken, so the next is
 -- Numero_Int + 1 (as DocumentoCommonMgr.6 GetSiguienteNumeroDocumento reads it). A type with no numerator in the branch
--- gets one (series 'A', starting at 1, created by the system user 1 of 90_data.sql). Callers: DocumentoCommonMgr.7 GetNextNumeroTipoDocumento (cash closing
--- FacturacionMgr.Caja, ticket de cambio FacturacionMgr.16), PrepareForPrint.
+-- gets one (series 'A', starting at 1, created by the system user 1 of 90_data.sql). Callers: DocumentoCommonMgr.7
+-- GetNextNumeroTipoDocumento (cash closing FacturacionMgr.Caja, ticket de cambio FacturacionMgr.16), PrepareForPrint.
 create or replace function dbo."TakeNextNumeroDocumento"("ID_TIPO_DOCUMENTO" bigint, "ID_Sucursal" bigint,
   "NUM_TEMP" boolean, inout "Return_Serie" text, inout "Return_Numero" bigint)
 language plpgsql as $$
