@@ -196,6 +196,8 @@ namespace MileLio.Commons.Utils
             string result = selector.Body.ToString(); 
             result = result.Replace("get_Item(0).", "");
             result = result.Replace("Convert(", "").Replace(")", "");
+            // Mono prints a conversion with its target type ("Convert(x.Numero, Object)"): the type goes.
+            if (result.IndexOf(", ") >= 0) result = result.Substring(0, result.IndexOf(", "));
 
             if (useFirstIndexOf)
             {
