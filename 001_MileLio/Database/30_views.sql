@@ -457,7 +457,7 @@ left join lateral (select o."ID_Orden_Web" from dbo."Orden_Web" o where o."ID_Fa
 -- Pending quantity per supplier order and SKU (ServerFacadeWebCategorias "on order"): ordered minus delivered over the
 -- order's partial deliveries (StockCommonMgr.13 / .14 count deliveries that way), never below zero.
 create view dbo."ORDEN_SKU_CANTIDADES" as
-select o."ID_Orden", os."ID_SKU_Empresa" as "ID_SKU_EMPRESA", greatest(os.cantidad - coalesce(en.entregada, 0), 0) as "Cant_Pendiente",
+select o."ID_Orden", os."ID_SKU_Empresa", greatest(os.cantidad - coalesce(en.entregada, 0), 0) as "Cant_Pendiente",
   o."Finalizada" as "orden_finalizada"
 from dbo."Orden" o
 join (select "ID_Orden", "ID_SKU_Empresa", sum("Cantidad") as cantidad from dbo."Orden_SKU" group by "ID_Orden", "ID_SKU_Empresa") os
