@@ -24,6 +24,7 @@ namespace MileLio.Tests
 
         public readonly BranchFacade Pos;
         public readonly Factura Factura;
+        public readonly DateTime AntesDeLaVenta;
         public readonly int StockAntes;
         public readonly RptResumenVentasFila ResumenAntes;
         public readonly double UnidadesArticuloAntes;
@@ -35,13 +36,13 @@ namespace MileLio.Tests
         public DbViewsVenta()
         {
             // SKUs of products without sizes carry size -1 (ProductoMgr.6), which the SKU views give them.
-            using (var ctx = CommonFacade.CreateEmptyContext(Cs))
-                ctx.ExecuteStoreCommand("IF NOT EXISTS (SELECT 1 FROM Talle WHERE ID_Talle = -1) INSERT INTO Talle (ID_Talle, Codigo, Valor_1, Orden, Borrado, " +
-                    "Usr_Creacion, Fecha_Creacion) VALUES (-1, 'U', 'Unico', 0, 0, 1, GETDATE())");
+            Sql("IF NOT EXISTS (SELECT 1 FROM Talle WHERE ID_Talle = -1) INSERT INTO Talle (ID_Talle, Codigo, Valor_1, Orden, Borrado, " +
+                "Usr_Creacion, Fecha_Creacion) VALUES (-1, 'U', 'Unico', 0, 0, 1, GETDATE())");
             Pos = AbrirPos();
             StockAntes = Stock(Pos, SkuRemera);
             ResumenAntes = Resumen(Pos);
             UnidadesArticuloAntes = UnidadesVendidas(Pos, SkuRemera);
+            AntesDeLaVenta = DateTime.Now;
             Factura = Vender(Pos, SkuRemera, 2);
         }
 
@@ -73,6 +74,13 @@ namespace MileLio.Tests
             b.CalculateFacturaTotals(factura);
             factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = efectivo, Moneda = moneda, Monto = factura.TotalFinalIVAIncl });
             return b.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+        }
+
+        /// <summary>Runs the test's own SQL (rows the code has no writer for).</summary>
+        public static void Sql(string sql)
+        {
+            using (var ctx = CommonFacade.CreateEmptyContext(Cs))
+                ctx.ExecuteStoreCommand(sql);
         }
 
         /// <summary>Current stock of a SKU in branch 1 (Resumen_Stock_Actual).</summary>
@@ -161,6 +169,137 @@ namespace MileLio.Tests
                 Assert.Equal("$", fila.MonedaSimbolo);
                 Assert.Equal(DateTime.Today, fila.UltimaVenta.Date);
             }
+        }
+        [Fact]
+        public void BuscarSKU_PorCodigoDeBarrasYEnTodosLosCampos()
+        {
+            var sku = Assert.Single(venta.Pos.GetSKUsEmpresaByFilter(new ProductoFilterParam { CodigoBarraSKU = "7730000000011" }, null, null, false));
+            Assert.Equal(DbViewsVenta.SkuRemera, sku.ID);
+            Assert.Equal("Remera básica", sku.Producto);
+            Assert.Equal("P001", sku.ProductoCodigo);
+            Assert.Equal("Primera", sku.Calidad);
+            Assert.Equal(22, sku.ImpuestoTasa);
+            Assert.Equal(-1, sku.IDTalle);
+            Assert.Contains(sku.CodigosBarra, c => c.Item1 == "7730000000011" && c.Item2);
+
+            // Searching all fields matches anywhere in barcode, name or internal code, ignoring case.
+            var todos = venta.Pos.GetSKUsEmpresaByFilter(new ProductoFilterParam { BusquedaTodosLosCampos = "ANTAL" }, null, null, false);
+            Assert.Contains(todos, x => x.ID == 2);
+            Assert.DoesNotContain(todos, x => x.ID == DbViewsVenta.SkuRemera);
+        }
+
+        [Fact]
+        public void FormulariosAnulados_EnElControlDeFormularios()
+        {
+            MotivoReimpresionDocumento motivo;
+            using (var ctx = CommonFacade.CreateEmptyContext(DbViewsVenta.Cs))
+            {
+                motivo = ctx.EmptyMotivoReimpresionDocumentoSet.FirstOrDefault(m => m.Motivo == "Rotura");
+                if (motivo == null)
+                {
+                    ctx.CallerUser = new Usuario { IDUsuario = 1 };
+                    ctx.ApplyChanges(motivo = new MotivoReimpresionDocumento { Motivo = "Rotura", Descripcion = "Formulario roto" });
+                    ctx.SaveChanges();
+                }
+            }
+            string serie = "T" + DateTime.Now.Ticks % 1000000;
+            venta.Pos.AnularFormulario(DateTime.Now, serie, 5, 6, motivo.GetEntityID(), new EntityID<FormularioNumerador>(1), new EntityID<POS>(1),
+                "prueba", null, false, false);
+
+            var forms = venta.Pos.GetControlFormularios(new EntityID<Sucursal>(1), new EntityID<FormularioNumerador>(1), DateTime.Today, DateTime.Today, serie, null, null);
+            Assert.Equal(new long[] { 5, 6 }, forms.Select(f => f.NumeroPreImpreso));
+            var apertura = venta.Pos.GetAperturaCajaActual().Item1.ID;
+            Assert.All(forms, f =>
+            {
+                Assert.Equal(TipoRegistroControl.Anulado, f.TipoRegistro);
+                Assert.Equal("Rotura", f.Motivo);
+                Assert.Equal("Tickets POS 1", f.FormularioNombre);
+                Assert.Equal(1, f.POSNumero);
+                Assert.Equal(apertura, f.ID_Apertura_Caja);
+            });
+        }
+
+        [Fact]
+        public void MensajeAUnUsuario_EnSuBandejaDeEntrada()
+        {
+            string titulo = "Aviso " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            venta.Pos.CreateNotificacionMensaje(TipoDestinatarioMensaje.USUARIO, titulo, "Revisar la vidriera", 1, 1, 1, 2, null, null);
+
+            var n = Assert.Single(venta.Pos.GetNotificacionesInbox(NotificationFilterType.TODAY, null, null, false), x => x.Titulo == titulo);
+            Assert.Equal("MileLio Demo", n.Empresa);
+            Assert.Equal("Sucursal Centro", n.SucursalOrigen);
+            Assert.Null(n.SucursalDestino);                 // a message to a user goes to no branch
+            Assert.Equal("demo", n.UsuarioAsignado);
+        }
+
+        [Fact]
+        public void StockAFecha_DeshaceLosMovimientosPosteriores()
+        {
+            var sku = venta.Pos.GetSKUsEmpresaByFilter(new ProductoFilterParam(new List<long> { DbViewsVenta.SkuRemera }), null, null, false);
+
+            var ahora = Assert.Single(venta.Pos.GetStockRealAFecha(sku, new EntityID<Deposito>(1), DateTime.Now.AddMinutes(1)));
+            var antes = Assert.Single(venta.Pos.GetStockRealAFecha(sku, new EntityID<Deposito>(1), venta.AntesDeLaVenta));
+
+            Assert.Equal(DbViewsVenta.Stock(venta.Pos, DbViewsVenta.SkuRemera), ahora.CantDeposito);
+            Assert.Equal(ahora.CantDeposito + 2, antes.CantDeposito);
+        }
+
+        [Fact]
+        public void StockWeb_DepositosWebPedidosPendientesEImagenes()
+        {
+            var s = new ServerFacade(2, 1, 1, DbViewsVenta.Cs);
+            string web = "W" + DateTime.Now.Ticks % 1000000;
+            // Warehouse 1 ships web orders and product 1 sells on that web (rows the back office keeps).
+            DbViewsVenta.Sql("UPDATE Deposito SET Envio_Web = 1 WHERE ID_Deposito = 1; UPDATE Producto SET Habilitado_Canales_Web = 1 WHERE ID_Producto = 1; " +
+                "INSERT INTO CATEGORIAS_WEB (Id_Producto, WEB, HABILITADO, NOMBRE_PRODUCTO) VALUES (1, '" + web + "', 1, 'Remera')");
+            // A supplier order of 5 units of which 2 were delivered leaves 3 on order.
+            DbViewsVenta.Sql("INSERT INTO Orden (Fecha, Tipo_Orden, Finalizada, ID_Sucursal_Recepcion, Usr_Creacion, Fecha_Creacion) VALUES (GETDATE(), 0, 0, 1, 1, GETDATE()); " +
+                "INSERT INTO Orden_SKU (Cantidad, ID_Orden, ID_SKU_Empresa, Precio_Unitario, Usr_Creacion, Fecha_Creacion) VALUES (5, SCOPE_IDENTITY(), 1, 100, 1, GETDATE())");
+            DbViewsVenta.Sql("INSERT INTO Orden_Entrega_Parcial (ID_Orden, Usr_Creacion, Fecha_Creacion) SELECT MAX(ID_Orden), 1, GETDATE() FROM Orden; " +
+                "INSERT INTO Orden_Entrega_Parcial_SKU (Cant_Estimada, Cant_Entregada, ID_SKU_Empresa, ID_Orden_Entrega_Parcial, ID_Factura_Terceros_Linea, " +
+                "Usr_Creacion, Fecha_Creacion) VALUES (2, 2, 1, SCOPE_IDENTITY(), 0, 1, GETDATE())");
+            // An image of the product, no variant: it shows every SKU of it.
+            DbViewsVenta.Sql("INSERT INTO Imagen (Nombre, Formato, ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion) VALUES ('remera.jpg', 0, 1, 1, GETDATE()); " +
+                "INSERT INTO Producto_Imagen (ID_Producto, ID_Imagen, Nro_Imagen, Usr_Creacion, Fecha_Creacion) VALUES (1, SCOPE_IDENTITY(), 9, 1, GETDATE())");
+            decimal onOrder, imagenes;
+            using (var ctx = CommonFacade.CreateEmptyContext(DbViewsVenta.Cs))
+            {
+                onOrder = Convert.ToDecimal(ctx.ExecuteQuery("SELECT SUM(Cant_Pendiente) FROM ORDEN_SKU_CANTIDADES WHERE ID_SKU_Empresa = 1 AND orden_finalizada = 0").Rows[0][0]);
+                imagenes = Convert.ToDecimal(ctx.ExecuteQuery("SELECT COUNT(*) FROM Producto_Imagen WHERE ID_Producto = 1").Rows[0][0]);
+            }
+
+            var fila = Assert.Single(s.GetCategoriasProductosWeb("P001", web).Rows.Cast<DataRow>());
+            int stock = DbViewsVenta.Stock(venta.Pos, DbViewsVenta.SkuRemera);
+            Assert.Equal((decimal)stock, fila["Stock_Depositos_Web"]);
+            Assert.Equal(0m, fila["Stock_Transito_Depositos_Web"]);
+            Assert.Equal((decimal)stock, fila["Stock_Total_Empresa"]);
+            Assert.True(onOrder >= 3);
+            Assert.Equal(onOrder, fila["Stock_On_Order"]);
+            Assert.Equal(imagenes.ToString(), fila["Cant_Imagenes_Producto"]);
+        }
+
+        [Fact]
+        public void AlertasDeSincronizacion_DicenSiLaSucursalAbreAhora()
+        {
+            var s = new ServerFacade(2, 1, 1, DbViewsVenta.Cs);
+            string db = "MileLio_" + DateTime.Now.Ticks % 1000000;
+            DbViewsVenta.Sql("INSERT INTO sysmergesubscriptions (subscriber_server, db_name, description, subscriber_type, last_sync_date) " +
+                "VALUES ('SUC1', '" + db + "', 'Sucursal Centro', 2, GETDATE())");
+            Func<DataRow> fila = () => s.GetAlertasSincronizacion().Rows.Cast<DataRow>().Single(r => (string)r["db_name"] == db);
+            Assert.Equal("Cerrada Ahora", fila()["Sucursal_Abierta_Ahora"]);      // no schedule yet
+
+            // The schedule grid the back office edits: full hours every day, from an hour ago to an hour from now (only the
+            // time of day counts).
+            var dt = new DataTable();
+            foreach (var c in new[] { "subscriber_server", "db_name", "Horario_Completo_Apertura", "Horario_Completo_Cierre", "Horario_Parcial_Apertura",
+                "Horario_Parcial_Cierre", "Tipo_Horario_Domingo", "Tipo_Horario_Lunes", "Tipo_Horario_Martes", "Tipo_Horario_Miercoles", "Tipo_Horario_Jueves",
+                "Tipo_Horario_Viernes", "Tipo_Horario_Sabado", "Ultimo_Aviso", "Tiempo_Sin_Sincronizar_Envio_Alerta" })
+                dt.Columns.Add(c, c.StartsWith("Tipo_") ? typeof(bool) : c.StartsWith("Horario") || c == "Ultimo_Aviso" ? typeof(DateTime)
+                    : c.StartsWith("Tiempo") ? typeof(decimal) : typeof(string));
+            dt.Rows.Add("SUC1", db, DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1), DBNull.Value, DBNull.Value, true, true, true, true, true, true, true,
+                DBNull.Value, 2m);
+            s.SaveConfiguracionAlertasSincronizacion(dt);
+            Assert.Equal("Abierta Ahora", fila()["Sucursal_Abierta_Ahora"]);
         }
     }
 }
