@@ -20,7 +20,7 @@ namespace MileLio.Tests
     public class DbViewsVenta
     {
         public const string Cs = "name=MileLioEntities";
-        public const long SkuRemera = 1;
+        public const long SkuRemera = SampleShop.SKUEmpresa1;
 
         public readonly BranchFacade Pos;
         public readonly Factura Factura;
@@ -46,10 +46,10 @@ namespace MileLio.Tests
             Factura = Vender(Pos, SkuRemera, 2);
         }
 
-        /// <summary>The seller's POS (user 2, branch 1, POS 1) with its till open, as the gadgets create it.</summary>
+        /// <summary>The seller's POS of the sample shop with its till open, created by ids as the gadgets create it.</summary>
         public static BranchFacade AbrirPos()
         {
-            var b = new BranchFacade(new EntityID<Usuario>(2), new EntityID<Sucursal>(1), new EntityID<POS>(1), false, Cs);
+            var b = new BranchFacade(new EntityID<Usuario>(SampleShop.Usuario), new EntityID<Sucursal>(SampleShop.Sucursal), new EntityID<POS>(SampleShop.POS), false, Cs);
             if (!b.IsCajaDelPOSAbierta())
                 b.SaveArqueoCaja(b.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
             return b;
@@ -64,8 +64,8 @@ namespace MileLio.Tests
             using (var ctx = CommonFacade.CreateEmptyContext(Cs))
             {
                 moneda = ctx.EmptyMonedaSet.Single(m => m.IDMoneda == 1);
-                tipo = ctx.EmptyTipoDocumentoSet.Single(t => t.IDTipoDocumento == 100);
-                efectivo = ctx.EmptyTipoMedioPagoSet.Single(t => t.IDTipoMedioPago == 1);
+                tipo = ctx.EmptyTipoDocumentoSet.Single(t => t.IDTipoDocumento == SampleShop.TipoDocumentoFactura);
+                efectivo = ctx.EmptyTipoMedioPagoSet.Single(t => t.IDTipoMedioPago == SampleShop.MedioPagoEfectivo);
             }
             var sku = b.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(idSkuEmpresa), false);
             var linea = b.CreateLineaFacturaRetail(sku, cantidad, null, moneda, null, b.Sucursal, null, new List<CategoriaProducto>(), true, null);
@@ -173,18 +173,18 @@ namespace MileLio.Tests
         [Fact]
         public void BuscarSKU_PorCodigoDeBarrasYEnTodosLosCampos()
         {
-            var sku = Assert.Single(venta.Pos.GetSKUsEmpresaByFilter(new ProductoFilterParam { CodigoBarraSKU = "7730000000011" }, null, null, false));
+            var sku = Assert.Single(venta.Pos.GetSKUsEmpresaByFilter(new ProductoFilterParam { CodigoBarraSKU = SampleShop.CodigoBarras1 }, null, null, false));
             Assert.Equal(DbViewsVenta.SkuRemera, sku.ID);
             Assert.Equal("Remera básica", sku.Producto);
             Assert.Equal("P001", sku.ProductoCodigo);
             Assert.Equal("Primera", sku.Calidad);
             Assert.Equal(22, sku.ImpuestoTasa);
             Assert.Equal(-1, sku.IDTalle);
-            Assert.Contains(sku.CodigosBarra, c => c.Item1 == "7730000000011" && c.Item2);
+            Assert.Contains(sku.CodigosBarra, c => c.Item1 == SampleShop.CodigoBarras1 && c.Item2);
 
             // Searching all fields matches anywhere in barcode, name or internal code, ignoring case.
             var todos = venta.Pos.GetSKUsEmpresaByFilter(new ProductoFilterParam { BusquedaTodosLosCampos = "ANTAL" }, null, null, false);
-            Assert.Contains(todos, x => x.ID == 2);
+            Assert.Contains(todos, x => x.ID == SampleShop.SKUEmpresa2);
             Assert.DoesNotContain(todos, x => x.ID == DbViewsVenta.SkuRemera);
         }
 
@@ -247,7 +247,7 @@ namespace MileLio.Tests
         [Fact]
         public void StockWeb_DepositosWebPedidosPendientesEImagenes()
         {
-            var s = new ServerFacade(2, 1, 1, DbViewsVenta.Cs);
+            var s = new ServerFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal, DbViewsVenta.Cs);
             string web = "W" + DateTime.Now.Ticks % 1000000;
             // Warehouse 1 ships web orders and product 1 sells on that web (rows the back office keeps).
             DbViewsVenta.Sql("UPDATE Deposito SET Envio_Web = 1 WHERE ID_Deposito = 1; UPDATE Producto SET Habilitado_Canales_Web = 1 WHERE ID_Producto = 1; " +
@@ -281,7 +281,7 @@ namespace MileLio.Tests
         [Fact]
         public void AlertasDeSincronizacion_DicenSiLaSucursalAbreAhora()
         {
-            var s = new ServerFacade(2, 1, 1, DbViewsVenta.Cs);
+            var s = new ServerFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal, DbViewsVenta.Cs);
             string db = "MileLio_" + DateTime.Now.Ticks % 1000000;
             DbViewsVenta.Sql("INSERT INTO sysmergesubscriptions (subscriber_server, db_name, description, subscriber_type, last_sync_date) " +
                 "VALUES ('SUC1', '" + db + "', 'Sucursal Centro', 2, GETDATE())");
