@@ -279,6 +279,39 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void FacturaDeCompra_ConSusLineasYPagos()
+        {
+            // A purchase invoice of 2 units at 500 + 22 % paid in cash, as the branch records it (rows the test makes).
+            long numero = DateTime.Now.Ticks % 1000000, apertura = venta.Pos.GetAperturaCajaActual().Item1.ID;
+            DbViewsVenta.Sql("IF NOT EXISTS (SELECT 1 FROM Tipo_Documento WHERE Codigo = 'FAC_COMPRA_PRUEBA') INSERT INTO Tipo_Documento (Tipo, Codigo, Nombre, " +
+                "Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, " +
+                "Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, Condicion_IVA, Borrado, Modo_Impresion, Modo, Usr_Creacion, " +
+                "Fecha_Creacion) VALUES (7, 'FAC_COMPRA_PRUEBA', 'Factura de compra', 0, 1, 1, 0, 1, 0, 1, 0, 1, 0, 0, 0, 0, 0, 0, 1, 2, 1, GETDATE())");
+            DbViewsVenta.Sql("INSERT INTO Documento (Fecha_Documento, ID_Tipo_Documento, ID_Empresa, ID_Moneda, ID_Sucursal_Emision, ID_POS, Serie_Interna, " +
+                "Numero_Interno, Borrado, Renumerando, ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion) SELECT GETDATE(), ID_Tipo_Documento, 1, 1, 1, 1, 'C', " +
+                numero + ", 0, 0, 1, 1, GETDATE() FROM Tipo_Documento WHERE Codigo = 'FAC_COMPRA_PRUEBA'");
+            DbViewsVenta.Sql("INSERT INTO C_Factura_Compra (ID_Documento, Monto, Total_Impuestos, Total_Descuentos, Total_Final_Iva_Incl, Importe_Pendiente, " +
+                "Redondeo, Recargo, Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, ID_Sucursal_Imputacion, Aprobada, Fecha_Vencimiento, ID_Usuario_Cajero, " +
+                "Valor_Cotizacion, ID_ARQUEO_APERTURA, ACTIVE_FOR_REPLICATION) SELECT MAX(ID_Documento), 1000, 220, 0, 1220, 0, 0, 0, 0, 0, 0, 0, 1, 1, " +
+                "GETDATE(), 2, 1, " + apertura + ", 1 FROM Documento");
+            DbViewsVenta.Sql("INSERT INTO C_Factura_Compra_Linea (ID_Factura_Compra, ID_SKU_Empresa, Cantidad, Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, " +
+                "Precio_Unitario_Lista, Precio_Unitario, Impuesto, Total_Linea, ID_Unidad_Venta, Precio_Manual, Nro_Orden_Compra, Alerta_Precio_Enviada, Usr_Creacion, " +
+                "Fecha_Creacion) SELECT MAX(ID_Documento), 1, 2, 0, 0, 0, 0, 500, 500, 22, 1220, 1, 0, 0, 0, 1, GETDATE() FROM C_Factura_Compra; " +
+                "INSERT INTO C_Factura_Compra_Medio_Pago (Monto, ID_Factura_Compra, ID_Moneda, Valor_Cotizacion, ID_Tipo_Medio_Pago, Usr_Creacion, Fecha_Creacion) " +
+                "SELECT 1220, MAX(ID_Documento), 1, 1, 1, 1, GETDATE() FROM C_Factura_Compra");
+
+            var f = Assert.Single(venta.Pos.GetFacturasCompra(null, null, serie: "C", numero: numero));
+            Assert.Equal(1220m, f.TotalFinalIVAIncl);
+            var linea = Assert.Single(f._Lineas);
+            Assert.Equal(2, linea.Cantidad);
+            Assert.Equal(SampleShop.CodigoBarras1, linea.CodigoSKU);
+            Assert.Equal("Remera básica", linea.NombreProducto);
+            var pago = Assert.Single(f._AllMediosPago);
+            Assert.Equal(1220m, pago.Monto);
+            Assert.Equal(TipoMPago.EFECTIVO, pago.TipoMedioPago);
+        }
+
+        [Fact]
         public void AlertasDeSincronizacion_DicenSiLaSucursalAbreAhora()
         {
             var s = new ServerFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal, DbViewsVenta.Cs);
