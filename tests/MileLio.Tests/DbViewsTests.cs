@@ -46,10 +46,11 @@ namespace MileLio.Tests
             Factura = Vender(Pos, SkuRemera, 2);
         }
 
-        /// <summary>The seller's POS of the sample shop with its till open, created by ids as the gadgets create it.</summary>
+        /// <summary>The seller logged in at the sample shop's POS, as the point of sale does, with the till open.</summary>
         public static BranchFacade AbrirPos()
         {
-            var b = new BranchFacade(new EntityID<Usuario>(SampleShop.Usuario), new EntityID<Sucursal>(SampleShop.Sucursal), new EntityID<POS>(SampleShop.POS), false, Cs);
+            var b = new BranchFacade(SampleShop.User, SampleShop.Password, new EntityID<Sucursal>(SampleShop.Sucursal), new EntityID<POS>(SampleShop.POS),
+                true, Cs);
             if (!b.IsCajaDelPOSAbierta())
                 b.SaveArqueoCaja(b.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
             return b;
