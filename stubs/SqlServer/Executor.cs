@@ -284,7 +284,12 @@ namespace SqlServerStandIn
                 {
                     if (!rq.Vars.TryGetValue(name, out var v))
                         throw new PostgresException($"Must declare the scalar variable \"{name}\".", "ERROR", "ERROR", "42704");
-                    cmd.Parameters.Add(Parameter(v));
+                    var p = Parameter(v);
+                    // PostgreSQL can't type a parameter from IS [NOT] NULL alone: a string variable tested that way is text.
+                    if (p.NpgsqlDbType == NpgsqlDbType.Unknown && System.Text.RegularExpressions.Regex.IsMatch(rw.Sql,
+                            System.Text.RegularExpressions.Regex.Escape(Rewriter.VarName(name)) + @"\s+IS\s+(NOT\s+)?NULL", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                        p.NpgsqlDbType = NpgsqlDbType.Text;
+                    cmd.Parameters.Add(p);
                 }
                 lock (running) runningCommand = cmd;
                 try
