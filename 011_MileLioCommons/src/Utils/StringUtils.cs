@@ -200,10 +200,6 @@ namespace MileLio.Commons.Utils
             result = System.Text.RegularExpressions.Regex.Replace(result, @"\.\w+\(\)", "");
             result = result.Replace("get_Item(0).", "");
             result = result.Replace("Convert(", "").Replace(")", "");
-            // Mono prints a conversion with its target type ("Convert(x.Numero, Object)") and an extension call on its
-            // source ("x.Empresas.First().Sucursales"): the type and the call go.
-            if (result.IndexOf(", ") >= 0) result = result.Substring(0, result.IndexOf(", "));
-            result = System.Text.RegularExpressions.Regex.Replace(result, @"\.\w+\(", "");
 
             if (useFirstIndexOf)
             {
