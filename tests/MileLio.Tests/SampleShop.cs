@@ -18,11 +18,13 @@ namespace MileLio.Tests
         public const long SKUEmpresa1 = 1, SKUEmpresa2 = 2;
         public const string CodigoBarras1 = "7730000000011", CodigoBarras2 = "7730000000028";
         public const string User = "demo", Password = "demo";
+        /// <summary>The tests' App.config connection, which the host passes to the facades.</summary>
+        public const string Connection = "name=MileLioEntities";
 
         static SampleShop() { ResourceBridge.Register(); }
 
         public static BranchFacade Branch() =>
-            new BranchFacade(User, Password, new EntityID<Sucursal>(Sucursal), new EntityID<POS>(POS));
+            new BranchFacade(User, Password, new EntityID<Sucursal>(Sucursal), new EntityID<POS>(POS), connectionString: Connection);
     }
 
     [CollectionDefinition("Database", DisableParallelization = true)]
