@@ -187,7 +187,7 @@ namespace SqlServerStandIn
             {
                 if (sp && inTran) Pg("ROLLBACK TO SAVEPOINT tds_stmt; RELEASE SAVEPOINT tds_stmt");
                 int number = ErrorNumber(e.SqlState);
-                rq.Error(number, 16, e.MessageText + (e.Detail != null ? " " + e.Detail : ""), 1);
+                rq.Error(number, 16, Message(e), 1);
                 lastError = number;
                 rowCount = 0;
                 if (e.SqlState.StartsWith("42") || e.SqlState == "0A000") rq.Aborted = true;
@@ -201,6 +201,18 @@ namespace SqlServerStandIn
                 rq.Aborted = true;
                 return false;
             }
+        }
+
+        /// <summary>
+        /// SQL Server's text for a duplicate key (callers tell a primary key violation by it), else PostgreSQL's.
+        /// </summary>
+        static string Message(PostgresException e)
+        {
+            if (e.SqlState == "23505" && e.ConstraintName != null)
+                return string.Format("Violation of {0} constraint '{1}'. Cannot insert duplicate key in object 'dbo.{2}'. The duplicate key value is ({3}).",
+                    e.ConstraintName.StartsWith("PK_") ? "PRIMARY KEY" : "UNIQUE KEY", e.ConstraintName, e.TableName,
+                    System.Text.RegularExpressions.Regex.Match(e.Detail ?? "", @"=\((.*)\) already exists").Groups[1].Value);
+            return e.MessageText + (e.Detail != null ? " " + e.Detail : "");
         }
 
         static int ErrorNumber(string state)

@@ -32,7 +32,6 @@ namespace MileLio.Tests
 
         static EFacturaTests()
         {
-            EF4Resources.ResourceBridge.Register();
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             // Parameters the signer is created from (POS 1; the extension folder is read for the branch), as e-Factura
             // company 1 of the Efactura database, whose ranges and CFE start empty.
@@ -46,12 +45,11 @@ namespace MileLio.Tests
             Parametro(ParametrosCodes.PASSWORD_SINCRONIZACION, Sucursal, "replicador");
             foreach (string tabla in new[] { "CAES", "FEReferencia", "FEDetalleDetSubDescuentos", "FEDetalleDETCodItems", "FEDetalle", "FEFactura" })
                 Sql(EfacturaCS, "DELETE FROM " + tabla + " WHERE " + (tabla == "CAES" ? "EmpresaID" : "EmpresaId") + " = 1");
-            Caja = new BranchFacade(SampleShop.User, SampleShop.Password, SampleShop.Sucursal, SampleShop.POS, connectionString: Conexion);
+            Caja = SampleShop.Branch();
         }
 
         // The point-of-sale program's connection, which the facades keep per thread.
-        const string Conexion = "name=MileLioEntities";
-        public EFacturaTests() { CommonFacade.ConnectionString = Conexion; }
+        public EFacturaTests() { CommonFacade.ConnectionString = SampleShop.Connection; }
 
         static readonly (int, long) Sucursal = (2, SampleShop.Sucursal), POS = (4, SampleShop.POS);   // Entidad and id
 
@@ -116,7 +114,7 @@ namespace MileLio.Tests
             if (!Caja.IsCajaDelPOSAbierta())
                 Caja.SaveArqueoCaja(Caja.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
             Moneda moneda; TipoDocumento tipo; TipoMedioPago efectivo;
-            using (var ctx = CommonFacade.CreateEmptyContext(Conexion))
+            using (var ctx = CommonFacade.CreateEmptyContext(SampleShop.Connection))
             {
                 moneda = ctx.EmptyMonedaSet.Single(m => m.IDMoneda == 1);
                 tipo = ctx.EmptyTipoDocumentoSet.Single(t => t.IDTipoDocumento == tipoDocumento);
