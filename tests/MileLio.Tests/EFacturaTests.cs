@@ -39,6 +39,8 @@ namespace MileLio.Tests
             Parametro(ParametrosCodes.FE_FIRMADOR_CFE, POS, "IxdeNix");
             Parametro(ParametrosCodes.FE_ID_EMPRESA, POS, "1");
             Parametro(ParametrosCodes.FE_CONNECTION_STRING, POS, EfacturaCS);
+            Parametro(ParametrosCodes.FE_MAIL_EMISOR, POS, "cfe@demo.example");
+            Parametro(ParametrosCodes.FE_COD_SUCURSAL_DGI, POS, "7");
             Parametro(ParametrosCodes.FE_PATH_FIRMADOR, POS, Path.GetFullPath(Path.Combine(dir, ConfigurationManager.AppSettings["FirmadorCFE"])));
             // The e-invoice sync runs through the replication manager, which needs the publisher login of the branch.
             Parametro(ParametrosCodes.USUARIO_SINCRONIZACION, Sucursal, "replicador");
@@ -54,13 +56,10 @@ namespace MileLio.Tests
         static readonly (int, long) Sucursal = (2, SampleShop.Sucursal), POS = (4, SampleShop.POS);   // Entidad and id
 
         /// <summary>
-        /// The value of the parameter for the branch or POS, replacing the one there; the definition of a parameter
-        /// 90_data.sql lacks is added (text).
+        /// The value of the parameter for the branch or POS, replacing the one there.
         /// </summary>
         static void Parametro(string codigo, (int, long) entidad, string valor)
         {
-            Sql(MileLioCS, "IF NOT EXISTS (SELECT 1 FROM Parametro WHERE Codigo = @c) INSERT INTO Parametro (Codigo, Nombre, Tipo_Parametro, Categoria, Usr_Creacion, Fecha_Creacion) VALUES (@c, @c, 0, 'Facturación electrónica', 1, GETDATE())",
-                ("@c", codigo));
             Sql(MileLioCS, "DELETE FROM Parametro_Inst WHERE Entidad = @e AND ID_Entidad_Sistema = @id AND ID_Parametro IN (SELECT ID_Parametro FROM Parametro WHERE Codigo = @c)",
                 ("@e", entidad.Item1), ("@id", entidad.Item2), ("@c", codigo));
             Sql(MileLioCS, "INSERT INTO Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, ID_Parametro_Valor, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) "
@@ -141,6 +140,8 @@ namespace MileLio.Tests
             Assert.DoesNotContain(factura.ID, Caja.GetFacturasSinFirma(null, null, false));
             Assert.Equal((101, 9000101L, 1, 1000), (impresa.CFEData.TipoCFE, impresa.CFEData.AutorizacionCAE, impresa.CFEData.InicioCAE, impresa.CFEData.FinCAE));
             Assert.Equal(6, impresa.CFEData.CodSeguridad.Length);
+            DataRow cfe = Sql(EfacturaCS, "SELECT * FROM FEFactura WHERE EmpresaId = 1 AND FECabId = @id", ("@id", factura.ID)).Rows[0];
+            Assert.Equal(("A", 1L, "cfe@demo.example", 7), ((string)cfe["FEIDDocSerie"], Convert.ToInt64(cfe["FEIDDocNro"]), (string)cfe["FEEMICorreoEmisor"], Convert.ToInt32(cfe["FEEMICdgDGISucur"])));
             Assert.Equal(1L, Convert.ToInt64(Caja.GetCAEs().Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["CAETCFE"]) == 101)["CAEUAS"]));
             Assert.Equal(999, Caja.GetEstadoCAEs().Single(x => x.TipoCFE == 101).cant);
         }
