@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.Data.EntityClient;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using MileLio.Branch.BL;
+using MileLio.Common.BL;
+using MileLio.Commons.Exceptions;
+using MileLio.Common.BL.Model;
+using MileLio.Commons.Properties;
+using MileLio.Commons.Utils;
+using MileLio.Entities;
+using Xunit;
+
+namespace MileLio.Tests
+{
+    /// <summary>
+    /// e-invoice (CFE) through BranchFacade as the point of sale creates it (seller demo of the sample shop, branch 1,
+    /// POS 1) and the IxdeNix signer that GetFirmador loads from the extension folder, on the Efactura database of the
+    /// SQL Server stand-in; the signing program is stubs/FirmadorCFE. Each test works on a CFE type of its own.
+    /// </summary>
+    [Collection("Database")]
+    public class EFacturaTests
+    {
+        const string RUT = "210000000012";   // company 1 of the sample shop
+        static readonly string MileLioCS = new EntityConnectionStringBuilder(ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
+        static readonly string EfacturaCS = ConfigurationManager.ConnectionStrings["ZaltaRio.Properties.Settings.EfacturaConnectionString"].ConnectionString;
+        static readonly BranchFacade Caja;
+
+        static EFacturaTests()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            // Parameters the signer is created from (POS 1; the extension folder is read for the branch), as e-Factura
+            // company 1 of the Efactura database, whose ranges and CFE start empty.
+            Parametro(ParametrosCodes.DIR_DLLS_EXTENSION, Sucursal, Path.Combine(dir, ConfigurationManager.AppSettings["DirExtensiones"]));
+            Parametro(ParametrosCodes.FE_FIRMADOR_CFE, POS, "IxdeNix");
+            Parametro(ParametrosCodes.FE_ID_EMPRESA, POS, "1");
+            Parametro(ParametrosCodes.FE_CONNECTION_STRING, POS, EfacturaCS);
+            Parametro(ParametrosCodes.FE_MAIL_EMISOR, POS, "cfe@demo.example");
+            Parametro(ParametrosCodes.FE_COD_SUCURSAL_DGI, POS, "7");
+            Parametro(ParametrosCodes.FE_PATH_FIRMADOR, POS, Path.GetFullPath(Path.Combine(dir, ConfigurationManager.AppSettings["FirmadorCFE"])));
+            // The e-invoice sync runs through the replication manager, which needs the publisher login of the branch.
+            Parametro(ParametrosCodes.USUARIO_SINCRONIZACION, Sucursal, "replicador");
+            Parametro(ParametrosCodes.PASSWORD_SINCRONIZACION, Sucursal, "replicador");
+            foreach (string tabla in new[] { "CAES", "FEReferencia", "FEDetalleDetSubDescuentos", "FEDetalleDETCodItems", "FEDetalle", "FEFactura" })
+                Sql(EfacturaCS, "DELETE FROM " + tabla + " WHERE " + (tabla == "CAES" ? "EmpresaID" : "EmpresaId") + " = 1");
+            Caja = SampleShop.Branch();
+        }
+
+        // The point-of-sale program's connection, which the facades keep per thread.
+        public EFacturaTests() { CommonFacade.ConnectionString = SampleShop.Connection; }
+
+        static readonly (int, long) Sucursal = (2, SampleShop.Sucursal), POS = (4, SampleShop.POS);   // Entidad and id
+
+        /// <summary>
+        /// The value of the parameter for the branch or POS, replacing the one there.
+        /// </summary>
+        static void Parametro(string codigo, (int, long) entidad, string valor)
+        {
+            Sql(MileLioCS, "DELETE FROM Parametro_Inst WHERE Entidad = @e AND ID_Entidad_Sistema = @id AND ID_Parametro IN (SELECT ID_Parametro FROM Parametro WHERE Codigo = @c)",
+                ("@e", entidad.Item1), ("@id", entidad.Item2), ("@c", codigo));
+            Sql(MileLioCS, "INSERT INTO Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, ID_Parametro_Valor, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) "
+                + "SELECT p.ID_Parametro, @e, @id, (SELECT v.ID_Parametro_Valor FROM Parametro_Valor v WHERE v.ID_Parametro = p.ID_Parametro AND v.Codigo = @v), @v2, 1, GETDATE() FROM Parametro p WHERE p.Codigo = @c",
+                ("@e", entidad.Item1), ("@id", entidad.Item2), ("@v", valor), ("@v2", valor), ("@c", codigo));
+        }
+
+        static DataTable Sql(string cs, string sql, params (string, object)[] parametros)
+        {
+            using (var cn = new SqlConnection(cs))
+            using (var cmd = new SqlCommand(sql, cn))
+            {
+                foreach (var (n, v) in parametros)
+                    cmd.Parameters.AddWithValue(n, v);
+                var t = new DataTable();
+                new SqlDataAdapter(cmd).Fill(t);
+                return t;
+            }
+        }
+
+        static void Rango(short tipo, long desde, long hasta, long ultimoUsado, DateTime vence) =>
+            Caja.SaveCAE(RUT, tipo.ToString(), "A", desde.ToString(), hasta.ToString(), "9000" + tipo, DateTime.Today.AddMonths(-1), vence, ultimoUsado);
+
+        /// <summary>
+        /// The e-Ticket document type of the test (a copy of the sample shop's cash invoice in CFE mode), mapped on POS 1.
+        /// </summary>
+        static long TipoCFE()
+        {
+            Sql(MileLioCS, "INSERT INTO Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, "
+                + "Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, "
+                + "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) "
+                + "SELECT Tipo, 'E_TICKET', 'e-Ticket', Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, 'ET', Es_Contado, "
+                + "Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, ID_Tipo_Movimiento_Stock, "
+                + "ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, 1, GETDATE(), Borrado, Modo_Impresion, @modo FROM Tipo_Documento "
+                + "WHERE ID_Tipo_Documento = @tipo AND NOT EXISTS (SELECT 1 FROM Tipo_Documento WHERE Codigo = 'E_TICKET')",
+                ("@modo", (int)ModoTipoDocumento.CFE), ("@tipo", SampleShop.TipoDocumentoFactura));
+            long id = Convert.ToInt64(Sql(MileLioCS, "SELECT ID_Tipo_Documento FROM Tipo_Documento WHERE Codigo = 'E_TICKET'").Rows[0][0]);
+            var pos = new EntityID<POS>(SampleShop.POS);
+            var mapa = Caja.GetMapeoImpresoraLocal(pos);
+            if (!mapa.Any(m => m.IDTipoDocumento == id))
+            {
+                mapa.Add(new MapeoImpresoraLocal { IDTipoDocumento = id, IDImpresoraVirtual = SampleShop.Impresora, NombreImpresoraSistema = "TICKETS" });
+                Caja.SaveMapeoImpresoraLocal(mapa, pos);
+            }
+            return id;
+        }
+
+        /// <summary>A cash sale of one unit of the sample shop's first SKU with the document type, in pesos, the till open.</summary>
+        static Factura Vender(long tipoDocumento)
+        {
+            if (!Caja.IsCajaDelPOSAbierta())
+                Caja.SaveArqueoCaja(Caja.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
+            Moneda moneda; TipoDocumento tipo; TipoMedioPago efectivo;
+            using (var ctx = CommonFacade.CreateEmptyContext(SampleShop.Connection))
+            {
+                moneda = ctx.EmptyMonedaSet.Single(m => m.IDMoneda == 1);
+                tipo = ctx.EmptyTipoDocumentoSet.Single(t => t.IDTipoDocumento == tipoDocumento);
+                efectivo = ctx.EmptyTipoMedioPagoSet.Single(t => t.IDTipoMedioPago == SampleShop.MedioPagoEfectivo);
+            }
+            var sku = Caja.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(SampleShop.SKUEmpresa1), false);
+            var factura = new Factura { TipoDocumento = tipo, Moneda = moneda, IDVendedor = Caja.CallerUser.ID, FechaVencimiento = DateTime.Today };
+            factura.Lineas.Add(Caja.CreateLineaFacturaRetail(sku, 1, null, moneda, null, Caja.Sucursal, null, new List<CategoriaProducto>(), true, null));
+            Caja.CalculateFacturaTotals(factura);
+            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = efectivo, Moneda = moneda, Monto = factura.TotalFinalIVAIncl });
+            return Caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+        }
+
+        [Fact]
+        public void UnaFacturaCFEFirmadaPorElFirmadorSeVeFirmada()
+        {
+            Rango(101, 1, 1000, 0, DateTime.Today.AddYears(1));
+            Factura factura = Vender(TipoCFE());
+            Assert.Contains(factura.ID, Caja.GetFacturasSinFirma(null, null, false));
+
+            var impresa = Caja.PrintFactura(factura.ID, new EntityID<POS>(SampleShop.POS), false, null, false, realPrint: false);
+
+            Assert.True(Caja.IsDocumentoFirmado(new EntityID<Documento>(factura.ID)));
+            Assert.DoesNotContain(factura.ID, Caja.GetFacturasSinFirma(null, null, false));
+            Assert.Equal((101, 9000101L, 1, 1000), (impresa.CFEData.TipoCFE, impresa.CFEData.AutorizacionCAE, impresa.CFEData.InicioCAE, impresa.CFEData.FinCAE));
+            Assert.Equal(6, impresa.CFEData.CodSeguridad.Length);
+            DataRow cfe = Sql(EfacturaCS, "SELECT * FROM FEFactura WHERE EmpresaId = 1 AND FECabId = @id", ("@id", factura.ID)).Rows[0];
+            Assert.Equal(("A", 1L, "cfe@demo.example", 7), ((string)cfe["FEIDDocSerie"], Convert.ToInt64(cfe["FEIDDocNro"]), (string)cfe["FEEMICorreoEmisor"], Convert.ToInt32(cfe["FEEMICdgDGISucur"])));
+            Assert.Equal(1L, Convert.ToInt64(Caja.GetCAEs().Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["CAETCFE"]) == 101)["CAEUAS"]));
+            Assert.Equal(999, Caja.GetEstadoCAEs().Single(x => x.TipoCFE == 101).cant);
+        }
+
+        [Fact]
+        public void UnRangoDeCAEGuardadoSeLeeConSuEstado()
+        {
+            Rango(111, 1, 500, 0, DateTime.Today.AddYears(1));
+
+            DataRow caes = Caja.GetCAEs().Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["CAETCFE"]) == 111);
+            Assert.Equal(("A", 1L, 500L, 9000111L, 0), ((string)caes["CAESerie"], Convert.ToInt64(caes["CAEDNro"]), Convert.ToInt64(caes["CAEHNro"]),
+                Convert.ToInt64(caes["CAENA"]), Convert.ToInt32(caes["CAEEstado"])));
+            var estado = Caja.GetEstadoCAEs().Single(x => x.TipoCFE == 111);
+            Assert.Equal((500, 500, 100, DateTime.Today.AddYears(1), false), (estado.cant, estado.TotalCaes, estado.porcentaje, estado.Vencimiento, estado.alert));
+        }
+
+        [Fact]
+        public void UnRangoCasiUsadoOCercaDeVencerAvisaAlSincronizar()
+        {
+            Rango(181, 1, 100, 95, DateTime.Today.AddYears(1));
+            Rango(124, 1, 100, 0, DateTime.Today.AddDays(10));
+            var mensajes = new List<string>();
+
+            Caja.InvokeSyncCFE(mensajes.Add);
+
+            Assert.Contains(mensajes, m => m.Contains("tipo 181: quedan 5 de 100"));
+            Assert.Contains(mensajes, m => m.Contains("tipo 124: quedan 100 de 100") && m.Contains(DateTime.Today.AddDays(10).ToString("dd/MM/yyyy")));
+            Assert.True(Caja.GetEstadoCAEs().Where(x => x.TipoCFE == 181 || x.TipoCFE == 124).All(x => x.alert));
+        }
+
+        [Fact]
+        public void UnRangoRepetidoSeRechazaComoExistente()
+        {
+            Rango(112, 1, 50, 0, DateTime.Today.AddYears(1));
+
+            var ex = Assert.Throws<BusinessException>(() => Rango(112, 1, 50, 0, DateTime.Today.AddYears(1)));
+            Assert.Equal(ExceptionType.AlreadyExistsException, ex.ExceptionType);
+            Assert.Single(Caja.GetCAEs().Rows.Cast<DataRow>(), r => Convert.ToInt32(r["CAETCFE"]) == 112);
+        }
+
+        [Fact]
+        public void UnRangoPedidoQuedaSolicitadoUnaVez()
+        {
+            Caja.SolicitarRangoCAE(102, 200);
+            Caja.SolicitarRangoCAE(102, 200);
+
+            DataRow pedido = Caja.GetCAEs().Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["CAETCFE"]) == 102);
+            Assert.Equal((RUT, 200L, 1), ((string)pedido["CAERucE"], Convert.ToInt64(pedido["CAEHNro"]), Convert.ToInt32(pedido["CAEEstado"])));
+            Assert.DoesNotContain(Caja.GetEstadoCAEs(), x => x.TipoCFE == 102);
+        }
+    }
+}
