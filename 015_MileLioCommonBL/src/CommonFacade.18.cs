@@ -94,9 +94,10 @@ namespace MileLio.Common.BL
                                     if (doc.TipoDocumento.EsCFE) // Reimprimir CFE
                                     {
                                         // A CFE without any stored form is sent through
-                                        // PrintFacturaPrivate with PDF generation enabled. A CFE
-                                        // that already has a stored form is printed locally from
-                                        // the data already held.
+                                        // PrintFacturaPrivate, which signs it and prints it for
+                                        // real (its realPrint default); it has no PDF generator. A
+                                        // CFE that already has a stored form is printed locally
+                                        // from the data already held.
                                         if (!doc.Formularios.Any()) // Ningún CFE resguardo
                                         {
                                             try
@@ -226,10 +227,14 @@ namespace MileLio.Common.BL
                                                             );
                                                 }
 
-                                                // sumDocNumber is false because the number comes
-                                                // from the printer's return (retorno) rather than
-                                                // from the local sequence. retorno is null here only
-                                                // if PrintFactura returned null.
+                                                // The number comes from the printer's return
+                                                // (retorno), so the local sequence must not advance:
+                                                // given a series and number, PreparePrintDocument
+                                                // stores them on the document (PrepareForPrint then
+                                                // takes no next number) and sets the form numerator
+                                                // to them. doNotUpdateNumerador stays false, as true
+                                                // would drop the printer's number. retorno is null
+                                                // here only if PrintFactura returned null.
                                                 mapeoImpresora = docMgr.PreparePrintDocument(doc.GetEntityID(), doc.GetReferenceEntityID(e => e.TipoDocumento), new EntityID<POS>(idPos), doc.CantLineas, null, retorno.Serie, retorno.NumeroLong);
                                             }
 

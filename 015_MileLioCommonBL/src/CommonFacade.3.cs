@@ -35,6 +35,7 @@ namespace MileLio.Common.BL
                     // A null remito ID becomes a null list, which is passed on as no ID filter
                     // rather than an empty one.
                     List<long> remitosID = remitoID == null ? null : new List<long> { remitoID.ID };
+                    // Notes of every kind, not only normal ones: the manager filters on no kind.
                     return new DocumentoCommonMgr(ctx, CallerUser, Empresa, Sucursal)
                         .GetRemitosByFilter(remitosID, idSucursalOrigen, idDepositoOrigen, idSucursalDestino, estado
                                             , desde, hasta, idCliente, tipoDocID, numeroSerie_Lote, idDepositoDestino);
@@ -62,6 +63,7 @@ namespace MileLio.Common.BL
             {
                 using (var ctx = CreateNewContext())
                 {
+                    // Notes of every kind, not only normal ones: the manager filters on no kind.
                     return new DocumentoCommonMgr(ctx, CallerUser, Empresa, Sucursal)
                         .GetRemitosByFilter(remitosID, idSucursalOrigen, idDepositoOrigen, idSucursalDestino, estado
                                             , desde, hasta, idCliente, tipoDocID, numeroSerie_Lote, idDepositoDestino);

@@ -133,7 +133,7 @@ namespace MileLio.Common.BL
 
             //Cargo los datos para la validación y el grabado
             new ProductoCommonMgr(ctx, CallerUser, Empresa, Sucursal).LoadEstructuras();
-            // All companies are loaded after LoadEstructuras was told not to load every company.
+            // LoadEstructuras loads no company, so all companies are loaded here.
             ctx.EmpresaSet.ToList();
 
                 ctx.LoadPropertiesIfNull(result

@@ -296,7 +296,7 @@ namespace MileLio.Common.BL
                     {
                         //desde el 02/05/2017 agrego las facturas contado como venciomientos pendientes para poder pagar si 
                         //se olvidó hacerlo en el momento de la venta (se puede hacer porque una factura contado cancela sola todos sus vencimientos)
-                        PagoFacturaSelectionData rpf = new PagoFacturaSelectionData(f, asignarRemitoID: false);
+                        PagoFacturaSelectionData rpf = new PagoFacturaSelectionData(f);
 
                         reciboSel.FacturasClientePendientesPago.Add(rpf);
                     }

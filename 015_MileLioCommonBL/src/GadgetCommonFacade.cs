@@ -45,9 +45,7 @@ namespace MileLio.Common.BL
         public void SaveGadgetSettings(Empresa empresa, Usuario usuario, long gadgetID, long gadgetUsuarioID, string settings)
         {
             GadgetType gtype = GadgetType.Vertical;
-            // The gadget type is chosen by the facade's runtime class name, so renaming that class
-            // silently switches saves to Vertical.
-            var facadeName = Facade.GetType().Name;
+            var facadeName = GetType().Name;
             if (facadeName == "GadgetBranchFacade")
                 gtype = GadgetType.Sucursal;
 

@@ -75,7 +75,7 @@ namespace MileLio.Entities
         /// <summary>
         /// Whole-invoice row; the exchange rate starts at 1.
         /// </summary>
-        public PagoFacturaSelectionData(FacturaSelectionData data, bool esRegistroPagoContado=false, bool asignarRemitoID=true)
+        public PagoFacturaSelectionData(FacturaSelectionData data, bool esRegistroPagoContado=false)
         {
             this.Data = data;
             this.ValorCotizacion = 1;
