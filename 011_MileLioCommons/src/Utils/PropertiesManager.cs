@@ -172,6 +172,9 @@ namespace MileLio.Commons.Utils
             string value;
             if (element == null)
                 return null;
+            // Mono's merged per-user view keeps no value for a setting it inherits from the exe's own file.
+            if (element.Value.ValueXml == null && scope != Scope.StaticApplication)
+                element = GetSettings(true, ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None)).Get(keyval);
 
             // The value is returned as the inner XML markup of the stored value element, so XML
             // content such as layouts comes back as text. Surrounding whitespace is trimmed.

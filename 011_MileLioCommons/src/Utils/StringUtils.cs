@@ -194,7 +194,7 @@ namespace MileLio.Commons.Utils
         private static string TransformSelector(LambdaExpression selector, bool useFirstIndexOf = true)
         {
             string result = selector.Body.ToString(); 
-            result = result.Replace("get_Item(0).", "");
+            result = result.Replace("get_Item(0).", "").Replace("First().", "");   // x.Items[0].Y and x.Items.First().Y alike
             result = result.Replace("Convert(", "").Replace(")", "");
 
             if (useFirstIndexOf)

@@ -65,6 +65,7 @@ namespace MileLio.Entities
         public void CopyTo(GadgetUsuario destino)
         {
             if (destino == null) throw new ArgumentNullException(nameof(destino));
+            destino.IDGadgetUsuario = this.IDGadgetUsuario;     // the saved gadget's new ID goes back to the caller's
             destino.IDGadgetWindow = this.IDGadgetWindow;
             destino.PosicionX = this.PosicionX;
             destino.PosicionY = this.PosicionY;

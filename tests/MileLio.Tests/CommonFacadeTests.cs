@@ -1,0 +1,114 @@
+using System;
+using System.Configuration;
+using System.Data.EntityClient;
+using System.Data.SqlClient;
+using System.Linq;
+using MileLio.Branch.BL;
+using MileLio.Common.BL;
+using MileLio.Commons.Exceptions;
+using MileLio.Commons.Utils;
+using MileLio.Entities;
+using Xunit;
+
+namespace MileLio.Tests
+{
+    /// <summary>
+    /// CommonFacade's data jobs (db-survey groups 1-10) on the database through the SQL Server stand-in, on the sample
+    /// shop and on rows each test makes (names carry a fresh tag, so reruns on the same database don't collide).
+    /// </summary>
+    [Collection("Database")]
+    public class CommonFacadeTests
+    {
+        static CommonFacadeTests() { EF4Resources.ResourceBridge.Register(); }
+
+        static readonly string Cs = new EntityConnectionStringBuilder(
+            ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
+
+        static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>The facade as the back office's common jobs create it: the demo user on company 1, branch 1.</summary>
+        static CommonFacade Facade() => new CommonFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal);
+
+        /// <summary>Runs SQL with @p0, @p1 ... on the database and gives the first column of the first row.</summary>
+        static object Sql(string sql, params object[] args)
+        {
+            using (var cn = new SqlConnection(Cs))
+            using (var cmd = new SqlCommand(sql, cn))
+            {
+                cn.Open();
+                for (int i = 0; i < args.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+                var r = cmd.ExecuteScalar();
+                return r == DBNull.Value ? null : r;
+            }
+        }
+
+        /// <summary>A new enabled seller (customer, retail customer, employee, user) with no permissions.</summary>
+        static long NuevoUsuario(string nombre, string password)
+        {
+            long idCliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, " +
+                "Fecha_Creacion, Estado_Avisos) values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select cast(scope_identity() as bigint)", nombre));
+            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) " +
+                "values (@p0, 'Prueba', 1, @p1, 1, 1)", idCliente, nombre);
+            Sql("insert into Empleado (ID_Cliente, Numero_Empleado, Empleado_Habilitado, Limite_Mes_Monto, Limite_Mes_Unidades, Monto_Restante_Mes, " +
+                "Unidades_Restantes_Mes, ID_Tipo_Empleado, Fecha_Inicio_Trabajo) values (@p0, @p0, 1, 0, 0, 0, 0, 1, '2020-01-01')", idCliente);
+            return Convert.ToInt64(Sql("insert into Usuario (Nombre_Usuario, Password, Tope_Descuento_Linea_Factura, Tope_Descuento_Total_Factura, " +
+                "ID_Cliente, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, @p1, 0, 0, @p2, 1, getdate(), 0); " +
+                "select cast(scope_identity() as bigint)", nombre, password, idCliente));
+        }
+
+        #region 1. Login audit, permissions, users, gadget settings
+
+        [Fact]
+        public void Usuarios_AuditoriaPermisosClaveYGadgets()
+        {
+            string tag = Tag();
+            long idUsuario = NuevoUsuario("u" + tag, "clave");
+            var facade = new CommonFacade(idUsuario, SampleShop.Empresa, SampleShop.Sucursal);
+
+            // The login audit entry goes to AUDIT_LOG on the caller's connection.
+            using (var ctx = CommonFacade.CreateEmptyContext())
+                facade.AddAuiditLog(ctx, "LOGIN", "login " + tag, dato1: tag);
+            Assert.Equal("LOGIN", Sql("select AUDIT_TYPE from AUDIT_LOG where OBSERVACIONES = @p0 and ID_SUCURSAL = 1 and DATO1 = @p1",
+                "login " + tag, tag));
+
+            // A new user holds no function; a role on the branch gives it the role's functions.
+            var sucursal = facade.Sucursal;
+            Assert.False(facade.UsuarioTienePermiso("LOGIN_SALES", sucursal, idUsuario));
+            Assert.True(facade.UsuarioTienePermiso("LOGIN_SALES", sucursal, SampleShop.Usuario));
+            Sql("insert into Permiso_Seguridad (ID_Entidad_Sistema, ID_Usuario, ID_Rol, Entidad, Usr_Creacion, Fecha_Creacion) " +
+                "values (1, @p0, 1, 2, 1, getdate())", idUsuario);
+            Assert.True(facade.UsuarioTienePermiso("LOGIN_SALES", sucursal, idUsuario));
+            Assert.Contains(facade.GetAllPermisosUsuario(), p => p.NombreFuncion == "LOGIN_SALES");
+
+            // The new password is stored as the MD5 of its upper case; the login finds the user by it.
+            facade.CambiarClaveUsr("clave", "nueva");
+            Assert.Equal("NUEVA".EncryptMD5(true), Sql("select Password from Usuario where ID_Usuario = @p0", idUsuario));
+            Assert.Equal(idUsuario, facade.GetUsuario("u" + tag, "NUEVA".EncryptMD5(true)).IDUsuario);
+            Assert.Equal("u" + tag, facade.GetUsuariosByFilters(null, "u" + tag, null, null, true).Single().NombreUsuario);
+
+            // A branch gadget on a new window of the user: its settings saved through the gadget facade are read back.
+            var branch = new BranchFacade(new EntityID<Usuario>(idUsuario), new EntityID<Sucursal>(SampleShop.Sucursal), new EntityID<POS>(SampleShop.POS));
+            var ventana = branch.CreateNewGadgetWindow();
+            branch.SaveUserGadegtWindow(ventana);
+            var gadget = new GadgetUsuario { IDGadgetWindow = ventana.IDGadgetWindowUsuario, ImplGadget = 7, Width = 2, Height = 1, Pagina = 1 };
+            branch.SaveUserGadget(gadget);
+            new GadgetBranchFacade(branch.CallerUser, branch.Sucursal, branch.Pos)
+                .SaveGadgetSettings(branch.Empresa, branch.CallerUser, 7, gadget.IDGadgetUsuario, "<Settings><Moneda>UYU</Moneda></Settings>");
+            Assert.Equal("<Settings><Moneda>UYU</Moneda></Settings>", branch.GetUserGadgets(1).Single().Settings);
+        }
+
+        [Fact]
+        public void Usuarios_CambioDeClaveRechazaLaClaveViejaErronea()
+        {
+            long idUsuario = NuevoUsuario("u" + Tag(), "clave");
+            var facade = new CommonFacade(idUsuario, SampleShop.Empresa, SampleShop.Sucursal);
+
+            Assert.Throws<BusinessException>(() => facade.CambiarClaveUsr("otra", "nueva"));
+            Assert.Throws<BusinessException>(() => facade.CambiarClaveUsr("clave", " "));
+            Assert.Equal("clave", Sql("select Password from Usuario where ID_Usuario = @p0", idUsuario));
+        }
+
+        #endregion
+    }
+}
