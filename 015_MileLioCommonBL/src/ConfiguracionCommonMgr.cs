@@ -493,11 +493,12 @@ namespace MileLio.Common.BL
         }
 
         /// <summary>
-        /// Rebuilds the current stock summary from the stock movements.
+        /// Rebuilds the current stock summary from the stock movements: each quantity with the sign of its movement
+        /// type (Signo 0 adds, 1 takes away, as GetStocksRealAFecha counts them).
         /// </summary>
         public void RegenerateStock()
         {
-            Context.ExecuteStoreCommand("DELETE FROM Resumen_Stock_Actual; INSERT INTO Resumen_Stock_Actual (ID_SKU_Empresa, ID_Sucursal, Cant_Actual) SELECT ID_SKU_Empresa, ID_Sucursal, SUM(Cantidad) FROM Movimiento_Stock GROUP BY ID_SKU_Empresa, ID_Sucursal");
+            Context.ExecuteStoreCommand("DELETE FROM Resumen_Stock_Actual; INSERT INTO Resumen_Stock_Actual (ID_SKU_Empresa, ID_Sucursal, Cant_Actual) SELECT m.ID_SKU_Empresa, m.ID_Sucursal, SUM(m.Cantidad * CASE WHEN t.Signo = 0 THEN 1 ELSE -1 END) FROM Movimiento_Stock m INNER JOIN Tipo_Movimiento_Stock t ON t.ID_Tipo_Movimiento_Stock = m.ID_Tipo_Movimiento_Stock GROUP BY m.ID_SKU_Empresa, m.ID_Sucursal");
         }
         #endregion
     }
