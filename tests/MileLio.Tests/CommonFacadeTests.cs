@@ -43,6 +43,17 @@ namespace MileLio.Tests
             }
         }
 
+        /// <summary>Runs an INSERT and gives the identity it made.</summary>
+        static long Id(string insert, params object[] args) => Convert.ToInt64(Sql(insert + "; select cast(scope_identity() as bigint)", args));
+
+        /// <summary>A new SKU of product 1 for company 1 (its own stock), first quality, in units.</summary>
+        static long NuevoSKUEmpresa()
+        {
+            long sku = Id("insert into SKU (Contabiliza_Stock, ID_Producto, Usr_Creacion, Fecha_Creacion, Borrado) values (1, 1, 1, getdate(), 0)");
+            return Id("insert into SKU_Empresa (ID_SKU, Es_Saldo, Estado, ID_Producto_Empresa, ID_Empresa, ID_Unidad_Stock, ID_Unidad_Venta, ID_Calidad, " +
+                "ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 0, 0, 1, 1, 1, 1, 1, 1, 1, getdate(), 0)", sku);
+        }
+
         /// <summary>A new enabled seller (customer, retail customer, employee, user) with no permissions.</summary>
         static long NuevoUsuario(string nombre, string password)
         {
@@ -107,6 +118,60 @@ namespace MileLio.Tests
             Assert.Throws<BusinessException>(() => facade.CambiarClaveUsr("otra", "nueva"));
             Assert.Throws<BusinessException>(() => facade.CambiarClaveUsr("clave", " "));
             Assert.Equal("clave", Sql("select Password from Usuario where ID_Usuario = @p0", idUsuario));
+        }
+
+        #endregion
+
+        #region 2. Infrastructure: branch flag, SQL, interface log, category tables, stock rebuild
+
+        [Fact]
+        public void Infraestructura_SqlLogTablasDeCategoriasYStock()
+        {
+            string tag = Tag();
+            var facade = Facade();
+
+            Assert.False(CommonFacade.EsSucursalDB());      // the sample database is central ('N')
+            Assert.Equal("DEMO", facade.ExecuteSelectSQL("select Codigo from Empresa where ID_Empresa = 1").Rows[0][0]);
+
+            facade.WriteInterfaceLog("PRUEBA", "OK", "Factura", tag, "enviada", "<Factura/>", async: false);
+            Assert.Equal("enviada|<Factura/>", Sql("select LOG_MESSAGE + '|' + Dato1 from LOG_INTERFACES where Referencia = @p0", tag));
+
+            // A management unit whose structure has a product category: product 1 gets a value of it, and the rebuilt
+            // Producto_All_Categorias has the value under NOM_CAT_<category>.
+            long ug = Id("insert into Unidad_Gestion (Nivel, Nombre, Codigo, Usa_Talles, Es_Abstracta, Largo_Max_Cod_Prod, Largo_Max_Talle, " +
+                "Largo_Max_Calidad, Largo_Max_Cod_Temporada, ID_Unidad_Medida_Default, ID_Tipo_Producto_Default, Usr_Creacion, Fecha_Creacion, " +
+                "Cod_Prod_Automatico) values (0, @p0, @p0, 0, 0, 10, 3, 2, 3, 1, 1, 1, getdate(), 0)", "UG" + tag);
+            long cat = Id("insert into Categoria_Producto (Codigo, Nombre, Cantidad_Digitos, Usr_Creacion, Fecha_Creacion, Es_Numerico, Borrado, " +
+                "Permite_Repetir_Codigos) values (@p0, @p0, 3, 1, getdate(), 0, 0, 0)", "COL" + tag);
+            long val = Id("insert into Valor_Categoria (Codigo, Valor, ID_Categoria_Producto, Usr_Creacion, Fecha_Creacion, Borrado) " +
+                "values ('001', @p0, @p1, 1, getdate(), 0)", "Rojo " + tag, cat);
+            Sql("insert into Estructura_Unidad_Gestion (Define_SKU, Todos_Valores, Orden_Despliegue, ID_Categoria_Producto, ID_Unidad_Gestion, " +
+                "Usr_Creacion, Fecha_Creacion, Requerido) values (0, 1, 1, @p0, @p1, 1, getdate(), 0)", cat, ug);
+            Sql("insert into Producto_Valores_Asignados (ID_Producto, ID_Valor_Categoria) values (1, @p0)", val);
+            facade.CreateCategoriasTables();
+            Assert.Equal("Rojo " + tag, Sql("select NOM_CAT_" + cat + " from Producto_All_Categorias where ID_PRODUCTO = 1"));
+
+            // The stock summary is rebuilt from the movements of a new SKU (type 101 adds).
+            long sku = NuevoSKUEmpresa();
+            foreach (var cantidad in new[] { 3, 4 })
+                Sql("insert into Movimiento_Stock (Fecha, ID_SKU_Empresa, Cantidad, ID_Deposito_Ubicacion, ID_SUCURSAL, ID_Tipo_Movimiento_Stock, " +
+                    "ID_Usr_Responsable, Auditado, Usr_Creacion, Fecha_Creacion) values (getdate(), @p0, @p1, 1, 1, 101, 2, 0, 1, getdate())", sku, cantidad);
+            Sql("delete from Resumen_Stock_Actual where ID_SKU_Empresa = @p0", sku);
+            facade.RegenerateStock();
+            Assert.Equal(7.0, Convert.ToDouble(Sql("select Cant_Actual from Resumen_Stock_Actual where ID_SKU_Empresa = @p0 and ID_Sucursal = 1", sku)));
+        }
+
+        [Fact]
+        public void Infraestructura_BaseDeSucursalSoloConS()
+        {
+            try
+            {
+                Sql("update CONFIGURATION_DB set VALOR = 's' where CLAVE = 'ES_SUCURSAL'");
+                Assert.True(CommonFacade.EsSucursalDB());
+                Sql("update CONFIGURATION_DB set VALOR = 'SI' where CLAVE = 'ES_SUCURSAL'");
+                Assert.False(CommonFacade.EsSucursalDB());
+            }
+            finally { Sql("update CONFIGURATION_DB set VALOR = 'N' where CLAVE = 'ES_SUCURSAL'"); }
         }
 
         #endregion
