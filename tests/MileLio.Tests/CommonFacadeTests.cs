@@ -175,5 +175,43 @@ namespace MileLio.Tests
         }
 
         #endregion
+
+        #region 3. Master data: banks, parameters, branches, currencies, document types, code mappings
+
+        [Fact]
+        public void DatosMaestros_BancosParametrosSucursalesYMapeos()
+        {
+            string tag = Tag();
+            var facade = Facade();
+
+            var banco = new Banco { Nombre = "Banco " + tag, Codigo = tag, IDPais = 1 };
+            facade.SaveBanco(banco);
+            Assert.Contains(facade.GetBancos(), b => b.IDBanco == banco.IDBanco && b.Nombre == "Banco " + tag);
+            facade.DeleteBanco(banco.GetEntityID());
+            Assert.DoesNotContain(facade.GetBancos(true), b => b.IDBanco == banco.IDBanco);
+
+            // A parameter set on the company and on POS 1: the POS has its own value, the branch inherits the company's.
+            long par = Id("insert into Parametro (Codigo, Nombre, Tipo_Parametro, Usr_Creacion, Fecha_Creacion) values (@p0, @p0, 0, 1, getdate())", "P" + tag);
+            Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
+                "values (@p0, 1, 1, 'empresa', 1, getdate()), (@p0, 4, 1, 'pos', 1, getdate())", par);
+            var pos = facade.GetObjectByID<POS>(SampleShop.POS);
+            Assert.Equal("pos", facade.GetValorParametro(pos, "P" + tag).GetString());
+            Assert.Equal("empresa", facade.GetValorParametro(facade.Sucursal, "P" + tag).GetString());
+            Assert.Null(facade.GetValorParametro(facade.Sucursal, "P" + tag, recursivo: false));
+
+            Assert.Equal("Sucursal Centro", facade.GetSucursalesByFilters(null, "001").Single().Nombre);
+            Assert.Equal("UYU", facade.GetMonedaLocal().Codigo);
+            var factura = facade.GetTiposDocumento(TipoDoc.Factura).Single(t => t.IDTipoDocumento == SampleShop.TipoDocumentoFactura);
+            Assert.Equal("FCA", facade.GetPrefijoDocumento(factura, facade.Sucursal));
+
+            // The card validator's codes: VISA <-> 1 both ways; an unknown code is refused or null, as asked.
+            var mapeos = facade.GetAllMapeosSistemaExterno("transact_t4_api_credit_validator");
+            Assert.Equal("1", facade.GetMapeoSistemaExterno(mapeos, MapeCodigosSistemaTipoEntidad.TARJETA_CREDITO, " visa "));
+            Assert.Equal("UYU", facade.GetMapeoMileLio(mapeos, MapeCodigosSistemaTipoEntidad.MONEDA, "858"));
+            Assert.Null(facade.GetMapeoSistemaExterno(mapeos, MapeCodigosSistemaTipoEntidad.TARJETA_CREDITO, "MASTER", false));
+            Assert.Throws<BusinessException>(() => facade.GetMapeoMileLio(mapeos, MapeCodigosSistemaTipoEntidad.TARJETA_CREDITO, "9"));
+        }
+
+        #endregion
     }
 }
