@@ -83,6 +83,10 @@ namespace MileLio.Branch.BL
 
 			List<long?> idsTiposMP = factura.MediosPago.Select(x => x.IDTipoMedioPago).ToList();
 			List<TipoMedioPago> tiposMP = Context.EmptyTipoMedioPagoSet.Where(x => idsTiposMP.Contains(x.IDTipoMedioPago)).ToList();
+			// BranchFacade hands over a clone without navigations; the payments get their types back, which the change
+			// and cash steps below read.
+			foreach (FacturaMedioPago mp in factura.MediosPago.Where(x => x.TipoMedioPago == null))
+				mp.TipoMedioPago = tiposMP.Single(x => x.IDTipoMedioPago == mp.IDTipoMedioPago);
 
 			FacturacionCommonMgr commonMgr = new FacturacionCommonMgr(Context, CallerUser, Empresa, Sucursal);
 
