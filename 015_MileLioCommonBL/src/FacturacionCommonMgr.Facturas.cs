@@ -26,10 +26,9 @@ namespace MileLio.Common.BL
             bool? intervenidaShopping = null, int pageNumber = 0, int pageSize = 0)
         {
             IQueryable<Factura> q = Context.FacturaSet
-                .Include(x => x.TipoDocumento).Include(x => x.Moneda).Include(x => x.Cliente).Include(x => x.Sucursal).Include(x => x.Empresa)
+                .Include(x => x.TipoDocumento).Include(x => x.Moneda).Include(x => x.Cliente).Include(x => x.Sucursal.Direccion).Include(x => x.Empresa)
                 .Include(x => x.POS.CajaAcumula).Include(x => x.Cajero.Empleado).Include(x => x.Vendedor.Empleado).Include(x => x.FacturaAnulacion)
-                .Include(x => x.ValeAutoGenerado).Include(x => x.ValeVendido).Include(x => x.Formularios)
-                .Include(x => x.Lineas).Include(x => x.MediosPago).Include(x => x.TerminosPago).Include(x => x.Vencimientos);
+                .Include(x => x.ValeAutoGenerado).Include(x => x.ValeVendido);
 
             long? idEmpresa = esInstalacionMultiEmpresa && Empresa != null ? Empresa.IDEmpresa : (long?)null;
             long? cli = cliente != null ? cliente.IDCliente : idCliente.GetIDOrNull();
@@ -60,7 +59,20 @@ namespace MileLio.Common.BL
             if (top > 0) q = q.Take(top);
             if (pageSize > 0) q = q.Skip(pageNumber * pageSize).Take(pageSize);
 
-            return q.ToList().Select(f => (FacturaSelectionData)new FacturaSelectionData().CreateSelectionDataFromEntity(f)).ToList();
+            // The collections (with what the selection data reads of them) come in queries of their own, which the context
+            // joins to their invoices: included with the references, EF4 makes one query of every combination, minutes to
+            // build. Currencies and document types (of the vouchers too) are few: all of them.
+            var facturas = q.ToList();
+            var ids = facturas.Select(f => f.IDDocumento).ToList();
+            Context.EmptyMonedaSet.ToList();
+            Context.EmptyTipoDocumentoSet.ToList();
+            Context.EmptyDocumentoFormularioSet.Where(x => ids.Contains(x.IDDocumento)).ToList();
+            Context.EmptyFacturaLineaSet.Include(x => x.SKUEmpresa.Calidad).Include(x => x.SKUEmpresa.SKU.Talle).Include(x => x.SKUEmpresa.CodigosBarras)
+                .Include(x => x.SKUEmpresa.ProductoEmpresa.Producto).Where(x => ids.Contains(x.IDFacura)).ToList();
+            Context.EmptyFacturaMedioPagoSet.Include(x => x.TipoMedioPago).Include(x => x.Vale).Where(x => ids.Contains(x.IDFactura)).ToList();
+            Context.EmptyFacturaTerminoPagoSet.Include(x => x.TerminoPago).Where(x => ids.Contains(x.IDFactura)).ToList();
+            Context.EmptyFacturaVencimientoSet.Where(x => ids.Contains(x.IDFactura)).ToList();
+            return facturas.Select(f => (FacturaSelectionData)new FacturaSelectionData().CreateSelectionDataFromEntity(f)).ToList();
         }
 
         /// <summary>

@@ -73,7 +73,9 @@ namespace SqlServerStandIn
             if (cx.FmtOnly && head.Is("select") && TopLevel(t, 0, "limit") < 0) { t.Add(Raw("LIMIT")); t.Add(Raw("0")); }
             for (int i = 0; i < t.Count; i++)
             {
-                if (t[i].Is("like") && !res.Ddl) t[i] = Raw("ILIKE");
+                if (t[i].Kind == Tk.Var && i + 2 < t.Count && t[i + 1].Is("is") && (t[i + 2].Is("null") || t[i + 2].Is("not")))
+                    t.Insert(++i, Raw("::text"));       // @p IS [NOT] NULL: an untyped NULL parameter (SqlClient's) needs a type
+                else if (t[i].Is("like") && !res.Ddl) t[i] = Raw("ILIKE");
                 else if (t[i].IsOp("+") && ((i > 0 && t[i - 1].Kind == Tk.Str) || (i + 1 < t.Count && t[i + 1].Kind == Tk.Str))) t[i] = Raw("||");
             }
             if (head.Is("delete") && t.Count > 1 && !t[1].Is("from"))

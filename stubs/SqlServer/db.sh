@@ -45,8 +45,9 @@ start() {
         if [ ! -f "$run/pgdata/PG_VERSION" ]; then
             asuser "$bin/initdb" -D "$run/pgdata" -A trust -U postgres -E UTF8 --locale=C.UTF-8 >"$run/initdb.log"
         fi
+        # jit off: EF4's wide joins look costly enough to the planner that JIT compiling one takes about a minute.
         asuser "$bin/pg_ctl" -D "$run/pgdata" -l "$run/postgres.log" -w start \
-            -o "-p $pgport -k $run -c listen_addresses=127.0.0.1" >/dev/null
+            -o "-p $pgport -k $run -c listen_addresses=127.0.0.1 -c jit=off" >/dev/null
         head -1 "$run/pgdata/postmaster.pid" >"$run/postgres.pid"
     fi
     for db in MileLio Efactura; do

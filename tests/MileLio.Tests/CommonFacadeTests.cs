@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data.EntityClient;
 using System.Data.SqlClient;
@@ -52,6 +53,33 @@ namespace MileLio.Tests
             long sku = Id("insert into SKU (Contabiliza_Stock, ID_Producto, Usr_Creacion, Fecha_Creacion, Borrado) values (1, 1, 1, getdate(), 0)");
             return Id("insert into SKU_Empresa (ID_SKU, Es_Saldo, Estado, ID_Producto_Empresa, ID_Empresa, ID_Unidad_Stock, ID_Unidad_Venta, ID_Calidad, " +
                 "ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 0, 0, 1, 1, 1, 1, 1, 1, 1, getdate(), 0)", sku);
+        }
+
+        /// <summary>
+        /// The point of sale of the sample shop (demo on branch 1, POS 1) with its till open, as the seller starts the
+        /// day; the invoices the common jobs work on are sold there.
+        /// </summary>
+        static BranchFacade Pos()
+        {
+            var b = SampleShop.Branch();
+            if (!b.IsCajaDelPOSAbierta())
+                b.SaveArqueoCaja(b.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
+            return b;
+        }
+
+        /// <summary>A cash invoice (type 100, pesos) of the given SKUs and quantities at their list prices, saved by the POS.</summary>
+        static Factura Venta(BranchFacade b, params (long sku, double cantidad)[] items)
+        {
+            var moneda = b.GetMonedaLocal();
+            var tipo = b.GetTiposDocumento(TipoDoc.Factura).Single(t => t.IDTipoDocumento == SampleShop.TipoDocumentoFactura);
+            var efectivo = b.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoEfectivo);
+            var factura = new Factura { TipoDocumento = tipo, Moneda = moneda, IDVendedor = b.CallerUser.ID, FechaVencimiento = DateTime.Today };
+            foreach (var (sku, cantidad) in items)
+                factura.Lineas.Add(b.CreateLineaFacturaRetail(b.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(sku), false), cantidad, null, moneda,
+                    null, b.Sucursal, null, new List<CategoriaProducto>(), true, null));
+            b.CalculateFacturaTotals(factura);
+            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = efectivo, Moneda = moneda, Monto = factura.TotalFinalIVAIncl });
+            return b.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
         }
 
         /// <summary>A new enabled seller (customer, retail customer, employee, user) with no permissions.</summary>
@@ -210,6 +238,52 @@ namespace MileLio.Tests
             Assert.Equal("UYU", facade.GetMapeoMileLio(mapeos, MapeCodigosSistemaTipoEntidad.MONEDA, "858"));
             Assert.Null(facade.GetMapeoSistemaExterno(mapeos, MapeCodigosSistemaTipoEntidad.TARJETA_CREDITO, "MASTER", false));
             Assert.Throws<BusinessException>(() => facade.GetMapeoMileLio(mapeos, MapeCodigosSistemaTipoEntidad.TARJETA_CREDITO, "9"));
+        }
+
+        #endregion
+
+        #region 4. Invoices: lines, prices, totals, tax; the saved invoice read and amended
+
+        [Fact]
+        public void Facturas_LineaPrecioTotalesEImpuesto_YLaFacturaGuardada()
+        {
+            string tag = Tag();
+            var facade = Facade();
+            var pos = Pos();        // the lines and prices are the point of sale's
+            var peso = facade.GetMonedaLocal();
+
+            // Price list 1 in force at the branch: 500 before tax; the line adds the product's 22 % IVA and its text follows
+            // TXT_LIN_FACTURA.
+            Assert.Equal(500m, pos.GetPrecioSKUEmpresaRetail(SampleShop.SKUEmpresa1, pos.Sucursal));
+            var sku = facade.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(SampleShop.SKUEmpresa1), false);
+            var linea = pos.CreateLineaFacturaRetail(sku, 2, null, peso, null, pos.Sucursal, null, new List<CategoriaProducto>(), true, null);
+            Assert.Equal(22m, linea.Impuesto);
+            Assert.Equal(1220m, Math.Round(linea.PrecioLineaImpuestoInc, 2));
+            Assert.Contains("Remera básica x2", linea.TextoLinea);
+
+            // Totals with a 10 % invoice discount: 1098 with tax, 198 of it tax.
+            var factura = new Factura { Moneda = peso, Descuento = 10 };
+            factura.Lineas.Add(linea);
+            facade.CalculateFacturaTotals(factura);
+            Assert.Equal(1098m, Math.Round(factura.TotalFinalIVAIncl, 2));
+            Assert.Equal(198m, Math.Round(factura.TotalImpuestos, 2));
+            // A tax other than the plain rate is an extension's: with none installed for IVA's implementation it is refused.
+            Assert.Throws<BusinessException>(() => facade.CalculateImpuesto(factura, linea, 500m));
+
+            // The POS saves a sale; the common jobs read it back and amend its notes, message and seller.
+            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 1), (SampleShop.SKUEmpresa2, 2));
+            var id = venta.GetEntityID<Factura>();
+            long otroVendedor = NuevoUsuario("v" + tag, "x");
+            facade.ModificarObservacionesFactura(id, "obs " + tag);
+            facade.ModificarMensajeFactura(id, "gracias " + tag);
+            facade.ModificarVendedor(id, new Usuario { IDUsuario = otroVendedor });
+            var leida = facade.GetFactura(id);
+            Assert.Equal(3538m, leida.TotalFinalIVAIncl);      // (500 + 2 x 1200) + 22 %
+            Assert.Equal(2, leida.Lineas.Count);
+            Assert.Equal("obs " + tag, leida.Observaciones);
+            Assert.Equal("gracias " + tag, leida.Mensaje);
+            Assert.Equal(otroVendedor, leida.IDVendedor);
+            Assert.Throws<EntityNotFoundException>(() => facade.ModificarObservacionesFactura(new EntityID<Factura>(-1), "x"));
         }
 
         #endregion

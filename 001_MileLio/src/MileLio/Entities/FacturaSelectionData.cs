@@ -959,9 +959,10 @@ namespace MileLio.Entities
                 POSNumero = f.POSNumero,
                 CajaAcumulaNombre = f.POS.CajaAcumula.NombreCaja,
                 IDCajaAcumula = f.POS.IDCajaAcumula,
-                TarjetaFidelizacionNombre = f.TarjetaFidelizacionNombre,
-                TarjetaFidelizacionPuntos = f.TarjetaFidelizacionPuntos,
-                TarjetaFidelizacionVencimientoPuntos = f.TarjetaFidelizacionVencimientoPuntos,
+                // The card's values are read only when there is one, as Factura asks of its callers.
+                TarjetaFidelizacionNombre = f.HasTarjetaFidelizacion ? f.TarjetaFidelizacionNombre : null,
+                TarjetaFidelizacionPuntos = f.HasTarjetaFidelizacion ? f.TarjetaFidelizacionPuntos : 0,
+                TarjetaFidelizacionVencimientoPuntos = f.HasTarjetaFidelizacion ? f.TarjetaFidelizacionVencimientoPuntos : null,
                 EsReimpresion = f.EsReimpresion,
                 SucursalDireccionEstado = f.Sucursal.Direccion.Estado,
                 SucursalDireccionCiudad = f.Sucursal.Direccion.Ciudad,
