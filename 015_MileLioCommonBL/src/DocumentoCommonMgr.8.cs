@@ -85,7 +85,7 @@ namespace MileLio.Common.BL
                 && x.SeriePreImp == seriePreImpresa
                 && x.NumeroPreImp >= numeroPreImpresoDesde
                 && x.NumeroPreImp <= numeroImpresoHasta)
-                .Select(x => x.IDDocumento)
+                .Select(x => (long?)x.IDDocumento)     // null when no document has them (a long would be 0, never null)
                 .FirstOrDefault();
             if (documentAlreadyPrinted != null)
                 throw new BusinessException(StringUtils.FormatString(Messages.AnularFormulario_DocumentoImpreso, documentAlreadyPrinted), ExceptionType.Warning);
@@ -96,7 +96,7 @@ namespace MileLio.Common.BL
                 .Where(x => x.SeriePreImpOriginal == seriePreImpresa
                     && x.NumeroPreImpOriginal >= numeroPreImpresoDesde
                     && x.NumeroPreImpOriginal <= numeroImpresoHasta)
-                .Select(x => x.IDDocumento)
+                .Select(x => (long?)x.IDDocumento)
                 .FirstOrDefault();
             if (documentAlredyReprinted != null)
                 throw new BusinessException(StringUtils.FormatString(Messages.AnularFormulario_DocumentoReimpreso, documentAlredyReprinted), ExceptionType.Warning);

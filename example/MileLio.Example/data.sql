@@ -59,14 +59,14 @@ insert into dbo."Tipo_Movimiento_Caja" ("ID_Tipo_Movimiento_Caja", "Codigo", "No
   "Requiere_Descripcion", "Signo", "Es_Deposito", "ID_Usuario_Autoriza", "ID_Rol_Autoriza", "Usr_Creacion", "Fecha_Creacion", "Borrado")
 overriding system value values (100, 'VENTA_CONTADO', 'Venta contado', false, false, false, false, 0, false, 1, 1, 1, localtimestamp, false);
 
--- Document type 100: cash invoice that moves stock (out 100 / in 101) and cash (100); Modo_Impresion 1 (Print_None)
--- as PrintFactura requires, Modo 0 (preprinted form, neither fiscal nor CFE nor manual).
+-- Document type 100: cash invoice that moves stock (out 100 / in 101) and cash (100); Modo_Impresion 0 (Print_None)
+-- as PrintFactura and RealPrintDocument require, Modo 0 (preprinted form, neither fiscal nor CFE nor manual).
 insert into dbo."Tipo_Documento" ("ID_Tipo_Documento", "Tipo", "Codigo", "Nombre", "Interno_Sistema", "Admite_Cancelacion", "Calcula_Impuestos",
   "Genera_Asiento", "Mueve_Stock", "Ventas", "Prefijo", "Es_Contado", "Es_Devolucion", "Cant_Vias_Imprimir", "Cant_Lineas_Formulario",
   "PreImpreso_Correlativo", "Requiere_Factura", "Dias_Vencimiento", "ID_Tipo_Movimiento_Stock", "ID_Tipo_Movimiento_Stock1", "ID_Tipo_Movimiento_Caja",
   "Condicion_IVA", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Modo_Impresion", "Modo")
 overriding system value values (100, 0, 'FAC_CONTADO', 'Factura contado', false, true, true, false, true, true, 'FC', true, false, 1, 0, false, false, 0,
-  100, 101, 100, 0, 1, localtimestamp, false, 1, 0);
+  100, 101, 100, 0, 1, localtimestamp, false, 0, 0);
 
 -- Till 1 and printer (form numerator) 1 of the branch; POS 1 accumulates into till 1, bills in pesos with type 100.
 insert into dbo."Caja" ("ID_Caja", "Nombre_caja", "ID_Sucursal", "Monto_Total", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Generar_Asiento_Resumido")
@@ -194,7 +194,11 @@ join dbo."Parametro" p on p."Codigo" = v.codigo
 left join dbo."Parametro_Valor" pv on pv."ID_Parametro" = p."ID_Parametro" and pv."Codigo" = v.lov;
 
 -- Printer mapping of POS 1 (the XML ConfiguracionCommonMgr.SaveMapeoImpresoraLocal writes): document type 100 on
--- printer 1, and the card vouchers (-2000) on the system printer VOUCHERS.
+-- printer 1 with report layout 1, and the card vouchers (-2000) on the system printer VOUCHERS.
+insert into dbo."Reporte_Layout" ("ID_Reporte_Layout", "Nombre", "Tipo", "Layout", "Usr_Creacion", "Fecha_Creacion") overriding system value
+values (1, 'Ticket de venta', 6, '[EmpresaNombre] [SucursalNombre]
+[TipoDocumentoNombre] [SerieInterna]-[NumeroInterno] [FechaDocumento]
+Total [MonedaSimbolo] [TotalFinalIVAIncl]', 1, localtimestamp);
 insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor", "EDITABLE_USUARIO") values (1, 1, 'PROPIEDAD_SUCURSAL_MAPEO_IMPRESORAS',
 '<?xml version="1.0" encoding="utf-16"?>
 <ArrayOfMapeoImpresoraLocal xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance" xmlns:xsd="http://www.w3.org/2001/XMLSchema">
@@ -203,7 +207,7 @@ insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor
     <IDImpresoraVirtual>1</IDImpresoraVirtual>
     <NombreImpresoraSistema>TICKETS</NombreImpresoraSistema>
     <ImplImprimible xsi:nil="true" />
-    <IDReporteLayout xsi:nil="true" />
+    <IDReporteLayout>1</IDReporteLayout>
   </MapeoImpresoraLocal>
   <MapeoImpresoraLocal>
     <IDTipoDocumento>-2000</IDTipoDocumento>

@@ -6,9 +6,11 @@ using System.Data.SqlClient;
 using System.Linq;
 using MileLio.Branch.BL;
 using MileLio.Common.BL;
+using MileLio.Common.BL.Model;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
+using DevExpress.XtraReports.UI;
 using Xunit;
 
 namespace MileLio.Tests
@@ -68,10 +70,12 @@ namespace MileLio.Tests
         }
 
         /// <summary>A cash invoice (type 100, pesos) of the given SKUs and quantities at their list prices, saved by the POS.</summary>
-        static Factura Venta(BranchFacade b, params (long sku, double cantidad)[] items)
+        static Factura Venta(BranchFacade b, params (long sku, double cantidad)[] items) => Venta(b, SampleShop.TipoDocumentoFactura, items);
+
+        static Factura Venta(BranchFacade b, long idTipo, params (long sku, double cantidad)[] items)
         {
             var moneda = b.GetMonedaLocal();
-            var tipo = b.GetTiposDocumento(TipoDoc.Factura).Single(t => t.IDTipoDocumento == SampleShop.TipoDocumentoFactura);
+            var tipo = b.GetTiposDocumento(TipoDoc.Factura).Single(t => t.IDTipoDocumento == idTipo);
             var efectivo = b.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoEfectivo);
             var factura = new Factura { TipoDocumento = tipo, Moneda = moneda, IDVendedor = b.CallerUser.ID, FechaVencimiento = DateTime.Today };
             foreach (var (sku, cantidad) in items)
@@ -284,6 +288,79 @@ namespace MileLio.Tests
             Assert.Equal("gracias " + tag, leida.Mensaje);
             Assert.Equal(otroVendedor, leida.IDVendedor);
             Assert.Throws<EntityNotFoundException>(() => facade.ModificarObservacionesFactura(new EntityID<Factura>(-1), "x"));
+        }
+
+        #endregion
+
+        #region 5. Numbering, forms, printer mapping, print and reprint, form voids
+
+        /// <summary>The last document the report stand-in printed on the sample POS's ticket printer.</summary>
+        static string UltimoTicket() => XtraReport.PrintJournal["TICKETS"].Last();
+
+        [Fact]
+        public void Impresion_NumeraImprimeReimprimeYAnulaFormularios()
+        {
+            string tag = Tag();
+            var pos = Pos();
+            var facade = Facade();
+            var tipo = new EntityID<TipoDocumento>(SampleShop.TipoDocumentoFactura);
+            var idPos = new EntityID<POS>(SampleShop.POS);
+            var impresora = new EntityID<FormularioNumerador>(SampleShop.Impresora);
+            long motivo = Id("insert into Motivo_Reimpresion_Documento (Motivo, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 1, getdate(), 0)", "M" + tag);
+
+            // The POS's mapping sends type 100 to printer 1 with the sale ticket's layout.
+            var mapeo = facade.GetMapeoImpresoraLocal(idPos).Single(m => m.IDTipoDocumento == SampleShop.TipoDocumentoFactura);
+            Assert.Equal(SampleShop.Impresora, mapeo.IDImpresoraVirtual);
+            Assert.True(facade.CanPrint(facade.GetObjectByID<TipoDocumento>(SampleShop.TipoDocumentoFactura), out _, SampleShop.POS));
+
+            // Printing numbers the sale, takes the next form of printer 1 and prints the ticket; a roll ticket that has its
+            // form is not reprinted.
+            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 1));
+            var siguiente = pos.GetSiguienteNumeroPreimpreso(tipo, idPos);
+            var impresa = pos.PrintFactura(venta.IDDocumento, idPos, false, null, false);
+            Assert.Equal(siguiente.Serie, impresa.SeriePreImpresaFormVia1);
+            Assert.Equal(siguiente.Numero, impresa.NumeroPreImpresoFormVia1);
+            Assert.True(impresa.NumeroInterno > 0);
+            Assert.Contains(impresa.SerieInterna + "-" + impresa.NumeroInterno, UltimoTicket());
+            Assert.Throws<BusinessException>(() => pos.ReimprimirDocumento(venta.IDDocumento, motivo, SampleShop.POS, "x"));
+
+            // An invoice type on sheets of 20 lines, mapped on the POS like type 100: its reprint voids the form the sale
+            // was on and prints it on the next one.
+            long hojas = Id("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, " +
+                "Mueve_Stock, Ventas, Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, " +
+                "Requiere_Factura, Dias_Vencimiento, ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, " +
+                "Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) select Tipo, @p0, @p0, Interno_Sistema, Admite_Cancelacion, " +
+                "Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, 'FH', Es_Contado, Es_Devolucion, 1, 20, PreImpreso_Correlativo, " +
+                "Requiere_Factura, Dias_Vencimiento, ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, " +
+                "1, getdate(), 0, Modo_Impresion, Modo from Tipo_Documento where ID_Tipo_Documento = 100", "FH" + tag);
+            var mapa = facade.GetMapeoImpresoraLocal(idPos);
+            mapa.Add(new MapeoImpresoraLocal { IDTipoDocumento = hojas, IDImpresoraVirtual = SampleShop.Impresora, NombreImpresoraSistema = "TICKETS", IDReporteLayout = 1 });
+            facade.SaveMapeoImpresoraLocal(mapa, idPos);
+            Assert.Equal(SampleShop.Impresora, facade.FindMapeoImpresora(hojas, SampleShop.POS).IDImpresoraVirtual);
+
+            venta = Venta(pos, hojas, (SampleShop.SKUEmpresa1, 1));
+            siguiente = pos.GetSiguienteNumeroPreimpreso(new EntityID<TipoDocumento>(hojas), idPos);
+            impresa = pos.PrintFactura(venta.IDDocumento, idPos, false, null, false);
+            pos.ReimprimirDocumento(venta.IDDocumento, motivo, SampleShop.POS, "copia " + tag);
+            Assert.Contains(impresa.SerieInterna + "-" + impresa.NumeroInterno, UltimoTicket());
+            long nuevoFormulario = Convert.ToInt64(Sql("select Numero_Pre_Imp from Documento_Formulario where ID_Documento = @p0", venta.IDDocumento));
+            Assert.Equal(siguiente.Numero + 1, nuevoFormulario);
+
+            // A spoiled blank form is voided by hand; the control of forms lists the print and both voids.
+            facade.AnularFormulario(DateTime.Now, siguiente.Serie, nuevoFormulario + 1, nuevoFormulario + 1, new EntityID<MotivoReimpresionDocumento>(motivo),
+                impresora, idPos, "rota " + tag, null, false, false);
+            var anulaciones = facade.GetAnulacionesFormularios(DateTime.Today, DateTime.Today.AddDays(1), facade.Sucursal.GetEntityID(), idPos)
+                .Where(a => a.Motivo == "M" + tag).Select(a => a.NumeroOriginal).OrderBy(n => n);
+            Assert.Equal(new[] { siguiente.Numero, nuevoFormulario + 1 }, anulaciones);
+            var control = facade.GetControlFormularios(facade.Sucursal.GetEntityID(), impresora, DateTime.Today, DateTime.Today.AddDays(1),
+                siguiente.Serie, siguiente.Numero, nuevoFormulario + 1);
+            Assert.Contains(control, c => c.NumeroPreImpreso == nuevoFormulario && c.NumeroInterno == impresa.NumeroInterno);
+            Assert.Equal(2, control.Count(c => c.TipoRegistro == TipoRegistroControl.ANULACION_FORMUALRIO));
+
+            // A printed form can't be voided, nor a document reprinted for a reason that doesn't exist.
+            Assert.Throws<BusinessException>(() => facade.AnularFormulario(DateTime.Now, siguiente.Serie, nuevoFormulario, nuevoFormulario,
+                new EntityID<MotivoReimpresionDocumento>(motivo), impresora, idPos, "x", null, false, false));
+            Assert.Throws<BusinessException>(() => pos.ReimprimirDocumento(venta.IDDocumento, -1, SampleShop.POS, "x"));
         }
 
         #endregion

@@ -123,6 +123,12 @@ namespace MileLio.Commons.Utils
             connection = (connection as System.Data.EntityClient.EntityConnection)?.StoreConnection ?? connection;
             var cmd = connection.CreateCommand();
             cmd.CommandText = sql;
+            // Inside the caller's open transaction SqlClient refuses a command that is not in it (as ExecuteQuery, the
+            // transaction is found through the connection's internals).
+            const BindingFlags internals = BindingFlags.Instance | BindingFlags.NonPublic;
+            object inner = connection.GetType().GetProperty("InnerConnection", internals)?.GetValue(connection, null);
+            object tx = inner?.GetType().GetProperty("CurrentTransaction", internals)?.GetValue(inner, null);
+            cmd.Transaction = tx?.GetType().GetProperty("Parent", internals)?.GetValue(tx, null) as DbTransaction;
             for (int i = 0; i < parameters.Length; i += 2)
             {
                 var p = cmd.CreateParameter();

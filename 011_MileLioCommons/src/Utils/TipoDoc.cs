@@ -17,7 +17,7 @@ namespace MileLio.Commons.Utils
         // Names the callers use; an alias takes the value of the member it means.
         NotaCredito = 9,
         NotaCreditoVenta = 10,
-        Docento = 11,
+        Docento = FACTURA,      // the invoice case of the reprint (CommonFacade.18)
         Cuenta = 12,
         Orden = 13,
         Factura = FACTURA,
