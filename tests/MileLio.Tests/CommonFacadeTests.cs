@@ -74,16 +74,23 @@ namespace MileLio.Tests
 
         static Factura Venta(BranchFacade b, long idTipo, params (long sku, double cantidad)[] items)
         {
+            var factura = NuevaFactura(b, idTipo, items);
+            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = b.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoEfectivo),
+                Moneda = factura.Moneda, Monto = factura.TotalFinalIVAIncl });
+            return b.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+        }
+
+        /// <summary>An invoice of the POS (pesos, the seller) with its lines at list prices and its totals; no payment yet.</summary>
+        static Factura NuevaFactura(BranchFacade b, long idTipo, params (long sku, double cantidad)[] items)
+        {
             var moneda = b.GetMonedaLocal();
             var tipo = b.GetTiposDocumento(TipoDoc.Factura).Single(t => t.IDTipoDocumento == idTipo);
-            var efectivo = b.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoEfectivo);
             var factura = new Factura { TipoDocumento = tipo, Moneda = moneda, IDVendedor = b.CallerUser.ID, FechaVencimiento = DateTime.Today };
             foreach (var (sku, cantidad) in items)
                 factura.Lineas.Add(b.CreateLineaFacturaRetail(b.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(sku), false), cantidad, null, moneda,
                     null, b.Sucursal, null, new List<CategoriaProducto>(), true, null));
             b.CalculateFacturaTotals(factura);
-            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = efectivo, Moneda = moneda, Monto = factura.TotalFinalIVAIncl });
-            return b.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+            return factura;
         }
 
         /// <summary>A new enabled seller (customer, retail customer, employee, user) with no permissions.</summary>
@@ -361,6 +368,37 @@ namespace MileLio.Tests
             Assert.Throws<BusinessException>(() => facade.AnularFormulario(DateTime.Now, siguiente.Serie, nuevoFormulario, nuevoFormulario,
                 new EntityID<MotivoReimpresionDocumento>(motivo), impresora, idPos, "x", null, false, false));
             Assert.Throws<BusinessException>(() => pos.ReimprimirDocumento(venta.IDDocumento, -1, SampleShop.POS, "x"));
+        }
+
+        #endregion
+
+        #region 6. Card vouchers
+
+        [Fact]
+        public void Tarjetas_VoucherDeUnaVentaConTarjeta()
+        {
+            string tag = Tag();
+            var pos = Pos();
+            var facade = Facade();
+            Assert.True(facade.CanPrintVoucherTC(SampleShop.POS));     // the POS maps vouchers to VOUCHERS
+
+            // The voucher of a VISA payment of one instalment, authorised by the card terminal, for a printed sale.
+            var impresa = pos.PrintFactura(Venta(pos, (SampleShop.SKUEmpresa2, 1)).IDDocumento, new EntityID<POS>(SampleShop.POS), false, null, false);
+            var pago = new FacturaMedioPago { TipoMedioPago = facade.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoTarjeta), Moneda = facade.GetMonedaLocal(),
+                Monto = impresa.TotalFinalIVAIncl, TarjetaCreditoPlanPagos = facade.GetObjectByID<PlanPagos>(1, null, true, x => x.TarjetaCredito),
+                TarjetaCreditoNumero = 4321, TarjetaCreditoAutorizacion = "A" + tag };
+            facade.ImprimirVoucherTc(impresa, pago, SampleShop.POS);
+            var copias = XtraReport.PrintJournal["VOUCHERS"].Skip(XtraReport.PrintJournal["VOUCHERS"].Count - 2).ToList();
+            Assert.Equal(2, copias.Count);      // the customer's and the shop's
+            Assert.All(copias, v =>
+            {
+                Assert.Contains("VISA 4321", v);
+                Assert.Contains("Autorización: A" + tag, v);
+                Assert.Contains(impresa.SerieInterna + " " + impresa.NumeroInterno, v);
+                Assert.Contains("Importe: $ " + impresa.TotalFinalIVAIncl, v);
+            });
+            // The card terminal is the point of sale's: the common facade has none to give.
+            Assert.Throws<NotImplementedException>(() => facade.CreateCreditValidator(null));
         }
 
         #endregion
