@@ -181,11 +181,13 @@ overriding system value values (1, '2020-01-01', 40, 42, 3, 1, 1, localtimestamp
 insert into dbo."Cotizacion_Interbancaria" ("ID_Cotizacion_Interbancaria", "ID_PAIS", "ID_MONEDA", "FECHA", "VALOR", "Usr_Creacion", "Fecha_Creacion")
 overriding system value values (1, 1, 3, '2020-01-01', 41, 1, localtimestamp);
 
--- Parameter values (Entidad 2 = branch 1, 4 = POS 1): the invoice line text, the card validator and its settings.
+-- Parameter values (Entidad 2 = branch 1, 4 = POS 1): the invoice line text, the days an expired voucher is still
+-- taken, the card validator and its settings.
 insert into dbo."Parametro_Inst" ("ID_Parametro", "Entidad", "ID_Entidad_Sistema", "ID_Parametro_Valor", "Valor_Primitivo", "Usr_Creacion", "Fecha_Creacion")
 select p."ID_Parametro", v.entidad, v.id_entidad, pv."ID_Parametro_Valor", v.valor, 1, localtimestamp
 from (values
   ('TXT_LIN_FACTURA', 2, 1, null, '{0} {1} x{2}/\CodigoSKU;NombreProducto;Cantidad'),
+  ('DIAS_ACEPT_VALE_VENC', 2, 1, null, '5'),
   ('VALIDADOR_TX_CREDITO', 2, 1, 'TRANSACT_T4_API_CREDIT_VALIDATOR', null),
   ('SERVER_SWITCH_FINANCIERO', 2, 1, null, '127.0.0.1'),
   ('RUTA_ARCH_CONECION_VAL_TC', 4, 1, null, '')

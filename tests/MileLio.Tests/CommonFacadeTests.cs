@@ -7,6 +7,7 @@ using System.Linq;
 using MileLio.Branch.BL;
 using MileLio.Common.BL;
 using MileLio.Common.BL.Model;
+using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
@@ -91,6 +92,25 @@ namespace MileLio.Tests
                     null, b.Sucursal, null, new List<CategoriaProducto>(), true, null));
             b.CalculateFacturaTotals(factura);
             return factura;
+        }
+
+        /// <summary>A new document type like cash invoice 100 of the given kind, lines per sheet (0: roll) and days to expire.</summary>
+        static long TipoDocumento(int tipo, string codigo, int lineasFormulario, int diasVencimiento) =>
+            Id("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, " +
+                "Mueve_Stock, Ventas, Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, " +
+                "Requiere_Factura, Dias_Vencimiento, ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, " +
+                "Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) select @p0, @p1, @p1, Interno_Sistema, Admite_Cancelacion, " +
+                "Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, 'T' + substring(@p1, 3, 3), Es_Contado, Es_Devolucion, 1, @p2, " +
+                "PreImpreso_Correlativo, Requiere_Factura, @p3, ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, " +
+                "Condicion_IVA, 1, getdate(), 0, Modo_Impresion, Modo from Tipo_Documento where ID_Tipo_Documento = 100",
+                tipo, codigo, lineasFormulario, diasVencimiento);
+
+        /// <summary>Maps a document type on POS 1 to printer 1 with the ticket layout, as the printer set-up does.</summary>
+        static void Mapear(CommonFacade facade, long idTipo)
+        {
+            var mapa = facade.GetMapeoImpresoraLocal(new EntityID<POS>(SampleShop.POS));
+            mapa.Add(new MapeoImpresoraLocal { IDTipoDocumento = idTipo, IDImpresoraVirtual = SampleShop.Impresora, NombreImpresoraSistema = "TICKETS", IDReporteLayout = 1 });
+            facade.SaveMapeoImpresoraLocal(mapa, new EntityID<POS>(SampleShop.POS));
         }
 
         /// <summary>A new enabled seller (customer, retail customer, employee, user) with no permissions.</summary>
@@ -333,16 +353,8 @@ namespace MileLio.Tests
 
             // An invoice type on sheets of 20 lines, mapped on the POS like type 100: its reprint voids the form the sale
             // was on and prints it on the next one.
-            long hojas = Id("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, " +
-                "Mueve_Stock, Ventas, Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, " +
-                "Requiere_Factura, Dias_Vencimiento, ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, " +
-                "Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) select Tipo, @p0, @p0, Interno_Sistema, Admite_Cancelacion, " +
-                "Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, 'FH', Es_Contado, Es_Devolucion, 1, 20, PreImpreso_Correlativo, " +
-                "Requiere_Factura, Dias_Vencimiento, ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, " +
-                "1, getdate(), 0, Modo_Impresion, Modo from Tipo_Documento where ID_Tipo_Documento = 100", "FH" + tag);
-            var mapa = facade.GetMapeoImpresoraLocal(idPos);
-            mapa.Add(new MapeoImpresoraLocal { IDTipoDocumento = hojas, IDImpresoraVirtual = SampleShop.Impresora, NombreImpresoraSistema = "TICKETS", IDReporteLayout = 1 });
-            facade.SaveMapeoImpresoraLocal(mapa, idPos);
+            long hojas = TipoDocumento((int)TipoDoc.FACTURA, "FH" + tag, 20, 0);
+            Mapear(facade, hojas);
             Assert.Equal(SampleShop.Impresora, facade.FindMapeoImpresora(hojas, SampleShop.POS).IDImpresoraVirtual);
 
             venta = Venta(pos, hojas, (SampleShop.SKUEmpresa1, 1));
@@ -399,6 +411,52 @@ namespace MileLio.Tests
             });
             // The card terminal is the point of sale's: the common facade has none to give.
             Assert.Throws<NotImplementedException>(() => facade.CreateCreditValidator(null));
+        }
+
+        #endregion
+
+        #region 7. Vouchers: create, search, expiry, gift card, print, from CSV
+
+        [Fact]
+        public void Vales_CrearBuscarVencerImprimirYDesdeCSV()
+        {
+            string tag = Tag();
+            var facade = Facade();
+            long tipo = TipoDocumento((int)TipoDoc.VALE, "VA" + tag, 0, 60);
+            var peso = new EntityID<Moneda>(1);
+            var cliente = new EntityID<Cliente>(1);
+
+            // A voucher of 122 for customer 1 at branch 001: 100 before tax, due in the type's 60 days; found by its gift card.
+            facade.CrearVale(cliente, peso, 122m, new EntityID<TipoDocumento>(tipo), "regalo " + tag, "001", null, null, SampleShop.Empresa, "G" + tag);
+            var hallado = facade.SearchVale("G" + tag);
+            Assert.Equal(EstadoVale.DISPONIBLE, hallado.EstadoVale);
+            Assert.Equal(100m, Math.Round(hallado.Vale.MontoSinIVA, 2));
+            Assert.Equal(DateTime.Today.AddDays(60), hallado.FechaVencimiento);
+            var vale = hallado.Vale.GetEntityID<Vale>();
+
+            // The branch still takes a voucher up to 5 days past its due date (DIAS_ACEPT_VALE_VENC), not later.
+            facade.CambiarVencimientoVale(vale, DateTime.Today.AddDays(-5));
+            Assert.Equal(EstadoVale.DISPONIBLE, facade.SearchVale(vale.ID.ToString()).EstadoVale);
+            facade.CambiarVencimientoVale(vale, DateTime.Today.AddDays(-6));
+            Assert.Equal(EstadoVale.VENCIDO, facade.SearchVale(vale.ID.ToString()).EstadoVale);
+
+            // Printed on the POS (numbered, on the ticket printer), then stamped with its print date.
+            Mapear(facade, tipo);
+            facade.PrintVale(vale.ID, SampleShop.POS);
+            Assert.Contains("VA" + tag, UltimoTicket());
+            var fecha = DateTime.Today.AddHours(10);
+            facade.SetFechaImpresionVales(new List<long> { vale.ID }, fecha);
+            Assert.Equal(fecha, Convert.ToDateTime(Sql("select Fecha_Impresion from Documento where ID_Documento = @p0", vale.ID)));
+
+            // From a CSV of customers by identity document; the gift card code of a voucher still in use can't be taken.
+            facade.CrearValePorCSV(new List<ValeSelectionData> { new ValeSelectionData { ClienteDocumento = "11111111", MontoIVAInc = 244m,
+                SucursalCodigo = "001", Vencimiento = DateTime.Today.AddDays(10), CodigoGiftCard = "C" + tag } }, peso, new EntityID<TipoDocumento>(tipo));
+            var csv = facade.SearchVale("C" + tag);
+            Assert.Equal(EstadoVale.DISPONIBLE, csv.EstadoVale);
+            Assert.Equal(1L, csv.Vale.IDCliente);
+            Assert.Throws<BusinessException>(() => facade.AsociarGiftCardVale(vale, "C" + tag));
+            Assert.Throws<BusinessException>(() => facade.CrearValePorCSV(new List<ValeSelectionData> { new ValeSelectionData { ClienteDocumento = "X" + tag,
+                MontoIVAInc = 1m, SucursalCodigo = "001", Vencimiento = DateTime.Today } }, peso, new EntityID<TipoDocumento>(tipo)));
         }
 
         #endregion
