@@ -69,11 +69,12 @@ namespace MileLio.Common.BL
                 {
                     CallerUser = ctx.EmptyUsuarioSet.Where(x => x.IDUsuario == idUsuario).First();
                     ctx.CallerUser = CallerUser;
-                    var empresas = ctx.EmptyEmpresaSet.ToList();
+                    // As the point of sale loads them: the managers read the company's currency, tax and group.
+                    var empresas = ctx.EmpresaSet.ToList();
                     if (idEmpresa != null)
                         Empresa = empresas.Where(x => x.IDEmpresa == idEmpresa.Value).First();
                     if (idSucursal != null)
-                        Sucursal = ctx.EmptySucursalSet.Where(x => x.IDSucursal == idSucursal).First();
+                        Sucursal = ctx.SucursalSet.Where(x => x.IDSucursal == idSucursal).First();
                     EsMultiEmpresa = empresas.Count > 1;
                 }
             }

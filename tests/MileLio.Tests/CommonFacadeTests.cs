@@ -460,5 +460,42 @@ namespace MileLio.Tests
         }
 
         #endregion
+
+        #region 8. Loyalty points, promotions, commissions, coupons
+
+        [Fact]
+        public void Fidelizacion_PuntosMovimientosYConversion()
+        {
+            string tag = Tag();
+            var facade = Facade();
+            long numero = 900000000 + new Random().Next(99999999);
+            // A card programme of company 1: 10 pesos earn a point, a point is worth 2 pesos; customer 1 holds card `numero`.
+            long programa = Id("insert into Tarjeta_Fidelizacion (Nombre, ID_Empresa, Tasa_Conversion_ML_Puntos, Tasa_Conversion_Puntos_ML, Usr_Creacion, " +
+                "Fecha_Creacion, Borrado) values (@p0, 1, 10, 2, 1, getdate(), 0)", "Club " + tag);
+            long idTarjeta = Id("insert into Fidelizacion_Cliente (Numero, Puntos, ID_Cliente, ID_Tarjeta_Fidelizacion, Usr_Creacion, Fecha_Creacion, Borrado) " +
+                "values (@p0, 0, 1, @p1, 1, getdate(), 0)", numero, programa);
+            var tarjeta = facade.SearchTarjetaFidelizacion(numero);
+            Assert.Equal(idTarjeta, tarjeta.IDFidelizacionCliente);
+            var id = tarjeta.GetEntityID<FidelizacionCliente>();
+            var programaTarjeta = facade.GetObjectByID<TarjetaFidelizacion>(programa);
+            Assert.Equal(50m, facade.ConvertMonedaToPuntos(500m, new EntityID<Moneda>(1), programaTarjeta, true));
+            Assert.Equal(100m, facade.ConvertPuntosToMoneda(50m, programaTarjeta));
+
+            // Manual movements add and take points, each leaving its movement; none may leave the card below zero.
+            facade.MovimientoFidelizacionManual(id, 120m, true, "alta " + tag);
+            facade.MovimientoFidelizacionManual(id, 20m, false, "ajuste " + tag);
+            Assert.Contains("puntos negativos", Assert.ThrowsAny<Exception>(() => facade.MovimientoFidelizacionManual(id, 101m, false, "x")).Message);
+            Assert.Equal(100m, facade.SearchTarjetaFidelizacion(numero).Puntos);
+            var movimientos = facade.GetMovimientosFidelizacionByCliente(new EntityID<Cliente>(1), new EntityID<TarjetaFidelizacion>(programa));
+            Assert.Equal(new[] { 120m, -20m }, movimientos.Select(m => m.Puntos));
+            Assert.Equal(100m, movimientos.Last().Saldo);
+
+            // A job sets the balance itself, with no movement.
+            facade.UpdatePuntosTarjetaFid(id, 40m);
+            Assert.Equal(40m, facade.GetTarjetasFidelizacionByCliente(new EntityID<Cliente>(1)).Single(t => t.Numero == numero).Puntos);
+            Assert.Equal(2, facade.GetMovimientosFidelizacionByCliente(new EntityID<Cliente>(1), new EntityID<TarjetaFidelizacion>(programa)).Count);
+        }
+
+        #endregion
     }
 }
