@@ -496,6 +496,47 @@ namespace MileLio.Tests
             Assert.Equal(2, facade.GetMovimientosFidelizacionByCliente(new EntityID<Cliente>(1), new EntityID<TarjetaFidelizacion>(programa)).Count);
         }
 
+        [Fact]
+        public void Promociones_YComisiones_ReglasGuardadasYAplicadas()
+        {
+            string tag = Tag();
+            var facade = Facade();
+            Func<string, TipoPromocionComision, string, string, Promocion> regla = (nombre, tipo, condicion, accion) => new Promocion { IDEmpresa = 1,
+                Nombre = nombre, Descripcion = nombre, Habilitada = true, VigenciaDesde = DateTime.Now.AddMinutes(-1), TextoCondicion = condicion, TextoCADA = "",
+                TextoAccion = accion, TipoPromocionComision = tipo };
+
+            // A promotion rule is compiled before it is saved: an action the engine lacks is refused.
+            Assert.Throws<BusinessException>(() => facade.SaveReglaPromocion(regla("X" + tag, TipoPromocionComision.Promocion, "Factura.TotalFinalIVAIncl > 0", "REGALAR(1)")));
+            var promo = regla("P" + tag, TipoPromocionComision.Promocion, "Factura.TotalFinalIVAIncl > 100", "APLICARDESCUENTOFACTURA(15)");
+            facade.SaveReglaPromocion(promo);
+            Assert.Single(facade.GetPromocionesByFilters("P" + tag, TipoPromocionComision.Promocion));
+
+            // In a group of the company, read back and run on invoices: 15 % off above 100, nothing below.
+            var grupo = new PromocionesGrupo { IDEmpresa = 1, Nombre = "G" + tag, Descripcion = "G" + tag, VigenciaDesde = DateTime.Today.AddDays(-1) };
+            grupo.PromocionesEnGrupo.Add(new PromocionEnGrupo { IDPromocion = promo.IDPromocion, Orden = 1, IDTipoEmpleado = 1 });
+            facade.SaveGrupoPromociones(grupo);
+            var enGrupo = facade.GetPromocionesEnGrupo(grupo.GetEntityID<PromocionesGrupo>(), new List<EntityID<Promocion>> { promo.GetEntityID<Promocion>() }, null);
+            var factura = new Factura { TotalFinalIVAIncl = 500m };
+            Assert.Single(facade.EjecutarPromociones(factura, enGrupo, new List<VariableNegocio>()).PromocionesAplicadas);
+            Assert.Equal(15d, factura.DescuentoPromoReglas);
+            var chica = new Factura { TotalFinalIVAIncl = 50m };
+            Assert.Empty(facade.EjecutarPromociones(chica, enGrupo, new List<VariableNegocio>()).PromocionesAplicadas);
+            Assert.Equal(0d, chica.DescuentoPromoReglas);
+
+            // A seller's commission rule (3 % on invoices above 100) in a commission group: it pays on the big invoice only.
+            var comision = regla("C" + tag, TipoPromocionComision.PromoComision, "Factura.TotalFinalIVAIncl > 100", "APLICARDESCUENTOFACTURA(0)");
+            comision.TipoComision = TipoReglaComision.Vendedor;
+            facade.SaveReglaComsion(comision);
+            var comisiones = new PromocionesGrupo { IDEmpresa = 1, Nombre = "GC" + tag, Descripcion = "GC" + tag, VigenciaDesde = DateTime.Today.AddDays(-1),
+                TipoPromocionComision = TipoPromocionComision.PromoComision };
+            comisiones.PromocionesEnGrupo.Add(new PromocionEnGrupo { IDPromocion = comision.IDPromocion, Orden = 1, IDTipoEmpleado = 1, PtajeComision = 3 });
+            facade.SaveGrupoPromociones(comisiones);
+            comisiones.PromocionesEnGrupo[0].Promocion = comision;
+            var vendedor = new EntityID<TipoEmpleado>(1);
+            Assert.Equal(3d, facade.GenerateComisionVendedor(new Factura { TotalFinalIVAIncl = 500m }, vendedor, comisiones, new List<VariableNegocio>(), true).DescuentoAplicado);
+            Assert.Null(facade.GenerateComisionVendedor(new Factura { TotalFinalIVAIncl = 50m }, vendedor, comisiones, new List<VariableNegocio>(), true));
+        }
+
         #endregion
     }
 }
