@@ -67,7 +67,7 @@ namespace MileLio.Common.BL
                 {
                     x.IDArqueoCaja, x.IDCaja, x.Caja.IDSucursal, NombreSucursal = x.Caja.Sucursal.Nombre, x.Caja.NombreCaja, x.Fecha, x.tTipoArqueo, x.tEstadoAuditoria,
                     NombreUsuario = x.Usuario.NombreUsuario, x.MontoDiferencia, x.FechaEntrega, x.ComentariosEntrega, x.Comentarios, x.IDAperturaCaja,
-                    x.TotalVentasML, x.FechaPasajeContabilidad, x.SerieInterna, x.NumeroInterno
+                    x.TotalVentasML, x.FechaPasajeContabilidad, x.SerieInterna, x.NumeroInterno, x.ComentariosAuditoría
                 }).ToList()
                 .Select(x => new ArqueoCajaSelectionData()
                 {
@@ -75,7 +75,7 @@ namespace MileLio.Common.BL
                     TipoArqueo = (TipoArqueo)x.tTipoArqueo, EstadoAuditoria = (EstadoAuditoria)x.tEstadoAuditoria, NombreUsuario = x.NombreUsuario,
                     MontoDiferencia = x.MontoDiferencia, FechaEntrega = x.FechaEntrega, ComentariosEntrega = x.ComentariosEntrega, Comentarios = x.Comentarios,
                     IDAperturaCaja = x.IDAperturaCaja, TotalVentasML = x.TotalVentasML, FechaPasajeContabilidad = x.FechaPasajeContabilidad,
-                    SerieInterna = x.SerieInterna, NumeroInterno = x.NumeroInterno
+                    SerieInterna = x.SerieInterna, NumeroInterno = x.NumeroInterno, ComentariosAuditoria = x.ComentariosAuditoría
                 }).ToList();
         }
 

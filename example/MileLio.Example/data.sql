@@ -99,12 +99,14 @@ overriding system value values (2, 'demo', 'demo', 100, 100, 1, 1, localtimestam
 insert into dbo."Permiso_Seguridad" ("ID_Permiso_Seguridad", "ID_Entidad_Sistema", "ID_Usuario", "ID_Rol", "Entidad", "Usr_Creacion", "Fecha_Creacion")
 overriding system value values (1, 1, 2, 1, 2, 1, localtimestamp), (2, 1, 2, 1, 0, 1, localtimestamp);
 
--- Payment types: 1 cash (Medio_Pago 0 EFECTIVO), 2 credit card (1 TARJETA).
+-- Payment types: 1 cash (Medio_Pago 0 EFECTIVO), 2 credit card (1 TARJETA), 3 exchange voucher (3 VALE, which the till
+-- report names its vouchers after).
 insert into dbo."Tipo_Medio_Pago" ("ID_Tipo_Medio_Pago", "Nombre", "Medio_Pago", "Codigo", "Descripcion", "Es_Depositable", "Habilitado_Cobranza",
   "Cierre_Caja_Negativo", "Solicitar_En_Arqueo", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Modificar_Cobranza_Caja_Cerrada")
 overriding system value values
   (1, 'Efectivo', 0, 'EFECTIVO', 'Efectivo', true, true, false, true, 1, localtimestamp, false, false),
-  (2, 'Tarjeta de crédito', 1, 'TARJETA', 'Tarjeta de crédito', false, true, false, true, 1, localtimestamp, false, false);
+  (2, 'Tarjeta de crédito', 1, 'TARJETA', 'Tarjeta de crédito', false, true, false, true, 1, localtimestamp, false, false),
+  (3, 'Vale', 3, 'VALE', 'Vale de cambio', false, true, false, true, 1, localtimestamp, false, false);
 
 -- Card brand VISA (its issuer as wholesale customer 2, financial entity 1) with a one-instalment plan 1: a card
 -- payment needs a plan (FacturaMedioPago.Validate).

@@ -11,6 +11,7 @@ using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
+using MileLio.Reports.ListadosOperativos.Adapters;
 using DevExpress.XtraReports.UI;
 using Xunit;
 
@@ -535,6 +536,55 @@ namespace MileLio.Tests
             var vendedor = new EntityID<TipoEmpleado>(1);
             Assert.Equal(3d, facade.GenerateComisionVendedor(new Factura { TotalFinalIVAIncl = 500m }, vendedor, comisiones, new List<VariableNegocio>(), true).DescuentoAplicado);
             Assert.Null(facade.GenerateComisionVendedor(new Factura { TotalFinalIVAIncl = 50m }, vendedor, comisiones, new List<VariableNegocio>(), true));
+        }
+
+        #endregion
+
+        #region 9. Cash: movements, counts and their audit, the count report, issued cheques
+
+        [Fact]
+        public void Caja_MovimientosArqueosReporteYCheques()
+        {
+            string tag = Tag();
+            var pos = Pos();
+            var facade = Facade();
+            var caja = new EntityID<Caja>(SampleShop.Caja);
+            var apertura = facade.GetAperturaCajaActual(pos.Pos).Item1;
+
+            // The sale's cash movement, in the open till; its time is corrected by the back office.
+            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 3));
+            var movimiento = facade.GetMovimientosCajaByFilter(null, null, null, null, null, null, caja, apertura, false)
+                .Single(m => m.ID_Documento == venta.IDDocumento);
+            var hora = DateTime.Today.AddHours(7).AddMinutes(13);
+            facade.UpdateMovimientoCaja(new EntityID<MovimientoCaja>(movimiento.ID_Movimiento_Caja), hora);
+            Assert.Equal(hora, facade.GetMovimientosCajaByFilter(null, null, null, null, null, null, caja, apertura, false)
+                .Single(m => m.ID_Movimiento_Caja == movimiento.ID_Movimiento_Caja).Fecha_Hora);
+
+            // A count of the till with the expected amounts in view (the POS takes it); its report lists the session's movements; the count is audited.
+            var cuenta = pos.CreateNewArqueoCaja(TipoArqueo.VISTO);
+            foreach (var valor in cuenta.Valores) valor.MontoReal = valor.MontoTeorico;      // all there
+            var conteo = pos.SaveArqueoCaja(cuenta, false);
+            var datos = ((List<CierreDeCajaData>)facade.CreateCierreCajaReport(conteo.GetEntityID<ArqueoCaja>()).DataSource).Single();
+            Assert.Contains(datos.Movimientos, m => m.ID_Documento == venta.IDDocumento);
+            facade.AuditarArqueoCaja(conteo.GetEntityID<ArqueoCaja>(), EstadoAuditoria.AUDITADO, "visto " + tag);
+            var arqueo = facade.GetArqueosCaja(conteo.GetEntityID<ArqueoCaja>(), null, null, DateTime.Today, DateTime.Today.AddDays(1), null, null).Single();
+            Assert.Equal(EstadoAuditoria.AUDITADO, arqueo.EstadoAuditoria);
+            Assert.Equal("visto " + tag, arqueo.ComentariosAuditoria);
+            // Only a count with differences is passed as OK_OP.
+            Assert.Throws<BusinessException>(() => facade.AuditarArqueoCaja(conteo.GetEntityID<ArqueoCaja>(), EstadoAuditoria.OK_OP, "x"));
+
+            // A cheque issued to a payee, printed, then deleted.
+            long numero = new Random().Next(1, int.MaxValue);
+            facade.SaveChequesEmitidos(new List<ChequeEmitidoSelectionData> { new ChequeEmitidoSelectionData { Serie = "CH", Numero = numero,
+                FechaEmision = DateTime.Today, FechaPagoDiferido = DateTime.Today.AddDays(30), Importe = 1500m, IDMoneda = 1, PagueseA = "Proveedor " + tag,
+                Estado = EstadoChequeEmitido.CARTERA } });
+            var cheque = facade.GetChequesEmitidosByFilter("CH", numero, numero, null, PagueseA: tag).Single();
+            Assert.Equal(DateTime.Today.AddDays(30), cheque.Vencimiento);
+            facade.SetFechaImpresionCheques(new List<long> { cheque.ID }, DateTime.Today);
+            Assert.Equal(DateTime.Today, facade.GetChequesEmitidosByFilter("CH", numero, numero, null).Single().FechaImpresion);
+            facade.DeleteChequeEmitido(new EntityID<ChequeEmitido>(cheque.ID));
+            Assert.Empty(facade.GetChequesEmitidosByFilter("CH", numero, numero, null));
+            Assert.Throws<EntityNotFoundException>(() => facade.DeleteChequeEmitido(new EntityID<ChequeEmitido>(cheque.ID)));
         }
 
         #endregion
