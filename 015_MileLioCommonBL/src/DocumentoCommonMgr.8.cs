@@ -85,7 +85,7 @@ namespace MileLio.Common.BL
                 && x.SeriePreImp == seriePreImpresa
                 && x.NumeroPreImp >= numeroPreImpresoDesde
                 && x.NumeroPreImp <= numeroImpresoHasta)
-                .Select(x => (long?)x.IDDocumento)     // null when no document has them (a long would be 0, never null)
+                .Select(x => (long?)x.IDDocumento)
                 .FirstOrDefault();
             if (documentAlreadyPrinted != null)
                 throw new BusinessException(StringUtils.FormatString(Messages.AnularFormulario_DocumentoImpreso, documentAlreadyPrinted), ExceptionType.Warning);
