@@ -59,7 +59,7 @@ namespace MileLio.Common.BL
                     .FirstOrDefault();
                 // A one-byte image body is treated as a placeholder, so the web address is
                 // resolved instead.
-                if (imagen != null && imagen.Img.Length == 1)
+                if (imagen != null && (imagen.Img?.Length ?? 1) == 1)      // an image with no body (held by URL) as well
                 {
                     var configCommonMgr = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal);
                     imagen.ImageURL = configCommonMgr.GetURLImages(new List<EntityID<Imagen>> {imagen.GetEntityID()}).Values.FirstOrDefault();
@@ -75,7 +75,7 @@ namespace MileLio.Common.BL
                     .FirstOrDefault();
                 // For the main image the placeholder test is looser: any body of ten bytes or
                 // fewer gets its address resolved.
-                if (imagen != null && imagen.Img.Length <= 10)
+                if (imagen != null && (imagen.Img?.Length ?? 0) <= 10)
                 {
                     var configCommonMgr = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal);
                     imagen.ImageURL =

@@ -26,6 +26,9 @@ namespace MileLio.Tests
     {
         static CommonFacadeTests() { EF4Resources.ResourceBridge.Register(); }
 
+        /// <summary>The host gives the facades its connection (kept per thread); the gadgets' facades take the configured one.</summary>
+        public CommonFacadeTests() { CommonFacade.ConnectionString = SampleShop.Connection; }
+
         static readonly string Cs = new EntityConnectionStringBuilder(
             ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
 

@@ -117,17 +117,26 @@ namespace MileLio.Tests
         [Fact]
         public void PropertiesManager_ConnectionStringFromSettingsFile()
         {
-            File.WriteAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MileLio_Connection_Config.txt"), new[]
+            string archivo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MileLio_Connection_Config.txt");
+            File.WriteAllLines(archivo, new[]
             {
-                // the SQL Server stand-in's settings: the file stays for later tests that open facades without a connection string
                 "# prueba", "USE_CONNECTION_FILE=true", "SERVER=127.0.0.1,14330", "DATABASE=MileLio", "INTEGRATED_SECURITY=false", "USERNAME=sa", "PASSWORD=milelio"
             });
-            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            var cs = PropertiesManager.GetConnectionString();
-            Assert.Contains("res://*/EFModel.csdl", cs);
-            Assert.Contains("Data Source=127.0.0.1,14330", cs);
-            Assert.Contains("Initial Catalog=MileLio", cs);
-            Assert.Contains("User ID=sa", cs);
+            try
+            {
+                Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+                var cs = PropertiesManager.GetConnectionString();
+                Assert.Contains("res://*/EFModel.csdl", cs);
+                Assert.Contains("Data Source=127.0.0.1,14330", cs);
+                Assert.Contains("Initial Catalog=MileLio", cs);
+                Assert.Contains("User ID=sa", cs);
+            }
+            finally
+            {
+                // Facades opened without a connection string take the test config's userSettings one (App.config): a file
+                // left here would give them res://* metadata, whose scan under Mono loses this config for the whole run.
+                File.Delete(archivo);
+            }
         }
 
         [Fact]
