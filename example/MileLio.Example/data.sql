@@ -59,14 +59,14 @@ insert into dbo."Tipo_Movimiento_Caja" ("ID_Tipo_Movimiento_Caja", "Codigo", "No
   "Requiere_Descripcion", "Signo", "Es_Deposito", "ID_Usuario_Autoriza", "ID_Rol_Autoriza", "Usr_Creacion", "Fecha_Creacion", "Borrado")
 overriding system value values (100, 'VENTA_CONTADO', 'Venta contado', false, false, false, false, 0, false, 1, 1, 1, localtimestamp, false);
 
--- Document type 100: cash invoice that moves stock (out 100 / in 101) and cash (100); Modo_Impresion 1 (Print_None)
--- as PrintFactura requires, Modo 0 (preprinted form, neither fiscal nor CFE nor manual).
+-- Document type 100: cash invoice that moves stock (out 100 / in 101) and cash (100); Modo_Impresion 0 (Print_None)
+-- as PrintFactura and RealPrintDocument require, Modo 0 (preprinted form, neither fiscal nor CFE nor manual).
 insert into dbo."Tipo_Documento" ("ID_Tipo_Documento", "Tipo", "Codigo", "Nombre", "Interno_Sistema", "Admite_Cancelacion", "Calcula_Impuestos",
   "Genera_Asiento", "Mueve_Stock", "Ventas", "Prefijo", "Es_Contado", "Es_Devolucion", "Cant_Vias_Imprimir", "Cant_Lineas_Formulario",
   "PreImpreso_Correlativo", "Requiere_Factura", "Dias_Vencimiento", "ID_Tipo_Movimiento_Stock", "ID_Tipo_Movimiento_Stock1", "ID_Tipo_Movimiento_Caja",
   "Condicion_IVA", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Modo_Impresion", "Modo")
 overriding system value values (100, 0, 'FAC_CONTADO', 'Factura contado', false, true, true, false, true, true, 'FC', true, false, 1, 0, false, false, 0,
-  100, 101, 100, 0, 1, localtimestamp, false, 1, 0);
+  100, 101, 100, 0, 1, localtimestamp, false, 0, 0);
 
 -- Till 1 and printer (form numerator) 1 of the branch; POS 1 accumulates into till 1, bills in pesos with type 100.
 insert into dbo."Caja" ("ID_Caja", "Nombre_caja", "ID_Sucursal", "Monto_Total", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Generar_Asiento_Resumido")
@@ -99,12 +99,14 @@ overriding system value values (2, 'demo', 'demo', 100, 100, 1, 1, localtimestam
 insert into dbo."Permiso_Seguridad" ("ID_Permiso_Seguridad", "ID_Entidad_Sistema", "ID_Usuario", "ID_Rol", "Entidad", "Usr_Creacion", "Fecha_Creacion")
 overriding system value values (1, 1, 2, 1, 2, 1, localtimestamp), (2, 1, 2, 1, 0, 1, localtimestamp);
 
--- Payment types: 1 cash (Medio_Pago 0 EFECTIVO), 2 credit card (1 TARJETA).
+-- Payment types: 1 cash (Medio_Pago 0 EFECTIVO), 2 credit card (1 TARJETA), 3 exchange voucher (3 VALE, which the till
+-- report names its vouchers after).
 insert into dbo."Tipo_Medio_Pago" ("ID_Tipo_Medio_Pago", "Nombre", "Medio_Pago", "Codigo", "Descripcion", "Es_Depositable", "Habilitado_Cobranza",
   "Cierre_Caja_Negativo", "Solicitar_En_Arqueo", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Modificar_Cobranza_Caja_Cerrada")
 overriding system value values
   (1, 'Efectivo', 0, 'EFECTIVO', 'Efectivo', true, true, false, true, 1, localtimestamp, false, false),
-  (2, 'Tarjeta de crédito', 1, 'TARJETA', 'Tarjeta de crédito', false, true, false, true, 1, localtimestamp, false, false);
+  (2, 'Tarjeta de crédito', 1, 'TARJETA', 'Tarjeta de crédito', false, true, false, true, 1, localtimestamp, false, false),
+  (3, 'Vale', 3, 'VALE', 'Vale de cambio', false, true, false, true, 1, localtimestamp, false, false);
 
 -- Card brand VISA (its issuer as wholesale customer 2, financial entity 1) with a one-instalment plan 1: a card
 -- payment needs a plan (FacturaMedioPago.Validate).
@@ -181,11 +183,13 @@ overriding system value values (1, '2020-01-01', 40, 42, 3, 1, 1, localtimestamp
 insert into dbo."Cotizacion_Interbancaria" ("ID_Cotizacion_Interbancaria", "ID_PAIS", "ID_MONEDA", "FECHA", "VALOR", "Usr_Creacion", "Fecha_Creacion")
 overriding system value values (1, 1, 3, '2020-01-01', 41, 1, localtimestamp);
 
--- Parameter values (Entidad 2 = branch 1, 4 = POS 1): the invoice line text, the card validator and its settings.
+-- Parameter values (Entidad 2 = branch 1, 4 = POS 1): the invoice line text, the days an expired voucher is still
+-- taken, the card validator and its settings.
 insert into dbo."Parametro_Inst" ("ID_Parametro", "Entidad", "ID_Entidad_Sistema", "ID_Parametro_Valor", "Valor_Primitivo", "Usr_Creacion", "Fecha_Creacion")
 select p."ID_Parametro", v.entidad, v.id_entidad, pv."ID_Parametro_Valor", v.valor, 1, localtimestamp
 from (values
   ('TXT_LIN_FACTURA', 2, 1, null, '{0} {1} x{2}/\CodigoSKU;NombreProducto;Cantidad'),
+  ('DIAS_ACEPT_VALE_VENC', 2, 1, null, '5'),
   ('VALIDADOR_TX_CREDITO', 2, 1, 'TRANSACT_T4_API_CREDIT_VALIDATOR', null),
   ('SERVER_SWITCH_FINANCIERO', 2, 1, null, '127.0.0.1'),
   ('RUTA_ARCH_CONECION_VAL_TC', 4, 1, null, '')
@@ -194,7 +198,11 @@ join dbo."Parametro" p on p."Codigo" = v.codigo
 left join dbo."Parametro_Valor" pv on pv."ID_Parametro" = p."ID_Parametro" and pv."Codigo" = v.lov;
 
 -- Printer mapping of POS 1 (the XML ConfiguracionCommonMgr.SaveMapeoImpresoraLocal writes): document type 100 on
--- printer 1, and the card vouchers (-2000) on the system printer VOUCHERS.
+-- printer 1 with report layout 1, and the card vouchers (-2000) on the system printer VOUCHERS.
+insert into dbo."Reporte_Layout" ("ID_Reporte_Layout", "Nombre", "Tipo", "Layout", "Usr_Creacion", "Fecha_Creacion") overriding system value
+values (1, 'Ticket de venta', 6, '[EmpresaNombre] [SucursalNombre]
+[TipoDocumentoNombre] [SerieInterna]-[NumeroInterno] [FechaDocumento]
+Total [MonedaSimbolo] [TotalFinalIVAIncl]', 1, localtimestamp);
 insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor", "EDITABLE_USUARIO") values (1, 1, 'PROPIEDAD_SUCURSAL_MAPEO_IMPRESORAS',
 '<?xml version="1.0" encoding="utf-16"?>
 <ArrayOfMapeoImpresoraLocal xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance" xmlns:xsd="http://www.w3.org/2001/XMLSchema">
@@ -203,7 +211,7 @@ insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor
     <IDImpresoraVirtual>1</IDImpresoraVirtual>
     <NombreImpresoraSistema>TICKETS</NombreImpresoraSistema>
     <ImplImprimible xsi:nil="true" />
-    <IDReporteLayout xsi:nil="true" />
+    <IDReporteLayout>1</IDReporteLayout>
   </MapeoImpresoraLocal>
   <MapeoImpresoraLocal>
     <IDTipoDocumento>-2000</IDTipoDocumento>

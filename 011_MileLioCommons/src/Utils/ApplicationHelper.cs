@@ -126,6 +126,12 @@ namespace MileLio.Commons.Utils
             // Inside a transaction the context began, the command joins it (SqlClient refuses it otherwise).
             cmd.Transaction = Interna(Interna(entity, "CurrentTransaction"), "StoreTransaction") as DbTransaction;
             cmd.CommandText = sql;
+            // Inside the caller's open transaction SqlClient refuses a command that is not in it (as ExecuteQuery, the
+            // transaction is found through the connection's internals).
+            const BindingFlags internals = BindingFlags.Instance | BindingFlags.NonPublic;
+            object inner = connection.GetType().GetProperty("InnerConnection", internals)?.GetValue(connection, null);
+            object tx = inner?.GetType().GetProperty("CurrentTransaction", internals)?.GetValue(inner, null);
+            cmd.Transaction = tx?.GetType().GetProperty("Parent", internals)?.GetValue(tx, null) as DbTransaction;
             for (int i = 0; i < parameters.Length; i += 2)
             {
                 var p = cmd.CreateParameter();
