@@ -13,7 +13,7 @@ namespace SqlServerStandIn
             DATETIME = 0x3D, FLT8 = 0x3E, MONEY4 = 0x7A, INT8 = 0x7F, GUID = 0x24, INTN = 0x26, DECIMALN = 0x6A,
             NUMERICN = 0x6C, BITN = 0x68, FLTN = 0x6D, MONEYN = 0x6E, DATETIMN = 0x6F, DATEN = 0x28, TIMEN = 0x29,
             DATETIME2N = 0x2A, DATETIMEOFFSETN = 0x2B, BIGVARBIN = 0xA5, BIGVARCHR = 0xA7, BIGBINARY = 0xAD,
-            BIGCHAR = 0xAF, NVARCHAR = 0xE7, NCHAR = 0xEF, TVP = 0xF3;
+            BIGCHAR = 0xAF, NVARCHAR = 0xE7, NCHAR = 0xEF, TVP = 0xF3, IMAGE = 0x22, TEXT = 0x23, NTEXT = 0x63;
 
         /// <summary>Latin1_General_CI_AS-like collation the login announces (LCID 0x0409).</summary>
         public static readonly byte[] DefaultCollation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
@@ -25,6 +25,7 @@ namespace SqlServerStandIn
         public byte[] Collation = DefaultCollation;
         public string TvpTypeName;  // schema-less table type name
         public List<TdsType> TvpColumns;
+        public bool LongLen;        // text/ntext/image parameter: value with a 4-byte length (read as its max type)
 
         public bool Plp => MaxLen == 0xFFFF && (Id == NVARCHAR || Id == BIGVARBIN || Id == BIGVARCHR);
 
@@ -88,6 +89,13 @@ namespace SqlServerStandIn
                 case BIGVARCHR: case BIGCHAR: case NVARCHAR: case NCHAR:
                     t.MaxLen = r.UShort(); t.Collation = r.Bytes(5);
                     break;
+                case TEXT: case NTEXT: case IMAGE:      // SqlClient sends statements over 4000 characters as ntext
+                    r.Int();
+                    if (t.Id != IMAGE) t.Collation = r.Bytes(5);
+                    t.Id = t.Id == IMAGE ? BIGVARBIN : t.Id == TEXT ? BIGVARCHR : NVARCHAR;
+                    t.MaxLen = 0xFFFF;
+                    t.LongLen = true;
+                    break;
                 case TVP:
                     r.BVarChar();                       // database
                     r.BVarChar();                       // schema
@@ -132,6 +140,11 @@ namespace SqlServerStandIn
                 case DATETIME: return ReadDateTime(r, 8);
                 case DATETIM4: return ReadDateTime(r, 4);
                 case TVP: return ReadTvpRows(r);
+            }
+            if (LongLen)
+            {
+                int n = r.Int();
+                return n == -1 ? DBNull.Value : FromBytes(r.Bytes(n));
             }
             if (Plp)
             {
