@@ -167,7 +167,8 @@ from (values
   ('TRANSFERENCIA_STOCK_POSITIVO', 'Transferencia entre depósitos (entrada)', 0),
   ('TRANSFERENCIA_STOCK_NEGATIVO', 'Transferencia entre depósitos (salida)', 1),
   ('PRESTAMO_POSITIVO', 'Devolución de préstamo de mercadería', 0),
-  ('PRESTAMO_NEGATIVO', 'Préstamo de mercadería', 1)
+  ('PRESTAMO_NEGATIVO', 'Préstamo de mercadería', 1),
+  ('RECP_ORDEN', 'Recepción de orden de compra', 0)
 ) as m(codigo, nombre, signo);
 
 -- Internal cash movement types, looked up by Codigo (FacturacionMgr, SalesMgr.Fact, FacturacionCommonMgr.5).
@@ -208,6 +209,17 @@ overriding system value values (3, 'Dólar estadounidense', 'U$S', 'USD', 0, 1, 
 -- Customer issue type the CRM call-back uses (ClienteCommonMgr.CRMLlamadosVolverALlamar looks up 'Llamar').
 insert into dbo."Tipo_Asunto_Cliente" ("Nombre", "Usr_Creacion", "Fecha_Creacion", "Borrado") values ('Llamar', 1, localtimestamp, false);
 
+-- The size of SKUs whose product has no sizes (ProductoMgr.6 gives them ID_Talle -1; the SKU queries look it up).
+insert into dbo."Talle" ("ID_Talle", "Codigo", "Valor_1", "Orden", "Borrado", "Usr_Creacion", "Fecha_Creacion") overriding system value
+values (-1, 'U', 'Unico', 0, false, 1, localtimestamp);
+
+-- Areas the notifications are addressed to, by code (NotificacionesCommonMgr.AREA_*_CODE); a customer issue saved
+-- without an area goes to area 1 (AsuntoCliente.Validate).
+insert into dbo."Area" ("ID_Area", "Codigo", "Nombre", "Usr_Creacion", "Fecha_Creacion", "Borrado") overriding system value
+values (1, 'ADM', 'Administración', 1, localtimestamp, false), (2, 'AUDIT_CAJA', 'Auditoría de caja', 1, localtimestamp, false),
+  (3, 'AUDIT_STOCK', 'Auditoría de stock', 1, localtimestamp, false), (4, 'AUDIT_FACTURACION', 'Auditoría de facturación', 1, localtimestamp, false),
+  (5, 'PEDIDOS', 'Pedidos', 1, localtimestamp, false), (6, 'DEPOSITO', 'Depósito', 1, localtimestamp, false);
+
 -- Database settings: a central database (not a branch: EsSucursalDB is false), not a replication snapshot, so the
 -- branch's post-snapshot script does not apply.
 insert into dbo."CONFIGURATION_DB" ("CLAVE", "VALOR") values ('ES_SUCURSAL', 'N'), ('POSTSNAPSHOT_EJECUTADO', 'S');
@@ -217,3 +229,4 @@ select setval(pg_get_serial_sequence('dbo."Usuario"', 'ID_Usuario'), (select max
 select setval(pg_get_serial_sequence('dbo."Rol"', 'ID_Rol'), (select max("ID_Rol") from dbo."Rol"));
 select setval(pg_get_serial_sequence('dbo."Funcion_Agrupador"', 'ID_Funcion_Agrupador'), (select max("ID_Funcion_Agrupador") from dbo."Funcion_Agrupador"));
 select setval(pg_get_serial_sequence('dbo."Moneda"', 'ID_Moneda'), (select max("ID_Moneda") from dbo."Moneda"));
+select setval(pg_get_serial_sequence('dbo."Area"', 'ID_Area'), (select max("ID_Area") from dbo."Area"));

@@ -93,7 +93,7 @@ namespace MileLio.Common.BL
                 listaSelectionData.TipoPreciosLista = listaCompleta.TipoPreciosLista;
                 listaSelectionData.TipoListaPrecios = listaCompleta.TipoListaPrecios;
                 listaSelectionData.TipoRedondeo = listaCompleta.TipoRedondeo;
-                listaSelectionData.Temporada = listaCompleta.Temporada.Nombre;
+                listaSelectionData.Temporada = listaCompleta.Temporada == null ? "" : listaCompleta.Temporada.Nombre;
                 listaSelectionData.Moneda = listaCompleta.Moneda.Nombre;
                 listaSelectionData.MonedaSimbolo = listaCompleta.Moneda.Simbolo;
                 listaSelectionData.ColorFuente = listaCompleta.ColorFuente;

@@ -92,18 +92,29 @@ namespace MileLio.Common.BL
                     && (desde == null || x.Fecha >= desde) && (hasta == null || x.Fecha <= hasta)
                     && (!soloPendientes || x.tEstado == prestado || x.tEstado == reservado))
                 .OrderByDescending(x => x.Fecha)
-                .Select(x => new PrestamoMercaderiaSelectionData()
+                .Select(x => new
                 {
-                    ID = x.IDPrestamoMercaderia,
-                    Comentarios = x.Comentarios,
-                    IDCliente = x.IDCliente,
-                    ClienteNombre = x.Cliente.Nombre,
-                    IDSucursal = x.DepositoOrigen.IDSucursal,
-                    Sucursal = x.DepositoOrigen.Sucursal.Nombre,
-                    IDDeposito = x.IDDepositoOrigen,
-                    Deposito = x.DepositoOrigen.Nombre,
-                    UsuarioResponsable = x.UsuarioResponsable.NombreUsuario
-                }).ToList();
+                    Data = new PrestamoMercaderiaSelectionData()
+                    {
+                        ID = x.IDPrestamoMercaderia,
+                        Comentarios = x.Comentarios,
+                        IDCliente = x.IDCliente,
+                        ClienteNombre = x.Cliente.Nombre,
+                        IDSucursal = x.DepositoOrigen.IDSucursal,
+                        Sucursal = x.DepositoOrigen.Sucursal.Nombre,
+                        IDDeposito = x.IDDepositoOrigen,
+                        Deposito = x.DepositoOrigen.Nombre,
+                        UsuarioResponsable = x.UsuarioResponsable.NombreUsuario,
+                        Fecha = x.Fecha,
+                        IDSKUEmpresa = x.IDSKUEmpresa,
+                        SKUEmpresa = new SKUEmpresaSelectionData() { ID = x.IDSKUEmpresa },
+                        PrecioUnitario = x.PrecioUnitario,
+                        IDMoneda = x.IDMoneda,
+                        MonedaSimbolo = x.Moneda.Simbolo
+                    },
+                    x.tEstado
+                }).ToList()
+                .Select(x => { x.Data.EstadoPrestamo = (EstadoPrestamo)x.tEstado; return x.Data; }).ToList();
         }
 
         public List<PedidoSelectionData> GetPedidosByFilter(EntityID<Pedido> idPedido, EntityID<Sucursal> idSucursalOrigen, EntityID<Sucursal> idSucursalDestino, EntityID<ClienteMayorista> idClienteMayorista, EstadoPedido? estado,

@@ -77,6 +77,7 @@ namespace SqlServerStandIn
                 else if (t[i].Is("asc") && !res.Ddl) t[i] = Raw("ASC NULLS FIRST");      // SQL Server sorts NULL lowest
                 else if (t[i].Is("desc") && !res.Ddl) t[i] = Raw("DESC NULLS LAST");
                 else if (t[i].IsOp("+") && ((i > 0 && t[i - 1].Kind == Tk.Str) || (i + 1 < t.Count && t[i + 1].Kind == Tk.Str))) t[i] = Raw("||");
+                else if (t[i].Kind == Tk.Var && i + 1 < t.Count && t[i + 1].Is("is") && !res.Ddl) t.Insert(++i, Raw("::text"));   // @p IS NULL: an untyped string parameter
             }
             if (head.Is("delete") && t.Count > 1 && !t[1].Is("from"))
             {

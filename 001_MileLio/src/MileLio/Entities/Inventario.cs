@@ -16,7 +16,7 @@ namespace MileLio.Entities
         long _iDInventario;
         int _tEstado;
         DateTime _fechaInicio;
-        DateTime _fechaFin;
+        DateTime? _fechaFin;
         long _iDUsuarioResponsable;
         long _iDUnidadGestion;
         long? _iDDeposito;
@@ -49,7 +49,7 @@ namespace MileLio.Entities
         [DataMember] public long IDInventario { get { return _iDInventario; } set { if (_iDInventario != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDInventario' is part of the object's key and cannot be changed."); _iDInventario = value; OnPropertyChanged("IDInventario"); } } }
         [DataMember] public int tEstado { get { return _tEstado; } set { if (_tEstado != value) { ChangeTracker.RecordOriginalValue("tEstado", _tEstado); _tEstado = value; OnPropertyChanged("tEstado"); } } }
         [DataMember] public DateTime FechaInicio { get { return _fechaInicio; } set { if (_fechaInicio != value) { ChangeTracker.RecordOriginalValue("FechaInicio", _fechaInicio); _fechaInicio = value; OnPropertyChanged("FechaInicio"); } } }
-        [DataMember] public DateTime FechaFin { get { return _fechaFin; } set { if (_fechaFin != value) { ChangeTracker.RecordOriginalValue("FechaFin", _fechaFin); _fechaFin = value; OnPropertyChanged("FechaFin"); } } }
+        [DataMember] public DateTime? FechaFin { get { return _fechaFin; } set { if (_fechaFin != value) { ChangeTracker.RecordOriginalValue("FechaFin", _fechaFin); _fechaFin = value; OnPropertyChanged("FechaFin"); } } }
         [DataMember] public long IDUsuarioResponsable { get { return _iDUsuarioResponsable; } set { if (_iDUsuarioResponsable != value) { ChangeTracker.RecordOriginalValue("IDUsuarioResponsable", _iDUsuarioResponsable); _iDUsuarioResponsable = value; OnPropertyChanged("IDUsuarioResponsable"); } } }
         [DataMember] public long IDUnidadGestion { get { return _iDUnidadGestion; } set { if (_iDUnidadGestion != value) { ChangeTracker.RecordOriginalValue("IDUnidadGestion", _iDUnidadGestion); _iDUnidadGestion = value; OnPropertyChanged("IDUnidadGestion"); } } }
         [DataMember] public long? IDDeposito { get { return _iDDeposito; } set { if (_iDDeposito != value) { ChangeTracker.RecordOriginalValue("IDDeposito", _iDDeposito); _iDDeposito = value; OnPropertyChanged("IDDeposito"); } } }

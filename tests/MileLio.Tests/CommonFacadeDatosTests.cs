@@ -1,0 +1,422 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.EntityClient;
+using System.Data.SqlClient;
+using System.Linq;
+using MileLio.Common.BL;
+using MileLio.Common.BL.ParamObjects;
+using MileLio.Commons.Exceptions;
+using MileLio.Commons.Utils;
+using MileLio.Entities;
+using Xunit;
+
+namespace MileLio.Tests
+{
+    /// <summary>
+    /// CommonFacade's data jobs of db-survey groups 11-20 (e-invoice reads, prices, products, stock, orders and delivery
+    /// notes, purchasing, customers, web orders, reports, accounting and files) on the database through the SQL Server
+    /// stand-in, on the sample shop (SampleShop) and on rows each test makes (codes carry a fresh tag, so reruns on the
+    /// same database don't collide).
+    /// </summary>
+    [Collection("Database")]
+    public class CommonFacadeDatosTests
+    {
+        static CommonFacadeDatosTests() { EF4Resources.ResourceBridge.Register(); }
+
+        static readonly string Cs = new EntityConnectionStringBuilder(
+            ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
+
+        static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>The facade as the host creates it for the demo user on company 1, branch 1, on the App.config connection.</summary>
+        static CommonFacade Facade()
+        {
+            CommonFacade.ConnectionString = "name=MileLioEntities";
+            return new CommonFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal);
+        }
+
+        /// <summary>Runs SQL with @p0, @p1 ... and gives the first column of the first row (or null).</summary>
+        static object Sql(string sql, params object[] args)
+        {
+            using (var cn = new SqlConnection(Cs))
+            using (var cmd = new SqlCommand(sql, cn))
+            {
+                for (int i = 0; i < args.Length; i++)
+                    if (args[i] is string) cmd.Parameters.Add("@p" + i, System.Data.SqlDbType.NVarChar, 4000).Value = args[i];
+                    else cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+                cn.Open();
+                var v = cmd.ExecuteScalar();
+                return v is DBNull ? null : v;
+            }
+        }
+
+        static long Id(string insert, params object[] args) => Convert.ToInt64(Sql(insert + "; select scope_identity()", args));
+        static long Long(string sql, params object[] args) => Convert.ToInt64(Sql(sql, args));
+
+        /// <summary>A document type of the given kind (Tipo) and mode (Modo), by code, created once.</summary>
+        static long TipoDocumento(string codigo, int tipo, int modo, bool devolucion = false) =>
+            Convert.ToInt64(Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = @p0", codigo) ?? Id(
+                "insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+                "Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
+                "Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
+                "values (@p1, @p0, @p0, 0, 1, 1, 0, 0, 1, @p0, 1, @p3, 1, 0, 0, 0, 0, 0, 2, getdate(), 0, 1, @p2)", codigo, tipo, modo, devolucion));
+
+        static long Documento(long tipo, DateTime fecha, string serie = null, long numero = 0, long? cliente = null) => Id(
+            "insert into Documento (Fecha_Documento, ID_Tipo_Documento, ID_Empresa, ID_Moneda, ID_Sucursal_Emision, Serie_Interna, Numero_Interno, " +
+            "Usr_Creacion, Fecha_Creacion, Borrado, Renumerando, ACTIVE_FOR_REPLICATION) values (@p0, @p1, 1, 1, 1, @p2, @p3, 2, getdate(), 0, 0, 0)",
+            fecha, tipo, serie, numero);
+
+        /// <summary>An invoice of the given type with one line of SKU 1 at the total; pendiente non-null makes it credit.</summary>
+        static long Factura(long tipo, decimal total, DateTime fecha, long? cliente = null, bool suspendida = false, string serie = null, long numero = 0)
+        {
+            long id = Documento(tipo, fecha, serie, numero);
+            long apertura = Id("insert into Arqueo_Caja (Fecha, Monto_Diferencia, Tipo_Arqueo, ID_Caja, ID_USR_RESPONSABLE, ACTIVE_FOR_REPLICATION, " +
+                "Usr_Creacion, Fecha_Creacion, Estado_Auditoria) values (getdate(), 0, 0, 1, 2, 0, 2, getdate(), 0)");
+            Sql("insert into Factura (ID_Documento, ID_Sucursal_Factura, Monto, Total_Impuestos, Total_Descuentos, Total_Descuentos_Sin_Iva, " +
+                "Total_Final_Iva_Incl, Redondeo, Recargo, Descuento, Dto_Promo_Reglas, Ptaje_Dto_Total, Extornada, Ingreso_Manual, Suspendida, Tipo, " +
+                "Fecha_Vencimiento, ID_Usuario_Cajero, ID_Usuario_Vendedor, ID_Cliente, Valor_Cotizacion, ID_ARQUEO_APERTURA, Total_Neto_Sin_IVA, " +
+                "Total_Dto_Usuario_SIN_IVA, Total_Dto_Promo_Financieras_IVA_INC, Total_Dto_Promo_Reglas_SIN_IVA, Total_Dto_Promo_Reglas_IVA_inc, " +
+                "Factor_Puntos_Generados, Comision_Vendedor, ACTIVE_FOR_REPLICATION) " +
+                "values (@p0, 1, @p1, 0, 0, 0, @p1, 0, 0, 0, 0, 0, 0, 0, @p5, 0, @p2, 2, 2, @p3, 1, @p4, @p1, 0, 0, 0, 0, 0, 0, 0)",
+                id, total, fecha, cliente, apertura, suspendida);
+            Sql("insert into Factura_Linea (ID_Facura, ID_SKU_Empresa, Cantidad, Descuento, Precio_Unitario, Impuesto, Total_Linea, ID_Unidad_Venta, " +
+                "Precio_Manual, Es_Saldo, Usr_Creacion, Fecha_Creacion, Costo_SKU, Precio_Unitario_Lista, Dto_Promo_Reglas, Factor_Puntos_Generados) " +
+                "values (@p0, 1, 1, 0, @p1, 0, @p1, 1, 0, 0, 2, getdate(), 0, @p1, 0, 0)", id, total);
+            return id;
+        }
+
+        /// <summary>
+        /// A new SKU of product 1 for company 1 (so that its stock is the test's own), first quality, in units, with an
+        /// internal barcode (the SKU views list a SKU once per barcode).
+        /// </summary>
+        static long NuevoSKUEmpresa()
+        {
+            long sku = Id("insert into SKU (Contabiliza_Stock, ID_Producto, Usr_Creacion, Fecha_Creacion, Borrado) values (1, 1, 1, getdate(), 0)");
+            long id = Id("insert into SKU_Empresa (ID_SKU, Es_Saldo, Estado, ID_Producto_Empresa, ID_Empresa, ID_Unidad_Stock, ID_Unidad_Venta, ID_Calidad, " +
+                "ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 0, 0, 1, 1, 1, 1, 1, 1, 1, getdate(), 0)", sku);
+            Sql("insert into Codigo_Barra (Codigo_Barras, Es_Interno, ID_SKU_Empresa, Usr_Creacion, Fecha_Creacion) values (@p0, 1, @p1, 1, getdate())",
+                "B" + Tag(), id);
+            return id;
+        }
+
+        /// <summary>A warehouse of the branch (by default branch 1) with its default location; returns (warehouse, location).</summary>
+        static Tuple<long, long> Deposito(string codigo, long sucursal = SampleShop.Sucursal)
+        {
+            long dep = Id("insert into Deposito (Codigo, Nombre, Es_Logico, ID_Sucursal, Usr_Creacion, Fecha_Creacion, Borrado, DEPOSITO_CON_INTERFAZ_STOCK, Envio_Web) " +
+                          "values (@p0, @p0, 0, @p1, 2, getdate(), 0, 0, 0)", codigo, sucursal);
+            long ubi = Id("insert into Deposito_Ubicacion (ID_Deposito, ID_Deposito_Pasillo, ID_Deposito_Estanteria, ID_Deposito_Estante, Usr_Creacion, Fecha_Creacion, Borrado) " +
+                          "values (@p0, 1, 1, 1, 2, getdate(), 0)", dep);
+            Sql("update Deposito set ID_Unicacion_Default = @p1 where ID_Deposito = @p0", dep, ubi);
+            return Tuple.Create(dep, ubi);
+        }
+
+        /// <summary>Another branch of company 1 (code and name the tag).</summary>
+        static long Sucursal(string tag) => Id("insert into Sucursal (Codigo, Nombre, Outlet_Usa_Presupuesto, Es_Shopping, Tipo_Sucursal, Usa_Cuotas_Internas, " +
+            "ID_Direccion, ID_Empresa, ID_Zona, Prioridad_Entrega, Usr_Creacion, Fecha_Creacion, Borrado, Es_Consignacion) " +
+            "values (@p0, @p0, 0, 0, 0, 0, 2, 1, 1, 1, 2, getdate(), 0, 0)", tag);
+
+        static SKUEmpresaSelectionData SkuSel(CommonFacade c, long idSkuEmpresa) =>
+            c.GetSKUsEmpresaByFilter(new ProductoFilterParam(new List<long> { idSkuEmpresa }), null, null, false).Single();
+
+        static double StockEnDeposito(CommonFacade c, long idSkuEmpresa, long idDeposito) =>
+            c.GetConsultaStockSKUEmpresaEnDeposito(SkuSel(c, idSkuEmpresa), idDeposito, false).CantDeposito;
+
+        #region 11. e-invoice reads
+
+        [Fact]
+        public void EFactura_DocumentosSinFirmaYSiguienteNumeroCFE()
+        {
+            var c = Facade();
+            long cfe = TipoDocumento("CFE_FAC_PRUEBA", 0, (int)ModoTipoDocumento.CFE);
+            long contingencia = TipoDocumento("CFE_CON_PRUEBA", 0, (int)ModoTipoDocumento.CFE_CONTINGENCIA);
+            DateTime fecha = DateTime.Now.AddYears(70).AddSeconds(new Random().Next(100000));
+            long sinFirma = Factura(cfe, 100, fecha, serie: "A", numero: 41), firmada = Factura(cfe, 200, fecha.AddSeconds(-1));
+            long suspendida = Factura(cfe, 300, fecha, suspendida: true), deContingencia = Factura(contingencia, 400, fecha);
+            Sql("insert into CFE_DATA (ID_DOCUMENTO, Usr_Creacion, Fecha_Creacion, TIPO_CFE, Estado, ACTIVE_FOR_REPLICATION) values (@p0, 2, getdate(), 101, @p1, 0)",
+                firmada, (int)EstadoCFE.ACEPTADO);
+
+            var normales = c.GetFacturasSinFirma(fecha.AddDays(-1), fecha.AddDays(1), false);
+            Assert.Contains(sinFirma, normales);
+            Assert.DoesNotContain(firmada, normales);
+            Assert.DoesNotContain(suspendida, normales);
+            Assert.DoesNotContain(deContingencia, normales);
+            Assert.Equal(new[] { deContingencia }, c.GetFacturasSinFirma(fecha.AddDays(-1), fecha.AddDays(1), true).Where(x => x == deContingencia));
+
+            Assert.True(c.IsDocumentoFirmado(new EntityID<Documento>(firmada)));
+            Assert.False(c.IsDocumentoFirmado(new EntityID<Documento>(sinFirma)));
+
+            // Without a signer of its own, the next number follows the latest CFE invoice of the same class (no tax id).
+            var siguiente = c.GetSiguienteNumeroCFE(new Factura { TipoDocumento = new TipoDocumento { tModo = 3, EsDevolucion = false } });
+            Assert.Equal("A", siguiente.Serie);
+            Assert.Equal("42", siguiente.Numero);
+
+            // Rejecting a signed invoice marks its CFE data; an unsigned one has none to reject.
+            c.RechazarEFactura(new EntityID<Factura>(firmada));
+            Assert.Equal((int)EstadoCFE.RECHAZADO, Convert.ToInt32(Sql("select Estado from CFE_DATA where ID_DOCUMENTO = @p0", firmada)));
+            Assert.ThrowsAny<Exception>(() => c.RechazarEFactura(new EntityID<Factura>(sinFirma)));
+        }
+
+        #endregion
+
+        #region 12. Price lists and exchange rates
+
+        [Fact]
+        public void ListasDePrecios_HerenciaActivacionReplicaYCotizaciones()
+        {
+            var c = Facade();
+            string tag = Tag();
+            // A percentage list over list 1: SKU 1 at +10 %, SKU 2 inherited.
+            long baseLista = Id("insert into Lista_Precio_Base (ID_Lista_Precio, Usr_Creacion, Fecha_Creacion) values (1, 2, getdate())");
+            long lista = Id("insert into Lista_Precio (Nombre, Descripcion, ID_Empresa, Estado, Tipo_Lista, Tipo_Precios, Tipo_Redondeo, ID_Lista_Precio_Base, " +
+                "ID_Moneda, ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion, Borrado, Activa) values (@p0, 'Mayoristas', 1, 1, 0, @p1, 0, @p2, 1, 1, 2, getdate(), 0, 1)",
+                "Lista " + tag, (int)TipoPreciosLista.Dinamico, baseLista);
+            Sql("insert into Precio_SKU (Porcentaje, Precio, ID_Lista_Precio, ID_SKU_Empresa, Usr_Creacion, Fecha_Creacion) values (10, 0, @p0, 1, 2, getdate())", lista);
+
+            Assert.Equal(lista, c.GetListasPreciosByFilters("Lista " + tag, null, true).Single().ID);
+            var cargada = c.GetListaPreciosWithAllSKUsLoaded(lista, true, null);
+            Assert.Equal(550m, c.GetPrecioRealSKUEmpresa(cargada, SampleShop.SKUEmpresa1));
+            Assert.Equal(1200m, c.GetPrecioRealSKUEmpresa(cargada, SampleShop.SKUEmpresa2));
+            Assert.Equal(1200m, CommonFacade.GetPreciosListaCompleta(cargada).Precios[SampleShop.SKUEmpresa2].Precio);
+
+            c.ActivarListaDePrecios(new EntityID<ListaPrecio>(lista), false);
+            Assert.Empty(c.GetListasPreciosByFilters("Lista " + tag, null, true));
+            Assert.Single(c.GetListasPreciosByFilters("Lista " + tag, null, false));
+
+            // The branch's lists in search order, and the prices a branch sells at.
+            Assert.Equal(SampleShop.ListaPrecio, c.GetPrimeraListaPrecioSucursalVigente(new EntityID<Sucursal>(SampleShop.Sucursal)).IDListaPrecio);
+            var precios = c.GetPreciosSKU(new List<SKUEmpresaSelectionData> { SkuSel(c, SampleShop.SKUEmpresa1), SkuSel(c, SampleShop.SKUEmpresa2) }, SampleShop.Sucursal);
+            Assert.Equal(new[] { 500m, 1200m }, precios.OrderBy(p => p.IDSKUEmpresa).Select(p => p.Precio));
+
+            // Another branch gets branch 1's lists.
+            long otra = Sucursal(tag);
+            c.ReplicarListaDePreciosSucursal(new EntityID<Sucursal>(SampleShop.Sucursal), new List<EntityID<Sucursal>> { new EntityID<Sucursal>(otra) });
+            Assert.Equal(new[] { SampleShop.ListaPrecio }, c.GetListasPreciosSucursal(otra).Select(x => x.IDListaPrecio));
+            Assert.NotNull(c.GetListaPrecioSucursal(otra, SampleShop.ListaPrecio));
+
+            // A list in use by a branch or a base of another can't be deleted; a free one can.
+            Assert.Throws<BusinessException>(() => c.DeleteListaPrecio(new EntityID<ListaPrecio>(SampleShop.ListaPrecio)));
+            long libre = Id("insert into Lista_Precio (Nombre, ID_Empresa, Estado, Tipo_Lista, Tipo_Precios, Tipo_Redondeo, ID_Moneda, ACTIVE_FOR_REPLICATION, " +
+                "Usr_Creacion, Fecha_Creacion, Borrado, Activa) values (@p0, 1, 1, 0, 0, 0, 1, 1, 2, getdate(), 0, 1)", "Libre " + tag);
+            c.DeleteListaPrecio(new EntityID<ListaPrecio>(libre));
+            Assert.Equal(0L, Long("select count(*) from Lista_Precio where ID_Lista_Precio = @p0", libre));
+
+            // Dollar rates: the branch's latest at the date, the interbank one, and none before the first.
+            var dolar = new EntityID<Moneda>(3);
+            Assert.Equal(40m, c.GetCotizacionMoneda(dolar, DateTime.Today).Compra);
+            Assert.Equal(41m, c.GetCotizacionInterbancariaUSD(DateTime.Today).Valor);
+            Assert.Equal(4100m, c.GetPrecioCotizacionInterbancaria(100, dolar, new EntityID<Moneda>(1)));
+            Assert.Contains(c.GetCotizacionesActuales(), x => x.IDMoneda == 3);
+            Assert.ThrowsAny<Exception>(() => c.GetCotizacionMoneda(dolar, new DateTime(2019, 1, 1)));
+        }
+
+        #endregion
+
+        #region 13. Products, SKUs, barcodes, images, import formats
+
+        [Fact]
+        public void Productos_BusquedaNumeracionImagenesYFormatos()
+        {
+            var c = Facade();
+            string tag = Tag().ToUpper();
+
+            Assert.Equal("Remera básica", c.GetProductoByCodigo("P001").Nombre);
+            Assert.Equal(SampleShop.SKUEmpresa2, c.GetSKUEmpresaByCodigoBarras(SampleShop.CodigoBarras2, null, null, false).IDSKUEmpresa);
+            var encontrado = c.QuickFindProductos("remera", new EntityID<Sucursal>(SampleShop.Sucursal), 10).Single(x => x.Codigo == "P001");
+            Assert.Equal(610m, encontrado.Precio);            // 500 + IVA 22 %
+
+            // The next product number after the highest numeric code of the prefix.
+            foreach (string codigo in new[] { "Z" + tag + "007", "Z" + tag + "041", "Z" + tag + "X9" })
+                Sql("insert into Producto (Codigo_Interno, Nombre, Requiere_Talle, Cambiar_Desc, Cambiar_Precio, Usa_Lote, Stock_A_Nivel_Producto, " +
+                    "Contabiliza_Stock_Defecto, Temporalidad, ID_Tipo_Producto, ID_Unidad_Gestion, ID_Unidad_Medida, ID_Unidad_Vta_Defecto, ID_Unidad_Stock_Defecto, " +
+                    "Temporada_A_Nivel_Producto, Usr_Creacion, Fecha_Creacion, Borrado, Habilitado_Canales_Web, Estadistica_Reportes) " +
+                    "values (@p0, @p0, 0, 0, 0, 0, 0, 1, 0, 1, 1, 1, 1, 1, 0, 2, getdate(), 0, 0, 1)", codigo);
+            Assert.Equal("042", c.GetNextNumeroProducto("Z" + tag));
+            Assert.Equal("000", c.GetNextNumeroProducto("Y" + tag));
+
+            // An image saved and made a product's main one is read back whole and as thumbnail; while in use it can't go.
+            var img = new ImagenSelectionData { Nombre = "foto" + tag + ".jpg", CategoriaStr = "PRODUCTO", Formato = FormatoImagen.RASTER,
+                Img = new byte[] { 1, 2, 3, 4 }, Thumbnail = new byte[] { 9 } };
+            c.SaveImagen(img);
+            long idProducto = c.GetProductoByCodigo("Z" + tag + "041").IDProducto;
+            c.SetImagenProducto(new EntityID<Producto>(idProducto), new EntityID<Imagen>(img.ID));
+            Assert.Equal(img.ID, Long("select ID_Imagen_Principal from Producto where ID_Producto = @p0", idProducto));
+            Assert.Equal(new byte[] { 1, 2, 3, 4 }, c.GetFullSizeImage(img.ID));
+            Assert.Equal(new byte[] { 9 }, c.GetThumbnailImages(new List<long> { img.ID })[img.ID]);
+            Assert.Contains(c.GetImagenesByNombre(CategoriaImagen.PRODUCTO, "foto" + tag), x => x.ID == img.ID);
+            Assert.NotNull(c.CheckDeleteImagen(new EntityID<Imagen>(img.ID)));
+
+            // An import format is kept by type.
+            c.SaveDataImportFormat(new DataImportFormat { Name = "Formato " + tag, Type = DataImportType.FormatoCSVProducto, Fields = "ProductoCodigo", FieldSeparator = ";" });
+            Assert.Contains(c.GetAllDataImportFormats(DataImportType.FormatoCSVProducto), x => x.Name == "Formato " + tag);
+        }
+
+        #endregion
+
+        #region 14. Stock: compensation, transfers, loans, inventories
+
+        [Fact]
+        public void Stock_CompensacionTransferenciaPrestamoEInventario()
+        {
+            var c = Facade();
+            long sku = NuevoSKUEmpresa();
+            var otro = Deposito("D" + Tag());
+
+            c.RealizarCompensacionStock(new Dictionary<long, double> { { sku, 10 } }, new EntityID<DepositoUbicacion>(1), "alta");
+            c.RealizarTransferenciaEntreDepositos(new Dictionary<long, double> { { sku, 4 } }, new EntityID<DepositoUbicacion>(1),
+                new EntityID<DepositoUbicacion>(otro.Item2), "traslado");
+            Assert.Equal(6, StockEnDeposito(c, sku, SampleShop.Deposito));
+            Assert.Equal(4, StockEnDeposito(c, sku, otro.Item1));
+            Assert.Equal(10, c.GetConsultaStockSKUEmpresa(SkuSel(c, sku), SampleShop.Sucursal, false).CantDeposito);
+
+            // Two units lent to the customer at the list price leave the warehouse and come back to the branch's sales warehouse.
+            Sql("insert into Precio_SKU (Porcentaje, Precio, ID_Lista_Precio, ID_SKU_Empresa, Usr_Creacion, Fecha_Creacion) values (0, 700, 1, @p0, 2, getdate())", sku);
+            var articulos = Enumerable.Range(0, 2).Select(_ => new PrestamoMercaderiaSelectionData { IDSKUEmpresa = sku, IDCliente = 1 }).ToList();
+            c.RealizarPrestamo(articulos, new EntityID<Cliente>(1), new EntityID<Usuario>(SampleShop.Usuario), new EntityID<Sucursal>(SampleShop.Sucursal),
+                new EntityID<Deposito>(SampleShop.Deposito), new EntityID<DepositoUbicacion>(1), "prueba", new EntityID<Moneda>(1));
+            Assert.Equal(4, StockEnDeposito(c, sku, SampleShop.Deposito));
+            var prestamos = c.GetPrestamosByFilter(null, new EntityID<Cliente>(1), null, null, true).Where(p => p.IDSKUEmpresa == sku).ToList();
+            Assert.Equal(2, prestamos.Count);
+            Assert.All(prestamos, p => Assert.Equal(700m, p.PrecioUnitario));
+            var ids = prestamos.Select(p => new EntityID<PrestamoMercaderia>(p.ID)).ToList();
+            c.DevolverPrestamo(ids, new EntityID<Sucursal>(SampleShop.Sucursal));
+            Assert.Equal(6, StockEnDeposito(c, sku, SampleShop.Deposito));
+            Assert.Empty(c.GetPrestamosByFilter(null, new EntityID<Cliente>(1), null, null, true).Where(p => p.IDSKUEmpresa == sku));
+            Assert.Throws<BusinessException>(() => c.DevolverPrestamo(ids, new EntityID<Sucursal>(SampleShop.Sucursal)));
+
+            // A count of the other warehouse finds 3 of the 4: regularising it books the difference and closes the count.
+            var inventario = new Inventario { IDDeposito = otro.Item1, IDDepositoUbicacion = otro.Item2, IDUsuarioResponsable = SampleShop.Usuario,
+                IDUnidadGestion = 1, FechaInicio = DateTime.Now };
+            var lineas = new List<InventarioSKUSelectionData> { new InventarioSKUSelectionData { IDSKUEmpresa = sku, CantidadTeorica = 4, CantidadContada = 3 } };
+            c.SaveInventarioNoFinalizado(inventario, lineas);
+            var abierto = c.GetInventariosByFilter(null, null, new EntityID<Deposito>(otro.Item1), true).Single();
+            Assert.Equal(3, abierto.CantidadContada);
+            Assert.Equal(3, c.GetInvetarioSKUs(new EntityID<Inventario>(abierto.ID)).Single().CantidadContada);
+            c.RegularizarInventario(new EntityID<Inventario>(abierto.ID), lineas, "recuento");
+            Assert.Equal(3, StockEnDeposito(c, sku, otro.Item1));
+            Assert.Empty(c.GetInventariosByFilter(null, null, new EntityID<Deposito>(otro.Item1), true));
+            Assert.Equal(3, c.GetUltimoCierreStock(otro.Item1, true).SKUs.Single().Cantidad);
+        }
+
+        #endregion
+
+        #region 15. Orders and delivery notes
+
+        [Fact]
+        public void PedidosYRemitos_DelPedidoAlRemitoRecibido()
+        {
+            var c = Facade();
+            long sku = NuevoSKUEmpresa();
+            var destino = Deposito("R" + Tag(), Sucursal("S" + Tag()));
+            c.RealizarCompensacionStock(new Dictionary<long, double> { { sku, 10 } }, new EntityID<DepositoUbicacion>(1), "alta");
+            // A delivery-note type that takes stock out with the sale type and in with the return type.
+            long tipoRemito = TipoDocumento("REMITO_INTERNO_PRUEBA", 1, 0);
+            Sql("update Tipo_Documento set Mueve_Stock = 1, ID_Tipo_Movimiento_Stock = 100, ID_Tipo_Movimiento_Stock1 = 101 where ID_Tipo_Documento = @p0", tipoRemito);
+
+            // Another branch orders 5 units from branch 1; asked at the supplying branch, the order is accepted at once.
+            var pedido = new Pedido { IDTipoDocumento = Long("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'PEDIDO_INTERNO'"),
+                IDSucursalOrigen = SampleShop.Sucursal, IDSucursalDestino = Long("select ID_Sucursal from Deposito where ID_Deposito = @p0", destino.Item1),
+                IDDepositoOrigen = SampleShop.Deposito,
+                IDDepositoDestino = destino.Item1, IDDireccion = 1, EstadoPedido = EstadoPedido.PreConfirmado };
+            pedido.SKUs.Add(new PedidoSKU { IDSKUEmpresa = sku, CantidadPedida = 5, Vigente = true });
+            c.SavePedido(pedido);
+            var idPedido = new EntityID<Pedido>(pedido.IDDocumento);
+            c.ConfirmarPedidoPorSolicitante(idPedido);
+            Assert.Equal(EstadoPedido.Confirmado, c.GetPedidosByFilter(idPedido, null, null, null, null, null, null, null, null, false, null, true, null).Single().EstadoPedido);
+
+            // A note is made only of a prepared order.
+            Assert.Throws<BusinessException>(() => c.CrearRemitoDePedido(pedido, new EntityID<TipoDocumento>(tipoRemito)));
+            Sql("update Pedido set Estado = @p1 where ID_Pedido = @p0", pedido.IDDocumento, (int)EstadoPedido.Finalizado);
+            var remito = c.CrearRemitoDePedido(pedido, new EntityID<TipoDocumento>(tipoRemito));
+            Assert.Equal(5, remito.Lineas.Single().CantidadEnviar);
+            var idRemito = new EntityID<Remito>(remito.IDDocumento);
+
+            c.ConfirmarRemito(c.GetRemitoForEdit(idRemito, null));
+            c.EntregarRemitos(new List<EntityID<Remito>> { idRemito }, new EntityID<Usuario>(SampleShop.Usuario));
+            Assert.Equal(5, StockEnDeposito(c, sku, SampleShop.Deposito));
+            // It is sent once printed.
+            Assert.Throws<BusinessException>(() => c.EnviarRemitos(new List<EntityID<Remito>> { idRemito }, "en camino"));
+            Sql("update Documento set Fecha_Impresion = getdate() where ID_Documento = @p0", remito.IDDocumento);
+            c.EnviarRemitos(new List<EntityID<Remito>> { idRemito }, "en camino");
+            c.RecepcionarRemitoCompleto(idRemito, new EntityID<Usuario>(SampleShop.Usuario));
+
+            Assert.Equal(5, StockEnDeposito(c, sku, destino.Item1));
+            Assert.Equal(EstadoPedido.Remitado, c.GetPedidosByFilter(idPedido, null, null, null, null, null, null, null, null, false, null, true, null).Single().EstadoPedido);
+            Assert.Equal("en camino", Sql("select Descripcion from Documento where ID_Documento = @p0", remito.IDDocumento));
+        }
+
+        #endregion
+
+        #region 16. Purchasing
+
+        [Fact]
+        public void Compras_OrdenConEntregasParcialesYProveedores()
+        {
+            var c = Facade();
+            long sku = NuevoSKUEmpresa();
+            string codigo = DateTime.Now.Ticks.ToString();
+            long contacto = Id("insert into Datos_Empresa_Contacto (Usr_Creacion, Fecha_Creacion) values (2, getdate())");
+            long datos = Id("insert into Datos_Empresa (ID_Contacto, Usr_Creacion, Fecha_Creacion) values (@p0, 2, getdate())", contacto);
+            long proveedor = Id("insert into Proveedor (Codigo, Nombre, ID_Datos_Empresa, Usr_Creacion, Fecha_Creacion, Borrado, Es_Proveedor_Plaza) " +
+                "values (@p0, @p1, @p2, 2, getdate(), 0, 1)", codigo, "Proveedor " + codigo, datos);
+            Assert.Equal(proveedor, c.GetProveedoresByFilters(codigo, null, null).Single().ID);
+            Assert.Equal((long.Parse(codigo) + 1).ToString(), c.GetNextNumeroProveedor());
+
+            // An order of 8 units, received in two deliveries of 3 and 5 into the sales warehouse.
+            var orden = new Orden { Fecha = DateTime.Today, IDProveedor = proveedor, IDSucursalRecepcion = SampleShop.Sucursal };
+            orden.SKUs.Add(new OrdenSKU { IDSKUEmpresa = sku, Cantidad = 8, PrecioUnitario = 100 });
+            long idOrden = c.SaveOrden(orden, false);
+            foreach (double cantidad in new[] { 3d, 5d })
+            {
+                var editar = c.GetOrdenForEdit(idOrden);
+                var entrega = new OrdenEntregaParcial { IDOrden = idOrden, IDProveedor = proveedor, FechaEstimadaEntrega = DateTime.Today,
+                    FechaRecepcionReal = DateTime.Now, NroDocProveedor = "F" + cantidad, IDDepositoUbicacionIngreso = 1 };
+                entrega.SKUs.Add(new OrdenEntregaParcialSKU { IDSKUEmpresa = sku, CantEstimada = cantidad, CantEntregada = cantidad });
+                editar.EntregasParciales.Add(entrega);
+                c.SaveOrden(editar, false);
+                Assert.Equal(cantidad == 5, Convert.ToBoolean(Sql("select Finalizada from Orden where ID_Orden = @p0", idOrden)));
+            }
+            Assert.Equal(8, StockEnDeposito(c, sku, SampleShop.Deposito));
+            Assert.Equal(2, c.GetOrdenEntregasParcialesByFilter(new EntityID<Orden>(idOrden), TipoOrden.COMPRA, true, null, null, null, null, null).Count);
+            Assert.Empty(c.GetOrdenesByFilter(new EntityID<Orden>(idOrden), null, true));
+            Assert.True(c.AbrirOrden(new EntityID<Orden>(idOrden)));
+            Assert.Single(c.GetOrdenesByFilter(new EntityID<Orden>(idOrden), null, true));
+
+            // A supplier with orders is kept.
+            Assert.ThrowsAny<Exception>(() => c.DeleteProveedor(new EntityID<Proveedor>(proveedor)));
+        }
+
+        #endregion
+
+        #region 17. Customers, CRM, employees
+
+        [Fact]
+        public void Clientes_AltaBusquedaCRMYPasajeAEmpleado()
+        {
+            var c = Facade();
+            string tag = Tag();
+            var cliente = new ClienteFinalRetail { Nombre = "Nora" + tag, Apellido = "Prueba", IDTipoDocIdentidad = 1, DocumentoIdentidad = "00" + tag.GetHashCode(),
+                IDEmpresa = SampleShop.Empresa };
+            long id = c.SaveClienteFinalRetail(cliente);
+            Assert.Equal(SampleShop.Sucursal, c.GetClienteRetailByID(id).IDSucursalCreacion);
+            Assert.Equal(id, c.GetClientesRetailByFilters("Nora" + tag, null, null, null, null).Single().ID);
+            Assert.Equal("Nora" + tag + " Prueba", c.QuickFindClientesRetail("nora" + tag, 10).Single().FullNombre);
+            c.UpdateMailCliente(new EntityID<Cliente>(id), "nora@example.com");
+            Assert.Equal("nora@example.com", c.GetMailCliente(id));
+
+            // A call-back is noted as the customer's open issue.
+            c.CRMLlamadosVolverALlamar(new EntityID<Cliente>(id), DateTime.Today.AddDays(-1), "volver a llamar");
+            Assert.Contains(c.CRMGetAsuntosClientes(DateTime.Today.AddDays(-7), null), a => a.IDCliente == id);
+
+            // The customer becomes employee number last + 1 with a user of its own.
+            int numero = (int)c.GetLastNumberEmp() + 1;
+            c.ConvertirCliAEmp(c.GetClientesRetailByFilters("Nora" + tag, null, null, null, null).Single(), numero, 1, "u" + tag, "clave");
+            var empleado = c.GetEmpleadoByID(id);
+            Assert.Equal(numero, empleado.NumeroEmpleado);
+            Assert.Equal("u" + tag, Sql("select Nombre_Usuario from Usuario where ID_Cliente = @p0", id));
+            Assert.Equal(numero, c.GetLastNumberEmp());
+        }
+
+        #endregion
+    }
+}
