@@ -67,7 +67,7 @@ namespace MileLio.Common.BL
             {
                 using (MileLioEntities ctx = CreateNewContext())
                 {
-                    CallerUser = ctx.EmptyUsuarioSet.Where(x => x.IDUsuario == idUsuario).First();
+                    CallerUser = ctx.EmptyUsuarioSet.Include(x => x.Empleado.Areas).Where(x => x.IDUsuario == idUsuario).First();
                     ctx.CallerUser = CallerUser;
                     var empresas = ctx.EmptyEmpresaSet.ToList();
                     if (idEmpresa != null)

@@ -31,6 +31,7 @@ namespace SqlServerStandIn
         public readonly Dictionary<string, FuncInfo> Functions = new Dictionary<string, FuncInfo>(CI);
         public readonly Dictionary<string, List<ColumnInfo>> TableTypes = new Dictionary<string, List<ColumnInfo>>(CI);
         public readonly Dictionary<(uint, short), string> Domains = new Dictionary<(uint, short), string>();
+        public readonly Dictionary<string, string> DomainByName = new Dictionary<string, string>(CI);   // null: not the same in all tables
         public readonly Dictionary<(uint, short), ColumnInfo> ByAttribute = new Dictionary<(uint, short), ColumnInfo>();
         public readonly HashSet<(uint, short)> IdentityAttributes = new HashSet<(uint, short)>();
 
@@ -76,6 +77,7 @@ namespace SqlServerStandIn
                     var key = (r.GetFieldValue<uint>(0), r.GetInt16(4));
                     c.ByAttribute[key] = col;
                     if (col.Domain != null) c.Domains[key] = col.Domain;
+                    c.DomainByName[col.Name] = c.DomainByName.TryGetValue(col.Name, out var d) && d != col.Domain ? null : col.Domain;
                     if (!r.IsDBNull(7) && r.GetChar(7) != '\0' && r.GetChar(7) != ' ') { c.Identity[table] = col.Name; c.IdentityAttributes.Add(key); }
                 }
             const string funcs = @"select p.proname, coalesce(array_to_string(p.proargnames, ','), ''),

@@ -253,7 +253,7 @@ namespace SqlServerStandIn
                 }
                 else if (cols != null)
                 {
-                    if (sendRows) WriteResult(rq, cols, rows);
+                    if (sendRows) WriteResult(rq, cols, rows, TinyintAliases(rw.Sql));
                     rowCount = rows.Count;
                     rq.StatementDone(0xC1, rows.Count, !noCount);
                 }
@@ -306,6 +306,20 @@ namespace SqlServerStandIn
                 }
                 finally { lock (running) runningCommand = null; }
             }
+        }
+
+        /// <summary>
+        /// A column of a UNION has no table, so PostgreSQL gives a domain column its base type: an alias of a tinyint
+        /// column by name ("q"."col" AS "alias", as EF writes them) keeps tinyint.
+        /// </summary>
+        Dictionary<string, string> TinyintAliases(string sql)
+        {
+            Dictionary<string, string> d = null;
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(sql, "\"(\\w+)\" AS \"(\\w+)\"",
+                System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                if (Cat.DomainByName.TryGetValue(m.Groups[1].Value, out var dom) && dom != null && dom.EndsWith("tinyint"))
+                    (d = d ?? new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase))[m.Groups[2].Value] = dom;
+            return d;
         }
 
         static NpgsqlParameter Parameter(Var v)

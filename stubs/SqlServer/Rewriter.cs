@@ -68,6 +68,7 @@ namespace SqlServerStandIn
             var aliases = Aliases(t, cx.Cat, out string target, out var tables);
             SumOfInts(t, cx.Cat, aliases, tables);
             Names(t, cx, aliases, tables);
+            if (head.Is("update")) SetVariableOnly(t);
             Top(t);
             Apply(t);
             if (cx.FmtOnly && head.Is("select") && TopLevel(t, 0, "limit") < 0) { t.Add(Raw("LIMIT")); t.Add(Raw("0")); }
@@ -108,6 +109,20 @@ namespace SqlServerStandIn
             for (int i = 0; i + 2 < t.Count; i++)
                 if (t[i].Is("with") && t[i + 1].IsOp("(") && t[i + 2].Kind == Tk.Word && Hints.Contains(t[i + 2].Text))
                     t.RemoveRange(i, Lexer.Close(t, i + 1) - i + 1);
+        }
+
+        /// <summary>
+        /// UPDATE t SET @p = 0 WHERE ...: EF touches a row it changed only through relationships; the row is set to its
+        /// own value of the first column of the WHERE (its key), so that its row version moves as in SQL Server.
+        /// </summary>
+        static void SetVariableOnly(List<Token> t)
+        {
+            int set = TopLevel(t, 1, "set"), where = TopLevel(t, 1, "where");
+            if (set < 0 || where != set + 4 || t[set + 1].Kind != Tk.Var || !t[set + 2].IsOp("=")) return;
+            var col = t.Skip(where + 1).FirstOrDefault(x => x.Kind == Tk.Raw);
+            if (col == null) return;
+            t.RemoveRange(set + 1, 3);
+            t.InsertRange(set + 1, new[] { col, Op("="), col });
         }
 
         /// <summary>Index of a keyword at the top paren level, or -1.</summary>

@@ -331,7 +331,8 @@ namespace MileLio.Tests
             Assert.Equal(5, remito.Lineas.Single().CantidadEnviar);
             var idRemito = new EntityID<Remito>(remito.IDDocumento);
 
-            c.ConfirmarRemito(c.GetRemitoForEdit(idRemito, null));
+            using (var q = new MileLio.Common.BL.Utils.QueryHelper())
+                c.ConfirmarRemito(c.GetRemitoForEdit(idRemito, q));
             c.EntregarRemitos(new List<EntityID<Remito>> { idRemito }, new EntityID<Usuario>(SampleShop.Usuario));
             Assert.Equal(5, StockEnDeposito(c, sku, SampleShop.Deposito));
             // It is sent once printed.
@@ -342,7 +343,7 @@ namespace MileLio.Tests
 
             Assert.Equal(5, StockEnDeposito(c, sku, destino.Item1));
             Assert.Equal(EstadoPedido.Remitado, c.GetPedidosByFilter(idPedido, null, null, null, null, null, null, null, null, false, null, true, null).Single().EstadoPedido);
-            Assert.Equal("en camino", Sql("select Descripcion from Documento where ID_Documento = @p0", remito.IDDocumento));
+            Assert.Equal("en camino", Sql("select Descripcion from Remito where ID_Documento = @p0", remito.IDDocumento));
         }
 
         #endregion
@@ -378,12 +379,15 @@ namespace MileLio.Tests
             }
             Assert.Equal(8, StockEnDeposito(c, sku, SampleShop.Deposito));
             Assert.Equal(2, c.GetOrdenEntregasParcialesByFilter(new EntityID<Orden>(idOrden), TipoOrden.COMPRA, true, null, null, null, null, null).Count);
-            Assert.Empty(c.GetOrdenesByFilter(new EntityID<Orden>(idOrden), null, true));
+            var delProveedor = new EntityID<Proveedor>(proveedor);
+            Assert.Empty(c.GetOrdenesByFilter(null, TipoOrden.COMPRA, true, delProveedor));
             Assert.True(c.AbrirOrden(new EntityID<Orden>(idOrden)));
-            Assert.Single(c.GetOrdenesByFilter(new EntityID<Orden>(idOrden), null, true));
+            Assert.Equal(idOrden, c.GetOrdenesByFilter(null, TipoOrden.COMPRA, true, delProveedor).Single().ID);
 
-            // A supplier with orders is kept.
-            Assert.ThrowsAny<Exception>(() => c.DeleteProveedor(new EntityID<Proveedor>(proveedor)));
+            // A deleted supplier is kept for its orders, marked deleted, and no longer found.
+            c.DeleteProveedor(delProveedor);
+            Assert.True(Convert.ToBoolean(Sql("select Borrado from Proveedor where ID_Proveedor = @p0", proveedor)));
+            Assert.Empty(c.GetProveedoresByFilters(codigo, null, null));
         }
 
         #endregion
@@ -415,6 +419,112 @@ namespace MileLio.Tests
             Assert.Equal(numero, empleado.NumeroEmpleado);
             Assert.Equal("u" + tag, Sql("select Nombre_Usuario from Usuario where ID_Cliente = @p0", id));
             Assert.Equal(numero, c.GetLastNumberEmp());
+        }
+
+        #endregion
+
+        #region 18. Web orders
+
+        [Fact]
+        public void OrdenesWeb_ObservacionesRetiroAlertaYCancelacion()
+        {
+            var c = Facade();
+            string numero = "WEB-" + Tag();
+            long factura = Factura(SampleShop.TipoDocumentoFactura, 610, DateTime.Now);
+            c.AddFacturaToOMS(new EntityID<Factura>(factura), numero, false);
+            var orden = c.GetOrdenesWebByFilter(ordenNumber: numero).Single();
+            var idOrden = new EntityID<OrdenWeb>(orden.ID);
+
+            c.GuardarObservacionesOrdenWeb("entregar de tarde", idOrden);
+            c.CambiarSucursalRetiroOrdenWeb(idOrden, new EntityID<Sucursal>(SampleShop.Sucursal));
+            Assert.Contains(c.GetOrdenesWebByFilter(IDSucursalRetiro: new EntityID<Sucursal>(SampleShop.Sucursal)), o => o.ID == orden.ID);
+            Assert.Equal("entregar de tarde", Sql("select Observacion from Orden_Web where ID_Orden_Web = @p0", orden.ID));
+
+            // A line flagged for attention puts the order back to created.
+            var linea = c.GetOrdenWebLineas(idOrden).Single();
+            c.AlertarLineaOrdenWeb(new EntityID<OrdenWebLinea>(linea.IDOrdenWebLinea), "falta talle");
+            Assert.True(Convert.ToBoolean(Sql("select Requiere_Atencion from Orden_Web_Linea where ID_Orden_Web_Linea = @p0", linea.IDOrdenWebLinea)));
+            Assert.Equal((int)OrdenWebEstado.creada, Convert.ToInt32(Sql("select Estado from Orden_Web where ID_Orden_Web = @p0", orden.ID)));
+
+            // The OMS settings of the main server: invoicing at the start unless set otherwise, and the administrator's mail.
+            Sql("delete from Parametros_OMS where Nombre_Parametro in ('FACTURAR_AL_INICIAR_PROCESO_OMS', 'MAIL_ADMIN_OMS')");
+            Assert.True(c.ParametroOMSFacturarAlInicioActivado());
+            Sql("insert into Parametros_OMS (Nombre_Parametro, Valor_Parametro) values ('FACTURAR_AL_INICIAR_PROCESO_OMS', 'false'), ('MAIL_ADMIN_OMS', 'oms@example.com')");
+            Assert.False(c.ParametroOMSFacturarAlInicioActivado());
+            Assert.Equal("oms@example.com", c.GetMailAdminOMS());
+            Sql("delete from Parametros_OMS where Nombre_Parametro in ('FACTURAR_AL_INICIAR_PROCESO_OMS', 'MAIL_ADMIN_OMS')");
+
+            // A cancelled order stays cancelled; a finished one can't be cancelled.
+            c.CancelarOrdenWeb(idOrden);
+            Assert.Equal((int)OrdenWebEstado.CANCELADA, Convert.ToInt32(Sql("select Estado from Orden_Web where ID_Orden_Web = @p0", orden.ID)));
+            Sql("update Orden_Web set Estado = @p1 where ID_Orden_Web = @p0", orden.ID, (int)OrdenWebEstado.FINALIZADA);
+            Assert.Throws<BusinessException>(() => c.CancelarOrdenWeb(idOrden));
+        }
+
+        #endregion
+
+        #region 19. User SQL queries and notifications
+
+        [Fact]
+        public void ConsultasSQL_ConSusMarcasYParametros_YNotificaciones()
+        {
+            var c = Facade();
+            string nombre = "Consulta " + Tag();
+            // A user query with the session marks, a parameter written {desde} and a comment.
+            long consulta = Id("insert into Consulta_SQL (Nombre, Descripcion, Query, Usr_Creacion, Fecha_Creacion, Habilitada_Sales, Es_Principal, Es_Readonly, Tipo_Conexion) " +
+                "values (@p0, 'usuarios', @p1, 2, getdate(), 1, 0, 1, 0)", nombre,
+                "select Nombre_Usuario, [IDSucursal] as Sucursal -- usuario de la sesión\n from Usuario where ID_Usuario = [IDUsuario] and {desde} <= [NOW]");
+            Sql("insert into Consulta_SQL_Param (Nombre, Tipo, ID_Consulta_SQL, Usr_Creacion, Fecha_Creacion, Is_Nulleable, Orden) values ('desde', @p1, @p0, 2, getdate(), 0, 1)",
+                consulta, (int)TipoParametroConsultaSQL.Fecha);
+
+            var cargada = c.GetConsultaSQLByName(nombre.ToUpper());
+            var parametro = new ConsultaSQLParamInstance { Parameter = cargada.Parametros.Single(), Value = DateTime.Today.AddDays(-1) };
+            var fila = c.ExecuteConsulta(cargada, new List<ConsultaSQLParamInstance> { parametro }).Rows.Cast<System.Data.DataRow>().Single();
+            Assert.Equal("demo", fila["Nombre_Usuario"]);
+            Assert.Equal(SampleShop.Sucursal, Convert.ToInt64(fila["Sucursal"]));
+            parametro.Value = DateTime.Today.AddDays(2);
+            Assert.Empty(c.ExecuteConsulta(cargada, new List<ConsultaSQLParamInstance> { parametro }).Rows);
+
+            // A message to the user: taken, closed and reopened.
+            string titulo = "Aviso " + Tag();
+            c.CreateNotificacionMensaje(TipoDestinatarioMensaje.USUARIO, titulo, "Contar la caja", 1, 1, 1, SampleShop.Usuario, null, null);
+            var nueva = c.GetLastNNotificaciones(50).Single(n => n.Titulo == titulo);
+            Assert.True(c.CountNewNotifications() > 0);
+            c.TomarNotificacion(nueva.ID);
+            Assert.Equal(EstadoNotificacion.CERRADO, c.CerrarNotificacion(nueva.ID, "contada").EstadoNotificacion);
+            Assert.Equal(EstadoNotificacion.REABIERTO, c.ReabrirNotificacion(nueva.ID, "otra vez").EstadoNotificacion);
+        }
+
+        #endregion
+
+        #region 20. Accounting and files
+
+        [Fact]
+        public void Contabilidad_YArchivosAdjuntos()
+        {
+            var c = Facade();
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "asientos-" + Tag());
+            // The export refuses a missing folder; a day without till closings exports nothing.
+            Assert.Throws<BusinessException>(() => c.GenerarAsientos(new EntityID<Empresa>(SampleShop.Empresa), new DateTime(2001, 1, 1), false, dir, null, false, ';', true, 0, false));
+            System.IO.Directory.CreateDirectory(dir);
+            var resultado = c.GenerarAsientos(new EntityID<Empresa>(SampleShop.Empresa), new DateTime(2001, 1, 1), false, dir, System.IO.Path.Combine(dir, "log.txt"), false, ';', true, 0, false);
+            Assert.Equal(0, resultado.Item1 + resultado.Item2);
+            long apertura = Id("insert into Arqueo_Caja (Fecha, Monto_Diferencia, Tipo_Arqueo, ID_Caja, ID_USR_RESPONSABLE, ACTIVE_FOR_REPLICATION, " +
+                "Usr_Creacion, Fecha_Creacion, Estado_Auditoria, Fecha_Pasaje_Cont) values (getdate(), 0, 0, 1, 2, 0, 2, getdate(), 0, getdate())");
+            c.MarcarAsientoPendienteGeneracion(new EntityID<ArqueoCaja>(apertura));
+            Assert.Null(Sql("select Fecha_Pasaje_Cont from Arqueo_Caja where ID_Arqueo_Caja = @p0", apertura));
+
+            // A file attached to a document: kept, described, listed by its entity and marked deleted.
+            long tipoEntidad = Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
+            var archivo = new Archivo("nota.pdf", null, DateTime.Now, false, null, "Remito\\7\\nota.pdf", DateTime.Now.Ticks.ToString());
+            long idArchivo = c.AddFile(archivo);
+            c.UpdateDescription(idArchivo, "nota firmada");
+            c.AddFileEntityType(new EntidadArchivoAdjunto(idArchivo, 7, tipoEntidad));
+            Assert.Equal("nota firmada", c.GetFile(c.GetListFileEntityType(7, tipoEntidad).Single().IDArchivo).Descripcion);
+            Assert.Equal("Remito", c.GetFileEntityTypeName(tipoEntidad));
+            c.DeleteFile(c.GetFile(idArchivo));
+            Assert.True(Convert.ToBoolean(Sql("select Borrado from Archivo where ID_Archivo = @p0", idArchivo)));
+            Assert.Null(c.GetFile(idArchivo));
         }
 
         #endregion

@@ -13,13 +13,11 @@ namespace MileLio.Commons.Utils
         RECEPCIONADO_CON_DIF,
         RESUELTO,
         // Names the callers use; an alias takes the value of the member it means.
-        PENDIENTE = 7,
         EN_RECEPCION = 8,
         ENTREGADO = 9,
         SIN_ENTREGAR = 10,
         Anulado = 11,
         Cerrado = 12,
-        Controlado = 13,
         PendienteRecepcion = 14,
         FACTURADO = 15,
         PENDIENTE_FACT = 16,
@@ -30,11 +28,13 @@ namespace MileLio.Commons.Utils
         Recibido = RECEPCIONADO_SIN_DIF,
         Generado = NUEVO,
         Confirmado = CONFIRMADO,
-        Entregado = ENVIADO,
+        Entregado = SURTIDO,    // taken out of the origin warehouse (EntregarRemito), then sent (EnviarRemito)
+        Controlado = ENVIADO,   // a branch note sent: RecepcionarRemito takes it
         RECIBIDO_CON_DIFEENCIAS = RECEPCIONADO_CON_DIF,
         DIFERENCIA_RESUELTA = RESUELTO,
         ANULADO = Anulado,
         Pendiente = NUEVO,
+        PENDIENTE = NUEVO,      // a new note (Remito()) is the Generado one ConfirmarRemito takes
         Recepcionado = RECEPCIONADO_SIN_DIF,
     }
 }
