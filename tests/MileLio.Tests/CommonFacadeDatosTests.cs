@@ -9,6 +9,7 @@ using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
+using MileLio.Entities.Archivos;
 using Xunit;
 
 namespace MileLio.Tests
@@ -525,6 +526,33 @@ namespace MileLio.Tests
             c.DeleteFile(c.GetFile(idArchivo));
             Assert.True(Convert.ToBoolean(Sql("select Borrado from Archivo where ID_Archivo = @p0", idArchivo)));
             Assert.Null(c.GetFile(idArchivo));
+        }
+
+        [Fact]
+        public void ArchivosAdjuntos_SeSubenAlBlobStorageYSeDescargan()
+        {
+            var c = Facade();
+            long tipoEntidad = Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
+            long documento = Documento(SampleShop.TipoDocumentoFactura, DateTime.Now);
+            // The attachment is kept in memory until its document has an id, as the document windows do.
+            var archivos = new ArchivosCommonMgr("adjuntos") { Facade = c };
+            Assert.True(archivos.Initialized);
+            string tick = DateTime.Now.Ticks.ToString();
+            archivos.StoreFileInMemory("Remito\\0\\" + tick + "nota.txt", "nota.txt", "nota de entrega", DateTime.Now, tick);
+            archivos.StoreFileEntityInMemory(tipoEntidad);
+            archivos.StorePendingFileStream(new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes("entregado")), tick);
+
+            archivos.InsertNewDocID(documento);
+
+            var adjunto = archivos.ObtenerArchivosDeDocumento(tipoEntidad, documento, 1).Single();
+            Assert.Equal("Remito\\" + documento + "\\" + tick + "nota.txt", adjunto.Dato4);
+            // The upload runs on its own (not awaited by InsertNewDocID): the blob is read once it is there.
+            var sel = new ArchivoSelectionData(adjunto.IDArchivo, SampleShop.Usuario, "nota.txt", null, DateTime.Now);
+            string contenido = null;
+            for (int i = 0; i < 50 && contenido == null; i++)
+                try { contenido = new System.IO.StreamReader(archivos.DownloadFromAzure(documento, tipoEntidad, sel).Result).ReadToEnd(); }
+                catch (AggregateException) { System.Threading.Thread.Sleep(100); }
+            Assert.Equal("entregado", contenido);
         }
 
         #endregion
