@@ -200,8 +200,6 @@ namespace MileLio.Commons.Utils
             result = System.Text.RegularExpressions.Regex.Replace(result, @"\.\w+\(\d*\)", "");
             result = result.Replace("get_Item(0).", "");
             result = result.Replace("Convert(", "").Replace(")", "");
-            // Mono prints a conversion with its target type ("Convert(x.Numero, Object)"): the type goes.
-            if (result.IndexOf(", ") >= 0) result = result.Substring(0, result.IndexOf(", "));
 
             if (useFirstIndexOf)
             {
