@@ -282,7 +282,7 @@ namespace MileLio.Tests
             var ids = prestamos.Select(p => new EntityID<PrestamoMercaderia>(p.ID)).ToList();
             c.DevolverPrestamo(ids, new EntityID<Sucursal>(SampleShop.Sucursal));
             Assert.Equal(6, StockEnDeposito(c, sku, SampleShop.Deposito));
-            Assert.Empty(c.GetPrestamosByFilter(null, new EntityID<Cliente>(1), null, null, true).Where(p => p.IDSKUEmpresa == sku));
+            Assert.DoesNotContain(c.GetPrestamosByFilter(null, new EntityID<Cliente>(1), null, null, true), p => p.IDSKUEmpresa == sku);
             Assert.Throws<BusinessException>(() => c.DevolverPrestamo(ids, new EntityID<Sucursal>(SampleShop.Sucursal)));
 
             // A count of the other warehouse finds 3 of the 4: regularising it books the difference and closes the count.
@@ -464,10 +464,10 @@ namespace MileLio.Tests
 
         #endregion
 
-        #region 19. User SQL queries and notifications
+        #region 19. User SQL queries, sales by seller, notifications
 
         [Fact]
-        public void ConsultasSQL_ConSusMarcasYParametros_YNotificaciones()
+        public void Informes_ConsultasSQLVentasPorVendedorYNotificaciones()
         {
             var c = Facade();
             string nombre = "Consulta " + Tag();
@@ -485,6 +485,13 @@ namespace MileLio.Tests
             Assert.Equal(SampleShop.Sucursal, Convert.ToInt64(fila["Sucursal"]));
             parametro.Value = DateTime.Today.AddDays(2);
             Assert.Empty(c.ExecuteConsulta(cargada, new List<ConsultaSQLParamInstance> { parametro }).Rows);
+
+            // The sales of the seller's invoices add to its line of the sales by employee.
+            Func<decimal> ventasDemo = () => ((IEnumerable<MileLio.Server.BL.Model.ReportsDTO.RptVentasEmpleado>)c.GetVentasEmpleados(DateTime.Today))
+                .Where(r => r.NombreUsuarioEmpleado == "demo").Sum(r => r.VentaMonto);
+            decimal antes = ventasDemo();
+            Factura(SampleShop.TipoDocumentoFactura, 250, DateTime.Now);
+            Assert.Equal(antes + 250, ventasDemo());
 
             // A message to the user: taken, closed and reopened.
             string titulo = "Aviso " + Tag();
@@ -529,7 +536,7 @@ namespace MileLio.Tests
         }
 
         [Fact]
-        public void ArchivosAdjuntos_SeSubenAlBlobStorageYSeDescargan()
+        public async System.Threading.Tasks.Task ArchivosAdjuntos_SeSubenAlBlobStorageYSeDescargan()
         {
             var c = Facade();
             long tipoEntidad = Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
@@ -550,8 +557,8 @@ namespace MileLio.Tests
             var sel = new ArchivoSelectionData(adjunto.IDArchivo, SampleShop.Usuario, "nota.txt", null, DateTime.Now);
             string contenido = null;
             for (int i = 0; i < 50 && contenido == null; i++)
-                try { contenido = new System.IO.StreamReader(archivos.DownloadFromAzure(documento, tipoEntidad, sel).Result).ReadToEnd(); }
-                catch (AggregateException) { System.Threading.Thread.Sleep(100); }
+                try { contenido = new System.IO.StreamReader(await archivos.DownloadFromAzure(documento, tipoEntidad, sel)).ReadToEnd(); }
+                catch (Azure.RequestFailedException) { await System.Threading.Tasks.Task.Delay(100); }
             Assert.Equal("entregado", contenido);
         }
 
