@@ -67,7 +67,7 @@ namespace MileLio.Common.BL
             {
                 using (MileLioEntities ctx = CreateNewContext())
                 {
-                    CallerUser = ctx.EmptyUsuarioSet.Where(x => x.IDUsuario == idUsuario).First();
+                    CallerUser = ctx.EmptyUsuarioSet.Include(x => x.Empleado.Areas).Where(x => x.IDUsuario == idUsuario).First();
                     ctx.CallerUser = CallerUser;
                     // As the point of sale loads them: the managers read the company's currency, tax and group.
                     var empresas = ctx.EmpresaSet.ToList();
