@@ -311,13 +311,14 @@ namespace SqlServerStandIn
         static void Names(List<Token> t, RewriteContext cx, Dictionary<string, string> aliases, HashSet<string> tables)
         {
             var cat = cx.Cat;
+            var input = new List<Token>(t);     // the qualifier as written (t[i - 2] is already rewritten)
             for (int i = 0; i < t.Count; i++)
             {
                 var x = t[i];
                 if (!x.IsName) continue;
                 bool call = i + 1 < t.Count && t[i + 1].IsOp("(") && !InsertTarget(t, i);
                 bool qualifier = i + 1 < t.Count && t[i + 1].IsOp(".");
-                string q = i >= 2 && t[i - 1].IsOp(".") ? t[i - 2].Text : null;
+                string q = i >= 2 && t[i - 1].IsOp(".") ? input[i - 2].Text : null;
                 string name = x.Text;
                 string outName = null;
                 if (q != null && (q.Equals("sys", StringComparison.OrdinalIgnoreCase) || q.Equals("information_schema", StringComparison.OrdinalIgnoreCase)))

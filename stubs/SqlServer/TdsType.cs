@@ -13,7 +13,7 @@ namespace SqlServerStandIn
             DATETIME = 0x3D, FLT8 = 0x3E, MONEY4 = 0x7A, INT8 = 0x7F, GUID = 0x24, INTN = 0x26, DECIMALN = 0x6A,
             NUMERICN = 0x6C, BITN = 0x68, FLTN = 0x6D, MONEYN = 0x6E, DATETIMN = 0x6F, DATEN = 0x28, TIMEN = 0x29,
             DATETIME2N = 0x2A, DATETIMEOFFSETN = 0x2B, BIGVARBIN = 0xA5, BIGVARCHR = 0xA7, BIGBINARY = 0xAD,
-            BIGCHAR = 0xAF, NVARCHAR = 0xE7, NCHAR = 0xEF, TVP = 0xF3;
+            BIGCHAR = 0xAF, NVARCHAR = 0xE7, NCHAR = 0xEF, TVP = 0xF3, NTEXT = 0x63;
 
         /// <summary>Latin1_General_CI_AS-like collation the login announces (LCID 0x0409).</summary>
         public static readonly byte[] DefaultCollation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
@@ -88,6 +88,9 @@ namespace SqlServerStandIn
                 case BIGVARCHR: case BIGCHAR: case NVARCHAR: case NCHAR:
                     t.MaxLen = r.UShort(); t.Collation = r.Bytes(5);
                     break;
+                case NTEXT:                             // SqlClient sends a statement over 4000 characters as ntext
+                    t.MaxLen = r.Int(); t.Collation = r.Bytes(5);
+                    break;
                 case TVP:
                     r.BVarChar();                       // database
                     r.BVarChar();                       // schema
@@ -149,6 +152,10 @@ namespace SqlServerStandIn
                     len = r.UShort();
                     if (len == 0xFFFF) return DBNull.Value;
                     return FromBytes(r.Bytes(len));
+                case NTEXT:
+                    len = r.Int();
+                    if (len == -1) return DBNull.Value;
+                    return FromBytes(r.Bytes(len));
             }
             len = r.Byte();
             if (len == 0) return DBNull.Value;
@@ -187,7 +194,7 @@ namespace SqlServerStandIn
 
         object FromBytes(byte[] b)
         {
-            if (Id == NVARCHAR || Id == NCHAR) return Encoding.Unicode.GetString(b);
+            if (Id == NVARCHAR || Id == NCHAR || Id == NTEXT) return Encoding.Unicode.GetString(b);
             if (Id == BIGVARCHR || Id == BIGCHAR) return Encoding.GetEncoding(1252).GetString(b);
             return b;
         }

@@ -194,6 +194,10 @@ namespace MileLio.Commons.Utils
         private static string TransformSelector(LambdaExpression selector, bool useFirstIndexOf = true)
         {
             string result = selector.Body.ToString(); 
+            // Mono prints a conversion with its type, "Convert(x.A, Object)", and an extension call after its source,
+            // "x.A.First().B"; both are brought to the forms handled below.
+            result = System.Text.RegularExpressions.Regex.Replace(result, @", [\w.]+\)", ")");
+            result = System.Text.RegularExpressions.Regex.Replace(result, @"\.\w+\(\)", "");
             result = result.Replace("get_Item(0).", "");
             result = result.Replace("Convert(", "").Replace(")", "");
 
