@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Common.BL;
 using MileLio.Commons.Exceptions;
+using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Server.BL;
@@ -46,6 +47,43 @@ namespace MileLio.Tests
             Assert.Equal(SampleShop.Usuario, server.CallerUser.IDUsuario);
             Assert.Equal(SampleShop.Sucursal, server.Sucursal.IDSucursal);
             Assert.Equal(1, server.GrupoComercial.IDGrupoComercial);
+        }
+
+        [Fact]
+        public void Login_ClaveErroneaEsRechazada()
+        {
+            var ex = Assert.Throws<BusinessException>(() => Login(SampleShop.User, "otra"));
+            Assert.Equal(MileLio.Commons.Properties.Messages.Facade_UsuarioInvalido, ex.Message);
+        }
+
+        [Fact]
+        public void Seguridad_UsuarioNuevoEntraAlManagerCuandoTieneUnRolConLoginManagerEnLaSucursal()
+        {
+            var server = Login();
+            var funciones = server.GetAllFuncionAgrupadorRoot().SelectMany(x => x.Funciones).ToList();
+            var rol = new Rol { Nombre = "Gerente " + id };
+            rol.Funciones.Add(funciones.Single(x => x.Nombre == FuncionesSeguridadCodes.LOGIN_MANAGER));
+            server.SaveRol(rol);
+
+            var empleado = new Empleado
+            {
+                Nombre = "Gerente", Apellido = id, IDEmpresa = SampleShop.Empresa, IDTipoDocIdentidad = 1, DocumentoIdentidad = "G" + id,
+                NumeroEmpleado = long.Parse(id), EmpleadoHabilitado = true, FechaInicioTrabajo = DateTime.Today,
+                TipoEmpleado = server.GetObjectByID<TipoEmpleado>(1),
+                User = new Usuario { NombreUsuario = "g" + id, Password = "clave" },
+            };
+            server.SaveEmpleado(empleado, new EntityID<Sucursal>(SampleShop.Sucursal));
+            var sinPermiso = Assert.Throws<BusinessException>(() => Login("g" + id, "clave"));
+            Assert.Contains(server.Sucursal.Nombre, sinPermiso.Message);
+
+            server.SavePermisosSeguridad(new List<long>(), new List<PermisoSeguridad>
+            {
+                new PermisoSeguridad { IDUsuario = empleado.User.IDUsuario, IDRol = rol.IDRol, Entidad = Entidad.SUCURSAL, IDEntidad = SampleShop.Sucursal }
+            });
+            var gerente = Login("g" + id, "clave");
+            Assert.Equal(empleado.User.IDUsuario, gerente.CallerUser.IDUsuario);
+            Assert.True(gerente.UsuarioTienePermiso(FuncionesSeguridadCodes.LOGIN_MANAGER, gerente.Sucursal, gerente.CallerUser.IDUsuario));
+            Assert.False(gerente.UsuarioTienePermiso(FuncionesSeguridadCodes.MNG_CONFIG_SEGURIDAD, gerente.Sucursal, gerente.CallerUser.IDUsuario));
         }
     }
 }

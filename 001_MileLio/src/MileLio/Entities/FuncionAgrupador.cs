@@ -9,7 +9,7 @@ namespace MileLio.Entities
     [DataContract(IsReference = true)]
     [KnownType(typeof(Funcion))]
     [KnownType(typeof(FuncionAgrupador))]
-    public class FuncionAgrupador : IObjectWithChangeTracker, INotifyPropertyChanged
+    public class FuncionAgrupador : IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTEntity
     {
         #region Primitive Properties
     
@@ -561,5 +561,10 @@ namespace MileLio.Entities
         {
             get { return Nombre; }
         }
+
+        // An entity as the context helpers take it (LoadPropertiesIfNull loads the group's functions and children).
+        public void Validate() { }
+
+        public List<MileLio.Commons.Utils.UniqueConstraint> GetUniqueKeyProperties() { return new List<MileLio.Commons.Utils.UniqueConstraint>(); }
     }
 }
