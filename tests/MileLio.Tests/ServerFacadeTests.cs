@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MileLio.Common.BL;
 using MileLio.Commons.Exceptions;
+using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
@@ -84,6 +85,50 @@ namespace MileLio.Tests
             Assert.Equal(empleado.User.IDUsuario, gerente.CallerUser.IDUsuario);
             Assert.True(gerente.UsuarioTienePermiso(FuncionesSeguridadCodes.LOGIN_MANAGER, gerente.Sucursal, gerente.CallerUser.IDUsuario));
             Assert.False(gerente.UsuarioTienePermiso(FuncionesSeguridadCodes.MNG_CONFIG_SEGURIDAD, gerente.Sucursal, gerente.CallerUser.IDUsuario));
+        }
+
+        [Fact]
+        public void DatosMaestros_SucursalConDepositoPOSTipoDocumentoYParametro()
+        {
+            var server = Login();
+            var sucursal = new Sucursal
+            {
+                Codigo = "S" + id, Nombre = "Sucursal " + id, DescripcionAbreviada = "Suc " + id, IDEmpresa = SampleShop.Empresa, IDZona = 1,
+                Direccion = new Direccion { Calle = "Rambla", Numero = id },
+            };
+            var deposito = new Deposito { Codigo = "D" + id, Nombre = "Depósito " + id, Sucursal = sucursal };
+            ServerFacade.NewPasillo(deposito, "P1", 1, 1, 0, 2);
+            deposito.Pasillos.Single().Activo = true;
+            deposito.UbicacionDefault = deposito.Ubicaciones.First();
+            sucursal.DepositoVentas = deposito;
+            server.SaveSucursal(sucursal);
+            var pos = new POS
+            {
+                Numero = 1, Descripcion = "POS " + id, IDSucursal = sucursal.IDSucursal, IDMonedaFacturacionDefault = 1,
+                IDTipoDocumentoFacturacionDefault = SampleShop.TipoDocumentoFactura,
+                CajaAcumula = new Caja { NombreCaja = "Caja " + id, IDSucursal = sucursal.IDSucursal },
+            };
+            server.SavePOS(pos);
+            var tipo = new TipoDocumento
+            {
+                Tipo = TipoDoc.FACTURA, Codigo = "T" + id, Nombre = "Factura " + id, Prefijo = "T" + id, CantViasImprimir = 1, Ventas = true,
+                IDTipoMovimientoStockSalida = 100, IDTipoMovimientoStockEntrada = 101,
+            };
+            server.SaveTipoDocumento(tipo);
+
+            var param = server.GetParametros(null, ParametrosCodes.TXT_LIN_FACTURA).Single();
+            server.SaveParametroInstList(new List<ParametroInst> { new ParametroInst(Entidad.SUCURSAL, sucursal.IDSucursal, param) { ValorPrimitivo = "{0} " + id } },
+                new List<ParametroInst>());
+
+            var leida = server.GetObjectByID<Sucursal>(sucursal.IDSucursal);
+            Assert.Equal(deposito.IDDeposito, leida.IDDepositoVentas);
+            Assert.Equal(deposito.UbicacionDefault.IDDepositoUbicacion, server.GetObjectByID<Deposito>(deposito.IDDeposito).IDUbicacionDefault);
+            Assert.Equal(2, server.GetAllDepositoUbicacionesActivas(deposito.IDDeposito, null).Count);
+            Assert.Equal("{0} " + id, server.GetValorParametro(server.GetObjectByID<POS>(pos.IDPOS), ParametrosCodes.TXT_LIN_FACTURA).ValorPrimitivo);
+            Assert.Equal("Factura " + id, server.GetObjectByID<TipoDocumento>(tipo.IDTipoDocumento).Nombre);
+
+            var otra = new Sucursal { Codigo = "S" + id, Nombre = "Otra " + id, DescripcionAbreviada = "Otra " + id, IDEmpresa = SampleShop.Empresa, IDZona = 1 };
+            Assert.Throws<UniqueConstraintException>(() => server.SaveSucursal(otra));
         }
     }
 }
