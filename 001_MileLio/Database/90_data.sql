@@ -205,6 +205,10 @@ from (values
 insert into dbo."Moneda" ("ID_Moneda", "Nombre", "Simbolo", "Codigo", "Tipo_Redondeo", "Usr_Creacion", "Fecha_Creacion", "Borrado")
 overriding system value values (3, 'Dólar estadounidense', 'U$S', 'USD', 0, 1, localtimestamp, false);
 
+-- The placeholder size of products without sizes: ProductoMgr gives their SKU size -1 (TalleID.SinDefinir).
+insert into dbo."Talle" ("ID_Talle", "Codigo", "Valor_1", "Orden", "Usr_Creacion", "Fecha_Creacion", "Borrado") overriding system value
+values (-1, '', 'Sin talle', 0, 1, localtimestamp, false);
+
 -- Customer issue type the CRM call-back uses (ClienteCommonMgr.CRMLlamadosVolverALlamar looks up 'Llamar').
 insert into dbo."Tipo_Asunto_Cliente" ("Nombre", "Usr_Creacion", "Fecha_Creacion", "Borrado") values ('Llamar', 1, localtimestamp, false);
 

@@ -15,6 +15,11 @@ create operator public.<> (leftarg = integer, rightarg = boolean, function = pub
 update pg_cast set castcontext = 'a' where castsource = 'integer'::regtype and casttarget = 'boolean'::regtype;
 update pg_cast set castcontext = 'a' where castsource = 'boolean'::regtype and casttarget = 'integer'::regtype;
 
+-- a string compared with or assigned to a bigint column is converted, as in T-SQL (nvarchar parameters of ids).
+create function public.bigint_eq_text(bigint, text) returns boolean language sql immutable as $$ select $1 = $2::bigint $$;
+create operator public.= (leftarg = bigint, rightarg = text, function = public.bigint_eq_text);
+create cast (text as bigint) with inout as assignment;
+
 -- string + string
 create function public.text_plus(text, text) returns text language sql immutable as $$ select $1 || $2 $$;
 create operator public.+ (leftarg = text, rightarg = text, function = public.text_plus);

@@ -8,6 +8,7 @@ using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Server.BL;
+using MileLio.Server.BL.ParamObjects;
 using Xunit;
 
 namespace MileLio.Tests
@@ -129,6 +130,56 @@ namespace MileLio.Tests
 
             var otra = new Sucursal { Codigo = "S" + id, Nombre = "Otra " + id, DescripcionAbreviada = "Otra " + id, IDEmpresa = SampleShop.Empresa, IDZona = 1 };
             Assert.Throws<UniqueConstraintException>(() => server.SaveSucursal(otra));
+        }
+
+        [Fact]
+        public void Productos_ProductoConSKUCodigosDeBarrasYDatosWeb()
+        {
+            var server = Login();
+            // The internal barcode of the management unit's SKUs: the product code (configured once per database).
+            var config = server.GetOrCreateConfiguracionCodBarras(new EntityID<Empresa>(SampleShop.Empresa), new EntityID<UnidadGestion>(1));
+            if (config.IsNewEntity())
+            {
+                var categoria = new CategoriaProducto { Codigo = "L" + id, Nombre = "Línea " + id };
+                server.SaveCategoria(categoria);
+                config.Items.Add(new ConfiguracionCodBarrasItem
+                {
+                    Posicion = 1, DigitosDesde = 1, Digitos = 10, TipoItemCodigo = TipoItemCodigo.CODIGO_PRODUCTO, IDCategoriaProducto = categoria.IDCategoriaProducto,
+                });
+                server.SaveConfiguracionCodBarras(config);
+            }
+            var producto = new Producto
+            {
+                CodigoInterno = "W" + id, Nombre = "Campera " + id, IDTipoProducto = 1, UnidadGestion = server.GetObjectByID<UnidadGestion>(1),
+                IDUnidadMedida = 1, IDUnidadVtaDefecto = 1, IDUnidadStockDefecto = 1, ContabilizaStockDefecto = true, HabilitadoCanalesWeb = true,
+            };
+            producto.ProductosEmpresa.Add(new ProductoEmpresa { IDEmpresa = SampleShop.Empresa, IDImpuesto = 1, HabilitadoVenta = true });
+            server.SaveProducto(producto);
+
+            var sku = server.GetSKUEmpresaByCodigoBarras("W" + id, null, null, true);
+            Assert.Equal("Campera " + id, sku.ProductoEmpresa.Producto.Nombre);
+
+            // An additional barcode, as the barcode screen saves it.
+            server.SaveCodigosBarra(new List<SKUEmpresaCodigo>
+            {
+                new SKUEmpresaCodigo
+                {
+                    IDSKUEmpresa = sku.IDSKUEmpresa,
+                    CodigosBarra = { new SKUEmpresaCodigoCodigoBarras { CodigoBarras = "779" + id, IsModified = true } },
+                }
+            });
+            Assert.Equal(sku.IDSKUEmpresa, server.GetSKUEmpresaByCodigoBarras("779" + id, null, null, true).IDSKUEmpresa);
+
+            // The web shop: an attribute of the shop, the product's row, read back.
+            string web = "tienda" + id;
+            Assert.True(server.SaveCategoriasWebAtributos(web, "color", "Color", "texto", null, false));
+            Assert.Equal("Color", server.GetCategoriasWeb(web).Single().Item2);
+            Assert.True(server.SaveCategoriasProductosWeb(producto.IDProducto.ToString(), web, true, "Campera web", 1, 2, 0, null,
+                "Rojo", "", "", "", "", "", "", "", "", ""));
+            var fila = server.GetCategoriasProductosWeb("W" + id, web).Rows.Cast<System.Data.DataRow>().Single();
+            Assert.Equal("Campera web", fila["NOMBRE_PRODUCTO"]);
+            Assert.Equal("Rojo", fila["VAL_CAT_1"]);
+            Assert.Contains(web, server.GetWebsFromCategoriasWeb());
         }
     }
 }

@@ -5,6 +5,6 @@ namespace MileLio.Commons.Utils
     /// </summary>
     public enum TalleID
     {
-        SinDefinir = 1,
+        SinDefinir = -1,
     }
 }
