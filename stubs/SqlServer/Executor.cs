@@ -108,7 +108,7 @@ namespace SqlServerStandIn
                     {
                         var v = Scalar(Wrap(new[] { "SELECT", "CASE", "WHEN" }, i.Cond, new[] { "THEN", "1", "ELSE", "0", "END" }), rq);
                         if (rq.Aborted) return;
-                        if (Convert.ToInt32(v) == 1) { if (i.Then != null) Exec(i.Then, rq); }
+                        if (!(v is DBNull) && Convert.ToInt32(v) == 1) { if (i.Then != null) Exec(i.Then, rq); }
                         else if (i.Else != null) Exec(i.Else, rq);
                         break;
                     }
@@ -286,20 +286,25 @@ namespace SqlServerStandIn
                         throw new PostgresException($"Must declare the scalar variable \"{name}\".", "ERROR", "ERROR", "42704");
                     cmd.Parameters.Add(Parameter(v));
                 }
-                using (var r = cmd.ExecuteReader())
+                lock (running) runningCommand = cmd;
+                try
                 {
-                    if (r.FieldCount > 0)
+                    using (var r = cmd.ExecuteReader())
                     {
-                        cols = r.GetColumnSchema().ToList();
-                        while (r.Read())
+                        if (r.FieldCount > 0)
                         {
-                            var row = new object[r.FieldCount];
-                            r.GetValues(row);
-                            rows.Add(row);
+                            cols = r.GetColumnSchema().ToList();
+                            while (r.Read())
+                            {
+                                var row = new object[r.FieldCount];
+                                r.GetValues(row);
+                                rows.Add(row);
+                            }
                         }
+                        affected = r.RecordsAffected;
                     }
-                    affected = r.RecordsAffected;
                 }
+                finally { lock (running) runningCommand = null; }
             }
         }
 
@@ -338,8 +343,8 @@ namespace SqlServerStandIn
                     case TdsType.DATEN: return NpgsqlDbType.Date;
                     case TdsType.TIMEN: return NpgsqlDbType.Time;
                     case TdsType.DATETIME: case TdsType.DATETIM4: case TdsType.DATETIMN: case TdsType.DATETIME2N: case TdsType.DATETIMEOFFSETN: return NpgsqlDbType.Timestamp;
-                    case TdsType.BIGVARBIN: case TdsType.BIGBINARY: return NpgsqlDbType.Bytea;
-                    default: return v.Value is DBNull ? NpgsqlDbType.Unknown : NpgsqlDbType.Text;
+                    case TdsType.BIGVARBIN: case TdsType.BIGBINARY: case TdsType.IMAGE: return NpgsqlDbType.Bytea;
+                    default: return NpgsqlDbType.Unknown;      // strings: typed by where they are used, as SQL Server converts them
                 }
             }
             string t = v.PgType ?? "text";
@@ -358,14 +363,15 @@ namespace SqlServerStandIn
 
         // ------------------------------------------------------------------ result sets
 
-        void WriteResult(Request rq, List<Npgsql.Schema.NpgsqlDbColumn> cols, List<object[]> rows)
+        /// <param name="domains">declared dbo domain per column name, for columns no table describes (function results)</param>
+        void WriteResult(Request rq, List<Npgsql.Schema.NpgsqlDbColumn> cols, List<object[]> rows, Dictionary<string, string> domains = null)
         {
             var types = new TdsType[cols.Count];
             var w = rq.W;
             w.Byte(0x81).UShort(cols.Count);
             for (int i = 0; i < cols.Count; i++)
             {
-                types[i] = ColumnType(cols[i], rows, i);
+                types[i] = ColumnType(cols[i], rows, i, domains != null && domains.TryGetValue(cols[i].ColumnName, out var dom) ? dom : null);
                 bool identity = cols[i].TableOID != 0 && Cat.IdentityAttributes.Contains((cols[i].TableOID, cols[i].ColumnAttributeNumber ?? 0));
                 w.Int(types[i].Id == TdsType.BIGBINARY ? 0x50 : 0).UShort(identity ? 0x0011 : 0x0001);
                 types[i].WriteTypeInfo(w);
@@ -379,18 +385,19 @@ namespace SqlServerStandIn
             }
         }
 
-        TdsType ColumnType(Npgsql.Schema.NpgsqlDbColumn c, List<object[]> rows, int i)
+        TdsType ColumnType(Npgsql.Schema.NpgsqlDbColumn c, List<object[]> rows, int i, string domain)
         {
             uint table = c.TableOID;
             short att = c.ColumnAttributeNumber ?? 0;
-            if (table != 0 && Cat.Domains.TryGetValue((table, att), out var domain))
+            if (domain != null || (table != 0 && Cat.Domains.TryGetValue((table, att), out domain)))
             {
+                domain = domain.Substring(domain.LastIndexOf('.') + 1);
                 if (domain == "tinyint") return TdsType.Int(1);
                 if (domain == "rowversion") return new TdsType { Id = TdsType.BIGBINARY, MaxLen = 8 };
             }
             if (table != 0 && Cat.ByAttribute.TryGetValue((table, att), out var col))
             {   // string columns of tables: nvarchar(n) or nvarchar(max) as declared, also when no row says it
-                if (col.Type == "text") return TdsType.NVarChar(true);
+                if (col.Type == "text" || col.Type == "citext") return TdsType.NVarChar(true);
                 if (col.Type.StartsWith("character varying(") && int.TryParse(col.Type.Substring(18).TrimEnd(')'), out int n) && n <= 4000)
                     return new TdsType { Id = TdsType.NVARCHAR, MaxLen = 2 * n };
             }
