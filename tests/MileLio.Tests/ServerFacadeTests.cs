@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using MileLio.Common.BL;
 using MileLio.Commons.Exceptions;
@@ -180,6 +181,50 @@ namespace MileLio.Tests
             Assert.Equal("Campera web", fila["NOMBRE_PRODUCTO"]);
             Assert.Equal("Rojo", fila["VAL_CAT_1"]);
             Assert.Contains(web, server.GetWebsFromCategoriasWeb());
+        }
+
+        // Parses a file of the given lines with a saved import format, as the import screen does.
+        static List<EntitySelectionData> LeerArchivo(ServerFacade server, DataImportFormat formato, params string[] lineas)
+        {
+            var archivo = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllLines(archivo, lineas);
+                return server.ParseDataFile(archivo, formato);
+            }
+            finally { File.Delete(archivo); }
+        }
+
+        [Fact]
+        public void Importacion_ArchivoDeProductosYDePreciosConSusFormatos()
+        {
+            var server = Login();
+            var productos = new DataImportFormat
+            {
+                Name = "Productos " + id, Type = DataImportType.FormatoCSVProducto, FieldSeparator = ";",
+                Fields = "ProductoCodigo,NombrePorducto,CodigoUnidadGestion,CodigoTalle,CodigoInternoSKU,PrecioLista1",
+            };
+            var precios = new DataImportFormat { Name = "Precios " + id, Type = DataImportType.ListaPrecios, FieldSeparator = ";", Fields = "ProductoCodigo,PrecioLista1" };
+            server.SaveDataImportFormat(productos);
+            server.SaveDataImportFormat(precios);
+            server.SaveTalle(new Talle { Codigo = "T" + id, Valor1 = "Único", Orden = 1 });
+            productos = server.GetAllDataImportFormats(DataImportType.FormatoCSVProducto).Single(x => x.Name == "Productos " + id);
+
+            // A line with a field missing stops the whole file.
+            var ex = Assert.Throws<BusinessException>(() => LeerArchivo(server, productos, $"I{id};Gorro;GEN;T{id};I{id}-1;610", $"J{id};Bufanda;GEN;J{id}-1;610"));
+            Assert.Contains("línea 2", ex.Message);
+
+            long proceso = server.GetImportProductosLastProcessID() + 1;
+            server.ImportProductos_CopyToEntryTable(LeerArchivo(server, productos, $"I{id};Gorro;GEN;T{id};I{id}-1;610").Cast<ImportProductoSelectionData>().ToList(), proceso);
+            server.ImporProductosExcecute(proceso, SampleShop.Empresa, true, false, true, null, false, false, false, false, SampleShop.ListaPrecio, null, null, null, null, null);
+            var sku = server.GetSKUEmpresaByCodigoBarras($"I{id}-1", null, null, true);
+            Assert.Equal("Gorro", sku.ProductoEmpresa.Producto.Nombre);
+
+            proceso = server.GetImportProductosLastProcessID() + 1;
+            server.UpdatePrecios_CopyToEntryTable(LeerArchivo(server, precios, $"I{id};1220").Cast<ImportProductoSelectionData>().ToList(), proceso);
+            server.UpdatePreciosExcecute(proceso, SampleShop.Empresa, true, true, false, true, false, SampleShop.ListaPrecio, null, null, null, null, null);
+            var lista = server.GetObjectByID<ListaPrecio>(SampleShop.ListaPrecio, null, true, x => x.Moneda);
+            Assert.Equal(1000m, server.GetPrecioSKUEmpresaRetail(sku.IDSKUEmpresa, null, lista.Moneda, lista, server.Sucursal));
         }
     }
 }
