@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using MileLio.Common.BL;
+using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Properties;
@@ -225,6 +226,30 @@ namespace MileLio.Tests
             server.UpdatePreciosExcecute(proceso, SampleShop.Empresa, true, true, false, true, false, SampleShop.ListaPrecio, null, null, null, null, null);
             var lista = server.GetObjectByID<ListaPrecio>(SampleShop.ListaPrecio, null, true, x => x.Moneda);
             Assert.Equal(1000m, server.GetPrecioSKUEmpresaRetail(sku.IDSKUEmpresa, null, lista.Moneda, lista, server.Sucursal));
+        }
+
+        [Fact]
+        public void ListasPrecios_ListaConPreciosPropiosYEdicionDePrecios()
+        {
+            var server = Login();
+            var moneda = server.GetObjectByID<Moneda>(1);
+            ListaPrecio Lista(string nombre, TipoPreciosLista tipo) =>
+                new ListaPrecio { Nombre = nombre + " " + id, IDEmpresa = SampleShop.Empresa, IDMoneda = moneda.IDMoneda, TipoPreciosLista = tipo, Activa = true };
+            PrecioSKUObject Precio(decimal precio) => new PrecioSKUObject(new PrecioSKUSelectionData { IDSKUEmpresa = SampleShop.SKUEmpresa1, Precio = precio }, null);
+
+            var lista = Lista("Mayorista", TipoPreciosLista.Precios);
+            server.SaveListaPrecios(lista, new List<PrecioSKUObject> { Precio(500) }, new List<long>());
+            Assert.Equal(500m, server.GetPrecioSKUEmpresaRetail(SampleShop.SKUEmpresa1, null, moneda, lista, server.Sucursal));
+
+            // The price edit screen reads the list's prices and saves the changed one.
+            var precio = server.GetPreciosSKU(new List<SKUEmpresaSelectionData> { new SKUEmpresaSelectionData { ID = SampleShop.SKUEmpresa1 } },
+                new List<EntityID<ListaPrecio>> { lista.GetEntityID() }).Single(x => x.IDListaPrecio == lista.IDListaPrecio);
+            precio.Precio = 600;
+            server.SaveEdicionPrecios(new List<SKUPrecioEdit> { precio });
+            Assert.Equal(600m, server.GetPrecioSKUEmpresaRetail(SampleShop.SKUEmpresa1, null, moneda, lista, server.Sucursal));
+
+            Assert.Throws<BusinessException>(() => server.SaveListaPrecios(Lista("Negativa", TipoPreciosLista.Precios), new List<PrecioSKUObject> { Precio(-1) }, new List<long>()));
+            Assert.Throws<BusinessException>(() => server.SaveListaPrecios(Lista("Porcentual", TipoPreciosLista.Porcentaje), new List<PrecioSKUObject>(), new List<long>()));
         }
     }
 }
