@@ -251,5 +251,35 @@ namespace MileLio.Tests
             Assert.Throws<BusinessException>(() => server.SaveListaPrecios(Lista("Negativa", TipoPreciosLista.Precios), new List<PrecioSKUObject> { Precio(-1) }, new List<long>()));
             Assert.Throws<BusinessException>(() => server.SaveListaPrecios(Lista("Porcentual", TipoPreciosLista.Porcentaje), new List<PrecioSKUObject>(), new List<long>()));
         }
+
+        [Fact]
+        public void Stock_DepositoConUbicacionesMovimientoManualYTransferencia()
+        {
+            var server = Login();
+            var deposito = new Deposito { Codigo = "E" + id, Nombre = "Reserva " + id, Sucursal = server.GetObjectByID<Sucursal>(SampleShop.Sucursal) };
+            ServerFacade.NewPasillo(deposito, "P1", 1, 1, 0, 2);
+            deposito.Pasillos.Single().Activo = true;
+            deposito.UbicacionDefault = deposito.Ubicaciones.First();
+            server.SaveDeposito(deposito);
+            var ubicaciones = server.GetAllDepositoUbicacionesActivas(deposito.IDDeposito, null).OrderBy(x => x.CodigoBarras).ToList();
+            Assert.Equal(2, ubicaciones.Count);
+            var entrada = new TipoMovimientoStock { Codigo = "AJ" + id, Nombre = "Ajuste " + id, Signo = Signo.POSITIVO };
+            server.SaveTipoMovimientoStock(entrada);
+            Assert.Contains(server.GetAllTipoMovimientoStockParaMovimientoManual(null), x => x.IDTipoMovimientoStock == entrada.IDTipoMovimientoStock);
+
+            var sku = new List<SKUEmpresaSelectionData> { new SKUEmpresaSelectionData { ID = SampleShop.SKUEmpresa1 } };
+            double Stock(DepositoUbicacion u) => server.GetConsultaStockSKUEmpresaEnUbicacion(sku, u.IDDepositoUbicacion).Sum(x => x.CantDeposito);
+            server.CreateMovimientosStock(new Dictionary<long, double> { [SampleShop.SKUEmpresa1] = 10 }, entrada.GetEntityID(), ubicaciones[0].GetEntityID(),
+                null, DateTime.Now, "Ingreso " + id);
+            Assert.Equal(10, Stock(ubicaciones[0]));
+
+            // A transfer moves the quantity between the two locations: the warehouse keeps its stock.
+            server.TransferirStockEntreUbicaciones(new Dictionary<long, double> { [SampleShop.SKUEmpresa1] = 4 }, entrada.GetEntityID(),
+                ubicaciones[1].GetEntityID(), ubicaciones[0].GetEntityID(), null, DateTime.Now, "Traslado " + id);
+            Assert.Equal(6, Stock(ubicaciones[0]));
+            Assert.Equal(4, Stock(ubicaciones[1]));
+            Assert.Throws<BusinessException>(() => server.TransferirStockEntreUbicaciones(new Dictionary<long, double> { [SampleShop.SKUEmpresa1] = 1 },
+                entrada.GetEntityID(), ubicaciones[0].GetEntityID(), ubicaciones[0].GetEntityID(), null, DateTime.Now, null));
+        }
     }
 }
