@@ -281,5 +281,65 @@ namespace MileLio.Tests
             Assert.Throws<BusinessException>(() => server.TransferirStockEntreUbicaciones(new Dictionary<long, double> { [SampleShop.SKUEmpresa1] = 1 },
                 entrada.GetEntityID(), ubicaciones[0].GetEntityID(), ubicaciones[0].GetEntityID(), null, DateTime.Now, null));
         }
+
+        [Fact]
+        public void MediosPago_TipoHabilitadoEnUnaSucursalYBorrado()
+        {
+            var server = Login();
+            var cuenta = new CuentaContable { Codigo = "1" + id, Nombre = "Tickets " + id, IDEmpresa = SampleShop.Empresa };
+            server.SaveCuentaContable(cuenta);
+            TipoMedioPago Tipo(string nombre)
+            {
+                var t = new TipoMedioPago { Nombre = nombre + " " + id, Codigo = nombre + id, Descripcion = nombre, TipoMPago = TipoMPago.Otro, HabilitadoCobranza = true };
+                t.TiposMediosPagoEmpresa.Add(new TipoMedioPagoEmpresa { IDEmpresa = SampleShop.Empresa, IDMoneda = 1, IDCuentaContable = cuenta.IDCuentaContable });
+                server.SaveTipoMedioPago(t);
+                return t;
+            }
+            var ticket = Tipo("Ticket");
+            var sucursal = new Sucursal { Codigo = "M" + id, Nombre = "Mercado " + id, DescripcionAbreviada = "Mer " + id, IDEmpresa = SampleShop.Empresa, IDZona = 1, Direccion = new Direccion() };
+            server.SaveSucursal(sucursal);
+            server.SaveSucursalTiposMedioPago(sucursal, null, new List<TipoMedioPago> { ticket });
+            Assert.Contains(server.GetObjectByID<Sucursal>(sucursal.IDSucursal, null, true, x => x.TiposMediosPagoHabilitados).TiposMediosPagoHabilitados,
+                x => x.IDTipoMedioPago == ticket.IDTipoMedioPago);
+
+            var bono = Tipo("Bono");
+            var bonoEmpresa = bono.TiposMediosPagoEmpresa.Single();
+            Assert.False(server.TipoMPagoHasMovCaja(bonoEmpresa));
+            server.DeleteTipoMPEmpresa(bonoEmpresa);
+            Assert.DoesNotContain(server.GetAllTiposMedioPago(null), x => x.IDTipoMedioPago == bono.IDTipoMedioPago);
+        }
+
+        [Fact]
+        public void Conciliacion_ElPluginLeeLosCuponesDeLaTarjetaYSeBorranPorArchivo()
+        {
+            var server = Login();
+            // The plug-ins are the DLLs of the branch's extension folder.
+            var param = server.GetParametros(null, ParametrosCodes.DIR_DLLS_EXTENSION).Single();
+            var dir = server.GetValorParametro(server.Sucursal, ParametrosCodes.DIR_DLLS_EXTENSION, false) ?? new ParametroInst(Entidad.SUCURSAL, SampleShop.Sucursal, param);
+            dir.StartTracking();
+            dir.ValorPrimitivo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Extensiones");
+            server.SaveParametroInstList(new List<ParametroInst> { dir }, new List<ParametroInst>());
+            var plugin = Assert.Single(server.GetDllsConciliacionTC());
+
+            var carpeta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "conciliacion" + id)).FullName;
+            try
+            {
+                File.WriteAllLines(Path.Combine(carpeta, "visa" + id + ".txt"), new[]
+                {
+                    "# cupones", "2020-03-10;VISA;1;C1" + id + ";A1;4111111111111111;1220.50;UYU", "2020-03-11;VISA;3;C2" + id + ";A2;4111111111111111;300;UYU",
+                });
+                var visa = server.GetObjectByID<TarjetaCredito>(1);
+                Assert.Equal(2, server.LeerArchivosConciliacion(visa, plugin, carpeta, true));
+                var cupones = server.GetCuponesConciliacion(new List<TipoConciliacion> { TipoConciliacion.SIN_CONCILIAR }, new DateTime(2020, 3, 1),
+                    new DateTime(2020, 3, 31), null, new List<TarjetaCredito> { visa }, null, null).Item1.Where(x => x.NroCupon.EndsWith(id)).ToList();
+                Assert.Equal(new[] { 1220.50m, 300m }, cupones.OrderBy(x => x.Fecha).Select(x => x.Monto.Value));
+                Assert.Equal(2, server.EliminarArchivoConciliacion(cupones[0].ArchivoImportacion));
+
+                // A coupon in a currency the database doesn't know stops the import.
+                File.WriteAllLines(Path.Combine(carpeta, "visa" + id + ".txt"), new[] { "2020-03-12;VISA;1;C3" + id + ";A3;4111;10;XXX" });
+                Assert.Throws<BusinessException>(() => server.LeerArchivosConciliacion(visa, plugin, carpeta, true));
+            }
+            finally { Directory.Delete(carpeta, true); }
+        }
     }
 }
