@@ -48,8 +48,9 @@ namespace MileLio.Common.BL
             // A null group gives -1, and -1 turns the group filter off.
             long idGrupo = grupo.IdOrMenos1IfNull();
 
-            IQueryable<Sucursal> query = (from x in this.Context._EmptySucursalSet
-                                                                         select x).FilterEmpresa(this.Empresa);
+            // The company filter is an Entity SQL builder method: it goes on the set, before any LINQ.
+            IQueryable<Sucursal> query = (from x in this.Context._EmptySucursalSet.FilterEmpresa(this.Empresa)
+                                                                         select x);
             // When an id is given, only that id is used; code, name, type, group and the deleted
             // flag are not applied.
             if (id != null)

@@ -3,6 +3,10 @@
 -- database before its schema scripts. They live in schema public (the stand-in's sessions use dbo, public).
 create schema if not exists dbo;
 
+-- No just-in-time compilation: EF's wide queries cost millions in the planner's units, which makes PostgreSQL compile
+-- them for minutes before running them in milliseconds.
+do $$ begin execute format('alter database %I set jit = off', current_database()); end $$;
+
 -- bit columns are boolean: 0/1 compare with them and can be assigned to them, as in T-SQL.
 create function public.bool_eq_int(boolean, integer) returns boolean language sql immutable as $$ select $1 = ($2 <> 0) $$;
 create function public.int_eq_bool(integer, boolean) returns boolean language sql immutable as $$ select ($1 <> 0) = $2 $$;

@@ -8,6 +8,8 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Exceptions.Validation;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
+using MileLio.Branch.BL;
+using MileLio.Reports.ReportesLegales;
 using MileLio.Entities;
 using MileLio.Server.BL;
 using MileLio.Server.BL.ParamObjects;
@@ -338,6 +340,55 @@ namespace MileLio.Tests
                 // A coupon in a currency the database doesn't know stops the import.
                 File.WriteAllLines(Path.Combine(carpeta, "visa" + id + ".txt"), new[] { "2020-03-12;VISA;1;C3" + id + ";A3;4111;10;XXX" });
                 Assert.Throws<BusinessException>(() => server.LeerArchivosConciliacion(visa, plugin, carpeta, true));
+            }
+            finally { Directory.Delete(carpeta, true); }
+        }
+
+        /// <summary>A cash sale of units of the sample shop's first SKU at its point of sale, the till open.</summary>
+        static Factura Vender(int unidades)
+        {
+            var caja = new BranchFacade(SampleShop.User, SampleShop.Password, SampleShop.Sucursal, SampleShop.POS, connectionString: Conexion);
+            if (!caja.IsCajaDelPOSAbierta())
+                caja.SaveArqueoCaja(caja.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
+            var moneda = caja.GetObjectByID<Moneda>(1);
+            var factura = new Factura
+            {
+                TipoDocumento = caja.GetObjectByID<TipoDocumento>(SampleShop.TipoDocumentoFactura), Moneda = moneda, IDVendedor = caja.CallerUser.ID,
+                FechaVencimiento = DateTime.Today,
+            };
+            var sku = caja.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(SampleShop.SKUEmpresa1), false);
+            factura.Lineas.Add(caja.CreateLineaFacturaRetail(sku, unidades, null, moneda, null, caja.Sucursal, null, new List<CategoriaProducto>(), true, null));
+            caja.CalculateFacturaTotals(factura);
+            factura.MediosPago.Add(new FacturaMedioPago
+            {
+                TipoMedioPago = caja.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoEfectivo), Moneda = moneda, Monto = factura.TotalFinalIVAIncl,
+            });
+            return caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+        }
+
+        [Fact]
+        public void Reportes_ResumenDeVentasSubdiarioDeIVAYExportacionAFIP()
+        {
+            var server = Login();
+            var antes = server.GetResumenVentas(DateTime.Today, DateTime.Today, true).Where(x => x.SucursalID == SampleShop.Sucursal).ToList();
+            var factura = Vender(3);
+
+            var resumen = server.GetResumenVentas(DateTime.Today, DateTime.Today, true).Single(x => x.SucursalID == SampleShop.Sucursal);
+            Assert.Equal(antes.Sum(x => x.Unidades) + 3, resumen.Unidades);
+            Assert.Equal(antes.Sum(x => x.Importe) + factura.TotalFinalIVAIncl, resumen.Importe);
+
+            var sucursal = server.GetSucursalesByFilters(new EntityID<Sucursal>(SampleShop.Sucursal)).Single();
+            var libro = (LibroIVAData)Assert.Single(server.GenerarSubDiarioIVAReport(DateTime.Today, DateTime.Today, sucursal, 7).DataSource as System.Collections.IList);
+            Assert.Equal(factura.TotalFinalIVAIncl, libro.Facturas.Single(x => x.ID == factura.ID).TotalFinalIVAIncl);
+
+            // The AFIP export (Argentina) wants an AFIP code for each document type: the sample shop's has none.
+            var carpeta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "afip" + id)).FullName;
+            try
+            {
+                var ex = Assert.Throws<BusinessException>(() => server.GenerateVentasMinoristasReport(DateTime.Today, DateTime.Today.AddDays(1), carpeta));
+                Assert.Contains("FAC_CONTADO", ex.Message);
+                server.GenerateVentasMinoristasReport(DateTime.Today.AddYears(-30), DateTime.Today.AddYears(-29), carpeta);
+                Assert.Equal(5, Directory.GetFiles(carpeta).Length);
             }
             finally { Directory.Delete(carpeta, true); }
         }

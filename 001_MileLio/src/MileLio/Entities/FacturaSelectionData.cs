@@ -898,6 +898,7 @@ namespace MileLio.Entities
                 IDTipoDocumento = f.IDTipoDocumento,
                 Moneda = f.Moneda.Nombre,
                 MonedaSimbolo = f.Moneda.Simbolo,
+                MonedaCodigo = f.Moneda.Codigo,
                 NumeroPreImpresoFormVia1 = f.Formularios.FirstOrDefault() == null ? null : (long?)f.Formularios.FirstOrDefault().NumeroPreImp,
                 SeriePreImpresaFormVia1 = f.Formularios.FirstOrDefault() == null ? null : f.Formularios.FirstOrDefault().SeriePreImp,
                 TipoDocumentoEsDevolucion = f.TipoDocumento.EsDevolucion,
