@@ -28,7 +28,8 @@ namespace MileLio.Common.BL
             IQueryable<Factura> q = Context.FacturaSet
                 .Include(x => x.TipoDocumento).Include(x => x.Moneda).Include(x => x.Cliente).Include(x => x.Sucursal.Direccion).Include(x => x.Empresa)
                 .Include(x => x.POS.CajaAcumula).Include(x => x.Cajero.Empleado).Include(x => x.Vendedor.Empleado).Include(x => x.FacturaAnulacion)
-                .Include(x => x.ValeAutoGenerado).Include(x => x.ValeVendido);
+                .Include(x => x.ValeAutoGenerado.Moneda).Include(x => x.ValeAutoGenerado.TipoDocumento).Include(x => x.ValeVendido.Moneda)
+                .Include(x => x.ValeVendido.TipoDocumento).Include(x => x.FidelizacionCliente.TarjetaFidelizacion);
 
             long? idEmpresa = esInstalacionMultiEmpresa && Empresa != null ? Empresa.IDEmpresa : (long?)null;
             long? cli = cliente != null ? cliente.IDCliente : idCliente.GetIDOrNull();
@@ -59,19 +60,17 @@ namespace MileLio.Common.BL
             if (top > 0) q = q.Take(top);
             if (pageSize > 0) q = q.Skip(pageNumber * pageSize).Take(pageSize);
 
-            // The collections (with what the selection data reads of them) come in queries of their own, which the context
-            // joins to their invoices: included with the references, EF4 makes one query of every combination, minutes to
-            // build. Currencies and document types (of the vouchers too) are few: all of them.
             var facturas = q.ToList();
-            var ids = facturas.Select(f => f.IDDocumento).ToList();
-            Context.EmptyMonedaSet.ToList();
-            Context.EmptyTipoDocumentoSet.ToList();
-            Context.EmptyDocumentoFormularioSet.Where(x => ids.Contains(x.IDDocumento)).ToList();
-            Context.EmptyFacturaLineaSet.Include(x => x.SKUEmpresa.Calidad).Include(x => x.SKUEmpresa.SKU.Talle).Include(x => x.SKUEmpresa.CodigosBarras)
-                .Include(x => x.SKUEmpresa.ProductoEmpresa.Producto).Where(x => ids.Contains(x.IDFacura)).ToList();
-            Context.EmptyFacturaMedioPagoSet.Include(x => x.TipoMedioPago).Include(x => x.Vale).Where(x => ids.Contains(x.IDFactura)).ToList();
-            Context.EmptyFacturaTerminoPagoSet.Include(x => x.TerminoPago).Where(x => ids.Contains(x.IDFactura)).ToList();
-            Context.EmptyFacturaVencimientoSet.Where(x => ids.Contains(x.IDFactura)).ToList();
+            // Each collection in a query of its own (the context joins them to the invoices): all of them in one query
+            // make a union of every row shape that takes minutes to build and to plan.
+            var ids = facturas.Select(x => x.IDDocumento).ToList();
+            if (ids.Any())
+                foreach (var coleccion in new[] { new[] { "Formularios" }, new[] { "Vencimientos" }, new[] { "ReimpresionesDocumentos" },
+                    new[] { "Lineas.SKUEmpresa.ProductoEmpresa.Producto", "Lineas.SKUEmpresa.SKU.Talle", "Lineas.SKUEmpresa.Calidad", "Lineas.SKUEmpresa.CodigosBarras" },
+                    new[] { "MediosPago.TipoMedioPago", "MediosPago.Moneda", "MediosPago.TarjetaCreditoPlanPagos.TarjetaCredito", "MediosPago.Vale.Moneda", "MediosPago.Vale.TipoDocumento" }, new[] { "TerminosPago.Moneda", "TerminosPago.TerminoPago" } })
+                    coleccion.Aggregate(Context.FacturaSet, (q1, path) => q1.Include(path)).Where(x => ids.Contains(x.IDDocumento)).ToList();
+            if (facturas.Any(f => f.Cliente is ClienteRetail))
+                Context.EmptyTipoDocumentoIdentidadSet.ToList();
             return facturas.Select(f => (FacturaSelectionData)new FacturaSelectionData().CreateSelectionDataFromEntity(f)).ToList();
         }
 

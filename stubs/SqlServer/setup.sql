@@ -3,6 +3,10 @@
 -- database before its schema scripts. They live in schema public (the stand-in's sessions use dbo, public).
 create schema if not exists dbo;
 
+-- No just-in-time compilation: EF's wide queries cost millions in the planner's units, which makes PostgreSQL compile
+-- them for minutes before running them in milliseconds.
+do $$ begin execute format('alter database %I set jit = off', current_database()); end $$;
+
 -- bit columns are boolean: 0/1 compare with them and can be assigned to them, as in T-SQL.
 create function public.bool_eq_int(boolean, integer) returns boolean language sql immutable as $$ select $1 = ($2 <> 0) $$;
 create function public.int_eq_bool(integer, boolean) returns boolean language sql immutable as $$ select ($1 <> 0) = $2 $$;
@@ -14,6 +18,11 @@ create operator public.<> (leftarg = boolean, rightarg = integer, function = pub
 create operator public.<> (leftarg = integer, rightarg = boolean, function = public.int_ne_bool, commutator = <>, negator = =);
 update pg_cast set castcontext = 'a' where castsource = 'integer'::regtype and casttarget = 'boolean'::regtype;
 update pg_cast set castcontext = 'a' where castsource = 'boolean'::regtype and casttarget = 'integer'::regtype;
+
+-- a string compared with or assigned to a bigint column is converted, as in T-SQL (nvarchar parameters of ids).
+create function public.bigint_eq_text(bigint, text) returns boolean language sql immutable as $$ select $1 = $2::bigint $$;
+create operator public.= (leftarg = bigint, rightarg = text, function = public.bigint_eq_text);
+create cast (text as bigint) with inout as assignment;
 
 -- string + string
 create function public.text_plus(text, text) returns text language sql immutable as $$ select $1 || $2 $$;

@@ -1,0 +1,396 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using MileLio.Common.BL;
+using MileLio.Common.BL.ParamObjects;
+using MileLio.Commons.Exceptions;
+using MileLio.Commons.Exceptions.Validation;
+using MileLio.Commons.Properties;
+using MileLio.Commons.Utils;
+using MileLio.Branch.BL;
+using MileLio.Reports.ReportesLegales;
+using MileLio.Entities;
+using MileLio.Server.BL;
+using MileLio.Server.BL.ParamObjects;
+using Xunit;
+
+namespace MileLio.Tests
+{
+    /// <summary>
+    /// The back office's jobs (ServerFacade, 009) on the sample shop served by the SQL Server stand-in, one test per
+    /// job group, the facade created as the back-office program creates it: the company and branch read as the login
+    /// screen reads them, then user and password.
+    /// </summary>
+    [Collection("Database")]
+    public class ServerFacadeTests : IDisposable
+    {
+        readonly string anterior = CommonFacade.ConnectionString;
+        // Codes of this run, so that reruns on the same database don't meet earlier rows.
+        readonly string id = (DateTime.Now.Ticks / 10000 % 100000000).ToString();
+
+        static ServerFacadeTests() { EF4Resources.ResourceBridge.Register(); }
+
+        // The back office reads its connection from its settings; here, the test configuration's.
+        const string Conexion = "name=MileLioEntities";
+
+        public ServerFacadeTests() { CommonFacade.ConnectionString = Conexion; }
+
+        public void Dispose() { CommonFacade.ConnectionString = anterior; }
+
+        static ServerFacade Login(string user = SampleShop.User, string password = SampleShop.Password)
+        {
+            var grupo = ServerFacade.GetCompleteGrupoComercial(false);
+            var empresa = grupo.Empresas.Single(x => x.IDEmpresa == SampleShop.Empresa);
+            var sucursal = empresa.Sucursales.Single(x => x.IDSucursal == SampleShop.Sucursal);
+            return new ServerFacade(user, password, empresa, sucursal, true, Conexion);
+        }
+
+        [Fact]
+        public void Login_ManagerEntraConSuClaveYPermiso()
+        {
+            var server = Login();
+            Assert.Equal(SampleShop.Usuario, server.CallerUser.IDUsuario);
+            Assert.Equal(SampleShop.Sucursal, server.Sucursal.IDSucursal);
+            Assert.Equal(1, server.GrupoComercial.IDGrupoComercial);
+        }
+
+        [Fact]
+        public void Login_ClaveErroneaEsRechazada()
+        {
+            var ex = Assert.Throws<BusinessException>(() => Login(SampleShop.User, "otra"));
+            Assert.Equal(MileLio.Commons.Properties.Messages.Facade_UsuarioInvalido, ex.Message);
+        }
+
+        [Fact]
+        public void Seguridad_UsuarioNuevoEntraAlManagerCuandoTieneUnRolConLoginManagerEnLaSucursal()
+        {
+            var server = Login();
+            var funciones = server.GetAllFuncionAgrupadorRoot().SelectMany(x => x.Funciones).ToList();
+            var rol = new Rol { Nombre = "Gerente " + id };
+            rol.Funciones.Add(funciones.Single(x => x.Nombre == FuncionesSeguridadCodes.LOGIN_MANAGER));
+            server.SaveRol(rol);
+
+            var empleado = new Empleado
+            {
+                Nombre = "Gerente", Apellido = id, IDEmpresa = SampleShop.Empresa, IDTipoDocIdentidad = 1, DocumentoIdentidad = "G" + id,
+                NumeroEmpleado = long.Parse(id), EmpleadoHabilitado = true, FechaInicioTrabajo = DateTime.Today,
+                TipoEmpleado = server.GetObjectByID<TipoEmpleado>(1),
+                User = new Usuario { NombreUsuario = "g" + id, Password = "clave" },
+            };
+            server.SaveEmpleado(empleado, new EntityID<Sucursal>(SampleShop.Sucursal));
+            var sinPermiso = Assert.Throws<BusinessException>(() => Login("g" + id, "clave"));
+            Assert.Contains(server.Sucursal.Nombre, sinPermiso.Message);
+
+            server.SavePermisosSeguridad(new List<long>(), new List<PermisoSeguridad>
+            {
+                new PermisoSeguridad { IDUsuario = empleado.User.IDUsuario, IDRol = rol.IDRol, Entidad = Entidad.SUCURSAL, IDEntidad = SampleShop.Sucursal }
+            });
+            var gerente = Login("g" + id, "clave");
+            Assert.Equal(empleado.User.IDUsuario, gerente.CallerUser.IDUsuario);
+            Assert.True(gerente.UsuarioTienePermiso(FuncionesSeguridadCodes.LOGIN_MANAGER, gerente.Sucursal, gerente.CallerUser.IDUsuario));
+            Assert.False(gerente.UsuarioTienePermiso(FuncionesSeguridadCodes.MNG_CONFIG_SEGURIDAD, gerente.Sucursal, gerente.CallerUser.IDUsuario));
+        }
+
+        [Fact]
+        public void DatosMaestros_SucursalConDepositoPOSTipoDocumentoYParametro()
+        {
+            var server = Login();
+            var sucursal = new Sucursal
+            {
+                Codigo = "S" + id, Nombre = "Sucursal " + id, DescripcionAbreviada = "Suc " + id, IDEmpresa = SampleShop.Empresa, IDZona = 1,
+                Direccion = new Direccion { Calle = "Rambla", Numero = id },
+            };
+            var deposito = new Deposito { Codigo = "D" + id, Nombre = "Depósito " + id, Sucursal = sucursal };
+            ServerFacade.NewPasillo(deposito, "P1", 1, 1, 0, 2);
+            deposito.Pasillos.Single().Activo = true;
+            deposito.UbicacionDefault = deposito.Ubicaciones.First();
+            sucursal.DepositoVentas = deposito;
+            server.SaveSucursal(sucursal);
+            var pos = new POS
+            {
+                Numero = 1, Descripcion = "POS " + id, IDSucursal = sucursal.IDSucursal, IDMonedaFacturacionDefault = 1,
+                IDTipoDocumentoFacturacionDefault = SampleShop.TipoDocumentoFactura,
+                CajaAcumula = new Caja { NombreCaja = "Caja " + id, IDSucursal = sucursal.IDSucursal },
+            };
+            server.SavePOS(pos);
+            var tipo = new TipoDocumento
+            {
+                Tipo = TipoDoc.FACTURA, Codigo = "T" + id, Nombre = "Factura " + id, Prefijo = "T" + id, CantViasImprimir = 1, Ventas = true,
+                IDTipoMovimientoStockSalida = 100, IDTipoMovimientoStockEntrada = 101,
+            };
+            server.SaveTipoDocumento(tipo);
+
+            var param = server.GetParametros(null, ParametrosCodes.TXT_LIN_FACTURA).Single();
+            server.SaveParametroInstList(new List<ParametroInst> { new ParametroInst(Entidad.SUCURSAL, sucursal.IDSucursal, param) { ValorPrimitivo = "{0} " + id } },
+                new List<ParametroInst>());
+
+            var leida = server.GetObjectByID<Sucursal>(sucursal.IDSucursal);
+            Assert.Equal(deposito.IDDeposito, leida.IDDepositoVentas);
+            Assert.Equal(deposito.UbicacionDefault.IDDepositoUbicacion, server.GetObjectByID<Deposito>(deposito.IDDeposito).IDUbicacionDefault);
+            Assert.Equal(2, server.GetAllDepositoUbicacionesActivas(deposito.IDDeposito, null).Count);
+            Assert.Equal("{0} " + id, server.GetValorParametro(server.GetObjectByID<POS>(pos.IDPOS), ParametrosCodes.TXT_LIN_FACTURA).ValorPrimitivo);
+            Assert.Equal("Factura " + id, server.GetObjectByID<TipoDocumento>(tipo.IDTipoDocumento).Nombre);
+
+            var otra = new Sucursal { Codigo = "S" + id, Nombre = "Otra " + id, DescripcionAbreviada = "Otra " + id, IDEmpresa = SampleShop.Empresa, IDZona = 1 };
+            Assert.Throws<UniqueConstraintException>(() => server.SaveSucursal(otra));
+        }
+
+        [Fact]
+        public void Productos_ProductoConSKUCodigosDeBarrasYDatosWeb()
+        {
+            var server = Login();
+            // The internal barcode of the management unit's SKUs: the product code (configured once per database).
+            var config = server.GetOrCreateConfiguracionCodBarras(new EntityID<Empresa>(SampleShop.Empresa), new EntityID<UnidadGestion>(1));
+            if (config.IsNewEntity())
+            {
+                var categoria = new CategoriaProducto { Codigo = "L" + id, Nombre = "Línea " + id };
+                server.SaveCategoria(categoria);
+                config.Items.Add(new ConfiguracionCodBarrasItem
+                {
+                    Posicion = 1, DigitosDesde = 1, Digitos = 10, TipoItemCodigo = TipoItemCodigo.CODIGO_PRODUCTO, IDCategoriaProducto = categoria.IDCategoriaProducto,
+                });
+                server.SaveConfiguracionCodBarras(config);
+            }
+            var producto = new Producto
+            {
+                CodigoInterno = "W" + id, Nombre = "Campera " + id, IDTipoProducto = 1, UnidadGestion = server.GetObjectByID<UnidadGestion>(1),
+                IDUnidadMedida = 1, IDUnidadVtaDefecto = 1, IDUnidadStockDefecto = 1, ContabilizaStockDefecto = true, HabilitadoCanalesWeb = true,
+            };
+            producto.ProductosEmpresa.Add(new ProductoEmpresa { IDEmpresa = SampleShop.Empresa, IDImpuesto = 1, HabilitadoVenta = true });
+            server.SaveProducto(producto);
+
+            var sku = server.GetSKUEmpresaByCodigoBarras("W" + id, null, null, true);
+            Assert.Equal("Campera " + id, sku.ProductoEmpresa.Producto.Nombre);
+
+            // An additional barcode, as the barcode screen saves it.
+            server.SaveCodigosBarra(new List<SKUEmpresaCodigo>
+            {
+                new SKUEmpresaCodigo
+                {
+                    IDSKUEmpresa = sku.IDSKUEmpresa,
+                    CodigosBarra = { new SKUEmpresaCodigoCodigoBarras { CodigoBarras = "779" + id, IsModified = true } },
+                }
+            });
+            Assert.Equal(sku.IDSKUEmpresa, server.GetSKUEmpresaByCodigoBarras("779" + id, null, null, true).IDSKUEmpresa);
+
+            // The web shop: an attribute of the shop, the product's row, read back.
+            string web = "tienda" + id;
+            Assert.True(server.SaveCategoriasWebAtributos(web, "color", "Color", "texto", null, false));
+            Assert.Equal("Color", server.GetCategoriasWeb(web).Single().Item2);
+            Assert.True(server.SaveCategoriasProductosWeb(producto.IDProducto.ToString(), web, true, "Campera web", 1, 2, 0, null,
+                "Rojo", "", "", "", "", "", "", "", "", ""));
+            var fila = server.GetCategoriasProductosWeb("W" + id, web).Rows.Cast<System.Data.DataRow>().Single();
+            Assert.Equal("Campera web", fila["NOMBRE_PRODUCTO"]);
+            Assert.Equal("Rojo", fila["VAL_CAT_1"]);
+            Assert.Contains(web, server.GetWebsFromCategoriasWeb());
+        }
+
+        // Parses a file of the given lines with a saved import format, as the import screen does.
+        static List<EntitySelectionData> LeerArchivo(ServerFacade server, DataImportFormat formato, params string[] lineas)
+        {
+            var archivo = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllLines(archivo, lineas);
+                return server.ParseDataFile(archivo, formato);
+            }
+            finally { File.Delete(archivo); }
+        }
+
+        [Fact]
+        public void Importacion_ArchivoDeProductosYDePreciosConSusFormatos()
+        {
+            var server = Login();
+            var productos = new DataImportFormat
+            {
+                Name = "Productos " + id, Type = DataImportType.FormatoCSVProducto, FieldSeparator = ";",
+                Fields = "ProductoCodigo,NombrePorducto,CodigoUnidadGestion,CodigoTalle,CodigoInternoSKU,PrecioLista1",
+            };
+            var precios = new DataImportFormat { Name = "Precios " + id, Type = DataImportType.ListaPrecios, FieldSeparator = ";", Fields = "ProductoCodigo,PrecioLista1" };
+            server.SaveDataImportFormat(productos);
+            server.SaveDataImportFormat(precios);
+            server.SaveTalle(new Talle { Codigo = "T" + id, Valor1 = "Único", Orden = 1 });
+            productos = server.GetAllDataImportFormats(DataImportType.FormatoCSVProducto).Single(x => x.Name == "Productos " + id);
+
+            // A line with a field missing stops the whole file.
+            var ex = Assert.Throws<BusinessException>(() => LeerArchivo(server, productos, $"I{id};Gorro;GEN;T{id};I{id}-1;610", $"J{id};Bufanda;GEN;J{id}-1;610"));
+            Assert.Contains("línea 2", ex.Message);
+
+            long proceso = server.GetImportProductosLastProcessID() + 1;
+            server.ImportProductos_CopyToEntryTable(LeerArchivo(server, productos, $"I{id};Gorro;GEN;T{id};I{id}-1;610").Cast<ImportProductoSelectionData>().ToList(), proceso);
+            server.ImporProductosExcecute(proceso, SampleShop.Empresa, true, false, true, null, false, false, false, false, SampleShop.ListaPrecio, null, null, null, null, null);
+            var sku = server.GetSKUEmpresaByCodigoBarras($"I{id}-1", null, null, true);
+            Assert.Equal("Gorro", sku.ProductoEmpresa.Producto.Nombre);
+
+            proceso = server.GetImportProductosLastProcessID() + 1;
+            server.UpdatePrecios_CopyToEntryTable(LeerArchivo(server, precios, $"I{id};1220").Cast<ImportProductoSelectionData>().ToList(), proceso);
+            server.UpdatePreciosExcecute(proceso, SampleShop.Empresa, true, true, false, true, false, SampleShop.ListaPrecio, null, null, null, null, null);
+            var lista = server.GetObjectByID<ListaPrecio>(SampleShop.ListaPrecio, null, true, x => x.Moneda);
+            Assert.Equal(1000m, server.GetPrecioSKUEmpresaRetail(sku.IDSKUEmpresa, null, lista.Moneda, lista, server.Sucursal));
+        }
+
+        [Fact]
+        public void ListasPrecios_ListaConPreciosPropiosYEdicionDePrecios()
+        {
+            var server = Login();
+            var moneda = server.GetObjectByID<Moneda>(1);
+            ListaPrecio Lista(string nombre, TipoPreciosLista tipo) =>
+                new ListaPrecio { Nombre = nombre + " " + id, IDEmpresa = SampleShop.Empresa, IDMoneda = moneda.IDMoneda, TipoPreciosLista = tipo, Activa = true };
+            PrecioSKUObject Precio(decimal precio) => new PrecioSKUObject(new PrecioSKUSelectionData { IDSKUEmpresa = SampleShop.SKUEmpresa1, Precio = precio }, null);
+
+            var lista = Lista("Mayorista", TipoPreciosLista.Precios);
+            server.SaveListaPrecios(lista, new List<PrecioSKUObject> { Precio(500) }, new List<long>());
+            Assert.Equal(500m, server.GetPrecioSKUEmpresaRetail(SampleShop.SKUEmpresa1, null, moneda, lista, server.Sucursal));
+
+            // The price edit screen reads the list's prices and saves the changed one.
+            var precio = server.GetPreciosSKU(new List<SKUEmpresaSelectionData> { new SKUEmpresaSelectionData { ID = SampleShop.SKUEmpresa1 } },
+                new List<EntityID<ListaPrecio>> { lista.GetEntityID() }).Single(x => x.IDListaPrecio == lista.IDListaPrecio);
+            precio.Precio = 600;
+            server.SaveEdicionPrecios(new List<SKUPrecioEdit> { precio });
+            Assert.Equal(600m, server.GetPrecioSKUEmpresaRetail(SampleShop.SKUEmpresa1, null, moneda, lista, server.Sucursal));
+
+            Assert.Throws<BusinessException>(() => server.SaveListaPrecios(Lista("Negativa", TipoPreciosLista.Precios), new List<PrecioSKUObject> { Precio(-1) }, new List<long>()));
+            Assert.Throws<BusinessException>(() => server.SaveListaPrecios(Lista("Porcentual", TipoPreciosLista.Porcentaje), new List<PrecioSKUObject>(), new List<long>()));
+        }
+
+        [Fact]
+        public void Stock_DepositoConUbicacionesMovimientoManualYTransferencia()
+        {
+            var server = Login();
+            var deposito = new Deposito { Codigo = "E" + id, Nombre = "Reserva " + id, Sucursal = server.GetObjectByID<Sucursal>(SampleShop.Sucursal) };
+            ServerFacade.NewPasillo(deposito, "P1", 1, 1, 0, 2);
+            deposito.Pasillos.Single().Activo = true;
+            deposito.UbicacionDefault = deposito.Ubicaciones.First();
+            server.SaveDeposito(deposito);
+            var ubicaciones = server.GetAllDepositoUbicacionesActivas(deposito.IDDeposito, null).OrderBy(x => x.CodigoBarras).ToList();
+            Assert.Equal(2, ubicaciones.Count);
+            var entrada = new TipoMovimientoStock { Codigo = "AJ" + id, Nombre = "Ajuste " + id, Signo = Signo.POSITIVO };
+            server.SaveTipoMovimientoStock(entrada);
+            Assert.Contains(server.GetAllTipoMovimientoStockParaMovimientoManual(null), x => x.IDTipoMovimientoStock == entrada.IDTipoMovimientoStock);
+
+            var sku = new List<SKUEmpresaSelectionData> { new SKUEmpresaSelectionData { ID = SampleShop.SKUEmpresa1 } };
+            double Stock(DepositoUbicacion u) => server.GetConsultaStockSKUEmpresaEnUbicacion(sku, u.IDDepositoUbicacion).Sum(x => x.CantDeposito);
+            server.CreateMovimientosStock(new Dictionary<long, double> { [SampleShop.SKUEmpresa1] = 10 }, entrada.GetEntityID(), ubicaciones[0].GetEntityID(),
+                null, DateTime.Now, "Ingreso " + id);
+            Assert.Equal(10, Stock(ubicaciones[0]));
+
+            // A transfer moves the quantity between the two locations: the warehouse keeps its stock.
+            server.TransferirStockEntreUbicaciones(new Dictionary<long, double> { [SampleShop.SKUEmpresa1] = 4 }, entrada.GetEntityID(),
+                ubicaciones[1].GetEntityID(), ubicaciones[0].GetEntityID(), null, DateTime.Now, "Traslado " + id);
+            Assert.Equal(6, Stock(ubicaciones[0]));
+            Assert.Equal(4, Stock(ubicaciones[1]));
+            Assert.Throws<BusinessException>(() => server.TransferirStockEntreUbicaciones(new Dictionary<long, double> { [SampleShop.SKUEmpresa1] = 1 },
+                entrada.GetEntityID(), ubicaciones[0].GetEntityID(), ubicaciones[0].GetEntityID(), null, DateTime.Now, null));
+        }
+
+        [Fact]
+        public void MediosPago_TipoHabilitadoEnUnaSucursalYBorrado()
+        {
+            var server = Login();
+            var cuenta = new CuentaContable { Codigo = "1" + id, Nombre = "Tickets " + id, IDEmpresa = SampleShop.Empresa };
+            server.SaveCuentaContable(cuenta);
+            TipoMedioPago Tipo(string nombre)
+            {
+                var t = new TipoMedioPago { Nombre = nombre + " " + id, Codigo = nombre + id, Descripcion = nombre, TipoMPago = TipoMPago.Otro, HabilitadoCobranza = true };
+                t.TiposMediosPagoEmpresa.Add(new TipoMedioPagoEmpresa { IDEmpresa = SampleShop.Empresa, IDMoneda = 1, IDCuentaContable = cuenta.IDCuentaContable });
+                server.SaveTipoMedioPago(t);
+                return t;
+            }
+            var ticket = Tipo("Ticket");
+            var sucursal = new Sucursal { Codigo = "M" + id, Nombre = "Mercado " + id, DescripcionAbreviada = "Mer " + id, IDEmpresa = SampleShop.Empresa, IDZona = 1, Direccion = new Direccion() };
+            server.SaveSucursal(sucursal);
+            server.SaveSucursalTiposMedioPago(sucursal, null, new List<TipoMedioPago> { ticket });
+            Assert.Contains(server.GetObjectByID<Sucursal>(sucursal.IDSucursal, null, true, x => x.TiposMediosPagoHabilitados).TiposMediosPagoHabilitados,
+                x => x.IDTipoMedioPago == ticket.IDTipoMedioPago);
+
+            var bono = Tipo("Bono");
+            var bonoEmpresa = bono.TiposMediosPagoEmpresa.Single();
+            Assert.False(server.TipoMPagoHasMovCaja(bonoEmpresa));
+            server.DeleteTipoMPEmpresa(bonoEmpresa);
+            Assert.DoesNotContain(server.GetAllTiposMedioPago(null), x => x.IDTipoMedioPago == bono.IDTipoMedioPago);
+        }
+
+        [Fact]
+        public void Conciliacion_ElPluginLeeLosCuponesDeLaTarjetaYSeBorranPorArchivo()
+        {
+            var server = Login();
+            // The plug-ins are the DLLs of the branch's extension folder.
+            var param = server.GetParametros(null, ParametrosCodes.DIR_DLLS_EXTENSION).Single();
+            var dir = server.GetValorParametro(server.Sucursal, ParametrosCodes.DIR_DLLS_EXTENSION, false) ?? new ParametroInst(Entidad.SUCURSAL, SampleShop.Sucursal, param);
+            dir.StartTracking();
+            dir.ValorPrimitivo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Extensiones");
+            server.SaveParametroInstList(new List<ParametroInst> { dir }, new List<ParametroInst>());
+            var plugin = Assert.Single(server.GetDllsConciliacionTC());
+
+            var carpeta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "conciliacion" + id)).FullName;
+            try
+            {
+                File.WriteAllLines(Path.Combine(carpeta, "visa" + id + ".txt"), new[]
+                {
+                    "# cupones", "2020-03-10;VISA;1;C1" + id + ";A1;4111111111111111;1220.50;UYU", "2020-03-11;VISA;3;C2" + id + ";A2;4111111111111111;300;UYU",
+                });
+                var visa = server.GetObjectByID<TarjetaCredito>(1);
+                Assert.Equal(2, server.LeerArchivosConciliacion(visa, plugin, carpeta, true));
+                var cupones = server.GetCuponesConciliacion(new List<TipoConciliacion> { TipoConciliacion.SIN_CONCILIAR }, new DateTime(2020, 3, 1),
+                    new DateTime(2020, 3, 31), null, new List<TarjetaCredito> { visa }, null, null).Item1.Where(x => x.NroCupon.EndsWith(id)).ToList();
+                Assert.Equal(new[] { 1220.50m, 300m }, cupones.OrderBy(x => x.Fecha).Select(x => x.Monto.Value));
+                Assert.Equal(2, server.EliminarArchivoConciliacion(cupones[0].ArchivoImportacion));
+
+                // A coupon in a currency the database doesn't know stops the import.
+                File.WriteAllLines(Path.Combine(carpeta, "visa" + id + ".txt"), new[] { "2020-03-12;VISA;1;C3" + id + ";A3;4111;10;XXX" });
+                Assert.Throws<BusinessException>(() => server.LeerArchivosConciliacion(visa, plugin, carpeta, true));
+            }
+            finally { Directory.Delete(carpeta, true); }
+        }
+
+        /// <summary>A cash sale of units of the sample shop's first SKU at its point of sale, the till open.</summary>
+        static Factura Vender(int unidades)
+        {
+            var caja = new BranchFacade(SampleShop.User, SampleShop.Password, SampleShop.Sucursal, SampleShop.POS, connectionString: Conexion);
+            if (!caja.IsCajaDelPOSAbierta())
+                caja.SaveArqueoCaja(caja.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
+            var moneda = caja.GetObjectByID<Moneda>(1);
+            var factura = new Factura
+            {
+                TipoDocumento = caja.GetObjectByID<TipoDocumento>(SampleShop.TipoDocumentoFactura), Moneda = moneda, IDVendedor = caja.CallerUser.ID,
+                FechaVencimiento = DateTime.Today,
+            };
+            var sku = caja.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(SampleShop.SKUEmpresa1), false);
+            factura.Lineas.Add(caja.CreateLineaFacturaRetail(sku, unidades, null, moneda, null, caja.Sucursal, null, new List<CategoriaProducto>(), true, null));
+            caja.CalculateFacturaTotals(factura);
+            factura.MediosPago.Add(new FacturaMedioPago
+            {
+                TipoMedioPago = caja.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoEfectivo), Moneda = moneda, Monto = factura.TotalFinalIVAIncl,
+            });
+            return caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+        }
+
+        [Fact]
+        public void Reportes_ResumenDeVentasSubdiarioDeIVAYExportacionAFIP()
+        {
+            var server = Login();
+            var antes = server.GetResumenVentas(DateTime.Today, DateTime.Today, true).Where(x => x.SucursalID == SampleShop.Sucursal).ToList();
+            var factura = Vender(3);
+
+            var resumen = server.GetResumenVentas(DateTime.Today, DateTime.Today, true).Single(x => x.SucursalID == SampleShop.Sucursal);
+            Assert.Equal(antes.Sum(x => x.Unidades) + 3, resumen.Unidades);
+            Assert.Equal(antes.Sum(x => x.Importe) + factura.TotalFinalIVAIncl, resumen.Importe);
+
+            var sucursal = server.GetSucursalesByFilters(new EntityID<Sucursal>(SampleShop.Sucursal)).Single();
+            var libro = (LibroIVAData)Assert.Single(server.GenerarSubDiarioIVAReport(DateTime.Today, DateTime.Today, sucursal, 7).DataSource as System.Collections.IList);
+            Assert.Equal(factura.TotalFinalIVAIncl, libro.Facturas.Single(x => x.ID == factura.ID).TotalFinalIVAIncl);
+
+            // The AFIP export (Argentina) wants an AFIP code for each document type: the sample shop's has none.
+            var carpeta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "afip" + id)).FullName;
+            try
+            {
+                var ex = Assert.Throws<BusinessException>(() => server.GenerateVentasMinoristasReport(DateTime.Today, DateTime.Today.AddDays(1), carpeta));
+                Assert.Contains("FAC_CONTADO", ex.Message);
+                server.GenerateVentasMinoristasReport(DateTime.Today.AddYears(-30), DateTime.Today.AddYears(-29), carpeta);
+                Assert.Equal(5, Directory.GetFiles(carpeta).Length);
+            }
+            finally { Directory.Delete(carpeta, true); }
+        }
+    }
+}
