@@ -26,10 +26,10 @@ namespace MileLio.Common.BL
             bool? intervenidaShopping = null, int pageNumber = 0, int pageSize = 0)
         {
             IQueryable<Factura> q = Context.FacturaSet
-                .Include(x => x.TipoDocumento).Include(x => x.Moneda).Include(x => x.Cliente).Include(x => x.Sucursal).Include(x => x.Empresa)
+                .Include(x => x.TipoDocumento).Include(x => x.Moneda).Include(x => x.Cliente).Include(x => x.Sucursal.Direccion).Include(x => x.Empresa)
                 .Include(x => x.POS.CajaAcumula).Include(x => x.Cajero.Empleado).Include(x => x.Vendedor.Empleado).Include(x => x.FacturaAnulacion)
-                .Include(x => x.ValeAutoGenerado).Include(x => x.ValeVendido).Include(x => x.Formularios)
-                .Include(x => x.Lineas).Include(x => x.MediosPago).Include(x => x.TerminosPago).Include(x => x.Vencimientos);
+                .Include(x => x.ValeAutoGenerado.Moneda).Include(x => x.ValeAutoGenerado.TipoDocumento).Include(x => x.ValeVendido.Moneda)
+                .Include(x => x.ValeVendido.TipoDocumento).Include(x => x.FidelizacionCliente.TarjetaFidelizacion);
 
             long? idEmpresa = esInstalacionMultiEmpresa && Empresa != null ? Empresa.IDEmpresa : (long?)null;
             long? cli = cliente != null ? cliente.IDCliente : idCliente.GetIDOrNull();
@@ -60,7 +60,18 @@ namespace MileLio.Common.BL
             if (top > 0) q = q.Take(top);
             if (pageSize > 0) q = q.Skip(pageNumber * pageSize).Take(pageSize);
 
-            return q.ToList().Select(f => (FacturaSelectionData)new FacturaSelectionData().CreateSelectionDataFromEntity(f)).ToList();
+            var facturas = q.ToList();
+            // Each collection in a query of its own (the context joins them to the invoices): all of them in one query
+            // make a union of every row shape that takes minutes to build and to plan.
+            var ids = facturas.Select(x => x.IDDocumento).ToList();
+            if (ids.Any())
+                foreach (var coleccion in new[] { new[] { "Formularios" }, new[] { "Vencimientos" }, new[] { "ReimpresionesDocumentos" },
+                    new[] { "Lineas.SKUEmpresa.ProductoEmpresa.Producto", "Lineas.SKUEmpresa.SKU", "Lineas.SKUEmpresa.Calidad" },
+                    new[] { "MediosPago.TipoMedioPago", "MediosPago.Moneda", "MediosPago.TarjetaCreditoPlanPagos.TarjetaCredito", "MediosPago.Vale" }, new[] { "TerminosPago.Moneda", "TerminosPago.TerminoPago" } })
+                    coleccion.Aggregate(Context.FacturaSet, (q1, path) => q1.Include(path)).Where(x => ids.Contains(x.IDDocumento)).ToList();
+            if (facturas.Any(f => f.Cliente is ClienteRetail))
+                Context.EmptyTipoDocumentoIdentidadSet.ToList();
+            return facturas.Select(f => (FacturaSelectionData)new FacturaSelectionData().CreateSelectionDataFromEntity(f)).ToList();
         }
 
         /// <summary>

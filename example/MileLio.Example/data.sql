@@ -66,9 +66,13 @@ insert into dbo."Tipo_Documento" ("ID_Tipo_Documento", "Tipo", "Codigo", "Nombre
   "PreImpreso_Correlativo", "Requiere_Factura", "Dias_Vencimiento", "ID_Tipo_Movimiento_Stock", "ID_Tipo_Movimiento_Stock1", "ID_Tipo_Movimiento_Caja",
   "Condicion_IVA", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Modo_Impresion", "Modo")
 overriding system value values (100, 0, 'FAC_CONTADO', 'Factura contado', false, true, true, false, true, true, 'FC', true, false, 1, 0, false, false, 0,
-  100, 101, 100, 0, 1, localtimestamp, false, 1, 0);
+  100, 101, 100, 0, 1, localtimestamp, false, 1, 0),
+-- and 101, the same sale as a fiscal ticket (Modo 1), printed by the fiscal printer plug-in its printer mapping names.
+  (101, 0, 'TICKET_FISCAL', 'Ticket fiscal contado', false, true, true, false, true, true, 'TF', true, false, 1, 0, false, false, 0,
+  100, 101, 100, 0, 1, localtimestamp, false, 1, 1);
 
--- Till 1 and printer (form numerator) 1 of the branch; POS 1 accumulates into till 1, bills in pesos with type 100.
+-- Till 1 and printer (form numerator) 1 of the branch; POS 1 (fiscal number 1) accumulates into till 1, bills in pesos
+-- with the fiscal ticket 101 (its sales menu: 101, then 100).
 insert into dbo."Caja" ("ID_Caja", "Nombre_caja", "ID_Sucursal", "Monto_Total", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Generar_Asiento_Resumido")
 overriding system value values (1, 'Caja 1', 1, 0, 1, localtimestamp, false, false);
 insert into dbo."Impresora" ("ID_Impresora", "Ultima_Serie_Impresa", "Ultimo_Numero_Impreso", "Nombre", "ID_Sucursal", "Interno_Sistema",
@@ -76,8 +80,10 @@ insert into dbo."Impresora" ("ID_Impresora", "Ultima_Serie_Impresa", "Ultimo_Num
 overriding system value values (1, 'A', 0, 'Tickets POS 1', 1, false, false, 1, localtimestamp);
 insert into dbo."POS" ("ID_POS", "Numero", "Descripcion", "Es_Fijo", "ID_Sucursal", "ID_Caja_Acumula", "ID_Impresora_facturas", "Puede_Cerrar_Vta",
   "ID_Moneda_Fact_Default", "ID_Tipo_Documento_Fact_Default", "Cod_Valid_TC", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Admite_Facturar_Empleados",
-  "Caja_Tipo_Supermercado")
-overriding system value values (1, 1, 'POS 1', true, 1, 1, 1, true, 1, 100, 'CAJA1', 1, localtimestamp, false, false, false);
+  "Caja_Tipo_Supermercado", "Numero_Fiscal")
+overriding system value values (1, 1, 'POS 1', true, 1, 1, 1, true, 1, 101, 'CAJA1', 1, localtimestamp, false, false, false, 1);
+insert into dbo."Tipo_Documento_Usuario" ("ID_POS", "ID_Tipo_Documento", "ID_Moneda", "Orden", "Usr_Creacion", "Fecha_Creacion")
+values (1, 101, 1, 1, 1, localtimestamp), (1, 100, 1, 2, 1, localtimestamp);
 
 -- Seller 'demo' (password 'demo'): user 2 on customer / retail customer / employee 1 (enabled), with the
 -- Administrador role (every function, LOGIN_SALES and LOGIN_MANAGER among them) on branch 1 and on the group.
@@ -106,8 +112,8 @@ overriding system value values
   (1, 'Efectivo', 0, 'EFECTIVO', 'Efectivo', true, true, false, true, 1, localtimestamp, false, false),
   (2, 'Tarjeta de crédito', 1, 'TARJETA', 'Tarjeta de crédito', false, true, false, true, 1, localtimestamp, false, false);
 
--- Card brand VISA (its issuer as wholesale customer 2, financial entity 1) with a one-instalment plan 1: a card
--- payment needs a plan (FacturaMedioPago.Validate).
+-- Card brand VISA (its issuer as wholesale customer 2, financial entity 1) with a one-instalment plan 1, offered at
+-- branch 1: a card payment needs a plan (FacturaMedioPago.Validate).
 insert into dbo."Datos_Empresa_Contacto" ("ID_Contacto", "Usr_Creacion", "Fecha_Creacion") overriding system value values (1, 1, localtimestamp);
 insert into dbo."Datos_Empresa" ("ID_Datos_Empresa", "ID_Contacto", "Usr_Creacion", "Fecha_Creacion") overriding system value values (1, 1, 1, localtimestamp);
 insert into dbo."Cliente" ("ID_Cliente", "Nombre", "Suspendido", "ID_Empresa", "Condicion_IVA", "Borrado", "Usr_Creacion", "Fecha_Creacion", "Estado_Avisos")
@@ -121,6 +127,7 @@ overriding system value values (1, 'VISA', 'VISA', 1, 0, 0, 2, 1, localtimestamp
 insert into dbo."Plan_Pagos" ("ID_Plan_Pagos", "Nombre", "Cuotas", "Interes", "ID_Tarjeta_Credito", "ID_Empresa", "ID_IVA_INTERES", "Mostrar_Como_Promo",
   "Ptaje_Interes_Abs_Banco", "Ptaje_Interes_Abs_Empresa", "Dias_Para_Cobro", "Arancel", "Usr_Creacion", "Fecha_Creacion", "Borrado")
 overriding system value values (1, 'VISA 1 pago', 1, 0, 1, 1, 1, false, 0, 0, 30, 0, 1, localtimestamp, false);
+insert into dbo."Plan_Pagos_Sucursal" ("ID_Plan_Pagos", "ID_Sucursal") values (1, 1);
 
 -- Card validator of the branch: TransAct T4 API (VALIDADOR_TX_CREDITO), its codes for VISA and the peso, the
 -- financial switch address and the POS's (empty) connection string; CreateCreditValidator reads all of them.
@@ -181,20 +188,23 @@ overriding system value values (1, '2020-01-01', 40, 42, 3, 1, 1, localtimestamp
 insert into dbo."Cotizacion_Interbancaria" ("ID_Cotizacion_Interbancaria", "ID_PAIS", "ID_MONEDA", "FECHA", "VALOR", "Usr_Creacion", "Fecha_Creacion")
 overriding system value values (1, 1, 3, '2020-01-01', 41, 1, localtimestamp);
 
--- Parameter values (Entidad 2 = branch 1, 4 = POS 1): the invoice line text, the card validator and its settings.
+-- Parameter values (Entidad 2 = branch 1, 4 = POS 1): the invoice line text, the card validator and its settings, the
+-- folder of the extension DLLs (the fiscal printer plug-in; relative to the program's folder).
 insert into dbo."Parametro_Inst" ("ID_Parametro", "Entidad", "ID_Entidad_Sistema", "ID_Parametro_Valor", "Valor_Primitivo", "Usr_Creacion", "Fecha_Creacion")
 select p."ID_Parametro", v.entidad, v.id_entidad, pv."ID_Parametro_Valor", v.valor, 1, localtimestamp
 from (values
   ('TXT_LIN_FACTURA', 2, 1, null, '{0} {1} x{2}/\CodigoSKU;NombreProducto;Cantidad'),
   ('VALIDADOR_TX_CREDITO', 2, 1, 'TRANSACT_T4_API_CREDIT_VALIDATOR', null),
   ('SERVER_SWITCH_FINANCIERO', 2, 1, null, '127.0.0.1'),
-  ('RUTA_ARCH_CONECION_VAL_TC', 4, 1, null, '')
+  ('RUTA_ARCH_CONECION_VAL_TC', 4, 1, null, ''),
+  ('DIR_DLLS_EXTENSION', 2, 1, null, 'Extensiones')
 ) as v(codigo, entidad, id_entidad, lov, valor)
 join dbo."Parametro" p on p."Codigo" = v.codigo
 left join dbo."Parametro_Valor" pv on pv."ID_Parametro" = p."ID_Parametro" and pv."Codigo" = v.lov;
 
 -- Printer mapping of POS 1 (the XML ConfiguracionCommonMgr.SaveMapeoImpresoraLocal writes): document type 100 on
--- printer 1, and the card vouchers (-2000) on the system printer VOUCHERS.
+-- printer 1, the fiscal ticket 101 on the fiscal printer plug-in (Imprimible 3, a Hasar SMH/P-250F at 127.0.0.1), and
+-- the card vouchers (-2000) on the system printer VOUCHERS.
 insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor", "EDITABLE_USUARIO") values (1, 1, 'PROPIEDAD_SUCURSAL_MAPEO_IMPRESORAS',
 '<?xml version="1.0" encoding="utf-16"?>
 <ArrayOfMapeoImpresoraLocal xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance" xmlns:xsd="http://www.w3.org/2001/XMLSchema">
@@ -203,6 +213,15 @@ insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor
     <IDImpresoraVirtual>1</IDImpresoraVirtual>
     <NombreImpresoraSistema>TICKETS</NombreImpresoraSistema>
     <ImplImprimible xsi:nil="true" />
+    <IDReporteLayout xsi:nil="true" />
+  </MapeoImpresoraLocal>
+  <MapeoImpresoraLocal>
+    <IDTipoDocumento>101</IDTipoDocumento>
+    <IDImpresoraVirtual xsi:nil="true" />
+    <NombreImpresoraSistema>Impresora Fiscal</NombreImpresoraSistema>
+    <ModeloImpresora>SMH250</ModeloImpresora>
+    <DireccionIPImpresora>127.0.0.1</DireccionIPImpresora>
+    <ImplImprimible>3</ImplImprimible>
     <IDReporteLayout xsi:nil="true" />
   </MapeoImpresoraLocal>
   <MapeoImpresoraLocal>

@@ -46,7 +46,7 @@ start() {
             asuser "$bin/initdb" -D "$run/pgdata" -A trust -U postgres -E UTF8 --locale=C.UTF-8 >"$run/initdb.log"
         fi
         asuser "$bin/pg_ctl" -D "$run/pgdata" -l "$run/postgres.log" -w start \
-            -o "-p $pgport -k $run -c listen_addresses=127.0.0.1" >/dev/null
+            -o "-p $pgport -k $run -c listen_addresses=127.0.0.1 -c jit=off" >/dev/null   # JIT takes a minute on EF's wide joins
         head -1 "$run/pgdata/postmaster.pid" >"$run/postgres.pid"
     fi
     for db in MileLio Efactura; do

@@ -959,9 +959,10 @@ namespace MileLio.Entities
                 POSNumero = f.POSNumero,
                 CajaAcumulaNombre = f.POS.CajaAcumula.NombreCaja,
                 IDCajaAcumula = f.POS.IDCajaAcumula,
-                TarjetaFidelizacionNombre = f.TarjetaFidelizacionNombre,
-                TarjetaFidelizacionPuntos = f.TarjetaFidelizacionPuntos,
-                TarjetaFidelizacionVencimientoPuntos = f.TarjetaFidelizacionVencimientoPuntos,
+                // Factura's loyalty properties need a loyalty card (HasTarjetaFidelizacion).
+                TarjetaFidelizacionNombre = f.HasTarjetaFidelizacion ? f.TarjetaFidelizacionNombre : null,
+                TarjetaFidelizacionPuntos = f.HasTarjetaFidelizacion ? f.TarjetaFidelizacionPuntos : 0,
+                TarjetaFidelizacionVencimientoPuntos = f.HasTarjetaFidelizacion ? f.TarjetaFidelizacionVencimientoPuntos : null,
                 EsReimpresion = f.EsReimpresion,
                 SucursalDireccionEstado = f.Sucursal.Direccion.Estado,
                 SucursalDireccionCiudad = f.Sucursal.Direccion.Ciudad,

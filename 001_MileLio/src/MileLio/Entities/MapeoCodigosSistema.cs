@@ -11,7 +11,7 @@ namespace MileLio.Entities
     /// Entidad self-tracking de MapeoCodigosSistemaSet; columnas según las vistas de mapeo.
     /// </summary>
     [DataContract(IsReference = true)]
-    public partial class MapeoCodigosSistema : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
+    public partial class MapeoCodigosSistema : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity, IMapeoCodigosSistema
     {
         long _iDMapeo;
         long _iDSistemaExterno;
@@ -75,6 +75,8 @@ namespace MileLio.Entities
         }
 
         public string CodigoMileLio { get { return CodigoIPoint; } set { CodigoIPoint = value; } }
+
+        public string NombreSistemaExterno { get { return SistemaExterno?.Nombre; } }
 
         #region ChangeTracking
         protected virtual void OnPropertyChanged(String propertyName)

@@ -139,7 +139,9 @@ namespace MileLio.Entities
             var tracked = item as IObjectWithChangeTracker;
             if (tracked == null || !visited.Add(item)) return;
             graph.Add(tracked);
-            foreach (var prop in item.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0 && p.CanWrite))
+            // Only the entity's data members: helper properties (PlanPagosTemp, ValeTemp ...) are not part of the graph.
+            foreach (var prop in item.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0 && p.CanWrite
+                && Attribute.IsDefined(p, typeof(System.Runtime.Serialization.DataMemberAttribute))))
             {
                 if (!typeof(IObjectWithChangeTracker).IsAssignableFrom(prop.PropertyType) && !IsTrackableCollection(prop.PropertyType)) continue;
                 object value = prop.GetValue(item, null);
