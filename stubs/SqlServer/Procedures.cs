@@ -114,7 +114,6 @@ namespace SqlServerStandIn
                     }
                     imp.Complete();
                 }
-            Catalog.Invalidate(database);
             return table;
         }
 
@@ -172,6 +171,11 @@ namespace SqlServerStandIn
         void CallProcedure(string name, List<ProcArg> args, Request rq, bool rpc)
         {
             if (name.Equals("sp_spaceused", StringComparison.OrdinalIgnoreCase)) { SpaceUsed(rq); return; }
+            if (name.StartsWith("sp_tablecollations", StringComparison.OrdinalIgnoreCase))
+            {
+                TableCollations(args.Count > 0 && args[0].Expr.Count == 1 ? args[0].Expr[0].Text : "", rq);
+                return;
+            }
             if (name.Equals("sp_MSforeachtable", StringComparison.OrdinalIgnoreCase))
             {
                 var cmd = args.Count > 0 ? args[0].Expr : null;
@@ -182,6 +186,7 @@ namespace SqlServerStandIn
                     RunBatch(text.Replace("?", "[dbo].[" + table + "]"), rq);
                 return;
             }
+            if (!Cat.Functions.ContainsKey(name)) Catalog.Invalidate(database);      // made since the catalog was read?
             if (!Cat.Functions.TryGetValue(name, out var f))
             {
                 rq.Error(2812, 16, $"Could not find stored procedure '{name}'.");
@@ -223,7 +228,7 @@ namespace SqlServerStandIn
                 bool returnsRows = f.ReturnsSet || outs.Count == 0;
                 if (returnsRows)
                 {
-                    WriteResult(rq, cols, rows);
+                    WriteResult(rq, cols, rows, f.Args.Where(x => x.Mode == 't').ToDictionary(x => x.Name, x => x.Type, StringComparer.OrdinalIgnoreCase));
                     rowCount = rows.Count;
                     rq.StatementDone(0xC1, rows.Count, !noCount);
                     return;
@@ -246,7 +251,7 @@ namespace SqlServerStandIn
                     to_char(pg_database_size(current_database()) / 1048576.0, 'FM999999990.00') || ' MB' as database_size,
                     '0.00 MB' as ""unallocated space"";
                 select (r + i) || ' KB' as reserved, r || ' KB' as data, i || ' KB' as index_size, '0 KB' as unused
-                from (select coalesce(sum(pg_table_size(c.oid)), 0) / 1024 as r, coalesce(sum(pg_indexes_size(c.oid)), 0) / 1024 as i
+                from (select (coalesce(sum(pg_table_size(c.oid)), 0) / 1024)::bigint as r, (coalesce(sum(pg_indexes_size(c.oid)), 0) / 1024)::bigint as i
                       from pg_class c join pg_namespace n on n.oid = c.relnamespace where n.nspname = 'dbo' and c.relkind = 'r') s";
             Guarded(rq, () =>
             {
