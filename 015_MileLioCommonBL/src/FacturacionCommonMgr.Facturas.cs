@@ -66,7 +66,7 @@ namespace MileLio.Common.BL
             var ids = facturas.Select(x => x.IDDocumento).ToList();
             if (ids.Any())
                 foreach (var coleccion in new[] { new[] { "Formularios" }, new[] { "Vencimientos" }, new[] { "ReimpresionesDocumentos" },
-                    new[] { "Lineas.SKUEmpresa.ProductoEmpresa.Producto", "Lineas.SKUEmpresa.SKU", "Lineas.SKUEmpresa.Calidad" },
+                    new[] { "Lineas.SKUEmpresa.ProductoEmpresa.Producto", "Lineas.SKUEmpresa.SKU.Talle", "Lineas.SKUEmpresa.Calidad", "Lineas.SKUEmpresa.CodigosBarras" },
                     new[] { "MediosPago.TipoMedioPago", "MediosPago.Moneda", "MediosPago.TarjetaCreditoPlanPagos.TarjetaCredito", "MediosPago.Vale" }, new[] { "TerminosPago.Moneda", "TerminosPago.TerminoPago" } })
                     coleccion.Aggregate(Context.FacturaSet, (q1, path) => q1.Include(path)).Where(x => ids.Contains(x.IDDocumento)).ToList();
             if (facturas.Any(f => f.Cliente is ClienteRetail))

@@ -6,6 +6,7 @@ using MileLio.Branch.BL;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.CreditValidations;
 using MileLio.Commons.Exceptions;
+using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using MileLio.Server.BL;
@@ -76,7 +77,7 @@ namespace MileLio.Example
             var menu = caja.GetTipoDocumentoDefaultForFacturacion();
             var tipoDoc = caja.GetTiposDocumento(TipoDoc.Factura).Single(t => t.ID == menu.IDTipoDocumento);
             var moneda = caja.GetMonedaLocal();
-            var formato = caja.GetValorParametro(caja.Sucursal, MileLio.Commons.Properties.ParametrosCodes.TXT_LIN_FACTURA).GetString();
+            var formato = caja.GetValorParametro(caja.Sucursal, ParametrosCodes.TXT_LIN_FACTURA).GetString();
             var categorias = caja.GetAllCategoriaProducto(false);
             var factura = new Factura
             {
@@ -142,10 +143,13 @@ namespace MileLio.Example
             var guardado = caja.SaveArqueoCaja(cierre, true);
             Console.WriteLine("  Cierre {0} {1}; diferencia {2:N2}; caja abierta: {3}", guardado.SerieInterna, guardado.NumeroInterno, guardado.MontoDiferencia,
                 caja.IsCajaDelPOSAbierta());
+            // The card batch close; a terminal that doesn't print its own reports gets it printed by the point of sale.
+            var comportamiento = caja.GetCreditValidatorBehaviour(caja.GetValorParametro(caja.Sucursal, ParametrosCodes.VALIDADOR_TX_CREDITO),
+                caja.GetValorParametro(caja.Pos, ParametrosCodes.RUTA_ARCH_CONECION_VAL_TC));
             using (var validador = caja.CreateCreditValidator())
             {
                 string lote = validador.DoCloseOfTransactions();
-                caja.ImprimirCierreDeLote(lote);
+                if (!comportamiento.AutomaticSelfPrintTransactions) caja.ImprimirCierreDeLote(lote);
                 Console.WriteLine("  Cierre de lote de tarjetas: {0}", lote);
             }
         }

@@ -71,13 +71,14 @@ overriding system value values (100, 0, 'FAC_CONTADO', 'Factura contado', false,
   (101, 0, 'TICKET_FISCAL', 'Ticket fiscal contado', false, true, true, false, true, true, 'TF', true, false, 1, 0, false, false, 0,
   100, 101, 100, 0, 1, localtimestamp, false, 1, 1);
 
--- Till 1 and printer (form numerator) 1 of the branch; POS 1 (fiscal number 1) accumulates into till 1, bills in pesos
+-- Till 1, printer (form numerator) 1 and the fiscal printer's numerator 2 of the branch; POS 1 (fiscal number 1) accumulates into till 1, bills in pesos
 -- with the fiscal ticket 101 (its sales menu: 101, then 100).
 insert into dbo."Caja" ("ID_Caja", "Nombre_caja", "ID_Sucursal", "Monto_Total", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Generar_Asiento_Resumido")
 overriding system value values (1, 'Caja 1', 1, 0, 1, localtimestamp, false, false);
 insert into dbo."Impresora" ("ID_Impresora", "Ultima_Serie_Impresa", "Ultimo_Numero_Impreso", "Nombre", "ID_Sucursal", "Interno_Sistema",
   "Nro_Unico_Empresa", "Usr_Creacion", "Fecha_Creacion")
-overriding system value values (1, 'A', 0, 'Tickets POS 1', 1, false, false, 1, localtimestamp);
+overriding system value values (1, 'A', 0, 'Tickets POS 1', 1, false, false, 1, localtimestamp),
+  (2, '0001', 0, 'Impresora fiscal POS 1', 1, false, false, 1, localtimestamp);
 insert into dbo."POS" ("ID_POS", "Numero", "Descripcion", "Es_Fijo", "ID_Sucursal", "ID_Caja_Acumula", "ID_Impresora_facturas", "Puede_Cerrar_Vta",
   "ID_Moneda_Fact_Default", "ID_Tipo_Documento_Fact_Default", "Cod_Valid_TC", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Admite_Facturar_Empleados",
   "Caja_Tipo_Supermercado", "Numero_Fiscal")
@@ -203,7 +204,8 @@ join dbo."Parametro" p on p."Codigo" = v.codigo
 left join dbo."Parametro_Valor" pv on pv."ID_Parametro" = p."ID_Parametro" and pv."Codigo" = v.lov;
 
 -- Printer mapping of POS 1 (the XML ConfiguracionCommonMgr.SaveMapeoImpresoraLocal writes): document type 100 on
--- printer 1, the fiscal ticket 101 on the fiscal printer plug-in (Imprimible 3, a Hasar SMH/P-250F at 127.0.0.1), and
+-- printer 1, the fiscal ticket 101 on the fiscal printer plug-in (Imprimible 3, a Hasar SMH/P-250F at 127.0.0.1;
+-- numerator 2 keeps the number it gives), and
 -- the card vouchers (-2000) on the system printer VOUCHERS.
 insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor", "EDITABLE_USUARIO") values (1, 1, 'PROPIEDAD_SUCURSAL_MAPEO_IMPRESORAS',
 '<?xml version="1.0" encoding="utf-16"?>
@@ -217,7 +219,7 @@ insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor
   </MapeoImpresoraLocal>
   <MapeoImpresoraLocal>
     <IDTipoDocumento>101</IDTipoDocumento>
-    <IDImpresoraVirtual xsi:nil="true" />
+    <IDImpresoraVirtual>2</IDImpresoraVirtual>
     <NombreImpresoraSistema>Impresora Fiscal</NombreImpresoraSistema>
     <ModeloImpresora>SMH250</ModeloImpresora>
     <DireccionIPImpresora>127.0.0.1</DireccionIPImpresora>

@@ -120,8 +120,11 @@ namespace MileLio.Commons.Utils
         {
             if (connection.State != ConnectionState.Open)
                 connection.Open();
-            connection = (connection as System.Data.EntityClient.EntityConnection)?.StoreConnection ?? connection;
+            var entity = connection as System.Data.EntityClient.EntityConnection;
+            connection = entity?.StoreConnection ?? connection;
             var cmd = connection.CreateCommand();
+            // Inside a transaction the context began, the command joins it (SqlClient refuses it otherwise).
+            cmd.Transaction = Interna(Interna(entity, "CurrentTransaction"), "StoreTransaction") as DbTransaction;
             cmd.CommandText = sql;
             for (int i = 0; i < parameters.Length; i += 2)
             {
@@ -132,6 +135,8 @@ namespace MileLio.Commons.Utils
             }
             return cmd;
         }
+
+        private static object Interna(object o, string propiedad) => o?.GetType().GetProperty(propiedad, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(o);
 
         private static string GetFolder(string setting, string defaultName)
         {

@@ -12,10 +12,11 @@ namespace MileLio.Commons.Utils
         // Names the callers use; an alias takes the value of the member it means.
         ControlPeriodico = 4,
         Movimiento = 5,
-        AperturaMedioDia = 6,
         Interno = 7,
         Parcial = 8,
         Cierre = CIERRE_CAJA,
+        // The count that ends an opening: GetAperturaCajaActual takes the till as closed when the latest of these is one.
+        AperturaMedioDia = CIERRE_CAJA,
         Apertura = APERTURA_CAJA,
         CajaAlCierre = CIERRE_CAJA,
         APERTURA = APERTURA_CAJA,
