@@ -5849,7 +5849,7 @@ alter table dbo."C_Factura_Compra" add constraint "FK_FacturaCompra_SucursalImpu
 alter table dbo."C_Factura_Compra" add constraint "FK_FacturaCompra_Termino_Pago" foreign key ("ID_TERMINO_PAGO") references dbo."Termino_Pago" ("ID_Termino_Pago") deferrable;
 alter table dbo."C_Factura_Compra" add constraint "FK_FacturaCompra_Cajero" foreign key ("ID_Usuario_Cajero") references dbo."Usuario" ("ID_Usuario") deferrable;
 alter table dbo."C_Factura_Compra" add constraint "FK_FacturaCompra_UsuarioRecepcion" foreign key ("ID_Usuario_Recepcion") references dbo."Usuario" ("ID_Usuario") deferrable;
-alter table dbo."Documento_Formulario" add constraint "FK_DocumentoFormulario_Documento" foreign key ("ID_Documento") references dbo."Documento" ("ID_Documento") deferrable;
+alter table dbo."Documento_Formulario" add constraint "FK_DocumentoFormulario_Documento" foreign key ("ID_Documento") references dbo."Documento" ("ID_Documento") on delete cascade deferrable;
 alter table dbo."Documento_Formulario" add constraint "FK_DocumentoFormulario_Formulario" foreign key ("ID_Impresora") references dbo."Impresora" ("ID_Impresora") deferrable;
 alter table dbo."Empresa" add constraint "FK_Empresa_Direccion" foreign key ("ID_Direccion") references dbo."Direccion" ("ID_Direccion") deferrable;
 alter table dbo."Empresa" add constraint "FK_Empresa_GrupoComercial" foreign key ("ID_Grupo_Comercial") references dbo."Grupo_Comercial" ("ID_Grupo_Comercial") deferrable;
@@ -5878,11 +5878,11 @@ alter table dbo."Envio_Venta" add constraint "FK_EnvioVenta_DireccionEnvio" fore
 alter table dbo."Estructura_Unidad_Gestion" add constraint "FK_EstructuraUnidadGestion_Categoria" foreign key ("ID_Categoria_Producto") references dbo."Categoria_Producto" ("ID_Categoria_Producto") deferrable;
 alter table dbo."Estructura_Unidad_Gestion" add constraint "FK_EstructuraUnidadGestion_UnidadGestion" foreign key ("ID_Unidad_Gestion") references dbo."Unidad_Gestion" ("ID_Unidad_Gestion") deferrable;
 alter table dbo."Estructura_Unidad_Gestion" add constraint "FK_EstructuraUnidadGestion_ValorDefecto" foreign key ("ID_Valor_Categoria_Defecto") references dbo."Valor_Categoria" ("ID_Valor_Categoria") deferrable;
-alter table dbo."Factura_Linea" add constraint "FK_FacturaLinea_Factura" foreign key ("ID_Facura") references dbo."Factura" ("ID_Documento") deferrable;
+alter table dbo."Factura_Linea" add constraint "FK_FacturaLinea_Factura" foreign key ("ID_Facura") references dbo."Factura" ("ID_Documento") on delete cascade deferrable;
 alter table dbo."Factura_Linea" add constraint "FK_FacturaLinea_SKUEmpresa" foreign key ("ID_SKU_Empresa") references dbo."SKU_Empresa" ("ID_SKU_Empresa") deferrable;
 alter table dbo."Factura_Linea" add constraint "FK_FacturaLinea_UnidadVenta" foreign key ("ID_Unidad_Venta") references dbo."Unidad" ("ID_Unidad") deferrable;
 alter table dbo."Factura_Linea" add constraint "FK_FacturaLinea_ImpuestoIVA" foreign key ("ID_IMPUESTO_IVA") references dbo."Impuesto" ("ID_Impuesto") deferrable;
-alter table dbo."Factura_Medio_Pago" add constraint "FK_FacturaMedioPago_Factura" foreign key ("ID_Factura") references dbo."Factura" ("ID_Documento") deferrable;
+alter table dbo."Factura_Medio_Pago" add constraint "FK_FacturaMedioPago_Factura" foreign key ("ID_Factura") references dbo."Factura" ("ID_Documento") on delete cascade deferrable;
 alter table dbo."Factura_Medio_Pago" add constraint "FK_FacturaMedioPago_Cotizacion" foreign key ("ID_Moneda_Cotizacion") references dbo."Moneda_Cotizacion" ("ID_Moneda_Cotizacion") deferrable;
 alter table dbo."Factura_Medio_Pago" add constraint "FK_FacturaMedioPago_Moneda" foreign key ("ID_Moneda") references dbo."Moneda" ("ID_Moneda") deferrable;
 alter table dbo."Factura_Medio_Pago" add constraint "FK_FacturaMedioPago_ChequeBanco" foreign key ("Cheque_ID_Banco") references dbo."Banco" ("ID_Banco") deferrable;
@@ -6200,7 +6200,7 @@ alter table dbo."Promocion_En_Grupo" add constraint "FK_PromocionEnGrupo_Promoci
 alter table dbo."Promocion_En_Grupo" add constraint "FK_PromocionEnGrupo_TipoEmpleado" foreign key ("ID_Tipo_Empleado") references dbo."Tipo_Empleado" ("ID_Tipo_Empleado") deferrable;
 alter table dbo."Promocion_En_Grupo" add constraint "FK_PromocionEnGrupo_PromocionesGrupo" foreign key ("ID_Promociones_Grupo") references dbo."Promociones_Grupo" ("ID_Promociones_Grupo") deferrable;
 alter table dbo."Promociones_Grupo" add constraint "FK_PromocionesGrupo_Empresa" foreign key ("ID_EMPRESA") references dbo."Empresa" ("ID_Empresa") deferrable;
-alter table dbo."Factura_Termino_Pago" add constraint "FK_FacturaTerminoPago_Factura" foreign key ("ID_Factura") references dbo."Factura" ("ID_Documento") deferrable;
+alter table dbo."Factura_Termino_Pago" add constraint "FK_FacturaTerminoPago_Factura" foreign key ("ID_Factura") references dbo."Factura" ("ID_Documento") on delete cascade deferrable;
 alter table dbo."Factura_Termino_Pago" add constraint "FK_FacturaTerminoPago_Moneda" foreign key ("ID_Moneda") references dbo."Moneda" ("ID_Moneda") deferrable;
 alter table dbo."Factura_Termino_Pago" add constraint "FK_FacturaTerminoPago_TerminoPago" foreign key ("ID_Termino_Pago") references dbo."Termino_Pago" ("ID_Termino_Pago") deferrable;
 alter table dbo."Termino_Pago_Empresa" add constraint "FK_TerminoPagoEmpresa_Empresa" foreign key ("ID_Empresa") references dbo."Empresa" ("ID_Empresa") deferrable;

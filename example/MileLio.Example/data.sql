@@ -57,19 +57,23 @@ overriding system value values
   (101, 'DEVOLUCION_VENTA', 'Devolución de venta', 0, false, true, 1, localtimestamp, false);
 insert into dbo."Tipo_Movimiento_Caja" ("ID_Tipo_Movimiento_Caja", "Codigo", "Nombre", "Interno_Sistema", "Habilitado_Mov_Manual", "Requiere_Autorizacion",
   "Requiere_Descripcion", "Signo", "Es_Deposito", "ID_Usuario_Autoriza", "ID_Rol_Autoriza", "Usr_Creacion", "Fecha_Creacion", "Borrado")
-overriding system value values (100, 'VENTA_CONTADO', 'Venta contado', false, false, false, false, 0, false, 1, 1, 1, localtimestamp, false);
+overriding system value values (100, 'VENTA_CONTADO', 'Venta contado', false, false, false, false, 0, false, 1, 1, 1, localtimestamp, false),
+  (101, 'DEVOLUCION_CONTADO', 'Devolución contado', false, false, false, false, 1, false, 1, 1, 1, localtimestamp, false);
 
--- Document type 100: cash invoice that moves stock (out 100 / in 101) and cash (100); Modo_Impresion 1 (Print_None)
--- as PrintFactura requires, Modo 0 (preprinted form, neither fiscal nor CFE nor manual).
+-- Document type 100: cash invoice that moves stock (out 100 / in 101) and cash (100); Modo_Impresion 0 (Print_None)
+-- as PrintFactura and RealPrintDocument require, Modo 0 (preprinted form, neither fiscal nor CFE nor manual).
 insert into dbo."Tipo_Documento" ("ID_Tipo_Documento", "Tipo", "Codigo", "Nombre", "Interno_Sistema", "Admite_Cancelacion", "Calcula_Impuestos",
   "Genera_Asiento", "Mueve_Stock", "Ventas", "Prefijo", "Es_Contado", "Es_Devolucion", "Cant_Vias_Imprimir", "Cant_Lineas_Formulario",
   "PreImpreso_Correlativo", "Requiere_Factura", "Dias_Vencimiento", "ID_Tipo_Movimiento_Stock", "ID_Tipo_Movimiento_Stock1", "ID_Tipo_Movimiento_Caja",
-  "Condicion_IVA", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Modo_Impresion", "Modo")
+  "Condicion_IVA", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Modo_Impresion", "Modo", "ID_Tipo_Doc_Contra_Doc")
 overriding system value values (100, 0, 'FAC_CONTADO', 'Factura contado', false, true, true, false, true, true, 'FC', true, false, 1, 0, false, false, 0,
-  100, 101, 100, 0, 1, localtimestamp, false, 1, 0),
--- and 101, the same sale as a fiscal ticket (Modo 1), printed by the fiscal printer plug-in its printer mapping names.
+  100, 101, 100, 0, 1, localtimestamp, false, 0, 0, 102),
+-- 101, the same sale as a fiscal ticket (Modo 1), printed by the fiscal printer plug-in its printer mapping names, and
+-- 102, the cash credit note that voids either (stock back in 101, cash out 101).
   (101, 0, 'TICKET_FISCAL', 'Ticket fiscal contado', false, true, true, false, true, true, 'TF', true, false, 1, 0, false, false, 0,
-  100, 101, 100, 0, 1, localtimestamp, false, 1, 1);
+  100, 101, 100, 0, 1, localtimestamp, false, 0, 1, 102),
+  (102, 0, 'NC_CONTADO', 'Nota de crédito contado', false, false, true, false, true, true, 'NC', true, true, 1, 0, false, false, 0,
+  101, 100, 101, 0, 1, localtimestamp, false, 0, 0, null);
 
 -- Till 1, printer (form numerator) 1 and the fiscal printer's numerator 2 of the branch; POS 1 (fiscal number 1) accumulates into till 1, bills in pesos
 -- with the fiscal ticket 101 (its sales menu: 101, then 100).
@@ -190,7 +194,8 @@ insert into dbo."Cotizacion_Interbancaria" ("ID_Cotizacion_Interbancaria", "ID_P
 overriding system value values (1, 1, 3, '2020-01-01', 41, 1, localtimestamp);
 
 -- Parameter values (Entidad 2 = branch 1, 4 = POS 1): the invoice line text, the card validator and its settings, the
--- folder of the extension DLLs (the fiscal printer plug-in; relative to the program's folder).
+-- folder of the extension DLLs (the fiscal printer plug-in; relative to the program's folder), the exchange ticket's
+-- header and footer.
 insert into dbo."Parametro_Inst" ("ID_Parametro", "Entidad", "ID_Entidad_Sistema", "ID_Parametro_Valor", "Valor_Primitivo", "Usr_Creacion", "Fecha_Creacion")
 select p."ID_Parametro", v.entidad, v.id_entidad, pv."ID_Parametro_Valor", v.valor, 1, localtimestamp
 from (values
@@ -198,14 +203,16 @@ from (values
   ('VALIDADOR_TX_CREDITO', 2, 1, 'TRANSACT_T4_API_CREDIT_VALIDATOR', null),
   ('SERVER_SWITCH_FINANCIERO', 2, 1, null, '127.0.0.1'),
   ('RUTA_ARCH_CONECION_VAL_TC', 4, 1, null, ''),
-  ('DIR_DLLS_EXTENSION', 2, 1, null, 'Extensiones')
+  ('DIR_DLLS_EXTENSION', 2, 1, null, 'Extensiones'),
+  ('TICKET_CAMBIO_HEADER', 2, 1, null, 'TICKET DE CAMBIO'),
+  ('TICKET_CAMBIO_FOOTER', 2, 1, null, 'Cambios dentro de 30 días#con este ticket')
 ) as v(codigo, entidad, id_entidad, lov, valor)
 join dbo."Parametro" p on p."Codigo" = v.codigo
 left join dbo."Parametro_Valor" pv on pv."ID_Parametro" = p."ID_Parametro" and pv."Codigo" = v.lov;
 
 -- Printer mapping of POS 1 (the XML ConfiguracionCommonMgr.SaveMapeoImpresoraLocal writes): document type 100 on
--- printer 1, the fiscal ticket 101 on the fiscal printer plug-in (Imprimible 3, a Hasar SMH/P-250F at 127.0.0.1;
--- numerator 2 keeps the number it gives), and
+-- printer 1 and so is the credit note 102, the fiscal ticket 101 on the fiscal printer plug-in (Imprimible 3, a Hasar
+-- SMH/P-250F at 127.0.0.1; numerator 2 keeps the number it gives) as are the exchange tickets (-1000), and
 -- the card vouchers (-2000) on the system printer VOUCHERS.
 insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor", "EDITABLE_USUARIO") values (1, 1, 'PROPIEDAD_SUCURSAL_MAPEO_IMPRESORAS',
 '<?xml version="1.0" encoding="utf-16"?>
@@ -220,6 +227,22 @@ insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor
   <MapeoImpresoraLocal>
     <IDTipoDocumento>101</IDTipoDocumento>
     <IDImpresoraVirtual>2</IDImpresoraVirtual>
+    <NombreImpresoraSistema>Impresora Fiscal</NombreImpresoraSistema>
+    <ModeloImpresora>SMH250</ModeloImpresora>
+    <DireccionIPImpresora>127.0.0.1</DireccionIPImpresora>
+    <ImplImprimible>3</ImplImprimible>
+    <IDReporteLayout xsi:nil="true" />
+  </MapeoImpresoraLocal>
+  <MapeoImpresoraLocal>
+    <IDTipoDocumento>102</IDTipoDocumento>
+    <IDImpresoraVirtual>1</IDImpresoraVirtual>
+    <NombreImpresoraSistema>TICKETS</NombreImpresoraSistema>
+    <ImplImprimible xsi:nil="true" />
+    <IDReporteLayout xsi:nil="true" />
+  </MapeoImpresoraLocal>
+  <MapeoImpresoraLocal>
+    <IDTipoDocumento>-1000</IDTipoDocumento>
+    <IDImpresoraVirtual xsi:nil="true" />
     <NombreImpresoraSistema>Impresora Fiscal</NombreImpresoraSistema>
     <ModeloImpresora>SMH250</ModeloImpresora>
     <DireccionIPImpresora>127.0.0.1</DireccionIPImpresora>

@@ -15,6 +15,7 @@ namespace MileLio.Tests
     {
         public const long Empresa = 1, Sucursal = 1, Deposito = 1, Caja = 1, POS = 1, Impresora = 1, Usuario = 2;
         public const long TipoDocumentoFactura = 100, MedioPagoEfectivo = 1, MedioPagoTarjeta = 2, ListaPrecio = 1;
+        public const long TipoDocumentoTicketFiscal = 101, TipoDocumentoNotaCredito = 102;
         public const long SKUEmpresa1 = 1, SKUEmpresa2 = 2;
         public const string CodigoBarras1 = "7730000000011", CodigoBarras2 = "7730000000028";
         public const string User = "demo", Password = "demo";

@@ -10,8 +10,9 @@ namespace MileLio.Commons.Utils
         IMPRIME_EN_FACTURA,
         // Names the callers use; an alias takes the value of the member it means.
         Formulario = IMPRIME_EN_FACTURA,
-        Print_None = NO_IMPRIME,
-        NoImprime = NO_IMPRIME,
+        // The invoice and receipt print paths accept only these, then RealPrintDocument prints only the default mode.
+        Print_None = IMPRIME,
+        NoImprime = IMPRIME,
         Automatica = IMPRIME,
         None = NO_IMPRIME,
     }

@@ -1,0 +1,305 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.EntityClient;
+using System.Data.SqlClient;
+using System.Linq;
+using DevExpress.XtraReports.UI;
+using MileLio.Branch.BL;
+using MileLio.Commons.CreditValidations;
+using MileLio.Commons.Exceptions;
+using MileLio.Commons.Properties;
+using MileLio.Commons.Utils;
+using MileLio.Entities;
+using Xunit;
+
+namespace MileLio.Tests
+{
+    /// <summary>
+    /// The point-of-sale jobs of BranchFacade on the database, through the facade as the point of sale creates it (the
+    /// sample shop's seller at branch 1, POS 1), on rows each test makes beside the sample shop.
+    /// </summary>
+    [Collection("Database")]
+    public class BranchFacadeTests
+    {
+        static readonly string Cs = new EntityConnectionStringBuilder(
+            ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
+
+        /// <summary>Runs SQL with @p0, @p1... and returns the first value (or null).</summary>
+        static object Sql(string sql, params object[] args)
+        {
+            using (var cn = new SqlConnection(Cs))
+            using (var cmd = new SqlCommand(sql, cn))
+            {
+                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+                cn.Open();
+                var v = cmd.ExecuteScalar();
+                return v is DBNull ? null : v;
+            }
+        }
+
+        static string Unico(string prefijo) => prefijo + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        static void AbrirCaja(BranchFacade caja)
+        {
+            if (caja.IsCajaDelPOSAbierta()) return;
+            var apertura = caja.CreateNewArqueoCaja(TipoArqueo.Apertura);
+            foreach (var v in apertura.Valores) v.MontoReal = v.MontoTeorico;
+            caja.SaveArqueoCaja(apertura, false);
+        }
+
+        static void CerrarCaja(BranchFacade caja)
+        {
+            if (!caja.IsCajaDelPOSAbierta()) return;
+            var cierre = caja.CreateNewArqueoCaja(TipoArqueo.Cierre);
+            foreach (var v in cierre.Valores) v.MontoReal = v.MontoTeorico;
+            caja.SaveArqueoCaja(cierre, false);
+        }
+
+        /// <summary>An invoice of that type with one line per barcode (one unit each), totalled, paid in cash.</summary>
+        static Factura NuevaFactura(BranchFacade caja, long tipoDocumento, params string[] codigosBarras)
+        {
+            var tipo = caja.GetTiposDocumento(TipoDoc.Factura).Single(t => t.ID == tipoDocumento);
+            var moneda = caja.GetMonedaLocal();
+            var factura = new Factura { IDTipoDocumento = tipo.ID, TipoDocumento = tipo, IDMoneda = moneda.ID, Moneda = moneda, IDVendedor = caja.CallerUser.ID,
+                IDEmpresa = caja.Empresa.ID, IDImpuestoIVA = caja.Empresa.IDImpuestoIVA, FechaDocumento = DateTime.Now, ValorCotizacion = 1 };
+            var categorias = caja.GetAllCategoriaProducto(false);
+            foreach (var codigo in codigosBarras)
+                factura.Lineas.Add(caja.CreateLineaFacturaRetail(caja.GetSKUEmpresaByCodigoBarras(codigo, null, null, false), 1, null, moneda, null,
+                    caja.Sucursal, null, categorias, tipo.CalculaImpuestos, codigo));
+            caja.CalculateFacturaTotals(factura);
+            var efectivo = caja.GetTipoMedioPagoEfectivo();
+            factura.MediosPago.Add(new FacturaMedioPago { IDTipoMedioPago = efectivo.ID, TipoMedioPago = efectivo, IDMoneda = moneda.ID, Moneda = moneda,
+                Monto = factura.TotalFinalIVAIncl, ValorCotizacion = 1, Descripcion = efectivo.Nombre });
+            return factura;
+        }
+
+        static Factura Vender(BranchFacade caja, long tipoDocumento, params string[] codigosBarras)
+        {
+            AbrirCaja(caja);
+            return caja.CreateFactura(NuevaFactura(caja, tipoDocumento, codigosBarras), null, null, 0, 0, null, null).Item2;
+        }
+
+        // ---------------------------------------------------------------- login and start-up
+
+        [Fact]
+        public void Login_ElVendedorEntraConSuClave_OtraClaveOSinPermisoDeVentasNo()
+        {
+            var caja = SampleShop.Branch();
+            Assert.Equal("demo", caja.CallerUser.NombreUsuario);
+            Assert.Equal(SampleShop.POS, caja.Pos.ID);
+            Assert.True(caja.UsuarioTienePermiso(FuncionesSeguridadCodes.LOGIN_SALES, caja.Sucursal, caja.CallerUser.ID));
+
+            var mal = Assert.Throws<BusinessException>(() => new BranchFacade(SampleShop.User, "otra", new EntityID<Sucursal>(SampleShop.Sucursal),
+                new EntityID<POS>(SampleShop.POS), connectionString: SampleShop.Connection));
+            Assert.Equal(Messages.Facade_UsuarioInvalido, mal.Message);
+
+            // An enabled employee whose user holds no role anywhere.
+            string nombre = Unico("cajero");
+            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", nombre));
+            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, 1, 1)", cliente);
+            Sql("insert into Empleado (ID_Cliente, Numero_Empleado, Empleado_Habilitado, Limite_Mes_Monto, Limite_Mes_Unidades, Monto_Restante_Mes, " +
+                "Unidades_Restantes_Mes, ID_Tipo_Empleado, Fecha_Inicio_Trabajo) values (@p0, @p0, 1, 0, 0, 0, 0, 1, getdate())", cliente);
+            Sql("insert into Usuario (Nombre_Usuario, Password, Tope_Descuento_Linea_Factura, Tope_Descuento_Total_Factura, ID_Cliente, Usr_Creacion, " +
+                "Fecha_Creacion, Borrado) values (@p0, 'clave', 0, 0, @p1, 1, getdate(), 0)", nombre, cliente);
+            var sinPermiso = Assert.Throws<BusinessException>(() => new BranchFacade(nombre, "clave", new EntityID<Sucursal>(SampleShop.Sucursal),
+                new EntityID<POS>(SampleShop.POS), connectionString: SampleShop.Connection));
+            Assert.Equal(string.Format(Messages.Facade_NoPermiso_EntrarSucursal, caja.Sucursal.Nombre), sinPermiso.Message);
+        }
+
+        [Fact]
+        public void Arranque_LaPropiedadDelPOSLoHabilitaYLaBaseNoEsDeSucursal()
+        {
+            var caja = SampleShop.Branch();
+            var sucursal = new EntityID<Sucursal>(SampleShop.Sucursal);
+            var pos = new EntityID<POS>(SampleShop.POS);
+            BranchFacade.GetSucursalAndPOSForLogin(out Sucursal suc, out POS p, sucursal, pos, SampleShop.Connection);
+            Assert.Equal(caja.Sucursal.Nombre, suc.Nombre);
+            Assert.Equal(caja.Pos.Descripcion, p.Descripcion);
+
+            Assert.True(BranchFacade.CanStartUpApp(sucursal, pos));                 // no property: allowed
+            try
+            {
+                Sql("insert into Propiedades_Sucursal (ID_SUCURSAL, ID_POS, Clave, Valor, EDITABLE_USUARIO) values (1, 1, 'PROPIEDAD_SUCURSAL_APP_SALES_HABILITADA', 'False', 0)");
+                Assert.False(BranchFacade.CanStartUpApp(sucursal, pos));
+            }
+            finally
+            {
+                Sql("delete from Propiedades_Sucursal where Clave = 'PROPIEDAD_SUCURSAL_APP_SALES_HABILITADA'");
+            }
+
+            Assert.False(BranchFacade.EsSucursalDB());                             // the sample shop is the central database
+            Assert.True(BranchFacade.ConectadoAlServidor());
+            Assert.Null(caja.GetMainServerConnection());
+        }
+
+        // ---------------------------------------------------------------- the invoice
+
+        [Fact]
+        public void Venta_LineasConElPrecioDeLaLista_TotalesYTicketFiscalNumeradoPorLaImpresora()
+        {
+            var caja = SampleShop.Branch();
+            decimal precio1 = caja.GetPrecioSKUEmpresaRetail(SampleShop.SKUEmpresa1, caja.Sucursal);
+            decimal precio2 = caja.GetPrecioSKUEmpresaRetail(SampleShop.SKUEmpresa2, caja.Sucursal);
+            var factura = NuevaFactura(caja, SampleShop.TipoDocumentoTicketFiscal, SampleShop.CodigoBarras1, SampleShop.CodigoBarras2);
+            Assert.Equal(new[] { precio1, precio2 }, factura.Lineas.Select(l => l.PrecioUnitario));
+            Assert.Equal(Math.Round(precio1 * 1.22m, 2) + Math.Round(precio2 * 1.22m, 2), factura.TotalFinalIVAIncl);    // IVA 22 %
+            Assert.StartsWith(SampleShop.CodigoBarras1 + " Remera", factura.Lineas[0].TextoLinea);                          // TXT_LIN_FACTURA
+
+            AbrirCaja(caja);
+            var creada = caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+            Assert.Equal(caja.GetAperturaCajaActual().Item1.ID, creada.IDArqueoApertura);
+            Assert.Equal(2L, Convert.ToInt64(Sql("select count(*) from Movimiento_Stock where ID_Documento = @p0 and ID_Tipo_Movimiento_Stock = 100", creada.ID)));
+            Assert.Equal(factura.TotalFinalIVAIncl, Convert.ToDecimal(Sql("select sum(Monto) from Movimiento_Caja where ID_Documento = @p0", creada.ID)));
+
+            var impresa = caja.PrintFactura(creada.ID, caja.Pos.GetEntityID(), false, null, false);
+            var segunda = caja.PrintFactura(Vender(caja, SampleShop.TipoDocumentoTicketFiscal, SampleShop.CodigoBarras2).ID, caja.Pos.GetEntityID(), false, null, false);
+            Assert.Equal("0001", impresa.SerieInterna);                             // the POS's fiscal number
+            Assert.Equal(impresa.NumeroInterno + 1, segunda.NumeroInterno);         // the printer's next number
+            Assert.NotNull(caja.SearchFactura(creada.GetEntityID(), true).FechaImpresion);
+            Assert.Throws<BusinessException>(() => caja.PrintFactura(creada.ID, caja.Pos.GetEntityID(), false, null, false));   // a fiscal ticket prints once
+        }
+
+        [Fact]
+        public void Factura_SeSuspendeYSeReanudaConSusLineas()
+        {
+            var caja = SampleShop.Branch();
+            var factura = NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1, SampleShop.CodigoBarras2);
+            long id = caja.SuspenderFactura(factura);
+
+            Assert.Contains(caja.GetFacturasForReaundacion(factura.TipoDocumento, factura.Moneda), f => f.ID == id);
+            var reanudada = caja.ReanudarFactura(new EntityID<Factura>(id), caja.GetAllCategoriaProducto(false), true);
+            Assert.False(reanudada.Suspendida);
+            Assert.Equal(new long?[] { SampleShop.SKUEmpresa1, SampleShop.SKUEmpresa2 }, reanudada.Lineas.Select(l => (long?)l.IDSKUEmpresa).OrderBy(x => x));
+            Assert.DoesNotContain(caja.GetFacturasForReaundacion(factura.TipoDocumento, factura.Moneda), f => f.ID == id);
+        }
+
+        [Fact]
+        public void Factura_ImpresaSeAnulaConNotaDeCredito_NoImpresaSeDeshace()
+        {
+            var caja = SampleShop.Branch();
+            var factura = Vender(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
+            Assert.Throws<BusinessException>(() => caja.AnularFactura(factura.GetEntityID(), "", null, 0));  // not printed yet
+            var impresa = caja.PrintFactura(factura.ID, caja.Pos.GetEntityID(), false, null, false, false);      // numbered on printer 1's form
+            Assert.NotNull(impresa.NumeroPreImpresoFormVia1);
+
+            var nota = caja.AnularFactura(factura.GetEntityID(), "devuelve", null, 0);
+            Assert.Equal(SampleShop.TipoDocumentoNotaCredito, nota.IDTipoDocumento);
+            Assert.Equal(factura.ID, nota.IDFacturaAnulacion);
+            Assert.Equal(factura.TotalFinalIVAIncl, nota.TotalFinalIVAIncl);
+            Assert.True(caja.SearchFactura(factura.GetEntityID(), true).Extornada);
+            Assert.Throws<BusinessException>(() => caja.AnularFactura(factura.GetEntityID(), "", null, 0));  // already voided
+            Assert.Throws<BusinessException>(() => caja.RollBackFactura(factura.GetEntityID()));              // printed: can't be undone
+
+            var temporal = Vender(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras2);
+            caja.RollBackFactura(temporal.GetEntityID());
+            Assert.Null(Sql("select ID_Documento from Factura where ID_Documento = @p0", temporal.ID));
+            Assert.Equal(0L, Convert.ToInt64(Sql("select count(*) from Movimiento_Stock where ID_Documento = @p0", temporal.ID)));
+        }
+
+        [Fact]
+        public void TicketDeCambio_DeUnaFacturaImpresaSeNumeraComoDocumentoInterno()
+        {
+            var caja = SampleShop.Branch();
+            var factura = Vender(caja, SampleShop.TipoDocumentoTicketFiscal, SampleShop.CodigoBarras1, SampleShop.CodigoBarras2);
+            var noImpresa = Assert.Throws<BusinessException>(() => caja.ImprimirTicketCambio(factura.GetEntityID(), false));
+            Assert.Equal(Messages.Impresion_TicketCambio_FacturaTemporal, noImpresa.Message);
+            caja.PrintFactura(factura.ID, caja.Pos.GetEntityID(), false, null, false);
+
+            var tipo = caja.GetTipoDocumentoInterno(Enums.TipoDocumento_TicketCambio_Code);
+            var antes = caja.GetSiguienteNumeroDocumento(tipo.GetEntityID());
+            caja.ImprimirTicketCambio(factura.GetEntityID(), true);                 // one ticket per article
+            Assert.Equal(antes.Numero + 2, caja.GetSiguienteNumeroDocumento(tipo.GetEntityID()).Numero);
+        }
+
+        // ---------------------------------------------------------------- card payments
+
+        [Fact]
+        public void Tarjeta_ElValidadorDelParametro_BinesYCierreDeLoteImpreso()
+        {
+            var caja = SampleShop.Branch();
+            using (var validador = caja.CreateCreditValidator())
+            {
+                Assert.IsType<MileLio.CreditValidation.TransactT4Api.TransactT4Wrapper>(validador);
+                var cobro = validador.DoQuery(new CreditValidatorParams { Operacion = CreditValidatorParams.TipoOperacion.COBRO, Monto = 100, MileLioMonedaCode = "UYU",
+                    TarjetaCod = "VISA", Cuotas = 1, TotalFacturaIVAInc = 100, CotizacionConversionFacturaEnMonedaMP = 1 });
+                Assert.True(cobro.Aprobado);
+                Assert.Equal("VISA", cobro.MileLioTarjetaCode);                     // the branch's mapping of the card's code
+            }
+
+            string bin = Unico("").Substring(0, 6);
+            long banco = Convert.ToInt64(Sql("insert into Banco (Nombre, Codigo, ID_Pais, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, @p0, 1, 1, getdate(), 0); " +
+                "select scope_identity()", Unico("Banco ")));
+            caja.SaveIdentificacionTarjetaBanco(new EntityID<Banco>(banco), new EntityID<TarjetaCredito>(1), new EntityID<Pais>(1), bin, 16);
+            Assert.Equal(banco, caja.CheckBINTarjeta(bin, null).IDBanco);
+            Assert.Null(caja.CheckBINTarjeta("000000", null));
+
+            // A terminal that doesn't print its batch close (GEOITD's format) has it printed on the vouchers' printer.
+            int impresos = XtraReport.PrintJournal.TryGetValue("VOUCHERS", out var diario) ? diario.Count : 0;
+            caja.ImprimirCierreDeLote("$1500::CAJA1::01::12::20261213120000::1500@@0@@1@@24@@858!!GEOITDUNPARSEDDATA");
+            Assert.Equal(impresos + 1, XtraReport.PrintJournal["VOUCHERS"].Count);
+            Assert.Contains("Cierre de lote Visa - Lote 12", XtraReport.PrintJournal["VOUCHERS"].Last());
+        }
+
+        [Fact]
+        public void Tarjeta_SinValidadorEnElParametroNoHayCobroConTarjeta()
+        {
+            var caja = SampleShop.Branch();
+            const string param = "(select ID_Parametro from Parametro where Codigo = 'VALIDADOR_TX_CREDITO')";
+            object actual = Sql("select ID_Parametro_Valor from Parametro_Inst where ID_Parametro = " + param + " and Entidad = 2 and ID_Entidad_Sistema = 1");
+            try
+            {
+                Sql("update Parametro_Inst set ID_Parametro_Valor = (select ID_Parametro_Valor from Parametro_Valor where Codigo = @p0 and ID_Parametro = " + param + ") " +
+                    "where ID_Parametro = " + param + " and Entidad = 2 and ID_Entidad_Sistema = 1", ParametrosValues.VALIDADOR_TX_CREDITO_NONE);
+                var ex = Assert.Throws<BusinessException>(() => caja.CreateCreditValidator());
+                Assert.Equal(string.Format(ExceptionsMsgs.ParameterNotConfigured, ParametrosCodes.VALIDADOR_TX_CREDITO), ex.Message);
+            }
+            finally
+            {
+                Sql("update Parametro_Inst set ID_Parametro_Valor = @p0 where ID_Parametro = " + param + " and Entidad = 2 and ID_Entidad_Sistema = 1", actual);
+            }
+        }
+
+        // ---------------------------------------------------------------- cash
+
+        [Fact]
+        public void Caja_AperturaMovimientoManualArqueoYCierre_ConLaCajaCerradaNoSeVende()
+        {
+            var caja = SampleShop.Branch();
+            CerrarCaja(caja);
+            Assert.False(caja.IsCajaDelPOSAbierta());
+            var cerrada = Assert.Throws<BusinessException>(() => caja.CreateFactura(NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1),
+                null, null, 0, 0, null, null));
+            Assert.Equal(ExceptionsMsgs.Caja_Cerrada, cerrada.Message);
+
+            var apertura = caja.CreateNewArqueoCaja(TipoArqueo.Apertura);
+            foreach (var v in apertura.Valores) v.MontoReal = v.MontoTeorico;
+            var abierta = caja.SaveArqueoCaja(apertura, false);
+            Assert.True(caja.IsCajaDelPOSAbierta());
+            Assert.Equal(abierta.ID, caja.GetAperturaCajaActual().Item1.ID);
+            var otra = caja.CreateNewArqueoCaja(TipoArqueo.Apertura);
+            foreach (var v in otra.Valores) v.MontoReal = v.MontoTeorico;
+            Assert.Equal(Messages.ArqueoCaja_CajaAlreadyAbierta, Assert.Throws<BusinessException>(() => caja.SaveArqueoCaja(otra, false)).Message);
+
+            long tipoManual = Convert.ToInt64(Sql("insert into Tipo_Movimiento_Caja (Codigo, Nombre, Interno_Sistema, Habilitado_Mov_Manual, Requiere_Autorizacion, " +
+                "Requiere_Descripcion, Signo, Es_Deposito, ID_Usuario_Autoriza, ID_Rol_Autoriza, Usr_Creacion, Fecha_Creacion, Borrado) " +
+                "values (@p0, 'Ingreso manual', 0, 1, 0, 0, 0, 0, 1, 1, 1, getdate(), 0); select scope_identity()", Unico("ING")));
+            var efectivo = caja.GetTipoMedioPagoEfectivo();
+            decimal teorico = caja.CreateNewArqueoCaja(TipoArqueo.Cierre).Valores.Where(v => v.TipoMedioPago?.ID == efectivo.ID).Sum(v => v.MontoTeorico);
+            caja.CreateMovimientoCajaManual(new EntityID<TipoMovimientoCaja>(tipoManual), efectivo.GetEntityID(), caja.GetMonedaLocal().GetEntityID(), null,
+                250, "fondo", "1");
+            var venta = Vender(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras2);
+
+            var cierre = caja.CreateNewArqueoCaja(TipoArqueo.Cierre);
+            Assert.Equal(teorico + 250 + venta.TotalFinalIVAIncl, cierre.Valores.Where(v => v.TipoMedioPago?.ID == efectivo.ID).Sum(v => v.MontoTeorico));
+            foreach (var v in cierre.Valores) v.MontoReal = v.MontoTeorico;
+            var guardado = caja.SaveArqueoCaja(cierre, true);
+            Assert.Equal(0, guardado.MontoDiferencia);
+            Assert.True(guardado.NumeroInterno > 0);                               // the Z closing's internal number
+            Assert.False(caja.IsCajaDelPOSAbierta());
+            Assert.Throws<BusinessException>(() => caja.CreateNewArqueoCaja(TipoArqueo.Cierre));                                 // no opening left
+            AbrirCaja(caja);
+        }
+    }
+}
