@@ -35,9 +35,6 @@ namespace MileLio.Tests
 
         public DbViewsVenta()
         {
-            // SKUs of products without sizes carry size -1 (ProductoMgr.6), which the SKU views give them.
-            Sql("IF NOT EXISTS (SELECT 1 FROM Talle WHERE ID_Talle = -1) INSERT INTO Talle (ID_Talle, Codigo, Valor_1, Orden, Borrado, " +
-                "Usr_Creacion, Fecha_Creacion) VALUES (-1, 'U', 'Unico', 0, 0, 1, GETDATE())");
             Pos = AbrirPos();
             StockAntes = Stock(Pos, SkuRemera);
             ResumenAntes = Resumen(Pos);
