@@ -30,10 +30,12 @@ namespace MileLio.Tests
 
         static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 8);
 
+        static readonly string EntityCs = ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString;
+
         /// <summary>The facade as the host creates it for the demo user on company 1, branch 1, on the App.config connection.</summary>
         static CommonFacade Facade()
         {
-            CommonFacade.ConnectionString = "name=MileLioEntities";
+            CommonFacade.ConnectionString = EntityCs;
             return new CommonFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal);
         }
 
@@ -389,6 +391,42 @@ namespace MileLio.Tests
             c.DeleteProveedor(delProveedor);
             Assert.True(Convert.ToBoolean(Sql("select Borrado from Proveedor where ID_Proveedor = @p0", proveedor)));
             Assert.Empty(c.GetProveedoresByFilters(codigo, null, null));
+        }
+
+        [Fact]
+        public void Compras_FacturaDeCompraSeBorraSoloImpagaYDeshaceSuStock()
+        {
+            var c = Facade();
+            long sku = NuevoSKUEmpresa();
+            // A purchase invoice of 2 units, paid in cash at an old till session, due in one instalment of which 720 are paid.
+            long doc = Documento(TipoDocumento("FAC_COMPRA_PRUEBA", 7, 0), DateTime.Now, "C", DateTime.Now.Ticks % 1000000);
+            Sql("update Documento set ID_POS = @p1 where ID_Documento = @p0", doc, SampleShop.POS);
+            long aperturaVieja = Id("insert into Arqueo_Caja (Fecha, Monto_Diferencia, Tipo_Arqueo, ID_Caja, ID_USR_RESPONSABLE, ACTIVE_FOR_REPLICATION, " +
+                "Usr_Creacion, Fecha_Creacion, Estado_Auditoria) values ('2001-01-01', 0, 0, 1, 2, 0, 2, getdate(), 0)");
+            Sql("insert into C_Factura_Compra (ID_Documento, Monto, Total_Impuestos, Total_Descuentos, Total_Final_Iva_Incl, Importe_Pendiente, Redondeo, Recargo, " +
+                "Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, ID_Sucursal_Imputacion, Aprobada, Fecha_Vencimiento, ID_Usuario_Cajero, Valor_Cotizacion, " +
+                "ID_ARQUEO_APERTURA, ACTIVE_FOR_REPLICATION) values (@p0, 1000, 220, 0, 1220, 500, 0, 0, 0, 0, 0, 0, 1, 1, getdate(), 2, 1, @p1, 1)", doc, aperturaVieja);
+            Sql("insert into C_Factura_Compra_Linea (ID_Factura_Compra, ID_SKU_Empresa, Cantidad, Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, " +
+                "Precio_Unitario_Lista, Precio_Unitario, Impuesto, Total_Linea, ID_Unidad_Venta, Precio_Manual, Nro_Orden_Compra, Alerta_Precio_Enviada, Usr_Creacion, " +
+                "Fecha_Creacion) values (@p0, @p1, 2, 0, 0, 0, 0, 500, 500, 22, 1220, 1, 0, 0, 0, 2, getdate())", doc, sku);
+            Sql("insert into C_Factura_Compra_Medio_Pago (Monto, ID_Factura_Compra, ID_Moneda, Valor_Cotizacion, ID_Tipo_Medio_Pago, Usr_Creacion, Fecha_Creacion) " +
+                "values (720, @p0, 1, 1, 1, 2, getdate())", doc);
+            Sql("insert into C_FACTURA_COMPRA_VENCIMIENTO (ID_Factura_Compra, CUOTA, TOTAL_CUOTAS, Monto, Monto_Pago, FECHA_VENCIMIENTO, ID_Sucursal_Imputacion, " +
+                "ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion) values (@p0, 1, 1, 1220, 720, getdate(), 1, 1, 2, getdate())", doc);
+            // The 2 units it brought into the sales warehouse.
+            c.RealizarCompensacionStock(new Dictionary<long, double> { { sku, 2 } }, new EntityID<DepositoUbicacion>(1), "compra");
+            Sql("update Movimiento_Stock set ID_Documento = @p0 where ID_SKU_Empresa = @p1", doc, sku);
+            var id = new EntityID<FacturaCompra>(doc);
+
+            // Paid in part: kept. Unpaid but paid at another till session: deleted only when asked to.
+            Assert.Contains("paga (recibo **)", Assert.Throws<BusinessException>(() => c.EliminarFacturaCompra(id, true)).Message);
+            Sql("update C_Factura_Compra set Importe_Pendiente = Total_Final_Iva_Incl where ID_Documento = @p0", doc);
+            Assert.Contains("otra caja", Assert.Throws<BusinessException>(() => c.EliminarFacturaCompra(id, false)).Message);
+            c.EliminarFacturaCompra(id, true);
+
+            Assert.Equal(0L, Long("select count(*) from C_Factura_Compra where ID_Documento = @p0", doc));
+            Assert.Equal(0L, Long("select count(*) from C_FACTURA_COMPRA_VENCIMIENTO where ID_Factura_Compra = @p0", doc));
+            Assert.Equal(0, StockEnDeposito(c, sku, SampleShop.Deposito));
         }
 
         #endregion
