@@ -119,6 +119,15 @@ namespace MileLio.Tests
             "ID_Direccion, ID_Empresa, ID_Zona, Prioridad_Entrega, Usr_Creacion, Fecha_Creacion, Borrado, Es_Consignacion) " +
             "values (@p0, @p0, 0, 0, 0, 0, 2, 1, 1, 1, 2, getdate(), 0, 0)", tag);
 
+        /// <summary>A supplier with the code, named "Proveedor " + code.</summary>
+        static long Proveedor(string codigo)
+        {
+            long contacto = Id("insert into Datos_Empresa_Contacto (Usr_Creacion, Fecha_Creacion) values (2, getdate())");
+            long datos = Id("insert into Datos_Empresa (ID_Contacto, Usr_Creacion, Fecha_Creacion) values (@p0, 2, getdate())", contacto);
+            return Id("insert into Proveedor (Codigo, Nombre, ID_Datos_Empresa, Usr_Creacion, Fecha_Creacion, Borrado, Es_Proveedor_Plaza) " +
+                "values (@p0, @p1, @p2, 2, getdate(), 0, 1)", codigo, "Proveedor " + codigo, datos);
+        }
+
         static SKUEmpresaSelectionData SkuSel(CommonFacade c, long idSkuEmpresa) =>
             c.GetSKUsEmpresaByFilter(new ProductoFilterParam(new List<long> { idSkuEmpresa }), null, null, false).Single();
 
@@ -301,6 +310,22 @@ namespace MileLio.Tests
             Assert.Equal(3, c.GetUltimoCierreStock(otro.Item1, true).SKUs.Single().Cantidad);
         }
 
+        [Fact]
+        public void Stock_UnInventarioAbiertoFrenaLosMovimientosAnterioresASuInicio()
+        {
+            var c = Facade();
+            long sku = NuevoSKUEmpresa();
+            var dep = Deposito("I" + Tag());
+            c.SaveInventarioNoFinalizado(new Inventario { IDDeposito = dep.Item1, IDDepositoUbicacion = dep.Item2, IDUsuarioResponsable = SampleShop.Usuario,
+                IDUnidadGestion = 1, FechaInicio = DateTime.Now.AddDays(1) }, new List<InventarioSKUSelectionData>());
+
+            // A movement dated before the open count's start is refused.
+            var alta = new Dictionary<long, double> { { sku, 1 } };
+            Assert.Contains("inventario abierto", Assert.Throws<BusinessException>(() =>
+                c.RealizarCompensacionStock(alta, new EntityID<DepositoUbicacion>(dep.Item2), "alta")).Message);
+            Assert.Equal(0, StockEnDeposito(c, sku, dep.Item1));
+        }
+
         #endregion
 
         #region 15. Orders and delivery notes
@@ -325,6 +350,7 @@ namespace MileLio.Tests
             c.SavePedido(pedido);
             var idPedido = new EntityID<Pedido>(pedido.IDDocumento);
             c.ConfirmarPedidoPorSolicitante(idPedido);
+            Assert.Contains("No se puede confirmar un pedido", Assert.Throws<BusinessException>(() => c.ConfirmarPedidoPorSolicitante(idPedido)).Message);
             Assert.Equal(EstadoPedido.Confirmado, c.GetPedidosByFilter(idPedido, null, null, null, null, null, null, null, null, false, null, true, null).Single().EstadoPedido);
 
             // A note is made only of a prepared order.
@@ -336,7 +362,13 @@ namespace MileLio.Tests
 
             using (var q = new MileLio.Common.BL.Utils.QueryHelper())
                 c.ConfirmarRemito(c.GetRemitoForEdit(idRemito, q));
+            // Each step takes the note in the state the one before leaves: confirmed once, received only once sent.
+            using (var q = new MileLio.Common.BL.Utils.QueryHelper())
+                Assert.Contains("ya está confirmado", Assert.Throws<BusinessException>(() => c.ConfirmarRemito(c.GetRemitoForEdit(idRemito, q))).Message);
+            Assert.Contains("No se puede recibir", Assert.Throws<BusinessException>(() =>
+                c.RecepcionarRemitoCompleto(idRemito, new EntityID<Usuario>(SampleShop.Usuario))).Message);
             c.EntregarRemitos(new List<EntityID<Remito>> { idRemito }, new EntityID<Usuario>(SampleShop.Usuario));
+            Assert.Throws<BusinessException>(() => c.EntregarRemitos(new List<EntityID<Remito>> { idRemito }, new EntityID<Usuario>(SampleShop.Usuario)));
             Assert.Equal(5, StockEnDeposito(c, sku, SampleShop.Deposito));
             // It is sent once printed.
             Assert.Throws<BusinessException>(() => c.EnviarRemitos(new List<EntityID<Remito>> { idRemito }, "en camino"));
@@ -359,10 +391,7 @@ namespace MileLio.Tests
             var c = Facade();
             long sku = NuevoSKUEmpresa();
             string codigo = DateTime.Now.Ticks.ToString();
-            long contacto = Id("insert into Datos_Empresa_Contacto (Usr_Creacion, Fecha_Creacion) values (2, getdate())");
-            long datos = Id("insert into Datos_Empresa (ID_Contacto, Usr_Creacion, Fecha_Creacion) values (@p0, 2, getdate())", contacto);
-            long proveedor = Id("insert into Proveedor (Codigo, Nombre, ID_Datos_Empresa, Usr_Creacion, Fecha_Creacion, Borrado, Es_Proveedor_Plaza) " +
-                "values (@p0, @p1, @p2, 2, getdate(), 0, 1)", codigo, "Proveedor " + codigo, datos);
+            long proveedor = Proveedor(codigo);
             Assert.Equal(proveedor, c.GetProveedoresByFilters(codigo, null, null).Single().ID);
             Assert.Equal((long.Parse(codigo) + 1).ToString(), c.GetNextNumeroProveedor());
 
@@ -391,6 +420,39 @@ namespace MileLio.Tests
             c.DeleteProveedor(delProveedor);
             Assert.True(Convert.ToBoolean(Sql("select Borrado from Proveedor where ID_Proveedor = @p0", proveedor)));
             Assert.Empty(c.GetProveedoresByFilters(codigo, null, null));
+        }
+
+        [Fact]
+        public void Compras_RechazaEntregasSinRecepcionOAnterioresALaOrdenYRemitosDeIngresoRepetidos()
+        {
+            var c = Facade();
+            long sku = NuevoSKUEmpresa(), proveedor = Proveedor(DateTime.Now.Ticks.ToString());
+            var orden = new Orden { Fecha = DateTime.Today, IDProveedor = proveedor, IDSucursalRecepcion = SampleShop.Sucursal };
+            orden.SKUs.Add(new OrdenSKU { IDSKUEmpresa = sku, Cantidad = 4, PrecioUnitario = 100 });
+            long idOrden = c.SaveOrden(orden, false);
+            Func<DateTime, DateTime?, Orden> conEntrega = (estimada, recibida) =>
+            {
+                var editar = c.GetOrdenForEdit(idOrden);
+                var entrega = new OrdenEntregaParcial { IDOrden = idOrden, IDProveedor = proveedor, FechaEstimadaEntrega = estimada, FechaRecepcionReal = recibida,
+                    NroDocProveedor = "F1", IDDepositoUbicacionIngreso = 1 };
+                entrega.SKUs.Add(new OrdenEntregaParcialSKU { IDSKUEmpresa = sku, CantEstimada = 4, CantEntregada = 4 });
+                editar.EntregasParciales.Add(entrega);
+                return editar;
+            };
+            Assert.Contains("Falta la fecha de recepción", Assert.Throws<BusinessException>(() => c.SaveOrden(conEntrega(DateTime.Today, null), false)).Message);
+            Assert.Contains("anterior al", Assert.Throws<BusinessException>(() => c.SaveOrden(conEntrega(DateTime.Today.AddDays(-1), DateTime.Now), false)).Message);
+            Assert.Equal(0, StockEnDeposito(c, sku, SampleShop.Deposito));
+
+            // An intake note repeating the supplier's note number asks for confirmation.
+            string nro = "R" + Tag();
+            Func<Orden> remitoIngreso = () =>
+            {
+                var r = new Orden { Fecha = DateTime.Today, IDProveedor = proveedor, IDSucursalRecepcion = SampleShop.Sucursal, NroOrdenProveedor = nro };
+                r.SKUs.Add(new OrdenSKU { IDSKUEmpresa = sku, Cantidad = 1, PrecioUnitario = 100 });
+                return r;
+            };
+            c.SaveOrden(remitoIngreso(), true);
+            Assert.Equal(ExceptionType.BusinessConfirm, Assert.Throws<BusinessException>(() => c.SaveOrden(remitoIngreso(), true)).ExceptionType);
         }
 
         [Fact]
