@@ -522,6 +522,21 @@ namespace MileLio.Tests
             Assert.Equal(numero, c.GetLastNumberEmp());
         }
 
+        [Fact]
+        public void Clientes_SeBorraSoloElClienteSinFacturas()
+        {
+            var c = Facade();
+            string tag = Tag();
+            Func<string, long> alta = nombre => c.SaveClienteFinalRetail(new ClienteFinalRetail { Nombre = nombre + tag, Apellido = "Prueba", IDTipoDocIdentidad = 1,
+                DocumentoIdentidad = nombre + tag, IDEmpresa = SampleShop.Empresa });
+            long conFactura = alta("Con"), sinNada = alta("Sin");
+            Factura(SampleShop.TipoDocumentoFactura, 100, DateTime.Now, conFactura);
+
+            Assert.Contains("tiene facturas", Assert.Throws<BusinessException>(() => c.DeleteCliente(new EntityID<Cliente>(conFactura))).Message);
+            c.DeleteCliente(new EntityID<Cliente>(sinNada));
+            Assert.Equal(new[] { conFactura }, c.GetClientesRetailByFilters(null, null, null, null, null).Select(x => x.ID).Where(x => x == conFactura || x == sinNada));
+        }
+
         #endregion
 
         #region 18. Web orders
