@@ -553,7 +553,7 @@ namespace MileLio.Tests
 
             c.GuardarObservacionesOrdenWeb("entregar de tarde", idOrden);
             c.CambiarSucursalRetiroOrdenWeb(idOrden, new EntityID<Sucursal>(SampleShop.Sucursal));
-            Assert.Contains(c.GetOrdenesWebByFilter(IDSucursalRetiro: new EntityID<Sucursal>(SampleShop.Sucursal)), o => o.ID == orden.ID);
+            Assert.Equal(SampleShop.Sucursal, Long("select ID_Sucursal_Retiro from Orden_Web where ID_Orden_Web = @p0", orden.ID));
             Assert.Equal("entregar de tarde", Sql("select Observacion from Orden_Web where ID_Orden_Web = @p0", orden.ID));
 
             // A line flagged for attention puts the order back to created.
