@@ -30,10 +30,12 @@ namespace MileLio.Tests
 
         static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 8);
 
+        static readonly string EntityCs = ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString;
+
         /// <summary>The facade as the host creates it for the demo user on company 1, branch 1, on the App.config connection.</summary>
         static CommonFacade Facade()
         {
-            CommonFacade.ConnectionString = "name=MileLioEntities";
+            CommonFacade.ConnectionString = EntityCs;
             return new CommonFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal);
         }
 
@@ -116,6 +118,15 @@ namespace MileLio.Tests
         static long Sucursal(string tag) => Id("insert into Sucursal (Codigo, Nombre, Outlet_Usa_Presupuesto, Es_Shopping, Tipo_Sucursal, Usa_Cuotas_Internas, " +
             "ID_Direccion, ID_Empresa, ID_Zona, Prioridad_Entrega, Usr_Creacion, Fecha_Creacion, Borrado, Es_Consignacion) " +
             "values (@p0, @p0, 0, 0, 0, 0, 2, 1, 1, 1, 2, getdate(), 0, 0)", tag);
+
+        /// <summary>A supplier with the code, named "Proveedor " + code.</summary>
+        static long Proveedor(string codigo)
+        {
+            long contacto = Id("insert into Datos_Empresa_Contacto (Usr_Creacion, Fecha_Creacion) values (2, getdate())");
+            long datos = Id("insert into Datos_Empresa (ID_Contacto, Usr_Creacion, Fecha_Creacion) values (@p0, 2, getdate())", contacto);
+            return Id("insert into Proveedor (Codigo, Nombre, ID_Datos_Empresa, Usr_Creacion, Fecha_Creacion, Borrado, Es_Proveedor_Plaza) " +
+                "values (@p0, @p1, @p2, 2, getdate(), 0, 1)", codigo, "Proveedor " + codigo, datos);
+        }
 
         static SKUEmpresaSelectionData SkuSel(CommonFacade c, long idSkuEmpresa) =>
             c.GetSKUsEmpresaByFilter(new ProductoFilterParam(new List<long> { idSkuEmpresa }), null, null, false).Single();
@@ -299,6 +310,22 @@ namespace MileLio.Tests
             Assert.Equal(3, c.GetUltimoCierreStock(otro.Item1, true).SKUs.Single().Cantidad);
         }
 
+        [Fact]
+        public void Stock_UnInventarioAbiertoFrenaLosMovimientosAnterioresASuInicio()
+        {
+            var c = Facade();
+            long sku = NuevoSKUEmpresa();
+            var dep = Deposito("I" + Tag());
+            c.SaveInventarioNoFinalizado(new Inventario { IDDeposito = dep.Item1, IDDepositoUbicacion = dep.Item2, IDUsuarioResponsable = SampleShop.Usuario,
+                IDUnidadGestion = 1, FechaInicio = DateTime.Now.AddDays(1) }, new List<InventarioSKUSelectionData>());
+
+            // A movement dated before the open count's start is refused.
+            var alta = new Dictionary<long, double> { { sku, 1 } };
+            Assert.Contains("inventario abierto", Assert.Throws<BusinessException>(() =>
+                c.RealizarCompensacionStock(alta, new EntityID<DepositoUbicacion>(dep.Item2), "alta")).Message);
+            Assert.Equal(0, StockEnDeposito(c, sku, dep.Item1));
+        }
+
         #endregion
 
         #region 15. Orders and delivery notes
@@ -323,6 +350,7 @@ namespace MileLio.Tests
             c.SavePedido(pedido);
             var idPedido = new EntityID<Pedido>(pedido.IDDocumento);
             c.ConfirmarPedidoPorSolicitante(idPedido);
+            Assert.Contains("No se puede confirmar un pedido", Assert.Throws<BusinessException>(() => c.ConfirmarPedidoPorSolicitante(idPedido)).Message);
             Assert.Equal(EstadoPedido.Confirmado, c.GetPedidosByFilter(idPedido, null, null, null, null, null, null, null, null, false, null, true, null).Single().EstadoPedido);
 
             // A note is made only of a prepared order.
@@ -334,7 +362,13 @@ namespace MileLio.Tests
 
             using (var q = new MileLio.Common.BL.Utils.QueryHelper())
                 c.ConfirmarRemito(c.GetRemitoForEdit(idRemito, q));
+            // Each step takes the note in the state the one before leaves: confirmed once, received only once sent.
+            using (var q = new MileLio.Common.BL.Utils.QueryHelper())
+                Assert.Contains("ya está confirmado", Assert.Throws<BusinessException>(() => c.ConfirmarRemito(c.GetRemitoForEdit(idRemito, q))).Message);
+            Assert.Contains("No se puede recibir", Assert.Throws<BusinessException>(() =>
+                c.RecepcionarRemitoCompleto(idRemito, new EntityID<Usuario>(SampleShop.Usuario))).Message);
             c.EntregarRemitos(new List<EntityID<Remito>> { idRemito }, new EntityID<Usuario>(SampleShop.Usuario));
+            Assert.Throws<BusinessException>(() => c.EntregarRemitos(new List<EntityID<Remito>> { idRemito }, new EntityID<Usuario>(SampleShop.Usuario)));
             Assert.Equal(5, StockEnDeposito(c, sku, SampleShop.Deposito));
             // It is sent once printed.
             Assert.Throws<BusinessException>(() => c.EnviarRemitos(new List<EntityID<Remito>> { idRemito }, "en camino"));
@@ -357,10 +391,7 @@ namespace MileLio.Tests
             var c = Facade();
             long sku = NuevoSKUEmpresa();
             string codigo = DateTime.Now.Ticks.ToString();
-            long contacto = Id("insert into Datos_Empresa_Contacto (Usr_Creacion, Fecha_Creacion) values (2, getdate())");
-            long datos = Id("insert into Datos_Empresa (ID_Contacto, Usr_Creacion, Fecha_Creacion) values (@p0, 2, getdate())", contacto);
-            long proveedor = Id("insert into Proveedor (Codigo, Nombre, ID_Datos_Empresa, Usr_Creacion, Fecha_Creacion, Borrado, Es_Proveedor_Plaza) " +
-                "values (@p0, @p1, @p2, 2, getdate(), 0, 1)", codigo, "Proveedor " + codigo, datos);
+            long proveedor = Proveedor(codigo);
             Assert.Equal(proveedor, c.GetProveedoresByFilters(codigo, null, null).Single().ID);
             Assert.Equal((long.Parse(codigo) + 1).ToString(), c.GetNextNumeroProveedor());
 
@@ -389,6 +420,75 @@ namespace MileLio.Tests
             c.DeleteProveedor(delProveedor);
             Assert.True(Convert.ToBoolean(Sql("select Borrado from Proveedor where ID_Proveedor = @p0", proveedor)));
             Assert.Empty(c.GetProveedoresByFilters(codigo, null, null));
+        }
+
+        [Fact]
+        public void Compras_RechazaEntregasSinRecepcionOAnterioresALaOrdenYRemitosDeIngresoRepetidos()
+        {
+            var c = Facade();
+            long sku = NuevoSKUEmpresa(), proveedor = Proveedor(DateTime.Now.Ticks.ToString());
+            var orden = new Orden { Fecha = DateTime.Today, IDProveedor = proveedor, IDSucursalRecepcion = SampleShop.Sucursal };
+            orden.SKUs.Add(new OrdenSKU { IDSKUEmpresa = sku, Cantidad = 4, PrecioUnitario = 100 });
+            long idOrden = c.SaveOrden(orden, false);
+            Func<DateTime, DateTime?, Orden> conEntrega = (estimada, recibida) =>
+            {
+                var editar = c.GetOrdenForEdit(idOrden);
+                var entrega = new OrdenEntregaParcial { IDOrden = idOrden, IDProveedor = proveedor, FechaEstimadaEntrega = estimada, FechaRecepcionReal = recibida,
+                    NroDocProveedor = "F1", IDDepositoUbicacionIngreso = 1 };
+                entrega.SKUs.Add(new OrdenEntregaParcialSKU { IDSKUEmpresa = sku, CantEstimada = 4, CantEntregada = 4 });
+                editar.EntregasParciales.Add(entrega);
+                return editar;
+            };
+            Assert.Contains("Falta la fecha de recepción", Assert.Throws<BusinessException>(() => c.SaveOrden(conEntrega(DateTime.Today, null), false)).Message);
+            Assert.Contains("anterior al", Assert.Throws<BusinessException>(() => c.SaveOrden(conEntrega(DateTime.Today.AddDays(-1), DateTime.Now), false)).Message);
+            Assert.Equal(0, StockEnDeposito(c, sku, SampleShop.Deposito));
+
+            // An intake note repeating the supplier's note number asks for confirmation.
+            string nro = "R" + Tag();
+            Func<Orden> remitoIngreso = () =>
+            {
+                var r = new Orden { Fecha = DateTime.Today, IDProveedor = proveedor, IDSucursalRecepcion = SampleShop.Sucursal, NroOrdenProveedor = nro };
+                r.SKUs.Add(new OrdenSKU { IDSKUEmpresa = sku, Cantidad = 1, PrecioUnitario = 100 });
+                return r;
+            };
+            c.SaveOrden(remitoIngreso(), true);
+            Assert.Equal(ExceptionType.BusinessConfirm, Assert.Throws<BusinessException>(() => c.SaveOrden(remitoIngreso(), true)).ExceptionType);
+        }
+
+        [Fact]
+        public void Compras_FacturaDeCompraSeBorraSoloImpagaYDeshaceSuStock()
+        {
+            var c = Facade();
+            long sku = NuevoSKUEmpresa();
+            // A purchase invoice of 2 units, paid in cash at an old till session, due in one instalment of which 720 are paid.
+            long doc = Documento(TipoDocumento("FAC_COMPRA_PRUEBA", 7, 0), DateTime.Now, "C", DateTime.Now.Ticks % 1000000);
+            Sql("update Documento set ID_POS = @p1 where ID_Documento = @p0", doc, SampleShop.POS);
+            long aperturaVieja = Id("insert into Arqueo_Caja (Fecha, Monto_Diferencia, Tipo_Arqueo, ID_Caja, ID_USR_RESPONSABLE, ACTIVE_FOR_REPLICATION, " +
+                "Usr_Creacion, Fecha_Creacion, Estado_Auditoria) values ('2001-01-01', 0, 0, 1, 2, 0, 2, getdate(), 0)");
+            Sql("insert into C_Factura_Compra (ID_Documento, Monto, Total_Impuestos, Total_Descuentos, Total_Final_Iva_Incl, Importe_Pendiente, Redondeo, Recargo, " +
+                "Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, ID_Sucursal_Imputacion, Aprobada, Fecha_Vencimiento, ID_Usuario_Cajero, Valor_Cotizacion, " +
+                "ID_ARQUEO_APERTURA, ACTIVE_FOR_REPLICATION) values (@p0, 1000, 220, 0, 1220, 500, 0, 0, 0, 0, 0, 0, 1, 1, getdate(), 2, 1, @p1, 1)", doc, aperturaVieja);
+            Sql("insert into C_Factura_Compra_Linea (ID_Factura_Compra, ID_SKU_Empresa, Cantidad, Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, " +
+                "Precio_Unitario_Lista, Precio_Unitario, Impuesto, Total_Linea, ID_Unidad_Venta, Precio_Manual, Nro_Orden_Compra, Alerta_Precio_Enviada, Usr_Creacion, " +
+                "Fecha_Creacion) values (@p0, @p1, 2, 0, 0, 0, 0, 500, 500, 22, 1220, 1, 0, 0, 0, 2, getdate())", doc, sku);
+            Sql("insert into C_Factura_Compra_Medio_Pago (Monto, ID_Factura_Compra, ID_Moneda, Valor_Cotizacion, ID_Tipo_Medio_Pago, Usr_Creacion, Fecha_Creacion) " +
+                "values (720, @p0, 1, 1, 1, 2, getdate())", doc);
+            Sql("insert into C_FACTURA_COMPRA_VENCIMIENTO (ID_Factura_Compra, CUOTA, TOTAL_CUOTAS, Monto, Monto_Pago, FECHA_VENCIMIENTO, ID_Sucursal_Imputacion, " +
+                "ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion) values (@p0, 1, 1, 1220, 720, getdate(), 1, 1, 2, getdate())", doc);
+            // The 2 units it brought into the sales warehouse.
+            c.RealizarCompensacionStock(new Dictionary<long, double> { { sku, 2 } }, new EntityID<DepositoUbicacion>(1), "compra");
+            Sql("update Movimiento_Stock set ID_Documento = @p0 where ID_SKU_Empresa = @p1", doc, sku);
+            var id = new EntityID<FacturaCompra>(doc);
+
+            // Paid in part: kept. Unpaid but paid at another till session: deleted only when asked to.
+            Assert.Contains("paga (recibo **)", Assert.Throws<BusinessException>(() => c.EliminarFacturaCompra(id, true)).Message);
+            Sql("update C_Factura_Compra set Importe_Pendiente = Total_Final_Iva_Incl where ID_Documento = @p0", doc);
+            Assert.Contains("otra caja", Assert.Throws<BusinessException>(() => c.EliminarFacturaCompra(id, false)).Message);
+            c.EliminarFacturaCompra(id, true);
+
+            Assert.Equal(0L, Long("select count(*) from C_Factura_Compra where ID_Documento = @p0", doc));
+            Assert.Equal(0L, Long("select count(*) from C_FACTURA_COMPRA_VENCIMIENTO where ID_Factura_Compra = @p0", doc));
+            Assert.Equal(0, StockEnDeposito(c, sku, SampleShop.Deposito));
         }
 
         #endregion
@@ -422,6 +522,21 @@ namespace MileLio.Tests
             Assert.Equal(numero, c.GetLastNumberEmp());
         }
 
+        [Fact]
+        public void Clientes_SeBorraSoloElClienteSinFacturas()
+        {
+            var c = Facade();
+            string tag = Tag();
+            Func<string, long> alta = nombre => c.SaveClienteFinalRetail(new ClienteFinalRetail { Nombre = nombre + tag, Apellido = "Prueba", IDTipoDocIdentidad = 1,
+                DocumentoIdentidad = nombre + tag, IDEmpresa = SampleShop.Empresa });
+            long conFactura = alta("Con"), sinNada = alta("Sin");
+            Factura(SampleShop.TipoDocumentoFactura, 100, DateTime.Now, conFactura);
+
+            Assert.Contains("tiene facturas", Assert.Throws<BusinessException>(() => c.DeleteCliente(new EntityID<Cliente>(conFactura))).Message);
+            c.DeleteCliente(new EntityID<Cliente>(sinNada));
+            Assert.Equal(new[] { conFactura }, c.GetClientesRetailByFilters(null, null, null, null, null).Select(x => x.ID).Where(x => x == conFactura || x == sinNada));
+        }
+
         #endregion
 
         #region 18. Web orders
@@ -438,7 +553,7 @@ namespace MileLio.Tests
 
             c.GuardarObservacionesOrdenWeb("entregar de tarde", idOrden);
             c.CambiarSucursalRetiroOrdenWeb(idOrden, new EntityID<Sucursal>(SampleShop.Sucursal));
-            Assert.Contains(c.GetOrdenesWebByFilter(IDSucursalRetiro: new EntityID<Sucursal>(SampleShop.Sucursal)), o => o.ID == orden.ID);
+            Assert.Equal(SampleShop.Sucursal, Long("select ID_Sucursal_Retiro from Orden_Web where ID_Orden_Web = @p0", orden.ID));
             Assert.Equal("entregar de tarde", Sql("select Observacion from Orden_Web where ID_Orden_Web = @p0", orden.ID));
 
             // A line flagged for attention puts the order back to created.
