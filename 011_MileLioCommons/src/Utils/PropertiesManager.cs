@@ -41,12 +41,12 @@ namespace MileLio.Commons.Utils
         public const string MILELIO_CONNECTION_CONFIG_TXT_PATH = "MilelioConnectionConfigTxtPath";
 
         /// <summary>
-        /// The file under C:\MileLio_Files takes precedence over the one at the root of C:. Null
-        /// is returned when neither exists.
+        /// The file named by the MilelioConnectionConfigTxtPath application setting comes first, when
+        /// it exists. Then the file under C:\MileLio_Files takes precedence over the one at the root
+        /// of C:. Null is returned when none exists.
         /// </summary>
         public static string GetMILELIO_CONNECTION_CONFIG_TXT_FILE_NAME()
         {
-            // A path set in the application settings goes before the fixed ones.
             string filn0 = GetStaticApplicationProperty(MILELIO_CONNECTION_CONFIG_TXT_PATH);
             if (filn0 != null && File.Exists(filn0))
                 return filn0;

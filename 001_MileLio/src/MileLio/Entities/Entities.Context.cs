@@ -22,32 +22,12 @@ namespace MileLio.Entities
         public const string ContainerName = "MileLioEntities";
     
     #region ObjectQuery(AdelantoSueldo) Partial
-        /// <summary>
-        /// Each field holds an ObjectQuery, which is a query definition and not a row cache. Every
-        /// enumeration of it runs the query against the database again. Results are merged into
-        /// this context's state manager according to the query's MergeOption. Under the default
-        /// AppendOnly option, an entity the context already tracks keeps its in-memory values, so
-        /// re-enumerating a kept query does not pick up database changes to rows already loaded.
-        /// The fields here are never assigned, so each starts as null. Because they are private,
-        /// only code in a partial declaration of MileLioEntities can set or read them. An
-        /// ObjectQuery belongs to the context instance that created it: it cannot be combined with
-        /// queries from another MileLioEntities instance, and enumerating it after that instance
-        /// is disposed throws ObjectDisposedException. ObjectContext members are not thread-safe,
-        /// and every kept query shares this one context, so one instance must not be used from
-        /// several threads at once.
-        /// </summary>
     #endregion
     
     #region ObjectQuery(Area) Partial
     #endregion
     
     #region ObjectQuery(Area) - All
-        /// <summary>
-        /// Only some types have an "All" pair next to their partial pair. Area does, and
-        /// AdelantoSueldo above does not. Within a partial pair the "_empty_" field comes first.
-        /// Within an "All" pair the "_All_" field comes first and the "_EmptyAll_" field second.
-        /// Edits that copy a block should keep that order and the exact prefixes.
-        /// </summary>
     #endregion
     
     #region ObjectQuery(ArqueoCaja) Partial
