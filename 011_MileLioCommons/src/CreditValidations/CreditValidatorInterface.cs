@@ -92,7 +92,6 @@ namespace MileLio.Commons.CreditValidations
             Venta = 0,
             Anulacion = 1,
             ReversoLuegoDeCierre = 2,
-            // Names the callers use; an alias takes the value of the member it means.
             COBRO = 3,
             DEVOLUCION = 4,
             REIMPRESION_ANULACION = 5,
@@ -206,7 +205,6 @@ namespace MileLio.Commons.CreditValidations
             Serial = 0,
             Paralela = 1,
             Windows = 2,
-            // Names the callers use; an alias takes the value of the member it means.
             Red = 3,
             Unknow = 4,
             Local = Windows,
@@ -217,7 +215,6 @@ namespace MileLio.Commons.CreditValidations
             ESPunRoyo = 0,
             ESPDosRoyo = 1,
             Estandar = 2,
-            // Names the callers use; an alias takes the value of the member it means.
             BematechMp20Mi = 3,
             BematechMp25Fi = 4,
             BematechMp25Ti = 5,

@@ -38,7 +38,6 @@ namespace MileLio.Commons.Exceptions
         FACTURAS_SINCRO_ERROR = 11,
         [EnumMember]
         PRINTER_ERROR = 12,
-        // Names the callers use; an alias takes the value of the member it means.
         Message = 13,
         InvalidPorcentage = 14,
         ClientMessageException = 15,

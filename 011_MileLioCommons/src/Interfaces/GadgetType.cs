@@ -8,7 +8,6 @@ namespace MileLio.Commons.Interfaces
         SERVER,
         BRANCH,
         BOTH,
-        // Names the callers use; an alias takes the value of the member it means.
         Cotizaciones = 3,
         Dashboard = 4,
         Vertical = 5,

@@ -8,7 +8,6 @@ namespace MileLio.Commons.Interfaces
         INT,
         STRING,
         BOOLEAN,
-        // Names the callers use; an alias takes the value of the member it means.
         Int = INT,
     }
 }

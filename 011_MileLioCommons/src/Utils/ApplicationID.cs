@@ -11,7 +11,6 @@ namespace MileLio.Commons.Utils
         Promociones,
         RegistroHoras,
         Unknown,
-        // Names the callers use; an alias takes the value of the member it means.
         WinControlPrecios = 5,
         Sales = MileLioSales,
         SALES_MANAGER = MileLioManager,

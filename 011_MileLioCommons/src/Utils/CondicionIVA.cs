@@ -8,7 +8,6 @@ namespace MileLio.Commons.Utils
         NO_APLICA,
         NO_INSCRIPTO,
         INSCRIPTO,
-        // Names the callers use; an alias takes the value of the member it means.
         Exento = 3,
         InscSinResp = 4,
         NoGravado = 5,

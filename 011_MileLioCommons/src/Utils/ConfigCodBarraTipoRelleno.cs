@@ -8,7 +8,6 @@ namespace MileLio.Commons.Utils
         NO_RELLENAR,
         RELLENAR_DELANTE,
         RELLENAR_FINAL,
-        // Names the callers use; an alias takes the value of the member it means.
         Ninguno = NO_RELLENAR,
         Inicio = RELLENAR_DELANTE,
         Final = RELLENAR_FINAL,

@@ -25,7 +25,6 @@ namespace MileLio.Commons.Utils
         CATEGORIAS_WEB_PRODUCTO,
         CATEGORIAS_WEB_SKU,
         LIMITES_EMPLEADOS,
-        // Names the callers use; an alias takes the value of the member it means.
         PropiedadesProductos = 17,
         FormatoCSVPreciosSKU = 18,
         ProductosCategoriasWeb = 19,

@@ -9,7 +9,6 @@ namespace MileLio.Commons.Utils
         PEDIDO,
         REMITO,
         ARQUEO_CAJA,
-        // Names the callers use; an alias takes the value of the member it means.
         Ninguna = 4,
         Documento = 5,
         NINGUNA = 6,

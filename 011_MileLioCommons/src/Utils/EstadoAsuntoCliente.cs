@@ -7,7 +7,6 @@ namespace MileLio.Commons.Utils
     {
         CERRADO,
         ABIERTO,
-        // Names the callers use; an alias takes the value of the member it means.
         Nuevo = ABIERTO,
         Cerrado = CERRADO,
     }

@@ -9,7 +9,6 @@ namespace MileLio.Commons.Utils
         PENDIENTE_AUDITAR,
         AUDITADO,
         PENDIENTE_CON_DIF,
-        // Names the callers use; an alias takes the value of the member it means.
         Abierta = 4,
         Control = 5,
         Modificado = 6,

@@ -10,7 +10,6 @@ namespace MileLio.Commons.Utils
         ACEPTADO,
         OBSERVADO,
         RECHAZADO,
-        // Names the callers use; an alias takes the value of the member it means.
         NO_DEFINIDA = 5,
         AceptadoDGI = ACEPTADO,
         EnviadoDGI = ESPERANDO_RESULTADO,

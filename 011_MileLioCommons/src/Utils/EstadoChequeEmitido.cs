@@ -9,7 +9,6 @@ namespace MileLio.Commons.Utils
         DEPOSITADO,
         CUSTODIA,
         COBRADO,
-        // Names the callers use; an alias takes the value of the member it means.
         FACTURADO = 4,
         Pendiente = 5,
         Emitido = CARTERA,

@@ -7,7 +7,6 @@ namespace MileLio.Commons.Utils
     {        
         CASADO,
         SOLTERO,
-        // Names the callers use; an alias takes the value of the member it means.
         Soltero = SOLTERO,
     }
 

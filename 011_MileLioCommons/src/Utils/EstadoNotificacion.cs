@@ -11,7 +11,6 @@ namespace MileLio.Commons.Utils
         ENVIADA,
         NUEVA,
         RECHAZADA,
-        // Names the callers use; an alias takes the value of the member it means.
         Pendiente = NUEVA,
         CERRADO = CERRADA,
         REABIERTO = REABIERTA,

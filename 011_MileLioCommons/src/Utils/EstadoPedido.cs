@@ -13,7 +13,6 @@ namespace MileLio.Commons.Utils
         CERRADO,
         PENDIENTE_BACKORDER,
         PENDIENTE_SERVIDO,
-        // Names the callers use; an alias takes the value of the member it means.
         SINDEFINIR = 8,
         EnPreparacion = 9,
         PreparadoSinAbastecimiento = 10,

@@ -9,7 +9,6 @@ namespace MileLio.Commons.Utils
         PRESTADO,
         DEVUELTO,
         FACTURADO,
-        // Names the callers use; an alias takes the value of the member it means.
         Parcial = 4,
         PendientePrestamo = RESERVADO,
         Prestamo = PRESTADO,

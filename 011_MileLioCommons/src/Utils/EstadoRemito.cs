@@ -12,7 +12,6 @@ namespace MileLio.Commons.Utils
         RECEPCIONADO_SIN_DIF,
         RECEPCIONADO_CON_DIF,
         RESUELTO,
-        // Names the callers use; an alias takes the value of the member it means.
         EN_RECEPCION = 8,
         ENTREGADO = 9,
         SIN_ENTREGAR = 10,

@@ -7,7 +7,6 @@ namespace MileLio.Commons.Utils
     {
         HABILITADO,
         BLOQUEADO_VENTA,
-        // Names the callers use; an alias takes the value of the member it means.
         Bloqueado = 2,
         Bloqueado_venta = BLOQUEADO_VENTA,
     }

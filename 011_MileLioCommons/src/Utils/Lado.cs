@@ -7,7 +7,6 @@ namespace MileLio.Commons.Utils
     {
         DERECHA,
         IZQUIERDA,
-        // Names the callers use; an alias takes the value of the member it means.
         Derecho = DERECHA,
         Izquierdo = IZQUIERDA,
     }

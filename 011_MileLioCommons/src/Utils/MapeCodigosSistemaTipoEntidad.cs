@@ -19,7 +19,6 @@ namespace MileLio.Commons.Utils
         TARJETA_FIDELIZACION,
         FAMILIA,
         Articulo = PRODUCTO,
-        // Names the callers use; an alias takes the value of the member it means.
         MedioPagoTC = BANCO,
         TARJETAS_DEBITO_CREDITO = TARJETA_CREDITO,
         CODIGO_TARJETA_CREDITO = TARJETA_CREDITO,

@@ -8,7 +8,6 @@ namespace MileLio.Commons.Utils
         YES,
         NO,
         CANCEL,
-        // Names the callers use; an alias takes the value of the member it means.
         Yes = YES,
         No = NO,
         Cancel = CANCEL,

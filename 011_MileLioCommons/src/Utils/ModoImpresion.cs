@@ -8,7 +8,6 @@ namespace MileLio.Commons.Utils
         IMPRIME,
         NO_IMPRIME,
         IMPRIME_EN_FACTURA,
-        // Names the callers use; an alias takes the value of the member it means.
         Formulario = IMPRIME_EN_FACTURA,
         // The invoice and receipt print paths accept only these, then RealPrintDocument prints only the default mode.
         Print_None = IMPRIME,

@@ -12,7 +12,6 @@ namespace MileLio.Commons.Utils
         CFE_EXPO,
         CFE_CONTINGENCIA,
         CFE_EXPO_CONTINGENCIA,
-        // Names the callers use; an alias takes the value of the member it means.
         Remito = 7,
         ExpoRemitoRepo = 8,
         ExpoRemito = 9,

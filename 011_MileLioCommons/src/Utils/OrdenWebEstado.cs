@@ -12,7 +12,6 @@ namespace MileLio.Commons.Utils
         FINALIZADA,
         REQUIERE_ATENCION,
         CANCELADA,
-        // Names the callers use; an alias takes the value of the member it means.
         Parcial = 7,
         EnTransito = EN_TRANSITO,
         ARetirar = PRONTO_RETIRO,

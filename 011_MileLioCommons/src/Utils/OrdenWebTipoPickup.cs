@@ -7,7 +7,6 @@ namespace MileLio.Commons.Utils
     {
         PICKUP,
         DELIVERY,
-        // Names the callers use; an alias takes the value of the member it means.
         Pickup = PICKUP,
     }
 }

@@ -8,7 +8,6 @@ namespace MileLio.Commons.Utils
         BAJA,
         MEDIA,
         ALTA,
-        // Names the callers use; an alias takes the value of the member it means.
         NORMAL = MEDIA,
     }
 }

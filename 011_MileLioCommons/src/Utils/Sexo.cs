@@ -8,7 +8,6 @@ namespace MileLio.Commons.Utils
         MASCULINO,
         FEMENINO,
         NOSELECCIONADO,
-        // Names the callers use; an alias takes the value of the member it means.
         Masculino = MASCULINO,
     }
 }

@@ -7,7 +7,6 @@ namespace MileLio.Commons.Utils
     {
         POSITIVO,
         NEGATIVO,
-        // Names the callers use; an alias takes the value of the member it means.
         Egreso = NEGATIVO,
         TSNegativo = NEGATIVO,
         Positivo = POSITIVO,

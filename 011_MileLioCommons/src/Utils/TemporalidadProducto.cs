@@ -8,7 +8,6 @@ namespace MileLio.Commons.Utils
         MODA_CONTINUO,
         BASICO,
         MODA,
-        // Names the callers use; an alias takes the value of the member it means.
         COLECCION = MODA,
     }
 }

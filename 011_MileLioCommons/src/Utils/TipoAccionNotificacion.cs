@@ -13,8 +13,6 @@ namespace MileLio.Commons.Utils
         PROCESAMIENTO,
         MODIFICACION,
 
-        // Names the callers use; an alias takes the value of the member it means.
-
         CERRAR = CERRADO,
 
         REABRIR = REAPERTURA,

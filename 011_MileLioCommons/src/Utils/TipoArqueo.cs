@@ -9,7 +9,6 @@ namespace MileLio.Commons.Utils
         CIERRE_CAJA,
         VISTO,
         CIEGO,
-        // Names the callers use; an alias takes the value of the member it means.
         ControlPeriodico = 4,
         Movimiento = 5,
         Interno = 7,

@@ -8,7 +8,6 @@ namespace MileLio.Commons.Utils
         Resumido,
         Abierto,
         ResumidoAbiertoPorMP,
-        // Names the callers use; an alias takes the value of the member it means.
         AsientoUnicoPorDia = 3,
         NoLimitarAsientos = 4,
         DocumentosDiarios = 5,

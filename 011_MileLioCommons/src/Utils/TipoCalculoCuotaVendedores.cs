@@ -7,7 +7,6 @@ namespace MileLio.Commons.Utils
     {
         RESERVA,
         TOPE,
-        // Names the callers use; an alias takes the value of the member it means.
         Normal = 2,
     }
 }

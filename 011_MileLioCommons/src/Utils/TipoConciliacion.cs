@@ -13,7 +13,6 @@ namespace MileLio.Commons.Utils
         CONCILIACION_5,
         CONCILIACION_MANUAL,
         CONCILIACION_MANUAL_SIN_CONTRAPARTIDA,
-        // Names the callers use; an alias takes the value of the member it means.
         Otros = 8,
     }
 }

@@ -7,7 +7,6 @@ namespace MileLio.Commons.Utils
     {
         Local,
         Servidor,
-        // Names the callers use; an alias takes the value of the member it means.
         ADMIN = 2,
         RZE = 3,
         Server = Servidor,

@@ -15,7 +15,6 @@ namespace MileLio.Commons.Utils
         RECARGOS,
 
         ACREEDORES_VARIOS,
-        // Names the callers use; an alias takes the value of the member it means.
         ClientesMostrador = DEUDORES_VARIOS_RETAIL,
         ClientesMayoristas = DEUDORES_VARIOS_MAYORISTA,
         Empleados = DEUDORES_VARIOS_EMPLEADOS,

@@ -9,7 +9,6 @@ namespace MileLio.Commons.Utils
         OFFLINE,
         MANUAL,
         SISTEMA_EXTERNO,
-        // Names the callers use; an alias takes the value of the member it means.
         Credito = 4,
         ExternoManual = MANUAL,
         Externo = SISTEMA_EXTERNO,

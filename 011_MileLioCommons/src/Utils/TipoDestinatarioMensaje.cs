@@ -9,7 +9,6 @@ namespace MileLio.Commons.Utils
         SUCURSAL,
         AREA_SUCURSAL,
         EMPRESA,
-        // Names the callers use; an alias takes the value of the member it means.
         TODAS_SUCURSALES = 4,
     }
 }

@@ -14,7 +14,6 @@ namespace MileLio.Commons.Utils
         RECIBO,
         FACTURA_COMPRA,
         RECIBO_COMPRA,
-        // Names the callers use; an alias takes the value of the member it means.
         NotaCredito = 9,
         NotaCreditoVenta = 10,
         Docento = FACTURA,      // the invoice case of the reprint (CommonFacade.18)

@@ -10,7 +10,6 @@ namespace MileLio.Commons.Utils
         SOLO_SUCURSALES_CONSIGNACION,
         TODAS_LAS_SUCURSALES,
         NO_FILTRAR,
-        // Names the callers use; an alias takes the value of the member it means.
         NoEspecificado = 5,
     }
 }

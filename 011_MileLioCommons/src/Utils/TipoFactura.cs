@@ -7,7 +7,6 @@ namespace MileLio.Commons.Utils
     {
         RETAIL,
         MAYORISTA,
-        // Names the callers use; an alias takes the value of the member it means.
         Contado = 2,
         Credito = 3,
         A_Pedido = 4,

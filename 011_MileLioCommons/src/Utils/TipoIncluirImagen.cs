@@ -8,7 +8,6 @@ namespace MileLio.Commons.Utils
         NO,
         THUMBNAIL,        
         COMPLETA,
-        // Names the callers use; an alias takes the value of the member it means.
         Default = 3,
         THUMB = THUMBNAIL,
         noIncluirImagenProducto = NO,

@@ -10,7 +10,6 @@ namespace MileLio.Commons.Utils
         CALIDAD,
         CODIGO_PRODUCTO,
         TEMPORADA,
-        // Names the callers use; an alias takes the value of the member it means.
         Calidad = CALIDAD,
         Codigo = CODIGO_PRODUCTO,
         Talle = TALLE,

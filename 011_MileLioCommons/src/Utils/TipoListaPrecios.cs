@@ -8,7 +8,6 @@ namespace MileLio.Commons.Utils
         PUBLICO,
         MAYORISTA,
         COSTO,
-        // Names the callers use; an alias takes the value of the member it means.
         MAS_IVA = 3,
     }
 }

@@ -22,7 +22,6 @@ namespace MileLio.Commons.Utils
         Vuelto,
         CajasEUR,
         Satelystoken,
-        // Names the callers use; an alias takes the value of the member it means.
         Efectivo = EFECTIVO, Cash = EFECTIVO, Dinero = EFECTIVO,
         Tarjeta = TARJETA, TarjetaCredito = TARJETA, TarjetaCrédito = TARJETA, CreditCard = TARJETA, TarjetaDeCredito = TARJETA, TARJETA_CREDITO = TARJETA, TarjetaDebito = TARJETA,
         Cheque = CHEQUE, ChequeBanco = CHEQUE, CHEQUE_PROPIO = CHEQUE,

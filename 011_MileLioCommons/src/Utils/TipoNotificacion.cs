@@ -21,7 +21,6 @@ namespace MileLio.Commons.Utils
         NoseEncontroRemito,
         NumeroSecuenciaComprobante,
         ErrorEnEnvioDeRemitos,
-        // Names the callers use; an alias takes the value of the member it means.
         MENSAJE_USUARIO = MENSAJE, Informacion = MENSAJE,
         REMITO_ENVIAR_ORIGEN = ENTREGAR_REMITO, REMITO_RECEPCIONAR_DESTINO = RECEP_REMITO,
         REMITO_DIFERENCIAS_REQ_RESOLVER = RESOLVER_DIF_REMITO, REMITO_DIFERENCIAS_INFO = VER_REMITO,

@@ -8,7 +8,6 @@ namespace MileLio.Commons.Utils
         COMPRA,
         ORDEN_PRODUCCION,
         REMITO_INGRESO,
-        // Names the callers use; an alias takes the value of the member it means.
         Ingreso = REMITO_INGRESO,
     }
 }

@@ -21,7 +21,6 @@ namespace MileLio.Commons.Utils
         SOLO_MES,
         UnidadGestionAnyNivel,
         UnidadGestionHastaNivel,
-        // Names the callers use; an alias takes the value of the member it means.
         Texto = STRING, Integer = INT, LongInt = LONG, Decimal = DECIMAL, BOOLEAN = BOOL, Logico = BOOL,
         AFILIACION = ENTIDAD, EntidadMileLio = ENTIDAD, Fecha = SOLO_FECHA, FechaHora = FECHA,
     }

@@ -7,7 +7,6 @@ namespace MileLio.Commons.Utils
     {
         COMUN,
         PORCENTAJE,
-        // Names the callers use; an alias takes the value of the member it means.
         Precios = COMUN, Fijo = COMUN, Porcentaje = PORCENTAJE, Dinamico = PORCENTAJE, Margen = PORCENTAJE,
     }
 }

@@ -15,7 +15,6 @@ namespace MileLio.Commons.Utils
         CENTENAS,
         CUARTOS,
         ENTERO_ANTERIOR,
-        // Names the callers use; an alias takes the value of the member it means.
         SinRedondeo = NINGUNO,
     }
 }

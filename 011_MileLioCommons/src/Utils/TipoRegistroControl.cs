@@ -11,7 +11,6 @@ namespace MileLio.Commons.Utils
         FORMULARIO_FALTANTE,
         ANULACION_FORMUALRIO,
         AnuladoPorReImpresion,
-        // Names the callers use; an alias takes the value of the member it means.
         Normal = DOCUMENTO_NORMAL, DocumentoNormal = DOCUMENTO_NORMAL, Anulado = ANULACION_FORMUALRIO, Anulacion = ANULACION_FORMUALRIO,
     }
 }

@@ -12,7 +12,6 @@ namespace MileLio.Commons.Utils
         INTERFAZ,
         OTRO,
         CentroDistribucion,
-        // Names the callers use; an alias takes the value of the member it means.
         Shop = EXCLUSIVO,
     }
 }

@@ -10,7 +10,6 @@ namespace MileLio.Commons.Utils
         COMPROBANTES_SALIDA,
         TipoMov,
         Otros,
-        // Names the callers use; an alias takes the value of the member it means.
         TipoMPago = TIPO_MEDIO_PAGO, TipoMedioPago = TIPO_MEDIO_PAGO, MedioPago = TIPO_MEDIO_PAGO, Normal = TIPO_MEDIO_PAGO,
     }
 }
