@@ -86,8 +86,8 @@ namespace ZaltaRio
                     foreach (DataRow row in tabla.Rows)
                     {
                         DataColumn[] cols = tabla.Columns.Cast<DataColumn>().Where(c => !row.IsNull(c)).ToArray();
-                        Ejecutar(cn, tx, "INSERT INTO " + tabla.TableName + " (" + string.Join(", ", cols.Select(c => c.ColumnName)) + ") VALUES ("
-                            + string.Join(", ", cols.Select(c => "@" + c.ColumnName)) + ")", cols.Select(c => row[c]).ToArray());
+                        ApplicationHelper.Execute(cn, "INSERT INTO " + tabla.TableName + " (" + string.Join(", ", cols.Select(c => c.ColumnName)) + ") VALUES ("
+                            + string.Join(", ", cols.Select(c => "@" + c.ColumnName)) + ")", cols.SelectMany(c => new[] { "@" + c.ColumnName, row[c] }).ToArray());
                     }
                 tx.Commit();
             }
@@ -148,7 +148,7 @@ namespace ZaltaRio
             using (SqlTransaction tx = cn.BeginTransaction())
             {
                 foreach (string tabla in new[] { "FEReferencia", "FEDetalleDetSubDescuentos", "FEDetalleDETCodItems", "FEDetalle", "FEFactura" })
-                    Ejecutar(cn, tx, "DELETE FROM " + tabla + " WHERE EmpresaId = @EmpresaId AND FECabId = @FECabId", IDEmpresaFE, iD);
+                    ApplicationHelper.Execute(cn, "DELETE FROM " + tabla + " WHERE EmpresaId = @EmpresaId AND FECabId = @FECabId", "@EmpresaId", IDEmpresaFE, "@FECabId", iD);
                 tx.Commit();
             }
         }
@@ -159,7 +159,8 @@ namespace ZaltaRio
         public void MarcarFacturaParaNoFirmar(long iD)
         {
             using (SqlConnection cn = Abrir())
-                Ejecutar(cn, null, "UPDATE FEFactura SET FEFinInterfase = @FEFinInterfase WHERE EmpresaId = @EmpresaId AND FECabId = @FECabId", "N", IDEmpresaFE, iD);
+                ApplicationHelper.Execute(cn, "UPDATE FEFactura SET FEFinInterfase = @FEFinInterfase WHERE EmpresaId = @EmpresaId AND FECabId = @FECabId",
+                    "@FEFinInterfase", "N", "@EmpresaId", IDEmpresaFE, "@FECabId", iD);
         }
 
         /// <summary>
@@ -176,13 +177,13 @@ namespace ZaltaRio
             if (mostrarInfoEmpresa && ReplicationStatusCallBack != null)
                 ReplicationStatusCallBack(StringUtils.FormatString("Empresa e-Factura {0}, RUT {1}, sucursal DGI {2}", IDEmpresaFE, RUTEmpresa, CodSucursalDGI));
             using (SqlConnection cn = Abrir())
-                return Convert.ToInt32(Consultar(cn, "SELECT COUNT(*) FROM FEFactura WHERE EmpresaId = @EmpresaId AND FEFacturaSincronizada = 0", IDEmpresaFE).Rows[0][0]);
+                return Convert.ToInt32(Consultar(cn, "SELECT COUNT(*) FROM FEFactura WHERE EmpresaId = @EmpresaId AND FEFacturaSincronizada = 0", "@EmpresaId", IDEmpresaFE).Rows[0][0]);
         }
 
         public DateTime? GetMinFechaComprobanteEFacturaSinSincro()
         {
             using (SqlConnection cn = Abrir())
-                return Consultar(cn, "SELECT MIN(FEFechaAlta) FROM FEFactura WHERE EmpresaId = @EmpresaId AND FEFacturaSincronizada = 0", IDEmpresaFE).Rows[0][0] as DateTime?;
+                return Consultar(cn, "SELECT MIN(FEFechaAlta) FROM FEFactura WHERE EmpresaId = @EmpresaId AND FEFacturaSincronizada = 0", "@EmpresaId", IDEmpresaFE).Rows[0][0] as DateTime?;
         }
 
         /// <summary>
@@ -219,7 +220,7 @@ namespace ZaltaRio
         {
             using (SqlConnection cn = Abrir())
                 return Consultar(cn, "SELECT CAETCFE, CAEDNro, CAEHNro, CAEUAS, CAEFVD FROM CAES WHERE EmpresaID = @EmpresaID AND CAEEstado = @CAEEstado AND CAEUAS < CAEHNro ORDER BY CAETCFE, CAEDNro",
-                    IDEmpresaFE, CAE_VIGENTE).Rows.Cast<DataRow>().Select(r => new EstadoCAE
+                    "@EmpresaID", IDEmpresaFE, "@CAEEstado", CAE_VIGENTE).Rows.Cast<DataRow>().Select(r => new EstadoCAE
                     {
                         TipoCFE = Convert.ToInt16(r["CAETCFE"]),
                         TotalCaes = (int)(Convert.ToInt64(r["CAEHNro"]) - Convert.ToInt64(r["CAEDNro"]) + 1),
@@ -234,7 +235,7 @@ namespace ZaltaRio
         public DataTable GetCAEs()
         {
             using (SqlConnection cn = Abrir())
-                return Consultar(cn, "SELECT * FROM CAES WHERE EmpresaID = @EmpresaID ORDER BY CAETCFE, CAEFA, CAEDNro", IDEmpresaFE);
+                return Consultar(cn, "SELECT * FROM CAES WHERE EmpresaID = @EmpresaID ORDER BY CAETCFE, CAEFA, CAEDNro", "@EmpresaID", IDEmpresaFE);
         }
 
         /// <summary>
@@ -247,10 +248,11 @@ namespace ZaltaRio
                 foreach (Tuple<int, int> tipo in LstTipoCFE)
                 {
                     bool pendiente = Convert.ToInt32(Consultar(cn, "SELECT COUNT(*) FROM CAES WHERE EmpresaID = @EmpresaID AND CAETCFE = @CAETCFE AND CAEEstado = @CAEEstado",
-                        IDEmpresaFE, tipo.Item1, CAE_SOLICITADO).Rows[0][0]) > 0;
+                        "@EmpresaID", IDEmpresaFE, "@CAETCFE", tipo.Item1, "@CAEEstado", CAE_SOLICITADO).Rows[0][0]) > 0;
                     if (!pendiente)
-                        Ejecutar(cn, null, "INSERT INTO CAES (EmpresaID, CAERucE, CAETCFE, CAESerie, CAEDNro, CAEHNro, CAENA, CAEFA, CAEFVD, CAEUAS, CAEEstado, CAEFinalizandoNumerador, CAEProximoVencimiento, CAEAvisoVencido) "
-                            + "VALUES (@EmpresaID, @CAERucE, @CAETCFE, '', 0, @CAEHNro, 0, @CAEFA, @CAEFVD, 0, @CAEEstado, 0, 0, 0)", IDEmpresaFE, ruc, tipo.Item1, tipo.Item2, DateTime.Now, DateTime.Today, CAE_SOLICITADO);
+                        ApplicationHelper.Execute(cn, "INSERT INTO CAES (EmpresaID, CAERucE, CAETCFE, CAESerie, CAEDNro, CAEHNro, CAENA, CAEFA, CAEFVD, CAEUAS, CAEEstado, CAEFinalizandoNumerador, CAEProximoVencimiento, CAEAvisoVencido) "
+                            + "VALUES (@EmpresaID, @CAERucE, @CAETCFE, '', 0, @CAEHNro, 0, @CAEFA, @CAEFVD, 0, @CAEEstado, 0, 0, 0)", "@EmpresaID", IDEmpresaFE, "@CAERucE", ruc,
+                            "@CAETCFE", tipo.Item1, "@CAEHNro", tipo.Item2, "@CAEFA", DateTime.Now, "@CAEFVD", DateTime.Today, "@CAEEstado", CAE_SOLICITADO);
                     ReplicationStatusCallBack?.Invoke(StringUtils.FormatString(pendiente ? "Ya hay un rango de CAE del tipo {0} solicitado" : "Rango de CAE del tipo {0} solicitado", tipo.Item1));
                 }
         }
@@ -279,7 +281,7 @@ namespace ZaltaRio
         private DataRow LeerCabezal(long iD)
         {
             using (SqlConnection cn = Abrir())
-                return Consultar(cn, "SELECT * FROM FEFactura WHERE EmpresaId = @EmpresaId AND FECabId = @FECabId", IDEmpresaFE, iD).Rows.Cast<DataRow>().FirstOrDefault();
+                return Consultar(cn, "SELECT * FROM FEFactura WHERE EmpresaId = @EmpresaId AND FECabId = @FECabId", "@EmpresaId", IDEmpresaFE, "@FECabId", iD).Rows.Cast<DataRow>().FirstOrDefault();
         }
 
         private SqlConnection Abrir()
@@ -290,27 +292,12 @@ namespace ZaltaRio
         }
 
         /// <summary>
-        /// Los valores van como parámetros, en el orden en que aparecen sus nombres (@X) en el SQL.
+        /// Parámetros como pares nombre, valor (ApplicationHelper.Command).
         /// </summary>
-        private static SqlCommand Comando(SqlConnection cn, SqlTransaction tx, string sql, object[] valores)
-        {
-            SqlCommand cmd = new SqlCommand(sql, cn, tx);
-            string[] nombres = System.Text.RegularExpressions.Regex.Matches(sql, @"@\w+").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value).ToArray();
-            for (int i = 0; i < valores.Length; i++)
-                cmd.Parameters.AddWithValue(nombres[i], valores[i]);
-            return cmd;
-        }
-
-        private static void Ejecutar(SqlConnection cn, SqlTransaction tx, string sql, params object[] valores)
-        {
-            using (SqlCommand cmd = Comando(cn, tx, sql, valores))
-                cmd.ExecuteNonQuery();
-        }
-
-        private static DataTable Consultar(SqlConnection cn, string sql, params object[] valores)
+        private static DataTable Consultar(SqlConnection cn, string sql, params object[] parametros)
         {
             DataTable t = new DataTable();
-            using (SqlCommand cmd = Comando(cn, null, sql, valores))
+            using (var cmd = (SqlCommand)ApplicationHelper.Command(cn, sql, parametros))
             using (SqlDataAdapter da = new SqlDataAdapter(cmd))
                 da.Fill(t);
             return t;

@@ -106,7 +106,7 @@ namespace MileLio.Commons.Utils
             }
         }
 
-        private static int Execute(DbConnection connection, string sql, params object[] parameters)
+        public static int Execute(DbConnection connection, string sql, params object[] parameters)
         {
             using (var cmd = Command(connection, sql, parameters))
                 return cmd.ExecuteNonQuery();
@@ -114,20 +114,17 @@ namespace MileLio.Commons.Utils
 
         /// <summary>
         /// A command on the store connection (under an EF context's EntityConnection), opened when
-        /// closed; parameters come as name, value pairs.
+        /// closed, in the connection's open transaction if any; parameters come as name, value pairs.
         /// </summary>
-        private static DbCommand Command(DbConnection connection, string sql, object[] parameters)
+        public static DbCommand Command(DbConnection connection, string sql, params object[] parameters)
         {
             if (connection.State != ConnectionState.Open)
                 connection.Open();
-            var entity = connection as System.Data.EntityClient.EntityConnection;
-            connection = entity?.StoreConnection ?? connection;
+            connection = (connection as System.Data.EntityClient.EntityConnection)?.StoreConnection ?? connection;
             var cmd = connection.CreateCommand();
-            // Inside a transaction the context began, the command joins it (SqlClient refuses it otherwise).
-            cmd.Transaction = Interna(Interna(entity, "CurrentTransaction"), "StoreTransaction") as DbTransaction;
             cmd.CommandText = sql;
-            // Inside the caller's open transaction SqlClient refuses a command that is not in it (as ExecuteQuery, the
-            // transaction is found through the connection's internals).
+            // Inside the caller's (or the context's) open transaction SqlClient refuses a command that is not in it (as
+            // ExecuteQuery, the transaction is found through the connection's internals).
             const BindingFlags internals = BindingFlags.Instance | BindingFlags.NonPublic;
             object inner = connection.GetType().GetProperty("InnerConnection", internals)?.GetValue(connection, null);
             object tx = inner?.GetType().GetProperty("CurrentTransaction", internals)?.GetValue(inner, null);
@@ -141,8 +138,6 @@ namespace MileLio.Commons.Utils
             }
             return cmd;
         }
-
-        private static object Interna(object o, string propiedad) => o?.GetType().GetProperty(propiedad, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(o);
 
         private static string GetFolder(string setting, string defaultName)
         {
