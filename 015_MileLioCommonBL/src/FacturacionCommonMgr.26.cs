@@ -1,17 +1,43 @@
 #region
 
+using DevExpress.XtraPrinting.Shape;
 using FacturacionElectronica_Facturante;
+using MileLio.Commons.Business;
+using MileLio.Commons.Business.Business;
+using MileLio.Commons.Business.CommonsRules;
+using MileLio.Commons.Business.QueryExtensions;
+using MileLio.Commons.Commons.BL;
+using MileLio.Commons.Commons.BL.SessionHandling;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
+using MileLio.Entities.DigitalInvoice;
+using MileLio.Entities.EventLog;
+using MileLio.Entities.Extensions;
+using MileLio.Entities.LoyaltyPoints;
+using MileLio.Entities.Manufacturing;
 using MileLio.Entities.ReciboSelectionData;
+using MileLio.Entities.Rules;
+using MileLio.Entities.Rules.Results;
+using MileLio.Entities.Stock;
 using MileLio.Entities.TarjetaCredito;
+using IPoint.Reports.Documentos.Facturas;
+using IPoint.Reports.Documentos.Facturas.Remitos;
+using IPoint.Reports.ListadosOperativos.Adapters;
+using IPoint.Reports.ListadosOperativos.Sucursal;
+using ParserReglas.Parser;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity;
 using System.Linq;
+using MileLio.Common.BL.Validation;
+using MileLio.Common.BL.Business;
+using MileLio.Entities.AnchoredLimits;
+using MileLio.Entities.Distribution;
 using Microsoft.Extensions.Logging;
 using MileLio.Common.BL.Utils;
+using MileLio.Commons.Connections;
+using Identificacion_Facturante_V4_2;
 
 #endregion
 

@@ -1,15 +1,35 @@
+using MileLio.Common.PL;
+using MileLio.Commons.BL;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Utils;
+using MileLio.CommonsDA.DA;
+using MileLio.CommonsDA.Exceptions;
+using MileLio.CommonsDA.Utils;
+using MileLio.Configurations;
+using MileLio.CommonsDA.PL;
 using MileLio.Entities;
+using MileLio.Entities.Interfaces;
+using MileLio.PromocionesCommons.BL;
+using MileLio.Resources;
+using MileLio.Services;
+using MileLio.Services.Exceptions;
+using MileLio.Services.PL;
+using MileLio.Services.WebMethods;
 using System;
 using System.Data.Entity;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Web.Profile;
+using MileLio.Commons.BLUtils;
 using System.Web;
+using MileLio.AsientosCommon.BLL;
+using FacContable = MileLio.AsientosCommon.DAL.FacContable;
+using MileLio.DescargarAsientos.DA;
 using MileLio.Common.Utils;
+using MileLio.Common.PL.Facturacion;
 using Azure.Storage.Blobs;
 using Azure.Storage.Blobs.Specialized;
+using Commons.DA;
 using Microsoft.Extensions.Logging.Abstractions;
 
 namespace MileLio.Common.BL

@@ -1,3 +1,4 @@
+using AsientosCommon;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -5,11 +6,17 @@ using System.Linq;
 using MileLio.Reports;
 using MileLio.Entities;
 using MileLio.Commons.Properties;
+using MileLio.Entities.DataAccess;
 using DevExpress.XtraReports.UI;
 using Tuple = System.Tuple;
+using MileLio.Entities.Helpers;
 using Azure.Storage.Blobs;
 using MileLio.Commons.Utils;
+using MileLio.Commons.Environments;
+using MileLio.Commons.Files;
+using MileLio.Entities.Database;
 using Microsoft.Extensions.Logging;
+using OData;
 
 namespace MileLio.Common.BL
 {
