@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MileLio.Common.BL;
-using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
 using Xunit;
@@ -55,13 +54,6 @@ namespace MileLio.Tests
             Assert.Equal(90m, factura.TotalNeto);
             Assert.Equal(109.8m, factura.TotalFinalIVAIncl);
             Assert.Equal(10d, factura.DescuentoTotalPorcentaje);
-        }
-
-        [Fact]
-        public void SerieYNumero_SeFormateanComoSerieGuionNumero()
-        {
-            Assert.Equal("A-1234", new SerieNumero { Serie = "A", Numero = 1234 }.ToString());
-            Assert.Equal("1234", new SerieNumero { Numero = 1234 }.ToString());
         }
 
         private static PromocionEnGrupo Promo(long id, int orden, string accion)

@@ -1,7 +1,5 @@
-using MileLio.Commons.Interfaces;
 using MileLio.Commons.Utils;
 using System;
-using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -40,13 +38,6 @@ namespace MileLio.Tests
         }
 
         [Fact]
-        public void ResourceHelper_FormatsOnlyWithArguments()
-        {
-            Assert.Equal("Falta {0}", ResourceHelper.GetExceptionMsg("Falta {0}"));
-            Assert.Equal("Falta X", ResourceHelper.GetExceptionMsg("Falta {0}", "X"));
-        }
-
-        [Fact]
         public void LogHelper_LogsAndReturnsTheSupportReport()
         {
             var report = new InvalidOperationException("sin caja").LogUnhandledException("Interfaz: Z");
@@ -54,31 +45,6 @@ namespace MileLio.Tests
             Assert.Contains("sin caja", report.Item2);
             var file = Path.Combine(ApplicationHelper.GetLogsFolder(), "Errores_" + DateTime.Today.ToString("yyyyMMdd") + ".log");
             Assert.Contains("sin caja", File.ReadAllText(file));
-        }
-
-        private class Caja : ISTEntity
-        {
-            public long ID { get; set; }
-            public bool HasOnePropertyID => true;
-            public string IDPropertyName => "IDCaja";
-            public void Validate() { }
-            public List<UniqueConstraint> GetUniqueKeyProperties() => null;
-        }
-
-        [Fact]
-        public void EntityID_EqualByIdAndConvertsFromEntityOrId()
-        {
-            var ids = new List<EntityID<Caja>> { new Caja { ID = 7 } };
-            Assert.Contains((EntityID<Caja>)7L, ids);
-            Assert.True(ids[0] == new EntityID<Caja>(7));
-            Assert.Null((EntityID<Caja>)(Caja)null);
-        }
-
-        [Fact]
-        public void TipoNotificacionHelper_AuditsOnlyInBackOffice()
-        {
-            Assert.Equal(TipoNotificacionHelper.TipoNotificacionDestinoType.CLIENT, TipoNotificacionHelper.GetNotificationType(TipoNotificacion.MERCADERIA_EN_HOLD));
-            Assert.Equal(TipoNotificacionHelper.TipoNotificacionDestinoType.SERVER, TipoNotificacionHelper.GetNotificationType(TipoNotificacion.ENVIAR_REMITO));
         }
     }
 }

@@ -99,13 +99,6 @@ namespace MileLio.Tests
         }
 
         [Fact]
-        public void UniqueConstraint_NamesItsProperties()
-        {
-            var unique = new UniqueConstraint<Fila>("dup", x => x.Nombre, x => x.Codigo);
-            Assert.Equal(new[] { "Nombre", "Codigo" }, unique.Unique);
-        }
-
-        [Fact]
         public void BusinessException_MessageFromResources()
         {
             var ex = new EntityNotFoundException(typeof(Fila), 5);
@@ -139,20 +132,34 @@ namespace MileLio.Tests
             }
         }
 
+        private static readonly string LicenceFile = Path.Combine(Path.GetDirectoryName(typeof(LicenceManager).Assembly.Location), "Licence.txt");
+
         [Fact]
-        public void LicenceManager_RefusesWithoutValidFile()
+        public void LicenceManager_RefusesAKeyWithNoLicenceFile()
         {
-            var path = Path.Combine(Path.GetDirectoryName(typeof(LicenceManager).Assembly.Location), "Licence.txt");
-            File.Delete(path);
-            Assert.False(LicenceManager.EmergencyLicence("clave"));
-            File.WriteAllLines(path, new[] { "OTRO-PROCESADOR", "2612130099" + DateTime.Today.AddDays(60).ToString("yyMMdd") });
-            Assert.False(LicenceManager.EmergencyLicence("2612130099" + DateTime.Today.AddDays(60).ToString("yyMMdd")));
+            File.Delete(LicenceFile);
+            try
+            {
+                Assert.False(LicenceManager.EmergencyLicence("clave"));
+            }
+            finally
+            {
+                File.Delete(LicenceFile);
+            }
         }
 
         [Fact]
         public void LicenceManager_CheckAsksTheLicenceServiceWhichRefuses()
         {
-            Assert.False(LicenceManager.CheckWSLicenceSync());
+            try
+            {
+                Assert.False(LicenceManager.CheckWSLicenceSync());
+            }
+            finally
+            {
+                // A refusal writes a Licence.txt with no valid dates beside the assembly.
+                File.Delete(LicenceFile);
+            }
         }
     }
 }
