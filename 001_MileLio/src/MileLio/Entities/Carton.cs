@@ -44,32 +44,379 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long IDCarton { get { return _iDCarton; } set { if (_iDCarton != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDCarton' is part of the object's key and cannot be changed."); _iDCarton = value; OnPropertyChanged("IDCarton"); } } }
-        [DataMember] public long Numero { get { return _numero; } set { if (_numero != value) { ChangeTracker.RecordOriginalValue("Numero", _numero); _numero = value; OnPropertyChanged("Numero"); } } }
-        [DataMember] public string CodigoBarras { get { return _codigoBarras; } set { if (_codigoBarras != value) { ChangeTracker.RecordOriginalValue("CodigoBarras", _codigoBarras); _codigoBarras = value; OnPropertyChanged("CodigoBarras"); } } }
-        [DataMember] public double? Peso { get { return _peso; } set { if (_peso != value) { ChangeTracker.RecordOriginalValue("Peso", _peso); _peso = value; OnPropertyChanged("Peso"); } } }
-        [DataMember] public bool Abierta { get { return _abierta; } set { if (_abierta != value) { ChangeTracker.RecordOriginalValue("Abierta", _abierta); _abierta = value; OnPropertyChanged("Abierta"); } } }
-        [DataMember] public long? IDRemito { get { return _iDRemito; } set { if (_iDRemito != value) { ChangeTracker.RecordOriginalValue("IDRemito", _iDRemito); _iDRemito = value; OnPropertyChanged("IDRemito"); } } }
-        [DataMember] public long IDDepositoUbicacion { get { return _iDDepositoUbicacion; } set { if (_iDDepositoUbicacion != value) { ChangeTracker.RecordOriginalValue("IDDepositoUbicacion", _iDDepositoUbicacion); _iDDepositoUbicacion = value; OnPropertyChanged("IDDepositoUbicacion"); } } }
-        [DataMember] public long IDTipoCarton { get { return _iDTipoCarton; } set { if (_iDTipoCarton != value) { ChangeTracker.RecordOriginalValue("IDTipoCarton", _iDTipoCarton); _iDTipoCarton = value; OnPropertyChanged("IDTipoCarton"); } } }
-        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
-        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
-        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
-        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
-        [DataMember] public double? Dato1 { get { return _dato1; } set { if (_dato1 != value) { ChangeTracker.RecordOriginalValue("Dato1", _dato1); _dato1 = value; OnPropertyChanged("Dato1"); } } }
-        [DataMember] public double? Dato2 { get { return _dato2; } set { if (_dato2 != value) { ChangeTracker.RecordOriginalValue("Dato2", _dato2); _dato2 = value; OnPropertyChanged("Dato2"); } } }
-        [DataMember] public double? Dato3 { get { return _dato3; } set { if (_dato3 != value) { ChangeTracker.RecordOriginalValue("Dato3", _dato3); _dato3 = value; OnPropertyChanged("Dato3"); } } }
-        [DataMember] public string Dato4 { get { return _dato4; } set { if (_dato4 != value) { ChangeTracker.RecordOriginalValue("Dato4", _dato4); _dato4 = value; OnPropertyChanged("Dato4"); } } }
-        [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
-        [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
-        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        [DataMember]
+        public long IDCarton
+        {
+            get { return _iDCarton; }
+            set
+            {
+                if (_iDCarton != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDCarton' is part of the object's key and cannot be changed.");
+                    _iDCarton = value;
+                    OnPropertyChanged("IDCarton");
+                }
+            }
+        }
+
+        [DataMember]
+        public long Numero
+        {
+            get { return _numero; }
+            set
+            {
+                if (_numero != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Numero", _numero);
+                    _numero = value;
+                    OnPropertyChanged("Numero");
+                }
+            }
+        }
+
+        [DataMember]
+        public string CodigoBarras
+        {
+            get { return _codigoBarras; }
+            set
+            {
+                if (_codigoBarras != value)
+                {
+                    ChangeTracker.RecordOriginalValue("CodigoBarras", _codigoBarras);
+                    _codigoBarras = value;
+                    OnPropertyChanged("CodigoBarras");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Peso
+        {
+            get { return _peso; }
+            set
+            {
+                if (_peso != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Peso", _peso);
+                    _peso = value;
+                    OnPropertyChanged("Peso");
+                }
+            }
+        }
+
+        [DataMember]
+        public bool Abierta
+        {
+            get { return _abierta; }
+            set
+            {
+                if (_abierta != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Abierta", _abierta);
+                    _abierta = value;
+                    OnPropertyChanged("Abierta");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? IDRemito
+        {
+            get { return _iDRemito; }
+            set
+            {
+                if (_iDRemito != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDRemito", _iDRemito);
+                    _iDRemito = value;
+                    OnPropertyChanged("IDRemito");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDDepositoUbicacion
+        {
+            get { return _iDDepositoUbicacion; }
+            set
+            {
+                if (_iDDepositoUbicacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDDepositoUbicacion", _iDDepositoUbicacion);
+                    _iDDepositoUbicacion = value;
+                    OnPropertyChanged("IDDepositoUbicacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDTipoCarton
+        {
+            get { return _iDTipoCarton; }
+            set
+            {
+                if (_iDTipoCarton != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDTipoCarton", _iDTipoCarton);
+                    _iDTipoCarton = value;
+                    OnPropertyChanged("IDTipoCarton");
+                }
+            }
+        }
+
+        [DataMember]
+        public long UsrCreacion
+        {
+            get { return _usrCreacion; }
+            set
+            {
+                if (_usrCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);
+                    _usrCreacion = value;
+                    OnPropertyChanged("UsrCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime FechaCreacion
+        {
+            get { return _fechaCreacion; }
+            set
+            {
+                if (_fechaCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion);
+                    _fechaCreacion = value;
+                    OnPropertyChanged("FechaCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? UsrModificacion
+        {
+            get { return _usrModificacion; }
+            set
+            {
+                if (_usrModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion);
+                    _usrModificacion = value;
+                    OnPropertyChanged("UsrModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime? FechaModificacion
+        {
+            get { return _fechaModificacion; }
+            set
+            {
+                if (_fechaModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion);
+                    _fechaModificacion = value;
+                    OnPropertyChanged("FechaModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato1
+        {
+            get { return _dato1; }
+            set
+            {
+                if (_dato1 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato1", _dato1);
+                    _dato1 = value;
+                    OnPropertyChanged("Dato1");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato2
+        {
+            get { return _dato2; }
+            set
+            {
+                if (_dato2 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato2", _dato2);
+                    _dato2 = value;
+                    OnPropertyChanged("Dato2");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato3
+        {
+            get { return _dato3; }
+            set
+            {
+                if (_dato3 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato3", _dato3);
+                    _dato3 = value;
+                    OnPropertyChanged("Dato3");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato4
+        {
+            get { return _dato4; }
+            set
+            {
+                if (_dato4 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato4", _dato4);
+                    _dato4 = value;
+                    OnPropertyChanged("Dato4");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato5
+        {
+            get { return _dato5; }
+            set
+            {
+                if (_dato5 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato5", _dato5);
+                    _dato5 = value;
+                    OnPropertyChanged("Dato5");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato6
+        {
+            get { return _dato6; }
+            set
+            {
+                if (_dato6 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato6", _dato6);
+                    _dato6 = value;
+                    OnPropertyChanged("Dato6");
+                }
+            }
+        }
+
+        [DataMember]
+        public byte[] RowVersion
+        {
+            get { return _rowVersion; }
+            set
+            {
+                if (_rowVersion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion);
+                    _rowVersion = value;
+                    OnPropertyChanged("RowVersion");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public Remito Remito { get { return _remito; } set { if (!ReferenceEquals(_remito, value)) { ChangeTracker.RecordOriginalValue("Remito", _remito); _remito = value; IDRemito = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Remito"); } } }
-        [DataMember] public TrackableCollection<MovimientoStock> MovimientosStock { get { if (_movimientosStock == null) { _movimientosStock = new TrackableCollection<MovimientoStock>(); _movimientosStock.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Carton = this); } return _movimientosStock; } set { if (!ReferenceEquals(_movimientosStock, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _movimientosStock = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Carton = this); OnNavigationPropertyChanged("MovimientosStock"); } } }
-        [DataMember] public DepositoUbicacion DepositoUbicacion { get { return _depositoUbicacion; } set { if (!ReferenceEquals(_depositoUbicacion, value)) { ChangeTracker.RecordOriginalValue("DepositoUbicacion", _depositoUbicacion); _depositoUbicacion = value; if (value != null) { IDDepositoUbicacion = value.IDDepositoUbicacion; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("DepositoUbicacion"); } } }
-        [DataMember] public TipoCarton TipoCarton { get { return _tipoCarton; } set { if (!ReferenceEquals(_tipoCarton, value)) { ChangeTracker.RecordOriginalValue("TipoCarton", _tipoCarton); _tipoCarton = value; if (value != null) { IDTipoCarton = value.IDTipoCarton; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TipoCarton"); } } }
+        [DataMember]
+        public Remito Remito
+        {
+            get { return _remito; }
+            set
+            {
+                if (!ReferenceEquals(_remito, value))
+                {
+                    ChangeTracker.RecordOriginalValue("Remito", _remito);
+                    _remito = value;
+                    IDRemito = value == null ? (long?)null : value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("Remito");
+                }
+            }
+        }
+
+        [DataMember]
+        public TrackableCollection<MovimientoStock> MovimientosStock
+        {
+            get
+            {
+                if (_movimientosStock == null)
+                {
+                    _movimientosStock = new TrackableCollection<MovimientoStock>();
+                    _movimientosStock.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Carton = this);
+                }
+                return _movimientosStock;
+            }
+            set
+            {
+                if (!ReferenceEquals(_movimientosStock, value))
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet)
+                        throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled");
+                    _movimientosStock = value;
+                    if (value != null)
+                        value.CollectionChanged += (s, e) => FixupCollection("MovimientosStock", e, x => ((MovimientoStock)x).Carton = this);
+                    OnNavigationPropertyChanged("MovimientosStock");
+                }
+            }
+        }
+
+        [DataMember]
+        public DepositoUbicacion DepositoUbicacion
+        {
+            get { return _depositoUbicacion; }
+            set
+            {
+                if (!ReferenceEquals(_depositoUbicacion, value))
+                {
+                    ChangeTracker.RecordOriginalValue("DepositoUbicacion", _depositoUbicacion);
+                    _depositoUbicacion = value;
+                    if (value != null)
+                    {
+                        IDDepositoUbicacion = value.IDDepositoUbicacion;
+                    }
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("DepositoUbicacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public TipoCarton TipoCarton
+        {
+            get { return _tipoCarton; }
+            set
+            {
+                if (!ReferenceEquals(_tipoCarton, value))
+                {
+                    ChangeTracker.RecordOriginalValue("TipoCarton", _tipoCarton);
+                    _tipoCarton = value;
+                    if (value != null)
+                    {
+                        IDTipoCarton = value.IDTipoCarton;
+                    }
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("TipoCarton");
+                }
+            }
+        }
         #endregion
 
         #region ChangeTracking
@@ -84,15 +431,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -101,8 +467,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

@@ -31,19 +31,168 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long IDCarton { get { return _iDCarton; } set { if (_iDCarton != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDCarton' is part of the object's key and cannot be changed."); _iDCarton = value; OnPropertyChanged("IDCarton"); } } }
-        [DataMember] public long IDSKUEmpresa { get { return _iDSKUEmpresa; } set { if (_iDSKUEmpresa != value) { ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa); _iDSKUEmpresa = value; OnPropertyChanged("IDSKUEmpresa"); } } }
-        [DataMember] public double Cantidad { get { return _cantidad; } set { if (_cantidad != value) { ChangeTracker.RecordOriginalValue("Cantidad", _cantidad); _cantidad = value; OnPropertyChanged("Cantidad"); } } }
-        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
-        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
-        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
-        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
-        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        [DataMember]
+        public long IDCarton
+        {
+            get { return _iDCarton; }
+            set
+            {
+                if (_iDCarton != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDCarton' is part of the object's key and cannot be changed.");
+                    _iDCarton = value;
+                    OnPropertyChanged("IDCarton");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDSKUEmpresa
+        {
+            get { return _iDSKUEmpresa; }
+            set
+            {
+                if (_iDSKUEmpresa != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa);
+                    _iDSKUEmpresa = value;
+                    OnPropertyChanged("IDSKUEmpresa");
+                }
+            }
+        }
+
+        [DataMember]
+        public double Cantidad
+        {
+            get { return _cantidad; }
+            set
+            {
+                if (_cantidad != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Cantidad", _cantidad);
+                    _cantidad = value;
+                    OnPropertyChanged("Cantidad");
+                }
+            }
+        }
+
+        [DataMember]
+        public long UsrCreacion
+        {
+            get { return _usrCreacion; }
+            set
+            {
+                if (_usrCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);
+                    _usrCreacion = value;
+                    OnPropertyChanged("UsrCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime FechaCreacion
+        {
+            get { return _fechaCreacion; }
+            set
+            {
+                if (_fechaCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion);
+                    _fechaCreacion = value;
+                    OnPropertyChanged("FechaCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? UsrModificacion
+        {
+            get { return _usrModificacion; }
+            set
+            {
+                if (_usrModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion);
+                    _usrModificacion = value;
+                    OnPropertyChanged("UsrModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime? FechaModificacion
+        {
+            get { return _fechaModificacion; }
+            set
+            {
+                if (_fechaModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion);
+                    _fechaModificacion = value;
+                    OnPropertyChanged("FechaModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public byte[] RowVersion
+        {
+            get { return _rowVersion; }
+            set
+            {
+                if (_rowVersion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion);
+                    _rowVersion = value;
+                    OnPropertyChanged("RowVersion");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
-        [DataMember] public Carton Carton { get { return _carton; } set { if (!ReferenceEquals(_carton, value)) { ChangeTracker.RecordOriginalValue("Carton", _carton); _carton = value; if (value != null) { IDCarton = value.IDCarton; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Carton"); } } }
+        [DataMember]
+        public SKUEmpresa SKUEmpresa
+        {
+            get { return _sKUEmpresa; }
+            set
+            {
+                if (!ReferenceEquals(_sKUEmpresa, value))
+                {
+                    ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa);
+                    _sKUEmpresa = value;
+                    if (value != null)
+                        IDSKUEmpresa = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("SKUEmpresa");
+                }
+            }
+        }
+
+        [DataMember]
+        public Carton Carton
+        {
+            get { return _carton; }
+            set
+            {
+                if (!ReferenceEquals(_carton, value))
+                {
+                    ChangeTracker.RecordOriginalValue("Carton", _carton);
+                    _carton = value;
+                    if (value != null)
+                    {
+                        IDCarton = value.IDCarton;
+                    }
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("Carton");
+                }
+            }
+        }
         #endregion
 
         #region ChangeTracking
@@ -58,15 +207,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -80,8 +248,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

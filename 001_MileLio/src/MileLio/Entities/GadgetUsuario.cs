@@ -39,27 +39,286 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long IDGadgetUsuario { get { return _iDGadgetUsuario; } set { if (_iDGadgetUsuario != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDGadgetUsuario' is part of the object's key and cannot be changed."); _iDGadgetUsuario = value; OnPropertyChanged("IDGadgetUsuario"); } } }
-        [DataMember] public long IDGadgetWindow { get { return _iDGadgetWindow; } set { if (_iDGadgetWindow != value) { ChangeTracker.RecordOriginalValue("IDGadgetWindow", _iDGadgetWindow); _iDGadgetWindow = value; OnPropertyChanged("IDGadgetWindow"); } } }
-        [DataMember] public int PosicionX { get { return _posicionX; } set { if (_posicionX != value) { ChangeTracker.RecordOriginalValue("PosicionX", _posicionX); _posicionX = value; OnPropertyChanged("PosicionX"); } } }
-        [DataMember] public int PosicionY { get { return _posicionY; } set { if (_posicionY != value) { ChangeTracker.RecordOriginalValue("PosicionY", _posicionY); _posicionY = value; OnPropertyChanged("PosicionY"); } } }
-        [DataMember] public long IDUsuario { get { return _iDUsuario; } set { if (_iDUsuario != value) { ChangeTracker.RecordOriginalValue("IDUsuario", _iDUsuario); _iDUsuario = value; OnPropertyChanged("IDUsuario"); } } }
-        [DataMember] public int ImplGadget { get { return _implGadget; } set { if (_implGadget != value) { ChangeTracker.RecordOriginalValue("ImplGadget", _implGadget); _implGadget = value; OnPropertyChanged("ImplGadget"); } } }
-        [DataMember] public int Width { get { return _width; } set { if (_width != value) { ChangeTracker.RecordOriginalValue("Width", _width); _width = value; OnPropertyChanged("Width"); } } }
-        [DataMember] public int Height { get { return _height; } set { if (_height != value) { ChangeTracker.RecordOriginalValue("Height", _height); _height = value; OnPropertyChanged("Height"); } } }
-        [DataMember] public string Settings { get { return _settings; } set { if (_settings != value) { ChangeTracker.RecordOriginalValue("Settings", _settings); _settings = value; OnPropertyChanged("Settings"); } } }
-        [DataMember] public int tGadgetType { get { return _tGadgetType; } set { if (_tGadgetType != value) { ChangeTracker.RecordOriginalValue("tGadgetType", _tGadgetType); _tGadgetType = value; OnPropertyChanged("tGadgetType"); } } }
-        [DataMember] public int Pagina { get { return _pagina; } set { if (_pagina != value) { ChangeTracker.RecordOriginalValue("Pagina", _pagina); _pagina = value; OnPropertyChanged("Pagina"); } } }
-        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
-        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
-        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
-        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
-        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        [DataMember]
+        public long IDGadgetUsuario
+        {
+            get { return _iDGadgetUsuario; }
+            set
+            {
+                if (_iDGadgetUsuario != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDGadgetUsuario' is part of the object's key and cannot be changed.");
+                    _iDGadgetUsuario = value;
+                    OnPropertyChanged("IDGadgetUsuario");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDGadgetWindow
+        {
+            get { return _iDGadgetWindow; }
+            set
+            {
+                if (_iDGadgetWindow != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDGadgetWindow", _iDGadgetWindow);
+                    _iDGadgetWindow = value;
+                    OnPropertyChanged("IDGadgetWindow");
+                }
+            }
+        }
+
+        [DataMember]
+        public int PosicionX
+        {
+            get { return _posicionX; }
+            set
+            {
+                if (_posicionX != value)
+                {
+                    ChangeTracker.RecordOriginalValue("PosicionX", _posicionX);
+                    _posicionX = value;
+                    OnPropertyChanged("PosicionX");
+                }
+            }
+        }
+
+        [DataMember]
+        public int PosicionY
+        {
+            get { return _posicionY; }
+            set
+            {
+                if (_posicionY != value)
+                {
+                    ChangeTracker.RecordOriginalValue("PosicionY", _posicionY);
+                    _posicionY = value;
+                    OnPropertyChanged("PosicionY");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDUsuario
+        {
+            get { return _iDUsuario; }
+            set
+            {
+                if (_iDUsuario != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDUsuario", _iDUsuario);
+                    _iDUsuario = value;
+                    OnPropertyChanged("IDUsuario");
+                }
+            }
+        }
+
+        [DataMember]
+        public int ImplGadget
+        {
+            get { return _implGadget; }
+            set
+            {
+                if (_implGadget != value)
+                {
+                    ChangeTracker.RecordOriginalValue("ImplGadget", _implGadget);
+                    _implGadget = value;
+                    OnPropertyChanged("ImplGadget");
+                }
+            }
+        }
+
+        [DataMember]
+        public int Width
+        {
+            get { return _width; }
+            set
+            {
+                if (_width != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Width", _width);
+                    _width = value;
+                    OnPropertyChanged("Width");
+                }
+            }
+        }
+
+        [DataMember]
+        public int Height
+        {
+            get { return _height; }
+            set
+            {
+                if (_height != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Height", _height);
+                    _height = value;
+                    OnPropertyChanged("Height");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Settings
+        {
+            get { return _settings; }
+            set
+            {
+                if (_settings != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Settings", _settings);
+                    _settings = value;
+                    OnPropertyChanged("Settings");
+                }
+            }
+        }
+
+        [DataMember]
+        public int tGadgetType
+        {
+            get { return _tGadgetType; }
+            set
+            {
+                if (_tGadgetType != value)
+                {
+                    ChangeTracker.RecordOriginalValue("tGadgetType", _tGadgetType);
+                    _tGadgetType = value;
+                    OnPropertyChanged("tGadgetType");
+                }
+            }
+        }
+
+        [DataMember]
+        public int Pagina
+        {
+            get { return _pagina; }
+            set
+            {
+                if (_pagina != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Pagina", _pagina);
+                    _pagina = value;
+                    OnPropertyChanged("Pagina");
+                }
+            }
+        }
+
+        [DataMember]
+        public long UsrCreacion
+        {
+            get { return _usrCreacion; }
+            set
+            {
+                if (_usrCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);
+                    _usrCreacion = value;
+                    OnPropertyChanged("UsrCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime FechaCreacion
+        {
+            get { return _fechaCreacion; }
+            set
+            {
+                if (_fechaCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion);
+                    _fechaCreacion = value;
+                    OnPropertyChanged("FechaCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? UsrModificacion
+        {
+            get { return _usrModificacion; }
+            set
+            {
+                if (_usrModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion);
+                    _usrModificacion = value;
+                    OnPropertyChanged("UsrModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime? FechaModificacion
+        {
+            get { return _fechaModificacion; }
+            set
+            {
+                if (_fechaModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion);
+                    _fechaModificacion = value;
+                    OnPropertyChanged("FechaModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public byte[] RowVersion
+        {
+            get { return _rowVersion; }
+            set
+            {
+                if (_rowVersion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion);
+                    _rowVersion = value;
+                    OnPropertyChanged("RowVersion");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public GadgetWindowUsuario GadgetWindow { get { return _gadgetWindow; } set { if (!ReferenceEquals(_gadgetWindow, value)) { ChangeTracker.RecordOriginalValue("GadgetWindow", _gadgetWindow); _gadgetWindow = value; if (value != null) IDGadgetWindow = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("GadgetWindow"); } } }
-        [DataMember] public Usuario Usuario { get { return _usuario; } set { if (!ReferenceEquals(_usuario, value)) { ChangeTracker.RecordOriginalValue("Usuario", _usuario); _usuario = value; if (value != null) IDUsuario = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Usuario"); } } }
+        [DataMember]
+        public GadgetWindowUsuario GadgetWindow
+        {
+            get { return _gadgetWindow; }
+            set
+            {
+                if (!ReferenceEquals(_gadgetWindow, value))
+                {
+                    ChangeTracker.RecordOriginalValue("GadgetWindow", _gadgetWindow);
+                    _gadgetWindow = value;
+                    if (value != null)
+                        IDGadgetWindow = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("GadgetWindow");
+                }
+            }
+        }
+
+        [DataMember]
+        public Usuario Usuario
+        {
+            get { return _usuario; }
+            set
+            {
+                if (!ReferenceEquals(_usuario, value))
+                {
+                    ChangeTracker.RecordOriginalValue("Usuario", _usuario);
+                    _usuario = value;
+                    if (value != null)
+                        IDUsuario = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("Usuario");
+                }
+            }
+        }
         #endregion
 
         public void CopyTo(GadgetUsuario destino)
@@ -94,15 +353,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -116,8 +394,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

@@ -41,29 +41,321 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long IDIdentificacionTarjetaBanco { get { return _iDIdentificacionTarjetaBanco; } set { if (_iDIdentificacionTarjetaBanco != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDIdentificacionTarjetaBanco' is part of the object's key and cannot be changed."); _iDIdentificacionTarjetaBanco = value; OnPropertyChanged("IDIdentificacionTarjetaBanco"); } } }
-        [DataMember] public string BINTarjeta { get { return _bINTarjeta; } set { if (_bINTarjeta != value) { ChangeTracker.RecordOriginalValue("BINTarjeta", _bINTarjeta); _bINTarjeta = value; OnPropertyChanged("BINTarjeta"); } } }
-        [DataMember] public int LargoNumero { get { return _largoNumero; } set { if (_largoNumero != value) { ChangeTracker.RecordOriginalValue("LargoNumero", _largoNumero); _largoNumero = value; OnPropertyChanged("LargoNumero"); } } }
-        [DataMember] public long IDTarjetaCredito { get { return _iDTarjetaCredito; } set { if (_iDTarjetaCredito != value) { ChangeTracker.RecordOriginalValue("IDTarjetaCredito", _iDTarjetaCredito); _iDTarjetaCredito = value; OnPropertyChanged("IDTarjetaCredito"); } } }
-        [DataMember] public long? IDBanco { get { return _iDBanco; } set { if (_iDBanco != value) { ChangeTracker.RecordOriginalValue("IDBanco", _iDBanco); _iDBanco = value; OnPropertyChanged("IDBanco"); } } }
-        [DataMember] public long IDPais { get { return _iDPais; } set { if (_iDPais != value) { ChangeTracker.RecordOriginalValue("IDPais", _iDPais); _iDPais = value; OnPropertyChanged("IDPais"); } } }
-        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
-        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
-        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
-        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
-        [DataMember] public double? Dato1 { get { return _dato1; } set { if (_dato1 != value) { ChangeTracker.RecordOriginalValue("Dato1", _dato1); _dato1 = value; OnPropertyChanged("Dato1"); } } }
-        [DataMember] public double? Dato2 { get { return _dato2; } set { if (_dato2 != value) { ChangeTracker.RecordOriginalValue("Dato2", _dato2); _dato2 = value; OnPropertyChanged("Dato2"); } } }
-        [DataMember] public double? Dato3 { get { return _dato3; } set { if (_dato3 != value) { ChangeTracker.RecordOriginalValue("Dato3", _dato3); _dato3 = value; OnPropertyChanged("Dato3"); } } }
-        [DataMember] public string Dato4 { get { return _dato4; } set { if (_dato4 != value) { ChangeTracker.RecordOriginalValue("Dato4", _dato4); _dato4 = value; OnPropertyChanged("Dato4"); } } }
-        [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
-        [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
-        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        [DataMember]
+        public long IDIdentificacionTarjetaBanco
+        {
+            get { return _iDIdentificacionTarjetaBanco; }
+            set
+            {
+                if (_iDIdentificacionTarjetaBanco != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDIdentificacionTarjetaBanco' is part of the object's key and cannot be changed.");
+                    _iDIdentificacionTarjetaBanco = value;
+                    OnPropertyChanged("IDIdentificacionTarjetaBanco");
+                }
+            }
+        }
+
+        [DataMember]
+        public string BINTarjeta
+        {
+            get { return _bINTarjeta; }
+            set
+            {
+                if (_bINTarjeta != value)
+                {
+                    ChangeTracker.RecordOriginalValue("BINTarjeta", _bINTarjeta);
+                    _bINTarjeta = value;
+                    OnPropertyChanged("BINTarjeta");
+                }
+            }
+        }
+
+        [DataMember]
+        public int LargoNumero
+        {
+            get { return _largoNumero; }
+            set
+            {
+                if (_largoNumero != value)
+                {
+                    ChangeTracker.RecordOriginalValue("LargoNumero", _largoNumero);
+                    _largoNumero = value;
+                    OnPropertyChanged("LargoNumero");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDTarjetaCredito
+        {
+            get { return _iDTarjetaCredito; }
+            set
+            {
+                if (_iDTarjetaCredito != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDTarjetaCredito", _iDTarjetaCredito);
+                    _iDTarjetaCredito = value;
+                    OnPropertyChanged("IDTarjetaCredito");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? IDBanco
+        {
+            get { return _iDBanco; }
+            set
+            {
+                if (_iDBanco != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDBanco", _iDBanco);
+                    _iDBanco = value;
+                    OnPropertyChanged("IDBanco");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDPais
+        {
+            get { return _iDPais; }
+            set
+            {
+                if (_iDPais != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDPais", _iDPais);
+                    _iDPais = value;
+                    OnPropertyChanged("IDPais");
+                }
+            }
+        }
+
+        [DataMember]
+        public long UsrCreacion
+        {
+            get { return _usrCreacion; }
+            set
+            {
+                if (_usrCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);
+                    _usrCreacion = value;
+                    OnPropertyChanged("UsrCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime FechaCreacion
+        {
+            get { return _fechaCreacion; }
+            set
+            {
+                if (_fechaCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion);
+                    _fechaCreacion = value;
+                    OnPropertyChanged("FechaCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? UsrModificacion
+        {
+            get { return _usrModificacion; }
+            set
+            {
+                if (_usrModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion);
+                    _usrModificacion = value;
+                    OnPropertyChanged("UsrModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime? FechaModificacion
+        {
+            get { return _fechaModificacion; }
+            set
+            {
+                if (_fechaModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion);
+                    _fechaModificacion = value;
+                    OnPropertyChanged("FechaModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato1
+        {
+            get { return _dato1; }
+            set
+            {
+                if (_dato1 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato1", _dato1);
+                    _dato1 = value;
+                    OnPropertyChanged("Dato1");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato2
+        {
+            get { return _dato2; }
+            set
+            {
+                if (_dato2 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato2", _dato2);
+                    _dato2 = value;
+                    OnPropertyChanged("Dato2");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato3
+        {
+            get { return _dato3; }
+            set
+            {
+                if (_dato3 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato3", _dato3);
+                    _dato3 = value;
+                    OnPropertyChanged("Dato3");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato4
+        {
+            get { return _dato4; }
+            set
+            {
+                if (_dato4 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato4", _dato4);
+                    _dato4 = value;
+                    OnPropertyChanged("Dato4");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato5
+        {
+            get { return _dato5; }
+            set
+            {
+                if (_dato5 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato5", _dato5);
+                    _dato5 = value;
+                    OnPropertyChanged("Dato5");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato6
+        {
+            get { return _dato6; }
+            set
+            {
+                if (_dato6 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato6", _dato6);
+                    _dato6 = value;
+                    OnPropertyChanged("Dato6");
+                }
+            }
+        }
+
+        [DataMember]
+        public byte[] RowVersion
+        {
+            get { return _rowVersion; }
+            set
+            {
+                if (_rowVersion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion);
+                    _rowVersion = value;
+                    OnPropertyChanged("RowVersion");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public Banco Banco { get { return _banco; } set { if (!ReferenceEquals(_banco, value)) { ChangeTracker.RecordOriginalValue("Banco", _banco); _banco = value; IDBanco = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Banco"); } } }
-        [DataMember] public Pais Pais { get { return _pais; } set { if (!ReferenceEquals(_pais, value)) { ChangeTracker.RecordOriginalValue("Pais", _pais); _pais = value; if (value != null) IDPais = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Pais"); } } }
-        [DataMember] public TarjetaCredito TarjetaCredito { get { return _tarjetaCredito; } set { if (!ReferenceEquals(_tarjetaCredito, value)) { ChangeTracker.RecordOriginalValue("TarjetaCredito", _tarjetaCredito); _tarjetaCredito = value; if (value != null) { IDTarjetaCredito = value.IDTarjetaCredito; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("TarjetaCredito"); } } }
+        [DataMember]
+        public Banco Banco
+        {
+            get { return _banco; }
+            set
+            {
+                if (!ReferenceEquals(_banco, value))
+                {
+                    ChangeTracker.RecordOriginalValue("Banco", _banco);
+                    _banco = value;
+                    IDBanco = value == null ? (long?)null : value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("Banco");
+                }
+            }
+        }
+
+        [DataMember]
+        public Pais Pais
+        {
+            get { return _pais; }
+            set
+            {
+                if (!ReferenceEquals(_pais, value))
+                {
+                    ChangeTracker.RecordOriginalValue("Pais", _pais);
+                    _pais = value;
+                    if (value != null)
+                        IDPais = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("Pais");
+                }
+            }
+        }
+
+        [DataMember]
+        public TarjetaCredito TarjetaCredito
+        {
+            get { return _tarjetaCredito; }
+            set
+            {
+                if (!ReferenceEquals(_tarjetaCredito, value))
+                {
+                    ChangeTracker.RecordOriginalValue("TarjetaCredito", _tarjetaCredito);
+                    _tarjetaCredito = value;
+                    if (value != null)
+                    {
+                        IDTarjetaCredito = value.IDTarjetaCredito;
+                    }
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("TarjetaCredito");
+                }
+            }
+        }
         #endregion
 
         #region ChangeTracking
@@ -78,15 +370,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -95,8 +406,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

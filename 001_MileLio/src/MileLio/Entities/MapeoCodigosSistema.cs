@@ -42,30 +42,331 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long IDMapeo { get { return _iDMapeo; } set { if (_iDMapeo != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDMapeo' is part of the object's key and cannot be changed."); _iDMapeo = value; OnPropertyChanged("IDMapeo"); } } }
-        [DataMember] public long IDSistemaExterno { get { return _iDSistemaExterno; } set { if (_iDSistemaExterno != value) { ChangeTracker.RecordOriginalValue("IDSistemaExterno", _iDSistemaExterno); _iDSistemaExterno = value; OnPropertyChanged("IDSistemaExterno"); } } }
-        [DataMember] public string CodigoExterno { get { return _codigoExterno; } set { if (_codigoExterno != value) { ChangeTracker.RecordOriginalValue("CodigoExterno", _codigoExterno); _codigoExterno = value; OnPropertyChanged("CodigoExterno"); } } }
-        [DataMember] public string DescripcionExterna { get { return _descripcionExterna; } set { if (_descripcionExterna != value) { ChangeTracker.RecordOriginalValue("DescripcionExterna", _descripcionExterna); _descripcionExterna = value; OnPropertyChanged("DescripcionExterna"); } } }
-        [DataMember] public string DatosAdicionales { get { return _datosAdicionales; } set { if (_datosAdicionales != value) { ChangeTracker.RecordOriginalValue("DatosAdicionales", _datosAdicionales); _datosAdicionales = value; OnPropertyChanged("DatosAdicionales"); } } }
-        [DataMember] public string CodigoIPoint { get { return _codigoIPoint; } set { if (_codigoIPoint != value) { ChangeTracker.RecordOriginalValue("CodigoIPoint", _codigoIPoint); _codigoIPoint = value; OnPropertyChanged("CodigoIPoint"); } } }
-        [DataMember] public int tEntidad { get { return _tEntidad; } set { if (_tEntidad != value) { ChangeTracker.RecordOriginalValue("tEntidad", _tEntidad); _tEntidad = value; OnPropertyChanged("tEntidad"); } } }
-        [DataMember] public long? IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
-        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
-        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
-        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
-        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
-        [DataMember] public double? Dato1 { get { return _dato1; } set { if (_dato1 != value) { ChangeTracker.RecordOriginalValue("Dato1", _dato1); _dato1 = value; OnPropertyChanged("Dato1"); } } }
-        [DataMember] public double? Dato2 { get { return _dato2; } set { if (_dato2 != value) { ChangeTracker.RecordOriginalValue("Dato2", _dato2); _dato2 = value; OnPropertyChanged("Dato2"); } } }
-        [DataMember] public double? Dato3 { get { return _dato3; } set { if (_dato3 != value) { ChangeTracker.RecordOriginalValue("Dato3", _dato3); _dato3 = value; OnPropertyChanged("Dato3"); } } }
-        [DataMember] public string Dato4 { get { return _dato4; } set { if (_dato4 != value) { ChangeTracker.RecordOriginalValue("Dato4", _dato4); _dato4 = value; OnPropertyChanged("Dato4"); } } }
-        [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
-        [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
-        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        [DataMember]
+        public long IDMapeo
+        {
+            get { return _iDMapeo; }
+            set
+            {
+                if (_iDMapeo != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDMapeo' is part of the object's key and cannot be changed.");
+                    _iDMapeo = value;
+                    OnPropertyChanged("IDMapeo");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDSistemaExterno
+        {
+            get { return _iDSistemaExterno; }
+            set
+            {
+                if (_iDSistemaExterno != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSistemaExterno", _iDSistemaExterno);
+                    _iDSistemaExterno = value;
+                    OnPropertyChanged("IDSistemaExterno");
+                }
+            }
+        }
+
+        [DataMember]
+        public string CodigoExterno
+        {
+            get { return _codigoExterno; }
+            set
+            {
+                if (_codigoExterno != value)
+                {
+                    ChangeTracker.RecordOriginalValue("CodigoExterno", _codigoExterno);
+                    _codigoExterno = value;
+                    OnPropertyChanged("CodigoExterno");
+                }
+            }
+        }
+
+        [DataMember]
+        public string DescripcionExterna
+        {
+            get { return _descripcionExterna; }
+            set
+            {
+                if (_descripcionExterna != value)
+                {
+                    ChangeTracker.RecordOriginalValue("DescripcionExterna", _descripcionExterna);
+                    _descripcionExterna = value;
+                    OnPropertyChanged("DescripcionExterna");
+                }
+            }
+        }
+
+        [DataMember]
+        public string DatosAdicionales
+        {
+            get { return _datosAdicionales; }
+            set
+            {
+                if (_datosAdicionales != value)
+                {
+                    ChangeTracker.RecordOriginalValue("DatosAdicionales", _datosAdicionales);
+                    _datosAdicionales = value;
+                    OnPropertyChanged("DatosAdicionales");
+                }
+            }
+        }
+
+        [DataMember]
+        public string CodigoIPoint
+        {
+            get { return _codigoIPoint; }
+            set
+            {
+                if (_codigoIPoint != value)
+                {
+                    ChangeTracker.RecordOriginalValue("CodigoIPoint", _codigoIPoint);
+                    _codigoIPoint = value;
+                    OnPropertyChanged("CodigoIPoint");
+                }
+            }
+        }
+
+        [DataMember]
+        public int tEntidad
+        {
+            get { return _tEntidad; }
+            set
+            {
+                if (_tEntidad != value)
+                {
+                    ChangeTracker.RecordOriginalValue("tEntidad", _tEntidad);
+                    _tEntidad = value;
+                    OnPropertyChanged("tEntidad");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? IDSucursal
+        {
+            get { return _iDSucursal; }
+            set
+            {
+                if (_iDSucursal != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal);
+                    _iDSucursal = value;
+                    OnPropertyChanged("IDSucursal");
+                }
+            }
+        }
+
+        [DataMember]
+        public long UsrCreacion
+        {
+            get { return _usrCreacion; }
+            set
+            {
+                if (_usrCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);
+                    _usrCreacion = value;
+                    OnPropertyChanged("UsrCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime FechaCreacion
+        {
+            get { return _fechaCreacion; }
+            set
+            {
+                if (_fechaCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion);
+                    _fechaCreacion = value;
+                    OnPropertyChanged("FechaCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? UsrModificacion
+        {
+            get { return _usrModificacion; }
+            set
+            {
+                if (_usrModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion);
+                    _usrModificacion = value;
+                    OnPropertyChanged("UsrModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime? FechaModificacion
+        {
+            get { return _fechaModificacion; }
+            set
+            {
+                if (_fechaModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion);
+                    _fechaModificacion = value;
+                    OnPropertyChanged("FechaModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato1
+        {
+            get { return _dato1; }
+            set
+            {
+                if (_dato1 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato1", _dato1);
+                    _dato1 = value;
+                    OnPropertyChanged("Dato1");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato2
+        {
+            get { return _dato2; }
+            set
+            {
+                if (_dato2 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato2", _dato2);
+                    _dato2 = value;
+                    OnPropertyChanged("Dato2");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato3
+        {
+            get { return _dato3; }
+            set
+            {
+                if (_dato3 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato3", _dato3);
+                    _dato3 = value;
+                    OnPropertyChanged("Dato3");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato4
+        {
+            get { return _dato4; }
+            set
+            {
+                if (_dato4 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato4", _dato4);
+                    _dato4 = value;
+                    OnPropertyChanged("Dato4");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato5
+        {
+            get { return _dato5; }
+            set
+            {
+                if (_dato5 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato5", _dato5);
+                    _dato5 = value;
+                    OnPropertyChanged("Dato5");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato6
+        {
+            get { return _dato6; }
+            set
+            {
+                if (_dato6 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato6", _dato6);
+                    _dato6 = value;
+                    OnPropertyChanged("Dato6");
+                }
+            }
+        }
+
+        [DataMember]
+        public byte[] RowVersion
+        {
+            get { return _rowVersion; }
+            set
+            {
+                if (_rowVersion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion);
+                    _rowVersion = value;
+                    OnPropertyChanged("RowVersion");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public Sucursal Sucursal { get { return _sucursal; } set { if (!ReferenceEquals(_sucursal, value)) { ChangeTracker.RecordOriginalValue("Sucursal", _sucursal); _sucursal = value; if (value != null) IDSucursal = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Sucursal"); } } }
-        [DataMember] public SistemaExterno SistemaExterno { get { return _sistemaExterno; } set { if (!ReferenceEquals(_sistemaExterno, value)) { ChangeTracker.RecordOriginalValue("SistemaExterno", _sistemaExterno); _sistemaExterno = value; if (value != null) IDSistemaExterno = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SistemaExterno"); } } }
+        [DataMember]
+        public Sucursal Sucursal
+        {
+            get { return _sucursal; }
+            set
+            {
+                if (!ReferenceEquals(_sucursal, value))
+                {
+                    ChangeTracker.RecordOriginalValue("Sucursal", _sucursal);
+                    _sucursal = value;
+                    if (value != null)
+                        IDSucursal = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("Sucursal");
+                }
+            }
+        }
+
+        [DataMember]
+        public SistemaExterno SistemaExterno
+        {
+            get { return _sistemaExterno; }
+            set
+            {
+                if (!ReferenceEquals(_sistemaExterno, value))
+                {
+                    ChangeTracker.RecordOriginalValue("SistemaExterno", _sistemaExterno);
+                    _sistemaExterno = value;
+                    if (value != null)
+                        IDSistemaExterno = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("SistemaExterno");
+                }
+            }
+        }
         #endregion
 
         public MapeCodigosSistemaTipoEntidad Entidad
@@ -90,15 +391,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -107,8 +427,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

@@ -31,19 +31,168 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long IDMovimientoStock { get { return _iDMovimientoStock; } set { if (_iDMovimientoStock != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDMovimientoStock' is part of the object's key and cannot be changed."); _iDMovimientoStock = value; OnPropertyChanged("IDMovimientoStock"); } } }
-        [DataMember] public long? IDUnidadFisica { get { return _iDUnidadFisica; } set { if (_iDUnidadFisica != value) { ChangeTracker.RecordOriginalValue("IDUnidadFisica", _iDUnidadFisica); _iDUnidadFisica = value; OnPropertyChanged("IDUnidadFisica"); } } }
-        [DataMember] public double CantidadUF { get { return _cantidadUF; } set { if (_cantidadUF != value) { ChangeTracker.RecordOriginalValue("CantidadUF", _cantidadUF); _cantidadUF = value; OnPropertyChanged("CantidadUF"); } } }
-        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
-        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
-        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
-        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
-        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        [DataMember]
+        public long IDMovimientoStock
+        {
+            get { return _iDMovimientoStock; }
+            set
+            {
+                if (_iDMovimientoStock != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDMovimientoStock' is part of the object's key and cannot be changed.");
+                    _iDMovimientoStock = value;
+                    OnPropertyChanged("IDMovimientoStock");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? IDUnidadFisica
+        {
+            get { return _iDUnidadFisica; }
+            set
+            {
+                if (_iDUnidadFisica != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDUnidadFisica", _iDUnidadFisica);
+                    _iDUnidadFisica = value;
+                    OnPropertyChanged("IDUnidadFisica");
+                }
+            }
+        }
+
+        [DataMember]
+        public double CantidadUF
+        {
+            get { return _cantidadUF; }
+            set
+            {
+                if (_cantidadUF != value)
+                {
+                    ChangeTracker.RecordOriginalValue("CantidadUF", _cantidadUF);
+                    _cantidadUF = value;
+                    OnPropertyChanged("CantidadUF");
+                }
+            }
+        }
+
+        [DataMember]
+        public long UsrCreacion
+        {
+            get { return _usrCreacion; }
+            set
+            {
+                if (_usrCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);
+                    _usrCreacion = value;
+                    OnPropertyChanged("UsrCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime FechaCreacion
+        {
+            get { return _fechaCreacion; }
+            set
+            {
+                if (_fechaCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion);
+                    _fechaCreacion = value;
+                    OnPropertyChanged("FechaCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? UsrModificacion
+        {
+            get { return _usrModificacion; }
+            set
+            {
+                if (_usrModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion);
+                    _usrModificacion = value;
+                    OnPropertyChanged("UsrModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime? FechaModificacion
+        {
+            get { return _fechaModificacion; }
+            set
+            {
+                if (_fechaModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion);
+                    _fechaModificacion = value;
+                    OnPropertyChanged("FechaModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public byte[] RowVersion
+        {
+            get { return _rowVersion; }
+            set
+            {
+                if (_rowVersion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion);
+                    _rowVersion = value;
+                    OnPropertyChanged("RowVersion");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public MovimientoStock MovimientoStock { get { return _movimientoStock; } set { if (!ReferenceEquals(_movimientoStock, value)) { ChangeTracker.RecordOriginalValue("MovimientoStock", _movimientoStock); _movimientoStock = value; if (value != null) IDMovimientoStock = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("MovimientoStock"); } } }
-        [DataMember] public UnidadFisica UnidadFisica { get { return _unidadFisica; } set { if (!ReferenceEquals(_unidadFisica, value)) { ChangeTracker.RecordOriginalValue("UnidadFisica", _unidadFisica); _unidadFisica = value; if (value != null) { IDUnidadFisica = value.IDUnidadFisica; } if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UnidadFisica"); } } }
+        [DataMember]
+        public MovimientoStock MovimientoStock
+        {
+            get { return _movimientoStock; }
+            set
+            {
+                if (!ReferenceEquals(_movimientoStock, value))
+                {
+                    ChangeTracker.RecordOriginalValue("MovimientoStock", _movimientoStock);
+                    _movimientoStock = value;
+                    if (value != null)
+                        IDMovimientoStock = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("MovimientoStock");
+                }
+            }
+        }
+
+        [DataMember]
+        public UnidadFisica UnidadFisica
+        {
+            get { return _unidadFisica; }
+            set
+            {
+                if (!ReferenceEquals(_unidadFisica, value))
+                {
+                    ChangeTracker.RecordOriginalValue("UnidadFisica", _unidadFisica);
+                    _unidadFisica = value;
+                    if (value != null)
+                    {
+                        IDUnidadFisica = value.IDUnidadFisica;
+                    }
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("UnidadFisica");
+                }
+            }
+        }
         #endregion
 
         #region ChangeTracking
@@ -58,15 +207,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -80,8 +248,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

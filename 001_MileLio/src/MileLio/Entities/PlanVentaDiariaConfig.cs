@@ -24,12 +24,57 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public int Orden { get { return _orden; } set { if (_orden != value) { ChangeTracker.RecordOriginalValue("Orden", _orden); _orden = value; OnPropertyChanged("Orden"); } } }
-        [DataMember] public long IDCategoriaProducto { get { return _iDCategoriaProducto; } set { if (_iDCategoriaProducto != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDCategoriaProducto' is part of the object's key and cannot be changed."); _iDCategoriaProducto = value; OnPropertyChanged("IDCategoriaProducto"); } } }
+        [DataMember]
+        public int Orden
+        {
+            get { return _orden; }
+            set
+            {
+                if (_orden != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Orden", _orden);
+                    _orden = value;
+                    OnPropertyChanged("Orden");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDCategoriaProducto
+        {
+            get { return _iDCategoriaProducto; }
+            set
+            {
+                if (_iDCategoriaProducto != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDCategoriaProducto' is part of the object's key and cannot be changed.");
+                    _iDCategoriaProducto = value;
+                    OnPropertyChanged("IDCategoriaProducto");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public CategoriaProducto Categoria_Producto { get { return _categoria_Producto; } set { if (!ReferenceEquals(_categoria_Producto, value)) { ChangeTracker.RecordOriginalValue("Categoria_Producto", _categoria_Producto); _categoria_Producto = value; if (value != null) IDCategoriaProducto = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Categoria_Producto"); } } }
+        [DataMember]
+        public CategoriaProducto Categoria_Producto
+        {
+            get { return _categoria_Producto; }
+            set
+            {
+                if (!ReferenceEquals(_categoria_Producto, value))
+                {
+                    ChangeTracker.RecordOriginalValue("Categoria_Producto", _categoria_Producto);
+                    _categoria_Producto = value;
+                    if (value != null)
+                        IDCategoriaProducto = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("Categoria_Producto");
+                }
+            }
+        }
         #endregion
 
         #region ChangeTracking
@@ -44,15 +89,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -66,8 +130,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

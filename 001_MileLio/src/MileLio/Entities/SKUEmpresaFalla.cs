@@ -37,25 +37,256 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public double Cantidad { get { return _cantidad; } set { if (_cantidad != value) { ChangeTracker.RecordOriginalValue("Cantidad", _cantidad); _cantidad = value; OnPropertyChanged("Cantidad"); } } }
-        [DataMember] public long IDFallaMercaderia { get { return _iDFallaMercaderia; } set { if (_iDFallaMercaderia != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDFallaMercaderia' is part of the object's key and cannot be changed."); _iDFallaMercaderia = value; OnPropertyChanged("IDFallaMercaderia"); } } }
-        [DataMember] public long IDSKUEmpresa { get { return _iDSKUEmpresa; } set { if (_iDSKUEmpresa != value) { ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa); _iDSKUEmpresa = value; OnPropertyChanged("IDSKUEmpresa"); } } }
-        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
-        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
-        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
-        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
-        [DataMember] public double? Dato1 { get { return _dato1; } set { if (_dato1 != value) { ChangeTracker.RecordOriginalValue("Dato1", _dato1); _dato1 = value; OnPropertyChanged("Dato1"); } } }
-        [DataMember] public double? Dato2 { get { return _dato2; } set { if (_dato2 != value) { ChangeTracker.RecordOriginalValue("Dato2", _dato2); _dato2 = value; OnPropertyChanged("Dato2"); } } }
-        [DataMember] public double? Dato3 { get { return _dato3; } set { if (_dato3 != value) { ChangeTracker.RecordOriginalValue("Dato3", _dato3); _dato3 = value; OnPropertyChanged("Dato3"); } } }
-        [DataMember] public string Dato4 { get { return _dato4; } set { if (_dato4 != value) { ChangeTracker.RecordOriginalValue("Dato4", _dato4); _dato4 = value; OnPropertyChanged("Dato4"); } } }
-        [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
-        [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
-        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
+        [DataMember]
+        public double Cantidad
+        {
+            get { return _cantidad; }
+            set
+            {
+                if (_cantidad != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Cantidad", _cantidad);
+                    _cantidad = value;
+                    OnPropertyChanged("Cantidad");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDFallaMercaderia
+        {
+            get { return _iDFallaMercaderia; }
+            set
+            {
+                if (_iDFallaMercaderia != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDFallaMercaderia' is part of the object's key and cannot be changed.");
+                    _iDFallaMercaderia = value;
+                    OnPropertyChanged("IDFallaMercaderia");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDSKUEmpresa
+        {
+            get { return _iDSKUEmpresa; }
+            set
+            {
+                if (_iDSKUEmpresa != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa);
+                    _iDSKUEmpresa = value;
+                    OnPropertyChanged("IDSKUEmpresa");
+                }
+            }
+        }
+
+        [DataMember]
+        public long UsrCreacion
+        {
+            get { return _usrCreacion; }
+            set
+            {
+                if (_usrCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);
+                    _usrCreacion = value;
+                    OnPropertyChanged("UsrCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime FechaCreacion
+        {
+            get { return _fechaCreacion; }
+            set
+            {
+                if (_fechaCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion);
+                    _fechaCreacion = value;
+                    OnPropertyChanged("FechaCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? UsrModificacion
+        {
+            get { return _usrModificacion; }
+            set
+            {
+                if (_usrModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion);
+                    _usrModificacion = value;
+                    OnPropertyChanged("UsrModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime? FechaModificacion
+        {
+            get { return _fechaModificacion; }
+            set
+            {
+                if (_fechaModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion);
+                    _fechaModificacion = value;
+                    OnPropertyChanged("FechaModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato1
+        {
+            get { return _dato1; }
+            set
+            {
+                if (_dato1 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato1", _dato1);
+                    _dato1 = value;
+                    OnPropertyChanged("Dato1");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato2
+        {
+            get { return _dato2; }
+            set
+            {
+                if (_dato2 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato2", _dato2);
+                    _dato2 = value;
+                    OnPropertyChanged("Dato2");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato3
+        {
+            get { return _dato3; }
+            set
+            {
+                if (_dato3 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato3", _dato3);
+                    _dato3 = value;
+                    OnPropertyChanged("Dato3");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato4
+        {
+            get { return _dato4; }
+            set
+            {
+                if (_dato4 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato4", _dato4);
+                    _dato4 = value;
+                    OnPropertyChanged("Dato4");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato5
+        {
+            get { return _dato5; }
+            set
+            {
+                if (_dato5 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato5", _dato5);
+                    _dato5 = value;
+                    OnPropertyChanged("Dato5");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato6
+        {
+            get { return _dato6; }
+            set
+            {
+                if (_dato6 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato6", _dato6);
+                    _dato6 = value;
+                    OnPropertyChanged("Dato6");
+                }
+            }
+        }
+
+        [DataMember]
+        public byte[] RowVersion
+        {
+            get { return _rowVersion; }
+            set
+            {
+                if (_rowVersion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion);
+                    _rowVersion = value;
+                    OnPropertyChanged("RowVersion");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
-        [DataMember] public FallaMercaderia FallaMercaderia { get { return _fallaMercaderia; } set { if (!ReferenceEquals(_fallaMercaderia, value)) { ChangeTracker.RecordOriginalValue("FallaMercaderia", _fallaMercaderia); _fallaMercaderia = value; if (value != null) IDFallaMercaderia = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("FallaMercaderia"); } } }
+        [DataMember]
+        public SKUEmpresa SKUEmpresa
+        {
+            get { return _sKUEmpresa; }
+            set
+            {
+                if (!ReferenceEquals(_sKUEmpresa, value))
+                {
+                    ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa);
+                    _sKUEmpresa = value;
+                    if (value != null)
+                        IDSKUEmpresa = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("SKUEmpresa");
+                }
+            }
+        }
+
+        [DataMember]
+        public FallaMercaderia FallaMercaderia
+        {
+            get { return _fallaMercaderia; }
+            set
+            {
+                if (!ReferenceEquals(_fallaMercaderia, value))
+                {
+                    ChangeTracker.RecordOriginalValue("FallaMercaderia", _fallaMercaderia);
+                    _fallaMercaderia = value;
+                    if (value != null)
+                        IDFallaMercaderia = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("FallaMercaderia");
+                }
+            }
+        }
         #endregion
 
         #region ChangeTracking
@@ -70,15 +301,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -92,8 +342,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

@@ -46,34 +46,391 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long IDSKUSucursal { get { return _iDSKUSucursal; } set { if (_iDSKUSucursal != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDSKUSucursal' is part of the object's key and cannot be changed."); _iDSKUSucursal = value; OnPropertyChanged("IDSKUSucursal"); } } }
-        [DataMember] public double CantidadPedir { get { return _cantidadPedir; } set { if (_cantidadPedir != value) { ChangeTracker.RecordOriginalValue("CantidadPedir", _cantidadPedir); _cantidadPedir = value; OnPropertyChanged("CantidadPedir"); } } }
-        [DataMember] public double CuotaPedirUnidades { get { return _cuotaPedirUnidades; } set { if (_cuotaPedirUnidades != value) { ChangeTracker.RecordOriginalValue("CuotaPedirUnidades", _cuotaPedirUnidades); _cuotaPedirUnidades = value; OnPropertyChanged("CuotaPedirUnidades"); } } }
-        [DataMember] public decimal CuotaPedirMonto { get { return _cuotaPedirMonto; } set { if (_cuotaPedirMonto != value) { ChangeTracker.RecordOriginalValue("CuotaPedirMonto", _cuotaPedirMonto); _cuotaPedirMonto = value; OnPropertyChanged("CuotaPedirMonto"); } } }
-        [DataMember] public string NotaCliente { get { return _notaCliente; } set { if (_notaCliente != value) { ChangeTracker.RecordOriginalValue("NotaCliente", _notaCliente); _notaCliente = value; OnPropertyChanged("NotaCliente"); } } }
-        [DataMember] public string NotaVendedor { get { return _notaVendedor; } set { if (_notaVendedor != value) { ChangeTracker.RecordOriginalValue("NotaVendedor", _notaVendedor); _notaVendedor = value; OnPropertyChanged("NotaVendedor"); } } }
-        [DataMember] public double PuntoPedido { get { return _puntoPedido; } set { if (_puntoPedido != value) { ChangeTracker.RecordOriginalValue("PuntoPedido", _puntoPedido); _puntoPedido = value; OnPropertyChanged("PuntoPedido"); } } }
-        [DataMember] public double StockMaximo { get { return _stockMaximo; } set { if (_stockMaximo != value) { ChangeTracker.RecordOriginalValue("StockMaximo", _stockMaximo); _stockMaximo = value; OnPropertyChanged("StockMaximo"); } } }
-        [DataMember] public double StockMinimo { get { return _stockMinimo; } set { if (_stockMinimo != value) { ChangeTracker.RecordOriginalValue("StockMinimo", _stockMinimo); _stockMinimo = value; OnPropertyChanged("StockMinimo"); } } }
-        [DataMember] public long IDSKUEmpresa { get { return _iDSKUEmpresa; } set { if (_iDSKUEmpresa != value) { ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa); _iDSKUEmpresa = value; OnPropertyChanged("IDSKUEmpresa"); } } }
-        [DataMember] public long IDSucursal { get { return _iDSucursal; } set { if (_iDSucursal != value) { ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal); _iDSucursal = value; OnPropertyChanged("IDSucursal"); } } }
-        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
-        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
-        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
-        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
-        [DataMember] public double? Dato1 { get { return _dato1; } set { if (_dato1 != value) { ChangeTracker.RecordOriginalValue("Dato1", _dato1); _dato1 = value; OnPropertyChanged("Dato1"); } } }
-        [DataMember] public double? Dato2 { get { return _dato2; } set { if (_dato2 != value) { ChangeTracker.RecordOriginalValue("Dato2", _dato2); _dato2 = value; OnPropertyChanged("Dato2"); } } }
-        [DataMember] public double? Dato3 { get { return _dato3; } set { if (_dato3 != value) { ChangeTracker.RecordOriginalValue("Dato3", _dato3); _dato3 = value; OnPropertyChanged("Dato3"); } } }
-        [DataMember] public string Dato4 { get { return _dato4; } set { if (_dato4 != value) { ChangeTracker.RecordOriginalValue("Dato4", _dato4); _dato4 = value; OnPropertyChanged("Dato4"); } } }
-        [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
-        [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
-        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
-        [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        [DataMember]
+        public long IDSKUSucursal
+        {
+            get { return _iDSKUSucursal; }
+            set
+            {
+                if (_iDSKUSucursal != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDSKUSucursal' is part of the object's key and cannot be changed.");
+                    _iDSKUSucursal = value;
+                    OnPropertyChanged("IDSKUSucursal");
+                }
+            }
+        }
+
+        [DataMember]
+        public double CantidadPedir
+        {
+            get { return _cantidadPedir; }
+            set
+            {
+                if (_cantidadPedir != value)
+                {
+                    ChangeTracker.RecordOriginalValue("CantidadPedir", _cantidadPedir);
+                    _cantidadPedir = value;
+                    OnPropertyChanged("CantidadPedir");
+                }
+            }
+        }
+
+        [DataMember]
+        public double CuotaPedirUnidades
+        {
+            get { return _cuotaPedirUnidades; }
+            set
+            {
+                if (_cuotaPedirUnidades != value)
+                {
+                    ChangeTracker.RecordOriginalValue("CuotaPedirUnidades", _cuotaPedirUnidades);
+                    _cuotaPedirUnidades = value;
+                    OnPropertyChanged("CuotaPedirUnidades");
+                }
+            }
+        }
+
+        [DataMember]
+        public decimal CuotaPedirMonto
+        {
+            get { return _cuotaPedirMonto; }
+            set
+            {
+                if (_cuotaPedirMonto != value)
+                {
+                    ChangeTracker.RecordOriginalValue("CuotaPedirMonto", _cuotaPedirMonto);
+                    _cuotaPedirMonto = value;
+                    OnPropertyChanged("CuotaPedirMonto");
+                }
+            }
+        }
+
+        [DataMember]
+        public string NotaCliente
+        {
+            get { return _notaCliente; }
+            set
+            {
+                if (_notaCliente != value)
+                {
+                    ChangeTracker.RecordOriginalValue("NotaCliente", _notaCliente);
+                    _notaCliente = value;
+                    OnPropertyChanged("NotaCliente");
+                }
+            }
+        }
+
+        [DataMember]
+        public string NotaVendedor
+        {
+            get { return _notaVendedor; }
+            set
+            {
+                if (_notaVendedor != value)
+                {
+                    ChangeTracker.RecordOriginalValue("NotaVendedor", _notaVendedor);
+                    _notaVendedor = value;
+                    OnPropertyChanged("NotaVendedor");
+                }
+            }
+        }
+
+        [DataMember]
+        public double PuntoPedido
+        {
+            get { return _puntoPedido; }
+            set
+            {
+                if (_puntoPedido != value)
+                {
+                    ChangeTracker.RecordOriginalValue("PuntoPedido", _puntoPedido);
+                    _puntoPedido = value;
+                    OnPropertyChanged("PuntoPedido");
+                }
+            }
+        }
+
+        [DataMember]
+        public double StockMaximo
+        {
+            get { return _stockMaximo; }
+            set
+            {
+                if (_stockMaximo != value)
+                {
+                    ChangeTracker.RecordOriginalValue("StockMaximo", _stockMaximo);
+                    _stockMaximo = value;
+                    OnPropertyChanged("StockMaximo");
+                }
+            }
+        }
+
+        [DataMember]
+        public double StockMinimo
+        {
+            get { return _stockMinimo; }
+            set
+            {
+                if (_stockMinimo != value)
+                {
+                    ChangeTracker.RecordOriginalValue("StockMinimo", _stockMinimo);
+                    _stockMinimo = value;
+                    OnPropertyChanged("StockMinimo");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDSKUEmpresa
+        {
+            get { return _iDSKUEmpresa; }
+            set
+            {
+                if (_iDSKUEmpresa != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSKUEmpresa", _iDSKUEmpresa);
+                    _iDSKUEmpresa = value;
+                    OnPropertyChanged("IDSKUEmpresa");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDSucursal
+        {
+            get { return _iDSucursal; }
+            set
+            {
+                if (_iDSucursal != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDSucursal", _iDSucursal);
+                    _iDSucursal = value;
+                    OnPropertyChanged("IDSucursal");
+                }
+            }
+        }
+
+        [DataMember]
+        public long UsrCreacion
+        {
+            get { return _usrCreacion; }
+            set
+            {
+                if (_usrCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);
+                    _usrCreacion = value;
+                    OnPropertyChanged("UsrCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime FechaCreacion
+        {
+            get { return _fechaCreacion; }
+            set
+            {
+                if (_fechaCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion);
+                    _fechaCreacion = value;
+                    OnPropertyChanged("FechaCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? UsrModificacion
+        {
+            get { return _usrModificacion; }
+            set
+            {
+                if (_usrModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion);
+                    _usrModificacion = value;
+                    OnPropertyChanged("UsrModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime? FechaModificacion
+        {
+            get { return _fechaModificacion; }
+            set
+            {
+                if (_fechaModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion);
+                    _fechaModificacion = value;
+                    OnPropertyChanged("FechaModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato1
+        {
+            get { return _dato1; }
+            set
+            {
+                if (_dato1 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato1", _dato1);
+                    _dato1 = value;
+                    OnPropertyChanged("Dato1");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato2
+        {
+            get { return _dato2; }
+            set
+            {
+                if (_dato2 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato2", _dato2);
+                    _dato2 = value;
+                    OnPropertyChanged("Dato2");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato3
+        {
+            get { return _dato3; }
+            set
+            {
+                if (_dato3 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato3", _dato3);
+                    _dato3 = value;
+                    OnPropertyChanged("Dato3");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato4
+        {
+            get { return _dato4; }
+            set
+            {
+                if (_dato4 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato4", _dato4);
+                    _dato4 = value;
+                    OnPropertyChanged("Dato4");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato5
+        {
+            get { return _dato5; }
+            set
+            {
+                if (_dato5 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato5", _dato5);
+                    _dato5 = value;
+                    OnPropertyChanged("Dato5");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato6
+        {
+            get { return _dato6; }
+            set
+            {
+                if (_dato6 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato6", _dato6);
+                    _dato6 = value;
+                    OnPropertyChanged("Dato6");
+                }
+            }
+        }
+
+        [DataMember]
+        public byte[] RowVersion
+        {
+            get { return _rowVersion; }
+            set
+            {
+                if (_rowVersion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion);
+                    _rowVersion = value;
+                    OnPropertyChanged("RowVersion");
+                }
+            }
+        }
+
+        [DataMember]
+        public bool Borrado
+        {
+            get { return _borrado; }
+            set
+            {
+                if (_borrado != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Borrado", _borrado);
+                    _borrado = value;
+                    OnPropertyChanged("Borrado");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public SKUEmpresa SKUEmpresa { get { return _sKUEmpresa; } set { if (!ReferenceEquals(_sKUEmpresa, value)) { ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa); _sKUEmpresa = value; if (value != null) IDSKUEmpresa = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("SKUEmpresa"); } } }
-        [DataMember] public Sucursal Sucursal { get { return _sucursal; } set { if (!ReferenceEquals(_sucursal, value)) { ChangeTracker.RecordOriginalValue("Sucursal", _sucursal); _sucursal = value; if (value != null) IDSucursal = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Sucursal"); } } }
+        [DataMember]
+        public SKUEmpresa SKUEmpresa
+        {
+            get { return _sKUEmpresa; }
+            set
+            {
+                if (!ReferenceEquals(_sKUEmpresa, value))
+                {
+                    ChangeTracker.RecordOriginalValue("SKUEmpresa", _sKUEmpresa);
+                    _sKUEmpresa = value;
+                    if (value != null)
+                        IDSKUEmpresa = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("SKUEmpresa");
+                }
+            }
+        }
+
+        [DataMember]
+        public Sucursal Sucursal
+        {
+            get { return _sucursal; }
+            set
+            {
+                if (!ReferenceEquals(_sucursal, value))
+                {
+                    ChangeTracker.RecordOriginalValue("Sucursal", _sucursal);
+                    _sucursal = value;
+                    if (value != null)
+                        IDSucursal = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("Sucursal");
+                }
+            }
+        }
         #endregion
 
         #region ChangeTracking
@@ -88,15 +445,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -105,8 +481,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

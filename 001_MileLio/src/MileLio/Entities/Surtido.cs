@@ -42,30 +42,345 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long IDSurtido { get { return _iDSurtido; } set { if (_iDSurtido != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDSurtido' is part of the object's key and cannot be changed."); _iDSurtido = value; OnPropertyChanged("IDSurtido"); } } }
-        [DataMember] public DateTime Fecha { get { return _fecha; } set { if (_fecha != value) { ChangeTracker.RecordOriginalValue("Fecha", _fecha); _fecha = value; OnPropertyChanged("Fecha"); } } }
-        [DataMember] public long Numero { get { return _numero; } set { if (_numero != value) { ChangeTracker.RecordOriginalValue("Numero", _numero); _numero = value; OnPropertyChanged("Numero"); } } }
-        [DataMember] public long? IDUsuarioAsignado { get { return _iDUsuarioAsignado; } set { if (_iDUsuarioAsignado != value) { ChangeTracker.RecordOriginalValue("IDUsuarioAsignado", _iDUsuarioAsignado); _iDUsuarioAsignado = value; OnPropertyChanged("IDUsuarioAsignado"); } } }
-        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
-        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
-        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
-        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
-        [DataMember] public double? Dato1 { get { return _dato1; } set { if (_dato1 != value) { ChangeTracker.RecordOriginalValue("Dato1", _dato1); _dato1 = value; OnPropertyChanged("Dato1"); } } }
-        [DataMember] public double? Dato2 { get { return _dato2; } set { if (_dato2 != value) { ChangeTracker.RecordOriginalValue("Dato2", _dato2); _dato2 = value; OnPropertyChanged("Dato2"); } } }
-        [DataMember] public double? Dato3 { get { return _dato3; } set { if (_dato3 != value) { ChangeTracker.RecordOriginalValue("Dato3", _dato3); _dato3 = value; OnPropertyChanged("Dato3"); } } }
-        [DataMember] public string Dato4 { get { return _dato4; } set { if (_dato4 != value) { ChangeTracker.RecordOriginalValue("Dato4", _dato4); _dato4 = value; OnPropertyChanged("Dato4"); } } }
-        [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
-        [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
-        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
-        [DataMember] public long IDUsuarioControlador1 { get { return _iDUsuarioControlador1; } set { if (_iDUsuarioControlador1 != value) { ChangeTracker.RecordOriginalValue("IDUsuarioControlador1", _iDUsuarioControlador1); _iDUsuarioControlador1 = value; OnPropertyChanged("IDUsuarioControlador1"); } } }
-        [DataMember] public long IDUsuarioControlador2 { get { return _iDUsuarioControlador2; } set { if (_iDUsuarioControlador2 != value) { ChangeTracker.RecordOriginalValue("IDUsuarioControlador2", _iDUsuarioControlador2); _iDUsuarioControlador2 = value; OnPropertyChanged("IDUsuarioControlador2"); } } }
+        [DataMember]
+        public long IDSurtido
+        {
+            get { return _iDSurtido; }
+            set
+            {
+                if (_iDSurtido != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDSurtido' is part of the object's key and cannot be changed.");
+                    _iDSurtido = value;
+                    OnPropertyChanged("IDSurtido");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime Fecha
+        {
+            get { return _fecha; }
+            set
+            {
+                if (_fecha != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Fecha", _fecha);
+                    _fecha = value;
+                    OnPropertyChanged("Fecha");
+                }
+            }
+        }
+
+        [DataMember]
+        public long Numero
+        {
+            get { return _numero; }
+            set
+            {
+                if (_numero != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Numero", _numero);
+                    _numero = value;
+                    OnPropertyChanged("Numero");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? IDUsuarioAsignado
+        {
+            get { return _iDUsuarioAsignado; }
+            set
+            {
+                if (_iDUsuarioAsignado != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDUsuarioAsignado", _iDUsuarioAsignado);
+                    _iDUsuarioAsignado = value;
+                    OnPropertyChanged("IDUsuarioAsignado");
+                }
+            }
+        }
+
+        [DataMember]
+        public long UsrCreacion
+        {
+            get { return _usrCreacion; }
+            set
+            {
+                if (_usrCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);
+                    _usrCreacion = value;
+                    OnPropertyChanged("UsrCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime FechaCreacion
+        {
+            get { return _fechaCreacion; }
+            set
+            {
+                if (_fechaCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion);
+                    _fechaCreacion = value;
+                    OnPropertyChanged("FechaCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? UsrModificacion
+        {
+            get { return _usrModificacion; }
+            set
+            {
+                if (_usrModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion);
+                    _usrModificacion = value;
+                    OnPropertyChanged("UsrModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime? FechaModificacion
+        {
+            get { return _fechaModificacion; }
+            set
+            {
+                if (_fechaModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion);
+                    _fechaModificacion = value;
+                    OnPropertyChanged("FechaModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato1
+        {
+            get { return _dato1; }
+            set
+            {
+                if (_dato1 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato1", _dato1);
+                    _dato1 = value;
+                    OnPropertyChanged("Dato1");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato2
+        {
+            get { return _dato2; }
+            set
+            {
+                if (_dato2 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato2", _dato2);
+                    _dato2 = value;
+                    OnPropertyChanged("Dato2");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato3
+        {
+            get { return _dato3; }
+            set
+            {
+                if (_dato3 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato3", _dato3);
+                    _dato3 = value;
+                    OnPropertyChanged("Dato3");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato4
+        {
+            get { return _dato4; }
+            set
+            {
+                if (_dato4 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato4", _dato4);
+                    _dato4 = value;
+                    OnPropertyChanged("Dato4");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato5
+        {
+            get { return _dato5; }
+            set
+            {
+                if (_dato5 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato5", _dato5);
+                    _dato5 = value;
+                    OnPropertyChanged("Dato5");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato6
+        {
+            get { return _dato6; }
+            set
+            {
+                if (_dato6 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato6", _dato6);
+                    _dato6 = value;
+                    OnPropertyChanged("Dato6");
+                }
+            }
+        }
+
+        [DataMember]
+        public byte[] RowVersion
+        {
+            get { return _rowVersion; }
+            set
+            {
+                if (_rowVersion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion);
+                    _rowVersion = value;
+                    OnPropertyChanged("RowVersion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDUsuarioControlador1
+        {
+            get { return _iDUsuarioControlador1; }
+            set
+            {
+                if (_iDUsuarioControlador1 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDUsuarioControlador1", _iDUsuarioControlador1);
+                    _iDUsuarioControlador1 = value;
+                    OnPropertyChanged("IDUsuarioControlador1");
+                }
+            }
+        }
+
+        [DataMember]
+        public long IDUsuarioControlador2
+        {
+            get { return _iDUsuarioControlador2; }
+            set
+            {
+                if (_iDUsuarioControlador2 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDUsuarioControlador2", _iDUsuarioControlador2);
+                    _iDUsuarioControlador2 = value;
+                    OnPropertyChanged("IDUsuarioControlador2");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public Usuario UsuarioAsignado { get { return _usuarioAsignado; } set { if (!ReferenceEquals(_usuarioAsignado, value)) { ChangeTracker.RecordOriginalValue("UsuarioAsignado", _usuarioAsignado); _usuarioAsignado = value; IDUsuarioAsignado = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioAsignado"); } } }
-        [DataMember] public Usuario UsuarioControlador1 { get { return _usuarioControlador1; } set { if (!ReferenceEquals(_usuarioControlador1, value)) { ChangeTracker.RecordOriginalValue("UsuarioControlador1", _usuarioControlador1); _usuarioControlador1 = value; if (value != null) IDUsuarioControlador1 = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioControlador1"); } } }
-        [DataMember] public Usuario UsuarioControlador2 { get { return _usuarioControlador2; } set { if (!ReferenceEquals(_usuarioControlador2, value)) { ChangeTracker.RecordOriginalValue("UsuarioControlador2", _usuarioControlador2); _usuarioControlador2 = value; if (value != null) IDUsuarioControlador2 = value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("UsuarioControlador2"); } } }
-        [DataMember] public TrackableCollection<Pedido> Pedidos { get { if (_pedidos == null) { _pedidos = new TrackableCollection<Pedido>(); _pedidos.CollectionChanged += (s, e) => FixupCollection("Pedidos", e, x => { if (!((Pedido)x).Surtidos.Contains(this)) ((Pedido)x).Surtidos.Add(this); }); } return _pedidos; } set { if (!ReferenceEquals(_pedidos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _pedidos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Pedidos", e, x => { if (!((Pedido)x).Surtidos.Contains(this)) ((Pedido)x).Surtidos.Add(this); }); OnNavigationPropertyChanged("Pedidos"); } } }
+        [DataMember]
+        public Usuario UsuarioAsignado
+        {
+            get { return _usuarioAsignado; }
+            set
+            {
+                if (!ReferenceEquals(_usuarioAsignado, value))
+                {
+                    ChangeTracker.RecordOriginalValue("UsuarioAsignado", _usuarioAsignado);
+                    _usuarioAsignado = value;
+                    IDUsuarioAsignado = value == null ? (long?)null : value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("UsuarioAsignado");
+                }
+            }
+        }
+
+        [DataMember]
+        public Usuario UsuarioControlador1
+        {
+            get { return _usuarioControlador1; }
+            set
+            {
+                if (!ReferenceEquals(_usuarioControlador1, value))
+                {
+                    ChangeTracker.RecordOriginalValue("UsuarioControlador1", _usuarioControlador1);
+                    _usuarioControlador1 = value;
+                    if (value != null)
+                        IDUsuarioControlador1 = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("UsuarioControlador1");
+                }
+            }
+        }
+
+        [DataMember]
+        public Usuario UsuarioControlador2
+        {
+            get { return _usuarioControlador2; }
+            set
+            {
+                if (!ReferenceEquals(_usuarioControlador2, value))
+                {
+                    ChangeTracker.RecordOriginalValue("UsuarioControlador2", _usuarioControlador2);
+                    _usuarioControlador2 = value;
+                    if (value != null)
+                        IDUsuarioControlador2 = value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("UsuarioControlador2");
+                }
+            }
+        }
+
+        [DataMember]
+        public TrackableCollection<Pedido> Pedidos
+        {
+            get
+            {
+                if (_pedidos == null)
+                {
+                    _pedidos = new TrackableCollection<Pedido>();
+                    _pedidos.CollectionChanged += (s, e) => FixupCollection("Pedidos", e, x => { if (!((Pedido)x).Surtidos.Contains(this)) ((Pedido)x).Surtidos.Add(this); });
+                }
+                return _pedidos;
+            }
+            set
+            {
+                if (!ReferenceEquals(_pedidos, value))
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet)
+                        throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled");
+                    _pedidos = value;
+                    if (value != null)
+                        value.CollectionChanged += (s, e) => FixupCollection("Pedidos", e, x => { if (!((Pedido)x).Surtidos.Contains(this)) ((Pedido)x).Surtidos.Add(this); });
+                    OnNavigationPropertyChanged("Pedidos");
+                }
+            }
+        }
         #endregion
 
         #region ChangeTracking
@@ -80,15 +395,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -97,8 +431,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

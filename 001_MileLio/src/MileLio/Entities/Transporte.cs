@@ -42,30 +42,337 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long IDTransporte { get { return _iDTransporte; } set { if (_iDTransporte != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDTransporte' is part of the object's key and cannot be changed."); _iDTransporte = value; OnPropertyChanged("IDTransporte"); } } }
-        [DataMember] public double Capacidad { get { return _capacidad; } set { if (_capacidad != value) { ChangeTracker.RecordOriginalValue("Capacidad", _capacidad); _capacidad = value; OnPropertyChanged("Capacidad"); } } }
-        [DataMember] public string Conductor { get { return _conductor; } set { if (_conductor != value) { ChangeTracker.RecordOriginalValue("Conductor", _conductor); _conductor = value; OnPropertyChanged("Conductor"); } } }
-        [DataMember] public string Matricula { get { return _matricula; } set { if (_matricula != value) { ChangeTracker.RecordOriginalValue("Matricula", _matricula); _matricula = value; OnPropertyChanged("Matricula"); } } }
-        [DataMember] public string Tipo { get { return _tipo; } set { if (_tipo != value) { ChangeTracker.RecordOriginalValue("Tipo", _tipo); _tipo = value; OnPropertyChanged("Tipo"); } } }
-        [DataMember] public long? IDProveedor { get { return _iDProveedor; } set { if (_iDProveedor != value) { ChangeTracker.RecordOriginalValue("IDProveedor", _iDProveedor); _iDProveedor = value; OnPropertyChanged("IDProveedor"); } } }
-        [DataMember] public decimal ImporteMaxAutorizado { get { return _importeMaxAutorizado; } set { if (_importeMaxAutorizado != value) { ChangeTracker.RecordOriginalValue("ImporteMaxAutorizado", _importeMaxAutorizado); _importeMaxAutorizado = value; OnPropertyChanged("ImporteMaxAutorizado"); } } }
-        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
-        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
-        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
-        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
-        [DataMember] public double? Dato1 { get { return _dato1; } set { if (_dato1 != value) { ChangeTracker.RecordOriginalValue("Dato1", _dato1); _dato1 = value; OnPropertyChanged("Dato1"); } } }
-        [DataMember] public double? Dato2 { get { return _dato2; } set { if (_dato2 != value) { ChangeTracker.RecordOriginalValue("Dato2", _dato2); _dato2 = value; OnPropertyChanged("Dato2"); } } }
-        [DataMember] public double? Dato3 { get { return _dato3; } set { if (_dato3 != value) { ChangeTracker.RecordOriginalValue("Dato3", _dato3); _dato3 = value; OnPropertyChanged("Dato3"); } } }
-        [DataMember] public string Dato4 { get { return _dato4; } set { if (_dato4 != value) { ChangeTracker.RecordOriginalValue("Dato4", _dato4); _dato4 = value; OnPropertyChanged("Dato4"); } } }
-        [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
-        [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
-        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
-        [DataMember] public bool Borrado { get { return _borrado; } set { if (_borrado != value) { ChangeTracker.RecordOriginalValue("Borrado", _borrado); _borrado = value; OnPropertyChanged("Borrado"); } } }
+        [DataMember]
+        public long IDTransporte
+        {
+            get { return _iDTransporte; }
+            set
+            {
+                if (_iDTransporte != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDTransporte' is part of the object's key and cannot be changed.");
+                    _iDTransporte = value;
+                    OnPropertyChanged("IDTransporte");
+                }
+            }
+        }
+
+        [DataMember]
+        public double Capacidad
+        {
+            get { return _capacidad; }
+            set
+            {
+                if (_capacidad != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Capacidad", _capacidad);
+                    _capacidad = value;
+                    OnPropertyChanged("Capacidad");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Conductor
+        {
+            get { return _conductor; }
+            set
+            {
+                if (_conductor != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Conductor", _conductor);
+                    _conductor = value;
+                    OnPropertyChanged("Conductor");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Matricula
+        {
+            get { return _matricula; }
+            set
+            {
+                if (_matricula != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Matricula", _matricula);
+                    _matricula = value;
+                    OnPropertyChanged("Matricula");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Tipo
+        {
+            get { return _tipo; }
+            set
+            {
+                if (_tipo != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Tipo", _tipo);
+                    _tipo = value;
+                    OnPropertyChanged("Tipo");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? IDProveedor
+        {
+            get { return _iDProveedor; }
+            set
+            {
+                if (_iDProveedor != value)
+                {
+                    ChangeTracker.RecordOriginalValue("IDProveedor", _iDProveedor);
+                    _iDProveedor = value;
+                    OnPropertyChanged("IDProveedor");
+                }
+            }
+        }
+
+        [DataMember]
+        public decimal ImporteMaxAutorizado
+        {
+            get { return _importeMaxAutorizado; }
+            set
+            {
+                if (_importeMaxAutorizado != value)
+                {
+                    ChangeTracker.RecordOriginalValue("ImporteMaxAutorizado", _importeMaxAutorizado);
+                    _importeMaxAutorizado = value;
+                    OnPropertyChanged("ImporteMaxAutorizado");
+                }
+            }
+        }
+
+        [DataMember]
+        public long UsrCreacion
+        {
+            get { return _usrCreacion; }
+            set
+            {
+                if (_usrCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);
+                    _usrCreacion = value;
+                    OnPropertyChanged("UsrCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime FechaCreacion
+        {
+            get { return _fechaCreacion; }
+            set
+            {
+                if (_fechaCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion);
+                    _fechaCreacion = value;
+                    OnPropertyChanged("FechaCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? UsrModificacion
+        {
+            get { return _usrModificacion; }
+            set
+            {
+                if (_usrModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion);
+                    _usrModificacion = value;
+                    OnPropertyChanged("UsrModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime? FechaModificacion
+        {
+            get { return _fechaModificacion; }
+            set
+            {
+                if (_fechaModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion);
+                    _fechaModificacion = value;
+                    OnPropertyChanged("FechaModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato1
+        {
+            get { return _dato1; }
+            set
+            {
+                if (_dato1 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato1", _dato1);
+                    _dato1 = value;
+                    OnPropertyChanged("Dato1");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato2
+        {
+            get { return _dato2; }
+            set
+            {
+                if (_dato2 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato2", _dato2);
+                    _dato2 = value;
+                    OnPropertyChanged("Dato2");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato3
+        {
+            get { return _dato3; }
+            set
+            {
+                if (_dato3 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato3", _dato3);
+                    _dato3 = value;
+                    OnPropertyChanged("Dato3");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato4
+        {
+            get { return _dato4; }
+            set
+            {
+                if (_dato4 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato4", _dato4);
+                    _dato4 = value;
+                    OnPropertyChanged("Dato4");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato5
+        {
+            get { return _dato5; }
+            set
+            {
+                if (_dato5 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato5", _dato5);
+                    _dato5 = value;
+                    OnPropertyChanged("Dato5");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato6
+        {
+            get { return _dato6; }
+            set
+            {
+                if (_dato6 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato6", _dato6);
+                    _dato6 = value;
+                    OnPropertyChanged("Dato6");
+                }
+            }
+        }
+
+        [DataMember]
+        public byte[] RowVersion
+        {
+            get { return _rowVersion; }
+            set
+            {
+                if (_rowVersion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion);
+                    _rowVersion = value;
+                    OnPropertyChanged("RowVersion");
+                }
+            }
+        }
+
+        [DataMember]
+        public bool Borrado
+        {
+            get { return _borrado; }
+            set
+            {
+                if (_borrado != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Borrado", _borrado);
+                    _borrado = value;
+                    OnPropertyChanged("Borrado");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public Proveedor Proveedor { get { return _proveedor; } set { if (!ReferenceEquals(_proveedor, value)) { ChangeTracker.RecordOriginalValue("Proveedor", _proveedor); _proveedor = value; IDProveedor = value == null ? (long?)null : value.ID; if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled) value.StartTracking(); OnNavigationPropertyChanged("Proveedor"); } } }
-        [DataMember] public TrackableCollection<Remito> Remitos { get { if (_remitos == null) { _remitos = new TrackableCollection<Remito>(); _remitos.CollectionChanged += (s, e) => FixupCollection("Remitos", e, x => ((Remito)x).Transporte = this); } return _remitos; } set { if (!ReferenceEquals(_remitos, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _remitos = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("Remitos", e, x => ((Remito)x).Transporte = this); OnNavigationPropertyChanged("Remitos"); } } }
+        [DataMember]
+        public Proveedor Proveedor
+        {
+            get { return _proveedor; }
+            set
+            {
+                if (!ReferenceEquals(_proveedor, value))
+                {
+                    ChangeTracker.RecordOriginalValue("Proveedor", _proveedor);
+                    _proveedor = value;
+                    IDProveedor = value == null ? (long?)null : value.ID;
+                    if (value != null && ChangeTracker.ChangeTrackingEnabled && !value.ChangeTracker.ChangeTrackingEnabled)
+                        value.StartTracking();
+                    OnNavigationPropertyChanged("Proveedor");
+                }
+            }
+        }
+
+        [DataMember]
+        public TrackableCollection<Remito> Remitos
+        {
+            get
+            {
+                if (_remitos == null)
+                {
+                    _remitos = new TrackableCollection<Remito>();
+                    _remitos.CollectionChanged += (s, e) => FixupCollection("Remitos", e, x => ((Remito)x).Transporte = this);
+                }
+                return _remitos;
+            }
+            set
+            {
+                if (!ReferenceEquals(_remitos, value))
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet)
+                        throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled");
+                    _remitos = value;
+                    if (value != null)
+                        value.CollectionChanged += (s, e) => FixupCollection("Remitos", e, x => ((Remito)x).Transporte = this);
+                    OnNavigationPropertyChanged("Remitos");
+                }
+            }
+        }
         #endregion
 
         #region ChangeTracking
@@ -80,15 +387,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -97,8 +423,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

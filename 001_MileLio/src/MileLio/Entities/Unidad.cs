@@ -39,27 +39,311 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long IDUnidad { get { return _iDUnidad; } set { if (_iDUnidad != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'IDUnidad' is part of the object's key and cannot be changed."); _iDUnidad = value; OnPropertyChanged("IDUnidad"); } } }
-        [DataMember] public string Codigo { get { return _codigo; } set { if (_codigo != value) { ChangeTracker.RecordOriginalValue("Codigo", _codigo); _codigo = value; OnPropertyChanged("Codigo"); } } }
-        [DataMember] public string Nombre { get { return _nombre; } set { if (_nombre != value) { ChangeTracker.RecordOriginalValue("Nombre", _nombre); _nombre = value; OnPropertyChanged("Nombre"); } } }
-        [DataMember] public long UsrCreacion { get { return _usrCreacion; } set { if (_usrCreacion != value) { ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion); _usrCreacion = value; OnPropertyChanged("UsrCreacion"); } } }
-        [DataMember] public DateTime FechaCreacion { get { return _fechaCreacion; } set { if (_fechaCreacion != value) { ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion); _fechaCreacion = value; OnPropertyChanged("FechaCreacion"); } } }
-        [DataMember] public long? UsrModificacion { get { return _usrModificacion; } set { if (_usrModificacion != value) { ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion); _usrModificacion = value; OnPropertyChanged("UsrModificacion"); } } }
-        [DataMember] public DateTime? FechaModificacion { get { return _fechaModificacion; } set { if (_fechaModificacion != value) { ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion); _fechaModificacion = value; OnPropertyChanged("FechaModificacion"); } } }
-        [DataMember] public double? Dato1 { get { return _dato1; } set { if (_dato1 != value) { ChangeTracker.RecordOriginalValue("Dato1", _dato1); _dato1 = value; OnPropertyChanged("Dato1"); } } }
-        [DataMember] public double? Dato2 { get { return _dato2; } set { if (_dato2 != value) { ChangeTracker.RecordOriginalValue("Dato2", _dato2); _dato2 = value; OnPropertyChanged("Dato2"); } } }
-        [DataMember] public double? Dato3 { get { return _dato3; } set { if (_dato3 != value) { ChangeTracker.RecordOriginalValue("Dato3", _dato3); _dato3 = value; OnPropertyChanged("Dato3"); } } }
-        [DataMember] public string Dato4 { get { return _dato4; } set { if (_dato4 != value) { ChangeTracker.RecordOriginalValue("Dato4", _dato4); _dato4 = value; OnPropertyChanged("Dato4"); } } }
-        [DataMember] public string Dato5 { get { return _dato5; } set { if (_dato5 != value) { ChangeTracker.RecordOriginalValue("Dato5", _dato5); _dato5 = value; OnPropertyChanged("Dato5"); } } }
-        [DataMember] public string Dato6 { get { return _dato6; } set { if (_dato6 != value) { ChangeTracker.RecordOriginalValue("Dato6", _dato6); _dato6 = value; OnPropertyChanged("Dato6"); } } }
-        [DataMember] public byte[] RowVersion { get { return _rowVersion; } set { if (_rowVersion != value) { ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion); _rowVersion = value; OnPropertyChanged("RowVersion"); } } }
-        [DataMember] public double CantDecimales { get { return _cantDecimales; } set { if (_cantDecimales != value) { ChangeTracker.RecordOriginalValue("CantDecimales", _cantDecimales); _cantDecimales = value; OnPropertyChanged("CantDecimales"); } } }
+        [DataMember]
+        public long IDUnidad
+        {
+            get { return _iDUnidad; }
+            set
+            {
+                if (_iDUnidad != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'IDUnidad' is part of the object's key and cannot be changed.");
+                    _iDUnidad = value;
+                    OnPropertyChanged("IDUnidad");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Codigo
+        {
+            get { return _codigo; }
+            set
+            {
+                if (_codigo != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Codigo", _codigo);
+                    _codigo = value;
+                    OnPropertyChanged("Codigo");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Nombre
+        {
+            get { return _nombre; }
+            set
+            {
+                if (_nombre != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Nombre", _nombre);
+                    _nombre = value;
+                    OnPropertyChanged("Nombre");
+                }
+            }
+        }
+
+        [DataMember]
+        public long UsrCreacion
+        {
+            get { return _usrCreacion; }
+            set
+            {
+                if (_usrCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrCreacion", _usrCreacion);
+                    _usrCreacion = value;
+                    OnPropertyChanged("UsrCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime FechaCreacion
+        {
+            get { return _fechaCreacion; }
+            set
+            {
+                if (_fechaCreacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaCreacion", _fechaCreacion);
+                    _fechaCreacion = value;
+                    OnPropertyChanged("FechaCreacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? UsrModificacion
+        {
+            get { return _usrModificacion; }
+            set
+            {
+                if (_usrModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("UsrModificacion", _usrModificacion);
+                    _usrModificacion = value;
+                    OnPropertyChanged("UsrModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public DateTime? FechaModificacion
+        {
+            get { return _fechaModificacion; }
+            set
+            {
+                if (_fechaModificacion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("FechaModificacion", _fechaModificacion);
+                    _fechaModificacion = value;
+                    OnPropertyChanged("FechaModificacion");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato1
+        {
+            get { return _dato1; }
+            set
+            {
+                if (_dato1 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato1", _dato1);
+                    _dato1 = value;
+                    OnPropertyChanged("Dato1");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato2
+        {
+            get { return _dato2; }
+            set
+            {
+                if (_dato2 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato2", _dato2);
+                    _dato2 = value;
+                    OnPropertyChanged("Dato2");
+                }
+            }
+        }
+
+        [DataMember]
+        public double? Dato3
+        {
+            get { return _dato3; }
+            set
+            {
+                if (_dato3 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato3", _dato3);
+                    _dato3 = value;
+                    OnPropertyChanged("Dato3");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato4
+        {
+            get { return _dato4; }
+            set
+            {
+                if (_dato4 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato4", _dato4);
+                    _dato4 = value;
+                    OnPropertyChanged("Dato4");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato5
+        {
+            get { return _dato5; }
+            set
+            {
+                if (_dato5 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato5", _dato5);
+                    _dato5 = value;
+                    OnPropertyChanged("Dato5");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Dato6
+        {
+            get { return _dato6; }
+            set
+            {
+                if (_dato6 != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Dato6", _dato6);
+                    _dato6 = value;
+                    OnPropertyChanged("Dato6");
+                }
+            }
+        }
+
+        [DataMember]
+        public byte[] RowVersion
+        {
+            get { return _rowVersion; }
+            set
+            {
+                if (_rowVersion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("RowVersion", _rowVersion);
+                    _rowVersion = value;
+                    OnPropertyChanged("RowVersion");
+                }
+            }
+        }
+
+        [DataMember]
+        public double CantDecimales
+        {
+            get { return _cantDecimales; }
+            set
+            {
+                if (_cantDecimales != value)
+                {
+                    ChangeTracker.RecordOriginalValue("CantDecimales", _cantDecimales);
+                    _cantDecimales = value;
+                    OnPropertyChanged("CantDecimales");
+                }
+            }
+        }
         #endregion
 
         #region Navigation Properties
-        [DataMember] public TrackableCollection<ConversionUnidad> ConversionesUnidadesDestino { get { if (_conversionesUnidadesDestino == null) { _conversionesUnidadesDestino = new TrackableCollection<ConversionUnidad>(); _conversionesUnidadesDestino.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesDestino", e, x => ((ConversionUnidad)x).UnidadDestino = this); } return _conversionesUnidadesDestino; } set { if (!ReferenceEquals(_conversionesUnidadesDestino, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _conversionesUnidadesDestino = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesDestino", e, x => ((ConversionUnidad)x).UnidadDestino = this); OnNavigationPropertyChanged("ConversionesUnidadesDestino"); } } }
-        [DataMember] public TrackableCollection<ConversionUnidad> ConversionesUnidadesOrigen { get { if (_conversionesUnidadesOrigen == null) { _conversionesUnidadesOrigen = new TrackableCollection<ConversionUnidad>(); _conversionesUnidadesOrigen.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesOrigen", e, x => ((ConversionUnidad)x).UnidadOrigen = this); } return _conversionesUnidadesOrigen; } set { if (!ReferenceEquals(_conversionesUnidadesOrigen, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _conversionesUnidadesOrigen = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesOrigen", e, x => ((ConversionUnidad)x).UnidadOrigen = this); OnNavigationPropertyChanged("ConversionesUnidadesOrigen"); } } }
-        [DataMember] public TrackableCollection<UnidadGestion> UnidadesGestionDefecto { get { if (_unidadesGestionDefecto == null) { _unidadesGestionDefecto = new TrackableCollection<UnidadGestion>(); _unidadesGestionDefecto.CollectionChanged += (s, e) => FixupCollection("UnidadesGestionDefecto", e, x => ((UnidadGestion)x).UnidadMedidaDefault = this); } return _unidadesGestionDefecto; } set { if (!ReferenceEquals(_unidadesGestionDefecto, value)) { if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet) throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled"); _unidadesGestionDefecto = value; if (value != null) value.CollectionChanged += (s, e) => FixupCollection("UnidadesGestionDefecto", e, x => ((UnidadGestion)x).UnidadMedidaDefault = this); OnNavigationPropertyChanged("UnidadesGestionDefecto"); } } }
+        [DataMember]
+        public TrackableCollection<ConversionUnidad> ConversionesUnidadesDestino
+        {
+            get
+            {
+                if (_conversionesUnidadesDestino == null)
+                {
+                    _conversionesUnidadesDestino = new TrackableCollection<ConversionUnidad>();
+                    _conversionesUnidadesDestino.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesDestino", e, x => ((ConversionUnidad)x).UnidadDestino = this);
+                }
+                return _conversionesUnidadesDestino;
+            }
+            set
+            {
+                if (!ReferenceEquals(_conversionesUnidadesDestino, value))
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet)
+                        throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled");
+                    _conversionesUnidadesDestino = value;
+                    if (value != null)
+                        value.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesDestino", e, x => ((ConversionUnidad)x).UnidadDestino = this);
+                    OnNavigationPropertyChanged("ConversionesUnidadesDestino");
+                }
+            }
+        }
+
+        [DataMember]
+        public TrackableCollection<ConversionUnidad> ConversionesUnidadesOrigen
+        {
+            get
+            {
+                if (_conversionesUnidadesOrigen == null)
+                {
+                    _conversionesUnidadesOrigen = new TrackableCollection<ConversionUnidad>();
+                    _conversionesUnidadesOrigen.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesOrigen", e, x => ((ConversionUnidad)x).UnidadOrigen = this);
+                }
+                return _conversionesUnidadesOrigen;
+            }
+            set
+            {
+                if (!ReferenceEquals(_conversionesUnidadesOrigen, value))
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet)
+                        throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled");
+                    _conversionesUnidadesOrigen = value;
+                    if (value != null)
+                        value.CollectionChanged += (s, e) => FixupCollection("ConversionesUnidadesOrigen", e, x => ((ConversionUnidad)x).UnidadOrigen = this);
+                    OnNavigationPropertyChanged("ConversionesUnidadesOrigen");
+                }
+            }
+        }
+
+        [DataMember]
+        public TrackableCollection<UnidadGestion> UnidadesGestionDefecto
+        {
+            get
+            {
+                if (_unidadesGestionDefecto == null)
+                {
+                    _unidadesGestionDefecto = new TrackableCollection<UnidadGestion>();
+                    _unidadesGestionDefecto.CollectionChanged += (s, e) => FixupCollection("UnidadesGestionDefecto", e, x => ((UnidadGestion)x).UnidadMedidaDefault = this);
+                }
+                return _unidadesGestionDefecto;
+            }
+            set
+            {
+                if (!ReferenceEquals(_unidadesGestionDefecto, value))
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && !ChangeTracker.ManualPropertySet)
+                        throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled");
+                    _unidadesGestionDefecto = value;
+                    if (value != null)
+                        value.CollectionChanged += (s, e) => FixupCollection("UnidadesGestionDefecto", e, x => ((UnidadGestion)x).UnidadMedidaDefault = this);
+                    OnNavigationPropertyChanged("UnidadesGestionDefecto");
+                }
+            }
+        }
         #endregion
 
         #region ChangeTracking
@@ -74,15 +358,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -91,8 +394,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {

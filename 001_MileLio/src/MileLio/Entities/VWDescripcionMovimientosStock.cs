@@ -31,16 +31,156 @@ namespace MileLio.Entities
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties
-        [DataMember] public long ID_Movimiento_Stock { get { return _iD_Movimiento_Stock; } set { if (_iD_Movimiento_Stock != value) { if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added) throw new InvalidOperationException("The property 'ID_Movimiento_Stock' is part of the object's key and cannot be changed."); _iD_Movimiento_Stock = value; OnPropertyChanged("ID_Movimiento_Stock"); } } }
-        [DataMember] public string Descripcion { get { return _descripcion; } set { if (_descripcion != value) { ChangeTracker.RecordOriginalValue("Descripcion", _descripcion); _descripcion = value; OnPropertyChanged("Descripcion"); } } }
-        [DataMember] public string DOCUMENTO { get { return _dOCUMENTO; } set { if (_dOCUMENTO != value) { ChangeTracker.RecordOriginalValue("DOCUMENTO", _dOCUMENTO); _dOCUMENTO = value; OnPropertyChanged("DOCUMENTO"); } } }
-        [DataMember] public long? ID_Documento { get { return _iD_Documento; } set { if (_iD_Documento != value) { ChangeTracker.RecordOriginalValue("ID_Documento", _iD_Documento); _iD_Documento = value; OnPropertyChanged("ID_Documento"); } } }
-        [DataMember] public long ID_Sucursal_Movimiento { get { return _iD_Sucursal_Movimiento; } set { if (_iD_Sucursal_Movimiento != value) { ChangeTracker.RecordOriginalValue("ID_Sucursal_Movimiento", _iD_Sucursal_Movimiento); _iD_Sucursal_Movimiento = value; OnPropertyChanged("ID_Sucursal_Movimiento"); } } }
-        [DataMember] public long ID_Deposito_Movimiento { get { return _iD_Deposito_Movimiento; } set { if (_iD_Deposito_Movimiento != value) { ChangeTracker.RecordOriginalValue("ID_Deposito_Movimiento", _iD_Deposito_Movimiento); _iD_Deposito_Movimiento = value; OnPropertyChanged("ID_Deposito_Movimiento"); } } }
-        [DataMember] public long id_sucursal_Origen { get { return _id_sucursal_Origen; } set { if (_id_sucursal_Origen != value) { ChangeTracker.RecordOriginalValue("id_sucursal_Origen", _id_sucursal_Origen); _id_sucursal_Origen = value; OnPropertyChanged("id_sucursal_Origen"); } } }
-        [DataMember] public long id_sucursal_Destino { get { return _id_sucursal_Destino; } set { if (_id_sucursal_Destino != value) { ChangeTracker.RecordOriginalValue("id_sucursal_Destino", _id_sucursal_Destino); _id_sucursal_Destino = value; OnPropertyChanged("id_sucursal_Destino"); } } }
-        [DataMember] public long ID_CLIENTE { get { return _iD_CLIENTE; } set { if (_iD_CLIENTE != value) { ChangeTracker.RecordOriginalValue("ID_CLIENTE", _iD_CLIENTE); _iD_CLIENTE = value; OnPropertyChanged("ID_CLIENTE"); } } }
-        [DataMember] public long ID_Proveedor { get { return _iD_Proveedor; } set { if (_iD_Proveedor != value) { ChangeTracker.RecordOriginalValue("ID_Proveedor", _iD_Proveedor); _iD_Proveedor = value; OnPropertyChanged("ID_Proveedor"); } } }
+        [DataMember]
+        public long ID_Movimiento_Stock
+        {
+            get { return _iD_Movimiento_Stock; }
+            set
+            {
+                if (_iD_Movimiento_Stock != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                        throw new InvalidOperationException("The property 'ID_Movimiento_Stock' is part of the object's key and cannot be changed.");
+                    _iD_Movimiento_Stock = value;
+                    OnPropertyChanged("ID_Movimiento_Stock");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Descripcion
+        {
+            get { return _descripcion; }
+            set
+            {
+                if (_descripcion != value)
+                {
+                    ChangeTracker.RecordOriginalValue("Descripcion", _descripcion);
+                    _descripcion = value;
+                    OnPropertyChanged("Descripcion");
+                }
+            }
+        }
+
+        [DataMember]
+        public string DOCUMENTO
+        {
+            get { return _dOCUMENTO; }
+            set
+            {
+                if (_dOCUMENTO != value)
+                {
+                    ChangeTracker.RecordOriginalValue("DOCUMENTO", _dOCUMENTO);
+                    _dOCUMENTO = value;
+                    OnPropertyChanged("DOCUMENTO");
+                }
+            }
+        }
+
+        [DataMember]
+        public long? ID_Documento
+        {
+            get { return _iD_Documento; }
+            set
+            {
+                if (_iD_Documento != value)
+                {
+                    ChangeTracker.RecordOriginalValue("ID_Documento", _iD_Documento);
+                    _iD_Documento = value;
+                    OnPropertyChanged("ID_Documento");
+                }
+            }
+        }
+
+        [DataMember]
+        public long ID_Sucursal_Movimiento
+        {
+            get { return _iD_Sucursal_Movimiento; }
+            set
+            {
+                if (_iD_Sucursal_Movimiento != value)
+                {
+                    ChangeTracker.RecordOriginalValue("ID_Sucursal_Movimiento", _iD_Sucursal_Movimiento);
+                    _iD_Sucursal_Movimiento = value;
+                    OnPropertyChanged("ID_Sucursal_Movimiento");
+                }
+            }
+        }
+
+        [DataMember]
+        public long ID_Deposito_Movimiento
+        {
+            get { return _iD_Deposito_Movimiento; }
+            set
+            {
+                if (_iD_Deposito_Movimiento != value)
+                {
+                    ChangeTracker.RecordOriginalValue("ID_Deposito_Movimiento", _iD_Deposito_Movimiento);
+                    _iD_Deposito_Movimiento = value;
+                    OnPropertyChanged("ID_Deposito_Movimiento");
+                }
+            }
+        }
+
+        [DataMember]
+        public long id_sucursal_Origen
+        {
+            get { return _id_sucursal_Origen; }
+            set
+            {
+                if (_id_sucursal_Origen != value)
+                {
+                    ChangeTracker.RecordOriginalValue("id_sucursal_Origen", _id_sucursal_Origen);
+                    _id_sucursal_Origen = value;
+                    OnPropertyChanged("id_sucursal_Origen");
+                }
+            }
+        }
+
+        [DataMember]
+        public long id_sucursal_Destino
+        {
+            get { return _id_sucursal_Destino; }
+            set
+            {
+                if (_id_sucursal_Destino != value)
+                {
+                    ChangeTracker.RecordOriginalValue("id_sucursal_Destino", _id_sucursal_Destino);
+                    _id_sucursal_Destino = value;
+                    OnPropertyChanged("id_sucursal_Destino");
+                }
+            }
+        }
+
+        [DataMember]
+        public long ID_CLIENTE
+        {
+            get { return _iD_CLIENTE; }
+            set
+            {
+                if (_iD_CLIENTE != value)
+                {
+                    ChangeTracker.RecordOriginalValue("ID_CLIENTE", _iD_CLIENTE);
+                    _iD_CLIENTE = value;
+                    OnPropertyChanged("ID_CLIENTE");
+                }
+            }
+        }
+
+        [DataMember]
+        public long ID_Proveedor
+        {
+            get { return _iD_Proveedor; }
+            set
+            {
+                if (_iD_Proveedor != value)
+                {
+                    ChangeTracker.RecordOriginalValue("ID_Proveedor", _iD_Proveedor);
+                    _iD_Proveedor = value;
+                    OnPropertyChanged("ID_Proveedor");
+                }
+            }
+        }
         #endregion
 
         #region ChangeTracking
@@ -55,15 +195,34 @@ namespace MileLio.Entities
             if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged { add { _propertyChanged += value; } remove { _propertyChanged -= value; } }
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
         event PropertyChangedEventHandler _propertyChanged;
         ObjectChangeTracker _changeTracker;
 
         [DataMember]
         public ObjectChangeTracker ChangeTracker
         {
-            get { if (_changeTracker == null) { _changeTracker = new ObjectChangeTracker(); _changeTracker.ObjectStateChanging += HandleObjectStateChanging; } return _changeTracker; }
-            set { if (_changeTracker != null) _changeTracker.ObjectStateChanging -= HandleObjectStateChanging; _changeTracker = value; if (_changeTracker != null) _changeTracker.ObjectStateChanging += HandleObjectStateChanging; }
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                _changeTracker = value;
+                if (_changeTracker != null)
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+            }
         }
 
         void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
@@ -72,8 +231,19 @@ namespace MileLio.Entities
         }
 
         protected bool IsDeserializing { get; private set; }
-        [OnDeserializing] public void OnDeserializingMethod(StreamingContext context) { IsDeserializing = true; }
-        [OnDeserialized] public void OnDeserializedMethod(StreamingContext context) { IsDeserializing = false; ChangeTracker.ChangeTrackingEnabled = true; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
 
         protected virtual void ClearNavigationProperties()
         {
