@@ -7,6 +7,7 @@ using Xunit;
 
 namespace MileLio.Tests
 {
+    [Collection("Reglas")]
     public class CommonBLTests
     {
         private static readonly Usuario Cajero = new Usuario();

@@ -9,6 +9,8 @@ using Xunit;
 
 namespace MileLio.Tests
 {
+    // The rules processor keeps one cache of parsed rules for the program: its tests run one at a time (CommonBLTests too).
+    [Collection("Reglas")]
     public class RulesTests
     {
         public class ClientePrueba
