@@ -238,7 +238,7 @@ namespace MileLio.Tests
             var ahora = Assert.Single(venta.Pos.GetStockRealAFecha(sku, new EntityID<Deposito>(1), DateTime.Now.AddMinutes(1)));
             var antes = Assert.Single(venta.Pos.GetStockRealAFecha(sku, new EntityID<Deposito>(1), venta.AntesDeLaVenta));
 
-            Assert.Equal(DbViewsVenta.Stock(venta.Pos, DbViewsVenta.SkuRemera), ahora.CantDeposito);
+            // Warehouse 1 only (other tests stock the SKU in other warehouses of the branch): the sale's 2 units come back.
             Assert.Equal(ahora.CantDeposito + 2, antes.CantDeposito);
         }
 
