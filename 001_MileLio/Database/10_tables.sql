@@ -6245,7 +6245,7 @@ alter table dbo."Recibo_Medio_Pago" add constraint "FK_ReciboMedioPago_TarjetaFi
 alter table dbo."Recibo_Medio_Pago" add constraint "FK_ReciboMedioPago_Moneda" foreign key ("ID_Moneda") references dbo."Moneda" ("ID_Moneda") deferrable;
 alter table dbo."Recibo_Medio_Pago" add constraint "FK_ReciboMedioPago_TarjetaCreditoPlanPagos" foreign key ("Tarjeta_Credito_ID_Plan_Pagos") references dbo."Plan_Pagos" ("ID_Plan_Pagos") deferrable;
 alter table dbo."Recibo_Medio_Pago" add constraint "FK_ReciboMedioPago_TarjetaCreditoPromocionFinanciera" foreign key ("Tarjeta_Credito_ID_Promocion") references dbo."Promocion_Financiera" ("ID_Promocion_Financiera") deferrable;
-alter table dbo."Recibo_Medio_Pago" add constraint "FK_ReciboMedioPago_Recibo" foreign key ("ID_Recibo") references dbo."RECIBO" ("ID_DOCUMENTO") deferrable;
+alter table dbo."Recibo_Medio_Pago" add constraint "FK_ReciboMedioPago_Recibo" foreign key ("ID_Recibo") references dbo."RECIBO" ("ID_DOCUMENTO") on delete cascade deferrable;
 alter table dbo."Recibo_Medio_Pago" add constraint "FK_ReciboMedioPago_TipoMedioPago" foreign key ("ID_Tipo_Medio_Pago") references dbo."Tipo_Medio_Pago" ("ID_Tipo_Medio_Pago") deferrable;
 alter table dbo."Recibo_Medio_Pago" add constraint "FK_ReciboMedioPago_Vale" foreign key ("Vale_ID_Documento") references dbo."Vale" ("ID_Documento") deferrable;
 alter table dbo."Recibo_Medio_Pago" add constraint "FK_ReciboMedioPago_DocDevolucionIVAPromo" foreign key ("Tarjeta_Credito_Doc_Dev_IVA") references dbo."Factura" ("ID_Documento") deferrable;

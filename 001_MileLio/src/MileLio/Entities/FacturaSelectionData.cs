@@ -1064,6 +1064,9 @@ namespace MileLio.Entities
                     TerminoPagoNombre = x.TerminoPagoNombre,
                     ValorCotizacion = x.ValorCotizacion
                 })),
+                Vencimientos = f.Vencimientos.Select(x => new FacturaVencimientoSelectionData { ID = x.IDFacturaVencimiento, IDFactura = f.IDDocumento,
+                    FacturaEsDevolucion = f.TipoDocumento.EsDevolucion, TotalCuotas = x.TotalCuotas, Cuota = x.Cuota, Monto = x.Monto, MontoPago = x.MontoPago,
+                    FechaVencimiento = x.FechaVencimiento, FechaGeneracionDeMora = x.FechaGeneracionDeMora, FechaSaldado = x.FechaSaldado }).ToList(),
 
                 ValeAutoGenerado = f.ValeAutoGenerado == null ? null :
                   new FacturaLineaSelectionData()
