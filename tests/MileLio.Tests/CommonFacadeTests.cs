@@ -704,6 +704,17 @@ namespace MileLio.Tests
             var vencimiento = facade.GetVencimientosFromCliente(cliente).Single(v => v.Vencimiento != null).Vencimiento;
             facade.CambiarVencimientoFactura(new EntityID<FacturaVencimiento>(vencimiento.ID), DateTime.Today.AddDays(-10));
             Assert.Equal(10, facade.GetDiasAtrasoMaximoCliente(idCliente));
+
+            // The POS bills the delay: the article and the yearly rate come from the branch's parameters; the 10 days at
+            // 36.5% a year are 1% of the pending amount, and the instalment keeps the day its late fee was billed.
+            foreach (var (codigo, valor) in new[] { ("ART_FACTURAR_POR_MORA", SampleShop.CodigoBarras1), ("TASA_MORA_MONEDA_LOCAL", "36.5") })
+                Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
+                    "select ID_Parametro, 2, 1, @p1, 1, getdate() from Parametro p where Codigo = @p0 " +
+                    "and not exists (select 1 from Parametro_Inst i where i.ID_Parametro = p.ID_Parametro)", codigo, valor);
+            var mora = pos.CreateFacturaForMora(idCliente, new EntityID<Moneda>(factura.IDMoneda.Value), new EntityID<TipoDocumento>(tipoCredito),
+                new EntityID<TerminoPago>(termino), null, new List<long> { vencimiento.ID });
+            Assert.Equal(Math.Round(total / 100, 2), Math.Round(mora.TotalFinalIVAIncl, 2));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(Sql("select FECHA_GEN_MORA from FACTURA_VENCIMIENTO where ID_FACTURA_VENCIMIENTO = @p0", vencimiento.ID)));
         }
 
         #endregion
