@@ -541,6 +541,36 @@ namespace MileLio.Tests
             Assert.Null(facade.GenerateComisionVendedor(new Factura { TotalFinalIVAIncl = 50m }, vendedor, comisiones, new List<VariableNegocio>(), true));
         }
 
+        [Fact]
+        public void Cupones_PorCorreoGeneradoReencontradoYUsadoEnUnaVenta()
+        {
+            string tag = Tag();
+            var facade = Facade();
+            // The branch's mail coupon: 10% off for 15 days, printed with layout 1.
+            foreach (var (codigo, valor) in new[] { ("CUPON_CAMBIO_MAIL_REPORTE", "1"), ("CUPON_CAMBIO_MAIL_VIGENCIA", "15"),
+                ("CUPON_CAMBIO_MAIL_DTO", "10"), ("CUPON_CAMBIO_MAIL_TEXTO_CUPON", "Gracias") })
+                Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
+                    "select ID_Parametro, 2, 1, @p1, 1, getdate() from Parametro p where Codigo = @p0 " +
+                    "and not exists (select 1 from Parametro_Inst i where i.ID_Parametro = p.ID_Parametro)", codigo, valor);
+
+            // A customer who gave a mail address gets the coupon; it is found again by the address.
+            var cliente = new ClienteFinalRetail { Nombre = "Cupon" + tag, Apellido = "Prueba", IDTipoDocIdentidad = 1, DocumentoIdentidad = "C" + tag,
+                IDEmpresa = SampleShop.Empresa, Email = tag + "@example.com" };
+            cliente.IDCliente = facade.SaveClienteFinalRetail(cliente);
+            var cupon = facade.GenerarCuponDescuento(cliente).Item1;
+            Assert.Equal(DateTime.Today.AddDays(15), cupon.Vencimiento);
+            Assert.Equal(10d, cupon.ValorDto);
+            Assert.Equal(cupon.IDCuponPromo, facade.GetUltimoCupon(new EntityID<Cliente>(-1), tag + "@example.com").Item1.IDCuponPromo);
+
+            // The POS reads it by its printed code, reserves it during a sale and marks it used by the invoice.
+            var pos = Pos();
+            var leido = pos.ObtenerCuponPromo(cupon.CodigoEncriptado);
+            pos.ReservarCupon(leido.GetEntityID<CuponPromo>());
+            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 1));
+            pos.MarcarCuponesUsados(venta.GetEntityID<Factura>());
+            Assert.Equal(venta.IDDocumento, Convert.ToInt64(Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", cupon.IDCuponPromo)));
+        }
+
         #endregion
 
         #region 9. Cash: movements, counts and their audit, the count report, issued cheques
