@@ -183,6 +183,31 @@ namespace MileLio.Tests
             Assert.Equal("clave", Sql("select Password from Usuario where ID_Usuario = @p0", idUsuario));
         }
 
+        [Fact]
+        public void Autorizaciones_DeUnaVentaGuardadasListadasYAuditadas()
+        {
+            string tag = Tag();
+            var pos = Pos();
+            var facade = Facade();
+
+            // A supervisor's authorisation given at POS 1 on a sale (the sale as its entity) is listed with the sale.
+            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 1));
+            facade.SaveAutorizacion(new Autorizacion { Entidad = typeof(Factura).Name, EntityTemp = venta, IDUsuarioAutorizaAccion = SampleShop.Usuario,
+                IDUsuarioAutorizaSistema = SampleShop.Usuario, TextoAutorizacion = "Descuento " + tag, Fecha = DateTime.Now, IDPos = SampleShop.POS });
+            var autorizacion = Assert.Single(facade.GetAutorizacionesFactura(venta.IDDocumento));
+            Assert.Equal("Descuento " + tag, autorizacion.TextoAutorizacion);
+            Assert.Equal(1, autorizacion.POSNumero);
+            Assert.Equal(EstadoAuditoriaAutorizacion.PENDIENTE_AUDITAR, autorizacion.EstadoAuditoriaAutorizacion);
+
+            // The back office audits it; the audited ones of the day show the auditor and the comment; an unknown one is refused.
+            facade.AuditarAutorizacion(new EntityID<Autorizacion>(autorizacion.ID), EstadoAuditoriaAutorizacion.AUDITADO_OK, "ok " + tag);
+            var auditada = facade.GetAutorizaciones(DateTime.Today, null, SampleShop.Usuario, null, EstadoAuditoriaAutorizacion.AUDITADO_OK)
+                .Single(a => a.ID == autorizacion.ID);
+            Assert.Equal("ok " + tag, auditada.ComentariosAuditoria);
+            Assert.Equal(SampleShop.User, auditada.NombreUsuarioAuditoria);
+            Assert.Throws<EntityNotFoundException>(() => facade.AuditarAutorizacion(new EntityID<Autorizacion>(-1), EstadoAuditoriaAutorizacion.AUDITADO_OK, "x"));
+        }
+
         #endregion
 
         #region 2. Infrastructure: branch flag, SQL, interface log, category tables, stock rebuild
