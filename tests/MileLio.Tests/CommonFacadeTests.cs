@@ -411,6 +411,30 @@ namespace MileLio.Tests
             Assert.Throws<BusinessException>(() => pos.ReimprimirDocumento(venta.IDDocumento, -1, SampleShop.POS, "x"));
         }
 
+        [Fact]
+        public void Numeracion_NumeradorDeLaSucursalDaElNumeroDelDocumentoImpreso_YSeCorrigeAMano()
+        {
+            string tag = Tag();
+            var pos = Pos();
+            var facade = Facade();
+            var idPos = new EntityID<POS>(SampleShop.POS);
+            long tipo = TipoDocumento((int)TipoDoc.FACTURA, "FN" + tag, 0, 0);
+            Mapear(facade, tipo);
+
+            // The branch numbers the new type in series N from 41: the next number is 42, which the printed sale takes.
+            facade.SaveListaSucursalNumeradorDoc(new List<SucursalNumeradorDoc> { new SucursalNumeradorDoc { IDSucursal = SampleShop.Sucursal,
+                IDTipoDocumento = tipo, SerieInt = "N", NumeroInt = 41 } }, new List<SucursalNumeradorDoc>());
+            var siguiente = facade.GetSiguienteNumeroDocumento(new EntityID<TipoDocumento>(tipo));
+            Assert.Equal(("N", 42L), (siguiente.Serie, siguiente.Numero));
+            var impresa = pos.PrintFactura(Venta(pos, tipo, (SampleShop.SKUEmpresa1, 1)).IDDocumento, idPos, false, null, false);
+            Assert.Equal(("N", 42L), (impresa.SerieInterna, impresa.NumeroInterno));
+            Assert.Equal(43L, facade.GetSiguienteNumeroDocumento(new EntityID<TipoDocumento>(tipo)).Numero);
+
+            // The number is corrected by hand.
+            facade.ModificarNroDocumento(new EntityID<Documento>(impresa.ID), "Z", 7);
+            Assert.Equal("Z-7", Sql("select Serie_Interna + '-' + cast(Numero_Interno as varchar(20)) from Documento where ID_Documento = @p0", impresa.ID));
+        }
+
         #endregion
 
         #region 6. Card vouchers
