@@ -211,7 +211,8 @@ from (values
 insert into dbo."Moneda" ("ID_Moneda", "Nombre", "Simbolo", "Codigo", "Tipo_Redondeo", "Usr_Creacion", "Fecha_Creacion", "Borrado")
 overriding system value values (3, 'Dólar estadounidense', 'U$S', 'USD', 0, 1, localtimestamp, false);
 
--- The placeholder size of products without sizes: ProductoMgr gives their SKU size -1 (TalleID.SinDefinir).
+-- The placeholder size of products without sizes: ProductoMgr gives their SKU size -1 (TalleID.SinDefinir); the SKU
+-- queries look it up.
 insert into dbo."Talle" ("ID_Talle", "Codigo", "Valor_1", "Orden", "Usr_Creacion", "Fecha_Creacion", "Borrado") overriding system value
 values (-1, '', 'Sin talle', 0, 1, localtimestamp, false);
 
