@@ -183,6 +183,31 @@ namespace MileLio.Tests
             Assert.Equal("clave", Sql("select Password from Usuario where ID_Usuario = @p0", idUsuario));
         }
 
+        [Fact]
+        public void Autorizaciones_DeUnaVentaGuardadasListadasYAuditadas()
+        {
+            string tag = Tag();
+            var pos = Pos();
+            var facade = Facade();
+
+            // A supervisor's authorisation given at POS 1 on a sale (the sale as its entity) is listed with the sale.
+            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 1));
+            facade.SaveAutorizacion(new Autorizacion { Entidad = typeof(Factura).Name, EntityTemp = venta, IDUsuarioAutorizaAccion = SampleShop.Usuario,
+                IDUsuarioAutorizaSistema = SampleShop.Usuario, TextoAutorizacion = "Descuento " + tag, Fecha = DateTime.Now, IDPos = SampleShop.POS });
+            var autorizacion = Assert.Single(facade.GetAutorizacionesFactura(venta.IDDocumento));
+            Assert.Equal("Descuento " + tag, autorizacion.TextoAutorizacion);
+            Assert.Equal(1, autorizacion.POSNumero);
+            Assert.Equal(EstadoAuditoriaAutorizacion.PENDIENTE_AUDITAR, autorizacion.EstadoAuditoriaAutorizacion);
+
+            // The back office audits it; the audited ones of the day show the auditor and the comment; an unknown one is refused.
+            facade.AuditarAutorizacion(new EntityID<Autorizacion>(autorizacion.ID), EstadoAuditoriaAutorizacion.AUDITADO_OK, "ok " + tag);
+            var auditada = facade.GetAutorizaciones(DateTime.Today, null, SampleShop.Usuario, null, EstadoAuditoriaAutorizacion.AUDITADO_OK)
+                .Single(a => a.ID == autorizacion.ID);
+            Assert.Equal("ok " + tag, auditada.ComentariosAuditoria);
+            Assert.Equal(SampleShop.User, auditada.NombreUsuarioAuditoria);
+            Assert.Throws<EntityNotFoundException>(() => facade.AuditarAutorizacion(new EntityID<Autorizacion>(-1), EstadoAuditoriaAutorizacion.AUDITADO_OK, "x"));
+        }
+
         #endregion
 
         #region 2. Infrastructure: branch flag, SQL, interface log, category tables, stock rebuild
@@ -386,6 +411,30 @@ namespace MileLio.Tests
             Assert.Throws<BusinessException>(() => pos.ReimprimirDocumento(venta.IDDocumento, -1, SampleShop.POS, "x"));
         }
 
+        [Fact]
+        public void Numeracion_NumeradorDeLaSucursalDaElNumeroDelDocumentoImpreso_YSeCorrigeAMano()
+        {
+            string tag = Tag();
+            var pos = Pos();
+            var facade = Facade();
+            var idPos = new EntityID<POS>(SampleShop.POS);
+            long tipo = TipoDocumento((int)TipoDoc.FACTURA, "FN" + tag, 0, 0);
+            Mapear(facade, tipo);
+
+            // The branch numbers the new type in series N from 41: the next number is 42, which the printed sale takes.
+            facade.SaveListaSucursalNumeradorDoc(new List<SucursalNumeradorDoc> { new SucursalNumeradorDoc { IDSucursal = SampleShop.Sucursal,
+                IDTipoDocumento = tipo, SerieInt = "N", NumeroInt = 41 } }, new List<SucursalNumeradorDoc>());
+            var siguiente = facade.GetSiguienteNumeroDocumento(new EntityID<TipoDocumento>(tipo));
+            Assert.Equal(("N", 42L), (siguiente.Serie, siguiente.Numero));
+            var impresa = pos.PrintFactura(Venta(pos, tipo, (SampleShop.SKUEmpresa1, 1)).IDDocumento, idPos, false, null, false);
+            Assert.Equal(("N", 42L), (impresa.SerieInterna, impresa.NumeroInterno));
+            Assert.Equal(43L, facade.GetSiguienteNumeroDocumento(new EntityID<TipoDocumento>(tipo)).Numero);
+
+            // The number is corrected by hand.
+            facade.ModificarNroDocumento(new EntityID<Documento>(impresa.ID), "Z", 7);
+            Assert.Equal("Z-7", Sql("select Serie_Interna + '-' + cast(Numero_Interno as varchar(20)) from Documento where ID_Documento = @p0", impresa.ID));
+        }
+
         #endregion
 
         #region 6. Card vouchers
@@ -541,6 +590,36 @@ namespace MileLio.Tests
             Assert.Null(facade.GenerateComisionVendedor(new Factura { TotalFinalIVAIncl = 50m }, vendedor, comisiones, new List<VariableNegocio>(), true));
         }
 
+        [Fact]
+        public void Cupones_PorCorreoGeneradoReencontradoYUsadoEnUnaVenta()
+        {
+            string tag = Tag();
+            var facade = Facade();
+            // The branch's mail coupon: 10% off for 15 days, printed with layout 1.
+            foreach (var (codigo, valor) in new[] { ("CUPON_CAMBIO_MAIL_REPORTE", "1"), ("CUPON_CAMBIO_MAIL_VIGENCIA", "15"),
+                ("CUPON_CAMBIO_MAIL_DTO", "10"), ("CUPON_CAMBIO_MAIL_TEXTO_CUPON", "Gracias") })
+                Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
+                    "select ID_Parametro, 2, 1, @p1, 1, getdate() from Parametro p where Codigo = @p0 " +
+                    "and not exists (select 1 from Parametro_Inst i where i.ID_Parametro = p.ID_Parametro)", codigo, valor);
+
+            // A customer who gave a mail address gets the coupon; it is found again by the address.
+            var cliente = new ClienteFinalRetail { Nombre = "Cupon" + tag, Apellido = "Prueba", IDTipoDocIdentidad = 1, DocumentoIdentidad = "C" + tag,
+                IDEmpresa = SampleShop.Empresa, Email = tag + "@example.com" };
+            cliente.IDCliente = facade.SaveClienteFinalRetail(cliente);
+            var cupon = facade.GenerarCuponDescuento(cliente).Item1;
+            Assert.Equal(DateTime.Today.AddDays(15), cupon.Vencimiento);
+            Assert.Equal(10d, cupon.ValorDto);
+            Assert.Equal(cupon.IDCuponPromo, facade.GetUltimoCupon(new EntityID<Cliente>(-1), tag + "@example.com").Item1.IDCuponPromo);
+
+            // The POS reads it by its printed code, reserves it during a sale and marks it used by the invoice.
+            var pos = Pos();
+            var leido = pos.ObtenerCuponPromo(cupon.CodigoEncriptado);
+            pos.ReservarCupon(leido.GetEntityID<CuponPromo>());
+            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 1));
+            pos.MarcarCuponesUsados(venta.GetEntityID<Factura>());
+            Assert.Equal(venta.IDDocumento, Convert.ToInt64(Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", cupon.IDCuponPromo)));
+        }
+
         #endregion
 
         #region 9. Cash: movements, counts and their audit, the count report, issued cheques
@@ -588,6 +667,133 @@ namespace MileLio.Tests
             facade.DeleteChequeEmitido(new EntityID<ChequeEmitido>(cheque.ID));
             Assert.Empty(facade.GetChequesEmitidosByFilter("CH", numero, numero, null));
             Assert.Throws<EntityNotFoundException>(() => facade.DeleteChequeEmitido(new EntityID<ChequeEmitido>(cheque.ID)));
+        }
+
+        #endregion
+
+        #region 10. Receipts, receivables and balances
+
+        /// <summary>
+        /// A customer (retail, company 1), a credit invoice type (like 100, not cash), a receipt type (cash in as 100) and a
+        /// payment term of one instalment at 30 days.
+        /// </summary>
+        static (long cliente, long tipoCredito, long tipoRecibo, long termino) CuentaCorriente(string tag)
+        {
+            long cliente = Id("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0)", "Cliente " + tag);
+            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, @p1, 1, 1)",
+                cliente, tag);
+            long tipoCredito = TipoDocumento(0, "FCR" + tag, 0, 30);
+            Sql("update Tipo_Documento set Es_Contado = 0 where ID_Tipo_Documento = @p0", tipoCredito);
+            long tipoRecibo = TipoDocumento(6, "REC" + tag, 0, 0);
+            long termino = Id("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, Fecha_Creacion) " +
+                "values (@p0, @p0, 1, 30, 0, 1, getdate())", "30D" + tag);
+            return (cliente, tipoCredito, tipoRecibo, termino);
+        }
+
+        /// <summary>A sale on account of the customer at the POS: its lines at list prices, the whole total in the payment term.</summary>
+        static Factura VentaCredito(BranchFacade b, long cliente, long tipo, long termino, params (long sku, double cantidad)[] items)
+        {
+            var factura = NuevaFactura(b, tipo, items);
+            factura.IDCliente = cliente;
+            factura.TerminosPago.Add(new FacturaTerminoPago { IDTerminoPago = termino, IDMoneda = factura.Moneda.ID, Monto = factura.TotalFinalIVAIncl });
+            return b.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+        }
+
+        /// <summary>A cash payment of a receipt, in pesos.</summary>
+        static ReciboMedioPago Efectivo(BranchFacade b, decimal monto) => new ReciboMedioPago { TipoMedioPago = b.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoEfectivo),
+            IDTipoMedioPago = SampleShop.MedioPagoEfectivo, IDMoneda = b.GetMonedaLocal().IDMoneda, Monto = monto, ValorCotizacion = 1 };
+
+        /// <summary>A receipt of the customer at the POS paying the given amount of an invoice in cash.</summary>
+        static Recibo Cobro(BranchFacade b, long cliente, long tipoRecibo, long idFactura, decimal monto)
+        {
+            var recibo = new Recibo { TipoDocumento = b.GetObjectByID<TipoDocumento>(tipoRecibo), Moneda = b.GetMonedaLocal(), IDCliente = cliente,
+                IDUsuarioCobrador = b.CallerUser.ID, FechaDocumento = DateTime.Now, MontoTotal = monto, IDSucursalRecibo = SampleShop.Sucursal };
+            recibo.DocumentosPagos.Add(new ReciboDocumentoPago { IDDocumentoPago = idFactura, MontoPago = monto, ValorCotizacion = 1 });
+            b.SaveRecibo(recibo, b.Pos.GetEntityID(), new List<ReciboMedioPago> { Efectivo(b, monto) }, TipoConexion.Local);
+            return recibo;
+        }
+
+        [Fact]
+        public void Cobranza_VentaACreditoReciboSaldosImpresionYBorrado()
+        {
+            string tag = Tag();
+            var (cliente, tipoCredito, tipoRecibo, termino) = CuentaCorriente(tag);
+            var pos = Pos();
+            var facade = Facade();
+            var idCliente = new EntityID<Cliente>(cliente);
+
+            // The sale on account leaves its whole total pending in one instalment, due in 30 days.
+            var factura = VentaCredito(pos, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 2));
+            decimal total = factura.TotalFinalIVAIncl, pago = Math.Round(total / 2, 2);
+            var vencimiento = Assert.Single(facade.GetVencimientosFromCliente(cliente));
+            Assert.Equal(total, vencimiento.Data.ImportePendiente);
+
+            // Half is paid in cash by a receipt: the invoice keeps the rest pending, the customer's balance says so.
+            var recibo = Cobro(pos, cliente, tipoRecibo, factura.IDDocumento, pago);
+            var idRecibo = new EntityID<Recibo>(recibo.ID);
+            var leido = Assert.Single(facade.GetRecibosByFilter(idRecibo));
+            Assert.Equal(pago, leido.MontoTotal);
+            Assert.Equal(total - pago, Convert.ToDecimal(Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura.IDDocumento)));
+            Assert.Equal(total - pago, Assert.Single(facade.GetSaldosCliente(idCliente, DateTime.Today.AddDays(1))).SALDO);
+            Assert.Equal(total - pago, facade.GetSaldoClienteML(idCliente).Item1);
+            Assert.Equal(total - pago, Assert.Single(facade.GetFacturasPendientesFromCliente(facade.GetObjectByID<Cliente>(cliente),
+                TipoConexion.Local, true)).ImportePendiente);
+            facade.ModificarObservacionesRecibo(idRecibo, "obs " + tag);
+            Assert.Equal("obs " + tag, Sql("select Observaciones from RECIBO where ID_DOCUMENTO = @p0", recibo.ID));
+
+            // Printed at the POS once its type has a printer there: numbered by its type.
+            Assert.Throws<BusinessException>(() => facade.PrintRecibo(idRecibo, SampleShop.POS));
+            Mapear(facade, tipoRecibo);
+            facade.PrintRecibo(idRecibo, SampleShop.POS);
+            Assert.True(Convert.ToInt64(Sql("select Numero_Interno from Documento where ID_Documento = @p0", recibo.ID)) > 0);
+
+            // Deleted: the invoice owes its whole total again.
+            facade.DeleteRecibo(idRecibo, new EntityID<POS>(SampleShop.POS));
+            Assert.Equal(total, Convert.ToDecimal(Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura.IDDocumento)));
+        }
+
+        [Fact]
+        public void Cobranza_RechazaPagarMasQueElPendienteOSinDocumentos_YElAtrasoSigueAlVencimiento()
+        {
+            string tag = Tag();
+            var (cliente, tipoCredito, tipoRecibo, termino) = CuentaCorriente(tag);
+            var pos = Pos();
+            var facade = Facade();
+            var factura = VentaCredito(pos, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 1));
+            decimal total = factura.TotalFinalIVAIncl;
+
+            // A receipt may not pay more than the invoice owes, nor pay nothing with nothing left on account; neither is saved.
+            Assert.Throws<BusinessException>(() => Cobro(pos, cliente, tipoRecibo, factura.IDDocumento, total + 1));
+            Recibo ACuenta(decimal monto) => new Recibo { TipoDocumento = pos.GetObjectByID<TipoDocumento>(tipoRecibo), Moneda = pos.GetMonedaLocal(),
+                IDCliente = cliente, IDUsuarioCobrador = pos.CallerUser.ID, FechaDocumento = DateTime.Now, IDSucursalRecibo = SampleShop.Sucursal,
+                MontoTotal = monto, MontoPendienteAsignar = monto };
+            Assert.Equal(MileLio.Commons.Properties.Messages.Recibos_NoDocumentSelected, Assert.Throws<BusinessException>(() =>
+                pos.SaveRecibo(ACuenta(0), pos.Pos.GetEntityID(), null, TipoConexion.Local)).Message);
+            Assert.Equal(total, Convert.ToDecimal(Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura.IDDocumento)));
+            Assert.Equal(0L, Convert.ToInt64(Sql("select count(*) from RECIBO where ID_CLIENTE = @p0", cliente)));
+
+            // With nothing to pay, an amount left on account is a receipt: it stays pending to assign to later invoices.
+            pos.SaveRecibo(ACuenta(50), pos.Pos.GetEntityID(), new List<ReciboMedioPago> { Efectivo(pos, 50) }, TipoConexion.Local);
+            Assert.Equal(50m, Assert.Single(facade.GetRecibosPendientesFromCliente(new EntityID<Cliente>(cliente), TipoConexion.Local, true)).MontoPendienteAsignar);
+
+            // The delay is counted from the oldest unpaid instalment: due in 30 days (-30), then moved 10 days back.
+            var idCliente = new EntityID<Cliente>(cliente);
+            Assert.Equal(-30, facade.GetDiasAtrasoMaximoCliente(idCliente));
+            var vencimiento = facade.GetVencimientosFromCliente(cliente).Single(v => v.Vencimiento != null).Vencimiento;
+            facade.CambiarVencimientoFactura(new EntityID<FacturaVencimiento>(vencimiento.ID), DateTime.Today.AddDays(-10));
+            Assert.Equal(10, facade.GetDiasAtrasoMaximoCliente(idCliente));
+
+            // The POS bills the delay: the article and the yearly rate come from the branch's parameters; the 10 days at
+            // 36.5% a year are 1% of the pending amount, and the instalment keeps the day its late fee was billed.
+            foreach (var (codigo, valor) in new[] { ("ART_FACTURAR_POR_MORA", SampleShop.CodigoBarras1), ("TASA_MORA_MONEDA_LOCAL", "36.5") })
+                Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
+                    "select ID_Parametro, 2, 1, @p1, 1, getdate() from Parametro p where Codigo = @p0 " +
+                    "and not exists (select 1 from Parametro_Inst i where i.ID_Parametro = p.ID_Parametro)", codigo, valor);
+            var mora = pos.CreateFacturaForMora(idCliente, new EntityID<Moneda>(factura.IDMoneda.Value), new EntityID<TipoDocumento>(tipoCredito),
+                new EntityID<TerminoPago>(termino), null, new List<long> { vencimiento.ID });
+            Assert.Equal(Math.Round(total / 100, 2), Math.Round(mora.TotalFinalIVAIncl, 2));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(Sql("select FECHA_GEN_MORA from FACTURA_VENCIMIENTO where ID_FACTURA_VENCIMIENTO = @p0", vencimiento.ID)));
         }
 
         #endregion
