@@ -48,6 +48,9 @@ namespace MileLio.Common.BL
             var facadeName = GetType().Name;
             if (facadeName == "GadgetBranchFacade")
                 gtype = GadgetType.Sucursal;
+            // Server gadgets are the back office's dashboard gadgets (ServerFacade.SaveUserGadget).
+            else if (facadeName == "GadgetServerFacade")
+                gtype = GadgetType.Dashboard;
 
             Facade.SaveGadgetSettings(empresa, usuario, gadgetID, gadgetUsuarioID, settings, gtype);
         }

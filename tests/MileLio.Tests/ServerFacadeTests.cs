@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using MileLio.Common.BL;
@@ -391,6 +392,94 @@ namespace MileLio.Tests
                 Assert.Equal(5, Directory.GetFiles(carpeta).Length);
             }
             finally { Directory.Delete(carpeta, true); }
+        }
+
+        [Fact]
+        public void Mantenimiento_UnificarClientesYValoresReposicionYCostosDeFacturas()
+        {
+            var server = Login();
+            long Cliente(string nombre) => server.SaveClienteFinalRetail(new ClienteFinalRetail
+            {
+                Nombre = nombre + id, Apellido = "Unificar", IDTipoDocIdentidad = 1, DocumentoIdentidad = nombre + id, IDEmpresa = SampleShop.Empresa,
+            });
+            long queda = Cliente("Q"), sale = Cliente("S");
+            server.UnificarClientes(queda, sale);
+            Assert.Null(server.GetClienteRetailByID(sale));
+            Assert.NotNull(server.GetClienteRetailByID(queda));
+            Assert.ThrowsAny<Exception>(() => server.UnificarClientes(queda, queda));
+
+            CategoriaProducto Categoria(string codigo, params string[] valores)
+            {
+                var c = new CategoriaProducto { Codigo = codigo + id, Nombre = codigo + id, CantidadDigitos = 2 };
+                foreach (var v in valores) c.Valores.Add(new ValorCategoria { Codigo = v, Valor = v + id });
+                server.SaveCategoria(c);
+                return c;
+            }
+            var color = Categoria("U", "1", "2");
+            long dejar = color.Valores[0].ID, eliminar = color.Valores[1].ID;
+            // Values of different categories are not merged.
+            Assert.ThrowsAny<Exception>(() => server.UnificarValroresCategorias(dejar, Categoria("V", "1").Valores[0].ID));
+            server.UnificarValroresCategorias(dejar, eliminar);
+            Assert.Equal(dejar, Assert.Single(server.GetValoresCategoria(new List<long> { dejar, eliminar })).ID);
+
+            // A sale counts in the supplier restocking; the costs update costs its line at the SKU's current cost.
+            Func<GET_REPOSICION_PROVEEDOR_Result> reposicion = () => server.GetReposicionProveedor(DateTime.Today, null).Single(x => x.id_sku_empresa == SampleShop.SKUEmpresa1);
+            double ventas = reposicion().Ventas ?? 0;
+            var factura = Vender(2);
+            Assert.Equal(ventas + 2, reposicion().Ventas);
+            DbViewsVenta.Sql("INSERT INTO Costo_SKU (Costo, Costo_Financiero, ID_EMPRESA, ID_Moneda, Usr_Creacion, Fecha_Creacion) VALUES (37.5, 0, 1, 1, 2, GETDATE()); " +
+                "UPDATE SKU_Empresa SET ID_Costo_SKU = (SELECT max(ID_Costo_SKU) FROM Costo_SKU) WHERE ID_SKU_Empresa = 1");
+            server.ActualizarCostosFacturas(DateTime.Today, false, 1);
+            Assert.Equal(37.5m, server.GetObjectByID<Factura>(factura.ID, null, true, x => x.Lineas).Lineas.Single().CostoSKU);
+        }
+
+        [Fact]
+        public void Sincronizacion_LogsDeInterfacesValidacionDeSucursalYTablasCustom()
+        {
+            var server = Login();
+            server.WriteInterfaceLog("SRV" + id, "OK", "Factura", id, "enviada", null, async: false);
+            Assert.Contains(server.GetInterfacesLog().Rows.Cast<DataRow>(), r => (string)r["INTERFAZ"] == "SRV" + id);
+            Assert.Equal("enviada", Assert.Single(server.GetLogsInterfaz(DateTime.Today, DateTime.Today, "SRV" + id).Rows.Cast<DataRow>())["LOG_MESSAGE"]);
+            Assert.Contains(server.GetLogsInterfaz(DateTime.Today, DateTime.Today, " ").Rows.Cast<DataRow>(), r => (string)r["Referencia"] == id);
+
+            Assert.Equal("Validación Solicitada", server.SendSincroControlRequest(server.Sucursal.Nombre));
+            Assert.Equal("Validación Solicitada", server.GetCurrentSincroControlStatus()[server.Sucursal.Nombre]);
+            Assert.Equal("ERROR", server.SendSincroControlRequest("Ninguna " + id));
+
+            // A table of the user's, registered as custom, is read whole; another table's name is refused.
+            DbViewsVenta.Sql($"SELECT CAST(1 AS int) AS codigo, CAST('uno' AS varchar(20)) AS nombre INTO custom_{id}");
+            DbViewsVenta.Sql($"INSERT INTO TABLAS_CUSTOM_USUARIO (NOMBRE_TABLA) VALUES ('custom_{id}')");
+            Assert.Contains(server.GetTablasCustomUsuario().Rows.Cast<DataRow>(), r => (string)r["NOMBRE_TABLA"] == "custom_" + id);
+            Assert.Equal("uno", Assert.Single(server.GetDataTableCustom("custom_" + id).Rows.Cast<DataRow>())["nombre"]);
+            Assert.Contains("no es una tabla custom", Assert.ThrowsAny<Exception>(() => server.GetDataTableCustom("Usuario")).ToString());
+        }
+
+        [Fact]
+        public void NotificacionesYVales_MensajeBuscadoYValeCanceladoDesdeElManager()
+        {
+            var server = Login();
+            string titulo = "Aviso " + id;
+            server.CreateNotificacionMensaje(TipoDestinatarioMensaje.USUARIO, titulo, "Revisar precios", SampleShop.Empresa, SampleShop.Sucursal, SampleShop.Sucursal,
+                SampleShop.Usuario, null, null);
+            var aviso = Assert.Single(server.SearchNotificaciones(new NotificacionesFilterParam { TituloMensaje = titulo, IDUsuarioAsignado = SampleShop.Usuario }));
+            Assert.Equal(EstadoNotificacion.NUEVA, aviso.EstadoNotificacion);
+            Assert.Empty(server.SearchNotificaciones(new NotificacionesFilterParam { TituloMensaje = titulo, Estado = EstadoNotificacion.CERRADO }));
+
+            var tipo = new TipoDocumento { Tipo = TipoDoc.VALE, Codigo = "V" + id, Nombre = "Vale " + id, Prefijo = "V" + id, CantViasImprimir = 1, DiasVencimiento = 10,
+                MueveStock = false };
+            server.SaveTipoDocumento(tipo);
+            var cliente = new EntityID<Cliente>(1);
+            server.CrearVale(cliente, new EntityID<Moneda>(1), 500m, tipo.GetEntityID(), "vale " + id, server.Sucursal.Codigo, null, null, SampleShop.Empresa, null);
+            Func<bool?, List<Vale>> vales = cancelado => server.GetVales(null, server.Sucursal.GetEntityID(), null, cancelado, cliente, DateTime.Today, DateTime.Today,
+                null, null, null, null).Where(x => x.Comentarios == "vale " + id).ToList();
+            var vale = Assert.Single(vales(false));
+            Assert.Equal(DateTime.Today.AddDays(10), vale.Vencimiento);
+            vale.StartTracking();
+            vale.FechaCancelacion = DateTime.Now;
+            vale.IDUsuarioCancelacion = SampleShop.Usuario;
+            server.UpdateVale(vale);
+            Assert.True(Assert.Single(vales(true)).Cancelado);
+            Assert.Empty(vales(false));
         }
     }
 }
