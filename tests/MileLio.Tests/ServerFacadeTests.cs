@@ -270,18 +270,19 @@ namespace MileLio.Tests
             server.SaveTipoMovimientoStock(entrada);
             Assert.Contains(server.GetAllTipoMovimientoStockParaMovimientoManual(null), x => x.IDTipoMovimientoStock == entrada.IDTipoMovimientoStock);
 
-            var sku = new List<SKUEmpresaSelectionData> { new SKUEmpresaSelectionData { ID = SampleShop.SKUEmpresa1 } };
+            // The second SKU: the first one's stock is the sample branch's sales warehouse's (DbViewsTests).
+            var sku = new List<SKUEmpresaSelectionData> { new SKUEmpresaSelectionData { ID = SampleShop.SKUEmpresa2 } };
             double Stock(DepositoUbicacion u) => server.GetConsultaStockSKUEmpresaEnUbicacion(sku, u.IDDepositoUbicacion).Sum(x => x.CantDeposito);
-            server.CreateMovimientosStock(new Dictionary<long, double> { [SampleShop.SKUEmpresa1] = 10 }, entrada.GetEntityID(), ubicaciones[0].GetEntityID(),
+            server.CreateMovimientosStock(new Dictionary<long, double> { [SampleShop.SKUEmpresa2] = 10 }, entrada.GetEntityID(), ubicaciones[0].GetEntityID(),
                 null, DateTime.Now, "Ingreso " + id);
             Assert.Equal(10, Stock(ubicaciones[0]));
 
             // A transfer moves the quantity between the two locations: the warehouse keeps its stock.
-            server.TransferirStockEntreUbicaciones(new Dictionary<long, double> { [SampleShop.SKUEmpresa1] = 4 }, entrada.GetEntityID(),
+            server.TransferirStockEntreUbicaciones(new Dictionary<long, double> { [SampleShop.SKUEmpresa2] = 4 }, entrada.GetEntityID(),
                 ubicaciones[1].GetEntityID(), ubicaciones[0].GetEntityID(), null, DateTime.Now, "Traslado " + id);
             Assert.Equal(6, Stock(ubicaciones[0]));
             Assert.Equal(4, Stock(ubicaciones[1]));
-            Assert.Throws<BusinessException>(() => server.TransferirStockEntreUbicaciones(new Dictionary<long, double> { [SampleShop.SKUEmpresa1] = 1 },
+            Assert.Throws<BusinessException>(() => server.TransferirStockEntreUbicaciones(new Dictionary<long, double> { [SampleShop.SKUEmpresa2] = 1 },
                 entrada.GetEntityID(), ubicaciones[0].GetEntityID(), ubicaciones[0].GetEntityID(), null, DateTime.Now, null));
         }
 
