@@ -218,10 +218,6 @@ values (-1, '', 'Sin talle', 0, 1, localtimestamp, false);
 -- Customer issue type the CRM call-back uses (ClienteCommonMgr.CRMLlamadosVolverALlamar looks up 'Llamar').
 insert into dbo."Tipo_Asunto_Cliente" ("Nombre", "Usr_Creacion", "Fecha_Creacion", "Borrado") values ('Llamar', 1, localtimestamp, false);
 
--- The size of SKUs whose product has no sizes (ProductoMgr.6 gives them ID_Talle -1; the SKU queries look it up).
-insert into dbo."Talle" ("ID_Talle", "Codigo", "Valor_1", "Orden", "Borrado", "Usr_Creacion", "Fecha_Creacion") overriding system value
-values (-1, 'U', 'Unico', 0, false, 1, localtimestamp);
-
 -- Areas the notifications are addressed to, by code (NotificacionesCommonMgr.AREA_*_CODE); a customer issue saved
 -- without an area goes to area 1 (AsuntoCliente.Validate).
 insert into dbo."Area" ("ID_Area", "Codigo", "Nombre", "Usr_Creacion", "Fecha_Creacion", "Borrado") overriding system value

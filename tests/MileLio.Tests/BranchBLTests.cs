@@ -72,34 +72,4 @@ namespace MileLio.Tests
             Assert.False(FacturacionMgr.HayIvaNegativo(factura)); // one rate: nothing to offset
         }
     }
-
-    // The head-office web service through the branch's client proxy, against its stand-in (address in App.config).
-    [Collection("CardSoap")]
-    public class BranchWSTests : IClassFixture<Host<MileLioWS.MileLioWSService>>
-    {
-        private readonly MileLioWS.MileLioWSService servidor;
-        public BranchWSTests(Host<MileLioWS.MileLioWSService> host) { servidor = host.Service; }
-
-        // The branch builds its client from the WS_URL parameter with a plain BasicHttpBinding (WSManager).
-        private static readonly EndpointAddress WsUrl = new EndpointAddress(((ClientSection)ConfigurationManager.GetSection("system.serviceModel/client"))
-            .Endpoints.Cast<ChannelEndpointElement>().Single(e => e.Name == "MileLioWSSoap").Address);
-
-        [Fact]
-        public void LaFacturaDelServidorLlegaConSusLineasYElPrecioQuedaEnSuLista()
-        {
-            servidor.Facturas[5] = new FacturaDTO_V1 { IDFacturaDTO = 5, IDMoneda = 1, SerieNumero = "A 5",
-                FacturaLineas = new[] { new FacturaLineaDTO_V1 { IDFacturaLineaDTO = 9, IDSKUEmpresa = "77", PrecioUnitario = 10.5, Cantidad = 2, TotalLinea = 21, PrecioUnitarioPagadoIVAInc = 12.81m } } };
-            using (var ws = new PointWSSoapClient(new BasicHttpBinding(), WsUrl))
-            {
-                var factura = WSManager.GetMyFacturaDTOFromFacturaDTO_V1(ws.GetFacturaByID_V1("CLIENTE", "", 5));
-                Assert.Equal("A 5", factura.SerieNumero);
-                Assert.Equal(77L, factura.FacturaLineas[0].IDSKUEmpresa);
-                Assert.Equal(10.5m, factura.FacturaLineas[0].PrecioUnitario);
-                Assert.Null(ws.GetFacturaByID_V1("CLIENTE", "", 6));
-
-                Assert.True(ws.UpdatePrice("CLIENTE", "1", 3, "77", 2, 99.5));
-                Assert.Equal(99.5, servidor.Precios[Tuple.Create(3L, "77", 2L)]);
-            }
-        }
-    }
 }

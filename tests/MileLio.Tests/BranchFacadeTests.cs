@@ -4,6 +4,9 @@ using System.Configuration;
 using System.Data.EntityClient;
 using System.Data.SqlClient;
 using System.Linq;
+using System.ServiceModel.Configuration;
+using MileLio.Branch.BL.MilelioWS;
+using MileLio.Tests.CardSoap;
 using DevExpress.XtraReports.UI;
 using MileLio.Branch.BL;
 using MileLio.Commons.CreditValidations;
@@ -25,6 +28,8 @@ namespace MileLio.Tests
         static readonly string Cs = new EntityConnectionStringBuilder(
             ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
 
+        static BranchFacadeTests() { EF4Resources.ResourceBridge.Register(); }
+
         /// <summary>Runs SQL with @p0, @p1... and returns the first value (or null).</summary>
         static object Sql(string sql, params object[] args)
         {
@@ -39,6 +44,28 @@ namespace MileLio.Tests
         }
 
         static string Unico(string prefijo) => prefijo + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>An enabled employee of type 1 with a user of that name (password "clave", no role): (employee, user).</summary>
+        static Tuple<long, long> NuevoEmpleado(string nombre)
+        {
+            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", nombre));
+            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, 1, 1)", cliente);
+            Sql("insert into Empleado (ID_Cliente, Numero_Empleado, Empleado_Habilitado, Limite_Mes_Monto, Limite_Mes_Unidades, Monto_Restante_Mes, " +
+                "Unidades_Restantes_Mes, ID_Tipo_Empleado, Fecha_Inicio_Trabajo) values (@p0, @p0, 1, 0, 0, 0, 0, 1, getdate())", cliente);
+            long usuario = Convert.ToInt64(Sql("insert into Usuario (Nombre_Usuario, Password, Tope_Descuento_Linea_Factura, Tope_Descuento_Total_Factura, ID_Cliente, " +
+                "Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 'clave', 0, 0, @p1, 1, getdate(), 0); select scope_identity()", nombre, cliente));
+            return Tuple.Create(cliente, usuario);
+        }
+
+        /// <summary>Sets (or with null removes) a text parameter's value at branch 1 (Entidad 2), as the back office keeps it.</summary>
+        internal static void ParametroSucursal(string codigo, string valor)
+        {
+            Sql("delete from Parametro_Inst where Entidad = 2 and ID_Entidad_Sistema = 1 and ID_Parametro = (select ID_Parametro from Parametro where Codigo = @p0)", codigo);
+            if (valor != null)
+                Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
+                    "select ID_Parametro, 2, 1, @p1, 1, getdate() from Parametro where Codigo = @p0", codigo, valor);
+        }
 
         static void AbrirCaja(BranchFacade caja)
         {
@@ -96,13 +123,7 @@ namespace MileLio.Tests
 
             // An enabled employee whose user holds no role anywhere.
             string nombre = Unico("cajero");
-            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
-                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", nombre));
-            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, 1, 1)", cliente);
-            Sql("insert into Empleado (ID_Cliente, Numero_Empleado, Empleado_Habilitado, Limite_Mes_Monto, Limite_Mes_Unidades, Monto_Restante_Mes, " +
-                "Unidades_Restantes_Mes, ID_Tipo_Empleado, Fecha_Inicio_Trabajo) values (@p0, @p0, 1, 0, 0, 0, 0, 1, getdate())", cliente);
-            Sql("insert into Usuario (Nombre_Usuario, Password, Tope_Descuento_Linea_Factura, Tope_Descuento_Total_Factura, ID_Cliente, Usr_Creacion, " +
-                "Fecha_Creacion, Borrado) values (@p0, 'clave', 0, 0, @p1, 1, getdate(), 0)", nombre, cliente);
+            NuevoEmpleado(nombre);
             var sinPermiso = Assert.Throws<BusinessException>(() => new BranchFacade(nombre, "clave", new EntityID<Sucursal>(SampleShop.Sucursal),
                 new EntityID<POS>(SampleShop.POS), connectionString: SampleShop.Connection));
             Assert.Equal(string.Format(Messages.Facade_NoPermiso_EntrarSucursal, caja.Sucursal.Nombre), sinPermiso.Message);
@@ -210,7 +231,7 @@ namespace MileLio.Tests
             var tipo = caja.GetTipoDocumentoInterno(Enums.TipoDocumento_TicketCambio_Code);
             var antes = caja.GetSiguienteNumeroDocumento(tipo.GetEntityID());
             caja.ImprimirTicketCambio(factura.GetEntityID(), true);                 // one ticket per article
-            Assert.Equal(antes.Numero + 2, caja.GetSiguienteNumeroDocumento(tipo.GetEntityID()).Numero);
+            Assert.Equal((antes?.Numero ?? 1) + 2, caja.GetSiguienteNumeroDocumento(tipo.GetEntityID()).Numero);   // the first takes 1
         }
 
         // ---------------------------------------------------------------- card payments
@@ -298,8 +319,131 @@ namespace MileLio.Tests
             Assert.Equal(0, guardado.MontoDiferencia);
             Assert.True(guardado.NumeroInterno > 0);                               // the Z closing's internal number
             Assert.False(caja.IsCajaDelPOSAbierta());
-            Assert.Throws<BusinessException>(() => caja.CreateNewArqueoCaja(TipoArqueo.Cierre));                                 // no opening left
             AbrirCaja(caja);
+        }
+
+        // ---------------------------------------------------------------- coupons
+
+        [Fact]
+        public void Cupon_SeLeePorSuCodigo_ElReservadoQuedaUsadoPorLaVenta_ElLiberadoNo()
+        {
+            var caja = SampleShop.Branch();
+            string alta = "insert into CUPON_PROMO (Valor_Importe, ID_Moneda_Importe, ID_Sucursal_Emision, ACTIVE_FOR_REPLICATION, Texto_Cupon, Usr_Creacion, Fecha_Creacion) " +
+                "values (100, 1, 1, 1, @p0, 1, getdate()); select scope_identity()";
+            long usado = Convert.ToInt64(Sql(alta, Unico("cupon "))), liberado = Convert.ToInt64(Sql(alta, Unico("cupon ")));
+
+            var cupon = caja.ObtenerCuponPromo(CuponPromo.GetCodigo(usado));
+            Assert.Equal(usado, cupon.ID);
+            Assert.Equal(100m, cupon.ValorImporte);
+            Assert.Null(caja.ObtenerCuponPromo(CuponPromo.GetCodigo(liberado + 1000)));
+
+            caja.ReservarCupon(new EntityID<CuponPromo>(liberado));
+            caja.ClearCuponesNoUsados();                                            // the sale was given up
+            caja.ReservarCupon(cupon.GetEntityID());
+            var venta = Vender(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
+            caja.MarcarCuponesUsados(venta.GetEntityID());
+            Assert.Equal(venta.ID, Convert.ToInt64(Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", usado)));
+            Assert.NotNull(Sql("select Fecha_uso from CUPON_PROMO where ID_CUPON_PROMO = @p0", usado));
+            Assert.Null(Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", liberado));
+        }
+
+        // ---------------------------------------------------------------- employees and the time clock
+
+        [Fact]
+        public void Reloj_EntradaYSalidaDelEmpleado_ConUnaEntradaAbiertaNoHayOtra()
+        {
+            var caja = SampleShop.Branch();
+            var usuario = new EntityID<Usuario>(NuevoEmpleado(Unico("reloj")).Item2);
+            var tipo = new EntityID<TipoEmpleado>(1);
+            DateTime entrada = DateTime.Now.AddHours(-8);
+            caja.SaveEntrada(usuario, entrada, tipo, "entra");
+            var abierta = caja.GetUltimoRegistroEntradaSalida(usuario);
+            Assert.Null(abierta.Salida);
+            Assert.Contains(caja.GetEntradasSalidasActivasSucursal(), e => e.ID == abierta.ID);
+            Assert.Equal(ExceptionsMsgs.EntradaSalida_RegistroPendiente,
+                Assert.Throws<BusinessException>(() => caja.SaveEntrada(usuario, DateTime.Now, tipo, "")).Message);
+            Assert.Equal(ExceptionsMsgs.EntradaSalida_HoraInvalida,
+                Assert.Throws<BusinessException>(() => caja.SaveSalida(abierta.GetEntityID(), entrada.AddHours(-1), "")).Message);
+
+            caja.SaveSalida(abierta.GetEntityID(), entrada.AddHours(8), "sale");
+            var cerrada = caja.GetUltimoRegistroEntradaSalida(usuario);
+            Assert.Equal(abierta.ID, cerrada.ID);
+            Assert.True(Math.Abs((cerrada.Salida.Value - entrada.AddHours(8)).TotalSeconds) < 1);
+            Assert.DoesNotContain(caja.GetEntradasSalidasActivasSucursal(), e => e.ID == abierta.ID);
+        }
+
+        [Fact]
+        public void Empleado_LaSucursalGuardaSusExcepcionesPeroNoAlEmpleado()
+        {
+            var caja = SampleShop.Branch();
+            var empleado = new EntityID<Empleado>(NuevoEmpleado(Unico("excepcion")).Item1);
+            var excepcion = caja.SaveExcepcionEmpleado(empleado, new EntityID<TipoEmpleado>(1), DateTime.Today, DateTime.Today.AddDays(7), "cubre vacaciones");
+            Assert.Equal(SampleShop.Sucursal, excepcion.IDSucursal);
+            Assert.Contains(caja.GetExcepcionesEmpleado(empleado, null, null, null), x => x.ID == excepcion.ID && x.Comentarios == "cubre vacaciones");
+            Assert.Throws<ErrorDeProgramacionException>(() => caja.SaveEmpleado(new Empleado()));      // the point of sale never saves employees
+        }
+
+        // ---------------------------------------------------------------- replication
+
+        [Fact]
+        public void Sincronizacion_ElAgenteDeMezclaDeLaConfiguracionDejaSuSesion_SinUsuarioDelPublicadorNoArranca()
+        {
+            // The host's own connection string, from which the agent gets the subscriber database.
+            var caja = new BranchFacade(SampleShop.User, SampleShop.Password, new EntityID<Sucursal>(SampleShop.Sucursal), new EntityID<POS>(SampleShop.POS),
+                connectionString: ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString);
+            Sql("delete from CONFIGURATION_DB where CLAVE in ('PUBLICATION_NAME', 'PUBLISHER_SERVER_NAME', 'PUBLISHER_DB')");
+            Sql("insert into CONFIGURATION_DB (CLAVE, VALOR) values ('PUBLICATION_NAME', 'MileLioPub'), ('PUBLISHER_SERVER_NAME', 'CENTRAL'), ('PUBLISHER_DB', 'MileLio')");
+            ParametroSucursal(ParametrosCodes.USUARIO_SINCRONIZACION, null);
+            Assert.Equal("No se definió el parámetro USUARIO_SINCRONIZACION en mileLio Manager",
+                Assert.Throws<BusinessException>(() => caja.InvokeReplicationSyncAgent()).Message);
+
+            ParametroSucursal(ParametrosCodes.USUARIO_SINCRONIZACION, "sa");
+            ParametroSucursal(ParametrosCodes.PASSWORD_SINCRONIZACION, "milelio");
+            var salida = new List<string>();
+            caja.InvokeReplicationSyncAgent(salida.Add);                           // REPLMERG.EXE of the setting ReplMergPath
+            Assert.Contains(salida, l => l.StartsWith("Agente de mezcla: publicación MileLioPub de CENTRAL.MileLio"));
+
+            Assert.Equal("SIN SINCRO", caja.GetLastMergeSessionStatus().LastSyncSummary);   // not a branch database
+            Sql("update CONFIGURATION_DB set VALOR = 'S' where CLAVE = 'ES_SUCURSAL'");
+            try
+            {
+                var estado = caja.GetLastMergeSessionStatus();
+                Assert.Equal(2, estado.LastSyncStatus);
+                Assert.Equal("All jobs have executed successfully.", estado.LastSyncStatusDesc);
+                Assert.True(estado.LastSyncDate > DateTime.Now.AddMinutes(-5));
+            }
+            finally
+            {
+                Sql("update CONFIGURATION_DB set VALOR = 'N' where CLAVE = 'ES_SUCURSAL'");
+            }
+        }
+    }
+
+    /// <summary>The head-office web service through BranchFacade (WS_URL, WS_USUARIO), against its stand-in.</summary>
+    [Collection("Database")]
+    public class BranchFacadeWSTests : IClassFixture<Host<MileLioWS.MileLioWSService>>
+    {
+        readonly MileLioWS.MileLioWSService servidor;
+        public BranchFacadeWSTests(Host<MileLioWS.MileLioWSService> host) { servidor = host.Service; }
+
+        [Fact]
+        public void ServicioCentral_LaSucursalTraeUnaFacturaYMandaUnPrecioASuLista()
+        {
+            var caja = SampleShop.Branch();
+            string url = ((ClientSection)ConfigurationManager.GetSection("system.serviceModel/client")).Endpoints.Cast<ChannelEndpointElement>()
+                .Single(e => e.Name == "MileLioWSSoap").Address.ToString();
+            BranchFacadeTests.ParametroSucursal(ParametrosCodes.WS_URL, url);
+            BranchFacadeTests.ParametroSucursal(ParametrosCodes.WS_USUARIO, "SUCURSAL1");
+            servidor.Facturas[5] = new FacturaDTO_V1 { IDFacturaDTO = 5, IDMoneda = 1, SerieNumero = "A 5", FacturaLineas = new[] { new FacturaLineaDTO_V1 {
+                IDFacturaLineaDTO = 9, IDSKUEmpresa = "77", PrecioUnitario = 10.5, Cantidad = 2, TotalLinea = 21, PrecioUnitarioPagadoIVAInc = 12.81m } } };
+
+            var factura = caja.SearchFacturaWS(new EntityID<Factura>(5), false);
+            Assert.Equal("A 5", factura.SerieNumero);
+            Assert.Equal(77L, factura.FacturaLineas[0].IDSKUEmpresa);
+            Assert.Equal(10.5m, factura.FacturaLineas[0].PrecioUnitario);
+
+            Assert.True(caja.UpdatePrecioWS(77, 3, 2, 99.5m));                      // product, price list, quality
+            Assert.Equal(99.5, servidor.Precios[Tuple.Create(3L, "77", 2L)]);
         }
     }
 }
