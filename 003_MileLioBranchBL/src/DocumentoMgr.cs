@@ -198,8 +198,8 @@ namespace MileLio.Branch.BL
                          (v.Cliente is ClienteRetail
                             && 
                                 (
-                                    (((ClienteRetail) v.Cliente).DocumentoIdentidad.Equals(documentoIdentidad))
-                                    || (((ClienteRetail)v.Cliente).DocumentoIdentidad.Equals(docIdConGuion))
+                                    ((v.Cliente as ClienteRetail).DocumentoIdentidad.Equals(documentoIdentidad))
+                                    || ((v.Cliente as ClienteRetail).DocumentoIdentidad.Equals(docIdConGuion))
                                 )
                           )
                        || (v.Cliente.NumeroRegistroImpositivo.Equals(documentoIdentidad))
@@ -217,7 +217,7 @@ namespace MileLio.Branch.BL
                 TipoDocumentoNombre = v.TipoDocumento.Nombre,
                 VersionApp = v.VersionApp,
                 Cancelado = v.FechaCancelacion != null,
-                ClienteApellido = v.Cliente is ClienteRetail ? ((ClienteRetail)v.Cliente).Apellido : "",
+                ClienteApellido = v.Cliente is ClienteRetail ? (v.Cliente as ClienteRetail).Apellido : "",
                 ClienteNombre = v.Cliente.Nombre,
                 FechaCancelacion = v.FechaCancelacion,
                 FechaUso = v.FechaUso,

@@ -322,6 +322,43 @@ namespace MileLio.Tests
             AbrirCaja(caja);
         }
 
+        // ---------------------------------------------------------------- vouchers
+
+        [Fact]
+        public void Vale_ElVueltoQueSuperaAlEfectivoQuedaEnUnValeDelCliente_SinClienteNoHayVale()
+        {
+            var caja = SampleShop.Branch();
+            AbrirCaja(caja);
+            string documento = new Random().Next(10000000, 99999999).ToString();
+            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("cliente ")));
+            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) values (@p0, 'Vale', 1, @p1, 1, 1)",
+                cliente, documento);
+
+            // Paid 50 over the total by card, with no cash: the change is a voucher of the invoice type's voucher type (103).
+            Factura PagadaConTarjeta(long? idCliente)
+            {
+                var factura = NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
+                factura.IDCliente = idCliente;
+                var pago = factura.MediosPago[0];
+                var tarjeta = caja.GetTipoMedioPagoTarjetaCredito();
+                var plan = caja.GetPlanesPagoSucursal().First();
+                pago.IDTipoMedioPago = tarjeta.ID; pago.TipoMedioPago = tarjeta; pago.Monto = factura.TotalFinalIVAIncl + 50;
+                pago.Descripcion = plan.TarjetaCredito.Nombre; pago.TarjetaCreditoPlanPagos = plan; pago.TarjetaCreditoAutorizacion = "000001";
+                return factura;
+            }
+            Assert.Equal(Messages.CreacionVale_ClienteNotSetted, Assert.Throws<BusinessException>(() =>
+                caja.CreateFactura(PagadaConTarjeta(null), null, null, 0, 0, null, null)).Message);
+
+            var venta = caja.CreateFactura(PagadaConTarjeta(cliente), null, null, 0, 0, null, null).Item2;
+            var vale = Assert.Single(caja.GetVales(documento, false, false));
+            Assert.Equal(50m, vale.MontoIVAInc);
+            Assert.True(vale.IsValeAutoGenerado);
+            Assert.Equal(DateTime.Today.AddDays(30), vale.Vencimiento);
+            Assert.Equal(venta.NumeroInterno, vale.DocEmisionNumero);
+            Assert.Empty(caja.GetVales(documento.Substring(0, 7) + "-" + documento.Substring(7) + "9", true, true));
+        }
+
         // ---------------------------------------------------------------- coupons
 
         [Fact]
