@@ -359,6 +359,48 @@ namespace MileLio.Tests
             Assert.Empty(caja.GetVales(documento.Substring(0, 7) + "-" + documento.Substring(7) + "9", true, true));
         }
 
+        // ---------------------------------------------------------------- receipts
+
+        [Fact]
+        public void Recibo_CobraParteDeUnaFacturaACredito_EnEfectivo_SinDocumentosNoSeGuarda()
+        {
+            var caja = SampleShop.Branch();
+            AbrirCaja(caja);
+            long apertura = caja.GetAperturaCajaActual().Item1.ID;
+            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("deudor ")));
+            // A credit invoice of 1000 still owed in full, and a sales receipt type (Tipo 6) that moves cash in (100).
+            long factura = Convert.ToInt64(Sql("insert into Documento (Fecha_Documento, ID_Tipo_Documento, ID_Empresa, ID_Moneda, ID_Sucursal_Emision, Numero_Interno, " +
+                "Usr_Creacion, Fecha_Creacion, Borrado, Renumerando, ACTIVE_FOR_REPLICATION) values (getdate(), 100, 1, 1, 1, 0, 2, getdate(), 0, 0, 0); select scope_identity()"));
+            Sql("insert into Factura (ID_Documento, ID_Sucursal_Factura, Monto, Total_Impuestos, Total_Descuentos, Total_Descuentos_Sin_Iva, Total_Final_Iva_Incl, Redondeo, " +
+                "Recargo, Descuento, Dto_Promo_Reglas, Ptaje_Dto_Total, Extornada, Ingreso_Manual, Suspendida, Tipo, Fecha_Vencimiento, ID_Usuario_Cajero, ID_Usuario_Vendedor, " +
+                "ID_Cliente, Valor_Cotizacion, ID_ARQUEO_APERTURA, Total_Neto_Sin_IVA, Total_Dto_Usuario_SIN_IVA, Total_Dto_Promo_Financieras_IVA_INC, " +
+                "Total_Dto_Promo_Reglas_SIN_IVA, Total_Dto_Promo_Reglas_IVA_inc, Factor_Puntos_Generados, Comision_Vendedor, ACTIVE_FOR_REPLICATION, Importe_Pendiente) " +
+                "values (@p0, 1, 1000, 0, 0, 0, 1000, 0, 0, 0, 0, 0, 0, 0, 0, 0, getdate(), 2, 2, @p1, 1, @p2, 1000, 0, 0, 0, 0, 0, 0, 0, 1000)", factura, cliente, apertura);
+            if (Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'RECIBO_VENTA'") == null)
+                Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+                    "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
+                    "ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
+                    "values (6, 'RECIBO_VENTA', 'Recibo de cobranza', 0, 1, 0, 0, 0, 1, 1, 0, 1, 0, 0, 0, 0, 100, 0, 1, getdate(), 0, 0, 0)");
+            var tipo = caja.GetTiposDocumento(TipoDoc.ReciboVenta).Single(t => t.Codigo == "RECIBO_VENTA");
+            var moneda = caja.GetMonedaLocal();
+            var efectivo = caja.GetTipoMedioPagoEfectivo();
+            Recibo NuevoRecibo() => new Recibo { IDTipoDocumento = tipo.ID, TipoDocumento = tipo, IDMoneda = moneda.ID, IDCliente = cliente,
+                IDUsuarioCobrador = caja.CallerUser.ID, IDEmpresa = caja.Empresa.ID, FechaDocumento = DateTime.Now, MontoTotal = 600 };
+            List<ReciboMedioPago> EnEfectivo() => new List<ReciboMedioPago> { new ReciboMedioPago { IDTipoMedioPago = efectivo.ID, TipoMedioPago = efectivo, IDMoneda = moneda.ID, Monto = 600,
+                ValorCotizacion = 1, Descripcion = efectivo.Nombre } };
+
+            Assert.Equal(Messages.Recibos_NoDocumentSelected, Assert.Throws<BusinessException>(() =>
+                caja.SaveRecibo(NuevoRecibo(), caja.Pos.GetEntityID(), EnEfectivo(), TipoConexion.Local)).Message);
+
+            var recibo = NuevoRecibo();
+            recibo.DocumentosPagos.Add(new ReciboDocumentoPago { IDDocumentoPago = factura, MontoPago = 600, ValorCotizacion = 1 });
+            caja.SaveRecibo(recibo, caja.Pos.GetEntityID(), EnEfectivo(), TipoConexion.Local);
+            Assert.Equal(400m, Convert.ToDecimal(Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura)));
+            Assert.Equal(600m, Convert.ToDecimal(Sql("select sum(m.Monto) from Movimiento_Caja m join RECIBO r on r.ID_DOCUMENTO = m.ID_Documento " +
+                "join RECIBO_DOCUMENTO_PAGO p on p.ID_RECIBO = r.ID_DOCUMENTO where p.ID_DOCUMENTO_PAGO = @p0 and m.ID_Arqueo_Apertura = @p1", factura, apertura)));
+        }
+
         // ---------------------------------------------------------------- coupons
 
         [Fact]
