@@ -362,7 +362,7 @@ namespace MileLio.Tests
         // ---------------------------------------------------------------- receipts
 
         [Fact]
-        public void Recibo_CobraParteDeUnaFacturaACredito_EnEfectivo_SinDocumentosNoSeGuarda()
+        public void Recibo_CobraParteDeUnaFacturaACredito_YLaMoraDelVencimientoSeFactura_SinDocumentosOArticuloDeMoraNo()
         {
             var caja = SampleShop.Branch();
             AbrirCaja(caja);
@@ -399,6 +399,30 @@ namespace MileLio.Tests
             Assert.Equal(400m, Convert.ToDecimal(Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura)));
             Assert.Equal(600m, Convert.ToDecimal(Sql("select sum(m.Monto) from Movimiento_Caja m join RECIBO r on r.ID_DOCUMENTO = m.ID_Documento " +
                 "join RECIBO_DOCUMENTO_PAGO p on p.ID_RECIBO = r.ID_DOCUMENTO where p.ID_DOCUMENTO_PAGO = @p0 and m.ID_Arqueo_Apertura = @p1", factura, apertura)));
+
+            // Late payment: the instalment still owing 400 is 10 days overdue; at 73 % a year that is 8, invoiced on the article that
+            // ART_FACTURAR_POR_MORA names, with one payment term for the whole, on a credit invoice type.
+            long vencimiento = Convert.ToInt64(Sql("insert into FACTURA_VENCIMIENTO (ID_FACTURA, CUOTA, TOTAL_CUOTAS, Monto, Monto_Pago, FECHA_VENCIMIENTO, " +
+                "ID_Sucursal_Emision, Usr_Creacion, Fecha_Creacion, ACTIVE_FOR_REPLICATION) values (@p0, 1, 1, 1000, 600, @p1, 1, 1, getdate(), 0); select scope_identity()",
+                factura, DateTime.Today.AddDays(-10)));
+            long termino = Convert.ToInt64(Sql("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, " +
+                "Fecha_Creacion) values (@p0, 'Contado', 1, 0, 0, 1, getdate()); select scope_identity()", Unico("TP")));
+            if (Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'") == null)
+                Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+                    "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
+                    "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
+                    "values (0, 'FAC_CREDITO', 'Factura crédito', 0, 1, 1, 0, 1, 1, 0, 0, 1, 0, 0, 0, 0, 100, 101, 100, 0, 1, getdate(), 0, 0, 0)");
+            long credito = Convert.ToInt64(Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'"));
+            Factura PorMora() => caja.CreateFacturaForMora(new EntityID<Cliente>(cliente), moneda.GetEntityID(), new EntityID<TipoDocumento>(credito),
+                new EntityID<TerminoPago>(termino), null, new List<long> { vencimiento });
+            ParametroSucursal(ParametrosCodes.ART_FACTURAR_POR_MORA, null);
+            Assert.Equal("No se definió el parámetro 'ART_FACTURAR_POR_MORA'", Assert.Throws<BusinessException>(() => PorMora()).Message);
+            ParametroSucursal(ParametrosCodes.ART_FACTURAR_POR_MORA, SampleShop.CodigoBarras2);
+            ParametroSucursal(ParametrosCodes.TASA_MORA_MONEDA_LOCAL, "73");
+            var mora = PorMora();
+            Assert.Equal(8m, mora.TotalFinalIVAIncl);
+            Assert.Equal(SampleShop.SKUEmpresa2, Assert.Single(mora.Lineas).IDSKUEmpresa);
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(Sql("select FECHA_GEN_MORA from FACTURA_VENCIMIENTO where ID_FACTURA_VENCIMIENTO = @p0", vencimiento)));
         }
 
         // ---------------------------------------------------------------- coupons
