@@ -14,6 +14,7 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
+using MileLio.Entities.PresentationModelDefinitions;
 using Xunit;
 
 namespace MileLio.Tests
@@ -84,9 +85,11 @@ namespace MileLio.Tests
         }
 
         /// <summary>An invoice of that type with one line per barcode (one unit each), totalled, paid in cash.</summary>
-        static Factura NuevaFactura(BranchFacade caja, long tipoDocumento, params string[] codigosBarras)
+        static Factura NuevaFactura(BranchFacade caja, long tipoDocumento, params string[] codigosBarras) =>
+            NuevaFactura(caja, caja.GetTiposDocumento(TipoDoc.Factura).Single(t => t.ID == tipoDocumento), codigosBarras);
+
+        static Factura NuevaFactura(BranchFacade caja, TipoDocumento tipo, params string[] codigosBarras)
         {
-            var tipo = caja.GetTiposDocumento(TipoDoc.Factura).Single(t => t.ID == tipoDocumento);
             var moneda = caja.GetMonedaLocal();
             var factura = new Factura { IDTipoDocumento = tipo.ID, TipoDocumento = tipo, IDMoneda = moneda.ID, Moneda = moneda, IDVendedor = caja.CallerUser.ID,
                 IDEmpresa = caja.Empresa.ID, IDImpuestoIVA = caja.Empresa.IDImpuestoIVA, FechaDocumento = DateTime.Now, ValorCotizacion = 1 };
@@ -423,6 +426,34 @@ namespace MileLio.Tests
             Assert.Equal(8m, mora.TotalFinalIVAIncl);
             Assert.Equal(SampleShop.SKUEmpresa2, Assert.Single(mora.Lineas).IDSKUEmpresa);
             Assert.Equal(DateTime.Today, Convert.ToDateTime(Sql("select FECHA_GEN_MORA from FACTURA_VENCIMIENTO where ID_FACTURA_VENCIMIENTO = @p0", vencimiento)));
+        }
+
+        // ---------------------------------------------------------------- purchase invoices
+
+        [Fact]
+        public void FacturaCompra_ElPagoAlProveedorSaleDeLaCaja()
+        {
+            var caja = SampleShop.Branch();
+            AbrirCaja(caja);
+            // A cash purchase invoice type (Tipo 7), cash out (101), the supplier's own number entered by hand (Modo 2); it moves no stock
+            // (GenerateMovimientosStockFactura knows the directions of sales invoices and delivery notes only: goods come in by delivery note).
+            if (Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_COMPRA'") == null)
+                Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+                    "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
+                    "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
+                    "values (7, 'FAC_COMPRA', 'Factura de compra', 0, 1, 1, 0, 0, 0, 1, 0, 1, 0, 0, 0, 0, null, null, 101, 0, 1, getdate(), 0, 0, 2)");
+            var tipo = caja.GetTiposDocumento(TipoDoc.FACTURA_COMPRA).Single(t => t.Codigo == "FAC_COMPRA");
+            var factura = NuevaFactura(caja, tipo, SampleShop.CodigoBarras2);
+            factura.IDSucursal = caja.Sucursal.ID;                                  // the purchase window's branch, as the host fills it
+            factura.SerieInterna = "P";
+            factura.NumeroInterno = new Random().Next(1, 1000000000);
+
+            caja.SaveFacturaCompra(factura, new FacturaCompraParams { NombreEmpresaProveedorManual = "Proveedor", RUTProveedorManual = "210000000011" });
+            long id = Convert.ToInt64(Sql("select ID_Documento from Documento where ID_Tipo_Documento = @p0 and Serie_Interna = 'P' and Numero_Interno = @p1",
+                tipo.ID, factura.NumeroInterno));
+            Assert.Equal("Proveedor", Sql("select Emisor_Empresa from C_Factura_Compra where ID_Documento = @p0", id));
+            Assert.Equal(SampleShop.SKUEmpresa2, Convert.ToInt64(Sql("select ID_SKU_Empresa from C_Factura_Compra_Linea where ID_Factura_Compra = @p0", id)));
+            Assert.Equal(factura.TotalFinalIVAIncl, Convert.ToDecimal(Sql("select sum(Monto) from Movimiento_Caja where ID_Documento = @p0 and ID_Tipo_Movimiento_Caja = 101", id)));
         }
 
         // ---------------------------------------------------------------- coupons
