@@ -456,10 +456,10 @@ namespace MileLio.Tests
             Assert.Equal(factura.TotalFinalIVAIncl, Convert.ToDecimal(Sql("select sum(Monto) from Movimiento_Caja where ID_Documento = @p0 and ID_Tipo_Movimiento_Caja = 101", id)));
         }
 
-        // ---------------------------------------------------------------- coupons
+        // ---------------------------------------------------------------- coupons and loyalty
 
         [Fact]
-        public void Cupon_SeLeePorSuCodigo_ElReservadoQuedaUsadoPorLaVenta_ElLiberadoNo()
+        public void CuponYFidelizacion_ElCuponReservadoQuedaUsadoPorLaVentaQueSumaPuntosALaTarjeta_ElLiberadoNo()
         {
             var caja = SampleShop.Branch();
             string alta = "insert into CUPON_PROMO (Valor_Importe, ID_Moneda_Importe, ID_Sucursal_Emision, ACTIVE_FOR_REPLICATION, Texto_Cupon, Usr_Creacion, Fecha_Creacion) " +
@@ -471,10 +471,26 @@ namespace MileLio.Tests
             Assert.Equal(100m, cupon.ValorImporte);
             Assert.Null(caja.ObtenerCuponPromo(CuponPromo.GetCodigo(liberado + 1000)));
 
+            // The customer's loyalty card (a programme where 10 pesos earn a point) read by its number, as the point of sale does.
+            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("socio ")));
+            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Socio', 1, 1, 1)", cliente);
+            long numero = 800000000 + new Random().Next(99999999);
+            long programa = Convert.ToInt64(Sql("insert into Tarjeta_Fidelizacion (Nombre, ID_Empresa, Tasa_Conversion_ML_Puntos, Tasa_Conversion_Puntos_ML, " +
+                "Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 1, 10, 2, 1, getdate(), 0); select scope_identity()", Unico("Club ")));
+            Sql("insert into Fidelizacion_Cliente (Numero, Puntos, ID_Cliente, ID_Tarjeta_Fidelizacion, Usr_Creacion, Fecha_Creacion, Borrado) " +
+                "values (@p0, 0, @p2, @p1, 1, getdate(), 0)", numero, programa, cliente);
+            var tarjeta = caja.SearchTarjetaFidelizacion(numero);
+
             caja.ReservarCupon(new EntityID<CuponPromo>(liberado));
             caja.ClearCuponesNoUsados();                                            // the sale was given up
             caja.ReservarCupon(cupon.GetEntityID());
-            var venta = Vender(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
+            AbrirCaja(caja);
+            var factura = NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
+            factura.IDCliente = cliente;
+            factura.IDFidelizacionCliente = tarjeta.ID;
+            var venta = caja.CreateFactura(factura, null, tarjeta, 0, 0, null, null).Item2;
+            Assert.Equal(factura.TotalFinalIVAIncl / 10, caja.SearchTarjetaFidelizacion(numero).Puntos);      // points earned on the total
             caja.MarcarCuponesUsados(venta.GetEntityID());
             Assert.Equal(venta.ID, Convert.ToInt64(Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", usado)));
             Assert.NotNull(Sql("select Fecha_uso from CUPON_PROMO where ID_CUPON_PROMO = @p0", usado));
