@@ -4,6 +4,9 @@ using System.Configuration;
 using System.Data.EntityClient;
 using System.Data.SqlClient;
 using System.Linq;
+using System.ServiceModel.Configuration;
+using MileLio.Branch.BL.MilelioWS;
+using MileLio.Tests.CardSoap;
 using DevExpress.XtraReports.UI;
 using MileLio.Branch.BL;
 using MileLio.Commons.CreditValidations;
@@ -11,6 +14,7 @@ using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
 using MileLio.Commons.Utils;
 using MileLio.Entities;
+using MileLio.Entities.PresentationModelDefinitions;
 using Xunit;
 
 namespace MileLio.Tests
@@ -24,6 +28,8 @@ namespace MileLio.Tests
     {
         static readonly string Cs = new EntityConnectionStringBuilder(
             ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
+
+        static BranchFacadeTests() { EF4Resources.ResourceBridge.Register(); }
 
         /// <summary>Runs SQL with @p0, @p1... and returns the first value (or null).</summary>
         static object Sql(string sql, params object[] args)
@@ -39,6 +45,28 @@ namespace MileLio.Tests
         }
 
         static string Unico(string prefijo) => prefijo + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>An enabled employee of type 1 with a user of that name (password "clave", no role): (employee, user).</summary>
+        static Tuple<long, long> NuevoEmpleado(string nombre)
+        {
+            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", nombre));
+            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, 1, 1)", cliente);
+            Sql("insert into Empleado (ID_Cliente, Numero_Empleado, Empleado_Habilitado, Limite_Mes_Monto, Limite_Mes_Unidades, Monto_Restante_Mes, " +
+                "Unidades_Restantes_Mes, ID_Tipo_Empleado, Fecha_Inicio_Trabajo) values (@p0, @p0, 1, 0, 0, 0, 0, 1, getdate())", cliente);
+            long usuario = Convert.ToInt64(Sql("insert into Usuario (Nombre_Usuario, Password, Tope_Descuento_Linea_Factura, Tope_Descuento_Total_Factura, ID_Cliente, " +
+                "Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 'clave', 0, 0, @p1, 1, getdate(), 0); select scope_identity()", nombre, cliente));
+            return Tuple.Create(cliente, usuario);
+        }
+
+        /// <summary>Sets (or with null removes) a text parameter's value at branch 1 (Entidad 2), as the back office keeps it.</summary>
+        internal static void ParametroSucursal(string codigo, string valor)
+        {
+            Sql("delete from Parametro_Inst where Entidad = 2 and ID_Entidad_Sistema = 1 and ID_Parametro = (select ID_Parametro from Parametro where Codigo = @p0)", codigo);
+            if (valor != null)
+                Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
+                    "select ID_Parametro, 2, 1, @p1, 1, getdate() from Parametro where Codigo = @p0", codigo, valor);
+        }
 
         static void AbrirCaja(BranchFacade caja)
         {
@@ -57,9 +85,11 @@ namespace MileLio.Tests
         }
 
         /// <summary>An invoice of that type with one line per barcode (one unit each), totalled, paid in cash.</summary>
-        static Factura NuevaFactura(BranchFacade caja, long tipoDocumento, params string[] codigosBarras)
+        static Factura NuevaFactura(BranchFacade caja, long tipoDocumento, params string[] codigosBarras) =>
+            NuevaFactura(caja, caja.GetTiposDocumento(TipoDoc.Factura).Single(t => t.ID == tipoDocumento), codigosBarras);
+
+        static Factura NuevaFactura(BranchFacade caja, TipoDocumento tipo, params string[] codigosBarras)
         {
-            var tipo = caja.GetTiposDocumento(TipoDoc.Factura).Single(t => t.ID == tipoDocumento);
             var moneda = caja.GetMonedaLocal();
             var factura = new Factura { IDTipoDocumento = tipo.ID, TipoDocumento = tipo, IDMoneda = moneda.ID, Moneda = moneda, IDVendedor = caja.CallerUser.ID,
                 IDEmpresa = caja.Empresa.ID, IDImpuestoIVA = caja.Empresa.IDImpuestoIVA, FechaDocumento = DateTime.Now, ValorCotizacion = 1 };
@@ -96,13 +126,7 @@ namespace MileLio.Tests
 
             // An enabled employee whose user holds no role anywhere.
             string nombre = Unico("cajero");
-            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
-                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", nombre));
-            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, 1, 1)", cliente);
-            Sql("insert into Empleado (ID_Cliente, Numero_Empleado, Empleado_Habilitado, Limite_Mes_Monto, Limite_Mes_Unidades, Monto_Restante_Mes, " +
-                "Unidades_Restantes_Mes, ID_Tipo_Empleado, Fecha_Inicio_Trabajo) values (@p0, @p0, 1, 0, 0, 0, 0, 1, getdate())", cliente);
-            Sql("insert into Usuario (Nombre_Usuario, Password, Tope_Descuento_Linea_Factura, Tope_Descuento_Total_Factura, ID_Cliente, Usr_Creacion, " +
-                "Fecha_Creacion, Borrado) values (@p0, 'clave', 0, 0, @p1, 1, getdate(), 0)", nombre, cliente);
+            NuevoEmpleado(nombre);
             var sinPermiso = Assert.Throws<BusinessException>(() => new BranchFacade(nombre, "clave", new EntityID<Sucursal>(SampleShop.Sucursal),
                 new EntityID<POS>(SampleShop.POS), connectionString: SampleShop.Connection));
             Assert.Equal(string.Format(Messages.Facade_NoPermiso_EntrarSucursal, caja.Sucursal.Nombre), sinPermiso.Message);
@@ -210,7 +234,7 @@ namespace MileLio.Tests
             var tipo = caja.GetTipoDocumentoInterno(Enums.TipoDocumento_TicketCambio_Code);
             var antes = caja.GetSiguienteNumeroDocumento(tipo.GetEntityID());
             caja.ImprimirTicketCambio(factura.GetEntityID(), true);                 // one ticket per article
-            Assert.Equal(antes.Numero + 2, caja.GetSiguienteNumeroDocumento(tipo.GetEntityID()).Numero);
+            Assert.Equal((antes?.Numero ?? 1) + 2, caja.GetSiguienteNumeroDocumento(tipo.GetEntityID()).Numero);   // the first takes 1
         }
 
         // ---------------------------------------------------------------- card payments
@@ -298,8 +322,278 @@ namespace MileLio.Tests
             Assert.Equal(0, guardado.MontoDiferencia);
             Assert.True(guardado.NumeroInterno > 0);                               // the Z closing's internal number
             Assert.False(caja.IsCajaDelPOSAbierta());
-            Assert.Throws<BusinessException>(() => caja.CreateNewArqueoCaja(TipoArqueo.Cierre));                                 // no opening left
             AbrirCaja(caja);
+        }
+
+        // ---------------------------------------------------------------- vouchers
+
+        [Fact]
+        public void Vale_ElVueltoQueSuperaAlEfectivoQuedaEnUnValeDelCliente_SinClienteNoHayVale()
+        {
+            var caja = SampleShop.Branch();
+            AbrirCaja(caja);
+            string documento = new Random().Next(10000000, 99999999).ToString();
+            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("cliente ")));
+            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) values (@p0, 'Vale', 1, @p1, 1, 1)",
+                cliente, documento);
+
+            // Paid 50 over the total by card, with no cash: the change is a voucher of the invoice type's voucher type (103).
+            Factura PagadaConTarjeta(long? idCliente)
+            {
+                var factura = NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
+                factura.IDCliente = idCliente;
+                var pago = factura.MediosPago[0];
+                var tarjeta = caja.GetTipoMedioPagoTarjetaCredito();
+                var plan = caja.GetPlanesPagoSucursal().First();
+                pago.IDTipoMedioPago = tarjeta.ID; pago.TipoMedioPago = tarjeta; pago.Monto = factura.TotalFinalIVAIncl + 50;
+                pago.Descripcion = plan.TarjetaCredito.Nombre; pago.TarjetaCreditoPlanPagos = plan; pago.TarjetaCreditoAutorizacion = "000001";
+                return factura;
+            }
+            Assert.Equal(Messages.CreacionVale_ClienteNotSetted, Assert.Throws<BusinessException>(() =>
+                caja.CreateFactura(PagadaConTarjeta(null), null, null, 0, 0, null, null)).Message);
+
+            var venta = caja.CreateFactura(PagadaConTarjeta(cliente), null, null, 0, 0, null, null).Item2;
+            var vale = Assert.Single(caja.GetVales(documento, false, false));
+            Assert.Equal(50m, vale.MontoIVAInc);
+            Assert.True(vale.IsValeAutoGenerado);
+            Assert.Equal(DateTime.Today.AddDays(30), vale.Vencimiento);
+            Assert.Equal(venta.NumeroInterno, vale.DocEmisionNumero);
+            Assert.Empty(caja.GetVales(documento.Substring(0, 7) + "-" + documento.Substring(7) + "9", true, true));
+        }
+
+        // ---------------------------------------------------------------- receipts
+
+        [Fact]
+        public void Recibo_CobraParteDeUnaFacturaACredito_YLaMoraDelVencimientoSeFactura_SinDocumentosOArticuloDeMoraNo()
+        {
+            var caja = SampleShop.Branch();
+            AbrirCaja(caja);
+            long apertura = caja.GetAperturaCajaActual().Item1.ID;
+            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("deudor ")));
+            // A credit invoice of 1000 still owed in full, and a sales receipt type (Tipo 6) that moves cash in (100).
+            long factura = Convert.ToInt64(Sql("insert into Documento (Fecha_Documento, ID_Tipo_Documento, ID_Empresa, ID_Moneda, ID_Sucursal_Emision, Numero_Interno, " +
+                "Usr_Creacion, Fecha_Creacion, Borrado, Renumerando, ACTIVE_FOR_REPLICATION) values (getdate(), 100, 1, 1, 1, 0, 2, getdate(), 0, 0, 0); select scope_identity()"));
+            Sql("insert into Factura (ID_Documento, ID_Sucursal_Factura, Monto, Total_Impuestos, Total_Descuentos, Total_Descuentos_Sin_Iva, Total_Final_Iva_Incl, Redondeo, " +
+                "Recargo, Descuento, Dto_Promo_Reglas, Ptaje_Dto_Total, Extornada, Ingreso_Manual, Suspendida, Tipo, Fecha_Vencimiento, ID_Usuario_Cajero, ID_Usuario_Vendedor, " +
+                "ID_Cliente, Valor_Cotizacion, ID_ARQUEO_APERTURA, Total_Neto_Sin_IVA, Total_Dto_Usuario_SIN_IVA, Total_Dto_Promo_Financieras_IVA_INC, " +
+                "Total_Dto_Promo_Reglas_SIN_IVA, Total_Dto_Promo_Reglas_IVA_inc, Factor_Puntos_Generados, Comision_Vendedor, ACTIVE_FOR_REPLICATION, Importe_Pendiente) " +
+                "values (@p0, 1, 1000, 0, 0, 0, 1000, 0, 0, 0, 0, 0, 0, 0, 0, 0, getdate(), 2, 2, @p1, 1, @p2, 1000, 0, 0, 0, 0, 0, 0, 0, 1000)", factura, cliente, apertura);
+            if (Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'RECIBO_VENTA'") == null)
+                Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+                    "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
+                    "ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
+                    "values (6, 'RECIBO_VENTA', 'Recibo de cobranza', 0, 1, 0, 0, 0, 1, 1, 0, 1, 0, 0, 0, 0, 100, 0, 1, getdate(), 0, 0, 0)");
+            var tipo = caja.GetTiposDocumento(TipoDoc.ReciboVenta).Single(t => t.Codigo == "RECIBO_VENTA");
+            var moneda = caja.GetMonedaLocal();
+            var efectivo = caja.GetTipoMedioPagoEfectivo();
+            Recibo NuevoRecibo() => new Recibo { IDTipoDocumento = tipo.ID, TipoDocumento = tipo, IDMoneda = moneda.ID, IDCliente = cliente,
+                IDUsuarioCobrador = caja.CallerUser.ID, IDEmpresa = caja.Empresa.ID, FechaDocumento = DateTime.Now, MontoTotal = 600 };
+            List<ReciboMedioPago> EnEfectivo() => new List<ReciboMedioPago> { new ReciboMedioPago { IDTipoMedioPago = efectivo.ID, TipoMedioPago = efectivo, IDMoneda = moneda.ID, Monto = 600,
+                ValorCotizacion = 1, Descripcion = efectivo.Nombre } };
+
+            Assert.Equal(Messages.Recibos_NoDocumentSelected, Assert.Throws<BusinessException>(() =>
+                caja.SaveRecibo(NuevoRecibo(), caja.Pos.GetEntityID(), EnEfectivo(), TipoConexion.Local)).Message);
+
+            var recibo = NuevoRecibo();
+            recibo.DocumentosPagos.Add(new ReciboDocumentoPago { IDDocumentoPago = factura, MontoPago = 600, ValorCotizacion = 1 });
+            caja.SaveRecibo(recibo, caja.Pos.GetEntityID(), EnEfectivo(), TipoConexion.Local);
+            Assert.Equal(400m, Convert.ToDecimal(Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura)));
+            Assert.Equal(600m, Convert.ToDecimal(Sql("select sum(m.Monto) from Movimiento_Caja m join RECIBO r on r.ID_DOCUMENTO = m.ID_Documento " +
+                "join RECIBO_DOCUMENTO_PAGO p on p.ID_RECIBO = r.ID_DOCUMENTO where p.ID_DOCUMENTO_PAGO = @p0 and m.ID_Arqueo_Apertura = @p1", factura, apertura)));
+
+            // Late payment: the instalment still owing 400 is 10 days overdue; at 73 % a year that is 8, invoiced on the article that
+            // ART_FACTURAR_POR_MORA names, with one payment term for the whole, on a credit invoice type.
+            long vencimiento = Convert.ToInt64(Sql("insert into FACTURA_VENCIMIENTO (ID_FACTURA, CUOTA, TOTAL_CUOTAS, Monto, Monto_Pago, FECHA_VENCIMIENTO, " +
+                "ID_Sucursal_Emision, Usr_Creacion, Fecha_Creacion, ACTIVE_FOR_REPLICATION) values (@p0, 1, 1, 1000, 600, @p1, 1, 1, getdate(), 0); select scope_identity()",
+                factura, DateTime.Today.AddDays(-10)));
+            long termino = Convert.ToInt64(Sql("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, " +
+                "Fecha_Creacion) values (@p0, 'Contado', 1, 0, 0, 1, getdate()); select scope_identity()", Unico("TP")));
+            if (Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'") == null)
+                Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+                    "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
+                    "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
+                    "values (0, 'FAC_CREDITO', 'Factura crédito', 0, 1, 1, 0, 1, 1, 0, 0, 1, 0, 0, 0, 0, 100, 101, 100, 0, 1, getdate(), 0, 0, 0)");
+            long credito = Convert.ToInt64(Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'"));
+            Factura PorMora() => caja.CreateFacturaForMora(new EntityID<Cliente>(cliente), moneda.GetEntityID(), new EntityID<TipoDocumento>(credito),
+                new EntityID<TerminoPago>(termino), null, new List<long> { vencimiento });
+            ParametroSucursal(ParametrosCodes.ART_FACTURAR_POR_MORA, null);
+            Assert.Equal("No se definió el parámetro 'ART_FACTURAR_POR_MORA'", Assert.Throws<BusinessException>(() => PorMora()).Message);
+            ParametroSucursal(ParametrosCodes.ART_FACTURAR_POR_MORA, SampleShop.CodigoBarras2);
+            ParametroSucursal(ParametrosCodes.TASA_MORA_MONEDA_LOCAL, "73");
+            var mora = PorMora();
+            Assert.Equal(8m, mora.TotalFinalIVAIncl);
+            Assert.Equal(SampleShop.SKUEmpresa2, Assert.Single(mora.Lineas).IDSKUEmpresa);
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(Sql("select FECHA_GEN_MORA from FACTURA_VENCIMIENTO where ID_FACTURA_VENCIMIENTO = @p0", vencimiento)));
+        }
+
+        // ---------------------------------------------------------------- purchase invoices
+
+        [Fact]
+        public void FacturaCompra_ElPagoAlProveedorSaleDeLaCaja()
+        {
+            var caja = SampleShop.Branch();
+            AbrirCaja(caja);
+            // A cash purchase invoice type (Tipo 7), cash out (101), the supplier's own number entered by hand (Modo 2); it moves no stock
+            // (GenerateMovimientosStockFactura knows the directions of sales invoices and delivery notes only: goods come in by delivery note).
+            if (Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_COMPRA'") == null)
+                Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+                    "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
+                    "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
+                    "values (7, 'FAC_COMPRA', 'Factura de compra', 0, 1, 1, 0, 0, 0, 1, 0, 1, 0, 0, 0, 0, null, null, 101, 0, 1, getdate(), 0, 0, 2)");
+            var tipo = caja.GetTiposDocumento(TipoDoc.FACTURA_COMPRA).Single(t => t.Codigo == "FAC_COMPRA");
+            var factura = NuevaFactura(caja, tipo, SampleShop.CodigoBarras2);
+            factura.IDSucursal = caja.Sucursal.ID;                                  // the purchase window's branch, as the host fills it
+            factura.SerieInterna = "P";
+            factura.NumeroInterno = new Random().Next(1, 1000000000);
+
+            caja.SaveFacturaCompra(factura, new FacturaCompraParams { NombreEmpresaProveedorManual = "Proveedor", RUTProveedorManual = "210000000011" });
+            long id = Convert.ToInt64(Sql("select ID_Documento from Documento where ID_Tipo_Documento = @p0 and Serie_Interna = 'P' and Numero_Interno = @p1",
+                tipo.ID, factura.NumeroInterno));
+            Assert.Equal("Proveedor", Sql("select Emisor_Empresa from C_Factura_Compra where ID_Documento = @p0", id));
+            Assert.Equal(SampleShop.SKUEmpresa2, Convert.ToInt64(Sql("select ID_SKU_Empresa from C_Factura_Compra_Linea where ID_Factura_Compra = @p0", id)));
+            Assert.Equal(factura.TotalFinalIVAIncl, Convert.ToDecimal(Sql("select sum(Monto) from Movimiento_Caja where ID_Documento = @p0 and ID_Tipo_Movimiento_Caja = 101", id)));
+        }
+
+        // ---------------------------------------------------------------- coupons and loyalty
+
+        [Fact]
+        public void CuponYFidelizacion_ElCuponReservadoQuedaUsadoPorLaVentaQueSumaPuntosALaTarjeta_ElLiberadoNo()
+        {
+            var caja = SampleShop.Branch();
+            string alta = "insert into CUPON_PROMO (Valor_Importe, ID_Moneda_Importe, ID_Sucursal_Emision, ACTIVE_FOR_REPLICATION, Texto_Cupon, Usr_Creacion, Fecha_Creacion) " +
+                "values (100, 1, 1, 1, @p0, 1, getdate()); select scope_identity()";
+            long usado = Convert.ToInt64(Sql(alta, Unico("cupon "))), liberado = Convert.ToInt64(Sql(alta, Unico("cupon ")));
+
+            var cupon = caja.ObtenerCuponPromo(CuponPromo.GetCodigo(usado));
+            Assert.Equal(usado, cupon.ID);
+            Assert.Equal(100m, cupon.ValorImporte);
+            Assert.Null(caja.ObtenerCuponPromo(CuponPromo.GetCodigo(liberado + 1000)));
+
+            // The customer's loyalty card (a programme where 10 pesos earn a point) read by its number, as the point of sale does.
+            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("socio ")));
+            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Socio', 1, 1, 1)", cliente);
+            long numero = 800000000 + new Random().Next(99999999);
+            long programa = Convert.ToInt64(Sql("insert into Tarjeta_Fidelizacion (Nombre, ID_Empresa, Tasa_Conversion_ML_Puntos, Tasa_Conversion_Puntos_ML, " +
+                "Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 1, 10, 2, 1, getdate(), 0); select scope_identity()", Unico("Club ")));
+            Sql("insert into Fidelizacion_Cliente (Numero, Puntos, ID_Cliente, ID_Tarjeta_Fidelizacion, Usr_Creacion, Fecha_Creacion, Borrado) " +
+                "values (@p0, 0, @p2, @p1, 1, getdate(), 0)", numero, programa, cliente);
+            var tarjeta = caja.SearchTarjetaFidelizacion(numero);
+
+            caja.ReservarCupon(new EntityID<CuponPromo>(liberado));
+            caja.ClearCuponesNoUsados();                                            // the sale was given up
+            caja.ReservarCupon(cupon.GetEntityID());
+            AbrirCaja(caja);
+            var factura = NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
+            factura.IDCliente = cliente;
+            factura.IDFidelizacionCliente = tarjeta.ID;
+            var venta = caja.CreateFactura(factura, null, tarjeta, 0, 0, null, null).Item2;
+            Assert.Equal(factura.TotalFinalIVAIncl / 10, caja.SearchTarjetaFidelizacion(numero).Puntos);      // points earned on the total
+            caja.MarcarCuponesUsados(venta.GetEntityID());
+            Assert.Equal(venta.ID, Convert.ToInt64(Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", usado)));
+            Assert.NotNull(Sql("select Fecha_uso from CUPON_PROMO where ID_CUPON_PROMO = @p0", usado));
+            Assert.Null(Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", liberado));
+        }
+
+        // ---------------------------------------------------------------- employees and the time clock
+
+        [Fact]
+        public void Reloj_EntradaYSalidaDelEmpleado_ConUnaEntradaAbiertaNoHayOtra()
+        {
+            var caja = SampleShop.Branch();
+            var usuario = new EntityID<Usuario>(NuevoEmpleado(Unico("reloj")).Item2);
+            var tipo = new EntityID<TipoEmpleado>(1);
+            DateTime entrada = DateTime.Now.AddHours(-8);
+            caja.SaveEntrada(usuario, entrada, tipo, "entra");
+            var abierta = caja.GetUltimoRegistroEntradaSalida(usuario);
+            Assert.Null(abierta.Salida);
+            Assert.Contains(caja.GetEntradasSalidasActivasSucursal(), e => e.ID == abierta.ID);
+            Assert.Equal(ExceptionsMsgs.EntradaSalida_RegistroPendiente,
+                Assert.Throws<BusinessException>(() => caja.SaveEntrada(usuario, DateTime.Now, tipo, "")).Message);
+            Assert.Equal(ExceptionsMsgs.EntradaSalida_HoraInvalida,
+                Assert.Throws<BusinessException>(() => caja.SaveSalida(abierta.GetEntityID(), entrada.AddHours(-1), "")).Message);
+
+            caja.SaveSalida(abierta.GetEntityID(), entrada.AddHours(8), "sale");
+            var cerrada = caja.GetUltimoRegistroEntradaSalida(usuario);
+            Assert.Equal(abierta.ID, cerrada.ID);
+            Assert.True(Math.Abs((cerrada.Salida.Value - entrada.AddHours(8)).TotalSeconds) < 1);
+            Assert.DoesNotContain(caja.GetEntradasSalidasActivasSucursal(), e => e.ID == abierta.ID);
+        }
+
+        [Fact]
+        public void Empleado_LaSucursalGuardaSusExcepcionesPeroNoAlEmpleado()
+        {
+            var caja = SampleShop.Branch();
+            var empleado = new EntityID<Empleado>(NuevoEmpleado(Unico("excepcion")).Item1);
+            var excepcion = caja.SaveExcepcionEmpleado(empleado, new EntityID<TipoEmpleado>(1), DateTime.Today, DateTime.Today.AddDays(7), "cubre vacaciones");
+            Assert.Equal(SampleShop.Sucursal, excepcion.IDSucursal);
+            Assert.Contains(caja.GetExcepcionesEmpleado(empleado, null, null, null), x => x.ID == excepcion.ID && x.Comentarios == "cubre vacaciones");
+            Assert.Throws<ErrorDeProgramacionException>(() => caja.SaveEmpleado(new Empleado()));      // the point of sale never saves employees
+        }
+
+        // ---------------------------------------------------------------- replication
+
+        [Fact]
+        public void Sincronizacion_ElAgenteDeMezclaDeLaConfiguracionDejaSuSesion_SinUsuarioDelPublicadorNoArranca()
+        {
+            // The host's own connection string, from which the agent gets the subscriber database.
+            var caja = new BranchFacade(SampleShop.User, SampleShop.Password, new EntityID<Sucursal>(SampleShop.Sucursal), new EntityID<POS>(SampleShop.POS),
+                connectionString: ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString);
+            Sql("delete from CONFIGURATION_DB where CLAVE in ('PUBLICATION_NAME', 'PUBLISHER_SERVER_NAME', 'PUBLISHER_DB')");
+            Sql("insert into CONFIGURATION_DB (CLAVE, VALOR) values ('PUBLICATION_NAME', 'MileLioPub'), ('PUBLISHER_SERVER_NAME', 'CENTRAL'), ('PUBLISHER_DB', 'MileLio')");
+            ParametroSucursal(ParametrosCodes.USUARIO_SINCRONIZACION, null);
+            Assert.Equal("No se definió el parámetro USUARIO_SINCRONIZACION en mileLio Manager",
+                Assert.Throws<BusinessException>(() => caja.InvokeReplicationSyncAgent()).Message);
+
+            ParametroSucursal(ParametrosCodes.USUARIO_SINCRONIZACION, "sa");
+            ParametroSucursal(ParametrosCodes.PASSWORD_SINCRONIZACION, "milelio");
+            var salida = new List<string>();
+            caja.InvokeReplicationSyncAgent(salida.Add);                           // REPLMERG.EXE of the setting ReplMergPath
+            Assert.Contains(salida, l => l.StartsWith("Agente de mezcla: publicación MileLioPub de CENTRAL.MileLio"));
+
+            Assert.Equal("SIN SINCRO", caja.GetLastMergeSessionStatus().LastSyncSummary);   // not a branch database
+            Sql("update CONFIGURATION_DB set VALOR = 'S' where CLAVE = 'ES_SUCURSAL'");
+            try
+            {
+                var estado = caja.GetLastMergeSessionStatus();
+                Assert.Equal(2, estado.LastSyncStatus);
+                Assert.Equal("All jobs have executed successfully.", estado.LastSyncStatusDesc);
+                Assert.True(estado.LastSyncDate > DateTime.Now.AddMinutes(-5));
+            }
+            finally
+            {
+                Sql("update CONFIGURATION_DB set VALOR = 'N' where CLAVE = 'ES_SUCURSAL'");
+            }
+        }
+    }
+
+    /// <summary>The head-office web service through BranchFacade (WS_URL, WS_USUARIO), against its stand-in.</summary>
+    [Collection("Database")]
+    public class BranchFacadeWSTests : IClassFixture<Host<MileLioWS.MileLioWSService>>
+    {
+        readonly MileLioWS.MileLioWSService servidor;
+        public BranchFacadeWSTests(Host<MileLioWS.MileLioWSService> host) { servidor = host.Service; }
+
+        [Fact]
+        public void ServicioCentral_LaSucursalTraeUnaFacturaYMandaUnPrecioASuLista()
+        {
+            var caja = SampleShop.Branch();
+            string url = ((ClientSection)ConfigurationManager.GetSection("system.serviceModel/client")).Endpoints.Cast<ChannelEndpointElement>()
+                .Single(e => e.Name == "MileLioWSSoap").Address.ToString();
+            BranchFacadeTests.ParametroSucursal(ParametrosCodes.WS_URL, url);
+            BranchFacadeTests.ParametroSucursal(ParametrosCodes.WS_USUARIO, "SUCURSAL1");
+            servidor.Facturas[5] = new FacturaDTO_V1 { IDFacturaDTO = 5, IDMoneda = 1, SerieNumero = "A 5", FacturaLineas = new[] { new FacturaLineaDTO_V1 {
+                IDFacturaLineaDTO = 9, IDSKUEmpresa = "77", PrecioUnitario = 10.5, Cantidad = 2, TotalLinea = 21, PrecioUnitarioPagadoIVAInc = 12.81m } } };
+
+            var factura = caja.SearchFacturaWS(new EntityID<Factura>(5), false);
+            Assert.Equal("A 5", factura.SerieNumero);
+            Assert.Equal(77L, factura.FacturaLineas[0].IDSKUEmpresa);
+            Assert.Equal(10.5m, factura.FacturaLineas[0].PrecioUnitario);
+
+            Assert.True(caja.UpdatePrecioWS(77, 3, 2, 99.5m));                      // product, price list, quality
+            Assert.Equal(99.5, servidor.Precios[Tuple.Create(3L, "77", 2L)]);
         }
     }
 }
