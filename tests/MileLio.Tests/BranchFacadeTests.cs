@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Data.EntityClient;
-using System.Data.SqlClient;
 using System.Linq;
 using System.ServiceModel.Configuration;
 using MileLio.Branch.BL.MilelioWS;
@@ -26,35 +24,20 @@ namespace MileLio.Tests
     [Collection("Database")]
     public class BranchFacadeTests
     {
-        static readonly string Cs = new EntityConnectionStringBuilder(
-            ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
 
         static BranchFacadeTests() { EF4Resources.ResourceBridge.Register(); }
-
-        /// <summary>Runs SQL with @p0, @p1... and returns the first value (or null).</summary>
-        static object Sql(string sql, params object[] args)
-        {
-            using (var cn = new SqlConnection(Cs))
-            using (var cmd = new SqlCommand(sql, cn))
-            {
-                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
-                cn.Open();
-                var v = cmd.ExecuteScalar();
-                return v is DBNull ? null : v;
-            }
-        }
 
         static string Unico(string prefijo) => prefijo + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         /// <summary>An enabled employee of type 1 with a user of that name (password "clave", no role): (employee, user).</summary>
         static Tuple<long, long> NuevoEmpleado(string nombre)
         {
-            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+            long cliente = Convert.ToInt64(SampleShop.Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
                 "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", nombre));
-            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, 1, 1)", cliente);
-            Sql("insert into Empleado (ID_Cliente, Numero_Empleado, Empleado_Habilitado, Limite_Mes_Monto, Limite_Mes_Unidades, Monto_Restante_Mes, " +
+            SampleShop.Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, 1, 1)", cliente);
+            SampleShop.Sql("insert into Empleado (ID_Cliente, Numero_Empleado, Empleado_Habilitado, Limite_Mes_Monto, Limite_Mes_Unidades, Monto_Restante_Mes, " +
                 "Unidades_Restantes_Mes, ID_Tipo_Empleado, Fecha_Inicio_Trabajo) values (@p0, @p0, 1, 0, 0, 0, 0, 1, getdate())", cliente);
-            long usuario = Convert.ToInt64(Sql("insert into Usuario (Nombre_Usuario, Password, Tope_Descuento_Linea_Factura, Tope_Descuento_Total_Factura, ID_Cliente, " +
+            long usuario = Convert.ToInt64(SampleShop.Sql("insert into Usuario (Nombre_Usuario, Password, Tope_Descuento_Linea_Factura, Tope_Descuento_Total_Factura, ID_Cliente, " +
                 "Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 'clave', 0, 0, @p1, 1, getdate(), 0); select scope_identity()", nombre, cliente));
             return Tuple.Create(cliente, usuario);
         }
@@ -62,9 +45,9 @@ namespace MileLio.Tests
         /// <summary>Sets (or with null removes) a text parameter's value at branch 1 (Entidad 2), as the back office keeps it.</summary>
         internal static void ParametroSucursal(string codigo, string valor)
         {
-            Sql("delete from Parametro_Inst where Entidad = 2 and ID_Entidad_Sistema = 1 and ID_Parametro = (select ID_Parametro from Parametro where Codigo = @p0)", codigo);
+            SampleShop.Sql("delete from Parametro_Inst where Entidad = 2 and ID_Entidad_Sistema = 1 and ID_Parametro = (select ID_Parametro from Parametro where Codigo = @p0)", codigo);
             if (valor != null)
-                Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
+                SampleShop.Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
                     "select ID_Parametro, 2, 1, @p1, 1, getdate() from Parametro where Codigo = @p0", codigo, valor);
         }
 
@@ -145,12 +128,12 @@ namespace MileLio.Tests
             Assert.True(BranchFacade.CanStartUpApp(sucursal, pos));                 // no property: allowed
             try
             {
-                Sql("insert into Propiedades_Sucursal (ID_SUCURSAL, ID_POS, Clave, Valor, EDITABLE_USUARIO) values (1, 1, 'PROPIEDAD_SUCURSAL_APP_SALES_HABILITADA', 'False', 0)");
+                SampleShop.Sql("insert into Propiedades_Sucursal (ID_SUCURSAL, ID_POS, Clave, Valor, EDITABLE_USUARIO) values (1, 1, 'PROPIEDAD_SUCURSAL_APP_SALES_HABILITADA', 'False', 0)");
                 Assert.False(BranchFacade.CanStartUpApp(sucursal, pos));
             }
             finally
             {
-                Sql("delete from Propiedades_Sucursal where Clave = 'PROPIEDAD_SUCURSAL_APP_SALES_HABILITADA'");
+                SampleShop.Sql("delete from Propiedades_Sucursal where Clave = 'PROPIEDAD_SUCURSAL_APP_SALES_HABILITADA'");
             }
 
             Assert.False(BranchFacade.EsSucursalDB());                             // the sample shop is the central database
@@ -174,8 +157,8 @@ namespace MileLio.Tests
             AbrirCaja(caja);
             var creada = caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
             Assert.Equal(caja.GetAperturaCajaActual().Item1.ID, creada.IDArqueoApertura);
-            Assert.Equal(2L, Convert.ToInt64(Sql("select count(*) from Movimiento_Stock where ID_Documento = @p0 and ID_Tipo_Movimiento_Stock = 100", creada.ID)));
-            Assert.Equal(factura.TotalFinalIVAIncl, Convert.ToDecimal(Sql("select sum(Monto) from Movimiento_Caja where ID_Documento = @p0", creada.ID)));
+            Assert.Equal(2L, Convert.ToInt64(SampleShop.Sql("select count(*) from Movimiento_Stock where ID_Documento = @p0 and ID_Tipo_Movimiento_Stock = 100", creada.ID)));
+            Assert.Equal(factura.TotalFinalIVAIncl, Convert.ToDecimal(SampleShop.Sql("select sum(Monto) from Movimiento_Caja where ID_Documento = @p0", creada.ID)));
 
             var impresa = caja.PrintFactura(creada.ID, caja.Pos.GetEntityID(), false, null, false);
             var segunda = caja.PrintFactura(Vender(caja, SampleShop.TipoDocumentoTicketFiscal, SampleShop.CodigoBarras2).ID, caja.Pos.GetEntityID(), false, null, false);
@@ -218,8 +201,8 @@ namespace MileLio.Tests
 
             var temporal = Vender(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras2);
             caja.RollBackFactura(temporal.GetEntityID());
-            Assert.Null(Sql("select ID_Documento from Factura where ID_Documento = @p0", temporal.ID));
-            Assert.Equal(0L, Convert.ToInt64(Sql("select count(*) from Movimiento_Stock where ID_Documento = @p0", temporal.ID)));
+            Assert.Null(SampleShop.Sql("select ID_Documento from Factura where ID_Documento = @p0", temporal.ID));
+            Assert.Equal(0L, Convert.ToInt64(SampleShop.Sql("select count(*) from Movimiento_Stock where ID_Documento = @p0", temporal.ID)));
         }
 
         [Fact]
@@ -253,7 +236,7 @@ namespace MileLio.Tests
             }
 
             string bin = Unico("").Substring(0, 6);
-            long banco = Convert.ToInt64(Sql("insert into Banco (Nombre, Codigo, ID_Pais, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, @p0, 1, 1, getdate(), 0); " +
+            long banco = Convert.ToInt64(SampleShop.Sql("insert into Banco (Nombre, Codigo, ID_Pais, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, @p0, 1, 1, getdate(), 0); " +
                 "select scope_identity()", Unico("Banco ")));
             caja.SaveIdentificacionTarjetaBanco(new EntityID<Banco>(banco), new EntityID<TarjetaCredito>(1), new EntityID<Pais>(1), bin, 16);
             Assert.Equal(banco, caja.CheckBINTarjeta(bin, null).IDBanco);
@@ -271,17 +254,17 @@ namespace MileLio.Tests
         {
             var caja = SampleShop.Branch();
             const string param = "(select ID_Parametro from Parametro where Codigo = 'VALIDADOR_TX_CREDITO')";
-            object actual = Sql("select ID_Parametro_Valor from Parametro_Inst where ID_Parametro = " + param + " and Entidad = 2 and ID_Entidad_Sistema = 1");
+            object actual = SampleShop.Sql("select ID_Parametro_Valor from Parametro_Inst where ID_Parametro = " + param + " and Entidad = 2 and ID_Entidad_Sistema = 1");
             try
             {
-                Sql("update Parametro_Inst set ID_Parametro_Valor = (select ID_Parametro_Valor from Parametro_Valor where Codigo = @p0 and ID_Parametro = " + param + ") " +
+                SampleShop.Sql("update Parametro_Inst set ID_Parametro_Valor = (select ID_Parametro_Valor from Parametro_Valor where Codigo = @p0 and ID_Parametro = " + param + ") " +
                     "where ID_Parametro = " + param + " and Entidad = 2 and ID_Entidad_Sistema = 1", ParametrosValues.VALIDADOR_TX_CREDITO_NONE);
                 var ex = Assert.Throws<BusinessException>(() => caja.CreateCreditValidator());
                 Assert.Equal(string.Format(ExceptionsMsgs.ParameterNotConfigured, ParametrosCodes.VALIDADOR_TX_CREDITO), ex.Message);
             }
             finally
             {
-                Sql("update Parametro_Inst set ID_Parametro_Valor = @p0 where ID_Parametro = " + param + " and Entidad = 2 and ID_Entidad_Sistema = 1", actual);
+                SampleShop.Sql("update Parametro_Inst set ID_Parametro_Valor = @p0 where ID_Parametro = " + param + " and Entidad = 2 and ID_Entidad_Sistema = 1", actual);
             }
         }
 
@@ -306,7 +289,7 @@ namespace MileLio.Tests
             foreach (var v in otra.Valores) v.MontoReal = v.MontoTeorico;
             Assert.Equal(Messages.ArqueoCaja_CajaAlreadyAbierta, Assert.Throws<BusinessException>(() => caja.SaveArqueoCaja(otra, false)).Message);
 
-            long tipoManual = Convert.ToInt64(Sql("insert into Tipo_Movimiento_Caja (Codigo, Nombre, Interno_Sistema, Habilitado_Mov_Manual, Requiere_Autorizacion, " +
+            long tipoManual = Convert.ToInt64(SampleShop.Sql("insert into Tipo_Movimiento_Caja (Codigo, Nombre, Interno_Sistema, Habilitado_Mov_Manual, Requiere_Autorizacion, " +
                 "Requiere_Descripcion, Signo, Es_Deposito, ID_Usuario_Autoriza, ID_Rol_Autoriza, Usr_Creacion, Fecha_Creacion, Borrado) " +
                 "values (@p0, 'Ingreso manual', 0, 1, 0, 0, 0, 0, 1, 1, 1, getdate(), 0); select scope_identity()", Unico("ING")));
             var efectivo = caja.GetTipoMedioPagoEfectivo();
@@ -333,9 +316,9 @@ namespace MileLio.Tests
             var caja = SampleShop.Branch();
             AbrirCaja(caja);
             string documento = new Random().Next(10000000, 99999999).ToString();
-            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+            long cliente = Convert.ToInt64(SampleShop.Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
                 "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("cliente ")));
-            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) values (@p0, 'Vale', 1, @p1, 1, 1)",
+            SampleShop.Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) values (@p0, 'Vale', 1, @p1, 1, 1)",
                 cliente, documento);
 
             // Paid 50 over the total by card, with no cash: the change is a voucher of the invoice type's voucher type (103).
@@ -370,18 +353,18 @@ namespace MileLio.Tests
             var caja = SampleShop.Branch();
             AbrirCaja(caja);
             long apertura = caja.GetAperturaCajaActual().Item1.ID;
-            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+            long cliente = Convert.ToInt64(SampleShop.Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
                 "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("deudor ")));
             // A credit invoice of 1000 still owed in full, and a sales receipt type (Tipo 6) that moves cash in (100).
-            long factura = Convert.ToInt64(Sql("insert into Documento (Fecha_Documento, ID_Tipo_Documento, ID_Empresa, ID_Moneda, ID_Sucursal_Emision, Numero_Interno, " +
+            long factura = Convert.ToInt64(SampleShop.Sql("insert into Documento (Fecha_Documento, ID_Tipo_Documento, ID_Empresa, ID_Moneda, ID_Sucursal_Emision, Numero_Interno, " +
                 "Usr_Creacion, Fecha_Creacion, Borrado, Renumerando, ACTIVE_FOR_REPLICATION) values (getdate(), 100, 1, 1, 1, 0, 2, getdate(), 0, 0, 0); select scope_identity()"));
-            Sql("insert into Factura (ID_Documento, ID_Sucursal_Factura, Monto, Total_Impuestos, Total_Descuentos, Total_Descuentos_Sin_Iva, Total_Final_Iva_Incl, Redondeo, " +
+            SampleShop.Sql("insert into Factura (ID_Documento, ID_Sucursal_Factura, Monto, Total_Impuestos, Total_Descuentos, Total_Descuentos_Sin_Iva, Total_Final_Iva_Incl, Redondeo, " +
                 "Recargo, Descuento, Dto_Promo_Reglas, Ptaje_Dto_Total, Extornada, Ingreso_Manual, Suspendida, Tipo, Fecha_Vencimiento, ID_Usuario_Cajero, ID_Usuario_Vendedor, " +
                 "ID_Cliente, Valor_Cotizacion, ID_ARQUEO_APERTURA, Total_Neto_Sin_IVA, Total_Dto_Usuario_SIN_IVA, Total_Dto_Promo_Financieras_IVA_INC, " +
                 "Total_Dto_Promo_Reglas_SIN_IVA, Total_Dto_Promo_Reglas_IVA_inc, Factor_Puntos_Generados, Comision_Vendedor, ACTIVE_FOR_REPLICATION, Importe_Pendiente) " +
                 "values (@p0, 1, 1000, 0, 0, 0, 1000, 0, 0, 0, 0, 0, 0, 0, 0, 0, getdate(), 2, 2, @p1, 1, @p2, 1000, 0, 0, 0, 0, 0, 0, 0, 1000)", factura, cliente, apertura);
-            if (Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'RECIBO_VENTA'") == null)
-                Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+            if (SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'RECIBO_VENTA'") == null)
+                SampleShop.Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
                     "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
                     "ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
                     "values (6, 'RECIBO_VENTA', 'Recibo de cobranza', 0, 1, 0, 0, 0, 1, 1, 0, 1, 0, 0, 0, 0, 100, 0, 1, getdate(), 0, 0, 0)");
@@ -399,23 +382,23 @@ namespace MileLio.Tests
             var recibo = NuevoRecibo();
             recibo.DocumentosPagos.Add(new ReciboDocumentoPago { IDDocumentoPago = factura, MontoPago = 600, ValorCotizacion = 1 });
             caja.SaveRecibo(recibo, caja.Pos.GetEntityID(), EnEfectivo(), TipoConexion.Local);
-            Assert.Equal(400m, Convert.ToDecimal(Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura)));
-            Assert.Equal(600m, Convert.ToDecimal(Sql("select sum(m.Monto) from Movimiento_Caja m join RECIBO r on r.ID_DOCUMENTO = m.ID_Documento " +
+            Assert.Equal(400m, Convert.ToDecimal(SampleShop.Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura)));
+            Assert.Equal(600m, Convert.ToDecimal(SampleShop.Sql("select sum(m.Monto) from Movimiento_Caja m join RECIBO r on r.ID_DOCUMENTO = m.ID_Documento " +
                 "join RECIBO_DOCUMENTO_PAGO p on p.ID_RECIBO = r.ID_DOCUMENTO where p.ID_DOCUMENTO_PAGO = @p0 and m.ID_Arqueo_Apertura = @p1", factura, apertura)));
 
             // Late payment: the instalment still owing 400 is 10 days overdue; at 73 % a year that is 8, invoiced on the article that
             // ART_FACTURAR_POR_MORA names, with one payment term for the whole, on a credit invoice type.
-            long vencimiento = Convert.ToInt64(Sql("insert into FACTURA_VENCIMIENTO (ID_FACTURA, CUOTA, TOTAL_CUOTAS, Monto, Monto_Pago, FECHA_VENCIMIENTO, " +
+            long vencimiento = Convert.ToInt64(SampleShop.Sql("insert into FACTURA_VENCIMIENTO (ID_FACTURA, CUOTA, TOTAL_CUOTAS, Monto, Monto_Pago, FECHA_VENCIMIENTO, " +
                 "ID_Sucursal_Emision, Usr_Creacion, Fecha_Creacion, ACTIVE_FOR_REPLICATION) values (@p0, 1, 1, 1000, 600, @p1, 1, 1, getdate(), 0); select scope_identity()",
                 factura, DateTime.Today.AddDays(-10)));
-            long termino = Convert.ToInt64(Sql("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, " +
+            long termino = Convert.ToInt64(SampleShop.Sql("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, " +
                 "Fecha_Creacion) values (@p0, 'Contado', 1, 0, 0, 1, getdate()); select scope_identity()", Unico("TP")));
-            if (Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'") == null)
-                Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+            if (SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'") == null)
+                SampleShop.Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
                     "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
                     "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
                     "values (0, 'FAC_CREDITO', 'Factura crédito', 0, 1, 1, 0, 1, 1, 0, 0, 1, 0, 0, 0, 0, 100, 101, 100, 0, 1, getdate(), 0, 0, 0)");
-            long credito = Convert.ToInt64(Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'"));
+            long credito = Convert.ToInt64(SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'"));
             Factura PorMora() => caja.CreateFacturaForMora(new EntityID<Cliente>(cliente), moneda.GetEntityID(), new EntityID<TipoDocumento>(credito),
                 new EntityID<TerminoPago>(termino), null, new List<long> { vencimiento });
             ParametroSucursal(ParametrosCodes.ART_FACTURAR_POR_MORA, null);
@@ -425,7 +408,7 @@ namespace MileLio.Tests
             var mora = PorMora();
             Assert.Equal(8m, mora.TotalFinalIVAIncl);
             Assert.Equal(SampleShop.SKUEmpresa2, Assert.Single(mora.Lineas).IDSKUEmpresa);
-            Assert.Equal(DateTime.Today, Convert.ToDateTime(Sql("select FECHA_GEN_MORA from FACTURA_VENCIMIENTO where ID_FACTURA_VENCIMIENTO = @p0", vencimiento)));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(SampleShop.Sql("select FECHA_GEN_MORA from FACTURA_VENCIMIENTO where ID_FACTURA_VENCIMIENTO = @p0", vencimiento)));
         }
 
         // ---------------------------------------------------------------- purchase invoices
@@ -437,8 +420,8 @@ namespace MileLio.Tests
             AbrirCaja(caja);
             // A cash purchase invoice type (Tipo 7), cash out (101), the supplier's own number entered by hand (Modo 2); it moves no stock
             // (GenerateMovimientosStockFactura knows the directions of sales invoices and delivery notes only: goods come in by delivery note).
-            if (Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_COMPRA'") == null)
-                Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+            if (SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_COMPRA'") == null)
+                SampleShop.Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
                     "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
                     "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
                     "values (7, 'FAC_COMPRA', 'Factura de compra', 0, 1, 1, 0, 0, 0, 1, 0, 1, 0, 0, 0, 0, null, null, 101, 0, 1, getdate(), 0, 0, 2)");
@@ -449,11 +432,11 @@ namespace MileLio.Tests
             factura.NumeroInterno = new Random().Next(1, 1000000000);
 
             caja.SaveFacturaCompra(factura, new FacturaCompraParams { NombreEmpresaProveedorManual = "Proveedor", RUTProveedorManual = "210000000011" });
-            long id = Convert.ToInt64(Sql("select ID_Documento from Documento where ID_Tipo_Documento = @p0 and Serie_Interna = 'P' and Numero_Interno = @p1",
+            long id = Convert.ToInt64(SampleShop.Sql("select ID_Documento from Documento where ID_Tipo_Documento = @p0 and Serie_Interna = 'P' and Numero_Interno = @p1",
                 tipo.ID, factura.NumeroInterno));
-            Assert.Equal("Proveedor", Sql("select Emisor_Empresa from C_Factura_Compra where ID_Documento = @p0", id));
-            Assert.Equal(SampleShop.SKUEmpresa2, Convert.ToInt64(Sql("select ID_SKU_Empresa from C_Factura_Compra_Linea where ID_Factura_Compra = @p0", id)));
-            Assert.Equal(factura.TotalFinalIVAIncl, Convert.ToDecimal(Sql("select sum(Monto) from Movimiento_Caja where ID_Documento = @p0 and ID_Tipo_Movimiento_Caja = 101", id)));
+            Assert.Equal("Proveedor", SampleShop.Sql("select Emisor_Empresa from C_Factura_Compra where ID_Documento = @p0", id));
+            Assert.Equal(SampleShop.SKUEmpresa2, Convert.ToInt64(SampleShop.Sql("select ID_SKU_Empresa from C_Factura_Compra_Linea where ID_Factura_Compra = @p0", id)));
+            Assert.Equal(factura.TotalFinalIVAIncl, Convert.ToDecimal(SampleShop.Sql("select sum(Monto) from Movimiento_Caja where ID_Documento = @p0 and ID_Tipo_Movimiento_Caja = 101", id)));
         }
 
         // ---------------------------------------------------------------- coupons and loyalty
@@ -464,7 +447,7 @@ namespace MileLio.Tests
             var caja = SampleShop.Branch();
             string alta = "insert into CUPON_PROMO (Valor_Importe, ID_Moneda_Importe, ID_Sucursal_Emision, ACTIVE_FOR_REPLICATION, Texto_Cupon, Usr_Creacion, Fecha_Creacion) " +
                 "values (100, 1, 1, 1, @p0, 1, getdate()); select scope_identity()";
-            long usado = Convert.ToInt64(Sql(alta, Unico("cupon "))), liberado = Convert.ToInt64(Sql(alta, Unico("cupon ")));
+            long usado = Convert.ToInt64(SampleShop.Sql(alta, Unico("cupon "))), liberado = Convert.ToInt64(SampleShop.Sql(alta, Unico("cupon ")));
 
             var cupon = caja.ObtenerCuponPromo(CuponPromo.GetCodigo(usado));
             Assert.Equal(usado, cupon.ID);
@@ -472,13 +455,13 @@ namespace MileLio.Tests
             Assert.Null(caja.ObtenerCuponPromo(CuponPromo.GetCodigo(liberado + 1000)));
 
             // The customer's loyalty card (a programme where 10 pesos earn a point) read by its number, as the point of sale does.
-            long cliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+            long cliente = Convert.ToInt64(SampleShop.Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
                 "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("socio ")));
-            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Socio', 1, 1, 1)", cliente);
+            SampleShop.Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Socio', 1, 1, 1)", cliente);
             long numero = 800000000 + new Random().Next(99999999);
-            long programa = Convert.ToInt64(Sql("insert into Tarjeta_Fidelizacion (Nombre, ID_Empresa, Tasa_Conversion_ML_Puntos, Tasa_Conversion_Puntos_ML, " +
+            long programa = Convert.ToInt64(SampleShop.Sql("insert into Tarjeta_Fidelizacion (Nombre, ID_Empresa, Tasa_Conversion_ML_Puntos, Tasa_Conversion_Puntos_ML, " +
                 "Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 1, 10, 2, 1, getdate(), 0); select scope_identity()", Unico("Club ")));
-            Sql("insert into Fidelizacion_Cliente (Numero, Puntos, ID_Cliente, ID_Tarjeta_Fidelizacion, Usr_Creacion, Fecha_Creacion, Borrado) " +
+            SampleShop.Sql("insert into Fidelizacion_Cliente (Numero, Puntos, ID_Cliente, ID_Tarjeta_Fidelizacion, Usr_Creacion, Fecha_Creacion, Borrado) " +
                 "values (@p0, 0, @p2, @p1, 1, getdate(), 0)", numero, programa, cliente);
             var tarjeta = caja.SearchTarjetaFidelizacion(numero);
 
@@ -492,9 +475,9 @@ namespace MileLio.Tests
             var venta = caja.CreateFactura(factura, null, tarjeta, 0, 0, null, null).Item2;
             Assert.Equal(factura.TotalFinalIVAIncl / 10, caja.SearchTarjetaFidelizacion(numero).Puntos);      // points earned on the total
             caja.MarcarCuponesUsados(venta.GetEntityID());
-            Assert.Equal(venta.ID, Convert.ToInt64(Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", usado)));
-            Assert.NotNull(Sql("select Fecha_uso from CUPON_PROMO where ID_CUPON_PROMO = @p0", usado));
-            Assert.Null(Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", liberado));
+            Assert.Equal(venta.ID, Convert.ToInt64(SampleShop.Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", usado)));
+            Assert.NotNull(SampleShop.Sql("select Fecha_uso from CUPON_PROMO where ID_CUPON_PROMO = @p0", usado));
+            Assert.Null(SampleShop.Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", liberado));
         }
 
         // ---------------------------------------------------------------- employees and the time clock
@@ -541,8 +524,8 @@ namespace MileLio.Tests
             // The host's own connection string, from which the agent gets the subscriber database.
             var caja = new BranchFacade(SampleShop.User, SampleShop.Password, new EntityID<Sucursal>(SampleShop.Sucursal), new EntityID<POS>(SampleShop.POS),
                 connectionString: ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString);
-            Sql("delete from CONFIGURATION_DB where CLAVE in ('PUBLICATION_NAME', 'PUBLISHER_SERVER_NAME', 'PUBLISHER_DB')");
-            Sql("insert into CONFIGURATION_DB (CLAVE, VALOR) values ('PUBLICATION_NAME', 'MileLioPub'), ('PUBLISHER_SERVER_NAME', 'CENTRAL'), ('PUBLISHER_DB', 'MileLio')");
+            SampleShop.Sql("delete from CONFIGURATION_DB where CLAVE in ('PUBLICATION_NAME', 'PUBLISHER_SERVER_NAME', 'PUBLISHER_DB')");
+            SampleShop.Sql("insert into CONFIGURATION_DB (CLAVE, VALOR) values ('PUBLICATION_NAME', 'MileLioPub'), ('PUBLISHER_SERVER_NAME', 'CENTRAL'), ('PUBLISHER_DB', 'MileLio')");
             ParametroSucursal(ParametrosCodes.USUARIO_SINCRONIZACION, null);
             Assert.Equal("No se definió el parámetro USUARIO_SINCRONIZACION en mileLio Manager",
                 Assert.Throws<BusinessException>(() => caja.InvokeReplicationSyncAgent()).Message);
@@ -554,7 +537,7 @@ namespace MileLio.Tests
             Assert.Contains(salida, l => l.StartsWith("Agente de mezcla: publicación MileLioPub de CENTRAL.MileLio"));
 
             Assert.Equal("SIN SINCRO", caja.GetLastMergeSessionStatus().LastSyncSummary);   // not a branch database
-            Sql("update CONFIGURATION_DB set VALOR = 'S' where CLAVE = 'ES_SUCURSAL'");
+            SampleShop.Sql("update CONFIGURATION_DB set VALOR = 'S' where CLAVE = 'ES_SUCURSAL'");
             try
             {
                 var estado = caja.GetLastMergeSessionStatus();
@@ -564,7 +547,7 @@ namespace MileLio.Tests
             }
             finally
             {
-                Sql("update CONFIGURATION_DB set VALOR = 'N' where CLAVE = 'ES_SUCURSAL'");
+                SampleShop.Sql("update CONFIGURATION_DB set VALOR = 'N' where CLAVE = 'ES_SUCURSAL'");
             }
         }
     }

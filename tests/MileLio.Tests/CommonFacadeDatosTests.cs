@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Data.EntityClient;
-using System.Data.SqlClient;
 using System.Linq;
 using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
@@ -25,11 +23,6 @@ namespace MileLio.Tests
     {
         static CommonFacadeDatosTests() { EF4Resources.ResourceBridge.Register(); }
 
-        static readonly string Cs = new EntityConnectionStringBuilder(
-            ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
-
-        static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 8);
-
         static readonly string EntityCs = ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString;
 
         /// <summary>The facade as the host creates it for the demo user on company 1, branch 1, on the App.config connection.</summary>
@@ -39,33 +32,17 @@ namespace MileLio.Tests
             return new CommonFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal);
         }
 
-        /// <summary>Runs SQL with @p0, @p1 ... and gives the first column of the first row (or null).</summary>
-        static object Sql(string sql, params object[] args)
-        {
-            using (var cn = new SqlConnection(Cs))
-            using (var cmd = new SqlCommand(sql, cn))
-            {
-                for (int i = 0; i < args.Length; i++)
-                    if (args[i] is string) cmd.Parameters.Add("@p" + i, System.Data.SqlDbType.NVarChar, 4000).Value = args[i];
-                    else cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
-                cn.Open();
-                var v = cmd.ExecuteScalar();
-                return v is DBNull ? null : v;
-            }
-        }
-
-        static long Id(string insert, params object[] args) => Convert.ToInt64(Sql(insert + "; select scope_identity()", args));
-        static long Long(string sql, params object[] args) => Convert.ToInt64(Sql(sql, args));
+        static long Long(string sql, params object[] args) => Convert.ToInt64(SampleShop.Sql(sql, args));
 
         /// <summary>A document type of the given kind (Tipo) and mode (Modo), by code, created once.</summary>
         static long TipoDocumento(string codigo, int tipo, int modo, bool devolucion = false) =>
-            Convert.ToInt64(Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = @p0", codigo) ?? Id(
+            Convert.ToInt64(SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = @p0", codigo) ?? SampleShop.Id(
                 "insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
                 "Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
                 "Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
                 "values (@p1, @p0, @p0, 0, 1, 1, 0, 0, 1, @p0, 1, @p3, 1, 0, 0, 0, 0, 0, 2, getdate(), 0, 1, @p2)", codigo, tipo, modo, devolucion));
 
-        static long Documento(long tipo, DateTime fecha, string serie = null, long numero = 0, long? cliente = null) => Id(
+        static long Documento(long tipo, DateTime fecha, string serie = null, long numero = 0, long? cliente = null) => SampleShop.Id(
             "insert into Documento (Fecha_Documento, ID_Tipo_Documento, ID_Empresa, ID_Moneda, ID_Sucursal_Emision, Serie_Interna, Numero_Interno, " +
             "Usr_Creacion, Fecha_Creacion, Borrado, Renumerando, ACTIVE_FOR_REPLICATION) values (@p0, @p1, 1, 1, 1, @p2, @p3, 2, getdate(), 0, 0, 0)",
             fecha, tipo, serie, numero);
@@ -74,16 +51,16 @@ namespace MileLio.Tests
         static long Factura(long tipo, decimal total, DateTime fecha, long? cliente = null, bool suspendida = false, string serie = null, long numero = 0)
         {
             long id = Documento(tipo, fecha, serie, numero);
-            long apertura = Id("insert into Arqueo_Caja (Fecha, Monto_Diferencia, Tipo_Arqueo, ID_Caja, ID_USR_RESPONSABLE, ACTIVE_FOR_REPLICATION, " +
+            long apertura = SampleShop.Id("insert into Arqueo_Caja (Fecha, Monto_Diferencia, Tipo_Arqueo, ID_Caja, ID_USR_RESPONSABLE, ACTIVE_FOR_REPLICATION, " +
                 "Usr_Creacion, Fecha_Creacion, Estado_Auditoria) values (getdate(), 0, 0, 1, 2, 0, 2, getdate(), 0)");
-            Sql("insert into Factura (ID_Documento, ID_Sucursal_Factura, Monto, Total_Impuestos, Total_Descuentos, Total_Descuentos_Sin_Iva, " +
+            SampleShop.Sql("insert into Factura (ID_Documento, ID_Sucursal_Factura, Monto, Total_Impuestos, Total_Descuentos, Total_Descuentos_Sin_Iva, " +
                 "Total_Final_Iva_Incl, Redondeo, Recargo, Descuento, Dto_Promo_Reglas, Ptaje_Dto_Total, Extornada, Ingreso_Manual, Suspendida, Tipo, " +
                 "Fecha_Vencimiento, ID_Usuario_Cajero, ID_Usuario_Vendedor, ID_Cliente, Valor_Cotizacion, ID_ARQUEO_APERTURA, Total_Neto_Sin_IVA, " +
                 "Total_Dto_Usuario_SIN_IVA, Total_Dto_Promo_Financieras_IVA_INC, Total_Dto_Promo_Reglas_SIN_IVA, Total_Dto_Promo_Reglas_IVA_inc, " +
                 "Factor_Puntos_Generados, Comision_Vendedor, ACTIVE_FOR_REPLICATION) " +
                 "values (@p0, 1, @p1, 0, 0, 0, @p1, 0, 0, 0, 0, 0, 0, 0, @p5, 0, @p2, 2, 2, @p3, 1, @p4, @p1, 0, 0, 0, 0, 0, 0, 0)",
                 id, total, fecha, cliente, apertura, suspendida);
-            Sql("insert into Factura_Linea (ID_Facura, ID_SKU_Empresa, Cantidad, Descuento, Precio_Unitario, Impuesto, Total_Linea, ID_Unidad_Venta, " +
+            SampleShop.Sql("insert into Factura_Linea (ID_Facura, ID_SKU_Empresa, Cantidad, Descuento, Precio_Unitario, Impuesto, Total_Linea, ID_Unidad_Venta, " +
                 "Precio_Manual, Es_Saldo, Usr_Creacion, Fecha_Creacion, Costo_SKU, Precio_Unitario_Lista, Dto_Promo_Reglas, Factor_Puntos_Generados) " +
                 "values (@p0, 1, 1, 0, @p1, 0, @p1, 1, 0, 0, 2, getdate(), 0, @p1, 0, 0)", id, total);
             return id;
@@ -95,36 +72,36 @@ namespace MileLio.Tests
         /// </summary>
         static long NuevoSKUEmpresa()
         {
-            long sku = Id("insert into SKU (Contabiliza_Stock, ID_Producto, Usr_Creacion, Fecha_Creacion, Borrado) values (1, 1, 1, getdate(), 0)");
-            long id = Id("insert into SKU_Empresa (ID_SKU, Es_Saldo, Estado, ID_Producto_Empresa, ID_Empresa, ID_Unidad_Stock, ID_Unidad_Venta, ID_Calidad, " +
+            long sku = SampleShop.Id("insert into SKU (Contabiliza_Stock, ID_Producto, Usr_Creacion, Fecha_Creacion, Borrado) values (1, 1, 1, getdate(), 0)");
+            long id = SampleShop.Id("insert into SKU_Empresa (ID_SKU, Es_Saldo, Estado, ID_Producto_Empresa, ID_Empresa, ID_Unidad_Stock, ID_Unidad_Venta, ID_Calidad, " +
                 "ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 0, 0, 1, 1, 1, 1, 1, 1, 1, getdate(), 0)", sku);
-            Sql("insert into Codigo_Barra (Codigo_Barras, Es_Interno, ID_SKU_Empresa, Usr_Creacion, Fecha_Creacion) values (@p0, 1, @p1, 1, getdate())",
-                "B" + Tag(), id);
+            SampleShop.Sql("insert into Codigo_Barra (Codigo_Barras, Es_Interno, ID_SKU_Empresa, Usr_Creacion, Fecha_Creacion) values (@p0, 1, @p1, 1, getdate())",
+                "B" + SampleShop.Tag(), id);
             return id;
         }
 
         /// <summary>A warehouse of the branch (by default branch 1) with its default location; returns (warehouse, location).</summary>
         static Tuple<long, long> Deposito(string codigo, long sucursal = SampleShop.Sucursal)
         {
-            long dep = Id("insert into Deposito (Codigo, Nombre, Es_Logico, ID_Sucursal, Usr_Creacion, Fecha_Creacion, Borrado, DEPOSITO_CON_INTERFAZ_STOCK, Envio_Web) " +
+            long dep = SampleShop.Id("insert into Deposito (Codigo, Nombre, Es_Logico, ID_Sucursal, Usr_Creacion, Fecha_Creacion, Borrado, DEPOSITO_CON_INTERFAZ_STOCK, Envio_Web) " +
                           "values (@p0, @p0, 0, @p1, 2, getdate(), 0, 0, 0)", codigo, sucursal);
-            long ubi = Id("insert into Deposito_Ubicacion (ID_Deposito, ID_Deposito_Pasillo, ID_Deposito_Estanteria, ID_Deposito_Estante, Usr_Creacion, Fecha_Creacion, Borrado) " +
+            long ubi = SampleShop.Id("insert into Deposito_Ubicacion (ID_Deposito, ID_Deposito_Pasillo, ID_Deposito_Estanteria, ID_Deposito_Estante, Usr_Creacion, Fecha_Creacion, Borrado) " +
                           "values (@p0, 1, 1, 1, 2, getdate(), 0)", dep);
-            Sql("update Deposito set ID_Unicacion_Default = @p1 where ID_Deposito = @p0", dep, ubi);
+            SampleShop.Sql("update Deposito set ID_Unicacion_Default = @p1 where ID_Deposito = @p0", dep, ubi);
             return Tuple.Create(dep, ubi);
         }
 
         /// <summary>Another branch of company 1 (code and name the tag).</summary>
-        static long Sucursal(string tag) => Id("insert into Sucursal (Codigo, Nombre, Outlet_Usa_Presupuesto, Es_Shopping, Tipo_Sucursal, Usa_Cuotas_Internas, " +
+        static long Sucursal(string tag) => SampleShop.Id("insert into Sucursal (Codigo, Nombre, Outlet_Usa_Presupuesto, Es_Shopping, Tipo_Sucursal, Usa_Cuotas_Internas, " +
             "ID_Direccion, ID_Empresa, ID_Zona, Prioridad_Entrega, Usr_Creacion, Fecha_Creacion, Borrado, Es_Consignacion) " +
             "values (@p0, @p0, 0, 0, 0, 0, 2, 1, 1, 1, 2, getdate(), 0, 0)", tag);
 
         /// <summary>A supplier with the code, named "Proveedor " + code.</summary>
         static long Proveedor(string codigo)
         {
-            long contacto = Id("insert into Datos_Empresa_Contacto (Usr_Creacion, Fecha_Creacion) values (2, getdate())");
-            long datos = Id("insert into Datos_Empresa (ID_Contacto, Usr_Creacion, Fecha_Creacion) values (@p0, 2, getdate())", contacto);
-            return Id("insert into Proveedor (Codigo, Nombre, ID_Datos_Empresa, Usr_Creacion, Fecha_Creacion, Borrado, Es_Proveedor_Plaza) " +
+            long contacto = SampleShop.Id("insert into Datos_Empresa_Contacto (Usr_Creacion, Fecha_Creacion) values (2, getdate())");
+            long datos = SampleShop.Id("insert into Datos_Empresa (ID_Contacto, Usr_Creacion, Fecha_Creacion) values (@p0, 2, getdate())", contacto);
+            return SampleShop.Id("insert into Proveedor (Codigo, Nombre, ID_Datos_Empresa, Usr_Creacion, Fecha_Creacion, Borrado, Es_Proveedor_Plaza) " +
                 "values (@p0, @p1, @p2, 2, getdate(), 0, 1)", codigo, "Proveedor " + codigo, datos);
         }
 
@@ -145,7 +122,7 @@ namespace MileLio.Tests
             DateTime fecha = DateTime.Now.AddYears(70).AddSeconds(new Random().Next(100000));
             long sinFirma = Factura(cfe, 100, fecha, serie: "A", numero: 41), firmada = Factura(cfe, 200, fecha.AddSeconds(-1));
             long suspendida = Factura(cfe, 300, fecha, suspendida: true), deContingencia = Factura(contingencia, 400, fecha);
-            Sql("insert into CFE_DATA (ID_DOCUMENTO, Usr_Creacion, Fecha_Creacion, TIPO_CFE, Estado, ACTIVE_FOR_REPLICATION) values (@p0, 2, getdate(), 101, @p1, 0)",
+            SampleShop.Sql("insert into CFE_DATA (ID_DOCUMENTO, Usr_Creacion, Fecha_Creacion, TIPO_CFE, Estado, ACTIVE_FOR_REPLICATION) values (@p0, 2, getdate(), 101, @p1, 0)",
                 firmada, (int)EstadoCFE.ACEPTADO);
 
             var normales = c.GetFacturasSinFirma(fecha.AddDays(-1), fecha.AddDays(1), false);
@@ -165,7 +142,7 @@ namespace MileLio.Tests
 
             // Rejecting a signed invoice marks its CFE data; an unsigned one has none to reject.
             c.RechazarEFactura(new EntityID<Factura>(firmada));
-            Assert.Equal((int)EstadoCFE.RECHAZADO, Convert.ToInt32(Sql("select Estado from CFE_DATA where ID_DOCUMENTO = @p0", firmada)));
+            Assert.Equal((int)EstadoCFE.RECHAZADO, Convert.ToInt32(SampleShop.Sql("select Estado from CFE_DATA where ID_DOCUMENTO = @p0", firmada)));
             Assert.ThrowsAny<Exception>(() => c.RechazarEFactura(new EntityID<Factura>(sinFirma)));
         }
 
@@ -177,13 +154,13 @@ namespace MileLio.Tests
         public void ListasDePrecios_HerenciaActivacionReplicaYCotizaciones()
         {
             var c = Facade();
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             // A percentage list over list 1: SKU 1 at +10 %, SKU 2 inherited.
-            long baseLista = Id("insert into Lista_Precio_Base (ID_Lista_Precio, Usr_Creacion, Fecha_Creacion) values (1, 2, getdate())");
-            long lista = Id("insert into Lista_Precio (Nombre, Descripcion, ID_Empresa, Estado, Tipo_Lista, Tipo_Precios, Tipo_Redondeo, ID_Lista_Precio_Base, " +
+            long baseLista = SampleShop.Id("insert into Lista_Precio_Base (ID_Lista_Precio, Usr_Creacion, Fecha_Creacion) values (1, 2, getdate())");
+            long lista = SampleShop.Id("insert into Lista_Precio (Nombre, Descripcion, ID_Empresa, Estado, Tipo_Lista, Tipo_Precios, Tipo_Redondeo, ID_Lista_Precio_Base, " +
                 "ID_Moneda, ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion, Borrado, Activa) values (@p0, 'Mayoristas', 1, 1, 0, @p1, 0, @p2, 1, 1, 2, getdate(), 0, 1)",
                 "Lista " + tag, (int)TipoPreciosLista.Dinamico, baseLista);
-            Sql("insert into Precio_SKU (Porcentaje, Precio, ID_Lista_Precio, ID_SKU_Empresa, Usr_Creacion, Fecha_Creacion) values (10, 0, @p0, 1, 2, getdate())", lista);
+            SampleShop.Sql("insert into Precio_SKU (Porcentaje, Precio, ID_Lista_Precio, ID_SKU_Empresa, Usr_Creacion, Fecha_Creacion) values (10, 0, @p0, 1, 2, getdate())", lista);
 
             Assert.Equal(lista, c.GetListasPreciosByFilters("Lista " + tag, null, true).Single().ID);
             var cargada = c.GetListaPreciosWithAllSKUsLoaded(lista, true, null);
@@ -208,7 +185,7 @@ namespace MileLio.Tests
 
             // A list in use by a branch or a base of another can't be deleted; a free one can.
             Assert.Throws<BusinessException>(() => c.DeleteListaPrecio(new EntityID<ListaPrecio>(SampleShop.ListaPrecio)));
-            long libre = Id("insert into Lista_Precio (Nombre, ID_Empresa, Estado, Tipo_Lista, Tipo_Precios, Tipo_Redondeo, ID_Moneda, ACTIVE_FOR_REPLICATION, " +
+            long libre = SampleShop.Id("insert into Lista_Precio (Nombre, ID_Empresa, Estado, Tipo_Lista, Tipo_Precios, Tipo_Redondeo, ID_Moneda, ACTIVE_FOR_REPLICATION, " +
                 "Usr_Creacion, Fecha_Creacion, Borrado, Activa) values (@p0, 1, 1, 0, 0, 0, 1, 1, 2, getdate(), 0, 1)", "Libre " + tag);
             c.DeleteListaPrecio(new EntityID<ListaPrecio>(libre));
             Assert.Equal(0L, Long("select count(*) from Lista_Precio where ID_Lista_Precio = @p0", libre));
@@ -230,7 +207,7 @@ namespace MileLio.Tests
         public void Productos_BusquedaNumeracionImagenesYFormatos()
         {
             var c = Facade();
-            string tag = Tag().ToUpper();
+            string tag = SampleShop.Tag().ToUpper();
 
             Assert.Equal("Remera básica", c.GetProductoByCodigo("P001").Nombre);
             Assert.Equal(SampleShop.SKUEmpresa2, c.GetSKUEmpresaByCodigoBarras(SampleShop.CodigoBarras2, null, null, false).IDSKUEmpresa);
@@ -239,7 +216,7 @@ namespace MileLio.Tests
 
             // The next product number after the highest numeric code of the prefix.
             foreach (string codigo in new[] { "Z" + tag + "007", "Z" + tag + "041", "Z" + tag + "X9" })
-                Sql("insert into Producto (Codigo_Interno, Nombre, Requiere_Talle, Cambiar_Desc, Cambiar_Precio, Usa_Lote, Stock_A_Nivel_Producto, " +
+                SampleShop.Sql("insert into Producto (Codigo_Interno, Nombre, Requiere_Talle, Cambiar_Desc, Cambiar_Precio, Usa_Lote, Stock_A_Nivel_Producto, " +
                     "Contabiliza_Stock_Defecto, Temporalidad, ID_Tipo_Producto, ID_Unidad_Gestion, ID_Unidad_Medida, ID_Unidad_Vta_Defecto, ID_Unidad_Stock_Defecto, " +
                     "Temporada_A_Nivel_Producto, Usr_Creacion, Fecha_Creacion, Borrado, Habilitado_Canales_Web, Estadistica_Reportes) " +
                     "values (@p0, @p0, 0, 0, 0, 0, 0, 1, 0, 1, 1, 1, 1, 1, 0, 2, getdate(), 0, 0, 1)", codigo);
@@ -272,7 +249,7 @@ namespace MileLio.Tests
         {
             var c = Facade();
             long sku = NuevoSKUEmpresa();
-            var otro = Deposito("D" + Tag());
+            var otro = Deposito("D" + SampleShop.Tag());
 
             c.RealizarCompensacionStock(new Dictionary<long, double> { { sku, 10 } }, new EntityID<DepositoUbicacion>(1), "alta");
             c.RealizarTransferenciaEntreDepositos(new Dictionary<long, double> { { sku, 4 } }, new EntityID<DepositoUbicacion>(1),
@@ -282,7 +259,7 @@ namespace MileLio.Tests
             Assert.Equal(10, c.GetConsultaStockSKUEmpresa(SkuSel(c, sku), SampleShop.Sucursal, false).CantDeposito);
 
             // Two units lent to the customer at the list price leave the warehouse and come back to the branch's sales warehouse.
-            Sql("insert into Precio_SKU (Porcentaje, Precio, ID_Lista_Precio, ID_SKU_Empresa, Usr_Creacion, Fecha_Creacion) values (0, 700, 1, @p0, 2, getdate())", sku);
+            SampleShop.Sql("insert into Precio_SKU (Porcentaje, Precio, ID_Lista_Precio, ID_SKU_Empresa, Usr_Creacion, Fecha_Creacion) values (0, 700, 1, @p0, 2, getdate())", sku);
             var articulos = Enumerable.Range(0, 2).Select(_ => new PrestamoMercaderiaSelectionData { IDSKUEmpresa = sku, IDCliente = 1 }).ToList();
             c.RealizarPrestamo(articulos, new EntityID<Cliente>(1), new EntityID<Usuario>(SampleShop.Usuario), new EntityID<Sucursal>(SampleShop.Sucursal),
                 new EntityID<Deposito>(SampleShop.Deposito), new EntityID<DepositoUbicacion>(1), "prueba", new EntityID<Moneda>(1));
@@ -315,7 +292,7 @@ namespace MileLio.Tests
         {
             var c = Facade();
             long sku = NuevoSKUEmpresa();
-            var dep = Deposito("I" + Tag());
+            var dep = Deposito("I" + SampleShop.Tag());
             c.SaveInventarioNoFinalizado(new Inventario { IDDeposito = dep.Item1, IDDepositoUbicacion = dep.Item2, IDUsuarioResponsable = SampleShop.Usuario,
                 IDUnidadGestion = 1, FechaInicio = DateTime.Now.AddDays(1) }, new List<InventarioSKUSelectionData>());
 
@@ -335,11 +312,11 @@ namespace MileLio.Tests
         {
             var c = Facade();
             long sku = NuevoSKUEmpresa();
-            var destino = Deposito("R" + Tag(), Sucursal("S" + Tag()));
+            var destino = Deposito("R" + SampleShop.Tag(), Sucursal("S" + SampleShop.Tag()));
             c.RealizarCompensacionStock(new Dictionary<long, double> { { sku, 10 } }, new EntityID<DepositoUbicacion>(1), "alta");
             // A delivery-note type that takes stock out with the sale type and in with the return type.
             long tipoRemito = TipoDocumento("REMITO_INTERNO_PRUEBA", 1, 0);
-            Sql("update Tipo_Documento set Mueve_Stock = 1, ID_Tipo_Movimiento_Stock = 100, ID_Tipo_Movimiento_Stock1 = 101 where ID_Tipo_Documento = @p0", tipoRemito);
+            SampleShop.Sql("update Tipo_Documento set Mueve_Stock = 1, ID_Tipo_Movimiento_Stock = 100, ID_Tipo_Movimiento_Stock1 = 101 where ID_Tipo_Documento = @p0", tipoRemito);
 
             // Another branch orders 5 units from branch 1; asked at the supplying branch, the order is accepted at once.
             var pedido = new Pedido { IDTipoDocumento = Long("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'PEDIDO_INTERNO'"),
@@ -355,7 +332,7 @@ namespace MileLio.Tests
 
             // A note is made only of a prepared order.
             Assert.Throws<BusinessException>(() => c.CrearRemitoDePedido(pedido, new EntityID<TipoDocumento>(tipoRemito)));
-            Sql("update Pedido set Estado = @p1 where ID_Pedido = @p0", pedido.IDDocumento, (int)EstadoPedido.Finalizado);
+            SampleShop.Sql("update Pedido set Estado = @p1 where ID_Pedido = @p0", pedido.IDDocumento, (int)EstadoPedido.Finalizado);
             var remito = c.CrearRemitoDePedido(pedido, new EntityID<TipoDocumento>(tipoRemito));
             Assert.Equal(5, remito.Lineas.Single().CantidadEnviar);
             var idRemito = new EntityID<Remito>(remito.IDDocumento);
@@ -372,13 +349,13 @@ namespace MileLio.Tests
             Assert.Equal(5, StockEnDeposito(c, sku, SampleShop.Deposito));
             // It is sent once printed.
             Assert.Throws<BusinessException>(() => c.EnviarRemitos(new List<EntityID<Remito>> { idRemito }, "en camino"));
-            Sql("update Documento set Fecha_Impresion = getdate() where ID_Documento = @p0", remito.IDDocumento);
+            SampleShop.Sql("update Documento set Fecha_Impresion = getdate() where ID_Documento = @p0", remito.IDDocumento);
             c.EnviarRemitos(new List<EntityID<Remito>> { idRemito }, "en camino");
             c.RecepcionarRemitoCompleto(idRemito, new EntityID<Usuario>(SampleShop.Usuario));
 
             Assert.Equal(5, StockEnDeposito(c, sku, destino.Item1));
             Assert.Equal(EstadoPedido.Remitado, c.GetPedidosByFilter(idPedido, null, null, null, null, null, null, null, null, false, null, true, null).Single().EstadoPedido);
-            Assert.Equal("en camino", Sql("select Descripcion from Remito where ID_Documento = @p0", remito.IDDocumento));
+            Assert.Equal("en camino", SampleShop.Sql("select Descripcion from Remito where ID_Documento = @p0", remito.IDDocumento));
         }
 
         #endregion
@@ -407,7 +384,7 @@ namespace MileLio.Tests
                 entrega.SKUs.Add(new OrdenEntregaParcialSKU { IDSKUEmpresa = sku, CantEstimada = cantidad, CantEntregada = cantidad });
                 editar.EntregasParciales.Add(entrega);
                 c.SaveOrden(editar, false);
-                Assert.Equal(cantidad == 5, Convert.ToBoolean(Sql("select Finalizada from Orden where ID_Orden = @p0", idOrden)));
+                Assert.Equal(cantidad == 5, Convert.ToBoolean(SampleShop.Sql("select Finalizada from Orden where ID_Orden = @p0", idOrden)));
             }
             Assert.Equal(8, StockEnDeposito(c, sku, SampleShop.Deposito));
             Assert.Equal(2, c.GetOrdenEntregasParcialesByFilter(new EntityID<Orden>(idOrden), TipoOrden.COMPRA, true, null, null, null, null, null).Count);
@@ -418,7 +395,7 @@ namespace MileLio.Tests
 
             // A deleted supplier is kept for its orders, marked deleted, and no longer found.
             c.DeleteProveedor(delProveedor);
-            Assert.True(Convert.ToBoolean(Sql("select Borrado from Proveedor where ID_Proveedor = @p0", proveedor)));
+            Assert.True(Convert.ToBoolean(SampleShop.Sql("select Borrado from Proveedor where ID_Proveedor = @p0", proveedor)));
             Assert.Empty(c.GetProveedoresByFilters(codigo, null, null));
         }
 
@@ -444,7 +421,7 @@ namespace MileLio.Tests
             Assert.Equal(0, StockEnDeposito(c, sku, SampleShop.Deposito));
 
             // An intake note repeating the supplier's note number asks for confirmation.
-            string nro = "R" + Tag();
+            string nro = "R" + SampleShop.Tag();
             Func<Orden> remitoIngreso = () =>
             {
                 var r = new Orden { Fecha = DateTime.Today, IDProveedor = proveedor, IDSucursalRecepcion = SampleShop.Sucursal, NroOrdenProveedor = nro };
@@ -462,27 +439,27 @@ namespace MileLio.Tests
             long sku = NuevoSKUEmpresa();
             // A purchase invoice of 2 units, paid in cash at an old till session, due in one instalment of which 720 are paid.
             long doc = Documento(TipoDocumento("FAC_COMPRA_PRUEBA", 7, 0), DateTime.Now, "C", DateTime.Now.Ticks % 1000000);
-            Sql("update Documento set ID_POS = @p1 where ID_Documento = @p0", doc, SampleShop.POS);
-            long aperturaVieja = Id("insert into Arqueo_Caja (Fecha, Monto_Diferencia, Tipo_Arqueo, ID_Caja, ID_USR_RESPONSABLE, ACTIVE_FOR_REPLICATION, " +
+            SampleShop.Sql("update Documento set ID_POS = @p1 where ID_Documento = @p0", doc, SampleShop.POS);
+            long aperturaVieja = SampleShop.Id("insert into Arqueo_Caja (Fecha, Monto_Diferencia, Tipo_Arqueo, ID_Caja, ID_USR_RESPONSABLE, ACTIVE_FOR_REPLICATION, " +
                 "Usr_Creacion, Fecha_Creacion, Estado_Auditoria) values ('2001-01-01', 0, 0, 1, 2, 0, 2, getdate(), 0)");
-            Sql("insert into C_Factura_Compra (ID_Documento, Monto, Total_Impuestos, Total_Descuentos, Total_Final_Iva_Incl, Importe_Pendiente, Redondeo, Recargo, " +
+            SampleShop.Sql("insert into C_Factura_Compra (ID_Documento, Monto, Total_Impuestos, Total_Descuentos, Total_Final_Iva_Incl, Importe_Pendiente, Redondeo, Recargo, " +
                 "Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, ID_Sucursal_Imputacion, Aprobada, Fecha_Vencimiento, ID_Usuario_Cajero, Valor_Cotizacion, " +
                 "ID_ARQUEO_APERTURA, ACTIVE_FOR_REPLICATION) values (@p0, 1000, 220, 0, 1220, 500, 0, 0, 0, 0, 0, 0, 1, 1, getdate(), 2, 1, @p1, 1)", doc, aperturaVieja);
-            Sql("insert into C_Factura_Compra_Linea (ID_Factura_Compra, ID_SKU_Empresa, Cantidad, Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, " +
+            SampleShop.Sql("insert into C_Factura_Compra_Linea (ID_Factura_Compra, ID_SKU_Empresa, Cantidad, Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, " +
                 "Precio_Unitario_Lista, Precio_Unitario, Impuesto, Total_Linea, ID_Unidad_Venta, Precio_Manual, Nro_Orden_Compra, Alerta_Precio_Enviada, Usr_Creacion, " +
                 "Fecha_Creacion) values (@p0, @p1, 2, 0, 0, 0, 0, 500, 500, 22, 1220, 1, 0, 0, 0, 2, getdate())", doc, sku);
-            Sql("insert into C_Factura_Compra_Medio_Pago (Monto, ID_Factura_Compra, ID_Moneda, Valor_Cotizacion, ID_Tipo_Medio_Pago, Usr_Creacion, Fecha_Creacion) " +
+            SampleShop.Sql("insert into C_Factura_Compra_Medio_Pago (Monto, ID_Factura_Compra, ID_Moneda, Valor_Cotizacion, ID_Tipo_Medio_Pago, Usr_Creacion, Fecha_Creacion) " +
                 "values (720, @p0, 1, 1, 1, 2, getdate())", doc);
-            Sql("insert into C_FACTURA_COMPRA_VENCIMIENTO (ID_Factura_Compra, CUOTA, TOTAL_CUOTAS, Monto, Monto_Pago, FECHA_VENCIMIENTO, ID_Sucursal_Imputacion, " +
+            SampleShop.Sql("insert into C_FACTURA_COMPRA_VENCIMIENTO (ID_Factura_Compra, CUOTA, TOTAL_CUOTAS, Monto, Monto_Pago, FECHA_VENCIMIENTO, ID_Sucursal_Imputacion, " +
                 "ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion) values (@p0, 1, 1, 1220, 720, getdate(), 1, 1, 2, getdate())", doc);
             // The 2 units it brought into the sales warehouse.
             c.RealizarCompensacionStock(new Dictionary<long, double> { { sku, 2 } }, new EntityID<DepositoUbicacion>(1), "compra");
-            Sql("update Movimiento_Stock set ID_Documento = @p0 where ID_SKU_Empresa = @p1", doc, sku);
+            SampleShop.Sql("update Movimiento_Stock set ID_Documento = @p0 where ID_SKU_Empresa = @p1", doc, sku);
             var id = new EntityID<FacturaCompra>(doc);
 
             // Paid in part: kept. Unpaid but paid at another till session: deleted only when asked to.
             Assert.Contains("paga (recibo **)", Assert.Throws<BusinessException>(() => c.EliminarFacturaCompra(id, true)).Message);
-            Sql("update C_Factura_Compra set Importe_Pendiente = Total_Final_Iva_Incl where ID_Documento = @p0", doc);
+            SampleShop.Sql("update C_Factura_Compra set Importe_Pendiente = Total_Final_Iva_Incl where ID_Documento = @p0", doc);
             Assert.Contains("otra caja", Assert.Throws<BusinessException>(() => c.EliminarFacturaCompra(id, false)).Message);
             c.EliminarFacturaCompra(id, true);
 
@@ -499,7 +476,7 @@ namespace MileLio.Tests
         public void Clientes_AltaBusquedaCRMYPasajeAEmpleado()
         {
             var c = Facade();
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var cliente = new ClienteFinalRetail { Nombre = "Nora" + tag, Apellido = "Prueba", IDTipoDocIdentidad = 1, DocumentoIdentidad = "00" + tag.GetHashCode(),
                 IDEmpresa = SampleShop.Empresa };
             long id = c.SaveClienteFinalRetail(cliente);
@@ -518,7 +495,7 @@ namespace MileLio.Tests
             c.ConvertirCliAEmp(c.GetClientesRetailByFilters("Nora" + tag, null, null, null, null).Single(), numero, 1, "u" + tag, "clave");
             var empleado = c.GetEmpleadoByID(id);
             Assert.Equal(numero, empleado.NumeroEmpleado);
-            Assert.Equal("u" + tag, Sql("select Nombre_Usuario from Usuario where ID_Cliente = @p0", id));
+            Assert.Equal("u" + tag, SampleShop.Sql("select Nombre_Usuario from Usuario where ID_Cliente = @p0", id));
             Assert.Equal(numero, c.GetLastNumberEmp());
         }
 
@@ -526,7 +503,7 @@ namespace MileLio.Tests
         public void Clientes_SeBorraSoloElClienteSinFacturas()
         {
             var c = Facade();
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             Func<string, long> alta = nombre => c.SaveClienteFinalRetail(new ClienteFinalRetail { Nombre = nombre + tag, Apellido = "Prueba", IDTipoDocIdentidad = 1,
                 DocumentoIdentidad = nombre + tag, IDEmpresa = SampleShop.Empresa });
             long conFactura = alta("Con"), sinNada = alta("Sin");
@@ -545,7 +522,7 @@ namespace MileLio.Tests
         public void OrdenesWeb_ObservacionesRetiroAlertaYCancelacion()
         {
             var c = Facade();
-            string numero = "WEB-" + Tag();
+            string numero = "WEB-" + SampleShop.Tag();
             long factura = Factura(SampleShop.TipoDocumentoFactura, 610, DateTime.Now);
             c.AddFacturaToOMS(new EntityID<Factura>(factura), numero, false);
             var orden = c.GetOrdenesWebByFilter(ordenNumber: numero).Single();
@@ -554,26 +531,26 @@ namespace MileLio.Tests
             c.GuardarObservacionesOrdenWeb("entregar de tarde", idOrden);
             c.CambiarSucursalRetiroOrdenWeb(idOrden, new EntityID<Sucursal>(SampleShop.Sucursal));
             Assert.Equal(SampleShop.Sucursal, Long("select ID_Sucursal_Retiro from Orden_Web where ID_Orden_Web = @p0", orden.ID));
-            Assert.Equal("entregar de tarde", Sql("select Observacion from Orden_Web where ID_Orden_Web = @p0", orden.ID));
+            Assert.Equal("entregar de tarde", SampleShop.Sql("select Observacion from Orden_Web where ID_Orden_Web = @p0", orden.ID));
 
             // A line flagged for attention puts the order back to created.
             var linea = c.GetOrdenWebLineas(idOrden).Single();
             c.AlertarLineaOrdenWeb(new EntityID<OrdenWebLinea>(linea.IDOrdenWebLinea), "falta talle");
-            Assert.True(Convert.ToBoolean(Sql("select Requiere_Atencion from Orden_Web_Linea where ID_Orden_Web_Linea = @p0", linea.IDOrdenWebLinea)));
-            Assert.Equal((int)OrdenWebEstado.creada, Convert.ToInt32(Sql("select Estado from Orden_Web where ID_Orden_Web = @p0", orden.ID)));
+            Assert.True(Convert.ToBoolean(SampleShop.Sql("select Requiere_Atencion from Orden_Web_Linea where ID_Orden_Web_Linea = @p0", linea.IDOrdenWebLinea)));
+            Assert.Equal((int)OrdenWebEstado.creada, Convert.ToInt32(SampleShop.Sql("select Estado from Orden_Web where ID_Orden_Web = @p0", orden.ID)));
 
             // The OMS settings of the main server: invoicing at the start unless set otherwise, and the administrator's mail.
-            Sql("delete from Parametros_OMS where Nombre_Parametro in ('FACTURAR_AL_INICIAR_PROCESO_OMS', 'MAIL_ADMIN_OMS')");
+            SampleShop.Sql("delete from Parametros_OMS where Nombre_Parametro in ('FACTURAR_AL_INICIAR_PROCESO_OMS', 'MAIL_ADMIN_OMS')");
             Assert.True(c.ParametroOMSFacturarAlInicioActivado());
-            Sql("insert into Parametros_OMS (Nombre_Parametro, Valor_Parametro) values ('FACTURAR_AL_INICIAR_PROCESO_OMS', 'false'), ('MAIL_ADMIN_OMS', 'oms@example.com')");
+            SampleShop.Sql("insert into Parametros_OMS (Nombre_Parametro, Valor_Parametro) values ('FACTURAR_AL_INICIAR_PROCESO_OMS', 'false'), ('MAIL_ADMIN_OMS', 'oms@example.com')");
             Assert.False(c.ParametroOMSFacturarAlInicioActivado());
             Assert.Equal("oms@example.com", c.GetMailAdminOMS());
-            Sql("delete from Parametros_OMS where Nombre_Parametro in ('FACTURAR_AL_INICIAR_PROCESO_OMS', 'MAIL_ADMIN_OMS')");
+            SampleShop.Sql("delete from Parametros_OMS where Nombre_Parametro in ('FACTURAR_AL_INICIAR_PROCESO_OMS', 'MAIL_ADMIN_OMS')");
 
             // A cancelled order stays cancelled; a finished one can't be cancelled.
             c.CancelarOrdenWeb(idOrden);
-            Assert.Equal((int)OrdenWebEstado.CANCELADA, Convert.ToInt32(Sql("select Estado from Orden_Web where ID_Orden_Web = @p0", orden.ID)));
-            Sql("update Orden_Web set Estado = @p1 where ID_Orden_Web = @p0", orden.ID, (int)OrdenWebEstado.FINALIZADA);
+            Assert.Equal((int)OrdenWebEstado.CANCELADA, Convert.ToInt32(SampleShop.Sql("select Estado from Orden_Web where ID_Orden_Web = @p0", orden.ID)));
+            SampleShop.Sql("update Orden_Web set Estado = @p1 where ID_Orden_Web = @p0", orden.ID, (int)OrdenWebEstado.FINALIZADA);
             Assert.Throws<BusinessException>(() => c.CancelarOrdenWeb(idOrden));
         }
 
@@ -585,12 +562,12 @@ namespace MileLio.Tests
         public void Informes_ConsultasSQLVentasPorVendedorYNotificaciones()
         {
             var c = Facade();
-            string nombre = "Consulta " + Tag();
+            string nombre = "Consulta " + SampleShop.Tag();
             // A user query with the session marks, a parameter written {desde} and a comment.
-            long consulta = Id("insert into Consulta_SQL (Nombre, Descripcion, Query, Usr_Creacion, Fecha_Creacion, Habilitada_Sales, Es_Principal, Es_Readonly, Tipo_Conexion) " +
+            long consulta = SampleShop.Id("insert into Consulta_SQL (Nombre, Descripcion, Query, Usr_Creacion, Fecha_Creacion, Habilitada_Sales, Es_Principal, Es_Readonly, Tipo_Conexion) " +
                 "values (@p0, 'usuarios', @p1, 2, getdate(), 1, 0, 1, 0)", nombre,
                 "select Nombre_Usuario, [IDSucursal] as Sucursal -- usuario de la sesión\n from Usuario where ID_Usuario = [IDUsuario] and {desde} <= [NOW]");
-            Sql("insert into Consulta_SQL_Param (Nombre, Tipo, ID_Consulta_SQL, Usr_Creacion, Fecha_Creacion, Is_Nulleable, Orden) values ('desde', @p1, @p0, 2, getdate(), 0, 1)",
+            SampleShop.Sql("insert into Consulta_SQL_Param (Nombre, Tipo, ID_Consulta_SQL, Usr_Creacion, Fecha_Creacion, Is_Nulleable, Orden) values ('desde', @p1, @p0, 2, getdate(), 0, 1)",
                 consulta, (int)TipoParametroConsultaSQL.Fecha);
 
             var cargada = c.GetConsultaSQLByName(nombre.ToUpper());
@@ -609,7 +586,7 @@ namespace MileLio.Tests
             Assert.Equal(antes + 250, ventasDemo());
 
             // A message to the user: taken, closed and reopened.
-            string titulo = "Aviso " + Tag();
+            string titulo = "Aviso " + SampleShop.Tag();
             c.CreateNotificacionMensaje(TipoDestinatarioMensaje.USUARIO, titulo, "Contar la caja", 1, 1, 1, SampleShop.Usuario, null, null);
             var nueva = c.GetLastNNotificaciones(50).Single(n => n.Titulo == titulo);
             Assert.True(c.CountNewNotifications() > 0);
@@ -626,19 +603,19 @@ namespace MileLio.Tests
         public void Contabilidad_YArchivosAdjuntos()
         {
             var c = Facade();
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "asientos-" + Tag());
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "asientos-" + SampleShop.Tag());
             // The export refuses a missing folder; a day without till closings exports nothing.
             Assert.Throws<BusinessException>(() => c.GenerarAsientos(new EntityID<Empresa>(SampleShop.Empresa), new DateTime(2001, 1, 1), false, dir, null, false, ';', true, 0, false));
             System.IO.Directory.CreateDirectory(dir);
             var resultado = c.GenerarAsientos(new EntityID<Empresa>(SampleShop.Empresa), new DateTime(2001, 1, 1), false, dir, System.IO.Path.Combine(dir, "log.txt"), false, ';', true, 0, false);
             Assert.Equal(0, resultado.Item1 + resultado.Item2);
-            long apertura = Id("insert into Arqueo_Caja (Fecha, Monto_Diferencia, Tipo_Arqueo, ID_Caja, ID_USR_RESPONSABLE, ACTIVE_FOR_REPLICATION, " +
+            long apertura = SampleShop.Id("insert into Arqueo_Caja (Fecha, Monto_Diferencia, Tipo_Arqueo, ID_Caja, ID_USR_RESPONSABLE, ACTIVE_FOR_REPLICATION, " +
                 "Usr_Creacion, Fecha_Creacion, Estado_Auditoria, Fecha_Pasaje_Cont) values (getdate(), 0, 0, 1, 2, 0, 2, getdate(), 0, getdate())");
             c.MarcarAsientoPendienteGeneracion(new EntityID<ArqueoCaja>(apertura));
-            Assert.Null(Sql("select Fecha_Pasaje_Cont from Arqueo_Caja where ID_Arqueo_Caja = @p0", apertura));
+            Assert.Null(SampleShop.Sql("select Fecha_Pasaje_Cont from Arqueo_Caja where ID_Arqueo_Caja = @p0", apertura));
 
             // A file attached to a document: kept, described, listed by its entity and marked deleted.
-            long tipoEntidad = Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
+            long tipoEntidad = SampleShop.Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
             var archivo = new Archivo("nota.pdf", null, DateTime.Now, false, null, "Remito\\7\\nota.pdf", DateTime.Now.Ticks.ToString());
             long idArchivo = c.AddFile(archivo);
             c.UpdateDescription(idArchivo, "nota firmada");
@@ -646,7 +623,7 @@ namespace MileLio.Tests
             Assert.Equal("nota firmada", c.GetFile(c.GetListFileEntityType(7, tipoEntidad).Single().IDArchivo).Descripcion);
             Assert.Equal("Remito", c.GetFileEntityTypeName(tipoEntidad));
             c.DeleteFile(c.GetFile(idArchivo));
-            Assert.True(Convert.ToBoolean(Sql("select Borrado from Archivo where ID_Archivo = @p0", idArchivo)));
+            Assert.True(Convert.ToBoolean(SampleShop.Sql("select Borrado from Archivo where ID_Archivo = @p0", idArchivo)));
             Assert.Null(c.GetFile(idArchivo));
         }
 
@@ -654,7 +631,7 @@ namespace MileLio.Tests
         public async System.Threading.Tasks.Task ArchivosAdjuntos_SeSubenAlBlobStorageYSeDescargan()
         {
             var c = Facade();
-            long tipoEntidad = Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
+            long tipoEntidad = SampleShop.Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
             long documento = Documento(SampleShop.TipoDocumentoFactura, DateTime.Now);
             // The attachment is kept in memory until its document has an id, as the document windows do.
             var archivos = new ArchivosCommonMgr("adjuntos") { Facade = c };

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
-using System.Data.EntityClient;
-using System.Data.SqlClient;
 using System.Linq;
 using MileLio.Branch.BL;
 using MileLio.Common.BL;
@@ -29,36 +26,14 @@ namespace MileLio.Tests
         /// <summary>The host gives the facades its connection (kept per thread); the gadgets' facades take the configured one.</summary>
         public CommonFacadeTests() { CommonFacade.ConnectionString = SampleShop.Connection; }
 
-        static readonly string Cs = new EntityConnectionStringBuilder(
-            ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
-
-        static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 8);
-
         /// <summary>The facade as the back office's common jobs create it: the demo user on company 1, branch 1.</summary>
         static CommonFacade Facade() => new CommonFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal);
-
-        /// <summary>Runs SQL with @p0, @p1 ... on the database and gives the first column of the first row.</summary>
-        static object Sql(string sql, params object[] args)
-        {
-            using (var cn = new SqlConnection(Cs))
-            using (var cmd = new SqlCommand(sql, cn))
-            {
-                cn.Open();
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
-                var r = cmd.ExecuteScalar();
-                return r == DBNull.Value ? null : r;
-            }
-        }
-
-        /// <summary>Runs an INSERT and gives the identity it made.</summary>
-        static long Id(string insert, params object[] args) => Convert.ToInt64(Sql(insert + "; select cast(scope_identity() as bigint)", args));
 
         /// <summary>A new SKU of product 1 for company 1 (its own stock), first quality, in units.</summary>
         static long NuevoSKUEmpresa()
         {
-            long sku = Id("insert into SKU (Contabiliza_Stock, ID_Producto, Usr_Creacion, Fecha_Creacion, Borrado) values (1, 1, 1, getdate(), 0)");
-            return Id("insert into SKU_Empresa (ID_SKU, Es_Saldo, Estado, ID_Producto_Empresa, ID_Empresa, ID_Unidad_Stock, ID_Unidad_Venta, ID_Calidad, " +
+            long sku = SampleShop.Id("insert into SKU (Contabiliza_Stock, ID_Producto, Usr_Creacion, Fecha_Creacion, Borrado) values (1, 1, 1, getdate(), 0)");
+            return SampleShop.Id("insert into SKU_Empresa (ID_SKU, Es_Saldo, Estado, ID_Producto_Empresa, ID_Empresa, ID_Unidad_Stock, ID_Unidad_Venta, ID_Calidad, " +
                 "ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 0, 0, 1, 1, 1, 1, 1, 1, 1, getdate(), 0)", sku);
         }
 
@@ -100,7 +75,7 @@ namespace MileLio.Tests
 
         /// <summary>A new document type like cash invoice 100 of the given kind, lines per sheet (0: roll) and days to expire.</summary>
         static long TipoDocumento(int tipo, string codigo, int lineasFormulario, int diasVencimiento) =>
-            Id("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, " +
+            SampleShop.Id("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, " +
                 "Mueve_Stock, Ventas, Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, " +
                 "Requiere_Factura, Dias_Vencimiento, ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, " +
                 "Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) select @p0, @p1, @p1, Interno_Sistema, Admite_Cancelacion, " +
@@ -120,13 +95,13 @@ namespace MileLio.Tests
         /// <summary>A new enabled seller (customer, retail customer, employee, user) with no permissions.</summary>
         static long NuevoUsuario(string nombre, string password)
         {
-            long idCliente = Convert.ToInt64(Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, " +
+            long idCliente = Convert.ToInt64(SampleShop.Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, " +
                 "Fecha_Creacion, Estado_Avisos) values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select cast(scope_identity() as bigint)", nombre));
-            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) " +
+            SampleShop.Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) " +
                 "values (@p0, 'Prueba', 1, @p1, 1, 1)", idCliente, nombre);
-            Sql("insert into Empleado (ID_Cliente, Numero_Empleado, Empleado_Habilitado, Limite_Mes_Monto, Limite_Mes_Unidades, Monto_Restante_Mes, " +
+            SampleShop.Sql("insert into Empleado (ID_Cliente, Numero_Empleado, Empleado_Habilitado, Limite_Mes_Monto, Limite_Mes_Unidades, Monto_Restante_Mes, " +
                 "Unidades_Restantes_Mes, ID_Tipo_Empleado, Fecha_Inicio_Trabajo) values (@p0, @p0, 1, 0, 0, 0, 0, 1, '2020-01-01')", idCliente);
-            return Convert.ToInt64(Sql("insert into Usuario (Nombre_Usuario, Password, Tope_Descuento_Linea_Factura, Tope_Descuento_Total_Factura, " +
+            return Convert.ToInt64(SampleShop.Sql("insert into Usuario (Nombre_Usuario, Password, Tope_Descuento_Linea_Factura, Tope_Descuento_Total_Factura, " +
                 "ID_Cliente, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, @p1, 0, 0, @p2, 1, getdate(), 0); " +
                 "select cast(scope_identity() as bigint)", nombre, password, idCliente));
         }
@@ -136,28 +111,28 @@ namespace MileLio.Tests
         [Fact]
         public void Usuarios_AuditoriaPermisosClaveYGadgets()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             long idUsuario = NuevoUsuario("u" + tag, "clave");
             var facade = new CommonFacade(idUsuario, SampleShop.Empresa, SampleShop.Sucursal);
 
             // The login audit entry goes to AUDIT_LOG on the caller's connection.
             using (var ctx = CommonFacade.CreateEmptyContext())
                 facade.AddAuiditLog(ctx, "LOGIN", "login " + tag, dato1: tag);
-            Assert.Equal("LOGIN", Sql("select AUDIT_TYPE from AUDIT_LOG where OBSERVACIONES = @p0 and ID_SUCURSAL = 1 and DATO1 = @p1",
+            Assert.Equal("LOGIN", SampleShop.Sql("select AUDIT_TYPE from AUDIT_LOG where OBSERVACIONES = @p0 and ID_SUCURSAL = 1 and DATO1 = @p1",
                 "login " + tag, tag));
 
             // A new user holds no function; a role on the branch gives it the role's functions.
             var sucursal = facade.Sucursal;
             Assert.False(facade.UsuarioTienePermiso("LOGIN_SALES", sucursal, idUsuario));
             Assert.True(facade.UsuarioTienePermiso("LOGIN_SALES", sucursal, SampleShop.Usuario));
-            Sql("insert into Permiso_Seguridad (ID_Entidad_Sistema, ID_Usuario, ID_Rol, Entidad, Usr_Creacion, Fecha_Creacion) " +
+            SampleShop.Sql("insert into Permiso_Seguridad (ID_Entidad_Sistema, ID_Usuario, ID_Rol, Entidad, Usr_Creacion, Fecha_Creacion) " +
                 "values (1, @p0, 1, 2, 1, getdate())", idUsuario);
             Assert.True(facade.UsuarioTienePermiso("LOGIN_SALES", sucursal, idUsuario));
             Assert.Contains(facade.GetAllPermisosUsuario(), p => p.NombreFuncion == "LOGIN_SALES");
 
             // The new password is stored as the MD5 of its upper case; the login finds the user by it.
             facade.CambiarClaveUsr("clave", "nueva");
-            Assert.Equal("NUEVA".EncryptMD5(true), Sql("select Password from Usuario where ID_Usuario = @p0", idUsuario));
+            Assert.Equal("NUEVA".EncryptMD5(true), SampleShop.Sql("select Password from Usuario where ID_Usuario = @p0", idUsuario));
             Assert.Equal(idUsuario, facade.GetUsuario("u" + tag, "NUEVA".EncryptMD5(true)).IDUsuario);
             Assert.Equal("u" + tag, facade.GetUsuariosByFilters(null, "u" + tag, null, null, true).Single().NombreUsuario);
 
@@ -175,18 +150,18 @@ namespace MileLio.Tests
         [Fact]
         public void Usuarios_CambioDeClaveRechazaLaClaveViejaErronea()
         {
-            long idUsuario = NuevoUsuario("u" + Tag(), "clave");
+            long idUsuario = NuevoUsuario("u" + SampleShop.Tag(), "clave");
             var facade = new CommonFacade(idUsuario, SampleShop.Empresa, SampleShop.Sucursal);
 
             Assert.Throws<BusinessException>(() => facade.CambiarClaveUsr("otra", "nueva"));
             Assert.Throws<BusinessException>(() => facade.CambiarClaveUsr("clave", " "));
-            Assert.Equal("clave", Sql("select Password from Usuario where ID_Usuario = @p0", idUsuario));
+            Assert.Equal("clave", SampleShop.Sql("select Password from Usuario where ID_Usuario = @p0", idUsuario));
         }
 
         [Fact]
         public void Autorizaciones_DeUnaVentaGuardadasListadasYAuditadas()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var pos = Pos();
             var facade = Facade();
 
@@ -215,38 +190,38 @@ namespace MileLio.Tests
         [Fact]
         public void Infraestructura_SqlLogTablasDeCategoriasYStock()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var facade = Facade();
 
             Assert.False(CommonFacade.EsSucursalDB());      // the sample database is central ('N')
             Assert.Equal("DEMO", facade.ExecuteSelectSQL("select Codigo from Empresa where ID_Empresa = 1").Rows[0][0]);
 
             facade.WriteInterfaceLog("PRUEBA", "OK", "Factura", tag, "enviada", "<Factura/>", async: false);
-            Assert.Equal("enviada|<Factura/>", Sql("select LOG_MESSAGE + '|' + Dato1 from LOG_INTERFACES where Referencia = @p0", tag));
+            Assert.Equal("enviada|<Factura/>", SampleShop.Sql("select LOG_MESSAGE + '|' + Dato1 from LOG_INTERFACES where Referencia = @p0", tag));
 
             // A management unit whose structure has a product category: product 1 gets a value of it, and the rebuilt
             // Producto_All_Categorias has the value under NOM_CAT_<category>.
-            long ug = Id("insert into Unidad_Gestion (Nivel, Nombre, Codigo, Usa_Talles, Es_Abstracta, Largo_Max_Cod_Prod, Largo_Max_Talle, " +
+            long ug = SampleShop.Id("insert into Unidad_Gestion (Nivel, Nombre, Codigo, Usa_Talles, Es_Abstracta, Largo_Max_Cod_Prod, Largo_Max_Talle, " +
                 "Largo_Max_Calidad, Largo_Max_Cod_Temporada, ID_Unidad_Medida_Default, ID_Tipo_Producto_Default, Usr_Creacion, Fecha_Creacion, " +
                 "Cod_Prod_Automatico) values (0, @p0, @p0, 0, 0, 10, 3, 2, 3, 1, 1, 1, getdate(), 0)", "UG" + tag);
-            long cat = Id("insert into Categoria_Producto (Codigo, Nombre, Cantidad_Digitos, Usr_Creacion, Fecha_Creacion, Es_Numerico, Borrado, " +
+            long cat = SampleShop.Id("insert into Categoria_Producto (Codigo, Nombre, Cantidad_Digitos, Usr_Creacion, Fecha_Creacion, Es_Numerico, Borrado, " +
                 "Permite_Repetir_Codigos) values (@p0, @p0, 3, 1, getdate(), 0, 0, 0)", "COL" + tag);
-            long val = Id("insert into Valor_Categoria (Codigo, Valor, ID_Categoria_Producto, Usr_Creacion, Fecha_Creacion, Borrado) " +
+            long val = SampleShop.Id("insert into Valor_Categoria (Codigo, Valor, ID_Categoria_Producto, Usr_Creacion, Fecha_Creacion, Borrado) " +
                 "values ('001', @p0, @p1, 1, getdate(), 0)", "Rojo " + tag, cat);
-            Sql("insert into Estructura_Unidad_Gestion (Define_SKU, Todos_Valores, Orden_Despliegue, ID_Categoria_Producto, ID_Unidad_Gestion, " +
+            SampleShop.Sql("insert into Estructura_Unidad_Gestion (Define_SKU, Todos_Valores, Orden_Despliegue, ID_Categoria_Producto, ID_Unidad_Gestion, " +
                 "Usr_Creacion, Fecha_Creacion, Requerido) values (0, 1, 1, @p0, @p1, 1, getdate(), 0)", cat, ug);
-            Sql("insert into Producto_Valores_Asignados (ID_Producto, ID_Valor_Categoria) values (1, @p0)", val);
+            SampleShop.Sql("insert into Producto_Valores_Asignados (ID_Producto, ID_Valor_Categoria) values (1, @p0)", val);
             facade.CreateCategoriasTables();
-            Assert.Equal("Rojo " + tag, Sql("select NOM_CAT_" + cat + " from Producto_All_Categorias where ID_PRODUCTO = 1"));
+            Assert.Equal("Rojo " + tag, SampleShop.Sql("select NOM_CAT_" + cat + " from Producto_All_Categorias where ID_PRODUCTO = 1"));
 
             // The stock summary is rebuilt from the movements of a new SKU (type 101 adds).
             long sku = NuevoSKUEmpresa();
             foreach (var cantidad in new[] { 3, 4 })
-                Sql("insert into Movimiento_Stock (Fecha, ID_SKU_Empresa, Cantidad, ID_Deposito_Ubicacion, ID_SUCURSAL, ID_Tipo_Movimiento_Stock, " +
+                SampleShop.Sql("insert into Movimiento_Stock (Fecha, ID_SKU_Empresa, Cantidad, ID_Deposito_Ubicacion, ID_SUCURSAL, ID_Tipo_Movimiento_Stock, " +
                     "ID_Usr_Responsable, Auditado, Usr_Creacion, Fecha_Creacion) values (getdate(), @p0, @p1, 1, 1, 101, 2, 0, 1, getdate())", sku, cantidad);
-            Sql("delete from Resumen_Stock_Actual where ID_SKU_Empresa = @p0", sku);
+            SampleShop.Sql("delete from Resumen_Stock_Actual where ID_SKU_Empresa = @p0", sku);
             facade.RegenerateStock();
-            Assert.Equal(7.0, Convert.ToDouble(Sql("select Cant_Actual from Resumen_Stock_Actual where ID_SKU_Empresa = @p0 and ID_Sucursal = 1", sku)));
+            Assert.Equal(7.0, Convert.ToDouble(SampleShop.Sql("select Cant_Actual from Resumen_Stock_Actual where ID_SKU_Empresa = @p0 and ID_Sucursal = 1", sku)));
         }
 
         [Fact]
@@ -254,12 +229,12 @@ namespace MileLio.Tests
         {
             try
             {
-                Sql("update CONFIGURATION_DB set VALOR = 's' where CLAVE = 'ES_SUCURSAL'");
+                SampleShop.Sql("update CONFIGURATION_DB set VALOR = 's' where CLAVE = 'ES_SUCURSAL'");
                 Assert.True(CommonFacade.EsSucursalDB());
-                Sql("update CONFIGURATION_DB set VALOR = 'SI' where CLAVE = 'ES_SUCURSAL'");
+                SampleShop.Sql("update CONFIGURATION_DB set VALOR = 'SI' where CLAVE = 'ES_SUCURSAL'");
                 Assert.False(CommonFacade.EsSucursalDB());
             }
-            finally { Sql("update CONFIGURATION_DB set VALOR = 'N' where CLAVE = 'ES_SUCURSAL'"); }
+            finally { SampleShop.Sql("update CONFIGURATION_DB set VALOR = 'N' where CLAVE = 'ES_SUCURSAL'"); }
         }
 
         #endregion
@@ -269,7 +244,7 @@ namespace MileLio.Tests
         [Fact]
         public void DatosMaestros_BancosParametrosSucursalesYMapeos()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var facade = Facade();
 
             var banco = new Banco { Nombre = "Banco " + tag, Codigo = tag, IDPais = 1 };
@@ -279,8 +254,8 @@ namespace MileLio.Tests
             Assert.DoesNotContain(facade.GetBancos(true), b => b.IDBanco == banco.IDBanco);
 
             // A parameter set on the company and on POS 1: the POS has its own value, the branch inherits the company's.
-            long par = Id("insert into Parametro (Codigo, Nombre, Tipo_Parametro, Usr_Creacion, Fecha_Creacion) values (@p0, @p0, 0, 1, getdate())", "P" + tag);
-            Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
+            long par = SampleShop.Id("insert into Parametro (Codigo, Nombre, Tipo_Parametro, Usr_Creacion, Fecha_Creacion) values (@p0, @p0, 0, 1, getdate())", "P" + tag);
+            SampleShop.Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
                 "values (@p0, 1, 1, 'empresa', 1, getdate()), (@p0, 4, 1, 'pos', 1, getdate())", par);
             var pos = facade.GetObjectByID<POS>(SampleShop.POS);
             Assert.Equal("pos", facade.GetValorParametro(pos, "P" + tag).GetString());
@@ -307,7 +282,7 @@ namespace MileLio.Tests
         [Fact]
         public void Facturas_LineaPrecioTotalesEImpuesto_YLaFacturaGuardada()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var facade = Facade();
             var pos = Pos();        // the lines and prices are the point of sale's
             var peso = facade.GetMonedaLocal();
@@ -356,13 +331,13 @@ namespace MileLio.Tests
         [Fact]
         public void Impresion_NumeraImprimeReimprimeYAnulaFormularios()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var pos = Pos();
             var facade = Facade();
             var tipo = new EntityID<TipoDocumento>(SampleShop.TipoDocumentoFactura);
             var idPos = new EntityID<POS>(SampleShop.POS);
             var impresora = new EntityID<FormularioNumerador>(SampleShop.Impresora);
-            long motivo = Id("insert into Motivo_Reimpresion_Documento (Motivo, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 1, getdate(), 0)", "M" + tag);
+            long motivo = SampleShop.Id("insert into Motivo_Reimpresion_Documento (Motivo, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 1, getdate(), 0)", "M" + tag);
 
             // The POS's mapping sends type 100 to printer 1 with the sale ticket's layout.
             var mapeo = facade.GetMapeoImpresoraLocal(idPos).Single(m => m.IDTipoDocumento == SampleShop.TipoDocumentoFactura);
@@ -391,7 +366,7 @@ namespace MileLio.Tests
             impresa = pos.PrintFactura(venta.IDDocumento, idPos, false, null, false);
             pos.ReimprimirDocumento(venta.IDDocumento, motivo, SampleShop.POS, "copia " + tag);
             Assert.Contains(impresa.SerieInterna + "-" + impresa.NumeroInterno, UltimoTicket());
-            long nuevoFormulario = Convert.ToInt64(Sql("select Numero_Pre_Imp from Documento_Formulario where ID_Documento = @p0", venta.IDDocumento));
+            long nuevoFormulario = Convert.ToInt64(SampleShop.Sql("select Numero_Pre_Imp from Documento_Formulario where ID_Documento = @p0", venta.IDDocumento));
             Assert.Equal(siguiente.Numero + 1, nuevoFormulario);
 
             // A spoiled blank form is voided by hand; the control of forms lists the print and both voids.
@@ -414,7 +389,7 @@ namespace MileLio.Tests
         [Fact]
         public void Numeracion_NumeradorDeLaSucursalDaElNumeroDelDocumentoImpreso_YSeCorrigeAMano()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var pos = Pos();
             var facade = Facade();
             var idPos = new EntityID<POS>(SampleShop.POS);
@@ -432,7 +407,7 @@ namespace MileLio.Tests
 
             // The number is corrected by hand.
             facade.ModificarNroDocumento(new EntityID<Documento>(impresa.ID), "Z", 7);
-            Assert.Equal("Z-7", Sql("select Serie_Interna + '-' + cast(Numero_Interno as varchar(20)) from Documento where ID_Documento = @p0", impresa.ID));
+            Assert.Equal("Z-7", SampleShop.Sql("select Serie_Interna + '-' + cast(Numero_Interno as varchar(20)) from Documento where ID_Documento = @p0", impresa.ID));
         }
 
         #endregion
@@ -442,7 +417,7 @@ namespace MileLio.Tests
         [Fact]
         public void Tarjetas_VoucherDeUnaVentaConTarjeta()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var pos = Pos();
             var facade = Facade();
             Assert.True(facade.CanPrintVoucherTC(SampleShop.POS));     // the POS maps vouchers to VOUCHERS
@@ -473,7 +448,7 @@ namespace MileLio.Tests
         [Fact]
         public void Vales_CrearBuscarVencerImprimirYDesdeCSV()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var facade = Facade();
             long tipo = TipoDocumento((int)TipoDoc.VALE, "VA" + tag, 0, 60);
             var peso = new EntityID<Moneda>(1);
@@ -499,7 +474,7 @@ namespace MileLio.Tests
             Assert.Contains("VA" + tag, UltimoTicket());
             var fecha = DateTime.Today.AddHours(10);
             facade.SetFechaImpresionVales(new List<long> { vale.ID }, fecha);
-            Assert.Equal(fecha, Convert.ToDateTime(Sql("select Fecha_Impresion from Documento where ID_Documento = @p0", vale.ID)));
+            Assert.Equal(fecha, Convert.ToDateTime(SampleShop.Sql("select Fecha_Impresion from Documento where ID_Documento = @p0", vale.ID)));
 
             // From a CSV of customers by identity document; the gift card code of a voucher still in use can't be taken.
             facade.CrearValePorCSV(new List<ValeSelectionData> { new ValeSelectionData { ClienteDocumento = "11111111", MontoIVAInc = 244m,
@@ -519,13 +494,13 @@ namespace MileLio.Tests
         [Fact]
         public void Fidelizacion_PuntosMovimientosYConversion()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var facade = Facade();
             long numero = 900000000 + new Random().Next(99999999);
             // A card programme of company 1: 10 pesos earn a point, a point is worth 2 pesos; customer 1 holds card `numero`.
-            long programa = Id("insert into Tarjeta_Fidelizacion (Nombre, ID_Empresa, Tasa_Conversion_ML_Puntos, Tasa_Conversion_Puntos_ML, Usr_Creacion, " +
+            long programa = SampleShop.Id("insert into Tarjeta_Fidelizacion (Nombre, ID_Empresa, Tasa_Conversion_ML_Puntos, Tasa_Conversion_Puntos_ML, Usr_Creacion, " +
                 "Fecha_Creacion, Borrado) values (@p0, 1, 10, 2, 1, getdate(), 0)", "Club " + tag);
-            long idTarjeta = Id("insert into Fidelizacion_Cliente (Numero, Puntos, ID_Cliente, ID_Tarjeta_Fidelizacion, Usr_Creacion, Fecha_Creacion, Borrado) " +
+            long idTarjeta = SampleShop.Id("insert into Fidelizacion_Cliente (Numero, Puntos, ID_Cliente, ID_Tarjeta_Fidelizacion, Usr_Creacion, Fecha_Creacion, Borrado) " +
                 "values (@p0, 0, 1, @p1, 1, getdate(), 0)", numero, programa);
             var tarjeta = facade.SearchTarjetaFidelizacion(numero);
             Assert.Equal(idTarjeta, tarjeta.IDFidelizacionCliente);
@@ -552,7 +527,7 @@ namespace MileLio.Tests
         [Fact]
         public void Promociones_YComisiones_ReglasGuardadasYAplicadas()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var facade = Facade();
             Func<string, TipoPromocionComision, string, string, Promocion> regla = (nombre, tipo, condicion, accion) => new Promocion { IDEmpresa = 1,
                 Nombre = nombre, Descripcion = nombre, Habilitada = true, VigenciaDesde = DateTime.Now.AddMinutes(-1), TextoCondicion = condicion, TextoCADA = "",
@@ -593,12 +568,12 @@ namespace MileLio.Tests
         [Fact]
         public void Cupones_PorCorreoGeneradoReencontradoYUsadoEnUnaVenta()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var facade = Facade();
             // The branch's mail coupon: 10% off for 15 days, printed with layout 1.
             foreach (var (codigo, valor) in new[] { ("CUPON_CAMBIO_MAIL_REPORTE", "1"), ("CUPON_CAMBIO_MAIL_VIGENCIA", "15"),
                 ("CUPON_CAMBIO_MAIL_DTO", "10"), ("CUPON_CAMBIO_MAIL_TEXTO_CUPON", "Gracias") })
-                Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
+                SampleShop.Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
                     "select ID_Parametro, 2, 1, @p1, 1, getdate() from Parametro p where Codigo = @p0 " +
                     "and not exists (select 1 from Parametro_Inst i where i.ID_Parametro = p.ID_Parametro)", codigo, valor);
 
@@ -617,7 +592,7 @@ namespace MileLio.Tests
             pos.ReservarCupon(leido.GetEntityID<CuponPromo>());
             var venta = Venta(pos, (SampleShop.SKUEmpresa1, 1));
             pos.MarcarCuponesUsados(venta.GetEntityID<Factura>());
-            Assert.Equal(venta.IDDocumento, Convert.ToInt64(Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", cupon.IDCuponPromo)));
+            Assert.Equal(venta.IDDocumento, Convert.ToInt64(SampleShop.Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", cupon.IDCuponPromo)));
         }
 
         #endregion
@@ -627,7 +602,7 @@ namespace MileLio.Tests
         [Fact]
         public void Caja_MovimientosArqueosReporteYCheques()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var pos = Pos();
             var facade = Facade();
             var caja = new EntityID<Caja>(SampleShop.Caja);
@@ -679,14 +654,14 @@ namespace MileLio.Tests
         /// </summary>
         static (long cliente, long tipoCredito, long tipoRecibo, long termino) CuentaCorriente(string tag)
         {
-            long cliente = Id("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+            long cliente = SampleShop.Id("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
                 "values (@p0, 0, 1, 0, 0, 1, getdate(), 0)", "Cliente " + tag);
-            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, @p1, 1, 1)",
+            SampleShop.Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, @p1, 1, 1)",
                 cliente, tag);
             long tipoCredito = TipoDocumento(0, "FCR" + tag, 0, 30);
-            Sql("update Tipo_Documento set Es_Contado = 0 where ID_Tipo_Documento = @p0", tipoCredito);
+            SampleShop.Sql("update Tipo_Documento set Es_Contado = 0 where ID_Tipo_Documento = @p0", tipoCredito);
             long tipoRecibo = TipoDocumento(6, "REC" + tag, 0, 0);
-            long termino = Id("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, Fecha_Creacion) " +
+            long termino = SampleShop.Id("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, Fecha_Creacion) " +
                 "values (@p0, @p0, 1, 30, 0, 1, getdate())", "30D" + tag);
             return (cliente, tipoCredito, tipoRecibo, termino);
         }
@@ -717,7 +692,7 @@ namespace MileLio.Tests
         [Fact]
         public void Cobranza_VentaACreditoReciboSaldosImpresionYBorrado()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var (cliente, tipoCredito, tipoRecibo, termino) = CuentaCorriente(tag);
             var pos = Pos();
             var facade = Facade();
@@ -734,29 +709,29 @@ namespace MileLio.Tests
             var idRecibo = new EntityID<Recibo>(recibo.ID);
             var leido = Assert.Single(facade.GetRecibosByFilter(idRecibo));
             Assert.Equal(pago, leido.MontoTotal);
-            Assert.Equal(total - pago, Convert.ToDecimal(Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura.IDDocumento)));
+            Assert.Equal(total - pago, Convert.ToDecimal(SampleShop.Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura.IDDocumento)));
             Assert.Equal(total - pago, Assert.Single(facade.GetSaldosCliente(idCliente, DateTime.Today.AddDays(1))).SALDO);
             Assert.Equal(total - pago, facade.GetSaldoClienteML(idCliente).Item1);
             Assert.Equal(total - pago, Assert.Single(facade.GetFacturasPendientesFromCliente(facade.GetObjectByID<Cliente>(cliente),
                 TipoConexion.Local, true)).ImportePendiente);
             facade.ModificarObservacionesRecibo(idRecibo, "obs " + tag);
-            Assert.Equal("obs " + tag, Sql("select Observaciones from RECIBO where ID_DOCUMENTO = @p0", recibo.ID));
+            Assert.Equal("obs " + tag, SampleShop.Sql("select Observaciones from RECIBO where ID_DOCUMENTO = @p0", recibo.ID));
 
             // Printed at the POS once its type has a printer there: numbered by its type.
             Assert.Throws<BusinessException>(() => facade.PrintRecibo(idRecibo, SampleShop.POS));
             Mapear(facade, tipoRecibo);
             facade.PrintRecibo(idRecibo, SampleShop.POS);
-            Assert.True(Convert.ToInt64(Sql("select Numero_Interno from Documento where ID_Documento = @p0", recibo.ID)) > 0);
+            Assert.True(Convert.ToInt64(SampleShop.Sql("select Numero_Interno from Documento where ID_Documento = @p0", recibo.ID)) > 0);
 
             // Deleted: the invoice owes its whole total again.
             facade.DeleteRecibo(idRecibo, new EntityID<POS>(SampleShop.POS));
-            Assert.Equal(total, Convert.ToDecimal(Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura.IDDocumento)));
+            Assert.Equal(total, Convert.ToDecimal(SampleShop.Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura.IDDocumento)));
         }
 
         [Fact]
         public void Cobranza_RechazaPagarMasQueElPendienteOSinDocumentos_YElAtrasoSigueAlVencimiento()
         {
-            string tag = Tag();
+            string tag = SampleShop.Tag();
             var (cliente, tipoCredito, tipoRecibo, termino) = CuentaCorriente(tag);
             var pos = Pos();
             var facade = Facade();
@@ -770,8 +745,8 @@ namespace MileLio.Tests
                 MontoTotal = monto, MontoPendienteAsignar = monto };
             Assert.Equal(MileLio.Commons.Properties.Messages.Recibos_NoDocumentSelected, Assert.Throws<BusinessException>(() =>
                 pos.SaveRecibo(ACuenta(0), pos.Pos.GetEntityID(), null, TipoConexion.Local)).Message);
-            Assert.Equal(total, Convert.ToDecimal(Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura.IDDocumento)));
-            Assert.Equal(0L, Convert.ToInt64(Sql("select count(*) from RECIBO where ID_CLIENTE = @p0", cliente)));
+            Assert.Equal(total, Convert.ToDecimal(SampleShop.Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura.IDDocumento)));
+            Assert.Equal(0L, Convert.ToInt64(SampleShop.Sql("select count(*) from RECIBO where ID_CLIENTE = @p0", cliente)));
 
             // With nothing to pay, an amount left on account is a receipt: it stays pending to assign to later invoices.
             pos.SaveRecibo(ACuenta(50), pos.Pos.GetEntityID(), new List<ReciboMedioPago> { Efectivo(pos, 50) }, TipoConexion.Local);
@@ -787,13 +762,13 @@ namespace MileLio.Tests
             // The POS bills the delay: the article and the yearly rate come from the branch's parameters; the 10 days at
             // 36.5% a year are 1% of the pending amount, and the instalment keeps the day its late fee was billed.
             foreach (var (codigo, valor) in new[] { ("ART_FACTURAR_POR_MORA", SampleShop.CodigoBarras1), ("TASA_MORA_MONEDA_LOCAL", "36.5") })
-                Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
+                SampleShop.Sql("insert into Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) " +
                     "select ID_Parametro, 2, 1, @p1, 1, getdate() from Parametro p where Codigo = @p0 " +
                     "and not exists (select 1 from Parametro_Inst i where i.ID_Parametro = p.ID_Parametro)", codigo, valor);
             var mora = pos.CreateFacturaForMora(idCliente, new EntityID<Moneda>(factura.IDMoneda.Value), new EntityID<TipoDocumento>(tipoCredito),
                 new EntityID<TerminoPago>(termino), null, new List<long> { vencimiento.ID });
             Assert.Equal(Math.Round(total / 100, 2), Math.Round(mora.TotalFinalIVAIncl, 2));
-            Assert.Equal(DateTime.Today, Convert.ToDateTime(Sql("select FECHA_GEN_MORA from FACTURA_VENCIMIENTO where ID_FACTURA_VENCIMIENTO = @p0", vencimiento.ID)));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(SampleShop.Sql("select FECHA_GEN_MORA from FACTURA_VENCIMIENTO where ID_FACTURA_VENCIMIENTO = @p0", vencimiento.ID)));
         }
 
         #endregion

@@ -40,7 +40,7 @@ namespace MileLio.Tests
             ResumenAntes = Resumen(Pos);
             UnidadesArticuloAntes = UnidadesVendidas(Pos, SkuRemera);
             AntesDeLaVenta = DateTime.Now;
-            Factura = Vender(Pos, SkuRemera, 2);
+            Factura = SampleShop.Vender(Pos, SkuRemera, 2);
         }
 
         /// <summary>The seller logged in at the sample shop's POS, as the point of sale does, with the till open.</summary>
@@ -51,27 +51,6 @@ namespace MileLio.Tests
             if (!b.IsCajaDelPOSAbierta())
                 b.SaveArqueoCaja(b.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
             return b;
-        }
-
-        /// <summary>A cash sale of `cantidad` units of a SKU at its list price, paid in cash (pesos).</summary>
-        public static Factura Vender(BranchFacade b, long idSkuEmpresa, double cantidad)
-        {
-            Moneda moneda;
-            TipoDocumento tipo;
-            TipoMedioPago efectivo;
-            using (var ctx = CommonFacade.CreateEmptyContext(Cs))
-            {
-                moneda = ctx.EmptyMonedaSet.Single(m => m.IDMoneda == 1);
-                tipo = ctx.EmptyTipoDocumentoSet.Single(t => t.IDTipoDocumento == SampleShop.TipoDocumentoFactura);
-                efectivo = ctx.EmptyTipoMedioPagoSet.Single(t => t.IDTipoMedioPago == SampleShop.MedioPagoEfectivo);
-            }
-            var sku = b.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(idSkuEmpresa), false);
-            var linea = b.CreateLineaFacturaRetail(sku, cantidad, null, moneda, null, b.Sucursal, null, new List<CategoriaProducto>(), true, null);
-            var factura = new Factura { TipoDocumento = tipo, Moneda = moneda, IDVendedor = b.CallerUser.ID, FechaVencimiento = DateTime.Today };
-            factura.Lineas.Add(linea);
-            b.CalculateFacturaTotals(factura);
-            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = efectivo, Moneda = moneda, Monto = factura.TotalFinalIVAIncl });
-            return b.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
         }
 
         /// <summary>Runs the test's own SQL (rows the code has no writer for).</summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
-using System.Data.EntityClient;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
@@ -26,7 +25,6 @@ namespace MileLio.Tests
     public class EFacturaTests
     {
         const string RUT = "210000000012";   // company 1 of the sample shop
-        static readonly string MileLioCS = new EntityConnectionStringBuilder(ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
         static readonly string EfacturaCS = ConfigurationManager.ConnectionStrings["ZaltaRio.Properties.Settings.EfacturaConnectionString"].ConnectionString;
         static readonly BranchFacade Caja;
 
@@ -60,9 +58,9 @@ namespace MileLio.Tests
         /// </summary>
         static void Parametro(string codigo, (int, long) entidad, string valor)
         {
-            Sql(MileLioCS, "DELETE FROM Parametro_Inst WHERE Entidad = @e AND ID_Entidad_Sistema = @id AND ID_Parametro IN (SELECT ID_Parametro FROM Parametro WHERE Codigo = @c)",
+            Sql(SampleShop.Cs, "DELETE FROM Parametro_Inst WHERE Entidad = @e AND ID_Entidad_Sistema = @id AND ID_Parametro IN (SELECT ID_Parametro FROM Parametro WHERE Codigo = @c)",
                 ("@e", entidad.Item1), ("@id", entidad.Item2), ("@c", codigo));
-            Sql(MileLioCS, "INSERT INTO Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, ID_Parametro_Valor, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) "
+            Sql(SampleShop.Cs, "INSERT INTO Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, ID_Parametro_Valor, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) "
                 + "SELECT p.ID_Parametro, @e, @id, (SELECT v.ID_Parametro_Valor FROM Parametro_Valor v WHERE v.ID_Parametro = p.ID_Parametro AND v.Codigo = @v), @v2, 1, GETDATE() FROM Parametro p WHERE p.Codigo = @c",
                 ("@e", entidad.Item1), ("@id", entidad.Item2), ("@v", valor), ("@v2", valor), ("@c", codigo));
         }
@@ -88,7 +86,7 @@ namespace MileLio.Tests
         /// </summary>
         static long TipoCFE()
         {
-            Sql(MileLioCS, "INSERT INTO Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, "
+            Sql(SampleShop.Cs, "INSERT INTO Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, "
                 + "Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, "
                 + "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) "
                 + "SELECT Tipo, 'E_TICKET', 'e-Ticket', Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, 'ET', Es_Contado, "
@@ -96,7 +94,7 @@ namespace MileLio.Tests
                 + "ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, 1, GETDATE(), Borrado, Modo_Impresion, @modo FROM Tipo_Documento "
                 + "WHERE ID_Tipo_Documento = @tipo AND NOT EXISTS (SELECT 1 FROM Tipo_Documento WHERE Codigo = 'E_TICKET')",
                 ("@modo", (int)ModoTipoDocumento.CFE), ("@tipo", SampleShop.TipoDocumentoFactura));
-            long id = Convert.ToInt64(Sql(MileLioCS, "SELECT ID_Tipo_Documento FROM Tipo_Documento WHERE Codigo = 'E_TICKET'").Rows[0][0]);
+            long id = Convert.ToInt64(Sql(SampleShop.Cs, "SELECT ID_Tipo_Documento FROM Tipo_Documento WHERE Codigo = 'E_TICKET'").Rows[0][0]);
             var pos = new EntityID<POS>(SampleShop.POS);
             var mapa = Caja.GetMapeoImpresoraLocal(pos);
             if (!mapa.Any(m => m.IDTipoDocumento == id))
@@ -107,31 +105,11 @@ namespace MileLio.Tests
             return id;
         }
 
-        /// <summary>A cash sale of one unit of the sample shop's first SKU with the document type, in pesos, the till open.</summary>
-        static Factura Vender(long tipoDocumento)
-        {
-            if (!Caja.IsCajaDelPOSAbierta())
-                Caja.SaveArqueoCaja(Caja.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
-            Moneda moneda; TipoDocumento tipo; TipoMedioPago efectivo;
-            using (var ctx = CommonFacade.CreateEmptyContext(SampleShop.Connection))
-            {
-                moneda = ctx.EmptyMonedaSet.Single(m => m.IDMoneda == 1);
-                tipo = ctx.EmptyTipoDocumentoSet.Single(t => t.IDTipoDocumento == tipoDocumento);
-                efectivo = ctx.EmptyTipoMedioPagoSet.Single(t => t.IDTipoMedioPago == SampleShop.MedioPagoEfectivo);
-            }
-            var sku = Caja.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(SampleShop.SKUEmpresa1), false);
-            var factura = new Factura { TipoDocumento = tipo, Moneda = moneda, IDVendedor = Caja.CallerUser.ID, FechaVencimiento = DateTime.Today };
-            factura.Lineas.Add(Caja.CreateLineaFacturaRetail(sku, 1, null, moneda, null, Caja.Sucursal, null, new List<CategoriaProducto>(), true, null));
-            Caja.CalculateFacturaTotals(factura);
-            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = efectivo, Moneda = moneda, Monto = factura.TotalFinalIVAIncl });
-            return Caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
-        }
-
         [Fact]
         public void UnaFacturaCFEFirmadaPorElFirmadorSeVeFirmada()
         {
             Rango(101, 1, 1000, 0, DateTime.Today.AddYears(1));
-            Factura factura = Vender(TipoCFE());
+            Factura factura = SampleShop.Vender(Caja, SampleShop.SKUEmpresa1, 1, TipoCFE());
             Assert.Contains(factura.ID, Caja.GetFacturasSinFirma(null, null, false));
 
             var impresa = Caja.PrintFactura(factura.ID, new EntityID<POS>(SampleShop.POS), false, null, false, realPrint: false);

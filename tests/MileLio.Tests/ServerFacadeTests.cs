@@ -347,26 +347,8 @@ namespace MileLio.Tests
         }
 
         /// <summary>A cash sale of units of the sample shop's first SKU at its point of sale, the till open.</summary>
-        static Factura Vender(int unidades)
-        {
-            var caja = new BranchFacade(SampleShop.User, SampleShop.Password, SampleShop.Sucursal, SampleShop.POS, connectionString: Conexion);
-            if (!caja.IsCajaDelPOSAbierta())
-                caja.SaveArqueoCaja(caja.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
-            var moneda = caja.GetObjectByID<Moneda>(1);
-            var factura = new Factura
-            {
-                TipoDocumento = caja.GetObjectByID<TipoDocumento>(SampleShop.TipoDocumentoFactura), Moneda = moneda, IDVendedor = caja.CallerUser.ID,
-                FechaVencimiento = DateTime.Today,
-            };
-            var sku = caja.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(SampleShop.SKUEmpresa1), false);
-            factura.Lineas.Add(caja.CreateLineaFacturaRetail(sku, unidades, null, moneda, null, caja.Sucursal, null, new List<CategoriaProducto>(), true, null));
-            caja.CalculateFacturaTotals(factura);
-            factura.MediosPago.Add(new FacturaMedioPago
-            {
-                TipoMedioPago = caja.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoEfectivo), Moneda = moneda, Monto = factura.TotalFinalIVAIncl,
-            });
-            return caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
-        }
+        static Factura Vender(int unidades) =>
+            SampleShop.Vender(new BranchFacade(SampleShop.User, SampleShop.Password, SampleShop.Sucursal, SampleShop.POS, connectionString: Conexion), SampleShop.SKUEmpresa1, unidades);
 
         [Fact]
         public void Reportes_ResumenDeVentasSubdiarioDeIVAYExportacionAFIP()
