@@ -791,21 +791,21 @@ namespace MileLio.Entities
         }
 
         /// <summary>
-        /// Without a loyalty card: no name (FacturaSelectionData.HasTarjetaFidelizacion reads it so), no points, no expiry.
+        /// The loyalty properties do not check HasTarjetaFidelizacion. Callers must check it first.
         /// </summary>
         public string TarjetaFidelizacionNombre
         {
-            get { return this.FidelizacionCliente?.TarjetaFidelizacion.Nombre; }
+            get { return this.FidelizacionCliente.TarjetaFidelizacion.Nombre; }
         }
 
         public Decimal TarjetaFidelizacionPuntos
         {
-            get { return this.FidelizacionCliente?.Puntos ?? 0; }
+            get { return this.FidelizacionCliente.Puntos; }
         }
 
         public DateTime? TarjetaFidelizacionVencimientoPuntos
         {
-            get { return this.FidelizacionCliente?.Vencimiento; }
+            get { return this.FidelizacionCliente.Vencimiento; }
         }
 
         public string ClienteDireccion
