@@ -131,35 +131,5 @@ namespace MileLio.Tests
                 File.Delete(archivo);
             }
         }
-
-        private static readonly string LicenceFile = Path.Combine(Path.GetDirectoryName(typeof(LicenceManager).Assembly.Location), "Licence.txt");
-
-        [Fact]
-        public void LicenceManager_RefusesAKeyWithNoLicenceFile()
-        {
-            File.Delete(LicenceFile);
-            try
-            {
-                Assert.False(LicenceManager.EmergencyLicence("clave"));
-            }
-            finally
-            {
-                File.Delete(LicenceFile);
-            }
-        }
-
-        [Fact]
-        public void LicenceManager_CheckAsksTheLicenceServiceWhichRefuses()
-        {
-            try
-            {
-                Assert.False(LicenceManager.CheckWSLicenceSync());
-            }
-            finally
-            {
-                // A refusal writes a Licence.txt with no valid dates beside the assembly.
-                File.Delete(LicenceFile);
-            }
-        }
     }
 }

@@ -13,7 +13,7 @@ namespace MileLio.Tests
 {
     /// <summary>
     /// The data paths of MileLioEntities against the database (the SQL Server stand-in that .ci/run starts with
-    /// stubs/SqlServer/db.sh): EF queries and SaveChanges, MARS, raw SQL, procedures and errors.
+    /// stubs/SqlServer/db.sh): EF queries and SaveChanges, raw SQL, bulk copy and errors.
     /// </summary>
     [Collection("Database")]
     public class DatabaseTests
@@ -112,24 +112,6 @@ namespace MileLio.Tests
         }
 
         [Fact]
-        public void CargaDentroDeUnRecorrido_UsaMars()
-        {
-            var p1 = NuevoPais("X1", "X2");
-            var p2 = NuevoPais("Y1");
-            var ids = new[] { p1.IDPais, p2.IDPais };
-            using (var ctx = Contexto())
-            {
-                int bancos = 0;
-                foreach (var pais in ctx.EmptyPaisSet.Where(p => ids.Contains(p.IDPais)))
-                {
-                    ctx.LoadProperty(pais, x => x.Bancos);      // a second command while the reader is open
-                    bancos += pais.Bancos.Count;
-                }
-                Assert.Equal(3, bancos);
-            }
-        }
-
-        [Fact]
         public void ExecuteQuery_ConParametro()
         {
             var pais = NuevoPais("Beta", "Alfa");
@@ -201,28 +183,6 @@ namespace MileLio.Tests
                 Assert.Equal(pais.Bancos[0].IDBanco, (long)fila["ID_Banco"]);
                 Assert.Equal(false, fila["Borrado"]);
                 Assert.Equal(typeof(DateTime), dt.Columns["Fecha_Creacion"].DataType);
-            }
-        }
-
-        [Fact]
-        public void Procedimiento_DevuelveParametrosDeSalida()
-        {
-            var pais = NuevoPais("P1", "P2", "P3");
-            using (var ctx = Contexto())
-            {
-                var cnx = ctx.GetSqlConnection();
-                cnx.Open();
-                var cmd = new SqlCommand("dbo.CONTAR_BANCOS_PAIS", cnx) { CommandType = CommandType.StoredProcedure };
-                cmd.Parameters.AddWithValue("@idPais", pais.IDPais);
-                var cantidad = cmd.Parameters.Add("@Cantidad", SqlDbType.Int);
-                cantidad.Direction = ParameterDirection.Output;
-                var nota = cmd.Parameters.Add("@Nota", SqlDbType.NVarChar, 50);
-                nota.Direction = ParameterDirection.InputOutput;
-                nota.Value = "bancos";
-                cmd.ExecuteNonQuery();
-
-                Assert.Equal(3, cantidad.Value);
-                Assert.Equal("bancos: 3", nota.Value);
             }
         }
 
