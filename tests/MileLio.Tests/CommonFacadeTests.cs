@@ -37,53 +37,6 @@ namespace MileLio.Tests
                 "ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 0, 0, 1, 1, 1, 1, 1, 1, 1, getdate(), 0)", sku);
         }
 
-        /// <summary>
-        /// The point of sale of the sample shop (demo on branch 1, POS 1) with its till open, as the seller starts the
-        /// day; the invoices the common jobs work on are sold there.
-        /// </summary>
-        static BranchFacade Pos()
-        {
-            var b = SampleShop.Branch();
-            if (!b.IsCajaDelPOSAbierta())
-                b.SaveArqueoCaja(b.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
-            return b;
-        }
-
-        /// <summary>A cash invoice (type 100, pesos) of the given SKUs and quantities at their list prices, saved by the POS.</summary>
-        static Factura Venta(BranchFacade b, params (long sku, double cantidad)[] items) => Venta(b, SampleShop.TipoDocumentoFactura, items);
-
-        static Factura Venta(BranchFacade b, long idTipo, params (long sku, double cantidad)[] items)
-        {
-            var factura = NuevaFactura(b, idTipo, items);
-            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = b.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoEfectivo),
-                Moneda = factura.Moneda, Monto = factura.TotalFinalIVAIncl });
-            return b.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
-        }
-
-        /// <summary>An invoice of the POS (pesos, the seller) with its lines at list prices and its totals; no payment yet.</summary>
-        static Factura NuevaFactura(BranchFacade b, long idTipo, params (long sku, double cantidad)[] items)
-        {
-            var moneda = b.GetMonedaLocal();
-            var tipo = b.GetTiposDocumento(TipoDoc.Factura).Single(t => t.IDTipoDocumento == idTipo);
-            var factura = new Factura { TipoDocumento = tipo, Moneda = moneda, IDVendedor = b.CallerUser.ID, FechaVencimiento = DateTime.Today };
-            foreach (var (sku, cantidad) in items)
-                factura.Lineas.Add(b.CreateLineaFacturaRetail(b.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(sku), false), cantidad, null, moneda,
-                    null, b.Sucursal, null, new List<CategoriaProducto>(), true, null));
-            b.CalculateFacturaTotals(factura);
-            return factura;
-        }
-
-        /// <summary>A new document type like cash invoice 100 of the given kind, lines per sheet (0: roll) and days to expire.</summary>
-        static long TipoDocumento(int tipo, string codigo, int lineasFormulario, int diasVencimiento) =>
-            SampleShop.Id("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, " +
-                "Mueve_Stock, Ventas, Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, " +
-                "Requiere_Factura, Dias_Vencimiento, ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, " +
-                "Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) select @p0, @p1, @p1, Interno_Sistema, Admite_Cancelacion, " +
-                "Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, 'T' + substring(@p1, 3, 3), Es_Contado, Es_Devolucion, 1, @p2, " +
-                "PreImpreso_Correlativo, Requiere_Factura, @p3, ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, " +
-                "Condicion_IVA, 1, getdate(), 0, Modo_Impresion, Modo from Tipo_Documento where ID_Tipo_Documento = 100",
-                tipo, codigo, lineasFormulario, diasVencimiento);
-
         /// <summary>Maps a document type on POS 1 to printer 1 with the ticket layout, as the printer set-up does.</summary>
         static void Mapear(CommonFacade facade, long idTipo)
         {
@@ -162,11 +115,11 @@ namespace MileLio.Tests
         public void Autorizaciones_DeUnaVentaGuardadasListadasYAuditadas()
         {
             string tag = SampleShop.Tag();
-            var pos = Pos();
+            var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var facade = Facade();
 
             // A supervisor's authorisation given at POS 1 on a sale (the sale as its entity) is listed with the sale.
-            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 1));
+            var venta = SampleShop.Vender(pos, SampleShop.SKUEmpresa1, 1);
             facade.SaveAutorizacion(new Autorizacion { Entidad = typeof(Factura).Name, EntityTemp = venta, IDUsuarioAutorizaAccion = SampleShop.Usuario,
                 IDUsuarioAutorizaSistema = SampleShop.Usuario, TextoAutorizacion = "Descuento " + tag, Fecha = DateTime.Now, IDPos = SampleShop.POS });
             var autorizacion = Assert.Single(facade.GetAutorizacionesFactura(venta.IDDocumento));
@@ -284,7 +237,7 @@ namespace MileLio.Tests
         {
             string tag = SampleShop.Tag();
             var facade = Facade();
-            var pos = Pos();        // the lines and prices are the point of sale's
+            var pos = SampleShop.AbrirCaja(SampleShop.Branch());        // the lines and prices are the point of sale's
             var peso = facade.GetMonedaLocal();
 
             // Price list 1 in force at the branch: 500 before tax; the line adds the product's 22 % IVA and its text follows
@@ -306,7 +259,7 @@ namespace MileLio.Tests
             Assert.Throws<BusinessException>(() => facade.CalculateImpuesto(factura, linea, 500m));
 
             // The POS saves a sale; the common jobs read it back and amend its notes, message and seller.
-            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 1), (SampleShop.SKUEmpresa2, 2));
+            var venta = SampleShop.Vender(pos, SampleShop.TipoDocumentoFactura, (SampleShop.SKUEmpresa1, 1), (SampleShop.SKUEmpresa2, 2));
             var id = venta.GetEntityID<Factura>();
             long otroVendedor = NuevoUsuario("v" + tag, "x");
             facade.ModificarObservacionesFactura(id, "obs " + tag);
@@ -332,7 +285,7 @@ namespace MileLio.Tests
         public void Impresion_NumeraImprimeReimprimeYAnulaFormularios()
         {
             string tag = SampleShop.Tag();
-            var pos = Pos();
+            var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var facade = Facade();
             var tipo = new EntityID<TipoDocumento>(SampleShop.TipoDocumentoFactura);
             var idPos = new EntityID<POS>(SampleShop.POS);
@@ -346,7 +299,7 @@ namespace MileLio.Tests
 
             // Printing numbers the sale, takes the next form of printer 1 and prints the ticket; a roll ticket that has its
             // form is not reprinted.
-            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 1));
+            var venta = SampleShop.Vender(pos, SampleShop.SKUEmpresa1, 1);
             var siguiente = pos.GetSiguienteNumeroPreimpreso(tipo, idPos);
             var impresa = pos.PrintFactura(venta.IDDocumento, idPos, false, null, false);
             Assert.Equal(siguiente.Serie, impresa.SeriePreImpresaFormVia1);
@@ -357,11 +310,11 @@ namespace MileLio.Tests
 
             // An invoice type on sheets of 20 lines, mapped on the POS like type 100: its reprint voids the form the sale
             // was on and prints it on the next one.
-            long hojas = TipoDocumento((int)TipoDoc.FACTURA, "FH" + tag, 20, 0);
+            long hojas = SampleShop.TipoDocumento((int)TipoDoc.FACTURA, "FH" + tag, 20, 0);
             Mapear(facade, hojas);
             Assert.Equal(SampleShop.Impresora, facade.FindMapeoImpresora(hojas, SampleShop.POS).IDImpresoraVirtual);
 
-            venta = Venta(pos, hojas, (SampleShop.SKUEmpresa1, 1));
+            venta = SampleShop.Vender(pos, SampleShop.SKUEmpresa1, 1, hojas);
             siguiente = pos.GetSiguienteNumeroPreimpreso(new EntityID<TipoDocumento>(hojas), idPos);
             impresa = pos.PrintFactura(venta.IDDocumento, idPos, false, null, false);
             pos.ReimprimirDocumento(venta.IDDocumento, motivo, SampleShop.POS, "copia " + tag);
@@ -390,10 +343,10 @@ namespace MileLio.Tests
         public void Numeracion_NumeradorDeLaSucursalDaElNumeroDelDocumentoImpreso_YSeCorrigeAMano()
         {
             string tag = SampleShop.Tag();
-            var pos = Pos();
+            var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var facade = Facade();
             var idPos = new EntityID<POS>(SampleShop.POS);
-            long tipo = TipoDocumento((int)TipoDoc.FACTURA, "FN" + tag, 0, 0);
+            long tipo = SampleShop.TipoDocumento((int)TipoDoc.FACTURA, "FN" + tag, 0, 0);
             Mapear(facade, tipo);
 
             // The branch numbers the new type in series N from 41: the next number is 42, which the printed sale takes.
@@ -401,7 +354,7 @@ namespace MileLio.Tests
                 IDTipoDocumento = tipo, SerieInt = "N", NumeroInt = 41 } }, new List<SucursalNumeradorDoc>());
             var siguiente = facade.GetSiguienteNumeroDocumento(new EntityID<TipoDocumento>(tipo));
             Assert.Equal(("N", 42L), (siguiente.Serie, siguiente.Numero));
-            var impresa = pos.PrintFactura(Venta(pos, tipo, (SampleShop.SKUEmpresa1, 1)).IDDocumento, idPos, false, null, false);
+            var impresa = pos.PrintFactura(SampleShop.Vender(pos, SampleShop.SKUEmpresa1, 1, tipo).IDDocumento, idPos, false, null, false);
             Assert.Equal(("N", 42L), (impresa.SerieInterna, impresa.NumeroInterno));
             Assert.Equal(43L, facade.GetSiguienteNumeroDocumento(new EntityID<TipoDocumento>(tipo)).Numero);
 
@@ -418,12 +371,12 @@ namespace MileLio.Tests
         public void Tarjetas_VoucherDeUnaVentaConTarjeta()
         {
             string tag = SampleShop.Tag();
-            var pos = Pos();
+            var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var facade = Facade();
             Assert.True(facade.CanPrintVoucherTC(SampleShop.POS));     // the POS maps vouchers to VOUCHERS
 
             // The voucher of a VISA payment of one instalment, authorised by the card terminal, for a printed sale.
-            var impresa = pos.PrintFactura(Venta(pos, (SampleShop.SKUEmpresa2, 1)).IDDocumento, new EntityID<POS>(SampleShop.POS), false, null, false);
+            var impresa = pos.PrintFactura(SampleShop.Vender(pos, SampleShop.SKUEmpresa2, 1).IDDocumento, new EntityID<POS>(SampleShop.POS), false, null, false);
             var pago = new FacturaMedioPago { TipoMedioPago = facade.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoTarjeta), Moneda = facade.GetMonedaLocal(),
                 Monto = impresa.TotalFinalIVAIncl, TarjetaCreditoPlanPagos = facade.GetObjectByID<PlanPagos>(1, null, true, x => x.TarjetaCredito),
                 TarjetaCreditoNumero = 4321, TarjetaCreditoAutorizacion = "A" + tag };
@@ -450,7 +403,7 @@ namespace MileLio.Tests
         {
             string tag = SampleShop.Tag();
             var facade = Facade();
-            long tipo = TipoDocumento((int)TipoDoc.VALE, "VA" + tag, 0, 60);
+            long tipo = SampleShop.TipoDocumento((int)TipoDoc.VALE, "VA" + tag, 0, 60);
             var peso = new EntityID<Moneda>(1);
             var cliente = new EntityID<Cliente>(1);
 
@@ -587,10 +540,10 @@ namespace MileLio.Tests
             Assert.Equal(cupon.IDCuponPromo, facade.GetUltimoCupon(new EntityID<Cliente>(-1), tag + "@example.com").Item1.IDCuponPromo);
 
             // The POS reads it by its printed code, reserves it during a sale and marks it used by the invoice.
-            var pos = Pos();
+            var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var leido = pos.ObtenerCuponPromo(cupon.CodigoEncriptado);
             pos.ReservarCupon(leido.GetEntityID<CuponPromo>());
-            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 1));
+            var venta = SampleShop.Vender(pos, SampleShop.SKUEmpresa1, 1);
             pos.MarcarCuponesUsados(venta.GetEntityID<Factura>());
             Assert.Equal(venta.IDDocumento, Convert.ToInt64(SampleShop.Sql("select ID_DOCUMENTO_USO from CUPON_PROMO where ID_CUPON_PROMO = @p0", cupon.IDCuponPromo)));
         }
@@ -603,13 +556,13 @@ namespace MileLio.Tests
         public void Caja_MovimientosArqueosReporteYCheques()
         {
             string tag = SampleShop.Tag();
-            var pos = Pos();
+            var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var facade = Facade();
             var caja = new EntityID<Caja>(SampleShop.Caja);
             var apertura = facade.GetAperturaCajaActual(pos.Pos).Item1;
 
             // The sale's cash movement, in the open till; its time is corrected by the back office.
-            var venta = Venta(pos, (SampleShop.SKUEmpresa1, 3));
+            var venta = SampleShop.Vender(pos, SampleShop.SKUEmpresa1, 3);
             var movimiento = facade.GetMovimientosCajaByFilter(null, null, null, null, null, null, caja, apertura, false)
                 .Single(m => m.ID_Documento == venta.IDDocumento);
             var hora = DateTime.Today.AddHours(7).AddMinutes(13);
@@ -658,9 +611,9 @@ namespace MileLio.Tests
                 "values (@p0, 0, 1, 0, 0, 1, getdate(), 0)", "Cliente " + tag);
             SampleShop.Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, @p1, 1, 1)",
                 cliente, tag);
-            long tipoCredito = TipoDocumento(0, "FCR" + tag, 0, 30);
+            long tipoCredito = SampleShop.TipoDocumento(0, "FCR" + tag, 0, 30);
             SampleShop.Sql("update Tipo_Documento set Es_Contado = 0 where ID_Tipo_Documento = @p0", tipoCredito);
-            long tipoRecibo = TipoDocumento(6, "REC" + tag, 0, 0);
+            long tipoRecibo = SampleShop.TipoDocumento(6, "REC" + tag, 0, 0);
             long termino = SampleShop.Id("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, Fecha_Creacion) " +
                 "values (@p0, @p0, 1, 30, 0, 1, getdate())", "30D" + tag);
             return (cliente, tipoCredito, tipoRecibo, termino);
@@ -669,7 +622,7 @@ namespace MileLio.Tests
         /// <summary>A sale on account of the customer at the POS: its lines at list prices, the whole total in the payment term.</summary>
         static Factura VentaCredito(BranchFacade b, long cliente, long tipo, long termino, params (long sku, double cantidad)[] items)
         {
-            var factura = NuevaFactura(b, tipo, items);
+            var factura = SampleShop.NuevaFactura(b, tipo, items);
             factura.IDCliente = cliente;
             factura.TerminosPago.Add(new FacturaTerminoPago { IDTerminoPago = termino, IDMoneda = factura.Moneda.ID, Monto = factura.TotalFinalIVAIncl });
             return b.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
@@ -694,7 +647,7 @@ namespace MileLio.Tests
         {
             string tag = SampleShop.Tag();
             var (cliente, tipoCredito, tipoRecibo, termino) = CuentaCorriente(tag);
-            var pos = Pos();
+            var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var facade = Facade();
             var idCliente = new EntityID<Cliente>(cliente);
 
@@ -733,7 +686,7 @@ namespace MileLio.Tests
         {
             string tag = SampleShop.Tag();
             var (cliente, tipoCredito, tipoRecibo, termino) = CuentaCorriente(tag);
-            var pos = Pos();
+            var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var facade = Facade();
             var factura = VentaCredito(pos, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 1));
             decimal total = factura.TotalFinalIVAIncl;

@@ -35,29 +35,12 @@ namespace MileLio.Tests
 
         public DbViewsVenta()
         {
-            Pos = AbrirPos();
+            Pos = SampleShop.AbrirCaja(SampleShop.Branch());
             StockAntes = Stock(Pos, SkuRemera);
             ResumenAntes = Resumen(Pos);
             UnidadesArticuloAntes = UnidadesVendidas(Pos, SkuRemera);
             AntesDeLaVenta = DateTime.Now;
             Factura = SampleShop.Vender(Pos, SkuRemera, 2);
-        }
-
-        /// <summary>The seller logged in at the sample shop's POS, as the point of sale does, with the till open.</summary>
-        public static BranchFacade AbrirPos()
-        {
-            var b = new BranchFacade(SampleShop.User, SampleShop.Password, new EntityID<Sucursal>(SampleShop.Sucursal), new EntityID<POS>(SampleShop.POS),
-                true, Cs);
-            if (!b.IsCajaDelPOSAbierta())
-                b.SaveArqueoCaja(b.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
-            return b;
-        }
-
-        /// <summary>Runs the test's own SQL (rows the code has no writer for).</summary>
-        public static void Sql(string sql)
-        {
-            using (var ctx = CommonFacade.CreateEmptyContext(Cs))
-                ctx.ExecuteStoreCommand(sql);
         }
 
         /// <summary>Current stock of a SKU in branch 1 (Resumen_Stock_Actual).</summary>
@@ -227,16 +210,16 @@ namespace MileLio.Tests
             var s = new ServerFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal, DbViewsVenta.Cs);
             string web = "W" + DateTime.Now.Ticks % 1000000;
             // Warehouse 1 ships web orders and product 1 sells on that web (rows the back office keeps).
-            DbViewsVenta.Sql("UPDATE Deposito SET Envio_Web = 1 WHERE ID_Deposito = 1; UPDATE Producto SET Habilitado_Canales_Web = 1 WHERE ID_Producto = 1; " +
+            SampleShop.Sql("UPDATE Deposito SET Envio_Web = 1 WHERE ID_Deposito = 1; UPDATE Producto SET Habilitado_Canales_Web = 1 WHERE ID_Producto = 1; " +
                 "INSERT INTO CATEGORIAS_WEB (Id_Producto, WEB, HABILITADO, NOMBRE_PRODUCTO) VALUES (1, '" + web + "', 1, 'Remera')");
             // A supplier order of 5 units of which 2 were delivered leaves 3 on order.
-            DbViewsVenta.Sql("INSERT INTO Orden (Fecha, Tipo_Orden, Finalizada, ID_Sucursal_Recepcion, Usr_Creacion, Fecha_Creacion) VALUES (GETDATE(), 0, 0, 1, 1, GETDATE()); " +
+            SampleShop.Sql("INSERT INTO Orden (Fecha, Tipo_Orden, Finalizada, ID_Sucursal_Recepcion, Usr_Creacion, Fecha_Creacion) VALUES (GETDATE(), 0, 0, 1, 1, GETDATE()); " +
                 "INSERT INTO Orden_SKU (Cantidad, ID_Orden, ID_SKU_Empresa, Precio_Unitario, Usr_Creacion, Fecha_Creacion) VALUES (5, SCOPE_IDENTITY(), 1, 100, 1, GETDATE())");
-            DbViewsVenta.Sql("INSERT INTO Orden_Entrega_Parcial (ID_Orden, Usr_Creacion, Fecha_Creacion) SELECT MAX(ID_Orden), 1, GETDATE() FROM Orden; " +
+            SampleShop.Sql("INSERT INTO Orden_Entrega_Parcial (ID_Orden, Usr_Creacion, Fecha_Creacion) SELECT MAX(ID_Orden), 1, GETDATE() FROM Orden; " +
                 "INSERT INTO Orden_Entrega_Parcial_SKU (Cant_Estimada, Cant_Entregada, ID_SKU_Empresa, ID_Orden_Entrega_Parcial, ID_Factura_Terceros_Linea, " +
                 "Usr_Creacion, Fecha_Creacion) VALUES (2, 2, 1, SCOPE_IDENTITY(), 0, 1, GETDATE())");
             // An image of the product, no variant: it shows every SKU of it.
-            DbViewsVenta.Sql("INSERT INTO Imagen (Nombre, Formato, ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion) VALUES ('remera.jpg', 0, 1, 1, GETDATE()); " +
+            SampleShop.Sql("INSERT INTO Imagen (Nombre, Formato, ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion) VALUES ('remera.jpg', 0, 1, 1, GETDATE()); " +
                 "INSERT INTO Producto_Imagen (ID_Producto, ID_Imagen, Nro_Imagen, Usr_Creacion, Fecha_Creacion) VALUES (1, SCOPE_IDENTITY(), 9, 1, GETDATE())");
             decimal onOrder, imagenes;
             using (var ctx = CommonFacade.CreateEmptyContext(DbViewsVenta.Cs))
@@ -260,18 +243,18 @@ namespace MileLio.Tests
         {
             // A purchase invoice of 2 units at 500 + 22 % paid in cash, as the branch records it (rows the test makes).
             long numero = DateTime.Now.Ticks % 1000000, apertura = venta.Pos.GetAperturaCajaActual().Item1.ID;
-            DbViewsVenta.Sql("IF NOT EXISTS (SELECT 1 FROM Tipo_Documento WHERE Codigo = 'FAC_COMPRA_PRUEBA') INSERT INTO Tipo_Documento (Tipo, Codigo, Nombre, " +
+            SampleShop.Sql("IF NOT EXISTS (SELECT 1 FROM Tipo_Documento WHERE Codigo = 'FAC_COMPRA_PRUEBA') INSERT INTO Tipo_Documento (Tipo, Codigo, Nombre, " +
                 "Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, " +
                 "Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, Condicion_IVA, Borrado, Modo_Impresion, Modo, Usr_Creacion, " +
                 "Fecha_Creacion) VALUES (7, 'FAC_COMPRA_PRUEBA', 'Factura de compra', 0, 1, 1, 0, 1, 0, 1, 0, 1, 0, 0, 0, 0, 0, 0, 1, 2, 1, GETDATE())");
-            DbViewsVenta.Sql("INSERT INTO Documento (Fecha_Documento, ID_Tipo_Documento, ID_Empresa, ID_Moneda, ID_Sucursal_Emision, ID_POS, Serie_Interna, " +
+            SampleShop.Sql("INSERT INTO Documento (Fecha_Documento, ID_Tipo_Documento, ID_Empresa, ID_Moneda, ID_Sucursal_Emision, ID_POS, Serie_Interna, " +
                 "Numero_Interno, Borrado, Renumerando, ACTIVE_FOR_REPLICATION, Usr_Creacion, Fecha_Creacion) SELECT GETDATE(), ID_Tipo_Documento, 1, 1, 1, 1, 'C', " +
                 numero + ", 0, 0, 1, 1, GETDATE() FROM Tipo_Documento WHERE Codigo = 'FAC_COMPRA_PRUEBA'");
-            DbViewsVenta.Sql("INSERT INTO C_Factura_Compra (ID_Documento, Monto, Total_Impuestos, Total_Descuentos, Total_Final_Iva_Incl, Importe_Pendiente, " +
+            SampleShop.Sql("INSERT INTO C_Factura_Compra (ID_Documento, Monto, Total_Impuestos, Total_Descuentos, Total_Final_Iva_Incl, Importe_Pendiente, " +
                 "Redondeo, Recargo, Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, ID_Sucursal_Imputacion, Aprobada, Fecha_Vencimiento, ID_Usuario_Cajero, " +
                 "Valor_Cotizacion, ID_ARQUEO_APERTURA, ACTIVE_FOR_REPLICATION) SELECT MAX(ID_Documento), 1000, 220, 0, 1220, 0, 0, 0, 0, 0, 0, 0, 1, 1, " +
                 "GETDATE(), 2, 1, " + apertura + ", 1 FROM Documento");
-            DbViewsVenta.Sql("INSERT INTO C_Factura_Compra_Linea (ID_Factura_Compra, ID_SKU_Empresa, Cantidad, Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, " +
+            SampleShop.Sql("INSERT INTO C_Factura_Compra_Linea (ID_Factura_Compra, ID_SKU_Empresa, Cantidad, Descuento1, Descuento2, Descuento3, Ptaje_Total_Dto, " +
                 "Precio_Unitario_Lista, Precio_Unitario, Impuesto, Total_Linea, ID_Unidad_Venta, Precio_Manual, Nro_Orden_Compra, Alerta_Precio_Enviada, Usr_Creacion, " +
                 "Fecha_Creacion) SELECT MAX(ID_Documento), 1, 2, 0, 0, 0, 0, 500, 500, 22, 1220, 1, 0, 0, 0, 1, GETDATE() FROM C_Factura_Compra; " +
                 "INSERT INTO C_Factura_Compra_Medio_Pago (Monto, ID_Factura_Compra, ID_Moneda, Valor_Cotizacion, ID_Tipo_Medio_Pago, Usr_Creacion, Fecha_Creacion) " +
@@ -293,7 +276,7 @@ namespace MileLio.Tests
         {
             var s = new ServerFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal, DbViewsVenta.Cs);
             string db = "MileLio_" + DateTime.Now.Ticks % 1000000;
-            DbViewsVenta.Sql("INSERT INTO sysmergesubscriptions (subscriber_server, db_name, description, subscriber_type, last_sync_date) " +
+            SampleShop.Sql("INSERT INTO sysmergesubscriptions (subscriber_server, db_name, description, subscriber_type, last_sync_date) " +
                 "VALUES ('SUC1', '" + db + "', 'Sucursal Centro', 2, GETDATE())");
             Func<DataRow> fila = () => s.GetAlertasSincronizacion().Rows.Cast<DataRow>().Single(r => (string)r["db_name"] == db);
             Assert.Equal("Cerrada Ahora", fila()["Sucursal_Abierta_Ahora"]);      // no schedule yet

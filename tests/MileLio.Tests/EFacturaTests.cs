@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using MileLio.Branch.BL;
@@ -44,7 +43,7 @@ namespace MileLio.Tests
             Parametro(ParametrosCodes.USUARIO_SINCRONIZACION, Sucursal, "replicador");
             Parametro(ParametrosCodes.PASSWORD_SINCRONIZACION, Sucursal, "replicador");
             foreach (string tabla in new[] { "CAES", "FEReferencia", "FEDetalleDetSubDescuentos", "FEDetalleDETCodItems", "FEDetalle", "FEFactura" })
-                Sql(EfacturaCS, "DELETE FROM " + tabla + " WHERE " + (tabla == "CAES" ? "EmpresaID" : "EmpresaId") + " = 1");
+                SampleShop.SqlEn(EfacturaCS, "DELETE FROM " + tabla + " WHERE " + (tabla == "CAES" ? "EmpresaID" : "EmpresaId") + " = 1");
             Caja = SampleShop.Branch();
         }
 
@@ -58,24 +57,11 @@ namespace MileLio.Tests
         /// </summary>
         static void Parametro(string codigo, (int, long) entidad, string valor)
         {
-            Sql(SampleShop.Cs, "DELETE FROM Parametro_Inst WHERE Entidad = @e AND ID_Entidad_Sistema = @id AND ID_Parametro IN (SELECT ID_Parametro FROM Parametro WHERE Codigo = @c)",
-                ("@e", entidad.Item1), ("@id", entidad.Item2), ("@c", codigo));
-            Sql(SampleShop.Cs, "INSERT INTO Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, ID_Parametro_Valor, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) "
-                + "SELECT p.ID_Parametro, @e, @id, (SELECT v.ID_Parametro_Valor FROM Parametro_Valor v WHERE v.ID_Parametro = p.ID_Parametro AND v.Codigo = @v), @v2, 1, GETDATE() FROM Parametro p WHERE p.Codigo = @c",
-                ("@e", entidad.Item1), ("@id", entidad.Item2), ("@v", valor), ("@v2", valor), ("@c", codigo));
-        }
-
-        static DataTable Sql(string cs, string sql, params (string, object)[] parametros)
-        {
-            using (var cn = new SqlConnection(cs))
-            using (var cmd = new SqlCommand(sql, cn))
-            {
-                foreach (var (n, v) in parametros)
-                    cmd.Parameters.AddWithValue(n, v);
-                var t = new DataTable();
-                new SqlDataAdapter(cmd).Fill(t);
-                return t;
-            }
+            SampleShop.Sql("DELETE FROM Parametro_Inst WHERE Entidad = @p0 AND ID_Entidad_Sistema = @p1 AND ID_Parametro IN (SELECT ID_Parametro FROM Parametro WHERE Codigo = @p2)",
+                entidad.Item1, entidad.Item2, codigo);
+            SampleShop.Sql("INSERT INTO Parametro_Inst (ID_Parametro, Entidad, ID_Entidad_Sistema, ID_Parametro_Valor, Valor_Primitivo, Usr_Creacion, Fecha_Creacion) "
+                + "SELECT p.ID_Parametro, @p0, @p1, (SELECT v.ID_Parametro_Valor FROM Parametro_Valor v WHERE v.ID_Parametro = p.ID_Parametro AND v.Codigo = @p3), @p4, 1, GETDATE() FROM Parametro p WHERE p.Codigo = @p2",
+                entidad.Item1, entidad.Item2, codigo, valor, valor);
         }
 
         static void Rango(short tipo, long desde, long hasta, long ultimoUsado, DateTime vence) =>
@@ -86,15 +72,7 @@ namespace MileLio.Tests
         /// </summary>
         static long TipoCFE()
         {
-            Sql(SampleShop.Cs, "INSERT INTO Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, "
-                + "Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, "
-                + "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) "
-                + "SELECT Tipo, 'E_TICKET', 'e-Ticket', Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, 'ET', Es_Contado, "
-                + "Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, ID_Tipo_Movimiento_Stock, "
-                + "ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, 1, GETDATE(), Borrado, Modo_Impresion, @modo FROM Tipo_Documento "
-                + "WHERE ID_Tipo_Documento = @tipo AND NOT EXISTS (SELECT 1 FROM Tipo_Documento WHERE Codigo = 'E_TICKET')",
-                ("@modo", (int)ModoTipoDocumento.CFE), ("@tipo", SampleShop.TipoDocumentoFactura));
-            long id = Convert.ToInt64(Sql(SampleShop.Cs, "SELECT ID_Tipo_Documento FROM Tipo_Documento WHERE Codigo = 'E_TICKET'").Rows[0][0]);
+            long id = SampleShop.TipoDocumento(0, "ET" + SampleShop.Tag(), 0, 0, (int)ModoTipoDocumento.CFE);
             var pos = new EntityID<POS>(SampleShop.POS);
             var mapa = Caja.GetMapeoImpresoraLocal(pos);
             if (!mapa.Any(m => m.IDTipoDocumento == id))
@@ -118,7 +96,7 @@ namespace MileLio.Tests
             Assert.DoesNotContain(factura.ID, Caja.GetFacturasSinFirma(null, null, false));
             Assert.Equal((101, 9000101L, 1, 1000), (impresa.CFEData.TipoCFE, impresa.CFEData.AutorizacionCAE, impresa.CFEData.InicioCAE, impresa.CFEData.FinCAE));
             Assert.Equal(6, impresa.CFEData.CodSeguridad.Length);
-            DataRow cfe = Sql(EfacturaCS, "SELECT * FROM FEFactura WHERE EmpresaId = 1 AND FECabId = @id", ("@id", factura.ID)).Rows[0];
+            DataRow cfe = SampleShop.SqlEn(EfacturaCS, "SELECT * FROM FEFactura WHERE EmpresaId = 1 AND FECabId = @p0", factura.ID).Rows[0];
             Assert.Equal(("A", 1L, "cfe@demo.example", 7), ((string)cfe["FEIDDocSerie"], Convert.ToInt64(cfe["FEIDDocNro"]), (string)cfe["FEEMICorreoEmisor"], Convert.ToInt32(cfe["FEEMICdgDGISucur"])));
             Assert.Equal(1L, Convert.ToInt64(Caja.GetCAEs().Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["CAETCFE"]) == 101)["CAEUAS"]));
             Assert.Equal(999, Caja.GetEstadoCAEs().Single(x => x.TipoCFE == 101).cant);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Configuration;
+using System.Data;
 using System.Data.EntityClient;
 using System.Data.SqlClient;
 using EF4Resources;
@@ -34,28 +35,53 @@ namespace MileLio.Tests
         public static BranchFacade Branch() =>
             new BranchFacade(User, Password, new EntityID<Sucursal>(Sucursal), new EntityID<POS>(POS), connectionString: Connection);
 
-        /// <summary>A sale of `cantidad` units of a SKU at its list price, paid in cash (pesos), with the till open.</summary>
-        public static Factura Vender(BranchFacade b, long idSkuEmpresa, double cantidad, long tipoDocumento = TipoDocumentoFactura)
+        /// <summary>The point of sale with its till open, as the seller starts the day.</summary>
+        public static BranchFacade AbrirCaja(BranchFacade b)
         {
             if (!b.IsCajaDelPOSAbierta())
                 b.SaveArqueoCaja(b.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
-            Moneda moneda;
-            TipoDocumento tipo;
-            TipoMedioPago efectivo;
-            using (var ctx = CommonFacade.CreateEmptyContext(Connection))
-            {
-                moneda = ctx.EmptyMonedaSet.Single(m => m.IDMoneda == 1);
-                tipo = ctx.EmptyTipoDocumentoSet.Single(t => t.IDTipoDocumento == tipoDocumento);
-                efectivo = ctx.EmptyTipoMedioPagoSet.Single(t => t.IDTipoMedioPago == MedioPagoEfectivo);
-            }
-            var sku = b.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(idSkuEmpresa), false);
-            var linea = b.CreateLineaFacturaRetail(sku, cantidad, null, moneda, null, b.Sucursal, null, new List<CategoriaProducto>(), true, null);
-            var factura = new Factura { TipoDocumento = tipo, Moneda = moneda, IDVendedor = b.CallerUser.ID, FechaVencimiento = DateTime.Today };
-            factura.Lineas.Add(linea);
-            b.CalculateFacturaTotals(factura);
-            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = efectivo, Moneda = moneda, Monto = factura.TotalFinalIVAIncl });
+            return b;
+        }
+
+        /// <summary>A sale of `cantidad` units of a SKU at its list price, paid in cash (pesos), with the till open.</summary>
+        public static Factura Vender(BranchFacade b, long idSkuEmpresa, double cantidad, long tipoDocumento = TipoDocumentoFactura) =>
+            Vender(b, tipoDocumento, (idSkuEmpresa, cantidad));
+
+        /// <summary>A sale of the given SKUs and quantities at their list prices, paid in cash (pesos), with the till open.</summary>
+        public static Factura Vender(BranchFacade b, long tipoDocumento, params (long sku, double cantidad)[] items)
+        {
+            var factura = NuevaFactura(AbrirCaja(b), tipoDocumento, items);
+            factura.MediosPago.Add(new FacturaMedioPago { TipoMedioPago = b.GetObjectByID<TipoMedioPago>(MedioPagoEfectivo),
+                Moneda = factura.Moneda, Monto = factura.TotalFinalIVAIncl });
             return b.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
         }
+
+        /// <summary>An invoice of the POS (pesos, the seller) with its lines at list prices and its totals; no payment yet.</summary>
+        public static Factura NuevaFactura(BranchFacade b, long tipoDocumento, params (long sku, double cantidad)[] items)
+        {
+            var moneda = b.GetMonedaLocal();
+            var tipo = b.GetTiposDocumento(TipoDoc.Factura).Single(t => t.IDTipoDocumento == tipoDocumento);
+            var factura = new Factura { TipoDocumento = tipo, Moneda = moneda, IDVendedor = b.CallerUser.ID, FechaVencimiento = DateTime.Today };
+            foreach (var (sku, cantidad) in items)
+                factura.Lineas.Add(b.CreateLineaFacturaRetail(b.GetSKUEmpresaByID(new EntityID<SKUEmpresa>(sku), false), cantidad, null, moneda,
+                    null, b.Sucursal, null, new List<CategoriaProducto>(), true, null));
+            b.CalculateFacturaTotals(factura);
+            return factura;
+        }
+
+        /// <summary>
+        /// A new document type like cash invoice 100 of the given kind, code, lines per sheet (0: roll), days to expire and
+        /// mode (100's: preprinted form).
+        /// </summary>
+        public static long TipoDocumento(int tipo, string codigo, int lineasFormulario, int diasVencimiento, int modo = 0) =>
+            Id("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, " +
+                "Mueve_Stock, Ventas, Prefijo, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, " +
+                "Requiere_Factura, Dias_Vencimiento, ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, " +
+                "Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) select @p0, @p1, @p1, Interno_Sistema, Admite_Cancelacion, " +
+                "Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, 'T' + substring(@p1, 3, 3), Es_Contado, Es_Devolucion, 1, @p2, " +
+                "PreImpreso_Correlativo, Requiere_Factura, @p3, ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, " +
+                "Condicion_IVA, 1, getdate(), 0, Modo_Impresion, @p4 from Tipo_Documento where ID_Tipo_Documento = 100",
+                tipo, codigo, lineasFormulario, diasVencimiento, modo);
 
         /// <summary>The database connection inside the tests' entity connection, for the rows the tests make themselves.</summary>
         public static readonly string Cs = new EntityConnectionStringBuilder(
@@ -64,15 +90,22 @@ namespace MileLio.Tests
         /// <summary>Runs SQL with @p0, @p1 ... and gives the first column of the first row (or null).</summary>
         public static object Sql(string sql, params object[] args)
         {
-            using (var cn = new SqlConnection(Cs))
+            var t = SqlEn(Cs, sql, args);
+            return t.Rows.Count == 0 || t.Rows[0][0] is DBNull ? null : t.Rows[0][0];
+        }
+
+        /// <summary>Runs SQL with @p0, @p1 ... on a connection (Cs: the tests' one) and gives the rows it reads.</summary>
+        public static DataTable SqlEn(string cs, string sql, params object[] args)
+        {
+            using (var cn = new SqlConnection(cs))
             using (var cmd = new SqlCommand(sql, cn))
             {
                 for (int i = 0; i < args.Length; i++)
                     if (args[i] is string) cmd.Parameters.Add("@p" + i, System.Data.SqlDbType.NVarChar, 4000).Value = args[i];
                     else cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
-                cn.Open();
-                var v = cmd.ExecuteScalar();
-                return v is DBNull ? null : v;
+                var t = new DataTable();
+                new SqlDataAdapter(cmd).Fill(t);
+                return t;
             }
         }
 

@@ -410,7 +410,7 @@ namespace MileLio.Tests
             double ventas = reposicion().Ventas ?? 0;
             var factura = Vender(2);
             Assert.Equal(ventas + 2, reposicion().Ventas);
-            DbViewsVenta.Sql("INSERT INTO Costo_SKU (Costo, Costo_Financiero, ID_EMPRESA, ID_Moneda, Usr_Creacion, Fecha_Creacion) VALUES (37.5, 0, 1, 1, 2, GETDATE()); " +
+            SampleShop.Sql("INSERT INTO Costo_SKU (Costo, Costo_Financiero, ID_EMPRESA, ID_Moneda, Usr_Creacion, Fecha_Creacion) VALUES (37.5, 0, 1, 1, 2, GETDATE()); " +
                 "UPDATE SKU_Empresa SET ID_Costo_SKU = (SELECT max(ID_Costo_SKU) FROM Costo_SKU) WHERE ID_SKU_Empresa = 1");
             server.ActualizarCostosFacturas(DateTime.Today, false, 1);
             Assert.Equal(37.5m, server.GetObjectByID<Factura>(factura.ID, null, true, x => x.Lineas).Lineas.Single().CostoSKU);
@@ -430,8 +430,8 @@ namespace MileLio.Tests
             Assert.Equal("ERROR", server.SendSincroControlRequest("Ninguna " + id));
 
             // A table of the user's, registered as custom, is read whole; another table's name is refused.
-            DbViewsVenta.Sql($"SELECT CAST(1 AS int) AS codigo, CAST('uno' AS varchar(20)) AS nombre INTO custom_{id}");
-            DbViewsVenta.Sql($"INSERT INTO TABLAS_CUSTOM_USUARIO (NOMBRE_TABLA) VALUES ('custom_{id}')");
+            SampleShop.Sql($"SELECT CAST(1 AS int) AS codigo, CAST('uno' AS varchar(20)) AS nombre INTO custom_{id}");
+            SampleShop.Sql($"INSERT INTO TABLAS_CUSTOM_USUARIO (NOMBRE_TABLA) VALUES ('custom_{id}')");
             Assert.Contains(server.GetTablasCustomUsuario().Rows.Cast<DataRow>(), r => (string)r["NOMBRE_TABLA"] == "custom_" + id);
             Assert.Equal("uno", Assert.Single(server.GetDataTableCustom("custom_" + id).Rows.Cast<DataRow>())["nombre"]);
             Assert.Contains("no es una tabla custom", Assert.ThrowsAny<Exception>(() => server.GetDataTableCustom("Usuario")).ToString());
