@@ -4324,7 +4324,7 @@ create table dbo."Remito_Linea" (
   "Cantidad_Recibida" double precision not null,
   "Cantidad_No_Encontrada" double precision not null,
   "ID_usuario_confirmacion" bigint,
-  "ID_Pedido_SKU_Abastece" bigint not null,
+  "ID_Pedido_SKU_Abastece" bigint,
   "Precio_Unitario" numeric(18,4) not null,
   "Impuestos" numeric(18,4) not null,
   "Comentario" text,

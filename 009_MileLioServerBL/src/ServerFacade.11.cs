@@ -613,6 +613,20 @@ ELSE insert into Propiedades_sucursal (ID_SUCURSAL,ID_POS,Clave,Valor,EDITABLE_U
             }
         }
 
+        SqlDataAdapter AdapterTablaCustom(SqlConnection connection, string nombreTabla)
+        {
+            connection.Open();
+            SqlCommand existeTabla = connection.CreateCommand();
+            // The name must be registered in TABLAS_CUSTOM_USUARIO before it is used as a
+            // table name in the SELECT below. A null name is sent as DBNull and matches no
+            // row, so it gets the ArgumentException.
+            existeTabla.CommandText = "SELECT COUNT(*) FROM TABLAS_CUSTOM_USUARIO WHERE NOMBRE_TABLA = @nombreTabla";
+            existeTabla.Parameters.AddWithValue("@nombreTabla", (object)nombreTabla ?? DBNull.Value);
+            if (Convert.ToInt32(existeTabla.ExecuteScalar()) == 0)
+                throw new ArgumentException(StringUtils.FormatString("La tabla {0} no es una tabla custom de usuario", nombreTabla));
+            return new SqlDataAdapter(StringUtils.FormatString("SELECT * FROM {0}", nombreTabla), connection);
+        }
+
         /// <summary>
         /// Returns the full contents of a user custom table after checking that its name is
         /// registered. An unregistered name raises ArgumentException through the handler.
@@ -625,16 +639,7 @@ ELSE insert into Propiedades_sucursal (ID_SUCURSAL,ID_POS,Clave,Valor,EDITABLE_U
                 DataTable resultTable = null;
                 using (SqlConnection connection = this.CreateNewContext().GetSqlConnection())
                 {
-                    connection.Open();
-                    SqlCommand existeTabla = connection.CreateCommand();
-                    // The name must be registered in TABLAS_CUSTOM_USUARIO before it is used as a
-                    // table name in the SELECT below. A null name is sent as DBNull and matches no
-                    // row, so it gets the ArgumentException.
-                    existeTabla.CommandText = "SELECT COUNT(*) FROM TABLAS_CUSTOM_USUARIO WHERE NOMBRE_TABLA = @nombreTabla";
-                    existeTabla.Parameters.AddWithValue("@nombreTabla", (object)nombreTabla ?? DBNull.Value);
-                    if (Convert.ToInt32(existeTabla.ExecuteScalar()) == 0)
-                        throw new ArgumentException(StringUtils.FormatString("La tabla {0} no es una tabla custom de usuario", nombreTabla));
-                    SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(StringUtils.FormatString("SELECT * FROM {0}", nombreTabla), connection);
+                    SqlDataAdapter sqlDataAdapter = AdapterTablaCustom(connection, nombreTabla);
                     sqlDataAdapter.Fill(resultDataset);
                     // Only the first result set of the fill is returned.
                     resultTable = resultDataset.Tables[0];
@@ -647,13 +652,20 @@ ELSE insert into Propiedades_sucursal (ID_SUCURSAL,ID_POS,Clave,Valor,EDITABLE_U
             }
         }
 
+        /// <summary>
+        /// Writes back the rows added, changed and deleted in a table GetDataTableCustom returned,
+        /// by the table's key, after the same check of its name.
+        /// </summary>
         public void UpdateTableCustom(System.Data.DataTable tabla, string nombreTabla)
         {
             try
             {
                 using (SqlConnection connection = this.CreateNewContext().GetSqlConnection())
                 {
-
+                    SqlDataAdapter sqlDataAdapter = AdapterTablaCustom(connection, nombreTabla);
+                    // The builder writes the INSERT, UPDATE and DELETE from the key information of the SELECT.
+                    new SqlCommandBuilder(sqlDataAdapter);
+                    sqlDataAdapter.Update(tabla);
                 }
             }
             catch (Exception ex)

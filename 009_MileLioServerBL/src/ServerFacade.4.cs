@@ -132,12 +132,11 @@ namespace MileLio.Server.BL
                     foreach (long key in movimientosARealizar.Keys)
                     {
                         //se hacen los movimientos de stock de cada uno en las ubicaciones
-                        stockMgr.CreateMovimientosStock(new EntityID<SKUEmpresa>(key), idTipoMovimientoStock, idUubicacionOrigen, (decimal)movimientosARealizar[key], idDocumento, fechaMovimiento, observaciones);
-                        // The destination receives the negated quantity while the origin receives
-                        // it unchanged. With 5 units for a SKU, the origin gets a movement of 5
-                        // and the destination one of -5. Both movements share the document, date
-                        // and observations.
-                        stockMgr.CreateMovimientosStock(new EntityID<SKUEmpresa>(key), idTipoMovimientoStock, idUbicacionDestino, -(decimal)movimientosARealizar[key], idDocumento, fechaMovimiento, observaciones);
+                        stockMgr.CreateMovimientosStock(new EntityID<SKUEmpresa>(key), idTipoMovimientoStock, idUubicacionOrigen, -(decimal)movimientosARealizar[key], idDocumento, fechaMovimiento, observaciones);
+                        // The origin gives the quantity and the destination receives it. With 5
+                        // units for a SKU, the origin gets a movement of -5 and the destination
+                        // one of 5. Both movements share the document, date and observations.
+                        stockMgr.CreateMovimientosStock(new EntityID<SKUEmpresa>(key), idTipoMovimientoStock, idUbicacionDestino, (decimal)movimientosARealizar[key], idDocumento, fechaMovimiento, observaciones);
 
                     }
 

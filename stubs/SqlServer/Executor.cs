@@ -22,7 +22,7 @@ namespace SqlServerStandIn
     class Request
     {
         public readonly TdsWriter W = new TdsWriter();
-        public bool InProc, HadError, Aborted, Returned;
+        public bool InProc, HadError, Aborted, Returned, Browse;     // Browse: SET NO_BROWSETABLE ON (key information asked)
         public readonly Dictionary<string, Var> Vars = new Dictionary<string, Var>(StringComparer.OrdinalIgnoreCase);
         public readonly RewriteContext Rx = new RewriteContext();
         public readonly List<string> Temp = new List<string>();
@@ -138,6 +138,7 @@ namespace SqlServerStandIn
                 case SetOptionStmt so:
                     if (so.Toks.Count >= 2 && so.Toks[0].Is("nocount")) noCount = so.Toks[1].Is("on");
                     if (so.Toks.Count >= 2 && so.Toks[0].Is("fmtonly")) rq.Rx.FmtOnly = so.Toks[1].Is("on");
+                    if (so.Toks.Count >= 2 && so.Toks[0].Is("no_browsetable")) rq.Browse = so.Toks[1].Is("on");
                     break;
                 case ExecStmt ex:
                     ExecText(ex.Toks, rq);
@@ -306,7 +307,8 @@ namespace SqlServerStandIn
                 lock (running) runningCommand = cmd;
                 try
                 {
-                    using (var r = cmd.ExecuteReader())
+                    // KeyInfo: the columns' base table and key, for browse mode
+                    using (var r = cmd.ExecuteReader(rq.Browse ? System.Data.CommandBehavior.KeyInfo : System.Data.CommandBehavior.Default))
                     {
                         if (r.FieldCount > 0)
                         {
@@ -404,16 +406,39 @@ namespace SqlServerStandIn
             {
                 types[i] = ColumnType(cols[i], rows, i, domains != null && domains.TryGetValue(cols[i].ColumnName, out var dom) ? dom : null);
                 bool identity = cols[i].TableOID != 0 && Cat.IdentityAttributes.Contains((cols[i].TableOID, cols[i].ColumnAttributeNumber ?? 0));
-                w.Int(types[i].Id == TdsType.BIGBINARY ? 0x50 : 0).UShort(identity ? 0x0011 : 0x0001);
+                // A table's columns as SQL Server marks them updatable (usUpdateable 2, 0x08); identity, row version and
+                // expressions read-only.
+                bool updatable = cols[i].TableOID != 0 && !identity && types[i].Id != TdsType.BIGBINARY;
+                w.Int(types[i].Id == TdsType.BIGBINARY ? 0x50 : 0).UShort(identity ? 0x0011 : updatable ? 0x0009 : 0x0001);
                 types[i].WriteTypeInfo(w);
                 string name = cols[i].ColumnName;
                 w.BVarChar(name == "?column?" ? "" : name);
             }
+            if (rq.Browse) BrowseInfo(w, cols);
             foreach (var row in rows)
             {
                 w.Byte(0xD1);
                 for (int i = 0; i < types.Length; i++) types[i].WriteValue(w, row[i]);
             }
+        }
+
+        /// <summary>TABNAME and COLINFO: each column's table and whether it is part of the primary key.</summary>
+        static void BrowseInfo(TdsWriter w, List<Npgsql.Schema.NpgsqlDbColumn> cols)
+        {
+            var tables = cols.Where(c => c.TableOID != 0).Select(c => c.BaseTableName).Distinct().ToList();
+            var t = new TdsWriter();
+            foreach (var name in tables) t.Byte(1).USVarChar(name);
+            var a = t.ToArray();
+            w.Byte(0xA4).UShort(a.Length).Bytes(a);
+            var ci = new TdsWriter();
+            for (int i = 0; i < cols.Count; i++)
+            {
+                var c = cols[i];
+                ci.Byte(i + 1).Byte(c.TableOID == 0 ? 0 : tables.IndexOf(c.BaseTableName) + 1)
+                  .Byte((c.TableOID == 0 ? 0x04 : 0) | (c.IsKey == true ? 0x08 : 0));
+            }
+            var b = ci.ToArray();
+            w.Byte(0xA5).UShort(b.Length).Bytes(b);
         }
 
         TdsType ColumnType(Npgsql.Schema.NpgsqlDbColumn c, List<object[]> rows, int i, string domain)

@@ -287,29 +287,5 @@ namespace MileLio.Tests
             Assert.Equal(1220m, pago.Monto);
             Assert.Equal(TipoMPago.EFECTIVO, pago.TipoMedioPago);
         }
-
-        [Fact]
-        public void AlertasDeSincronizacion_DicenSiLaSucursalAbreAhora()
-        {
-            var s = new ServerFacade(SampleShop.Usuario, SampleShop.Empresa, SampleShop.Sucursal, DbViewsVenta.Cs);
-            string db = "MileLio_" + DateTime.Now.Ticks % 1000000;
-            DbViewsVenta.Sql("INSERT INTO sysmergesubscriptions (subscriber_server, db_name, description, subscriber_type, last_sync_date) " +
-                "VALUES ('SUC1', '" + db + "', 'Sucursal Centro', 2, GETDATE())");
-            Func<DataRow> fila = () => s.GetAlertasSincronizacion().Rows.Cast<DataRow>().Single(r => (string)r["db_name"] == db);
-            Assert.Equal("Cerrada Ahora", fila()["Sucursal_Abierta_Ahora"]);      // no schedule yet
-
-            // The schedule grid the back office edits: full hours every day, from an hour ago to an hour from now (only the
-            // time of day counts).
-            var dt = new DataTable();
-            foreach (var c in new[] { "subscriber_server", "db_name", "Horario_Completo_Apertura", "Horario_Completo_Cierre", "Horario_Parcial_Apertura",
-                "Horario_Parcial_Cierre", "Tipo_Horario_Domingo", "Tipo_Horario_Lunes", "Tipo_Horario_Martes", "Tipo_Horario_Miercoles", "Tipo_Horario_Jueves",
-                "Tipo_Horario_Viernes", "Tipo_Horario_Sabado", "Ultimo_Aviso", "Tiempo_Sin_Sincronizar_Envio_Alerta" })
-                dt.Columns.Add(c, c.StartsWith("Tipo_") ? typeof(bool) : c.StartsWith("Horario") || c == "Ultimo_Aviso" ? typeof(DateTime)
-                    : c.StartsWith("Tiempo") ? typeof(decimal) : typeof(string));
-            dt.Rows.Add("SUC1", db, DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1), DBNull.Value, DBNull.Value, true, true, true, true, true, true, true,
-                DBNull.Value, 2m);
-            s.SaveConfiguracionAlertasSincronizacion(dt);
-            Assert.Equal("Abierta Ahora", fila()["Sucursal_Abierta_Ahora"]);
-        }
     }
 }

@@ -93,21 +93,29 @@ namespace MileLio.Tests
             Assert.False(gerente.UsuarioTienePermiso(FuncionesSeguridadCodes.MNG_CONFIG_SEGURIDAD, gerente.Sucursal, gerente.CallerUser.IDUsuario));
         }
 
-        [Fact]
-        public void DatosMaestros_SucursalConDepositoPOSTipoDocumentoYParametro()
+        /// <summary>A branch of the sample company with its sales warehouse: one aisle of two locations, the first the default.</summary>
+        static Sucursal NuevaSucursal(ServerFacade server, string codigo)
         {
-            var server = Login();
             var sucursal = new Sucursal
             {
-                Codigo = "S" + id, Nombre = "Sucursal " + id, DescripcionAbreviada = "Suc " + id, IDEmpresa = SampleShop.Empresa, IDZona = 1,
-                Direccion = new Direccion { Calle = "Rambla", Numero = id },
+                Codigo = "S" + codigo, Nombre = "Sucursal " + codigo, DescripcionAbreviada = "Suc " + codigo, IDEmpresa = SampleShop.Empresa, IDZona = 1,
+                Direccion = new Direccion { Calle = "Rambla", Numero = codigo },
             };
-            var deposito = new Deposito { Codigo = "D" + id, Nombre = "Depósito " + id, Sucursal = sucursal };
+            var deposito = new Deposito { Codigo = "D" + codigo, Nombre = "Depósito " + codigo, Sucursal = sucursal };
             ServerFacade.NewPasillo(deposito, "P1", 1, 1, 0, 2);
             deposito.Pasillos.Single().Activo = true;
             deposito.UbicacionDefault = deposito.Ubicaciones.First();
             sucursal.DepositoVentas = deposito;
             server.SaveSucursal(sucursal);
+            return sucursal;
+        }
+
+        [Fact]
+        public void DatosMaestros_SucursalConDepositoPOSTipoDocumentoYParametro()
+        {
+            var server = Login();
+            var sucursal = NuevaSucursal(server, id);
+            var deposito = sucursal.DepositoVentas;
             var pos = new POS
             {
                 Numero = 1, Descripcion = "POS " + id, IDSucursal = sucursal.IDSucursal, IDMonedaFacturacionDefault = 1,
@@ -277,13 +285,41 @@ namespace MileLio.Tests
                 null, DateTime.Now, "Ingreso " + id);
             Assert.Equal(10, Stock(ubicaciones[0]));
 
-            // A transfer moves the quantity between the two locations: the warehouse keeps its stock.
+            // A transfer moves the quantity from the origin to the destination: the warehouse keeps its stock.
             server.TransferirStockEntreUbicaciones(new Dictionary<long, double> { [SampleShop.SKUEmpresa2] = 4 }, entrada.GetEntityID(),
-                ubicaciones[1].GetEntityID(), ubicaciones[0].GetEntityID(), null, DateTime.Now, "Traslado " + id);
+                ubicaciones[0].GetEntityID(), ubicaciones[1].GetEntityID(), null, DateTime.Now, "Traslado " + id);
             Assert.Equal(6, Stock(ubicaciones[0]));
             Assert.Equal(4, Stock(ubicaciones[1]));
             Assert.Throws<BusinessException>(() => server.TransferirStockEntreUbicaciones(new Dictionary<long, double> { [SampleShop.SKUEmpresa2] = 1 },
                 entrada.GetEntityID(), ubicaciones[0].GetEntityID(), ubicaciones[0].GetEntityID(), null, DateTime.Now, null));
+        }
+
+        [Fact]
+        public void OrdenesWeb_RemitoFinalDeLaSucursalDeRetiroALaDeFacturacion()
+        {
+            var server = Login();
+            var facturacion = NuevaSucursal(server, "W" + id);
+            var tipo = new TipoDocumento
+            {
+                Tipo = TipoDoc.REMITO, Codigo = "R" + id, Nombre = "Remito " + id, Prefijo = "R" + id, CantViasImprimir = 1,
+                IDTipoMovimientoStockSalida = 100, IDTipoMovimientoStockEntrada = 101,
+            };
+            server.SaveTipoDocumento(tipo);
+            SampleShop.Sql("delete from Parametros_OMS where Nombre_Parametro = 'ID_REMITO_DEFAULT'; " +
+                "insert into Parametros_OMS (Nombre_Parametro, Valor_Parametro) values ('ID_REMITO_DEFAULT', @p0)", tipo.IDTipoDocumento.ToString());
+
+            // A web order billed at the new branch whose line is picked up at the sample one: the final note goes from there to the
+            // billing branch, its lines supply no internal order.
+            var factura = SampleShop.Vender(SampleShop.Branch(), SampleShop.SKUEmpresa1, 1);
+            server.AddFacturaToOMS(new EntityID<Factura>(factura.IDDocumento), "WEB-" + id, false);
+            var orden = new EntityID<OrdenWeb>(server.GetOrdenesWebByFilter(ordenNumber: "WEB-" + id).Single().ID);
+            SampleShop.Sql("update Orden_Web set ID_Sucursal_Facturacion = @p1 where ID_Orden_Web = @p0", orden.ID, facturacion.IDSucursal);
+            var lineas = server.GetObjectByID<OrdenWeb>(orden.ID, null, true, x => x.OrdenWebLineas).OrdenWebLineas.ToList();
+            lineas.ForEach(x => x.IDSucursalOrigen = SampleShop.Sucursal);
+            var remito = server.GenerateRemitoFinalForWebOrder(orden, lineas, new EntityID<Sucursal>(SampleShop.Sucursal), new List<CategoriaProducto>(), null, "WEB-" + id);
+
+            Assert.Equal(remito.IDDocumento, Convert.ToInt64(SampleShop.Sql("select ID_Remito_Final from Orden_Web where ID_Orden_Web = @p0", orden.ID)));
+            Assert.Equal(1, Convert.ToInt32(SampleShop.Sql("select count(*) from Remito_Linea where ID_Documento = @p0 and ID_Pedido_SKU_Abastece is null", remito.IDDocumento)));
         }
 
         [Fact]
@@ -429,12 +465,43 @@ namespace MileLio.Tests
             Assert.Equal("Validación Solicitada", server.GetCurrentSincroControlStatus()[server.Sucursal.Nombre]);
             Assert.Equal("ERROR", server.SendSincroControlRequest("Ninguna " + id));
 
-            // A table of the user's, registered as custom, is read whole; another table's name is refused.
-            DbViewsVenta.Sql($"SELECT CAST(1 AS int) AS codigo, CAST('uno' AS varchar(20)) AS nombre INTO custom_{id}");
+            // A table of the user's, registered as custom, is read whole and its edited rows written back by its key; another
+            // table's name is refused.
+            SampleShop.Sql($"SELECT CAST(1 AS int) AS codigo, CAST('uno' AS varchar(20)) AS nombre INTO custom_{id}; " +
+                $"ALTER TABLE custom_{id} ADD CONSTRAINT PK_custom_{id} PRIMARY KEY (codigo); INSERT INTO custom_{id} VALUES (2, 'dos')");
             DbViewsVenta.Sql($"INSERT INTO TABLAS_CUSTOM_USUARIO (NOMBRE_TABLA) VALUES ('custom_{id}')");
             Assert.Contains(server.GetTablasCustomUsuario().Rows.Cast<DataRow>(), r => (string)r["NOMBRE_TABLA"] == "custom_" + id);
-            Assert.Equal("uno", Assert.Single(server.GetDataTableCustom("custom_" + id).Rows.Cast<DataRow>())["nombre"]);
+            var tabla = server.GetDataTableCustom("custom_" + id);
+            Assert.Equal(new[] { "1 uno", "2 dos" }, tabla.Rows.Cast<DataRow>().Select(r => r["codigo"] + " " + r["nombre"]).OrderBy(x => x));
+            tabla.Select("codigo = 1")[0]["nombre"] = "UNO";
+            tabla.Select("codigo = 2")[0].Delete();
+            tabla.Rows.Add(3, "tres");
+            server.UpdateTableCustom(tabla, "custom_" + id);
+            Assert.Equal(new[] { "1 UNO", "3 tres" }, server.GetDataTableCustom("custom_" + id).Rows.Cast<DataRow>().Select(r => r["codigo"] + " " + r["nombre"]).OrderBy(x => x));
             Assert.Contains("no es una tabla custom", Assert.ThrowsAny<Exception>(() => server.GetDataTableCustom("Usuario")).ToString());
+            Assert.Contains("no es una tabla custom", Assert.ThrowsAny<Exception>(() => server.UpdateTableCustom(tabla, "Usuario")).ToString());
+        }
+
+        [Fact]
+        public void Sincronizacion_HorarioDeAlertasEditadoEnLaGrillaDiceSiLaSucursalAbreAhora()
+        {
+            var server = Login();
+            string db = "MileLio_" + id;
+            SampleShop.Sql("INSERT INTO sysmergesubscriptions (subscriber_server, db_name, description, subscriber_type, last_sync_date) " +
+                "VALUES ('SUC1', @p0, 'Sucursal Centro', 2, GETDATE())", db);
+            DataRow Fila(DataTable t) => t.Rows.Cast<DataRow>().Single(r => (string)r["db_name"] == db);
+            var alertas = server.GetAlertasSincronizacion();
+            var fila = Fila(alertas);
+            Assert.Equal("Cerrada Ahora", fila["Sucursal_Abierta_Ahora"]);      // no schedule yet
+
+            // The grid the back office edits: full hours every day, from an hour ago to an hour from now (only the time of day counts).
+            fila["Horario_Completo_Apertura"] = DateTime.Now.AddHours(-1);
+            fila["Horario_Completo_Cierre"] = DateTime.Now.AddHours(1);
+            foreach (var dia in new[] { "Domingo", "Lunes", "Martes", "Miercoles", "Jueves", "Viernes", "Sabado" })
+                fila["Tipo_Horario_" + dia] = true;
+            fila["Tiempo_Sin_Sincronizar_Envio_Alerta"] = 2m;
+            server.SaveConfiguracionAlertasSincronizacion(alertas);
+            Assert.Equal("Abierta Ahora", Fila(server.GetAlertasSincronizacion())["Sucursal_Abierta_Ahora"]);
         }
 
         [Fact]

@@ -20,7 +20,7 @@ namespace MileLio.Entities
         double _cantidadRecibida;
         double _cantidadNoEncontrada;
         long? _iDUsuarioConfirmacion;
-        long _iDPedidoSKUAbastece;
+        long? _iDPedidoSKUAbastece;
         long _usrCreacion;
         DateTime _fechaCreacion;
         long? _usrModificacion;
@@ -163,7 +163,7 @@ namespace MileLio.Entities
         }
 
         [DataMember]
-        public long IDPedidoSKUAbastece
+        public long? IDPedidoSKUAbastece
         {
             get { return _iDPedidoSKUAbastece; }
             set
