@@ -9,7 +9,6 @@ namespace MileLio.Commons.Utils
         COMPROBANTES_ENTRADA,
         COMPROBANTES_SALIDA,
         TipoMov,
-        Otros,
-        TipoMPago = TIPO_MEDIO_PAGO, TipoMedioPago = TIPO_MEDIO_PAGO, MedioPago = TIPO_MEDIO_PAGO, Normal = TIPO_MEDIO_PAGO,
+        Otros = TIPO_MEDIO_PAGO, TipoMPago = TIPO_MEDIO_PAGO, TipoMedioPago = TIPO_MEDIO_PAGO, MedioPago = TIPO_MEDIO_PAGO, Normal = TIPO_MEDIO_PAGO,
     }
 }
