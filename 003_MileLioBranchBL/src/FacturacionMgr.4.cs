@@ -277,6 +277,10 @@ namespace MileLio.Branch.BL
 					.Where(x => x.IDFidelizacionCliente == factura.IDFidelizacionCliente)
 					.FirstOrDefault();
 
+			// The change counts voucher payments as paid, so it is worked out on the total with the vouchers as payments; a
+			// caller's total with them already taken off as lines would turn the voucher into change (the last totals net them).
+			if (factura.TotalPagoVales > 0)
+				commonMgr.CalculateFacturaTotals(factura, false);
 			ReturnFacturacion ret = GetReturnFactura(factura, fidCL != null ? fidCL.TarjetaFidelizacion : null, tipoDocumento.EsDevolucion, isAnulacion);
 			if (ret != null)
 			{

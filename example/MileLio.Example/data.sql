@@ -73,12 +73,12 @@ overriding system value values (100, 0, 'FAC_CONTADO', 'Factura contado', false,
   (101, 0, 'TICKET_FISCAL', 'Ticket fiscal contado', false, true, true, false, true, true, 'TF', true, false, 1, 0, false, false, 0,
   100, 101, 100, 0, 1, localtimestamp, false, 0, 1, 102),
   (102, 0, 'NC_CONTADO', 'Nota de crédito contado', false, false, true, false, true, true, 'NC', true, true, 1, 0, false, false, 0,
-  101, 100, 101, 0, 1, localtimestamp, false, 0, 0, null);
--- 103, the exchange voucher (Tipo 2, valid 30 days) a cash invoice gives as change beyond the cash paid.
+  100, 101, 101, 0, 1, localtimestamp, false, 0, 0, null);
+-- 103, the exchange voucher (Tipo 2, valid 30 days, with VAT) a cash invoice gives as change beyond the cash paid.
 insert into dbo."Tipo_Documento" ("ID_Tipo_Documento", "Tipo", "Codigo", "Nombre", "Interno_Sistema", "Admite_Cancelacion", "Calcula_Impuestos",
   "Genera_Asiento", "Mueve_Stock", "Ventas", "Prefijo", "Es_Contado", "Es_Devolucion", "Cant_Vias_Imprimir", "Cant_Lineas_Formulario",
   "PreImpreso_Correlativo", "Requiere_Factura", "Dias_Vencimiento", "Condicion_IVA", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Modo_Impresion", "Modo")
-overriding system value values (103, 2, 'VALE_CAMBIO', 'Vale de cambio', false, true, false, false, false, false, 'VC', true, false, 1, 0, false, false, 30,
+overriding system value values (103, 2, 'VALE_CAMBIO', 'Vale de cambio', false, true, true, false, false, false, 'VC', true, false, 1, 0, false, false, 30,
   0, 1, localtimestamp, false, 0, 0);
 update dbo."Tipo_Documento" set "ID_Tipo_Doc_Generacion_Vale" = 103 where "ID_Tipo_Documento" = 100;
 
