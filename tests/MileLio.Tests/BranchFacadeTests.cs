@@ -7,6 +7,7 @@ using MileLio.Branch.BL.MilelioWS;
 using MileLio.Tests.CardSoap;
 using DevExpress.XtraReports.UI;
 using MileLio.Branch.BL;
+using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.CreditValidations;
 using MileLio.Commons.Exceptions;
 using MileLio.Commons.Properties;
@@ -196,6 +197,8 @@ namespace MileLio.Tests
             Assert.Equal(factura.ID, nota.IDFacturaAnulacion);
             Assert.Equal(factura.TotalFinalIVAIncl, nota.TotalFinalIVAIncl);
             Assert.True(caja.SearchFactura(factura.GetEntityID(), true).Extornada);
+            Assert.Equal(0m, Convert.ToDecimal(SampleShop.Sql("select sum(case when t.Signo = 0 then m.Cantidad else -m.Cantidad end) from Movimiento_Stock m " +
+                "join Tipo_Movimiento_Stock t on t.ID_Tipo_Movimiento_Stock = m.ID_Tipo_Movimiento_Stock where m.ID_Documento in (@p0, @p1)", factura.ID, nota.ID)));  // the unit is back
             Assert.Throws<BusinessException>(() => caja.AnularFactura(factura.GetEntityID(), "", null, 0));  // already voided
             Assert.Throws<BusinessException>(() => caja.RollBackFactura(factura.GetEntityID()));              // printed: can't be undone
 
@@ -308,6 +311,27 @@ namespace MileLio.Tests
             AbrirCaja(caja);
         }
 
+        [Fact]
+        public void Caja_ElCierreConEfectivoDeMenosGuardaLaDiferenciaYSuMovimiento_LaAperturaSiguienteLoLee()
+        {
+            var caja = SampleShop.Branch();
+            Vender(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
+            long apertura = caja.GetAperturaCajaActual().Item1.ID;
+            var efectivo = caja.GetTipoMedioPagoEfectivo();
+            var cierre = caja.CreateNewArqueoCaja(TipoArqueo.Cierre);
+            foreach (var v in cierre.Valores) v.MontoReal = v.MontoTeorico;
+            var contado = cierre.Valores.Single(v => v.TipoMedioPago?.ID == efectivo.ID);
+            contado.MontoReal -= 37.50m;                                            // the cash counted 37.50 short
+            var guardado = caja.SaveArqueoCaja(cierre, false);
+            Assert.Equal(-37.50m, guardado.MontoDiferencia);
+            Assert.Equal(-37.50m, Convert.ToDecimal(SampleShop.Sql("select sum(m.Monto) from Movimiento_Caja m join Tipo_Movimiento_Caja t on " +
+                "t.ID_Tipo_Movimiento_Caja = m.ID_Tipo_Movimiento_Caja where t.Codigo = 'DIF_CAJA' and m.ID_Arqueo_Apertura = @p0", apertura)));
+
+            var siguiente = caja.CreateNewArqueoCaja(TipoArqueo.Apertura);      // the next opening starts from the cash counted
+            Assert.Equal(contado.MontoReal, siguiente.Valores.Single(v => v.TipoMedioPago?.ID == efectivo.ID).MontoTeorico);
+            AbrirCaja(caja);
+        }
+
         // ---------------------------------------------------------------- vouchers
 
         [Fact]
@@ -343,6 +367,38 @@ namespace MileLio.Tests
             Assert.Equal(DateTime.Today.AddDays(30), vale.Vencimiento);
             Assert.Equal(venta.NumeroInterno, vale.DocEmisionNumero);
             Assert.Empty(caja.GetVales(documento.Substring(0, 7) + "-" + documento.Substring(7) + "9", true, true));
+        }
+
+        [Fact]
+        public void Vale_ElValeVendidoPagaUnaVentaPosteriorConElRestoEnEfectivo()
+        {
+            var caja = SampleShop.Branch();
+            AbrirCaja(caja);
+            long cliente = Convert.ToInt64(SampleShop.Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("regalo ")));
+            var moneda = caja.GetMonedaLocal();
+
+            // A voucher of 1500 of the voucher type 103 sold alone, paid in cash: it carries the VAT.
+            var venta = NuevaFactura(caja, SampleShop.TipoDocumentoFactura);
+            venta.IDCliente = cliente;
+            venta.ValeVendido = caja.CreateVale(new EntityID<Cliente>(cliente), DateTime.Now, moneda.GetEntityID(), 1500, new EntityID<TipoDocumento>(103), null);
+            caja.CalculateFacturaTotals(venta);
+            venta.MediosPago[0].Monto = venta.TotalFinalIVAIncl;
+            var vendido = SampleShop.Sql("select ID_Vale from Factura where ID_Documento = @p0", caja.CreateFactura(venta, null, null, 0, 0, null, null).Item2.ID);
+            var vale = caja.SearchVale(vendido.ToString()).Vale;
+            Assert.Equal(1229.51m, Math.Round(vale.MontoSinIVA, 2));
+
+            // The two articles (610 + 1464), 1500 of them paid with the voucher and the rest in cash.
+            var factura = NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1, SampleShop.CodigoBarras2);
+            var tipoVale = caja.GetTipoMedioPagoVale();
+            factura.MediosPago.Add(new FacturaMedioPago { IDTipoMedioPago = tipoVale.ID, TipoMedioPago = tipoVale, IDMoneda = moneda.ID, Moneda = moneda,
+                Monto = 1500, ValorCotizacion = 1, Descripcion = tipoVale.Nombre, Vale = vale, ValeTemp = vale });
+            caja.CalculateFacturaTotals(factura);
+            Assert.Equal(574m, factura.TotalFinalIVAIncl);
+            factura.MediosPago[0].Monto = factura.TotalFinalIVAIncl;
+            var creada = caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+            Assert.Equal(574m, Convert.ToDecimal(SampleShop.Sql("select Total_Final_Iva_Incl from Factura where ID_Documento = @p0", creada.ID)));
+            Assert.Equal(EstadoVale.UTILIZADO, caja.SearchVale(vale.ID.ToString()).EstadoVale);
         }
 
         // ---------------------------------------------------------------- receipts
