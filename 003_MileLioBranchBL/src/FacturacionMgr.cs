@@ -81,6 +81,7 @@ namespace MileLio.Branch.BL
             {
                 IDTipoMedioPago = tipoMedioPagoID.ID,
                 IDTipoMovimientoCaja = tipoMovCajaID.ID,
+                TipoMovimientoCaja = Context._EmptyTipoMovimientoCajaSet.First(x => x.IDTipoMovimientoCaja == tipoMovCajaID.ID),
                 Manual = manual,
                 FechaHora = fecha ?? DateTime.Now,
                 IDMoneda = monedaID.ID,

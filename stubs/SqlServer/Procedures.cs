@@ -182,8 +182,10 @@ namespace SqlServerStandIn
                 string text = cmd != null && cmd.Count == 1 && cmd[0].Kind == Tk.Str ? cmd[0].Text
                     : cmd != null && cmd.Count == 1 && cmd[0].Kind == Tk.Var && rq.Vars.TryGetValue(cmd[0].Text, out var cv) ? cv.Value as string : null;
                 if (text == null) { rq.Error(201, 16, "Procedure sp_MSforeachtable expects parameter '@command1'."); return; }
-                foreach (var table in Cat.Columns.Keys.Where(k => Cat.Tables.ContainsKey(k)).ToList())
-                    RunBatch(text.Replace("?", "[dbo].[" + table + "]"), rq);
+                const string userTables = "select relname from pg_class where relnamespace = 'dbo'::regnamespace and relkind = 'r'";
+                Query(new Rewritten { Sql = userTables }, rq, out _, out var tables, out _);    // user tables only, no views
+                foreach (var table in tables)
+                    RunBatch(text.Replace("?", "[dbo].[" + table[0] + "]"), rq);
                 return;
             }
             if (!Cat.Functions.ContainsKey(name)) Catalog.Invalidate(database);      // made since the catalog was read?

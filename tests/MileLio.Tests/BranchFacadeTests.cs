@@ -550,6 +550,88 @@ namespace MileLio.Tests
                 SampleShop.Sql("update CONFIGURATION_DB set VALOR = 'N' where CLAVE = 'ES_SUCURSAL'");
             }
         }
+
+        [Fact]
+        public void Cliente_ParaFacturarTraeLaListaDePreciosDeSuCategoriaEnLaSucursal()
+        {
+            var caja = SampleShop.Branch();
+            long categoria = SampleShop.Id("insert into Categoria_Cliente_Retail (Nombre, Descuento, Habilitado, Limite_Compra_Monto, Limite_Compra_Unidades, " +
+                "ID_Lista_Precio, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, 0, 1, 0, 0, @p1, 1, getdate(), 0)", Unico("Categoria "), SampleShop.ListaPrecio);
+            SampleShop.Sql("insert into Categoria_Cliente_Retail_Sucursal (ID_Categoria_Cliente_Retail, ID_Sucursal, Descuento, Limite_Compra_Monto, " +
+                "Limite_Compra_Unidades, ID_Lista_Precio, Usr_Creacion, Fecha_Creacion, Borrado) values (@p0, @p1, 0, 0, 0, @p2, 1, getdate(), 0)",
+                categoria, SampleShop.Sucursal, SampleShop.ListaPrecio);
+            long cliente = SampleShop.Id("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, ID_Categoria_Cliente, Borrado, Usr_Creacion, " +
+                "Fecha_Creacion, Estado_Avisos) values (@p0, 0, 1, 0, @p1, 0, 1, getdate(), 0)", Unico("cliente "), categoria);
+            SampleShop.Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Estado_Civil, Sexo) values (@p0, 'Categoria', 1, 1, 1)", cliente);
+
+            var elegido = caja.GetClienteForFacturacion(cliente, null);
+            Assert.IsAssignableFrom<ClienteRetail>(elegido);
+            Assert.Equal(SampleShop.ListaPrecio, elegido.CategoriaCliente.ListaPrecio.ID);
+            var enSucursal = Assert.Single(elegido.CategoriaCliente.Sucursales);
+            Assert.Equal(SampleShop.Sucursal, enSucursal.IDSucursal);
+            Assert.Equal(SampleShop.ListaPrecio, enSucursal.ListaPrecio.ID);
+        }
+
+        [Fact]
+        public void MovimientoManual_ElTipoQuePideDescripcionNoSeGuardaSinElla()
+        {
+            var caja = SampleShop.Branch();
+            AbrirCaja(caja);
+            long tipo = SampleShop.Id("insert into Tipo_Movimiento_Caja (Codigo, Nombre, Interno_Sistema, Habilitado_Mov_Manual, Requiere_Autorizacion, " +
+                "Requiere_Descripcion, Signo, Es_Deposito, ID_Usuario_Autoriza, ID_Rol_Autoriza, Usr_Creacion, Fecha_Creacion, Borrado) " +
+                "values (@p0, 'Retiro con motivo', 0, 1, 0, 1, 1, 0, 1, 1, 1, getdate(), 0)", Unico("RET"));
+            MovimientoCaja Retiro(string descripcion) => caja.CreateMovimientoCajaManual(new EntityID<TipoMovimientoCaja>(tipo),
+                caja.GetTipoMedioPagoEfectivo().GetEntityID(), caja.GetMonedaLocal().GetEntityID(), null, 40, descripcion, "1");
+
+            Assert.Throws<MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException>(() => Retiro(" "));
+            Assert.Equal(0L, Convert.ToInt64(SampleShop.Sql("select count(*) from Movimiento_Caja where ID_Tipo_Movimiento_Caja = @p0", tipo)));
+            Retiro("cambio para el banco");
+            Assert.Equal("cambio para el banco", SampleShop.Sql("select Descripcion from Movimiento_Caja where ID_Tipo_Movimiento_Caja = @p0", tipo));
+        }
+
+        [Fact]
+        public void BaseDeSucursal_ElScriptPosteriorAlSnapshotRehaceElStockActual()
+        {
+            var caja = SampleShop.Branch();
+            Vender(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
+            const string stock = "select Cant_Actual from Resumen_Stock_Actual where ID_SKU_Empresa = @p0 and ID_Sucursal = @p1";
+            object actual = SampleShop.Sql(stock, SampleShop.SKUEmpresa1, SampleShop.Sucursal);
+            SampleShop.Sql("update Resumen_Stock_Actual set Cant_Actual = 999 where ID_SKU_Empresa = @p0 and ID_Sucursal = @p1", SampleShop.SKUEmpresa1, SampleShop.Sucursal);
+            SampleShop.Sql("delete from CONFIGURATION_DB where CLAVE = 'POSTSNAPSHOT_EJECUTADO'");
+            SampleShop.Sql("update CONFIGURATION_DB set VALOR = 'S' where CLAVE = 'ES_SUCURSAL'");
+            try
+            {
+                caja.FinishConfigDBIfNeeded();                                      // PostSnapshotScript.sql beside the program
+                Assert.Equal("S", SampleShop.Sql("select VALOR from CONFIGURATION_DB where CLAVE = 'POSTSNAPSHOT_EJECUTADO'"));
+                Assert.Equal(actual, SampleShop.Sql(stock, SampleShop.SKUEmpresa1, SampleShop.Sucursal));
+            }
+            finally
+            {
+                SampleShop.Sql("update CONFIGURATION_DB set VALOR = 'N' where CLAVE = 'ES_SUCURSAL'");
+            }
+        }
+
+        [Fact]
+        public void BaseDeSucursal_ElMantenimientoReindexaLasTablas()
+        {
+            var caja = SampleShop.Branch();
+            SampleShop.Sql("delete from CONFIGURATION_DB where CLAVE in ('INDEXES_LAST_REBUILD', 'PUBLISHER_DB')");
+            ParametroSucursal(ParametrosCodes.USUARIO_SINCRONIZACION, "sa");
+            ParametroSucursal(ParametrosCodes.PASSWORD_SINCRONIZACION, "milelio");
+            SampleShop.Sql("update CONFIGURATION_DB set VALOR = 'S' where CLAVE = 'ES_SUCURSAL'");
+            try
+            {
+                // The re-index runs and is recorded; the sync control after it needs the central database, which isn't named
+                // here (its res://* metadata would cost the test host this configuration, see App.config).
+                var sinCentral = Assert.Throws<BusinessException>(() => caja.DoDBMaintenanceIfNeeded());
+                Assert.Equal("Error al obtener el parámetro del Servidor Central: CONFIG_DB_PARAM_PUBLISHER_DB", sinCentral.Message);
+                Assert.Equal(string.Format("{0:dd/MM/yy}", DateTime.Today), SampleShop.Sql("select VALOR from CONFIGURATION_DB where CLAVE = 'INDEXES_LAST_REBUILD'"));
+            }
+            finally
+            {
+                SampleShop.Sql("update CONFIGURATION_DB set VALOR = 'N' where CLAVE = 'ES_SUCURSAL'");
+            }
+        }
     }
 
     /// <summary>The head-office web service through BranchFacade (WS_URL, WS_USUARIO), against its stand-in.</summary>

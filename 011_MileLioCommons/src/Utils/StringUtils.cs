@@ -195,8 +195,10 @@ namespace MileLio.Commons.Utils
         {
             string result = selector.Body.ToString(); 
             // Mono prints a conversion with its type, "Convert(x.A, Object)", and an extension call after its source,
-            // "x.A.First().B" or "x.A.ElementAt(0).B"; both are brought to the forms handled below.
+            // "x.A.First().B" or "x.A.ElementAt(0).B"; both are brought to the forms handled below. A Select on a
+            // collection, "x.A.Select(y => y.B)", names the path "A.B".
             result = System.Text.RegularExpressions.Regex.Replace(result, @", [\w.]+\)", ")");
+            result = System.Text.RegularExpressions.Regex.Replace(result, @"\.Select\(\w+ => \w+", "");
             result = System.Text.RegularExpressions.Regex.Replace(result, @"\.\w+\(\d*\)", "");
             result = result.Replace("get_Item(0).", "");
             result = result.Replace("Convert(", "").Replace(")", "");
