@@ -807,9 +807,8 @@ begin
 end $$;
 
 -- GET_Facturante_Facturas_no_milelio: the invoices issued through Facturante that are not in MileLio, for the VAT
--- ledger. Facturante's own invoices live in no table of this database (the code only knows the Facturante signer's
--- type, CommonFacade.16), so there are none to report: the result is empty, which the caller handles (it appends
--- nothing). Caller: ServerFacade.5 GenerarSubDiarioIVAReport.
+-- ledger: those of Facturante's record (stubs/Facturante) of the period and branch (null: all) with no MileLio
+-- document of the same series and number. Caller: ServerFacade.5 GenerarSubDiarioIVAReport.
 create or replace function dbo."GET_Facturante_Facturas_no_milelio"("desde" timestamp, "hasta" timestamp, "idSucursal" bigint)
 returns table ("ID_SUCURSAL" bigint, "fecha" timestamp, "referencia" bigint, "Serie" text, "Numero" bigint,
   "ID_TIPO_DOCMENTO" bigint, "tipo_comprobante_desc" text, "tipo_fac" text, "gravado" double precision,
@@ -817,8 +816,7 @@ returns table ("ID_SUCURSAL" bigint, "fecha" timestamp, "referencia" bigint, "Se
   "ingresos_brutos" double precision, "jurisdiccion_percepcion" double precision, "total" double precision,
   "Es_Devolucion" boolean)
 language sql stable as $$
-  select null::bigint, null::timestamp, null::bigint, null::text, null::bigint, null::bigint, null::text, null::text,
-         null::float8, null::float8, null::float8, null::float8, null::float8, null::float8, null::float8, null::float8,
-         null::boolean
-  where false
+  select f.* from dbo."Facturante_Factura" f
+  where f."fecha" between "desde" and "hasta" and ("idSucursal" is null or f."ID_SUCURSAL" = "idSucursal")
+    and not exists (select 1 from dbo."Documento" d where d."Serie_Interna" = f."Serie" and d."Numero_Interno" = f."Numero")
 $$;

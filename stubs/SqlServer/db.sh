@@ -58,6 +58,7 @@ start() {
         psqlq -d postgres -c "drop database if exists \"$db\" with (force)" -c "create database \"$db\""
         psqlq -d "$db" -f "$here/setup.sql"
     done
+    psqlq -d MileLio -f "$root/stubs/Facturante/Facturante.sql"     # outside service's table the procedures read
     for f in "$root"/001_MileLio/Database/*.sql; do [ -f "$f" ] && psqlq -d MileLio -f "$f"; done
     for f in "$root"/008_ZaltaRio/Database/*.sql; do [ -f "$f" ] && psqlq -d Efactura -f "$f"; done
     for f in "$@"; do psqlq -d MileLio -f "$f"; done

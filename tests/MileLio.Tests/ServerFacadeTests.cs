@@ -361,9 +361,18 @@ namespace MileLio.Tests
             Assert.Equal(antes.Sum(x => x.Unidades) + 3, resumen.Unidades);
             Assert.Equal(antes.Sum(x => x.Importe) + factura.TotalFinalIVAIncl, resumen.Importe);
 
+            // Facturante's invoices: one issued outside MileLio today is listed; one with the series and number of the
+            // printed sale, and one of yesterday, are not.
+            var impresa = SampleShop.Branch().PrintFactura(factura.ID, new EntityID<POS>(SampleShop.POS), false, null, false, false);
+            foreach (var (dias, serie, numero) in new[] { (0, "F" + id, 1L), (0, impresa.SerieInterna, impresa.NumeroInterno), (-1, "F" + id, 2L) })
+                SampleShop.Sql("INSERT INTO Facturante_Factura (ID_SUCURSAL, fecha, Serie, Numero, tipo_comprobante_desc, tipo_fac, tasa_iva, iva, total, Es_Devolucion) "
+                    + "VALUES (@p0, @p1, @p2, @p3, 'e-Factura', 'A', 22, 22, 122, 0)", SampleShop.Sucursal, DateTime.Today.AddDays(dias).AddHours(10), serie, numero);
             var sucursal = server.GetSucursalesByFilters(new EntityID<Sucursal>(SampleShop.Sucursal)).Single();
             var libro = (LibroIVAData)Assert.Single(server.GenerarSubDiarioIVAReport(DateTime.Today, DateTime.Today, sucursal, 7).DataSource as System.Collections.IList);
             Assert.Equal(factura.TotalFinalIVAIncl, libro.Facturas.Single(x => x.ID == factura.ID).TotalFinalIVAIncl);
+            var externa = libro.Facturas.Single(x => x.SerieInterna == "F" + id);
+            Assert.Equal((1L, 122m, 22m, "e-Factura", SampleShop.Sucursal), (externa.NumeroInterno, externa.TotalFinalIVAIncl, externa.TotalImpuestos, externa.TipoDocumentoNombre, externa.IDSucursal));
+            Assert.Single(libro.Facturas, x => x.SerieInterna == impresa.SerieInterna && x.NumeroInterno == impresa.NumeroInterno);
 
             // The AFIP export (Argentina) wants an AFIP code for each document type: the sample shop's has none.
             var carpeta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "afip" + id)).FullName;
