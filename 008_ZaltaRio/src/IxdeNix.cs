@@ -7,7 +7,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 
 namespace ZaltaRio
 {
@@ -258,11 +260,31 @@ namespace ZaltaRio
         }
 
         /// <summary>
-        /// El certificado de firma lo guarda el programa firmador en su instalación: la base Efactura no tiene
-        /// certificados, no hay ninguno que listar ni de cuyo vencimiento avisar.
+        /// Avisa de los certificados vencidos o que vencen en menos de 15 días, como los rangos de CAE (EstadoCAE.alert).
         /// </summary>
-        public void MostrarAlertaCertificados(Action<string> ReplicationStatusCallBack) { }
-        public DataTable GetCertificadosElectronicos() => new DataTable("Certificados");
+        public void MostrarAlertaCertificados(Action<string> ReplicationStatusCallBack)
+        {
+            foreach (DataRow c in GetCertificadosElectronicos().Rows.Cast<DataRow>().Where(r => (DateTime)r["ValidoHasta"] < DateTime.Today.AddDays(15)))
+                ReplicationStatusCallBack?.Invoke(StringUtils.FormatString("**** Certificado de firma {0} (serie {1}): válido hasta el {2:dd/MM/yyyy} ****",
+                    c["Sujeto"], c["NroSerie"], c["ValidoHasta"]));
+        }
+
+        /// <summary>
+        /// El certificado de firma lo guarda el programa firmador en su instalación (PathInstalador, su carpeta de trabajo):
+        /// los archivos .pfx de allí, con su sujeto, número de serie y vigencia.
+        /// </summary>
+        public DataTable GetCertificadosElectronicos()
+        {
+            DataTable t = new DataTable("Certificados");
+            t.Columns.Add("Sujeto");
+            t.Columns.Add("NroSerie");
+            t.Columns.Add("ValidoDesde", typeof(DateTime));
+            t.Columns.Add("ValidoHasta", typeof(DateTime));
+            foreach (string archivo in Directory.GetFiles(PathInstalador ?? ".", "*.pfx"))
+                using (X509Certificate2 c = new X509Certificate2(archivo))
+                    t.Rows.Add(c.Subject, c.SerialNumber, c.NotBefore, c.NotAfter);
+            return t;
+        }
 
         private void EjecutarFirmador(Action<string> ReplicationStatusCallBack, string argumentos)
         {

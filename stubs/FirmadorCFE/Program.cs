@@ -4,15 +4,19 @@
 // to it (FEFinInterfase = 'S'). A header without series and number takes the next number of a range in force of its
 // CFE type in CAES (CAEEstado 0, not expired, CAEUAS moves on); a numbered one (manual) takes the CAE data of the range
 // holding its number. Each gets the range's CAE data, an XML of its identification, totals and CAE, the hash of that
-// XML (base64 SHA-1), the QR link and the signing time; a header with no range gets FEError instead. DGI can't be
+// XML (base64 SHA-1) signed (RSA) with the certificate in force of its installation folder (a .pfx without password in
+// the working directory IxdeNix gives it; the one expiring last), signature and certificate added to the XML, the QR
+// link and the signing time; a header with no range, or with no certificate in force, gets FEError instead. DGI can't be
 // reached from here: signed CFE stay unsent (FEFacturaSincronizada 0, no DGI state). It writes one line per CFE to
 // standard output (IxdeNix hands them to its status callback). Connection string "Efactura" in its config.
 using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Xml.Linq;
 
@@ -29,16 +33,18 @@ namespace FirmadorCFE
                 DataTable pendientes = args.Length >= 2
                     ? Consultar(cn, null, campos + "EmpresaId = @EmpresaId AND FECabId = @FECabId", "@EmpresaId", decimal.Parse(args[0]), "@FECabId", decimal.Parse(args[1]))
                     : Consultar(cn, null, campos + "FEFinInterfase = @FEFinInterfase AND FEError IS NULL", "@FEFinInterfase", "S");
+                X509Certificate2 certificado = Directory.GetFiles(Environment.CurrentDirectory, "*.pfx").Select(f => new X509Certificate2(f))
+                    .Where(c => c.NotBefore <= DateTime.Now && DateTime.Now <= c.NotAfter).OrderBy(c => c.NotAfter).LastOrDefault();
                 int firmados = 0;
                 foreach (DataRow cab in pendientes.Rows)
-                    firmados += Firmar(cn, cab) ? 1 : 0;
+                    firmados += Firmar(cn, cab, certificado) ? 1 : 0;
                 if (firmados > 0)
                     Console.WriteLine("DGI no disponible: {0} CFE firmados quedan sin enviar", firmados);
             }
             return 0;
         }
 
-        private static bool Firmar(SqlConnection cn, DataRow cab)
+        private static bool Firmar(SqlConnection cn, DataRow cab, X509Certificate2 certificado)
         {
             object empresa = cab["EmpresaId"], tipo = cab["FEIDDocTipoCFE"];
             bool numerado = !cab.IsNull("FEIDDocNro");
@@ -50,9 +56,9 @@ namespace FirmadorCFE
                     : Consultar(cn, tx, "SELECT * FROM CAES WHERE EmpresaID = @EmpresaID AND CAETCFE = @CAETCFE AND CAEEstado = 0 AND CAEFVD >= @Hoy AND CAEUAS < CAEHNro ORDER BY CAEFVD, CAEDNro",
                         "@EmpresaID", empresa, "@CAETCFE", tipo, "@Hoy", DateTime.Today).Rows.Cast<DataRow>().FirstOrDefault();
                 object[] clave = { "@EmpresaId", empresa, "@FEFechaAlta", cab["FEFechaAlta"], "@FECabId", cab["FECabId"] };
-                if (rango == null)
+                if (rango == null || certificado == null)
                 {
-                    string error = numerado ? string.Format("El número {0}-{1} no está en ningún rango de CAE del tipo {2}", cab["FEIDDocSerie"], cab["FEIDDocNro"], tipo)
+                    string error = certificado == null ? "No hay certificado de firma vigente en la instalación del firmador" : numerado ? string.Format("El número {0}-{1} no está en ningún rango de CAE del tipo {2}", cab["FEIDDocSerie"], cab["FEIDDocNro"], tipo)
                         : string.Format("No hay rango de CAE vigente para el tipo {0}", tipo);
                     Ejecutar(cn, tx, "UPDATE FEFactura SET FEError = @FEError WHERE EmpresaId = @EmpresaId AND FEFechaAlta = @FEFechaAlta AND FECabId = @FECabId", new object[] { "@FEError", error }.Concat(clave).ToArray());
                     tx.Commit();
@@ -66,14 +72,19 @@ namespace FirmadorCFE
                         "@CAEUAS", nro, "@EmpresaID", empresa, "@CAETCFE", tipo, "@CAESerie", rango["CAESerie"], "@CAEDNro", rango["CAEDNro"]);
 
                 DateTime emision = Convert.ToDateTime(cab["FEIDDocFchEmis"]);
-                string xml = new XElement("CFE", new XAttribute("version", "1.0"),
+                XElement cfe = new XElement("CFE", new XAttribute("version", "1.0"),
                     new XElement("TipoCFE", tipo), new XElement("Serie", serie), new XElement("Nro", nro), new XElement("FchEmis", emision.ToString("yyyy-MM-dd")),
                     new XElement("RUCEmisor", cab["FEEMIRUCEmisor"]), new XElement("MntTotal", cab["FETOTMntTotal"]),
                     new XElement("CAE", new XElement("NroCAE", rango["CAENA"]), new XElement("DNro", rango["CAEDNro"]), new XElement("HNro", rango["CAEHNro"]),
-                        new XElement("FecVenc", Convert.ToDateTime(rango["CAEFVD"]).ToString("yyyy-MM-dd")))).ToString(SaveOptions.DisableFormatting);
-                string hash;
+                        new XElement("FecVenc", Convert.ToDateTime(rango["CAEFVD"]).ToString("yyyy-MM-dd"))));
+                byte[] digest;
                 using (SHA1 sha = SHA1.Create())
-                    hash = Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(xml)));
+                    digest = sha.ComputeHash(Encoding.UTF8.GetBytes(cfe.ToString(SaveOptions.DisableFormatting)));
+                string hash = Convert.ToBase64String(digest);
+                cfe.Add(new XElement("Signature", new XElement("DigestValue", hash),
+                    new XElement("SignatureValue", Convert.ToBase64String(certificado.GetRSAPrivateKey().SignHash(digest, HashAlgorithmName.SHA1, RSASignaturePadding.Pkcs1))),
+                    new XElement("X509Certificate", Convert.ToBase64String(certificado.RawData))));
+                string xml = cfe.ToString(SaveOptions.DisableFormatting);
                 string qr = ConfigurationManager.AppSettings["UrlConsultaQR"] + "?" + string.Join(",", cab["FEEMIRUCEmisor"], tipo, serie, nro, cab["FETOTMntTotal"], emision.ToString("dd/MM/yyyy"), hash);
 
                 Ejecutar(cn, tx, "UPDATE FEFactura SET FEIDDocSerie = @FEIDDocSerie, FEIDDocNro = @FEIDDocNro, FEIDDocNro1 = @FEIDDocNro1, FECAENA = @FECAENA, FECAEDnro = @FECAEDnro, "

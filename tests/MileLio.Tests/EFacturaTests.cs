@@ -5,6 +5,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Xml.Linq;
 using MileLio.Branch.BL;
 using MileLio.Common.BL;
 using MileLio.Commons.Exceptions;
@@ -40,6 +43,8 @@ namespace MileLio.Tests
             Parametro(ParametrosCodes.FE_MAIL_EMISOR, POS, "cfe@demo.example");
             Parametro(ParametrosCodes.FE_COD_SUCURSAL_DGI, POS, "7");
             Parametro(ParametrosCodes.FE_PATH_FIRMADOR, POS, Path.GetFullPath(Path.Combine(dir, ConfigurationManager.AppSettings["FirmadorCFE"])));
+            // Its installation folder, with the certificate it signs with.
+            Parametro(ParametrosCodes.FE_PATH_INS_FIRMADOR, POS, Instalacion);
             // The e-invoice sync runs through the replication manager, which needs the publisher login of the branch.
             Parametro(ParametrosCodes.USUARIO_SINCRONIZACION, Sucursal, "replicador");
             Parametro(ParametrosCodes.PASSWORD_SINCRONIZACION, Sucursal, "replicador");
@@ -120,6 +125,10 @@ namespace MileLio.Tests
             Assert.Equal(6, impresa.CFEData.CodSeguridad.Length);
             DataRow cfe = Sql(EfacturaCS, "SELECT * FROM FEFactura WHERE EmpresaId = 1 AND FECabId = @id", ("@id", factura.ID)).Rows[0];
             Assert.Equal(("A", 1L, "cfe@demo.example", 7), ((string)cfe["FEIDDocSerie"], Convert.ToInt64(cfe["FEIDDocNro"]), (string)cfe["FEEMICorreoEmisor"], Convert.ToInt32(cfe["FEEMICdgDGISucur"])));
+            // The key of the installation's certificate signed the hash.
+            string firma = XElement.Parse((string)cfe["FEXMLFirmadoSinSobre"]).Element("Signature").Element("SignatureValue").Value;
+            Assert.True(new X509Certificate2(Firmador).GetRSAPublicKey().VerifyHash(Convert.FromBase64String((string)cfe["FEHash"]), Convert.FromBase64String(firma),
+                HashAlgorithmName.SHA1, RSASignaturePadding.Pkcs1));
             Assert.Equal(1L, Convert.ToInt64(Caja.GetCAEs().Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["CAETCFE"]) == 101)["CAEUAS"]));
             Assert.Equal(999, Caja.GetEstadoCAEs().Single(x => x.TipoCFE == 101).cant);
         }
@@ -169,6 +178,42 @@ namespace MileLio.Tests
             DataRow pedido = Caja.GetCAEs().Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["CAETCFE"]) == 102);
             Assert.Equal((RUT, 200L, 1), ((string)pedido["CAERucE"], Convert.ToInt64(pedido["CAEHNro"]), Convert.ToInt32(pedido["CAEEstado"])));
             Assert.DoesNotContain(Caja.GetEstadoCAEs(), x => x.TipoCFE == 102);
+        }
+
+        // The signing program's installation folder (FE_PATH_INS_FIRMADOR) and the certificate it signs with there.
+        static readonly string Instalacion = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InstalacionFirmador")).FullName;
+        static readonly string Firmador = Certificado("Firmador", 365);
+
+        /// <summary>
+        /// A self-signed certificate of CN=nombre valid for `dias` days from now, a .pfx without password in the
+        /// installation folder, made by openssl; its file.
+        /// </summary>
+        static string Certificado(string nombre, int dias)
+        {
+            string pem = Path.Combine(Instalacion, nombre + ".pem"), pfx = Path.ChangeExtension(pem, ".pfx");
+            foreach (string args in new[] { $"req -x509 -newkey rsa:2048 -nodes -subj /CN={nombre} -days {dias} -keyout {pem} -out {pem}", $"pkcs12 -export -legacy -in {pem} -out {pfx} -passout pass:" })
+                using (var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl", args) { UseShellExecute = false, RedirectStandardError = true }))
+                    p.WaitForExit();
+            File.Delete(pem);
+            return pfx;
+        }
+
+        [Fact]
+        public void LosCertificadosDeLaInstalacionSeListanYLosPorVencerAvisanAlSincronizar()
+        {
+            string porVencer = Certificado("PorVencer", 10);
+            try
+            {
+                var mensajes = new List<string>();
+                Caja.InvokeSyncCFE(mensajes.Add);
+
+                var esperados = new[] { Firmador, porVencer }.Select(f => new X509Certificate2(f)).ToList();
+                Assert.Equal(esperados.Select(c => (c.Subject, c.SerialNumber, c.NotBefore, c.NotAfter)), Caja.GetCertificadosElectronicos().Rows.Cast<DataRow>()
+                    .Select(r => ((string)r["Sujeto"], (string)r["NroSerie"], (DateTime)r["ValidoDesde"], (DateTime)r["ValidoHasta"])).OrderBy(x => x.Item1));
+                Assert.Single(mensajes, m => m.Contains("CN=PorVencer") && m.Contains(esperados[1].NotAfter.ToString("dd/MM/yyyy")));
+                Assert.DoesNotContain(mensajes, m => m.Contains("CN=Firmador"));
+            }
+            finally { File.Delete(porVencer); }
         }
     }
 }
