@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
@@ -19,11 +20,11 @@ namespace MileLio.Common.BL
     internal partial class AsientosMgr : BLManager
     {
         /// <summary>
-        /// Entries of one cash session: the opening and closing counts and the exchange difference
-        /// (whole session only), the register movements (one entry per document or day unless
-        /// tipoAsientoGenerar limits them), each entry netted on cuentasQueNetean and rounded to 2
-        /// decimals. Sales lines by management unit (configReglaUG, reglasUG) have no generator in
-        /// this tree and are not added.
+        /// Entries of one cash session: the register movements (one entry per document or day unless
+        /// tipoAsientoGenerar limits them) and the sales side of the session's sales documents, each
+        /// entry netted on cuentasQueNetean and rounded to 2 decimals. The opening and closing counts
+        /// and the exchange difference stand for the payment lines only in AsientoUnicoPorDia, the
+        /// one mode where the movements leave those lines out.
         /// </summary>
         private List<AsientoContable> GenerarAsiento(List<Moneda> monedas, ConfiguracionContableEmpresa configEmpresa, List<ConfiguracionContableTarjetaCredito> configTC,
             List<ConfiguracionContableUnidadGestion> configReglaUG, List<TipoMovimientoCajaEmpresa> configTMC, List<TipoMedioPagoEmpresa> configTMP,
@@ -35,12 +36,13 @@ namespace MileLio.Common.BL
             var asientos = new Dictionary<string, AsientoContable> { { "CIERRE", asiento } };
             var movimientos = Context.MovimientoCajaSet.Include(x => x.TipoMovimientoCaja).Include(x => x.Moneda)
                 .Where(x => x.IDArqueoApertura == apertura.IDArqueoCaja && (idDocumentoGenerar == null || x.IDDocumento == idDocumentoGenerar)).ToList();
-            if (idDocumentoGenerar == null)
+            if (tipoAsientoGenerar == TipoAsientoGenerar.AsientoUnicoPorDia)
             {
                 AgregarLineasAsientoRendicion(configTC, confCbleValeEmpresa, configTMP, configTMC, confCbleImpuestoEmpresa, apertura, cierreCaja, asiento, configEmpresa, impuestoIvaEmpr);
                 AgregarLineasDifCambio(apertura, cierreCaja, asiento, movimientos, configEmpresa, monedaEmpr, confCeEmpr);
             }
             AgregarLineasMovimientosDeCaja(asientos, movimientos, configTC, confCbleValeEmpresa, configTMP, configTMC, confCbleImpuestoEmpresa, configEmpresa, impuestoIvaEmpr, cierreCaja, tipoAsientoGenerar);
+            AgregarLineasVentas(asientos, movimientos, monedas, configEmpresa, configReglaUG, confCbleValeEmpresa, confCbleImpuestoEmpresa, reglasUG, cierreCaja, tipoAsientoGenerar);
             foreach (var a in asientos.Values)
             {
                 a.SumarizarLineas(cuentasQueNetean);
@@ -49,6 +51,60 @@ namespace MileLio.Common.BL
             }
             LogLine(StringUtils.FormatString("{0} movimientos, {1} asientos", movimientos.Count, asientos.Count), logFile);
             return asientos.Values.Where(a => !eliminarAsientosVacios || a.Lineas.Any()).ToList();
+        }
+
+        /// <summary>
+        /// The sales side of the sales documents the movements name, in the entry of their payment
+        /// lines: each line's net before discounts on the sales account of its management unit,
+        /// quality, VAT and esSaldo (GetConfiguracionUG) and its VAT on the tax's account; the line's
+        /// and the invoice's discounts on the unit's discount account, with their VAT; the voucher the
+        /// document issues (change or sold), net and VAT. A sale credits them and a return debits them.
+        /// </summary>
+        private void AgregarLineasVentas(Dictionary<string, AsientoContable> asientos, List<MovimientoCaja> movimientos, List<Moneda> monedas, ConfiguracionContableEmpresa configEmpresa,
+            List<ConfiguracionContableUnidadGestion> configReglaUG, List<ConfiguracionContableVale> confCbleValeEmpresa, List<ImpuestoEmpresa> confCbleImpuestoEmpresa,
+            List<UnidadGestion> reglasUG, ArqueoCaja cierreCaja, TipoAsientoGenerar tipoAsientoGenerar)
+        {
+            var idsDocumentos = movimientos.Where(x => x.IDDocumento.HasValue).Select(x => x.IDDocumento.Value).Distinct().ToList();
+            var facturas = Context.FacturaSet.Include(x => x.Lineas[0].SKUEmpresa.ProductoEmpresa.Producto).Include(x => x.ValeAutoGenerado).Include(x => x.ValeVendido)
+                .Where(x => idsDocumentos.Contains(x.IDDocumento)).ToList();
+            var sucursal = cierreCaja.Caja.Sucursal;
+            var aux = configEmpresa.NombreAuxiliarSucursales;
+            foreach (var f in facturas)
+            {
+                AsientoContable asiento;
+                if (tipoAsientoGenerar != TipoAsientoGenerar.NoLimitarAsientos || !asientos.TryGetValue("DOC_" + f.ID, out asiento))
+                    asiento = asientos.First().Value;
+                var moneda = monedas.First(x => x.IDMoneda == f.IDMoneda);
+                var esDevolucion = f.TipoDocumento.EsDevolucion;
+                foreach (var l in f.Lineas)
+                {
+                    var producto = l.SKUEmpresa.ProductoEmpresa.Producto;
+                    var idIva = l.IDImpuestoIVA ?? f.IDImpuestoIVA.Value;
+                    var conf = GetConfiguracionUG(reglasUG.First(x => x.ID == producto.IDUnidadGestion), new EntityID<Calidad>(l.SKUEmpresa.IDCalidad), new EntityID<Impuesto>(idIva), l.EsSaldo,
+                                                  configReglaUG.Where(x => x.IDMoneda == moneda.ID).ToList());
+                    if (conf == null)
+                        throw new BusinessException(StringUtils.FormatString("No se definió la cuenta contable de ventas para el producto {0} en Moneda {1}", producto.Nombre, moneda.Nombre), ExceptionType.BusinessRule);
+                    // The sale is the opposite of a discount of its amount, so the discount helpers
+                    // give its sides too.
+                    var neto = Math.Round(l.ImporteLinea, 2);
+                    var descuento = neto * Factura.MultipicarDescuentos(l.DescuentoUsuarioYPromoReglas, f.DescuentoUsuarioYPromoReglas) / 100;
+                    var lineas = new List<AsientoContableLN> {
+                        GenerarLineaDescuento(configEmpresa, conf.CuentaContable, sucursal, esDevolucion, -neto, f.ValorCotizacion, moneda, "Ventas", true),
+                        GenerarLineaIVADescuento(moneda, confCbleImpuestoEmpresa, -neto, f.ValorCotizacion, l.Impuesto, idIva, esDevolucion, sucursal, aux, "IVA Ventas", true) };
+                    if (descuento != 0)
+                    {
+                        lineas.Add(GenerarLineaDescuento(configEmpresa, conf.CuentaDescuentos, sucursal, esDevolucion, descuento, f.ValorCotizacion, moneda, "Descuentos", true));
+                        lineas.Add(GenerarLineaIVADescuento(moneda, confCbleImpuestoEmpresa, descuento, f.ValorCotizacion, l.Impuesto, idIva, esDevolucion, sucursal, aux, "IVA Descuentos", true));
+                    }
+                    asiento.Lineas.AddRange(lineas.Where(x => x != null));
+                }
+                foreach (var vale in new[] { f.ValeAutoGenerado, f.ValeVendido }.Where(x => x != null))
+                {
+                    asiento.Lineas.Add(GetLineaAsientoVale(vale, monedas, confCbleValeEmpresa, sucursal, f.ValorCotizacion, configEmpresa, esDevolucion));
+                    if (vale.MontoImpuestos != 0)
+                        asiento.Lineas.Add(GetLineaAsientoValeIVA(vale, monedas, confCbleImpuestoEmpresa, sucursal, f.ValorCotizacion, configEmpresa, esDevolucion));
+                }
+            }
         }
     }
 }

@@ -41,7 +41,7 @@ namespace MileLio.Common.BL
             bool procesarPorFecha = fechaProcesar.HasValue;
 
             var q = (from x in Context.ArqueoCajaSet.Include(x => x.Valores[0].PlanPagos.TarjetaCredito)
-                     where x.tTipoArqueo == (int)TipoArqueo.Apertura &&
+                     where x.tTipoArqueo == (int)TipoArqueo.Cierre &&
                          x.Caja.Sucursal.IDEmpresa == idEmpresa.ID &&
                          (x.FechaPasajeContabilidad == null || procesarPorFecha || forzarRegeneracion)
                      select x);
@@ -77,7 +77,7 @@ namespace MileLio.Common.BL
         internal Tuple<int, int, string> GenerarAsientos(EntityID<Entities.ArqueoCaja> idArqueo, bool forzarRegeneracion, string outputDir, string logFile, bool actualizarFechaPasajeContabilidad, char fieldSeparator, bool incluirFiltaRotulos, int maxDifRedondeoInternoAutomatico, long? idDocumentoGenerar = null, bool eliminarAsientosVacios = false)
         {
             var q = (from x in Context.ArqueoCajaSet.Include(x => x.Valores[0].PlanPagos.TarjetaCredito)
-                     where x.tTipoArqueo == (int)TipoArqueo.Apertura &&
+                     where x.tTipoArqueo == (int)TipoArqueo.Cierre &&
                          x.IDArqueoCaja == idArqueo.ID
                      select x);
 

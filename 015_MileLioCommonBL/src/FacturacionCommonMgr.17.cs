@@ -209,7 +209,7 @@ namespace MileLio.Common.BL
             // ToDictionary throws if two closings share one opening. Receipts whose session is not
             // closed yet get a null IDArqueoCierre.
             var aperturasIDCierreID = this.Context.EmptyArqueoCajaSet
-                .Where(x => x.tTipoArqueo == (int)TipoArqueo.Apertura && idsAperturas.Contains(x.IDAperturaCaja.Value))
+                .Where(x => x.tTipoArqueo == (int)TipoArqueo.Cierre && idsAperturas.Contains(x.IDAperturaCaja.Value))
                 .Select(x => new { IDApertura = x.IDAperturaCaja, IDCierre = x.IDArqueoCaja })
                 .ToDictionary(x => x.IDApertura, x => x.IDCierre);
 

@@ -272,6 +272,27 @@ insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor
   </MapeoImpresoraLocal>
 </ArrayOfMapeoImpresoraLocal>', true);
 
+-- Accounts of company 1 and the accounting configuration a till closing's entry reads (pesos): cash, the VISA card,
+-- the VAT, the sales and their discounts of management unit 1, the exchange voucher 103 (issued and taken on one account).
+insert into dbo."Cuenta_Contable" ("ID_Cuenta_Contable", "Codigo", "Nombre", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Mueve_por_Aux_Sucursal",
+  "Mueve_por_CC_Sucursal", "ID_Empresa", "Netear_Cuenta")
+overriding system value values (1, '1111', 'Caja', 1, localtimestamp, false, false, false, 1, false),
+  (2, '1121', 'Tarjetas a cobrar', 1, localtimestamp, false, false, false, 1, false),
+  (3, '2141', 'IVA ventas', 1, localtimestamp, false, false, false, 1, false),
+  (4, '4111', 'Ventas', 1, localtimestamp, false, false, false, 1, false),
+  (5, '4191', 'Descuentos sobre ventas', 1, localtimestamp, false, false, false, 1, false),
+  (6, '2151', 'Vales emitidos', 1, localtimestamp, false, false, false, 1, false);
+insert into dbo."Tipo_Medio_Pago_Empresa" ("ID_Tipo_Medio_Pago", "ID_Empresa", "ID_Moneda", "ID_Cuenta_Contable", "Usr_Creacion", "Fecha_Creacion",
+  "Remesa_Automatica") values (1, 1, 1, 1, 1, localtimestamp, false);
+insert into dbo."Conf_Contable_TC" ("ID_Tarjeta_Credito", "ID_Cuenta_Contable", "ID_Empresa", "ID_Moneda", "Usr_Creacion", "Fecha_Creacion")
+values (1, 2, 1, 1, 1, localtimestamp);
+insert into dbo."Impuesto_Empresa" ("ID_Impuesto", "ID_Empresa", "ID_Moneda", "ID_Cuenta_Contable", "Usr_Creacion", "Fecha_Creacion")
+values (1, 1, 1, 3, 1, localtimestamp);
+insert into dbo."Conf_Contable_UG" ("ID_EMPRESA", "ID_UNIDAD_GESTION", "ID_CALIDAD", "ID_MONEDA", "ID_CUENTA_CONTABLE", "Usr_Creacion", "Fecha_Creacion",
+  "Es_Saldo", "ID_IMPUESTO", "ID_CUENTA_DESCUENTOS") values (1, 1, null, 1, 4, 1, localtimestamp, false, 1, 5);
+insert into dbo."Conf_Contable_Vale" ("ID_Tipo_Documento", "ID_Cuenta_Emision", "ID_Cuenta_Cobro", "ID_Empresa", "ID_Moneda", "Usr_Creacion",
+  "Fecha_Creacion", "ID_CUENTA_DESCUENTOS") values (103, 6, 6, 1, 1, 1, localtimestamp, 5);
+
 commit;
 
 -- Identity sequences past the explicit ids.

@@ -51,7 +51,7 @@ namespace MileLio.Tests
                     "select ID_Parametro, 2, 1, @p1, 1, getdate() from Parametro where Codigo = @p0", codigo, valor);
         }
 
-        static void AbrirCaja(BranchFacade caja)
+        internal static void AbrirCaja(BranchFacade caja)
         {
             if (caja.IsCajaDelPOSAbierta()) return;
             var apertura = caja.CreateNewArqueoCaja(TipoArqueo.Apertura);
@@ -59,7 +59,7 @@ namespace MileLio.Tests
             caja.SaveArqueoCaja(apertura, false);
         }
 
-        static void CerrarCaja(BranchFacade caja)
+        internal static void CerrarCaja(BranchFacade caja)
         {
             if (!caja.IsCajaDelPOSAbierta()) return;
             var cierre = caja.CreateNewArqueoCaja(TipoArqueo.Cierre);
@@ -68,7 +68,7 @@ namespace MileLio.Tests
         }
 
         /// <summary>An invoice of that type with one line per barcode (one unit each), totalled, paid in cash.</summary>
-        static Factura NuevaFactura(BranchFacade caja, long tipoDocumento, params string[] codigosBarras) =>
+        internal static Factura NuevaFactura(BranchFacade caja, long tipoDocumento, params string[] codigosBarras) =>
             NuevaFactura(caja, caja.GetTiposDocumento(TipoDoc.Factura).Single(t => t.ID == tipoDocumento), codigosBarras);
 
         static Factura NuevaFactura(BranchFacade caja, TipoDocumento tipo, params string[] codigosBarras)

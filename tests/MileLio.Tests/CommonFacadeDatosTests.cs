@@ -628,6 +628,58 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void Contabilidad_ElAsientoDelCierreDeCajaBalanceaConVentasDevolucionDescuentoYVale()
+        {
+            // A session of its own at the POS: a cash sale, a sale 10 % off paid by card with 50 over given back as a
+            // voucher, a cash return; then the till is closed.
+            var caja = SampleShop.Branch();
+            BranchFacadeTests.CerrarCaja(caja);
+            BranchFacadeTests.AbrirCaja(caja);
+            var contado = SampleShop.Vender(caja, SampleShop.SKUEmpresa1, 2);
+            var conDescuento = BranchFacadeTests.NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras2);
+            conDescuento.IDCliente = SampleShop.Id("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0)", "cliente " + SampleShop.Tag());
+            conDescuento.Lineas[0].Descuento = 10;
+            caja.CalculateFacturaTotals(conDescuento);
+            var pago = conDescuento.MediosPago[0];
+            var tarjeta = caja.GetTipoMedioPagoTarjetaCredito();
+            var plan = caja.GetPlanesPagoSucursal().First();
+            pago.IDTipoMedioPago = tarjeta.ID; pago.TipoMedioPago = tarjeta; pago.Monto = conDescuento.TotalFinalIVAIncl + 50;
+            pago.Descripcion = plan.TarjetaCredito.Nombre; pago.TarjetaCreditoPlanPagos = plan; pago.TarjetaCreditoAutorizacion = "000001";
+            conDescuento = caja.CreateFactura(conDescuento, null, null, 0, 0, null, null).Item2;
+            var devolucion = caja.CreateFactura(BranchFacadeTests.NuevaFactura(caja, SampleShop.TipoDocumentoNotaCredito, SampleShop.CodigoBarras1),
+                null, null, 0, 0, null, null).Item2;
+            long apertura = caja.GetAperturaCajaActual().Item1.ID;
+            BranchFacadeTests.CerrarCaja(caja);
+            long cierre = Long("select ID_Arqueo_Caja from Arqueo_Caja where ID_Apertura_Caja = @p0 and Tipo_Arqueo = @p1", apertura, (int)TipoArqueo.Cierre);
+
+            // The host passes the closing's id: one balanced entry, written to the folder, and the closing is passed to accounting.
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "asientos-" + SampleShop.Tag());
+            System.IO.Directory.CreateDirectory(dir);
+            Assert.True(Facade().GenerarAsiento(new EntityID<ArqueoCaja>(cierre), dir, System.IO.Path.Combine(dir, "log.txt"), true, ';', true, 0));
+            Assert.Empty(System.IO.Directory.GetFiles(System.IO.Path.Combine(dir, "No_Balancean")));
+            var asiento = MileLio.AsientosCommon.AsientoContable.ReadFromFileFile(Assert.Single(System.IO.Directory.GetFiles(dir, "asiento_*.csv")));
+            Assert.Equal(cierre, asiento.IDCierreCaja);
+            Assert.Equal("P", asiento.FlagBalancea);
+            Assert.True(asiento.AsientoBalancea());
+            Assert.NotNull(SampleShop.Sql("select Fecha_Pasaje_Cont from Arqueo_Caja where ID_Arqueo_Caja = @p0", cierre));
+
+            // Sales (SKU 2 before its discount) and the return on the unit's sales account, the discount (10 % of 1200) on its
+            // discount account, the voucher net on its issue account, the documents' VAT on the tax's account (net of the
+            // discount's), the payments on cash and card.
+            decimal Suma(string cuenta, bool debe) => asiento.Lineas.Where(l => l.Cta == cuenta && l.EsDebe == debe).Sum(l => l.ImporteMO);
+            Assert.Equal(contado.Monto + 1200, Suma("4111", false));
+            Assert.Equal(devolucion.Monto, Suma("4111", true));
+            Assert.Equal(120m, Suma("4191", true));
+            Assert.Equal(Convert.ToDecimal(SampleShop.Sql("select v.Monto_Sin_IVA from Vale v join Factura f on f.ID_Vale_AutoGen = v.ID_Documento where f.ID_Documento = @p0",
+                conDescuento.ID)), Suma("2151", false));
+            Assert.Equal(contado.TotalImpuestos + conDescuento.TotalImpuestos - devolucion.TotalImpuestos, Suma("2141", false) - Suma("2141", true));
+            Assert.Equal(contado.TotalFinalIVAIncl, Suma("1111", true));
+            Assert.Equal(devolucion.TotalFinalIVAIncl, Suma("1111", false));
+            Assert.Equal(conDescuento.TotalFinalIVAIncl, Suma("1121", true));
+        }
+
+        [Fact]
         public async System.Threading.Tasks.Task ArchivosAdjuntos_SeSubenAlBlobStorageYSeDescargan()
         {
             var c = Facade();
