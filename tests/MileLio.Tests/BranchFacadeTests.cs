@@ -52,22 +52,6 @@ namespace MileLio.Tests
                     "select ID_Parametro, 2, 1, @p1, 1, getdate() from Parametro where Codigo = @p0", codigo, valor);
         }
 
-        internal static void AbrirCaja(BranchFacade caja)
-        {
-            if (caja.IsCajaDelPOSAbierta()) return;
-            var apertura = caja.CreateNewArqueoCaja(TipoArqueo.Apertura);
-            foreach (var v in apertura.Valores) v.MontoReal = v.MontoTeorico;
-            caja.SaveArqueoCaja(apertura, false);
-        }
-
-        internal static void CerrarCaja(BranchFacade caja)
-        {
-            if (!caja.IsCajaDelPOSAbierta()) return;
-            var cierre = caja.CreateNewArqueoCaja(TipoArqueo.Cierre);
-            foreach (var v in cierre.Valores) v.MontoReal = v.MontoTeorico;
-            caja.SaveArqueoCaja(cierre, false);
-        }
-
         /// <summary>An invoice of that type with one line per barcode (one unit each), totalled, paid in cash.</summary>
         internal static Factura NuevaFactura(BranchFacade caja, long tipoDocumento, params string[] codigosBarras) =>
             NuevaFactura(caja, caja.GetTiposDocumento(TipoDoc.Factura).Single(t => t.ID == tipoDocumento), codigosBarras);
@@ -90,7 +74,7 @@ namespace MileLio.Tests
 
         static Factura Vender(BranchFacade caja, long tipoDocumento, params string[] codigosBarras)
         {
-            AbrirCaja(caja);
+            SampleShop.AbrirCaja(caja);
             return caja.CreateFactura(NuevaFactura(caja, tipoDocumento, codigosBarras), null, null, 0, 0, null, null).Item2;
         }
 
@@ -155,7 +139,7 @@ namespace MileLio.Tests
             Assert.Equal(Math.Round(precio1 * 1.22m, 2) + Math.Round(precio2 * 1.22m, 2), factura.TotalFinalIVAIncl);    // IVA 22 %
             Assert.StartsWith(SampleShop.CodigoBarras1 + " Remera", factura.Lineas[0].TextoLinea);                          // TXT_LIN_FACTURA
 
-            AbrirCaja(caja);
+            SampleShop.AbrirCaja(caja);
             var creada = caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
             Assert.Equal(caja.GetAperturaCajaActual().Item1.ID, creada.IDArqueoApertura);
             Assert.Equal(2L, Convert.ToInt64(SampleShop.Sql("select count(*) from Movimiento_Stock where ID_Documento = @p0 and ID_Tipo_Movimiento_Stock = 100", creada.ID)));
@@ -277,7 +261,7 @@ namespace MileLio.Tests
         public void Caja_AperturaMovimientoManualArqueoYCierre_ConLaCajaCerradaNoSeVende()
         {
             var caja = SampleShop.Branch();
-            CerrarCaja(caja);
+            SampleShop.CerrarCaja(caja);
             Assert.False(caja.IsCajaDelPOSAbierta());
             var cerrada = Assert.Throws<BusinessException>(() => caja.CreateFactura(NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1),
                 null, null, 0, 0, null, null));
@@ -308,7 +292,7 @@ namespace MileLio.Tests
             Assert.Equal(0, guardado.MontoDiferencia);
             Assert.True(guardado.NumeroInterno > 0);                               // the Z closing's internal number
             Assert.False(caja.IsCajaDelPOSAbierta());
-            AbrirCaja(caja);
+            SampleShop.AbrirCaja(caja);
         }
 
         [Fact]
@@ -329,7 +313,7 @@ namespace MileLio.Tests
 
             var siguiente = caja.CreateNewArqueoCaja(TipoArqueo.Apertura);      // the next opening starts from the cash counted
             Assert.Equal(contado.MontoReal, siguiente.Valores.Single(v => v.TipoMedioPago?.ID == efectivo.ID).MontoTeorico);
-            AbrirCaja(caja);
+            SampleShop.AbrirCaja(caja);
         }
 
         // ---------------------------------------------------------------- vouchers
@@ -338,7 +322,7 @@ namespace MileLio.Tests
         public void Vale_ElVueltoQueSuperaAlEfectivoQuedaEnUnValeDelCliente_SinClienteNoHayVale()
         {
             var caja = SampleShop.Branch();
-            AbrirCaja(caja);
+            SampleShop.AbrirCaja(caja);
             string documento = new Random().Next(10000000, 99999999).ToString();
             long cliente = Convert.ToInt64(SampleShop.Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
                 "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("cliente ")));
@@ -373,7 +357,7 @@ namespace MileLio.Tests
         public void Vale_ElValeVendidoPagaUnaVentaPosteriorConElRestoEnEfectivo()
         {
             var caja = SampleShop.Branch();
-            AbrirCaja(caja);
+            SampleShop.AbrirCaja(caja);
             long cliente = Convert.ToInt64(SampleShop.Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
                 "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("regalo ")));
             var moneda = caja.GetMonedaLocal();
@@ -407,7 +391,7 @@ namespace MileLio.Tests
         public void Recibo_CobraParteDeUnaFacturaACredito_YLaMoraDelVencimientoSeFactura_SinDocumentosOArticuloDeMoraNo()
         {
             var caja = SampleShop.Branch();
-            AbrirCaja(caja);
+            SampleShop.AbrirCaja(caja);
             long apertura = caja.GetAperturaCajaActual().Item1.ID;
             long cliente = Convert.ToInt64(SampleShop.Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
                 "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("deudor ")));
@@ -473,7 +457,7 @@ namespace MileLio.Tests
         public void FacturaCompra_ElPagoAlProveedorSaleDeLaCaja()
         {
             var caja = SampleShop.Branch();
-            AbrirCaja(caja);
+            SampleShop.AbrirCaja(caja);
             // A cash purchase invoice type (Tipo 7), cash out (101), the supplier's own number entered by hand (Modo 2); it moves no stock
             // (GenerateMovimientosStockFactura knows the directions of sales invoices and delivery notes only: goods come in by delivery note).
             if (SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_COMPRA'") == null)
@@ -524,7 +508,7 @@ namespace MileLio.Tests
             caja.ReservarCupon(new EntityID<CuponPromo>(liberado));
             caja.ClearCuponesNoUsados();                                            // the sale was given up
             caja.ReservarCupon(cupon.GetEntityID());
-            AbrirCaja(caja);
+            SampleShop.AbrirCaja(caja);
             var factura = NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
             factura.IDCliente = cliente;
             factura.IDFidelizacionCliente = tarjeta.ID;
@@ -632,7 +616,7 @@ namespace MileLio.Tests
         public void MovimientoManual_ElTipoQuePideDescripcionNoSeGuardaSinElla()
         {
             var caja = SampleShop.Branch();
-            AbrirCaja(caja);
+            SampleShop.AbrirCaja(caja);
             long tipo = SampleShop.Id("insert into Tipo_Movimiento_Caja (Codigo, Nombre, Interno_Sistema, Habilitado_Mov_Manual, Requiere_Autorizacion, " +
                 "Requiere_Descripcion, Signo, Es_Deposito, ID_Usuario_Autoriza, ID_Rol_Autoriza, Usr_Creacion, Fecha_Creacion, Borrado) " +
                 "values (@p0, 'Retiro con motivo', 0, 1, 0, 1, 1, 0, 1, 1, 1, getdate(), 0)", Unico("RET"));

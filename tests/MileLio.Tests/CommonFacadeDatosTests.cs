@@ -633,8 +633,8 @@ namespace MileLio.Tests
             // A session of its own at the POS: a cash sale, a sale 10 % off paid by card with 50 over given back as a
             // voucher, a cash return; then the till is closed.
             var caja = SampleShop.Branch();
-            BranchFacadeTests.CerrarCaja(caja);
-            BranchFacadeTests.AbrirCaja(caja);
+            SampleShop.CerrarCaja(caja);
+            SampleShop.AbrirCaja(caja);
             var contado = SampleShop.Vender(caja, SampleShop.SKUEmpresa1, 2);
             var conDescuento = BranchFacadeTests.NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras2);
             conDescuento.IDCliente = SampleShop.Id("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
@@ -650,7 +650,7 @@ namespace MileLio.Tests
             var devolucion = caja.CreateFactura(BranchFacadeTests.NuevaFactura(caja, SampleShop.TipoDocumentoNotaCredito, SampleShop.CodigoBarras1),
                 null, null, 0, 0, null, null).Item2;
             long apertura = caja.GetAperturaCajaActual().Item1.ID;
-            BranchFacadeTests.CerrarCaja(caja);
+            SampleShop.CerrarCaja(caja);
             long cierre = Long("select ID_Arqueo_Caja from Arqueo_Caja where ID_Apertura_Caja = @p0 and Tipo_Arqueo = @p1", apertura, (int)TipoArqueo.Cierre);
 
             // The host passes the closing's id: one balanced entry, written to the folder, and the closing is passed to accounting.

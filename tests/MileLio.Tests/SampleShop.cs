@@ -35,12 +35,26 @@ namespace MileLio.Tests
         public static BranchFacade Branch() =>
             new BranchFacade(User, Password, new EntityID<Sucursal>(Sucursal), new EntityID<POS>(POS), connectionString: Connection);
 
-        /// <summary>The point of sale with its till open, as the seller starts the day.</summary>
+        /// <summary>The point of sale with its till open, as the seller starts the day (the count as expected).</summary>
         public static BranchFacade AbrirCaja(BranchFacade b)
         {
             if (!b.IsCajaDelPOSAbierta())
-                b.SaveArqueoCaja(b.CreateNewArqueoCaja(TipoArqueo.Apertura), false);
+                Contar(b, TipoArqueo.Apertura);
             return b;
+        }
+
+        /// <summary>The till closed, counted as expected.</summary>
+        public static void CerrarCaja(BranchFacade b)
+        {
+            if (b.IsCajaDelPOSAbierta())
+                Contar(b, TipoArqueo.Cierre);
+        }
+
+        static void Contar(BranchFacade b, TipoArqueo tipo)
+        {
+            var arqueo = b.CreateNewArqueoCaja(tipo);
+            foreach (var v in arqueo.Valores) v.MontoReal = v.MontoTeorico;
+            b.SaveArqueoCaja(arqueo, false);
         }
 
         /// <summary>A sale of `cantidad` units of a SKU at its list price, paid in cash (pesos), with the till open.</summary>
