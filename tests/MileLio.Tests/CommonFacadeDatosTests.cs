@@ -121,7 +121,7 @@ namespace MileLio.Tests
             long contingencia = TipoDocumento("CFE_CON_PRUEBA", 0, (int)ModoTipoDocumento.CFE_CONTINGENCIA);
             DateTime fecha = DateTime.Now.AddYears(70).AddSeconds(new Random().Next(100000));
             long sinFirma = Factura(cfe, 100, fecha, serie: "A", numero: 41), firmada = Factura(cfe, 200, fecha.AddSeconds(-1));
-            long suspendida = Factura(cfe, 300, fecha, suspendida: true), deContingencia = Factura(contingencia, 400, fecha);
+            long suspendida = Factura(cfe, 300, fecha.AddSeconds(-2), suspendida: true), deContingencia = Factura(contingencia, 400, fecha);
             SampleShop.Sql("insert into CFE_DATA (ID_DOCUMENTO, Usr_Creacion, Fecha_Creacion, TIPO_CFE, Estado, ACTIVE_FOR_REPLICATION) values (@p0, 2, getdate(), 101, @p1, 0)",
                 firmada, (int)EstadoCFE.ACEPTADO);
 
