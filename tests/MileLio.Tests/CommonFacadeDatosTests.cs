@@ -671,8 +671,8 @@ namespace MileLio.Tests
             Assert.Equal(contado.Monto + 1200, Suma("4111", false));
             Assert.Equal(devolucion.Monto, Suma("4111", true));
             Assert.Equal(120m, Suma("4191", true));
-            Assert.Equal(Convert.ToDecimal(SampleShop.Sql("select v.Monto_Sin_IVA from Vale v join Factura f on f.ID_Vale_AutoGen = v.ID_Documento where f.ID_Documento = @p0",
-                conDescuento.ID)), Suma("2151", false));
+            Assert.Equal(Math.Round(Convert.ToDecimal(SampleShop.Sql("select v.Monto_Sin_IVA from Vale v join Factura f on f.ID_Vale_AutoGen = v.ID_Documento where f.ID_Documento = @p0",
+                conDescuento.ID)), 2), Suma("2151", false));
             Assert.Equal(contado.TotalImpuestos + conDescuento.TotalImpuestos - devolucion.TotalImpuestos, Suma("2141", false) - Suma("2141", true));
             Assert.Equal(contado.TotalFinalIVAIncl, Suma("1111", true));
             Assert.Equal(devolucion.TotalFinalIVAIncl, Suma("1111", false));
