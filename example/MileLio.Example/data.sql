@@ -202,9 +202,10 @@ overriding system value values (1, '2020-01-01', 40, 42, 3, 1, 1, localtimestamp
 insert into dbo."Cotizacion_Interbancaria" ("ID_Cotizacion_Interbancaria", "ID_PAIS", "ID_MONEDA", "FECHA", "VALOR", "Usr_Creacion", "Fecha_Creacion")
 overriding system value values (1, 1, 3, '2020-01-01', 41, 1, localtimestamp);
 
--- Parameter values (Entidad 2 = branch 1, 4 = POS 1): the invoice line text, the days an expired voucher is still
--- taken, the card validator and its settings, the folder of the extension DLLs (the fiscal printer plug-in; relative
--- to the program's folder), the exchange ticket's header and footer.
+-- Parameter values (Entidad 1 = company 1, 2 = branch 1, 4 = POS 1): the invoice line text, the days an expired voucher
+-- is still taken, the card validator and its settings, the folder of the extension DLLs (the fiscal printer plug-in;
+-- relative to the program's folder), the exchange ticket's header and footer, and the company's rounding for a sale
+-- that comes to 0 (a voucher worth more than it): none.
 insert into dbo."Parametro_Inst" ("ID_Parametro", "Entidad", "ID_Entidad_Sistema", "ID_Parametro_Valor", "Valor_Primitivo", "Usr_Creacion", "Fecha_Creacion")
 select p."ID_Parametro", v.entidad, v.id_entidad, pv."ID_Parametro_Valor", v.valor, 1, localtimestamp
 from (values
@@ -215,7 +216,8 @@ from (values
   ('RUTA_ARCH_CONECION_VAL_TC', 4, 1, null, ''),
   ('DIR_DLLS_EXTENSION', 2, 1, null, 'Extensiones'),
   ('TICKET_CAMBIO_HEADER', 2, 1, null, 'TICKET DE CAMBIO'),
-  ('TICKET_CAMBIO_FOOTER', 2, 1, null, 'Cambios dentro de 30 días#con este ticket')
+  ('TICKET_CAMBIO_FOOTER', 2, 1, null, 'Cambios dentro de 30 días#con este ticket'),
+  ('REDONDEO_WHEN_ZERO', 1, 1, null, '0')
 ) as v(codigo, entidad, id_entidad, lov, valor)
 join dbo."Parametro" p on p."Codigo" = v.codigo
 left join dbo."Parametro_Valor" pv on pv."ID_Parametro" = p."ID_Parametro" and pv."Codigo" = v.lov;

@@ -353,36 +353,64 @@ namespace MileLio.Tests
             Assert.Empty(caja.GetVales(documento.Substring(0, 7) + "-" + documento.Substring(7) + "9", true, true));
         }
 
-        [Fact]
-        public void Vale_ElValeVendidoPagaUnaVentaPosteriorConElRestoEnEfectivo()
+        /// <summary>
+        /// A voucher of that amount of the voucher type 103 sold alone to a new customer (paid in cash), and a new invoice of the
+        /// article(s) paid with it beside the cash payment of NuevaFactura: (customer, voucher, invoice).
+        /// </summary>
+        static (long cliente, Vale vale, Factura factura) PagoConValeVendido(BranchFacade caja, decimal monto, params string[] codigosBarras)
         {
-            var caja = SampleShop.Branch();
             SampleShop.AbrirCaja(caja);
             long cliente = Convert.ToInt64(SampleShop.Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
                 "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("regalo ")));
             var moneda = caja.GetMonedaLocal();
-
-            // A voucher of 1500 of the voucher type 103 sold alone, paid in cash: it carries the VAT.
             var venta = NuevaFactura(caja, SampleShop.TipoDocumentoFactura);
             venta.IDCliente = cliente;
-            venta.ValeVendido = caja.CreateVale(new EntityID<Cliente>(cliente), DateTime.Now, moneda.GetEntityID(), 1500, new EntityID<TipoDocumento>(103), null);
+            venta.ValeVendido = caja.CreateVale(new EntityID<Cliente>(cliente), DateTime.Now, moneda.GetEntityID(), monto, new EntityID<TipoDocumento>(103), null);
             caja.CalculateFacturaTotals(venta);
             venta.MediosPago[0].Monto = venta.TotalFinalIVAIncl;
             var vendido = SampleShop.Sql("select ID_Vale from Factura where ID_Documento = @p0", caja.CreateFactura(venta, null, null, 0, 0, null, null).Item2.ID);
             var vale = caja.SearchVale(vendido.ToString()).Vale;
-            Assert.Equal(1229.51m, Math.Round(vale.MontoSinIVA, 2));
 
-            // The two articles (610 + 1464), 1500 of them paid with the voucher and the rest in cash.
-            var factura = NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1, SampleShop.CodigoBarras2);
+            var factura = NuevaFactura(caja, SampleShop.TipoDocumentoFactura, codigosBarras);
             var tipoVale = caja.GetTipoMedioPagoVale();
             factura.MediosPago.Add(new FacturaMedioPago { IDTipoMedioPago = tipoVale.ID, TipoMedioPago = tipoVale, IDMoneda = moneda.ID, Moneda = moneda,
-                Monto = 1500, ValorCotizacion = 1, Descripcion = tipoVale.Nombre, Vale = vale, ValeTemp = vale });
+                Monto = monto, ValorCotizacion = 1, Descripcion = tipoVale.Nombre, Vale = vale, ValeTemp = vale });
             caja.CalculateFacturaTotals(factura);
+            return (cliente, vale, factura);
+        }
+
+        [Fact]
+        public void Vale_ElValeVendidoPagaUnaVentaPosteriorConElRestoEnEfectivo()
+        {
+            var caja = SampleShop.Branch();
+            // A voucher of 1500 (it carries the VAT) pays 1500 of the two articles (610 + 1464), the rest in cash.
+            var (_, vale, factura) = PagoConValeVendido(caja, 1500, SampleShop.CodigoBarras1, SampleShop.CodigoBarras2);
+            Assert.Equal(1229.51m, Math.Round(vale.MontoSinIVA, 2));
             Assert.Equal(574m, factura.TotalFinalIVAIncl);
             factura.MediosPago[0].Monto = factura.TotalFinalIVAIncl;
             var creada = caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
             Assert.Equal(574m, Convert.ToDecimal(SampleShop.Sql("select Total_Final_Iva_Incl from Factura where ID_Documento = @p0", creada.ID)));
             Assert.Equal(EstadoVale.UTILIZADO, caja.SearchVale(vale.ID.ToString()).EstadoVale);
+        }
+
+        [Fact]
+        public void Vale_ElValeVendidoQueSuperaLaVentaLaDejaEnCero_ElRestoEnUnValeDeCambio()
+        {
+            var caja = SampleShop.Branch();
+            // A voucher of 1000 alone pays the article of 610: the total is 0 and the 390 left over a change voucher of 103.
+            var (cliente, vale, factura) = PagoConValeVendido(caja, 1000, SampleShop.CodigoBarras1);
+            Assert.Equal(0m, factura.TotalFinalIVAIncl);
+            factura.IDCliente = cliente;
+            factura.MediosPago.RemoveAt(0);
+            var creada = caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+            Assert.Equal(0m, Convert.ToDecimal(SampleShop.Sql("select Total_Final_Iva_Incl from Factura where ID_Documento = @p0", creada.ID)));
+            Assert.Equal(EstadoVale.UTILIZADO, caja.SearchVale(vale.ID.ToString()).EstadoVale);
+            var cambio = caja.SearchVale(SampleShop.Sql("select ID_Vale_AutoGen from Factura where ID_Documento = @p0", creada.ID).ToString());
+            Assert.Equal(EstadoVale.DISPONIBLE, cambio.EstadoVale);
+            Assert.Equal(103L, cambio.Vale.IDTipoDocumento);
+            Assert.Equal(390m, cambio.Vale.MontoIVAInc);
+            Assert.Equal(319.67m, Math.Round(cambio.Vale.MontoSinIVA, 2));
+            Assert.Equal(DateTime.Today.AddDays(30), cambio.Vale.Vencimiento);
         }
 
         // ---------------------------------------------------------------- receipts
