@@ -81,9 +81,14 @@ namespace ZaltaRio
         {
             IxdeNix_DataSet ds = EfacturaDataSetGenerator.CreateDataSet(IDEmpresaFE, MailEmisor, CodSucursalDGI, ConnectionString, PathFirmador, PathInstalador,
                 RUTEmpresa, UsarDemonioFirmador, EnviarLineasResumidas, EnviarRedondeoConIVA, documento);
+            DataRow previo = LeerCabezal(documento.ID);
             using (SqlConnection cn = Abrir())
             using (SqlTransaction tx = cn.BeginTransaction())
             {
+                // Un CFE que el firmador rechazó (sin firma, con error) se reemplaza por este, que firma de nuevo.
+                if (previo != null && previo.IsNull("FECabTmstFirma") && !previo.IsNull("FEError"))
+                    foreach (DataTable tabla in ds.Tables.Cast<DataTable>().Reverse())
+                        ApplicationHelper.Execute(cn, "DELETE FROM " + tabla.TableName + " WHERE EmpresaId = @EmpresaId AND FECabId = @FECabId", "@EmpresaId", IDEmpresaFE, "@FECabId", documento.ID);
                 foreach (DataTable tabla in ds.Tables)
                     foreach (DataRow row in tabla.Rows)
                     {

@@ -34,7 +34,7 @@ namespace MileLio.Tests
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             // Parameters the signer is created from (POS 1; the extension folder is read for the branch), as e-Factura
-            // company 1 of the Efactura database, whose ranges and CFE start empty.
+            // company 1 of the Efactura database, whose ranges and CFE start empty (those of company 2 too).
             Parametro(ParametrosCodes.DIR_DLLS_EXTENSION, Sucursal, Path.Combine(dir, ConfigurationManager.AppSettings["DirExtensiones"]));
             Parametro(ParametrosCodes.FE_FIRMADOR_CFE, POS, "IxdeNix");
             Parametro(ParametrosCodes.FE_ID_EMPRESA, POS, "1");
@@ -48,7 +48,7 @@ namespace MileLio.Tests
             Parametro(ParametrosCodes.USUARIO_SINCRONIZACION, Sucursal, "replicador");
             Parametro(ParametrosCodes.PASSWORD_SINCRONIZACION, Sucursal, "replicador");
             foreach (string tabla in new[] { "CAES", "FEReferencia", "FEDetalleDetSubDescuentos", "FEDetalleDETCodItems", "FEDetalle", "FEFactura" })
-                SampleShop.SqlEn(EfacturaCS, "DELETE FROM " + tabla + " WHERE " + (tabla == "CAES" ? "EmpresaID" : "EmpresaId") + " = 1");
+                SampleShop.SqlEn(EfacturaCS, "DELETE FROM " + tabla + " WHERE " + (tabla == "CAES" ? "EmpresaID" : "EmpresaId") + " IN (1, 2)");
             Caja = SampleShop.Branch();
         }
 
@@ -109,6 +109,29 @@ namespace MileLio.Tests
                 HashAlgorithmName.SHA1, RSASignaturePadding.Pkcs1));
             Assert.Equal(1L, Convert.ToInt64(Caja.GetCAEs().Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["CAETCFE"]) == 101)["CAEUAS"]));
             Assert.Equal(999, Caja.GetEstadoCAEs().Single(x => x.TipoCFE == 101).cant);
+        }
+
+        [Fact]
+        public void UnaFacturaCFERechazadaSinRangoSeFirmaAlImprimirlaDeNuevoConElRango()
+        {
+            // As e-Factura company 2, with no CAE range yet.
+            Parametro(ParametrosCodes.FE_ID_EMPRESA, POS, "2");
+            try
+            {
+                Factura factura = SampleShop.Vender(Caja, SampleShop.SKUEmpresa1, 1, TipoCFE());
+                var pos = new EntityID<POS>(SampleShop.POS);
+                var ex = Assert.Throws<BusinessException>(() => Caja.PrintFactura(factura.ID, pos, false, null, false, realPrint: false));
+                Assert.Equal("No hay rango de CAE vigente para el tipo 101", ex.Message);
+                Assert.Contains(factura.ID, Caja.GetFacturasSinFirma(null, null, false));
+                Rango(101, 1, 100, 4, DateTime.Today.AddYears(1));
+
+                Caja.PrintFactura(factura.ID, pos, false, null, false, realPrint: false);
+
+                Assert.True(Caja.IsDocumentoFirmado(new EntityID<Documento>(factura.ID)));
+                Assert.DoesNotContain(factura.ID, Caja.GetFacturasSinFirma(null, null, false));
+                Assert.Equal(5L, Convert.ToInt64(SampleShop.SqlEn(EfacturaCS, "SELECT FEIDDocNro FROM FEFactura WHERE EmpresaId = 2 AND FECabId = @p0", factura.ID).Rows[0][0]));
+            }
+            finally { Parametro(ParametrosCodes.FE_ID_EMPRESA, POS, "1"); }
         }
 
         [Fact]
