@@ -114,7 +114,7 @@ namespace MileLio.Tests
         [Fact]
         public void UnaFacturaCFERechazadaSinRangoSeFirmaAlImprimirlaDeNuevoConElRango()
         {
-            // As e-Factura company 2, with no CAE range yet.
+            // As e-Factura company 2 (company 1's e-Ticket range is the first test's), with no CAE range yet.
             Parametro(ParametrosCodes.FE_ID_EMPRESA, POS, "2");
             try
             {
