@@ -21,10 +21,11 @@ namespace MileLio.Common.BL
     {
         /// <summary>
         /// Entries of one cash session: the register movements (one entry per document or day unless
-        /// tipoAsientoGenerar limits them) and the sales side of the session's sales documents, each
-        /// entry netted on cuentasQueNetean and rounded to 2 decimals. The opening and closing counts
-        /// and the exchange difference stand for the payment lines only in AsientoUnicoPorDia, the
-        /// one mode where the movements leave those lines out.
+        /// tipoAsientoGenerar limits them), the sales side and the customer side of the session's
+        /// documents and the receipts deleted in it, each entry netted on cuentasQueNetean and rounded
+        /// to 2 decimals, a difference under maxDifRedondeoInternoAutomatico going to REDONDEOS. The
+        /// opening and closing counts and the exchange difference stand for the payment lines only in
+        /// AsientoUnicoPorDia, the one mode where the movements leave those lines out.
         /// </summary>
         private List<AsientoContable> GenerarAsiento(List<Moneda> monedas, ConfiguracionContableEmpresa configEmpresa, List<ConfiguracionContableTarjetaCredito> configTC,
             List<ConfiguracionContableUnidadGestion> configReglaUG, List<TipoMovimientoCajaEmpresa> configTMC, List<TipoMedioPagoEmpresa> configTMP,
@@ -42,11 +43,16 @@ namespace MileLio.Common.BL
                 AgregarLineasDifCambio(apertura, cierreCaja, asiento, movimientos, configEmpresa, monedaEmpr, confCeEmpr);
             }
             AgregarLineasMovimientosDeCaja(asientos, movimientos, configTC, confCbleValeEmpresa, configTMP, configTMC, confCbleImpuestoEmpresa, configEmpresa, impuestoIvaEmpr, cierreCaja, tipoAsientoGenerar);
-            AgregarLineasVentas(asientos, movimientos, monedas, configEmpresa, configReglaUG, confCbleValeEmpresa, confCbleImpuestoEmpresa, reglasUG, cierreCaja, tipoAsientoGenerar);
+            AgregarLineasVentas(asientos, movimientos, monedas, configEmpresa, configReglaUG, confCbleValeEmpresa, confCbleImpuestoEmpresa, confCeEmpr, reglasUG, cierreCaja, tipoAsientoGenerar);
+            GenerarLineasRecibosEliminados(monedas, configEmpresa, confCeEmpr, cierreCaja, asiento, movimientos);
             foreach (var a in asientos.Values)
             {
                 a.SumarizarLineas(cuentasQueNetean);
                 a.RedondearLineas(2);
+                // The difference (credits less debits) balanced on the rounding account.
+                if (a.NecesitaAjustarRedondeo(2, maxDifRedondeoInternoAutomatico))
+                    a.Lineas.Add(GenerarLineaDescuento(configEmpresa, GetCuentaGen(confCeEmpr, TipoCuentaContableGeneral.Redondeos, monedaEmpr), cierreCaja.Caja.Sucursal, false,
+                        a.DiferenciaDebeHaber(), 1, monedaEmpr, "Redondeo", true));
                 if (eliminarAsientosVacios) a.EliminarLineasEnCero();
             }
             LogLine(StringUtils.FormatString("{0} movimientos, {1} asientos", movimientos.Count, asientos.Count), logFile);
@@ -58,22 +64,40 @@ namespace MileLio.Common.BL
         /// lines: each line's net before discounts on the sales account of its management unit,
         /// quality, VAT and esSaldo (GetConfiguracionUG) and its VAT on the tax's account; the line's
         /// and the invoice's discounts on the unit's discount account, with their VAT; the voucher the
-        /// document issues (change or sold), net and VAT. A sale credits them and a return debits them.
+        /// document issues (change or sold), net and VAT; its surcharge on RECARGOS and its rounding on
+        /// REDONDEOS. A sale credits them and a return debits them. The customer's general account by
+        /// kind is debited the part on account (the payment terms) of a sale and credited that of a
+        /// return, and credited each receipt the movements name.
         /// </summary>
         private void AgregarLineasVentas(Dictionary<string, AsientoContable> asientos, List<MovimientoCaja> movimientos, List<Moneda> monedas, ConfiguracionContableEmpresa configEmpresa,
             List<ConfiguracionContableUnidadGestion> configReglaUG, List<ConfiguracionContableVale> confCbleValeEmpresa, List<ImpuestoEmpresa> confCbleImpuestoEmpresa,
-            List<UnidadGestion> reglasUG, ArqueoCaja cierreCaja, TipoAsientoGenerar tipoAsientoGenerar)
+            List<ConfContableEmpresaGen> confCeEmpr, List<UnidadGestion> reglasUG, ArqueoCaja cierreCaja, TipoAsientoGenerar tipoAsientoGenerar)
         {
             var idsDocumentos = movimientos.Where(x => x.IDDocumento.HasValue).Select(x => x.IDDocumento.Value).Distinct().ToList();
             var facturas = Context.FacturaSet.Include(x => x.Lineas[0].SKUEmpresa.ProductoEmpresa.Producto).Include(x => x.ValeAutoGenerado).Include(x => x.ValeVendido)
-                .Where(x => idsDocumentos.Contains(x.IDDocumento)).ToList();
+                .Include(x => x.TerminosPago).Where(x => idsDocumentos.Contains(x.IDDocumento)).ToList();
+            var recibos = Context.EmptyReciboSet.Where(x => idsDocumentos.Contains(x.IDDocumento) && x.IDCliente != null).ToList();
+            var idsClientes = facturas.Select(x => x.IDCliente ?? 0).Concat(recibos.Select(x => x.IDCliente.Value)).Distinct().ToList();
+            var mayoristas = Context.EmptyClienteMayoristaSet.Where(x => idsClientes.Contains(x.IDCliente)).ToDictionary(x => (long)x.IDCliente);
+            var empleados = Context.EmptyEmpleadoSet.Where(x => idsClientes.Contains(x.IDCliente)).ToDictionary(x => (long)x.IDCliente);
             var sucursal = cierreCaja.Caja.Sucursal;
             var aux = configEmpresa.NombreAuxiliarSucursales;
-            foreach (var f in facturas)
+            AsientoContable AsientoDe(long idDocumento)
             {
                 AsientoContable asiento;
-                if (tipoAsientoGenerar != TipoAsientoGenerar.NoLimitarAsientos || !asientos.TryGetValue("DOC_" + f.ID, out asiento))
+                if (tipoAsientoGenerar != TipoAsientoGenerar.NoLimitarAsientos || !asientos.TryGetValue("DOC_" + idDocumento, out asiento))
                     asiento = asientos.First().Value;
+                return asiento;
+            }
+            foreach (var r in recibos)
+            {
+                var mov = movimientos.First(x => x.IDDocumento == r.IDDocumento);
+                AsientoDe(r.IDDocumento).Lineas.Add(GenerarLineaCliente(configEmpresa, confCeEmpr, cierreCaja, monedas.First(x => x.IDMoneda == r.IDMoneda), r.IDCliente.Value,
+                    mayoristas, empleados, "(Recibo) " + r.SerieYNroInterno, false, r.MontoTotal, r.MontoTotal * mov.Cotizacion));
+            }
+            foreach (var f in facturas)
+            {
+                var asiento = AsientoDe(f.IDDocumento);
                 var moneda = monedas.First(x => x.IDMoneda == f.IDMoneda);
                 var esDevolucion = f.TipoDocumento.EsDevolucion;
                 foreach (var l in f.Lineas)
@@ -104,6 +128,12 @@ namespace MileLio.Common.BL
                     if (vale.MontoImpuestos != 0)
                         asiento.Lineas.Add(GetLineaAsientoValeIVA(vale, monedas, confCbleImpuestoEmpresa, sucursal, f.ValorCotizacion, configEmpresa, esDevolucion));
                 }
+                foreach (var (tipo, monto) in new[] { (TipoCuentaContableGeneral.Recargos, f.Recargo), (TipoCuentaContableGeneral.Redondeos, f.Redondeo) }.Where(x => x.Item2 != 0))
+                    asiento.Lineas.Add(GenerarLineaDescuento(configEmpresa, GetCuentaGen(confCeEmpr, tipo, moneda), sucursal, esDevolucion, -monto, f.ValorCotizacion, moneda, tipo.ToString(), true));
+                var aCuenta = f.TerminosPago.Sum(x => x.Monto);
+                if (aCuenta != 0)
+                    asiento.Lineas.Add(GenerarLineaCliente(configEmpresa, confCeEmpr, cierreCaja, moneda, f.IDCliente ?? 0, mayoristas, empleados, "(Cuenta) " + f.SerieYNroInterno,
+                        !esDevolucion, aCuenta, aCuenta * f.ValorCotizacion));
             }
         }
     }

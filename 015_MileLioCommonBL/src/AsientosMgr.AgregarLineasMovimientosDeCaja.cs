@@ -283,9 +283,7 @@ namespace MileLio.Common.BL
             List<ConfContableEmpresaGen> confContEmpresaGen, 
             ArqueoCaja cierreCaja, 
             AsientoContable asiento, 
-            List<MovimientoCaja> allMovCaja, 
-            Dictionary<long, ClienteMayorista> clientesMayoristasRecibos, 
-            Dictionary<long, Empleado> empleadosRecibos)
+            List<MovimientoCaja> allMovCaja)
         {
             // Only movements that carry a serialized receipt in Dato6 take part. The signed amount
             // decides whether the receipt is posted as a deletion.
@@ -324,46 +322,56 @@ namespace MileLio.Common.BL
             {
                 // Every receipt currency must be present in Monedas, or First() throws.
                 var moneda = Monedas.Where(x => x.IDMoneda == recibo.IDMoneda).First();
-                AsientoContableLN lineaDebe;
-                var tipoCtaGen = TipoCuentaContableGeneral.ClientesMostrador;
-                ClienteMayorista clienteMayorista = null;
-                Empleado empleado = null;
-                // Wholesale clients come first, then employees. Anyone else is treated as a
-                // counter client.
-                if (clientesMayoristasRecibos.TryGetValue(recibo.IDCliente, out clienteMayorista))
-                    tipoCtaGen = TipoCuentaContableGeneral.ClientesMayoristas;
-                else if (empleadosRecibos.TryGetValue(recibo.IDCliente, out empleado))
-                    tipoCtaGen = TipoCuentaContableGeneral.Empleados;
-                else
-                    tipoCtaGen = TipoCuentaContableGeneral.ClientesMostrador;
-
-                lineaDebe = new AsientoContableLN();
-                var cuentaContable = GetCuentaGen(confContEmpresaGen, tipoCtaGen, moneda, true);
-                SetCuentaToAsientoLinea(lineaDebe, cierreCaja.Caja.Sucursal, cuentaContable, confContEmpresa.NombreAuxiliarSucursales);
-                // Accounts marked SIN_APERTURA get no sub-account code. Otherwise the wholesale
-                // client's accounting number or the employee number is used, and counter clients
-                // keep whatever SetCuentaToAsientoLinea set.
-                if (StringUtils.EqualsIgnoreCaseTrimmed(cuentaContable.NumeroCentroCostos, "SIN_APERTURA"))
-                    lineaDebe.CC = "";
-                else
-                {
-                    if (clienteMayorista != null)
-                        lineaDebe.CC = clienteMayorista.NroClienteContabilidad;
-                    else if (empleado != null)
-                        lineaDebe.CC = empleado.NumeroEmpleado.ToString() ?? "";
-                }
-                lineaDebe.Comentarios = (recibo.EsMovimientoEliminacion ? "ELIMINACION Recibo " : "(Recibo) ")
-                    + Documento.GetSerieYNumero(recibo.SerieInterna, recibo.NumeroInterno) + " "
-                    + (clienteMayorista != null ? clienteMayorista.EmpresaCliente : "CLIENTE RETAIL");
                 // A deletion reverses the receipt, so it goes to the debit side, and an issued
-                // receipt goes to the credit side.
-                lineaDebe.EsDebe = recibo.EsMovimientoEliminacion;
-                lineaDebe.CodMoneda = moneda.Codigo;
-                lineaDebe.ImporteMO = recibo.MontoTotal;
-                // The local amount is the receipt total times the movement's exchange rate.
-                lineaDebe.ImporteML = recibo.MontoTotal * recibo.ValorCotizacion;
-                asiento.Lineas.Add(lineaDebe);
+                // receipt goes to the credit side. The local amount is the receipt total times
+                // the movement's exchange rate.
+                asiento.Lineas.Add(GenerarLineaCliente(confContEmpresa, confContEmpresaGen, cierreCaja, moneda, recibo.IDCliente, clientesMayoristaRecibosElim, empleadosRecibosElim,
+                    (recibo.EsMovimientoEliminacion ? "ELIMINACION Recibo " : "(Recibo) ") + Documento.GetSerieYNumero(recibo.SerieInterna, recibo.NumeroInterno),
+                    recibo.EsMovimientoEliminacion, recibo.MontoTotal, recibo.MontoTotal * recibo.ValorCotizacion));
             }
+        }
+
+        /// <summary>
+        /// A line on the customer's general account by the customer's kind, with the given side,
+        /// amounts and comment (followed by the wholesale customer's company or CLIENTE RETAIL).
+        /// </summary>
+        private AsientoContableLN GenerarLineaCliente(ConfiguracionContableEmpresa confContEmpresa, List<ConfContableEmpresaGen> confContEmpresaGen, ArqueoCaja cierreCaja, Moneda moneda,
+            long idCliente, Dictionary<long, ClienteMayorista> clientesMayoristasRecibos, Dictionary<long, Empleado> empleadosRecibos, string comentarios, bool esDebe, decimal importeMO, decimal importeML)
+        {
+            AsientoContableLN lineaDebe;
+            var tipoCtaGen = TipoCuentaContableGeneral.ClientesMostrador;
+            ClienteMayorista clienteMayorista = null;
+            Empleado empleado = null;
+            // Wholesale clients come first, then employees. Anyone else is treated as a
+            // counter client.
+            if (clientesMayoristasRecibos.TryGetValue(idCliente, out clienteMayorista))
+                tipoCtaGen = TipoCuentaContableGeneral.ClientesMayoristas;
+            else if (empleadosRecibos.TryGetValue(idCliente, out empleado))
+                tipoCtaGen = TipoCuentaContableGeneral.Empleados;
+            else
+                tipoCtaGen = TipoCuentaContableGeneral.ClientesMostrador;
+
+            lineaDebe = new AsientoContableLN();
+            var cuentaContable = GetCuentaGen(confContEmpresaGen, tipoCtaGen, moneda, true);
+            SetCuentaToAsientoLinea(lineaDebe, cierreCaja.Caja.Sucursal, cuentaContable, confContEmpresa.NombreAuxiliarSucursales);
+            // Accounts marked SIN_APERTURA get no sub-account code. Otherwise the wholesale
+            // client's accounting number or the employee number is used, and counter clients
+            // keep whatever SetCuentaToAsientoLinea set.
+            if (StringUtils.EqualsIgnoreCaseTrimmed(cuentaContable.NumeroCentroCostos, "SIN_APERTURA"))
+                lineaDebe.CC = "";
+            else
+            {
+                if (clienteMayorista != null)
+                    lineaDebe.CC = clienteMayorista.NroClienteContabilidad;
+                else if (empleado != null)
+                    lineaDebe.CC = empleado.NumeroEmpleado.ToString() ?? "";
+            }
+            lineaDebe.Comentarios = comentarios + " " + (clienteMayorista != null ? clienteMayorista.EmpresaCliente : "CLIENTE RETAIL");
+            lineaDebe.EsDebe = esDebe;
+            lineaDebe.CodMoneda = moneda.Codigo;
+            lineaDebe.ImporteMO = importeMO;
+            lineaDebe.ImporteML = importeML;
+            return lineaDebe;
         }
     }
 }

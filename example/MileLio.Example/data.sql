@@ -273,7 +273,8 @@ insert into dbo."Propiedades_Sucursal" ("ID_SUCURSAL", "ID_POS", "Clave", "Valor
 </ArrayOfMapeoImpresoraLocal>', true);
 
 -- Accounts of company 1 and the accounting configuration a till closing's entry reads (pesos): cash, the VISA card,
--- the VAT, the sales and their discounts of management unit 1, the exchange voucher 103 (issued and taken on one account).
+-- the VAT, the sales and their discounts of management unit 1, the exchange voucher 103 (issued and taken on one account),
+-- the customers on account, the card surcharge and the rounding.
 insert into dbo."Cuenta_Contable" ("ID_Cuenta_Contable", "Codigo", "Nombre", "Usr_Creacion", "Fecha_Creacion", "Borrado", "Mueve_por_Aux_Sucursal",
   "Mueve_por_CC_Sucursal", "ID_Empresa", "Netear_Cuenta")
 overriding system value values (1, '1111', 'Caja', 1, localtimestamp, false, false, false, 1, false),
@@ -281,7 +282,12 @@ overriding system value values (1, '1111', 'Caja', 1, localtimestamp, false, fal
   (3, '2141', 'IVA ventas', 1, localtimestamp, false, false, false, 1, false),
   (4, '4111', 'Ventas', 1, localtimestamp, false, false, false, 1, false),
   (5, '4191', 'Descuentos sobre ventas', 1, localtimestamp, false, false, false, 1, false),
-  (6, '2151', 'Vales emitidos', 1, localtimestamp, false, false, false, 1, false);
+  (6, '2151', 'Vales emitidos', 1, localtimestamp, false, false, false, 1, false),
+  (7, '1131', 'Deudores por ventas', 1, localtimestamp, false, false, false, 1, false),
+  (8, '1132', 'Deudores mayoristas', 1, localtimestamp, false, false, false, 1, false),
+  (9, '1133', 'Deudores empleados', 1, localtimestamp, false, false, false, 1, false),
+  (10, '4211', 'Recargos financieros', 1, localtimestamp, false, false, false, 1, false),
+  (11, '4921', 'Redondeos', 1, localtimestamp, false, false, false, 1, false);
 insert into dbo."Tipo_Medio_Pago_Empresa" ("ID_Tipo_Medio_Pago", "ID_Empresa", "ID_Moneda", "ID_Cuenta_Contable", "Usr_Creacion", "Fecha_Creacion",
   "Remesa_Automatica") values (1, 1, 1, 1, 1, localtimestamp, false);
 insert into dbo."Conf_Contable_TC" ("ID_Tarjeta_Credito", "ID_Cuenta_Contable", "ID_Empresa", "ID_Moneda", "Usr_Creacion", "Fecha_Creacion")
@@ -292,6 +298,11 @@ insert into dbo."Conf_Contable_UG" ("ID_EMPRESA", "ID_UNIDAD_GESTION", "ID_CALID
   "Es_Saldo", "ID_IMPUESTO", "ID_CUENTA_DESCUENTOS") values (1, 1, null, 1, 4, 1, localtimestamp, false, 1, 5);
 insert into dbo."Conf_Contable_Vale" ("ID_Tipo_Documento", "ID_Cuenta_Emision", "ID_Cuenta_Cobro", "ID_Empresa", "ID_Moneda", "Usr_Creacion",
   "Fecha_Creacion", "ID_CUENTA_DESCUENTOS") values (103, 6, 6, 1, 1, 1, localtimestamp, 5);
+-- General accounts (TipoCuentaContableGeneral): customers on account by kind (2 wholesale, 3 retail, 4 employees),
+-- 5 rounding, 6 card surcharge.
+insert into dbo."Conf_Contable_Empresa_Gen" ("ID_EMPRESA", "TIPO_CUENTA", "ID_MONEDA", "ID_CUENTA_CONTABLE", "Usr_Creacion", "Fecha_Creacion")
+values (1, 2, 1, 8, 1, localtimestamp), (1, 3, 1, 7, 1, localtimestamp), (1, 4, 1, 9, 1, localtimestamp), (1, 5, 1, 11, 1, localtimestamp),
+  (1, 6, 1, 10, 1, localtimestamp);
 
 commit;
 

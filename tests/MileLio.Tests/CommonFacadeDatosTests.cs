@@ -680,6 +680,55 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void Contabilidad_ElAsientoDelCierreDeCajaBalanceaConVentaACuentaRecibosYRecargo()
+        {
+            // A session of its own at the POS: a sale on account of a retail customer, a receipt of 200 in cash on it and
+            // one of 100 deleted, a card sale 0.15 % off, rounded 0.20 down, with the card's interest charged to the
+            // customer; then the till is closed.
+            var caja = SampleShop.Branch();
+            SampleShop.CerrarCaja(caja);
+            SampleShop.AbrirCaja(caja);
+            var (cliente, tipoCredito, tipoRecibo, termino) = SampleShop.CuentaCorriente(SampleShop.Tag());
+            var aCuenta = SampleShop.VentaCredito(caja, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 2));
+            SampleShop.Cobro(caja, cliente, tipoRecibo, aCuenta.IDDocumento, 200);
+            var eliminado = SampleShop.Cobro(caja, cliente, tipoRecibo, aCuenta.IDDocumento, 100);
+            Facade().DeleteRecibo(new EntityID<Recibo>(eliminado.ID), new EntityID<POS>(SampleShop.POS));
+            var conRecargo = BranchFacadeTests.NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
+            conRecargo.Lineas[0].Descuento = 0.15m;
+            conRecargo.Redondeo = -0.20m;
+            var pago = conRecargo.MediosPago[0];
+            var tarjeta = caja.GetTipoMedioPagoTarjetaCredito();
+            var plan = caja.GetPlanesPagoSucursal().First();
+            pago.IDTipoMedioPago = tarjeta.ID; pago.TipoMedioPago = tarjeta; pago.TarjetaCreditoMontoInteres = 13.42m;
+            pago.Descripcion = plan.TarjetaCredito.Nombre; pago.TarjetaCreditoPlanPagos = plan; pago.TarjetaCreditoAutorizacion = "000002";
+            caja.CalculateFacturaTotals(conRecargo);
+            pago.Monto = conRecargo.TotalFinalIVAIncl;
+            conRecargo = caja.CreateFactura(conRecargo, null, null, 0, 0, null, null).Item2;
+            Assert.Equal(13.42m, conRecargo.Recargo);
+            long apertura = caja.GetAperturaCajaActual().Item1.ID;
+            SampleShop.CerrarCaja(caja);
+            long cierre = Long("select ID_Arqueo_Caja from Arqueo_Caja where ID_Apertura_Caja = @p0 and Tipo_Arqueo = @p1", apertura, (int)TipoArqueo.Cierre);
+
+            // One balanced entry: the retail customers' account is debited the sale on account and the deleted receipt's
+            // reversal and credited both receipts, the surcharge is credited on its account, the card debited the total;
+            // the invoice's rounding is debited on the rounding account, and beside it the cent the entry's lines, rounded
+            // one by one, leave over (under the host's maximum of 1).
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "asientos-" + SampleShop.Tag());
+            System.IO.Directory.CreateDirectory(dir);
+            Assert.True(Facade().GenerarAsiento(new EntityID<ArqueoCaja>(cierre), dir, System.IO.Path.Combine(dir, "log.txt"), true, ';', true, 1));
+            Assert.Empty(System.IO.Directory.GetFiles(System.IO.Path.Combine(dir, "No_Balancean")));
+            var asiento = MileLio.AsientosCommon.AsientoContable.ReadFromFileFile(Assert.Single(System.IO.Directory.GetFiles(dir, "asiento_*.csv")));
+            Assert.True(asiento.AsientoBalancea());
+            decimal Suma(string cuenta, bool debe) => asiento.Lineas.Where(l => l.Cta == cuenta && l.EsDebe == debe).Sum(l => l.ImporteMO);
+            Assert.Equal(aCuenta.TotalFinalIVAIncl + 100, Suma("1131", true));
+            Assert.Equal(200m + 100, Suma("1131", false));
+            Assert.Equal(conRecargo.Recargo, Suma("4211", false));
+            Assert.Equal(conRecargo.TotalFinalIVAIncl, Suma("1121", true));
+            Assert.Equal(new[] { 0.01m, -conRecargo.Redondeo }, asiento.Lineas.Where(l => l.Cta == "4921" && l.EsDebe).Select(l => l.ImporteMO).OrderBy(x => x));
+            Assert.Equal(0m, Suma("4921", false));
+        }
+
+        [Fact]
         public async System.Threading.Tasks.Task ArchivosAdjuntos_SeSubenAlBlobStorageYSeDescargan()
         {
             var c = Facade();

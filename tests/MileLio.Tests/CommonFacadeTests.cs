@@ -601,64 +601,23 @@ namespace MileLio.Tests
 
         #region 10. Receipts, receivables and balances
 
-        /// <summary>
-        /// A customer (retail, company 1), a credit invoice type (like 100, not cash), a receipt type (cash in as 100) and a
-        /// payment term of one instalment at 30 days.
-        /// </summary>
-        static (long cliente, long tipoCredito, long tipoRecibo, long termino) CuentaCorriente(string tag)
-        {
-            long cliente = SampleShop.Id("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
-                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0)", "Cliente " + tag);
-            SampleShop.Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, @p1, 1, 1)",
-                cliente, tag);
-            long tipoCredito = SampleShop.TipoDocumento(0, "FCR" + tag, 0, 30);
-            SampleShop.Sql("update Tipo_Documento set Es_Contado = 0 where ID_Tipo_Documento = @p0", tipoCredito);
-            long tipoRecibo = SampleShop.TipoDocumento(6, "REC" + tag, 0, 0);
-            long termino = SampleShop.Id("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, Fecha_Creacion) " +
-                "values (@p0, @p0, 1, 30, 0, 1, getdate())", "30D" + tag);
-            return (cliente, tipoCredito, tipoRecibo, termino);
-        }
-
-        /// <summary>A sale on account of the customer at the POS: its lines at list prices, the whole total in the payment term.</summary>
-        static Factura VentaCredito(BranchFacade b, long cliente, long tipo, long termino, params (long sku, double cantidad)[] items)
-        {
-            var factura = SampleShop.NuevaFactura(b, tipo, items);
-            factura.IDCliente = cliente;
-            factura.TerminosPago.Add(new FacturaTerminoPago { IDTerminoPago = termino, IDMoneda = factura.Moneda.ID, Monto = factura.TotalFinalIVAIncl });
-            return b.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
-        }
-
-        /// <summary>A cash payment of a receipt, in pesos.</summary>
-        static ReciboMedioPago Efectivo(BranchFacade b, decimal monto) => new ReciboMedioPago { TipoMedioPago = b.GetObjectByID<TipoMedioPago>(SampleShop.MedioPagoEfectivo),
-            IDTipoMedioPago = SampleShop.MedioPagoEfectivo, IDMoneda = b.GetMonedaLocal().IDMoneda, Monto = monto, ValorCotizacion = 1 };
-
-        /// <summary>A receipt of the customer at the POS paying the given amount of an invoice in cash.</summary>
-        static Recibo Cobro(BranchFacade b, long cliente, long tipoRecibo, long idFactura, decimal monto)
-        {
-            var recibo = new Recibo { TipoDocumento = b.GetObjectByID<TipoDocumento>(tipoRecibo), Moneda = b.GetMonedaLocal(), IDCliente = cliente,
-                IDUsuarioCobrador = b.CallerUser.ID, FechaDocumento = DateTime.Now, MontoTotal = monto, IDSucursalRecibo = SampleShop.Sucursal };
-            recibo.DocumentosPagos.Add(new ReciboDocumentoPago { IDDocumentoPago = idFactura, MontoPago = monto, ValorCotizacion = 1 });
-            b.SaveRecibo(recibo, b.Pos.GetEntityID(), new List<ReciboMedioPago> { Efectivo(b, monto) }, TipoConexion.Local);
-            return recibo;
-        }
-
         [Fact]
         public void Cobranza_VentaACreditoReciboSaldosImpresionYBorrado()
         {
             string tag = SampleShop.Tag();
-            var (cliente, tipoCredito, tipoRecibo, termino) = CuentaCorriente(tag);
+            var (cliente, tipoCredito, tipoRecibo, termino) = SampleShop.CuentaCorriente(tag);
             var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var facade = Facade();
             var idCliente = new EntityID<Cliente>(cliente);
 
             // The sale on account leaves its whole total pending in one instalment, due in 30 days.
-            var factura = VentaCredito(pos, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 2));
+            var factura = SampleShop.VentaCredito(pos, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 2));
             decimal total = factura.TotalFinalIVAIncl, pago = Math.Round(total / 2, 2);
             var vencimiento = Assert.Single(facade.GetVencimientosFromCliente(cliente));
             Assert.Equal(total, vencimiento.Data.ImportePendiente);
 
             // Half is paid in cash by a receipt: the invoice keeps the rest pending, the customer's balance says so.
-            var recibo = Cobro(pos, cliente, tipoRecibo, factura.IDDocumento, pago);
+            var recibo = SampleShop.Cobro(pos, cliente, tipoRecibo, factura.IDDocumento, pago);
             var idRecibo = new EntityID<Recibo>(recibo.ID);
             var leido = Assert.Single(facade.GetRecibosByFilter(idRecibo));
             Assert.Equal(pago, leido.MontoTotal);
@@ -685,14 +644,14 @@ namespace MileLio.Tests
         public void Cobranza_RechazaPagarMasQueElPendienteOSinDocumentos_YElAtrasoSigueAlVencimiento()
         {
             string tag = SampleShop.Tag();
-            var (cliente, tipoCredito, tipoRecibo, termino) = CuentaCorriente(tag);
+            var (cliente, tipoCredito, tipoRecibo, termino) = SampleShop.CuentaCorriente(tag);
             var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var facade = Facade();
-            var factura = VentaCredito(pos, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 1));
+            var factura = SampleShop.VentaCredito(pos, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 1));
             decimal total = factura.TotalFinalIVAIncl;
 
             // A receipt may not pay more than the invoice owes, nor pay nothing with nothing left on account; neither is saved.
-            Assert.Throws<BusinessException>(() => Cobro(pos, cliente, tipoRecibo, factura.IDDocumento, total + 1));
+            Assert.Throws<BusinessException>(() => SampleShop.Cobro(pos, cliente, tipoRecibo, factura.IDDocumento, total + 1));
             Recibo ACuenta(decimal monto) => new Recibo { TipoDocumento = pos.GetObjectByID<TipoDocumento>(tipoRecibo), Moneda = pos.GetMonedaLocal(),
                 IDCliente = cliente, IDUsuarioCobrador = pos.CallerUser.ID, FechaDocumento = DateTime.Now, IDSucursalRecibo = SampleShop.Sucursal,
                 MontoTotal = monto, MontoPendienteAsignar = monto };
@@ -702,7 +661,7 @@ namespace MileLio.Tests
             Assert.Equal(0L, Convert.ToInt64(SampleShop.Sql("select count(*) from RECIBO where ID_CLIENTE = @p0", cliente)));
 
             // With nothing to pay, an amount left on account is a receipt: it stays pending to assign to later invoices.
-            pos.SaveRecibo(ACuenta(50), pos.Pos.GetEntityID(), new List<ReciboMedioPago> { Efectivo(pos, 50) }, TipoConexion.Local);
+            pos.SaveRecibo(ACuenta(50), pos.Pos.GetEntityID(), new List<ReciboMedioPago> { SampleShop.Efectivo(pos, 50) }, TipoConexion.Local);
             Assert.Equal(50m, Assert.Single(facade.GetRecibosPendientesFromCliente(new EntityID<Cliente>(cliente), TipoConexion.Local, true)).MontoPendienteAsignar);
 
             // The delay is counted from the oldest unpaid instalment: due in 30 days (-30), then moved 10 days back.

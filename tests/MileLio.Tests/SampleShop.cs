@@ -97,6 +97,47 @@ namespace MileLio.Tests
                 "Condicion_IVA, 1, getdate(), 0, Modo_Impresion, @p4 from Tipo_Documento where ID_Tipo_Documento = 100",
                 tipo, codigo, lineasFormulario, diasVencimiento, modo);
 
+        /// <summary>
+        /// A customer (retail, company 1), a credit invoice type (like 100, not cash), a receipt type (cash in as 100) and a
+        /// payment term of one instalment at 30 days.
+        /// </summary>
+        public static (long cliente, long tipoCredito, long tipoRecibo, long termino) CuentaCorriente(string tag)
+        {
+            long cliente = Id("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0)", "Cliente " + tag);
+            Sql("insert into Cliente_Retail (ID_Cliente, Apellido, ID_Tipo_Doc_Identidad, Documento_Identidad, Estado_Civil, Sexo) values (@p0, 'Prueba', 1, @p1, 1, 1)",
+                cliente, tag);
+            long tipoCredito = TipoDocumento(0, "FCR" + tag, 0, 30);
+            Sql("update Tipo_Documento set Es_Contado = 0 where ID_Tipo_Documento = @p0", tipoCredito);
+            long tipoRecibo = TipoDocumento(6, "REC" + tag, 0, 0);
+            long termino = Id("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, Fecha_Creacion) " +
+                "values (@p0, @p0, 1, 30, 0, 1, getdate())", "30D" + tag);
+            return (cliente, tipoCredito, tipoRecibo, termino);
+        }
+
+        /// <summary>A sale on account of the customer at the POS: its lines at list prices, the whole total in the payment term.</summary>
+        public static Factura VentaCredito(BranchFacade b, long cliente, long tipo, long termino, params (long sku, double cantidad)[] items)
+        {
+            var factura = NuevaFactura(b, tipo, items);
+            factura.IDCliente = cliente;
+            factura.TerminosPago.Add(new FacturaTerminoPago { IDTerminoPago = termino, IDMoneda = factura.Moneda.ID, Monto = factura.TotalFinalIVAIncl });
+            return b.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+        }
+
+        /// <summary>A cash payment of a receipt, in pesos.</summary>
+        public static ReciboMedioPago Efectivo(BranchFacade b, decimal monto) => new ReciboMedioPago { TipoMedioPago = b.GetObjectByID<TipoMedioPago>(MedioPagoEfectivo),
+            IDTipoMedioPago = MedioPagoEfectivo, IDMoneda = b.GetMonedaLocal().IDMoneda, Monto = monto, ValorCotizacion = 1 };
+
+        /// <summary>A receipt of the customer at the POS paying the given amount of an invoice in cash.</summary>
+        public static Recibo Cobro(BranchFacade b, long cliente, long tipoRecibo, long idFactura, decimal monto)
+        {
+            var recibo = new Recibo { TipoDocumento = b.GetObjectByID<TipoDocumento>(tipoRecibo), Moneda = b.GetMonedaLocal(), IDCliente = cliente,
+                IDUsuarioCobrador = b.CallerUser.ID, FechaDocumento = DateTime.Now, MontoTotal = monto, IDSucursalRecibo = Sucursal };
+            recibo.DocumentosPagos.Add(new ReciboDocumentoPago { IDDocumentoPago = idFactura, MontoPago = monto, ValorCotizacion = 1 });
+            b.SaveRecibo(recibo, b.Pos.GetEntityID(), new List<ReciboMedioPago> { Efectivo(b, monto) }, TipoConexion.Local);
+            return recibo;
+        }
+
         /// <summary>The database connection inside the tests' entity connection, for the rows the tests make themselves.</summary>
         public static readonly string Cs = new EntityConnectionStringBuilder(
             ConfigurationManager.ConnectionStrings["MileLioEntities"].ConnectionString).ProviderConnectionString;
