@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
+using MileLio.Branch.BL;
 using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.Exceptions;
@@ -627,6 +628,33 @@ namespace MileLio.Tests
             Assert.Null(c.GetFile(idArchivo));
         }
 
+        /// <summary>The invoice's first payment made a card payment on the branch's first plan, with that authorization.</summary>
+        static FacturaMedioPago PagoConTarjeta(BranchFacade caja, Factura factura, string autorizacion)
+        {
+            var pago = factura.MediosPago[0];
+            var tarjeta = caja.GetTipoMedioPagoTarjetaCredito();
+            var plan = caja.GetPlanesPagoSucursal().First();
+            pago.IDTipoMedioPago = tarjeta.ID; pago.TipoMedioPago = tarjeta;
+            pago.Descripcion = plan.TarjetaCredito.Nombre; pago.TarjetaCreditoPlanPagos = plan; pago.TarjetaCreditoAutorizacion = autorizacion;
+            return pago;
+        }
+
+        /// <summary>
+        /// The till closed and the host's GenerarAsiento run on the closing, with that maximum rounding difference: none of the
+        /// entries fails to balance; (closing id, the one entry written).
+        /// </summary>
+        static (long cierre, MileLio.AsientosCommon.AsientoContable asiento) AsientoDelCierre(BranchFacade caja, int maxDifRedondeo)
+        {
+            long apertura = caja.GetAperturaCajaActual().Item1.ID;
+            SampleShop.CerrarCaja(caja);
+            long cierre = Long("select ID_Arqueo_Caja from Arqueo_Caja where ID_Apertura_Caja = @p0 and Tipo_Arqueo = @p1", apertura, (int)TipoArqueo.Cierre);
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "asientos-" + SampleShop.Tag());
+            System.IO.Directory.CreateDirectory(dir);
+            Assert.True(Facade().GenerarAsiento(new EntityID<ArqueoCaja>(cierre), dir, System.IO.Path.Combine(dir, "log.txt"), true, ';', true, maxDifRedondeo));
+            Assert.Empty(System.IO.Directory.GetFiles(System.IO.Path.Combine(dir, "No_Balancean")));
+            return (cierre, MileLio.AsientosCommon.AsientoContable.ReadFromFileFile(Assert.Single(System.IO.Directory.GetFiles(dir, "asiento_*.csv"))));
+        }
+
         [Fact]
         public void Contabilidad_ElAsientoDelCierreDeCajaBalanceaConVentasDevolucionDescuentoYVale()
         {
@@ -641,24 +669,12 @@ namespace MileLio.Tests
                 "values (@p0, 0, 1, 0, 0, 1, getdate(), 0)", "cliente " + SampleShop.Tag());
             conDescuento.Lineas[0].Descuento = 10;
             caja.CalculateFacturaTotals(conDescuento);
-            var pago = conDescuento.MediosPago[0];
-            var tarjeta = caja.GetTipoMedioPagoTarjetaCredito();
-            var plan = caja.GetPlanesPagoSucursal().First();
-            pago.IDTipoMedioPago = tarjeta.ID; pago.TipoMedioPago = tarjeta; pago.Monto = conDescuento.TotalFinalIVAIncl + 50;
-            pago.Descripcion = plan.TarjetaCredito.Nombre; pago.TarjetaCreditoPlanPagos = plan; pago.TarjetaCreditoAutorizacion = "000001";
+            PagoConTarjeta(caja, conDescuento, "000001").Monto = conDescuento.TotalFinalIVAIncl + 50;
             conDescuento = caja.CreateFactura(conDescuento, null, null, 0, 0, null, null).Item2;
             var devolucion = caja.CreateFactura(BranchFacadeTests.NuevaFactura(caja, SampleShop.TipoDocumentoNotaCredito, SampleShop.CodigoBarras1),
                 null, null, 0, 0, null, null).Item2;
-            long apertura = caja.GetAperturaCajaActual().Item1.ID;
-            SampleShop.CerrarCaja(caja);
-            long cierre = Long("select ID_Arqueo_Caja from Arqueo_Caja where ID_Apertura_Caja = @p0 and Tipo_Arqueo = @p1", apertura, (int)TipoArqueo.Cierre);
-
             // The host passes the closing's id: one balanced entry, written to the folder, and the closing is passed to accounting.
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "asientos-" + SampleShop.Tag());
-            System.IO.Directory.CreateDirectory(dir);
-            Assert.True(Facade().GenerarAsiento(new EntityID<ArqueoCaja>(cierre), dir, System.IO.Path.Combine(dir, "log.txt"), true, ';', true, 0));
-            Assert.Empty(System.IO.Directory.GetFiles(System.IO.Path.Combine(dir, "No_Balancean")));
-            var asiento = MileLio.AsientosCommon.AsientoContable.ReadFromFileFile(Assert.Single(System.IO.Directory.GetFiles(dir, "asiento_*.csv")));
+            var (cierre, asiento) = AsientoDelCierre(caja, 0);
             Assert.Equal(cierre, asiento.IDCierreCaja);
             Assert.Equal("P", asiento.FlagBalancea);
             Assert.True(asiento.AsientoBalancea());
@@ -696,28 +712,18 @@ namespace MileLio.Tests
             var conRecargo = BranchFacadeTests.NuevaFactura(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
             conRecargo.Lineas[0].Descuento = 0.15m;
             conRecargo.Redondeo = -0.20m;
-            var pago = conRecargo.MediosPago[0];
-            var tarjeta = caja.GetTipoMedioPagoTarjetaCredito();
-            var plan = caja.GetPlanesPagoSucursal().First();
-            pago.IDTipoMedioPago = tarjeta.ID; pago.TipoMedioPago = tarjeta; pago.TarjetaCreditoMontoInteres = 13.42m;
-            pago.Descripcion = plan.TarjetaCredito.Nombre; pago.TarjetaCreditoPlanPagos = plan; pago.TarjetaCreditoAutorizacion = "000002";
+            var pago = PagoConTarjeta(caja, conRecargo, "000002");
+            pago.TarjetaCreditoMontoInteres = 13.42m;
             caja.CalculateFacturaTotals(conRecargo);
             pago.Monto = conRecargo.TotalFinalIVAIncl;
             conRecargo = caja.CreateFactura(conRecargo, null, null, 0, 0, null, null).Item2;
             Assert.Equal(13.42m, conRecargo.Recargo);
-            long apertura = caja.GetAperturaCajaActual().Item1.ID;
-            SampleShop.CerrarCaja(caja);
-            long cierre = Long("select ID_Arqueo_Caja from Arqueo_Caja where ID_Apertura_Caja = @p0 and Tipo_Arqueo = @p1", apertura, (int)TipoArqueo.Cierre);
 
             // One balanced entry: the retail customers' account is debited the sale on account and the deleted receipt's
             // reversal and credited both receipts, the surcharge is credited on its account, the card debited the total;
             // the invoice's rounding is debited on the rounding account, and beside it the cent the entry's lines, rounded
             // one by one, leave over (under the host's maximum of 1).
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "asientos-" + SampleShop.Tag());
-            System.IO.Directory.CreateDirectory(dir);
-            Assert.True(Facade().GenerarAsiento(new EntityID<ArqueoCaja>(cierre), dir, System.IO.Path.Combine(dir, "log.txt"), true, ';', true, 1));
-            Assert.Empty(System.IO.Directory.GetFiles(System.IO.Path.Combine(dir, "No_Balancean")));
-            var asiento = MileLio.AsientosCommon.AsientoContable.ReadFromFileFile(Assert.Single(System.IO.Directory.GetFiles(dir, "asiento_*.csv")));
+            var (_, asiento) = AsientoDelCierre(caja, 1);
             Assert.True(asiento.AsientoBalancea());
             decimal Suma(string cuenta, bool debe) => asiento.Lineas.Where(l => l.Cta == cuenta && l.EsDebe == debe).Sum(l => l.ImporteMO);
             Assert.Equal(aCuenta.TotalFinalIVAIncl + 100, Suma("1131", true));
