@@ -76,16 +76,19 @@ namespace MileLio.Common.BL
                 // skipped, except the cash difference.
                 if (generarUnicoAsientoPorCierre == TipoAsientoGenerar.AsientoUnicoPorDia && mov.TipoMovimientoCaja.Signo == Signo.Positivo && mov.TipoMovimientoCaja.Codigo != "DIF_CAJA") //solo generamos movimientos debito
                     continue;
-                // A movement with no document is kept only if it is manual or is the cash
-                // difference. Any other movement without a document is dropped before it reaches
-                // either path below.
-                if (!mov.IDDocumento.HasValue && !mov.Manual && mov.TipoMovimientoCaja.Codigo != "DIF_CAJA") //si no es manual es el que cubre la diferencia de caja
+                // A movement with no document is kept only if it is manual, is the cash difference
+                // or carries a deleted receipt (Dato6: the receipt's own movement or its reversal).
+                // Any other movement without a document is dropped before it reaches either path
+                // below.
+                if (!mov.IDDocumento.HasValue && !mov.Manual && mov.TipoMovimientoCaja.Codigo != "DIF_CAJA" && string.IsNullOrWhiteSpace(mov.Dato6)) //si no es manual es el que cubre la diferencia de caja
                     continue;
                 
-                // Movements without a document get a line for their own movement-type account. If
-                // they are not excluded by the one-per-day mode, they fall through to the block
-                // below and also get the payment-method line.
-                if (!mov.IDDocumento.HasValue)
+                // Movements without a document, other than those of a deleted receipt, get a line
+                // for their own movement-type account. If they are not excluded by the one-per-day
+                // mode, they fall through to the block below and also get the payment-method line;
+                // a deleted receipt's movement gets only that one, against its customer line
+                // (GenerarLineasRecibosEliminados).
+                if (!mov.IDDocumento.HasValue && string.IsNullOrWhiteSpace(mov.Dato6))
                 {
                     //si esta manual existe los movimientos de efectivo de apertura/cierre de caja
                     //generamos los asientos contables de estos movimientos de forma simple

@@ -735,6 +735,27 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void Contabilidad_ElAsientoDelCierreBalanceaAlEliminarUnReciboDeLaSesionAnterior()
+        {
+            // Session 1: a sale on account of a retail customer and a receipt of 260 in cash on it; session 2 deletes it.
+            var caja = SampleShop.Branch();
+            SampleShop.CerrarCaja(caja);
+            SampleShop.AbrirCaja(caja);
+            var (cliente, tipoCredito, tipoRecibo, termino) = SampleShop.CuentaCorriente(SampleShop.Tag());
+            var aCuenta = SampleShop.VentaCredito(caja, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 2));
+            var recibo = SampleShop.Cobro(caja, cliente, tipoRecibo, aCuenta.IDDocumento, 260);
+            SampleShop.CerrarCaja(caja);
+            SampleShop.AbrirCaja(caja);
+            Facade().DeleteRecibo(new EntityID<Recibo>(recibo.ID), new EntityID<POS>(SampleShop.POS));
+
+            // Session 2's entry balances: the customer is debited the deletion, the cash paid back is credited.
+            var (_, asiento) = AsientoDelCierre(caja, 0);
+            Assert.True(asiento.AsientoBalancea());
+            Assert.StartsWith("ELIMINACION Recibo", Assert.Single(asiento.Lineas, l => l.Cta == "1131" && l.EsDebe && l.ImporteMO == 260).Comentarios);
+            Assert.Equal(260m, asiento.Lineas.Where(l => l.Cta == "1111" && !l.EsDebe).Sum(l => l.ImporteMO));
+        }
+
+        [Fact]
         public async System.Threading.Tasks.Task ArchivosAdjuntos_SeSubenAlBlobStorageYSeDescargan()
         {
             var c = Facade();
