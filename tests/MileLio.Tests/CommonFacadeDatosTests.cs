@@ -655,6 +655,16 @@ namespace MileLio.Tests
             return (cierre, MileLio.AsientosCommon.AsientoContable.ReadFromFileFile(Assert.Single(System.IO.Directory.GetFiles(dir, "asiento_*.csv"))));
         }
 
+        /// <summary>A session of its own at the POS and in it a sale on account (2 of SKU 1) of a new retail customer: (POS, customer, receipt type, sale).</summary>
+        static (BranchFacade caja, long cliente, long tipoRecibo, Factura aCuenta) VentaACuentaEnSesionNueva()
+        {
+            var caja = SampleShop.Branch();
+            SampleShop.CerrarCaja(caja);
+            SampleShop.AbrirCaja(caja);
+            var (cliente, tipoCredito, tipoRecibo, termino) = SampleShop.CuentaCorriente(SampleShop.Tag());
+            return (caja, cliente, tipoRecibo, SampleShop.VentaCredito(caja, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 2)));
+        }
+
         [Fact]
         public void Contabilidad_ElAsientoDelCierreDeCajaBalanceaConVentasDevolucionDescuentoYVale()
         {
@@ -701,11 +711,7 @@ namespace MileLio.Tests
             // A session of its own at the POS: a sale on account of a retail customer, a receipt of 200 in cash on it and
             // one of 100 deleted, a card sale 0.15 % off, rounded 0.20 down, with the card's interest charged to the
             // customer; then the till is closed.
-            var caja = SampleShop.Branch();
-            SampleShop.CerrarCaja(caja);
-            SampleShop.AbrirCaja(caja);
-            var (cliente, tipoCredito, tipoRecibo, termino) = SampleShop.CuentaCorriente(SampleShop.Tag());
-            var aCuenta = SampleShop.VentaCredito(caja, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 2));
+            var (caja, cliente, tipoRecibo, aCuenta) = VentaACuentaEnSesionNueva();
             SampleShop.Cobro(caja, cliente, tipoRecibo, aCuenta.IDDocumento, 200);
             var eliminado = SampleShop.Cobro(caja, cliente, tipoRecibo, aCuenta.IDDocumento, 100);
             Facade().DeleteRecibo(new EntityID<Recibo>(eliminado.ID), new EntityID<POS>(SampleShop.POS));
@@ -738,11 +744,7 @@ namespace MileLio.Tests
         public void Contabilidad_ElAsientoDelCierreBalanceaAlEliminarUnReciboDeLaSesionAnterior()
         {
             // Session 1: a sale on account of a retail customer and a receipt of 260 in cash on it; session 2 deletes it.
-            var caja = SampleShop.Branch();
-            SampleShop.CerrarCaja(caja);
-            SampleShop.AbrirCaja(caja);
-            var (cliente, tipoCredito, tipoRecibo, termino) = SampleShop.CuentaCorriente(SampleShop.Tag());
-            var aCuenta = SampleShop.VentaCredito(caja, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 2));
+            var (caja, cliente, tipoRecibo, aCuenta) = VentaACuentaEnSesionNueva();
             var recibo = SampleShop.Cobro(caja, cliente, tipoRecibo, aCuenta.IDDocumento, 260);
             SampleShop.CerrarCaja(caja);
             SampleShop.AbrirCaja(caja);
