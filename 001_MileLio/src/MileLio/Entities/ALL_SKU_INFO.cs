@@ -19,10 +19,9 @@ namespace MileLio.Entities
     
         /// <summary>
         /// ID exists to satisfy the entity interface, but the key here is made of many members.
-        /// Reading it always throws, including when the serializer collects data members, so
-        /// serializing this type fails while this getter stays a data member.
+        /// Reading it always throws, so it is kept out of the serialized data members.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
 			get
