@@ -491,7 +491,7 @@ namespace MileLio.Entities
         public List<UniqueConstraint> GetUniqueKeyProperties()
         {
             List<UniqueConstraint> uk = new List<UniqueConstraint>();
-            uk.Add(new UniqueConstraint<CuentaContable>(null, x => x.Nombre));
+            uk.Add(new UniqueConstraint<CanalVenta>(null, x => x.Nombre));
             return uk;
         }
         #endregion
