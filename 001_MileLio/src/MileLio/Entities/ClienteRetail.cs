@@ -641,8 +641,10 @@ namespace MileLio.Entities
             // 2024-03-10 to 2024-03-16.
             DateTime finSemana = inicioSemana.AddDays(6);
 
-            //Le agrega el año actual a la fecha de nacimiento
-            DateTime cumpleanios = CumpleaniosEnAnio(hoy.Year);
+            //Le agrega el año del inicio de la semana (o del fin, si la semana cruza de año) a la fecha de nacimiento
+            DateTime cumpleanios = CumpleaniosEnAnio(inicioSemana.Year);
+            if (cumpleanios < inicioSemana)
+                cumpleanios = CumpleaniosEnAnio(finSemana.Year);
 
             //Retorna si el cumpleaños está dentro del rango
             return cumpleanios >= inicioSemana && cumpleanios <= finSemana;
@@ -667,8 +669,10 @@ namespace MileLio.Entities
             if (!this.FechaNacimiento.HasValue)
                 return false;
 
-            //Le agrega el año actual a la fecha de nacimiento
-            DateTime cumpleanios = CumpleaniosEnAnio(hoy.Year);
+            //Le agrega el año del inicio de la semana (o del fin, si la semana cruza de año) a la fecha de nacimiento
+            DateTime cumpleanios = CumpleaniosEnAnio(inicioSemana.Year);
+            if (cumpleanios < inicioSemana)
+                cumpleanios = CumpleaniosEnAnio(finSemana.Year);
 
             //Retorna si el cumpleaños está dentro del rango
             return cumpleanios >= inicioSemana && cumpleanios <= finSemana;
