@@ -23,7 +23,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // The key is made of IDArchivo, IDEntidad and IDTipoEntidad, so a single ID makes no
