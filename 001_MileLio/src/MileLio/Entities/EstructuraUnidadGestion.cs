@@ -919,7 +919,7 @@ namespace MileLio.Entities
         {
             get
             {
-                return !ValoresReales.Any();
+                return ValoresReales.Any();
             }
         }
         /// <summary>
