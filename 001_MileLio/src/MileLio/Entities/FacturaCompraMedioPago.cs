@@ -62,7 +62,7 @@ namespace MileLio.Entities
             if (IDFacturaCompra == 0 && this.FacturaCompra == null) { throw new InvalidPropertyValueException(this, "Factura"); }
             // Currency is required unless the payment kind is a customer loyalty card. Either the
             // key or the loaded Moneda object satisfies the rule.
-            if (this.Moneda == null && IDMoneda == 0 && TipoMedioPago.TipoMPago != TipoMPago.TarjetaFidelizaciónCliente) { throw new InvalidPropertyValueException(this, "Moneda"); }
+            if (this.Moneda == null && IDMoneda == 0 && (TipoMedioPago == null || TipoMedioPago.TipoMPago != TipoMPago.TarjetaFidelizaciónCliente)) { throw new InvalidPropertyValueException(this, "Moneda"); }
 
             // Checks that depend on the payment kind run only when the kind object is loaded. If
             // only IDTipoMedioPago is set, the switch below is skipped.
