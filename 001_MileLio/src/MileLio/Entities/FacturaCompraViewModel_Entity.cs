@@ -417,10 +417,9 @@ namespace MileLio.Entities {
             fCompra.Recargo = fOriginal.Recargo;
             fCompra.SerieInterna = fOriginal.SerieInterna;
             fCompra.IDSucursal = IDsHelper.ReferenceID<Factura, Sucursal>(fOriginal, f1 => f1.Sucursal);
-            fCompra.IDSucursal = fOriginal.IDSucursal;
             // The imputation branch is set to the document branch so that the equality rule
             // enforced in Validate holds for the new invoice.
-            fCompra.IDSucursalImputacion = fOriginal.IDSucursal;
+            fCompra.IDSucursalImputacion = fCompra.IDSucursal;
             fCompra.ActiveForReplication = fOriginal.ActiveForReplication;
             if (transferirNavegaciones)
             {
