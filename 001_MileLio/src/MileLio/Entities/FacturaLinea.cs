@@ -1453,9 +1453,9 @@ namespace MileLio.Entities
 
         public bool DescripcionModificada
         {
-            // True when the current text equals TextoLineaOriginal ignoring case and surrounding
-            // spaces, so an unedited description reads true.
-            get { return this.TextoLinea.EqualsIgnoreCaseTrimmed(this.TextoLineaOriginal); }
+            // True when the current text differs from TextoLineaOriginal ignoring case and
+            // surrounding spaces, so an unedited description reads false.
+            get { return !this.TextoLinea.EqualsIgnoreCaseTrimmed(this.TextoLineaOriginal); }
         }
 
         public string TextoLineaOriginal { get; set; }
