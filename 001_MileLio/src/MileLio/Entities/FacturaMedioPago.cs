@@ -2307,12 +2307,10 @@ namespace MileLio.Entities
             // A payment needs an invoice, either as a key or as a loaded reference.
             if (IDFactura == 0 && Factura == null)
                 throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "Factura");
-            if ((TipoMedioPago == null && IDTipoMedioPago == null && IDTipoMedioPago == 0))
+            if ((TipoMedioPago == null && (IDTipoMedioPago == null || IDTipoMedioPago == 0)))
                 throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "TipoMedioPago");
-            // The currency check is skipped for loyalty cards, which have no currency. This line
-            // reads TipoMedioPago, so a null TipoMedioPago throws here rather than as a validation
-            // error.
-            if (IDMoneda == 0 && Moneda == null && TipoMedioPago.TipoMPago != TipoMPago.TarjetaFidelizacion)
+            // The currency check is skipped for loyalty cards, which have no currency.
+            if ((IDMoneda == null || IDMoneda == 0) && Moneda == null && (TipoMedioPago == null || TipoMedioPago.TipoMPago != TipoMPago.TarjetaFidelizacion))
                 throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "Moneda");
 
             // The per-type checks run only when the payment type is loaded as a reference. An ID
@@ -2353,7 +2351,7 @@ namespace MileLio.Entities
                             throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "TarjetaFidFidelizacionCliente");
                         break;
                     case TipoMPago.Vale:
-                        if (ValeIDDocumento == 0 && ValeIDDocumento == null && Vale == null)
+                        if ((ValeIDDocumento == null || ValeIDDocumento == 0) && Vale == null)
                             throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "Vale");
                         break;
                     default:
@@ -3021,8 +3019,8 @@ namespace MileLio.Entities
         #region Helpers
         #region MontoWrp
         /// <summary>
-        /// Every instance gets its own amount wrapper bound to itself. Clone replaces it with the
-        /// source's wrapper.
+        /// Every instance gets its own amount wrapper bound to itself. Clone gives the copy a
+        /// wrapper bound to the copy.
         /// </summary>
         public FacturaMedioPago()
         {
@@ -3211,9 +3209,8 @@ namespace MileLio.Entities
             // The amount and exchange value are copied last, and none of the reference assignments
             // above change them.
             c.Monto = this.Monto;
-            // The clone shares the source's wrapper instance in place of the one its constructor
-            // built. Whatever object that wrapper was bound to, it stays bound to it.
-            c.MontoWrp = this.MontoWrp;
+            // The clone gets a wrapper bound to itself, not to the source.
+            c.MontoWrp = new FacturaMedioPagoMontoWrapper(c);
             c.ValorCotizacion = this.ValorCotizacion;
 
             return c;
