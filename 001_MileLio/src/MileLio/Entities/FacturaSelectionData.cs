@@ -1110,6 +1110,7 @@ namespace MileLio.Entities
                 }
 
             };
+            fsd.AllMediosPago = fsd._AllMediosPago.ToList();
             return fsd;
         }
         #endregion
@@ -1543,7 +1544,10 @@ namespace MileLio.Entities
                     return CodigoSKU;
 
                 if (CodigosBarrasAdicionales.Count < numero)
-                    return CodigosBarrasAdicionales.Where(x => !x.CodigoBarras.Equals(CodigoSKU)).ToList()[CodigosBarrasAdicionales.Count - 1].CodigoBarras;
+                {
+                    var otrosCodigos = CodigosBarrasAdicionales.Where(x => !x.CodigoBarras.Equals(CodigoSKU)).ToList();
+                    return otrosCodigos.Count > 0 ? otrosCodigos[otrosCodigos.Count - 1].CodigoBarras : CodigoSKU;
+                }
                 else
                     return CodigosBarrasAdicionales[numero - 1].CodigoBarras;
             }
