@@ -759,13 +759,13 @@ namespace MileLio.Entities
         {
             // Checks run in this order: Factura, TerminoPago, Moneda. Only the first failing
             // property is reported.
-            if (this.Factura == null && this.IDFactura == null)
+            if (this.Factura == null && this.IDFactura == 0)
                 throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "Factura");
 
-            if (this.TerminoPago == null && this.IDTerminoPago == null)
+            if (this.TerminoPago == null && this.IDTerminoPago == 0)
                 throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "TerminoPago");
 
-            if (this.Moneda == null && this.IDMoneda == null)
+            if (this.Moneda == null && this.IDMoneda == 0)
                 throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "Moneda");
         }
 
