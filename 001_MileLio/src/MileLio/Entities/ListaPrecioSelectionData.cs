@@ -32,7 +32,7 @@ namespace MileLio.Entities
         {
             get
             {
-                if (ColorFondo == null)
+                if (String.IsNullOrEmpty(ColorFondo))
                     return Color.FromRgb((byte)0, (byte)0, (byte)0);
                 string[] lstColorFondo = (ColorFondo).Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 return Color.FromRgb(Convert.ToByte(lstColorFondo[0]), Convert.ToByte(lstColorFondo[1]), Convert.ToByte(lstColorFondo[2]));                
@@ -45,7 +45,7 @@ namespace MileLio.Entities
         {
             get
             {
-                if (ColorFuente == null)
+                if (String.IsNullOrEmpty(ColorFuente))
                     return Color.FromRgb((byte)0, (byte)0, (byte)0);
                 string[] lstColorFuente = (ColorFuente).Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 return Color.FromRgb(Convert.ToByte(lstColorFuente[0]), Convert.ToByte(lstColorFuente[1]), Convert.ToByte(lstColorFuente[2]));
