@@ -322,7 +322,7 @@ namespace MileLio.Entities
                                 // state read.
                                 entityMatch = query.Execute(MergeOption.AppendOnly).FirstOrDefault();
                             }
-                            else if (entity.GetType() == typeof(ClienteMayorista) && typeof(ClienteMayorista).GetProperty(uniqueKey.Unique[0]) != null)
+                            else if (entity.GetType() == typeof(ClienteMayorista) && typeof(Cliente).GetProperty(uniqueKey.Unique[0]) != null)
                             {
                                 var query = context.CreateQuery<Cliente>(entitySetName).OfType<Cliente>().Where(whereConstruction, objectParameters.ToArray());
                                 entityMatch = query.Execute(MergeOption.AppendOnly).FirstOrDefault();
@@ -524,13 +524,14 @@ namespace MileLio.Entities
         public void BulkCopy(DataTable dataTable, string destinationTableName)
         {
             SqlConnection sqlConn = this.GetSqlConnection();
+            bool openedHere = sqlConn.State != ConnectionState.Open;
             try
             {
 
                 if (sqlConn.State != ConnectionState.Open)
                     sqlConn.Open();
 
-                SqlBulkCopy bulk = new SqlBulkCopy(sqlConn);
+                SqlBulkCopy bulk = new SqlBulkCopy(sqlConn, SqlBulkCopyOptions.Default, GetTransaction(sqlConn));
                 bulk.DestinationTableName = destinationTableName;
                 bulk.WriteToServer(dataTable);
 
@@ -539,10 +540,10 @@ namespace MileLio.Entities
             {
                 try
                 {
-                    // The store connection is closed after the bulk copy even if it was open
-                    // before, so callers sharing this context's connection find it closed
-                    // afterwards. SqlBulkCopy here is not given the current transaction.
-                    if (sqlConn.State != ConnectionState.Closed)
+                    // The store connection is closed after the bulk copy only when it was opened
+                    // here, so callers sharing this context's connection keep it open.
+                    // SqlBulkCopy here is given the current transaction.
+                    if (openedHere && sqlConn.State != ConnectionState.Closed)
                         sqlConn.Close();
                 }
                 catch { }
