@@ -955,14 +955,14 @@ namespace MileLio.Entities
 
         /// <summary>
         /// Persisted SKUs hash by ID, truncated to int for IDs above int.MaxValue; unsaved ones
-        /// hash by reference, so the hash changes once an ID is assigned and a SKU kept in a hashed
-        /// set across a save may no longer be found.
+        /// all share one hash, since they compare by Talle and values, so the hash changes once an
+        /// ID is assigned and a SKU kept in a hashed set across a save may no longer be found.
         /// </summary>
         public override int GetHashCode()
         {
             if (ID > 0)
                 return (int)ID;
-            return base.GetHashCode();
+            return 0;
         }
 
 
@@ -1172,10 +1172,9 @@ namespace MileLio.Entities
             // Looks first among this SKU's own values, then among the product's; a SKU value for a
             // category takes precedence over the product value for the same category.
             ValorCategoria valor = this.Valores.Where(vc => categoria.ID == vc.IDCategoria).FirstOrDefault();
-            if (valor == null)
+            if (valor == null && producto != null)
             {
-                // Uses the producto argument without a null check, so with no SKU match and a null
-                // producto this throws NullReferenceException.
+                // With no SKU match and a null producto the result is null.
                 valor = producto.ValoresCategoria.Where(vc => categoria.ID == vc.IDCategoria).FirstOrDefault();
             }
 
