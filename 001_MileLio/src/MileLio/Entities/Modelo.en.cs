@@ -54,7 +54,7 @@ namespace MileLio.Entities {
 
         Nullable<System.DateTime> ISTAuditableEntity.FechaModificacion { get; set; }
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // A composite key has no single ID, so any caller that reads ID generically must first
