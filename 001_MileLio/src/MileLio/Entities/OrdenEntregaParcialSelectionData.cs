@@ -23,9 +23,9 @@ namespace MileLio.Entities
         }
         public string Proveedor { get; set; }
         /// <summary>
-        /// Unlike OrdenGroupID, this dereferences Orden without a null check.
+        /// Like OrdenGroupID, rows without an order yield an empty value.
         /// </summary>
-        public string Cliente { get { return this.Orden.Cliente; } }
+        public string Cliente { get { return this.Orden != null ? this.Orden.Cliente : ""; } }
         public long? IDFacturaTerceros { get; set; }
 
         public string Origen { get { return Commons.Utils.StringUtils.IsNullOrWhiteSpace(this.Proveedor) ? this.Cliente : this.Proveedor; } }
