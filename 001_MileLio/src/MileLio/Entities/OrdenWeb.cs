@@ -1135,9 +1135,9 @@ namespace MileLio.Entities
 
         public override string ToString() {
             // The pickup type byte is cast to OrdenWebTipoPickup, so a value with no enum member
-            // prints as a number. This method reads Factura, so it needs an attached Factura.
+            // prints as a number. Without an attached Factura the client part is left empty.
             return String.Format("Cliente: {0} Ref: {1} Tipo: {2}",
-                                this.Factura.Client,
+                                this.Factura != null ? (object)this.Factura.Client : null,
                                 this.ID,
                                 (Commons.Utils.OrdenWebTipoPickup)this.TipoPickup);
         }
