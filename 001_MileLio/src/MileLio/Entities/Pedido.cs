@@ -2018,7 +2018,7 @@ namespace MileLio.Entities {
             // Exactly one destination kind is required: either a destination branch or a customer.
             // Both missing fails, and both set fails; the error is reported under
             // "ClienteMayorista".
-            if ( ((IDSucursalDestino==0 && SucursalDestino == null) && (IDCliente == 0 && Cliente == null))
+            if ( (((IDSucursalDestino ?? 0) == 0 && SucursalDestino == null) && ((IDCliente ?? 0) == 0 && Cliente == null))
                 || (SucursalDestino != null && Cliente != null) )
                 throw new InvalidPropertyValueException(this, "ClienteMayorista");
 
