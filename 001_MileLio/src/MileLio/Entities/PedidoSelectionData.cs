@@ -284,16 +284,15 @@ namespace MileLio.Entities
         }
 
         /// <summary>
-        /// Falls back to the destination branch when Cliente is null; the factory sets Cliente to
-        /// an empty string rather than null, so an order built there keeps the client value.
+        /// Falls back to the destination branch when Cliente is null or empty; the factory sets
+        /// Cliente to an empty string for an order without a client.
         /// </summary>
-        public string Destino => Cliente == null ? (SucursalDestino == null ? "" : SucursalDestino) : Cliente;
+        public string Destino => String.IsNullOrEmpty(Cliente) ? (SucursalDestino == null ? "" : SucursalDestino) : Cliente;
 
         /// <summary>
-        /// Same null test as Destino, so an empty Cliente from the factory still yields "razon |
-        /// sucursal".
+        /// Same test as Destino, so an empty Cliente from the factory yields an empty string.
         /// </summary>
-        public string ClienteYSucursal => Cliente != null ? string.Format("{0} | {1}", ClienteRazonSocial, ClienteSucursal) : "";
+        public string ClienteYSucursal => !String.IsNullOrEmpty(Cliente) ? string.Format("{0} | {1}", ClienteRazonSocial, ClienteSucursal) : "";
 
 
 
