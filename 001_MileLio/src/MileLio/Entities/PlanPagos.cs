@@ -1439,8 +1439,8 @@ namespace MileLio.Entities
             if (ImporteDesde < 0)
                 throw new InvalidPropertyValueException(this, "ImporteDesde", ImporteDesde, ">= 0");
 
-            // A null ImporteHasta also passes here, yet IsEnableForPay then rejects every positive
-            // amount for this plan.
+            // A null ImporteHasta also passes here, and IsEnableForPay then treats the upper bound
+            // as open.
             if (ImporteHasta <= 0)
                 throw new InvalidPropertyValueException(this, "ImporteHasta", ImporteHasta, "> 0");
 
@@ -1550,12 +1550,12 @@ namespace MileLio.Entities
 
         public bool IsEnableForPay(decimal importePago)
         {
-            // A null ImporteHasta makes the upper bound -1, so a plan with no upper limit never
-            // accepts any positive amount. A null ImporteDesde counts as 0, so the lower bound is
+            // A null ImporteHasta leaves the upper bound open, so a plan with no upper limit
+            // accepts any amount above the lower bound. A null ImporteDesde counts as 0, so the lower bound is
             // open down to zero. Example: Desde 100, Hasta 500 accepts 100 and 500 and rejects
             // 99.99 and 500.01.
             return (importePago >= ImporteDesde.GetValueOrDefault()
-                    && importePago <= (ImporteHasta ?? -1));
+                    && importePago <= (ImporteHasta ?? decimal.MaxValue));
         }
     }
 }
