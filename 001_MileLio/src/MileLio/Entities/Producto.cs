@@ -2882,6 +2882,7 @@ namespace MileLio.Entities
             // whose ID is still 0.
             if (this.IDUnidadMedida == 0 && this.UnidadMedida == null) throw new InvalidPropertyValueException(this, "UnidadMedida");
             if (this.IDUnidadGestion == 0 && this.UnidadGestion == null) throw new InvalidPropertyValueException(this, "UnidadGestion");
+            if (this.IDTipoProducto == 0 && this.TipoProducto == null) throw new InvalidPropertyValueException(this, "TipoProducto");
 
             // A product cannot be its own substitute. Equals goes through IsEntityEqual. Because
             // ProductoSustituto may be null, the call is made on this.
