@@ -23,7 +23,6 @@ namespace MileLio.Entities
     {                
     	#region Primitive Properties
     
-        [DataMemberAttribute]
         public long ID 
         {
             // The key is composite (IDProducto plus IDImagen), so there is no single ID. Callers
@@ -599,7 +598,7 @@ namespace MileLio.Entities
     
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return IDProducto.GetHashCode() ^ (IDImagen.GetHashCode() * 397);
         }
         #endregion
     
@@ -880,10 +879,11 @@ namespace MileLio.Entities
 
                 var e2 = Convert.ToInt64(c2.IDProducto) + 10000000 +  Convert.ToInt64(c2.IDImagen);                                          
 
-                // When the combined value is zero or negative, equality falls back to reference
-                // identity. Otherwise equal sums plus equal IDProducto mean IDImagen is equal too,
-                // so the two links match on the full composite key.
-                if (e1 <= 0)
+                // When the key parts add up to zero or less (the combined value is at most the
+                // offset), equality falls back to reference identity. Otherwise equal sums plus
+                // equal IDProducto mean IDImagen is equal too, so the two links match on the full
+                // composite key.
+                if (e1 <= 10000000)
                     return (ReferenceEquals(this, o2));
                 else
                     return (e1 == e2 && this.IDProducto == c2.IDProducto);
