@@ -20,7 +20,7 @@ namespace MileLio.Entities
     public class ProductoRelacionado : IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity, MileLio.Commons.Interfaces.ISTEntity
     {
         
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public long ID
         {
             get
