@@ -958,6 +958,7 @@ namespace MileLio.Entities
             c.IDPromocion = this.IDPromocion;
             c.IDPromocionesGrupo = this.IDPromocionesGrupo;
             c.IDTipoEmpleado = this.IDTipoEmpleado;
+            c.PtajePagaTercero = this.PtajePagaTercero;
             c.UsrCreacion = this.UsrCreacion;
             c.UsrModificacion = this.UsrModificacion;
             // These references are shared, not copied. Assigning them runs fixup, so the clone is
