@@ -789,7 +789,7 @@ namespace MileLio.Entities
                 throw new InvalidPropertyValueException(this, "Moneda");
 
             //Validaciones
-            if (IDProveedor == 0 && IDCliente == 0 && Cliente == null)
+            if ((IDProveedor ?? 0) == 0 && Proveedor == null && (IDCliente ?? 0) == 0 && Cliente == null)
                 throw new InvalidPropertyValueException(this, "Cliente", "Proveedor o Cliente != NUll");
        
             // Every receipt belongs to an open cash-register session, given by key or by object.
