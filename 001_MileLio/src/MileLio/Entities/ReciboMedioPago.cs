@@ -54,11 +54,11 @@ namespace MileLio.Entities
 			// the Recibo object passes.
 			if (this.IDRecibo == 0 && this.Recibo == null)
 				throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "Recibo");
-			if (this.TipoMedioPago == null && this.IDTipoMedioPago == null && this.IDTipoMedioPago == 0)
+			if (this.TipoMedioPago == null && (this.IDTipoMedioPago == null || this.IDTipoMedioPago == 0))
 				throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "TipoMedioPago");
 			// Currency is not required when the payment type is loyalty, which matches
 			// MonedaCodigo and MonedaSimbolo returning empty strings for that type.
-			if (this.IDMoneda == 0 && this.Moneda == null && this.TipoMedioPago.TipoMPago != MileLio.Commons.Utils.TipoMPago.Fidelizacion)
+			if ((this.IDMoneda == null || this.IDMoneda == 0) && this.Moneda == null && this.TipoMedioPago.TipoMPago != MileLio.Commons.Utils.TipoMPago.Fidelizacion)
 				throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "Moneda");
 			if (this.TipoMedioPago != null)
 			{
@@ -88,7 +88,7 @@ namespace MileLio.Entities
 							throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "Numero", TarjetaCreditoNumero, "[>=0]");
 						// A card payment needs a payment plan, either by ID or as a loaded object.
 						// The card getters below read through this plan.
-						if (this.TarjetaCreditoIDPlanPagos == 0 && TarjetaCreditoPlanPagos == null)
+						if ((this.TarjetaCreditoIDPlanPagos == null || this.TarjetaCreditoIDPlanPagos == 0) && TarjetaCreditoPlanPagos == null)
 							throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "PlanPagos");
 						break;
 					case MileLio.Commons.Utils.TipoMPago.Fidelizacion:
@@ -98,7 +98,7 @@ namespace MileLio.Entities
 							throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "TarjetaFidFidelizacionCliente");
 						break;
 					case MileLio.Commons.Utils.TipoMPago.Vale:
-						if (this.ValeIDDocumento == 0 && this.ValeIDDocumento == null && this.Vale == null)
+						if ((this.ValeIDDocumento == null || this.ValeIDDocumento == 0) && this.Vale == null)
 							throw new MileLio.Commons.Exceptions.Validation.InvalidPropertyValueException(this, "Vale");
 						break;
 				}
