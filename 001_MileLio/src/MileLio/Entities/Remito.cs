@@ -2285,7 +2285,7 @@ namespace MileLio.Entities
                 throw new InvalidPropertyValueException(this, nameof(DepositoOrigen));
 
             // The note needs a destination: either a warehouse or a client.
-            if (IDDepositoDestino == 0 && DepositoDestino == null && Cliente == null && IDCliente == 0)
+            if ((IDDepositoDestino ?? 0) == 0 && DepositoDestino == null && Cliente == null && (IDCliente ?? 0) == 0)
                 throw new InvalidPropertyValueException(this, nameof(DepositoDestino), "Deposito o Cliente");
 
             // Origin and destination must differ. The comparison goes through IDsHelper, so it
