@@ -480,15 +480,15 @@ namespace MileLio.Entities
             public List<CodigoBarraSelectionData> CodigosBarrasAdicionales { get; set; }
             /// <summary>
             /// numero is 1-based. With no extra barcodes the SKU code is returned. When numero is
-            /// past the end, the code filters out the SKU code and then indexes at the unfiltered
-            /// count minus one, which throws when any extra code equals the SKU code.
+            /// past the end, the last extra code that differs from the SKU code is returned, or the
+            /// SKU code when none differs.
             /// </summary>
             public string GetCodigoBarrasAdicionales(int numero)
             {
                 if (CodigosBarrasAdicionales == null || CodigosBarrasAdicionales.Count == 0)
                     return CodigoSKU;
                 else if (CodigosBarrasAdicionales.Count < numero)
-                    return CodigosBarrasAdicionales.Where(x => !x.CodigoBarras.Equals(CodigoSKU)).ToList()[CodigosBarrasAdicionales.Count - 1].CodigoBarras;
+                    return CodigosBarrasAdicionales.Where(x => !x.CodigoBarras.Equals(CodigoSKU)).LastOrDefault()?.CodigoBarras ?? CodigoSKU;
                 else return CodigosBarrasAdicionales[numero - 1].CodigoBarras;
 
             }
