@@ -600,9 +600,11 @@ namespace MileLio.Entities
             if(!(o is SKUComponente)) return false;
             if (o == null)
                 return false;
+            if (ReferenceEquals(this, o))
+                return true;
             var sk = (SKUComponente) o;
-	    // Two links are equal only when both sides have both products set, so an instance with
-	    // either product unset is never equal to anything, not even to itself.
+	    // Two distinct links are equal only when both sides have both products set, so an instance
+	    // with either product unset is equal only to itself.
 	    if (Componente == null || Compuesto == null  || sk.Componente == null || sk.Compuesto == null)
 		    return false;
             // Equality goes by the product pair, not by IDSKUEmpresaComponente, which matches the
