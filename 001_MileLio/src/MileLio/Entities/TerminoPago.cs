@@ -502,7 +502,7 @@ namespace MileLio.Entities
 		#endregion
 		#region Extension method properties
 		/// <summary>
-		/// Days between instalments. Both operands are int, so 30 days over 4 instalments gives 7.
+		/// Days between instalments, rounded to a whole day, so 30 days over 4 instalments gives 8.
 		/// Zero instalments throws DivideByZeroException, and Validate does not reject zero. With
 		/// the monthly marker of -1, the result is negative or zero.
 		/// </summary>
@@ -510,7 +510,7 @@ namespace MileLio.Entities
 		{
 			get
 			{
-				return (int) Math.Round( (decimal)( DiasVencimientoFactura / CantidadVencimientos)   ,0 );
+				return (int) Math.Round( (decimal)DiasVencimientoFactura / CantidadVencimientos   ,0 );
 			}
 		}
 
