@@ -70,7 +70,7 @@ namespace MileLio.Entities
         
         public Boolean ImprimirDocumentoInterno { get { return ModoImpresion != ModoImpresion.NO_IMPRIME; } }
 
-        public Boolean EsExpo { get { return Modo == ModoTipoDocumento.Expo || Modo == ModoTipoDocumento.ExpoRemito; } }
+        public Boolean EsExpo { get { return Modo == ModoTipoDocumento.Expo || Modo == ModoTipoDocumento.ExpoRemito || Modo == ModoTipoDocumento.ExpoRemitoRepo; } }
 
         public Boolean Fiscal { get { return Modo == ModoTipoDocumento.Fiscal; } }
         public Boolean EsCFE { get { return ModoEsCFE(Modo); } }
