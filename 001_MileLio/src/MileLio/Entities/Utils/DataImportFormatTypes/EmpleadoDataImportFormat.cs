@@ -31,8 +31,8 @@ namespace MileLio.Entities.Utils.DataImportFormatTypes
 		}
 
 		/// <summary>
-		/// Both NroEmpleado and CodigoTipoDocumento go through .Value, so a blank in either fails
-		/// the row even though the field list does not require CodigoTipoDocumento.
+		/// NroEmpleado goes through .Value, so a blank there fails the row; CodigoTipoDocumento
+		/// is not required by the field list and is only set when present.
 		/// </summary>
 		public override List<EntitySelectionData> GetData(List<string> valeFields, List<string[]> tokenList, List<CategoriaProducto> allCategoriasProducto)
 		{
@@ -58,10 +58,11 @@ namespace MileLio.Entities.Utils.DataImportFormatTypes
 						NumeroEmpleado = nroEmpleado.Value,
 						Nombre = nombre,
 						Apellido = apellido,
-						IDTipoDocumentoIdentidad = iDTipoDocIdentidad.Value,
 						DocumentoIdentidad = documentoIdentidad,
 						User = new Usuario() { NombreUsuario = usuario, Password = password }
 					};
+					if (iDTipoDocIdentidad.HasValue)
+						empleado.IDTipoDocumentoIdentidad = iDTipoDocIdentidad.Value;
 
 					resultData.Add(empleado);
 				}
