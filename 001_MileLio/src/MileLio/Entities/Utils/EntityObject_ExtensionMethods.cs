@@ -26,11 +26,13 @@ namespace MileLio.Entities.Utils
     public static class EntityObjectExtension
     {
         /// <summary>
-        /// This list is static and never cleared, so it keeps growing over the life of the process
-        /// and is shared by all callers.
+        /// This list is kept per thread and is started afresh by each outermost Clone call.
         /// </summary>
-        private static readonly System.Collections.Generic.List<SelfReferencesTracking> _tracking
-            = new System.Collections.Generic.List<SelfReferencesTracking>();
+        [ThreadStatic]
+        private static System.Collections.Generic.List<SelfReferencesTracking> _tracking;
+
+        [ThreadStatic]
+        private static int _cloneDepth;
 
         /// <summary>
         /// Shallow copy through reflection: key properties are left at their defaults, scalars are
@@ -43,12 +45,14 @@ namespace MileLio.Entities.Utils
 
             // The new object is registered before its properties are copied, so a nested clone
             // that points back to this entity can find the copy.
+            if (_cloneDepth == 0) _tracking = new System.Collections.Generic.List<SelfReferencesTracking>();
             _tracking.Add(new SelfReferencesTracking()
             {
                 EntitySetName = entityObject.EntityKey.EntitySetName,
                 OriginalKeys = entityObject.EntityKey,
                 NewEntityObject = (EntityObject)newObject
             });
+            _cloneDepth++;
 
             // Get all the properties of the objects that we are trying to clone
             PropertyInfo[] properties = entityObject.GetType().GetProperties();
@@ -85,10 +89,9 @@ namespace MileLio.Entities.Utils
                                             {
                                                 if (newSelfRefrencedEntityObject == null)
                                                 {
-                                                    // Key values are compared as boxed objects, so ==
-                                                    // tests whether they are the same object, not
-                                                    // whether they hold equal values.
-                                                    if (origKey.Key == key.Key && origKey.Value == key.Value)
+                                                    // Key values are compared as boxed objects, so
+                                                    // Equals is used to compare the values they hold.
+                                                    if (origKey.Key == key.Key && Equals(origKey.Value, key.Value))
                                                     {
                                                         newSelfRefrencedEntityObject = item.NewEntityObject;
                                                     }
@@ -175,6 +178,7 @@ namespace MileLio.Entities.Utils
                 }
             }
 
+            _cloneDepth--;
             var res = (EntityObject)(object)newObject;
             return res;
         }
