@@ -410,7 +410,7 @@ namespace MileLio.Entities
             }
         }
 
-        [DataMember()]
+        [IgnoreDataMember()]
         [DebuggerNonUserCode()]
         public long ID
         {
