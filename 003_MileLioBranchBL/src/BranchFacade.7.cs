@@ -547,9 +547,8 @@ namespace MileLio.Branch.BL
                                     // Errors are gathered into the returned string instead of
                                     // stopping the loop. Entries are separated by the literal
                                     // characters "/n", not a newline. This line reads
-                                    // InnerException, so an error that has none throws inside the
-                                    // catch and ends the whole call.
-                                    errores += ex.InnerException.ToString() + "/n";
+                                    // InnerException, and uses the error itself when it has none.
+                                    errores += (ex.InnerException ?? ex).ToString() + "/n";
                                 }
                             }
                         }
