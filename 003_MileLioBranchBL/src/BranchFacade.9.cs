@@ -80,7 +80,7 @@ namespace MileLio.Branch.BL
                     {
                         FacturacionMgr facMgr = new FacturacionMgr(context, CallerUser, Sucursal, Pos);
 
-                        return facMgr.GetFacturasTemporales(true);
+                        return facMgr.GetFacturasTemporales(soloDePosActual);
                     }
                 }
                  
