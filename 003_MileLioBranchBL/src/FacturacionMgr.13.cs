@@ -449,6 +449,7 @@ namespace MileLio.Branch.BL
                 var uvencimientos = Context.EmptyFacturaVencimientoSet.Where(x => x.IDFactura == facturaID.ID).ToList();
                 foreach (var uv in uvencimientos)
                 {
+                    uv.StartTracking();
                     uv.MontoPago = uv.Monto;
                     uv.FechaSaldado = newFactura.FechaDocumento;
                     Context.ApplyChanges(uv);
