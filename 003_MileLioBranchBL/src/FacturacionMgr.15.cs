@@ -126,9 +126,10 @@ namespace MileLio.Branch.BL
 
                 #region Creo la NCA/Factura
 
+                var tipoDocFactura = facturaConsultas.Sum(x => x.MontoAbsorcionPromoEmpresa) < 0 ? tipoContraDoc : tipoDocumentoContraDoc;
                 var facturaContraDoc = CreateFacturaForDevolucionIVA(ultimaApertura, cliente, facturaOriginal.EmpresaCliente, facturaOriginal.NumRegImpositivo,
                                                                      facturaOriginal.ClienteDireccion,
-                                                                     string.Empty, monedaCambio, tipoDocumentoContraDoc, idUsuarioVendedor, ref serieNumero, docCommonMgr, facturaOriginal.IDDocumento,
+                                                                     string.Empty, monedaCambio, tipoDocFactura, idUsuarioVendedor, ref serieNumero, docCommonMgr, facturaOriginal.IDDocumento,
                                                                      facturaOriginal.SerieInterna, facturaOriginal.NumeroInterno);
                 // Factura is used as a dictionary key by reference. Each new document is a
                 // distinct instance, so keys never collide.
@@ -136,8 +137,8 @@ namespace MileLio.Branch.BL
                 FacturaLinea lineaFactura = null;
                 facturasGeneradas.Add(facturaContraDoc);
 
-                // Each original invoice yields one document. It starts with the configured type
-                // and switches to its counter-document type only when the summed company
+                // Each original invoice yields one document. It uses the configured type, or its
+                // counter-document type only when the summed company
                 // absorption is negative. Example: -30 and +10 sum to -20, so the counter-document
                 // type is used.
                 if (facturaConsultas.Sum(x => x.MontoAbsorcionPromoEmpresa) < 0)
@@ -161,11 +162,11 @@ namespace MileLio.Branch.BL
                         Impuesto = (decimal)skuEmpresa.ProductoEmpresa.Impuesto.Tasa,
                         IDImpuestoIVA = skuEmpresa.ProductoEmpresa.IDImpuesto,
                         PrecioManual = false,
-                        PrecioUnitarioImpuestoInc = Math.Abs(consultaMediosPago1.MontoAbsorcionPromoEmpresa.Value),
+                        PrecioUnitarioImpuestoInc = Math.Abs(consultaMediosPago1.MontoAbsorcionPromoEmpresa.GetValueOrDefault()),
                         TextoLinea = string.Format(Messages.DevTarjetaCreditoPromo_TextoLinea, consultaMediosPago1.PromocionFinanciera),
-                        PrecioUnitarioLista = Math.Abs(consultaMediosPago1.MontoAbsorcionPromoEmpresa.Value),
+                        PrecioUnitarioLista = Math.Abs(consultaMediosPago1.MontoAbsorcionPromoEmpresa.GetValueOrDefault()),
                         CostoSKU = null,
-                        TotalLinea = Math.Abs(consultaMediosPago1.MontoAbsorcionPromoEmpresa.Value),
+                        TotalLinea = Math.Abs(consultaMediosPago1.MontoAbsorcionPromoEmpresa.GetValueOrDefault()),
                         StockActual = 0.0
                     };
 
