@@ -218,11 +218,12 @@ namespace MileLio.Branch.BL
 				List<IFacturaLinea> facturaStockingArticles = facSelData.LineasReales.Where(x => !x.IsVale && !x.IsValeAutoGenerado && !x.IsValeMedioPago && x.Cantidad > 0).ToList();
 
 				SerieNumero ticketPreimpreso = null;
+				bool primerPreimpreso = true;
 				if (tipoDocTicketCambio != null && esFormularioPreimpreso)
 				{
-					// One preprinted form number is taken for the whole call. Every ticket printed
-					// in this call registers that same form number, each with its own document
-					// number.
+					// One preprinted form number is taken here for the first ticket. Every further
+					// ticket printed in this call takes its own next form number, each with its
+					// own document number.
 					ticketPreimpreso = docMgr.GetSiguienteNumeroPreimpreso(new EntityID<FormularioNumerador>(mapeo.IDImpresoraVirtual.Value), true, true);
 				}
 
@@ -266,6 +267,8 @@ namespace MileLio.Branch.BL
 							}
 							if (ticketPreimpreso != null)
 							{
+								if (!primerPreimpreso) ticketPreimpreso = docMgr.GetSiguienteNumeroPreimpreso(new EntityID<FormularioNumerador>(mapeo.IDImpresoraVirtual.Value), true, true);
+								primerPreimpreso = false;
 								// Para asegurarme que no se repita
 								DocumentoFormularioOtros docFormPreimpreso = new DocumentoFormularioOtros()
 								{
@@ -309,6 +312,8 @@ namespace MileLio.Branch.BL
 
 						if (ticketPreimpreso != null)
 						{
+							if (!primerPreimpreso) ticketPreimpreso = docMgr.GetSiguienteNumeroPreimpreso(new EntityID<FormularioNumerador>(mapeo.IDImpresoraVirtual.Value), true, true);
+							primerPreimpreso = false;
 							// Para asegurarme que no se repita
 							DocumentoFormularioOtros docFormPreimpreso = new DocumentoFormularioOtros()
 							{
@@ -386,10 +391,21 @@ namespace MileLio.Branch.BL
 			}
 			if (mapeo != null)
 			{
+				if (mapeo.IsImpresionCustomizada)
+				{
 				MileLio.Commons.Interfaces.Imprimible implImprimible =
 					docMgr.GetImprimible(mapeo.ImplImprimible.Value);
 
 				implImprimible.PrintTest(mapeo.NombreImpresoraSistema);
+				}
+				else
+				{
+					ReporteLayout rep = Context.EmptyReporteLayoutSet.Where(x => x.IDReporteLayout == mapeo.IDReporteLayout).FirstOrDefault();
+					XtraReport report = new XtraReport();
+					ReportsUtils.LoadLayout(rep.Layout, report);
+					report.CreateDocument();
+					report.Print(mapeo.NombreImpresoraSistema);
+				}
 			}
 			else
 			{
