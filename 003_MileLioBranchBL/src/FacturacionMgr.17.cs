@@ -52,6 +52,7 @@ namespace MileLio.Branch.BL
                 { "54" , "Mastercard prepaga" },
                 { "70" , "Mastercard JCB" },
                 { "8" , "Diners" },
+                { "08" , "Diners" },
                 { "15" , "Maestro" },
                 { "16" , "Maestro BPS" },
                 { "13" , "Lider" },
