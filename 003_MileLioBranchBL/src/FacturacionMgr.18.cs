@@ -147,9 +147,9 @@ namespace MileLio.Branch.BL
                 }
 
 
-                // Cash movements are rebuilt only when the new invoice has no payment methods
+                // Cash movements are rebuilt only when the new invoice has payment methods
                 // other than vouchers; otherwise the old cash movements are left untouched.
-                if (!factNueva.IFacturaMediosPagoSinVales.Any())
+                if (factNueva.IFacturaMediosPagoSinVales.Any())
                 {
                    
                     foreach (var movVenta in movCajaCompraOld)
@@ -271,6 +271,7 @@ namespace MileLio.Branch.BL
 
             //Cierro los cheques
             List<FacturaCompraMedioPago> facturaMPChequeList = fCompra.MediosPago.Where(x => x.ChequeIDBanco.HasValue).ToList();
+            var chequesRecibidos = new TrackableCollection<ChequeRecibido>();
             foreach (FacturaCompraMedioPago fcmp in facturaMPChequeList)
             {
                 // The cheque must already exist as received; if none matches the bank and number,
@@ -278,10 +279,11 @@ namespace MileLio.Branch.BL
                 var chequeRecibido = Context.ChequesRecibidosSet.Where(x => x.ChequeIDBanco == fcmp.ChequeIDBanco && x.ChequeNumero == fcmp.ChequeNumero).FirstOrDefault();
                 // no creo el cheque acá. se recibe por NP cuando el pago es por medio de cheque
                 chequeRecibido.FechaDeposito = DateTime.Now;
-                // Each cheque replaces the collection, so with several cheques only the last stays
-                // linked to the invoice.
-                factAnterior.Cheque_Recibido = new TrackableCollection<ChequeRecibido> { chequeRecibido };
+                // Every cheque is collected, so all of them stay linked to the invoice.
+                chequesRecibidos.Add(chequeRecibido);
             }
+            if (chequesRecibidos.Count > 0)
+                factAnterior.Cheque_Recibido = chequesRecibidos;
 
             factAnterior.RatioCostoPlaza = fCompra.RatioCostoPlaza;
             factAnterior.Descuento1 = fCompra.Descuento1;
