@@ -370,6 +370,8 @@ namespace MileLio.Branch.BL
                     null,
                     newArqueo.Caja.GetEntityID(),
                     newArqueo.Fecha);
+            if (ultimoArqueo == null)
+                return;
             var planesACargar = ultimoArqueo.Valores.Where(x => x.IDPlanPagos != null).Select(x => x.IDPlanPagos).ToList();
             if (planesACargar.Any())
                 Context.EmptyPlanPagosSet.Where(x => planesACargar.Contains(x.IDPlanPagos)).ToList();
