@@ -145,7 +145,8 @@ namespace MileLio.Branch.BL
 							throw new BusinessException(Messages.Facturacion_LimiteEmpleadoMes_MonedaLocal, ExceptionType.FichaError);
 
 					if (emp.UnidadesRestantesMes < factura.TotalArticulos)
-						throw new BusinessException(Messages.Facturacion_LimiteEmpleadoMes_Unidades, ExceptionType.FichaError);
+						if (!tipoDocumento.EsDevolucion)
+							throw new BusinessException(Messages.Facturacion_LimiteEmpleadoMes_Unidades, ExceptionType.FichaError);
 				}
 			}
 
@@ -464,7 +465,7 @@ namespace MileLio.Branch.BL
 						if (tp.DiasVencimientoFactura == -1)
 						{//quiere decir que la FV sera el Ultimo día del mes que corresponde a la cuota.
 							DateTime f = new DateTime(factura.FechaDocumento.Year, factura.FechaDocumento.Month, 1);
-							DateTime date = f.AddMonths(1 + cuota + 1);
+							DateTime date = f.AddMonths(1 + (ImporteEntrega > 0 ? cuota : cuota + 1));
 							fv.FechaVencimiento = date.AddDays(-1);
 						}
 						else
