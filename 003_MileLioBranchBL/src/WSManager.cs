@@ -156,7 +156,7 @@ namespace MileLio.Branch.BL
                 myFacturaLineaDTO_V1.TotalLinea = (decimal)facturaLineaDTO_V1.TotalLinea;
 
                 // These wire fields are already decimal, so they are copied without conversion.
-                myFacturaLineaDTO_V1.PrecioUnitarioIVAINC = facturaLineaDTO_V1.PrecioUnitarioPagadoIVAInc;
+                myFacturaLineaDTO_V1.PrecioUnitarioIVAINC = facturaLineaDTO_V1.PrecioUnitarioIVAINC;
                 myFacturaLineaDTO_V1.TotalLineaConDtoFactura = facturaLineaDTO_V1.TotalLineaConDtoFactura;
                 myFacturaLineaDTO_V1.TotalLineaConDtoFacturaSINIVA = facturaLineaDTO_V1.TotalLineaConDtoFacturaSINIVA;
                 myFacturaLineaDTO_V1.PrecioUnitarioPagadoIVAInc = facturaLineaDTO_V1.PrecioUnitarioPagadoIVAInc;
