@@ -43,7 +43,7 @@ namespace MileLio.CommisionsEngine
 
       // Identity is the article's InvoiceArticleID, so two wrappers of the same invoice line are
       // equal regardless of their marks.
-      return Article.InvoiceArticleID.Equals(toCompare.Article.InvoiceArticleID);
+      return object.Equals(Article.InvoiceArticleID, toCompare.Article.InvoiceArticleID);
     }
 
     public override int GetHashCode()
