@@ -424,7 +424,7 @@ namespace MileLio.Commons.ClassExplorerUtils
     {
       Type thetype = prop.PropertyType;
 
-      Type[] excepciones = { typeof(DateTime) };
+      Type[] excepciones = { typeof(DateTime), typeof(string), typeof(decimal) };
 
       // Nullable<T> is judged by T, so int? counts as basic like int.
       if (thetype.IsGenericType && thetype.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))
@@ -432,8 +432,8 @@ namespace MileLio.Commons.ClassExplorerUtils
         thetype = Nullable.GetUnderlyingType(thetype);
       }
 
-      // IsPrimitive excludes decimal and string, so those are not basic here; DateTime is added
-      // explicitly below.
+      // IsPrimitive excludes decimal and string, so those, like DateTime, are added explicitly
+      // below.
       if (thetype.IsPrimitive)
         return true;
 
