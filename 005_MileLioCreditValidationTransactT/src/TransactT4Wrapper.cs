@@ -158,7 +158,7 @@ namespace MileLio.CreditValidation.TransactT4Api
                     System.Threading.Thread.Sleep(5000);//Espera 5 segundos para chequear el resultado
                     TransActRetVal = TransActT4Tarjetas.CierreLote.ConsultarEstadoCierre(strTokenCierre);
 
-                    if (!TransActT4Tarjetas.CierreLote.Respuesta.Finalizado)
+                    if (!TransActRetVal && TransActT4Tarjetas.CierreLote.Respuesta.Finalizado)
                     {
                         throw new CreditValidationException("Error Cerrando Lotes:  " + TransActT4Tarjetas.CierreLote.Respuesta.Estado);
                     }
@@ -338,12 +338,12 @@ namespace MileLio.CreditValidation.TransactT4Api
                                "\t\tEditable = " + editable.ToString() + Environment.NewLine +
                                "\t\tOperación = " + CreditValidatorParams.Operacion.ToString() + Environment.NewLine +
                                "\t\tMonto = " + monto.ToString() + Environment.NewLine +
-                               "\t\tMoneda = " + ConvertFromMonedaMilelio(CreditValidatorParams.MileLioMonedaCode) + Environment.NewLine +
+                               "\t\tMoneda = " + (string.IsNullOrWhiteSpace(CreditValidatorParams.MileLioMonedaCode) ? "" : ConvertFromMonedaMilelio(CreditValidatorParams.MileLioMonedaCode)) + Environment.NewLine +
                                "\t\tNro Doc Original = " + CreditValidatorParams.NroDocOriginal + Environment.NewLine +
                                "\t\tFacturaNro = " + GetNumberOnly(CreditValidatorParams.NroDGI) + Environment.NewLine +
                                "\t\tCuotas = " + CreditValidatorParams.Cuotas + Environment.NewLine +
                                "\t\tConsumidorFinal = " + CreditValidatorParams.ConsumidorFinal + Environment.NewLine +
-                               "\t\tTarjeta = " + ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod) + Environment.NewLine +
+                               "\t\tTarjeta = " + (string.IsNullOrWhiteSpace(CreditValidatorParams.TarjetaCod) ? "" : ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod).ToString()) + Environment.NewLine +
                                "\t\tFacturaMonto = " + facturaMonto + Environment.NewLine +
                                "\t\tFacturaMontoGravado = " + facturaMontoGravado + Environment.NewLine +
                                "\t\tFacturaMontoIVA = " + facturaMontoIVA;
@@ -367,7 +367,7 @@ namespace MileLio.CreditValidation.TransactT4Api
                 // The tip is taken out of the charged amount. For example, 150.00 with a tip of 10
                 // is sent as 14000 cents.
                 TransActT4Tarjetas.Transaccion.Monto = Convert.ToDouble((monto - CreditValidatorParams.Propina) * 100); // en centavos
-                TransActT4Tarjetas.Transaccion.MontoPropina = (double)CreditValidatorParams.Propina;
+                TransActT4Tarjetas.Transaccion.MontoPropina = Convert.ToDouble(CreditValidatorParams.Propina * 100); // en centavos
                 TransActT4Tarjetas.Transaccion.MontoTAP = Convert.ToDouble((monto - CreditValidatorParams.Propina) * 100);
                 if (editable)
                 {
@@ -376,7 +376,7 @@ namespace MileLio.CreditValidation.TransactT4Api
                     if (!string.IsNullOrWhiteSpace(CreditValidatorParams.TarjetaCod))
                     {
                         if (TransActT4Tarjetas.Transaccion.Respuesta.TarjetaTipo == "DEB")
-                            TransActT4Tarjetas.Transaccion.TarjetaId = ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod + "(D)");
+                            TransActT4Tarjetas.Transaccion.TarjetaId = ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod);
                         TransActT4Tarjetas.Transaccion.TarjetaId = ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod);
                     }
                 }
