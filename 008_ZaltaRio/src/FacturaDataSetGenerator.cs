@@ -151,13 +151,12 @@ namespace ZaltaRio
             }
 
             // This runs before the address block, so for any receiver with a document type the
-            // country code is already set. GetCodigoPais is then reached only when no type was
-            // assigned.
+            // country code is already set. GetCodigoPais may then replace the generic "99"
+            // below.
             if (!FEcabezal.IsFERECTipoDocRecepNull())
             {
                 // RUT and CI are domestic documents, so they force "UY". Any other type gets "99"
-                // here, unless the address country below sets a code first, and that only happens
-                // while the code is still unset.
+                // here, and the address country below replaces it when the address names one.
                 if (FEcabezal.FERECTipoDocRecep == 2 || FEcabezal.FERECTipoDocRecep == 3)
                     FEcabezal.FERECCodPaisRecep = "UY";
                 else
@@ -177,7 +176,7 @@ namespace ZaltaRio
 
                 if (!FEcabezal.IsFERECTipoDocRecepNull() && !factura.ClienteFullDireccion.Pais.IsNullOrWhiteSpace())
                 {
-                    if (FEcabezal.IsFERECCodPaisRecepNull())
+                    if (FEcabezal.IsFERECCodPaisRecepNull() || FEcabezal.FERECCodPaisRecep == "99")
                         FEcabezal.FERECCodPaisRecep = IxdeNix.GetCodigoPais(factura.ClienteFullDireccion.Pais);
                     FEcabezal.FERECPaisRecep = factura.ClienteFullDireccion.Pais.LimitMaxLength(30);
 
