@@ -164,9 +164,9 @@ namespace ZaltaRio
             RemitoSelectionData remito = (RemitoSelectionData)documento;
             StringBuilder AdendaXml = new StringBuilder();            
             if (!StringUtils.IsNullOrWhiteSpace(remito.Descripcion))
-                AdendaXml.AppendLine("<Observaciones>" + remito.Descripcion + "</Observaciones>" + Environment.NewLine);
-            // Every '&' is replaced with '-' so the text does not break the XML; other markup
-            // characters in the description are left as they are.
+                AdendaXml.AppendLine("<Observaciones>" + remito.Descripcion.Replace('<', '-').Replace('>', '-') + "</Observaciones>" + Environment.NewLine);
+            // Every '&' is replaced with '-' so the text does not break the XML; '<' and '>'
+            // in the description are replaced with '-' the same way.
             AdendaXml.Replace('&', '-');
             return AdendaXml.ToString();
         }
