@@ -54,7 +54,6 @@ namespace MileLio.Server.BL
             EntityID<Sucursal> idSucursal, EntityID<GrupoSucursales> idGrupoSucursales)
         {
             if (idMoneda == null) throw new BusinessException(ExceptionsMsgs.Cotizaciones_EmptyMoneda);
-            venta = compra;
             var elements = new List<MonedaCotizacion>();
             if (idGrupoSucursales == null)
             {
@@ -523,7 +522,7 @@ namespace MileLio.Server.BL
             cuponesDB.ForEach(x =>
                 {
                     x.Modified = false;
-                    x.TarjetaCodigo = x.TarjetaCredito.Codigo;
+                    x.TarjetaCodigo = x.TarjetaCredito != null ? x.TarjetaCredito.Codigo : null;
                     x.MonedaCodigo = x.Moneda.Codigo;
                 });
 
