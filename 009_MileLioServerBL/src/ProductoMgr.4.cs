@@ -86,9 +86,8 @@ namespace MileLio.Server.BL
                         break;
                     case TipoItemCodigo.Temporada:
                         // Unlike quality and size, a missing season does not throw; it falls back
-                        // to an empty padded segment. idTemporada must still be non-null when a
-                        // season item is configured.
-                        var temporada = Context.TemporadaSet.Where(x => x.IDTemporada == idTemporada.ID).Select(x => new { Codigo = x.Codigo, Nombre = x.Nombre }).FirstOrDefault();
+                        // to an empty padded segment, also when idTemporada is null.
+                        var temporada = idTemporada == null ? null : Context.TemporadaSet.Where(x => x.IDTemporada == idTemporada.ID).Select(x => new { Codigo = x.Codigo, Nombre = x.Nombre }).FirstOrDefault();
                         if (temporada != null)
                             codigoSKU += FillCodigo(temporada.Codigo, temporada.Nombre, item);
                         else
