@@ -36,6 +36,7 @@ namespace MileLio.Server.BL
             if (producto == null)
                 throw new EntityNotFoundException(typeof(Producto), productoID.ID);
 
+            producto.StartTracking();
             producto.CodigoInterno = nuevoCodigo;
 
             this.Context.ApplyChanges(producto);
