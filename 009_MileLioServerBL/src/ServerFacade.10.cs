@@ -198,7 +198,7 @@ namespace MileLio.Server.BL
                         // rate. Field 17 keeps that rate as fixed text with 10 integer digits and
                         // 6 decimals.
                         documentoValores[08] = doc.TotalFinalIVAIncl * doc.ValorCotizacion;
-                        documentoValores[09] = doc.LineasImpuestos.Where(x => x.Impuesto == 0).Select(x=>(decimal?)x.TotalLineas).FirstOrDefault().GetValueOrDefault() * doc.ValorCotizacion;
+                        documentoValores[09] = doc.LineasImpuestos.Where(x => x.Impuesto == 0).Select(x=>(decimal?)x.TotalLineas).FirstOrDefault().GetValueOrDefault() * (1 - (decimal)(doc.DescuentoTotalPorcentaje / 100)) * doc.ValorCotizacion;
                         documentoValores[10] = 0;
                         documentoValores[11] = 0;
                         documentoValores[12] = 0;
@@ -208,7 +208,7 @@ namespace MileLio.Server.BL
                         documentoValores[16] = GetMapeoSistemaExterno(mapeosAFIP, MapeCodigosSistemaTipoEntidad.Monedas, doc.MonedaCodigo, true);
                         documentoValores[17] = doc.ValorCotizacion.ToExportStringFormat(10, 6, culture: culture);
                         // At least one rate row is declared even when the document has no lines.
-                        documentoValores[18] = doc.LineasImpuestos.Count();
+                        documentoValores[18] = doc.LineasImpuestos.Count(x => x.Impuesto != alicuotaLocal) + 1;
                         if ((int)documentoValores[18] == 0) documentoValores[18] = 1;
                         documentoValores[19] = " "; // EXENTO
                         documentoValores[20] = 0;
