@@ -454,7 +454,8 @@ ELSE insert into Propiedades_sucursal (ID_SUCURSAL,ID_POS,Clave,Valor,EDITABLE_U
                                     "@Tiempo_Sin_Sincronizar_Envio_Alerta " +
                             ")";
             
-                    SqlConnection connection = context.GetSqlConnection();
+                    using (SqlConnection connection = context.GetSqlConnection())
+                    {
                     connection.Open();
                     // GetChanges returns null, not an empty table, when nothing was edited. The
                     // early return avoids iterating null and issues no SQL for an unchanged grid.
@@ -547,6 +548,7 @@ ELSE insert into Propiedades_sucursal (ID_SUCURSAL,ID_POS,Clave,Valor,EDITABLE_U
                         query.ExecuteNonQuery();
                     }
                     connection.Close();
+                    }
                 }
             }
             catch (Exception ex)
