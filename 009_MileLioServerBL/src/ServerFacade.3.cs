@@ -62,7 +62,8 @@ namespace MileLio.Server.BL
                         {
                             // The group is loaded with its branches and each branch's enabled
                             // types. The lambda inside Include only names the navigation path.
-                            grupo = ctx.EmptyGrupoSucursalesSet.Include(x => x.Sucursales.First().TiposMediosPagoHabilitados).First();
+                            var idGrupo = grupo.ID;
+                            grupo = ctx.EmptyGrupoSucursalesSet.Include(x => x.Sucursales.First().TiposMediosPagoHabilitados).First(x => x.IDGrupoSucursales == idGrupo);
 
                             foreach (Sucursal sucu in grupo.Sucursales)
                             {
@@ -555,7 +556,7 @@ namespace MileLio.Server.BL
                     // matches.
                     foreach (var item in sk.SKUsEmpresa)
                     {
-                        item.ProductoEmpresa = ctx.ProductoEmpresaSet.Where(x => x.IDProductoEmpresa == productoSKU.IDProducto && x.IDEmpresa == Empresa.IDEmpresa).FirstOrDefault();
+                        item.ProductoEmpresa = productoSKU.ProductosEmpresa.Where(x => x.IDEmpresa == Empresa.IDEmpresa).FirstOrDefault();
                     }
                     // The SKU graph is applied as a whole, so the product change and the
                     // company-row changes are saved together in one SaveChanges.
