@@ -114,10 +114,11 @@ namespace MileLio.Server.BL
                         var listComponentesAdd = componentes.Except(skuEmp.Componentes).ToList();
                         foreach (var skuComp in listComponentesAdd)
                         {
-                            // Components that are only in the new list are attached to c, but c is
-                            // not saved again in this method after this point.
+                            // Components that are only in the new list are attached to c and
+                            // saved right after this loop.
                             c.ApplyChanges(skuComp);
                         }
+                        c.SaveChanges();
 
                         if (toDelete.Any())
                         {
@@ -336,8 +337,8 @@ namespace MileLio.Server.BL
 
         /// <summary>
         /// Replaces the stored category values of the SKU with the ones on the incoming SKU. This
-        /// only happens when the incoming list contains a value that is not already linked; if
-        /// nothing new was added, removals alone are not written.
+        /// only happens when the incoming list differs from the stored one, either by a value
+        /// added or by a value removed.
         /// </summary>
         private void SaveNewSKUVCat(SKUEmpresa sku)
         {
@@ -351,7 +352,7 @@ namespace MileLio.Server.BL
 
                 var skuChangeVCat = c.SKUSet.Include(x => x.Valores).Where(x => x.IDSKU == sku.SKU.IDSKU).FirstOrDefault();
 
-                if (sku.SKU.Valores.Any(x => !skuChangeVCat.Valores.Contains(x)))
+                if (sku.SKU.Valores.Any(x => !skuChangeVCat.Valores.Contains(x)) || skuChangeVCat.Valores.Any(x => !idvalores.Contains(x.IDValorCategoria)))
                 {
                     // The collection is cleared before the values are added again, so the link
                     // table ends up matching the incoming list exactly.
