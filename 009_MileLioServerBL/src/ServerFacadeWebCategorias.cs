@@ -429,19 +429,18 @@ namespace MileLio.Server.BL
                         cmd.Parameters.AddWithValue("@Prioridad_CATEGORIA", Prioridad_CATEGORIA);
                         cmd.Parameters.AddWithValue("@Stock_Seguridad", Stock_Seguridad);
                         cmd.Parameters.AddWithValue("@CodeECommerce", CodeECommerce == null ? DBNull.Value : (object)CodeECommerce);
-                        // A null cat value makes AddWithValue leave the parameter without a value,
-                        // which SQL Server rejects as a missing parameter; only NOMBRE_PRODUCTO
-                        // and CodeECommerce are mapped to DBNull above.
-                        cmd.Parameters.AddWithValue("@cat1", cat1);
-                        cmd.Parameters.AddWithValue("@cat2", cat2);
-                        cmd.Parameters.AddWithValue("@cat3", cat3);
-                        cmd.Parameters.AddWithValue("@cat4", cat4);
-                        cmd.Parameters.AddWithValue("@cat5", cat5);
-                        cmd.Parameters.AddWithValue("@cat6", cat6);
-                        cmd.Parameters.AddWithValue("@cat7", cat7);
-                        cmd.Parameters.AddWithValue("@cat8", cat8);
-                        cmd.Parameters.AddWithValue("@cat9", cat9);
-                        cmd.Parameters.AddWithValue("@cat10", cat10);
+                        // A null cat value is mapped to DBNull, like NOMBRE_PRODUCTO and
+                        // CodeECommerce above, so every parameter is sent with a value.
+                        cmd.Parameters.AddWithValue("@cat1", cat1 == null ? DBNull.Value : (object)cat1);
+                        cmd.Parameters.AddWithValue("@cat2", cat2 == null ? DBNull.Value : (object)cat2);
+                        cmd.Parameters.AddWithValue("@cat3", cat3 == null ? DBNull.Value : (object)cat3);
+                        cmd.Parameters.AddWithValue("@cat4", cat4 == null ? DBNull.Value : (object)cat4);
+                        cmd.Parameters.AddWithValue("@cat5", cat5 == null ? DBNull.Value : (object)cat5);
+                        cmd.Parameters.AddWithValue("@cat6", cat6 == null ? DBNull.Value : (object)cat6);
+                        cmd.Parameters.AddWithValue("@cat7", cat7 == null ? DBNull.Value : (object)cat7);
+                        cmd.Parameters.AddWithValue("@cat8", cat8 == null ? DBNull.Value : (object)cat8);
+                        cmd.Parameters.AddWithValue("@cat9", cat9 == null ? DBNull.Value : (object)cat9);
+                        cmd.Parameters.AddWithValue("@cat10", cat10 == null ? DBNull.Value : (object)cat10);
                         int rows = cmd.ExecuteNonQuery();
                         con.Close();
                         // False means neither statement touched a row, which can only happen if
