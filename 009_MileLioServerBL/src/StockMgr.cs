@@ -28,7 +28,7 @@ namespace MileLio.Server.BL
             var dBTipo = mgr.GetObjectByID<TipoMovimientoStock>(e.ID, true);
             // System-internal types may change only the listed fields. Any other difference
             // rejects the save.
-            if (e.InternoSistema)
+            if (e.InternoSistema || (!e.IsNewEntity() && dBTipo.InternoSistema))
             {
                 var editablePrimitiveFields =new string[] { "Nombre", "Prefijo", "AdmiteCancelacion", "CalculaImpuestos", "GeneraAsiento", "IDIImprimible", "CantViasImprimir", "CantLineasFormulario" };
                 if (!dBTipo.CompareTwoEntitiesByGivenEditablePrimitiveFields(e, editablePrimitiveFields))
