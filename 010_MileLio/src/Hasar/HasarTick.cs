@@ -1100,15 +1100,15 @@ namespace Hasar {
 			// IndexOutOfRangeException, and a longer one shifts every bit.
 			var pos = 15;
 
-			// Bits are tested from 2 upward and the first set one decides the result, so when
-			// several are set only the lowest is reported. Bits 0, 1 and 9 to 15 never affect the
-			// outcome.
+			// Bits are tested from 2 upward and the first set one decides the result, except that
+			// bit 7 yields to bit 8, so when several are set only the lowest is reported. Bits 0, 1
+			// and 9 to 15 never affect the outcome.
 			if (binaryString[pos - 2] == one) return FiscalError.ERROR_IMPRESORA;
 			if (binaryString[pos - 3] == one) return FiscalError.IMPRESORA_OFFLINE;
 			if (binaryString[pos - 4] == one) return FiscalError.SIN_PAPEL_DIARIO;
 			if (binaryString[pos - 5] == one) return FiscalError.SIN_PAPEL_TICKETS;
 			if (binaryString[pos - 6] == one) return FiscalError.BUFFER_IMPR_LLENO;
-			if (binaryString[pos - 7] == one) return FiscalError.SIN_ERROR;
+			if (binaryString[pos - 7] == one && binaryString[pos - 8] != one) return FiscalError.SIN_ERROR;
 			if (binaryString[pos - 8] == one) return FiscalError.TAPA_ABIERTA;
 
 			return FiscalError.SIN_ERROR;
