@@ -36,7 +36,7 @@ namespace MileLio.Commons.Utils
                 // Write all the data
                 foreach (var item in items)
                 {
-                    writer.WriteLine(string.Join(fieldSeparator, properties.Select(p => p.GetValue(item, null))));
+                    writer.WriteLine(string.Join(fieldSeparator, properties.Select(p => EscapeField(p.GetValue(item, null), fieldSeparator))));
                 }
             }
 
@@ -74,7 +74,7 @@ namespace MileLio.Commons.Utils
                 foreach (System.Data.DataRow row in data.Rows)
                 {
                     IEnumerable<string> fields = row.ItemArray.Select<object, string>(@field => @field is DateTime ? ((DateTime)@field).ToString(DateFormat) : @field.ToString());
-                    sb.AppendLine(string.Join(fieldSeparator, fields));
+                    sb.AppendLine(string.Join(fieldSeparator, fields.Select(f => EscapeField(f, fieldSeparator))));
                 }
                 File.WriteAllText(outputFile, sb.ToString());
                 return outputFile;
@@ -83,6 +83,14 @@ namespace MileLio.Commons.Utils
             {
                 throw new Exception(StringUtils.FormatString("Error al generar el archivo {0}: {1}", outputFile, exc.Message));
             }
+        }
+
+        private static string EscapeField(object value, string fieldSeparator)
+        {
+            var text = value == null ? string.Empty : value.ToString();
+            if ((!string.IsNullOrEmpty(fieldSeparator) && text.Contains(fieldSeparator)) || text.IndexOfAny(new[] { '"', '\r', '\n' }) >= 0)
+                return "\"" + text.Replace("\"", "\"\"") + "\"";
+            return text;
         }
 
     }
