@@ -123,8 +123,19 @@ namespace MileLio.Common.BL
             {
                 // Streams are matched to files by the tick text stored in Dato5; Dato4 holds the
                 // blob path.
-                Archivo? ff = FilesToAdd.Where(f => f.Dato5.Equals(p.Ticks)).FirstOrDefault();
-                await SubirBlobAsync(p.Stream, ff.Dato4);
+                try
+                {
+                    Archivo? ff = FilesToAdd.Where(f => f.Dato5 != null && f.Dato5.Equals(p.Ticks)).FirstOrDefault();
+                    if (ff == null)
+                    {
+                        continue;
+                    }
+                    await SubirBlobAsync(p.Stream, ff.Dato4);
+                }
+                catch (Exception ex)
+                {
+                    _logger.LogError(ex, "Upload of pending stream {Ticks} failed.", p.Ticks);
+                }
             }  
         }
 
@@ -191,11 +202,18 @@ namespace MileLio.Common.BL
             Facade.DeleteFile(archivo);
         }
         public async void DeleteFromAzure(long documentID, long entityTypeID, ArchivoSelectionData fileSelec) {
-            Archivo arch = Facade.GetFile(fileSelec.Ref);
-            // This path must rebuild the upload path exactly: entity name, document ID, then the
-            // tick in Dato5 joined straight onto the file name.
-            string realpath = ObtenerNombreEntidad(entityTypeID) + "\\" + documentID.ToString() + "\\" + arch.Dato5 + fileSelec.NombreDelArchivo;
-            await BlobService.DeleteFileBlobAsync(NombreContainer, realpath);
+            try
+            {
+                Archivo arch = Facade.GetFile(fileSelec.Ref);
+                // This path must rebuild the upload path exactly: entity name, document ID, then the
+                // tick in Dato5 joined straight onto the file name.
+                string realpath = ObtenerNombreEntidad(entityTypeID) + "\\" + documentID.ToString() + "\\" + arch.Dato5 + fileSelec.NombreDelArchivo;
+                await BlobService.DeleteFileBlobAsync(NombreContainer, realpath);
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError(ex, "Blob deletion failed for document {DocumentID}.", documentID);
+            }
         }
 
         public async Task<Stream> DownloadFromAzure(long documentID, long entityTypeID, ArchivoSelectionData fileSelec)
