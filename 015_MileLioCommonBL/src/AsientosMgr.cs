@@ -50,14 +50,14 @@ namespace MileLio.Common.BL
             {
                 DateTime fechaDesde = DateTimeUtil.GetDateFloorOrMinDate(fechaProcesar);
                 DateTime fechaHasta = DateTimeUtil.GetDateCeilingOrMaxDate(fechaProcesar);
-                // Both bounds are exclusive, so a closing whose opening date falls exactly on the
-                // floor or ceiling returned by DateTimeUtil is left out.
-                q = q.Where(x => x.AperturaCaja.Fecha > fechaDesde && x.AperturaCaja.Fecha < fechaHasta);
+                // The lower bound is inclusive and the upper one exclusive, so a closing whose opening
+                // date falls exactly on the ceiling returned by DateTimeUtil is left out.
+                q = q.Where(x => x.AperturaCaja.Fecha >= fechaDesde && x.AperturaCaja.Fecha < fechaHasta);
             }
 
             // Closings are processed in order of opening date and then branch name, which is also
             // the order of the log and of the error message.
-            var q2 = q.OrderBy(x => new { x.AperturaCaja.Fecha, Nombre = x.Caja.Sucursal.Nombre });
+            var q2 = q.OrderBy(x => x.AperturaCaja.Fecha).ThenBy(x => x.Caja.Sucursal.Nombre);
 
             List<Entities.ArqueoCaja> cierres = q2.ToList();
 
