@@ -77,9 +77,9 @@ namespace MileLio.Common.BL
             // This starting value is always replaced by the query result; when no rows match, the
             // caller gets an empty dictionary.
             var result = new Dictionary<Sucursal,int>();
-            // Unlike the other query methods, the context here is disposed by the using block
-            // itself rather than through DisposeIfNeeded.
-            using (var context = GetContext(qHelper))
+            // As in the other query methods, the context is released through DisposeIfNeeded.
+            var context = GetContext(qHelper);
+            try
             {
                 // CantActual is cast to int, so any fractional part is dropped (for example, 4.9
                 // becomes 4). ToDictionary throws if the join yields the same Sucursal twice for
@@ -87,6 +87,7 @@ namespace MileLio.Common.BL
                 result = context.EmptyResumenStockActualSet.Where(x => x.IDSKUEmpresa == idSkuEmpresa).Join(context.EmptySucursalSet, resact => resact.IDSucursal, suc => suc.IDSucursal,
                                                                                 (resact, suc) => new { Cantidad = (int)resact.CantActual, Sucursal = suc }).ToDictionary(z => z.Sucursal, z => z.Cantidad);
             }
+            finally { DisposeIfNeeded(qHelper, context); }
             return result;
         }
         /// <summary>
