@@ -210,7 +210,7 @@ namespace MileLio.Common.BL
                 var recibos = this.GetRecibosByFilter(id: null, cliente: cliente,
                                                 fechaDesde: null, fechaHasta: null, moneda: null,
                                                 arqueo: null, soloPendientes: true, sucursal: sucursal,
-                                                serieNro: null, idEmpresa: null, tipoConexion: TipoConexion.Local, facturaOriginal:null);
+                                                serieNro: null, idEmpresa: null, tipoConexion: tipoConexion, facturaOriginal:null);
                 foreach (ReciboSelectionData recibo in recibos)
                 {
                     MileLio.Entities.PagoFacturaSelectionData item = new MileLio.Entities.PagoFacturaSelectionData(recibo);
