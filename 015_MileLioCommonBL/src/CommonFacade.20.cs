@@ -380,10 +380,9 @@ namespace MileLio.Common.BL
 
                         // Splits only on separators outside double quotes: the lookahead requires
                         // an even number of quotes after the match. For example, with "," the line
-                        // a,"b,c",d gives three fields. The separator is inserted as a regex
-                        // pattern, so a separator that is a regex metacharacter such as "|" or "."
-                        // changes the pattern's meaning.
-                        string[] fields = System.Text.RegularExpressions.Regex.Split(l, format.FieldSeparator + "(?=(?:[^\"]*\"[^\"]*\")*(?![^\"]*\"))");
+                        // a,"b,c",d gives three fields. The separator is escaped before it is
+                        // inserted, so a separator such as "|" or "." is matched literally.
+                        string[] fields = System.Text.RegularExpressions.Regex.Split(l, System.Text.RegularExpressions.Regex.Escape(format.FieldSeparator) + "(?=(?:[^\"]*\"[^\"]*\")*(?![^\"]*\"))");
                         // Every data line must have exactly as many fields as the format's
                         // comma-separated field list. A mismatch aborts the whole import; no
                         // partial result is returned.
