@@ -384,7 +384,7 @@ namespace MileLio.Common.BL
                                 // When more than one row carries the same id, the first row's
                                 // series and number win. A form that has no matching row is
                                 // skipped.
-                                var f = forms.Where(x => x.IDDocFormularioOAnulacion == df.ID).FirstOrDefault();
+                                var f = forms.Where(x => x.TipoRegistro == TipoRegistroControl.DocumentoNormal && x.IDDocFormularioOAnulacion == df.ID).FirstOrDefault();
                                 if (f == null)
                                     continue;
 
@@ -461,7 +461,7 @@ namespace MileLio.Common.BL
 
                             foreach (var a in anulaciones)
                             {
-                                var f = forms.Where(x => x.IDDocFormularioOAnulacion == a.ID).FirstOrDefault();
+                                var f = forms.Where(x => x.TipoRegistro == TipoRegistroControl.Anulacion && x.IDDocFormularioOAnulacion == a.ID).FirstOrDefault();
                                 if (f == null)
                                     continue;
 
