@@ -148,7 +148,7 @@ namespace MileLio.Common.BL
                     // These names must match the @ names produced above. The empresa, sucursal and
                     // POS values may be null when there is no session value, and they are passed
                     // as nulleable.
-                    parameterList.Add(new StoredProcedureParameter("NOW", DateTime.Now, DbType.Date, false));
+                    parameterList.Add(new StoredProcedureParameter("NOW", DateTime.Now, DbType.DateTime, false));
                     parameterList.Add(new StoredProcedureParameter("CALLER_USER", CallerUser.ID, DbType.Int64, false));
                     parameterList.Add(new StoredProcedureParameter("LOGED_EMPRESA", Empresa?.ID, DbType.Int64, true));
                     parameterList.Add(new StoredProcedureParameter("LOGGED_SUCURSAL", Sucursal?.ID, DbType.Int64, true));
