@@ -61,9 +61,9 @@ namespace MileLio.Common.BL
             {
                 dynamic me = app.Get("me?fields=likes");
                 dynamic ab = app.Get("me?fields=picture");
-                string name = ab.picture;
+                string name = ab.picture.data.url;
 
-                return new Tuple<int, Uri>(me, new Uri(name));
+                return new Tuple<int, Uri>(Convert.ToInt32(me.likes), new Uri(name));
             }
             catch (Exception ex)
             { throw BLExceptionHandler.HandleException(ex); }
