@@ -198,12 +198,11 @@ namespace MileLio.Common.BL
                         command.Parameters.AddWithValue("@LOG_MESSAGE", LOG_MESSAGE ?? System.DBNull.Value as object);
                         command.Parameters.AddWithValue("@Dato1", xmlData ?? System.DBNull.Value as object);
 
-                        // With async set, the insert is started and not awaited, so the using
-                        // blocks may dispose the command and connection while it is still running,
-                        // and any SQL error never reaches the catch below. Pass false when the
-                        // caller must know the row was written.
+                        // With async set, the insert runs through the async API and is waited on
+                        // before the using blocks dispose the command and connection, so any SQL
+                        // error reaches the catch below.
                         if (async)
-                            command.ExecuteNonQueryAsync();
+                            command.ExecuteNonQueryAsync().GetAwaiter().GetResult();
                         else
                             command.ExecuteNonQuery();
                     }
