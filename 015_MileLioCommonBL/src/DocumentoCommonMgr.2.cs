@@ -225,7 +225,7 @@ namespace MileLio.Common.BL
             ClienteCommonMgr clienteMgr = null;
             // Categories and the client manager are created only when some note carries a
             // category, so this work is skipped otherwise.
-            if (data.Any(x => x.IDCategoriaCliente.HasValue))
+            if (data.Any(x => x.IDCliente.HasValue && clientes_dict.ContainsKey(x.IDCliente.Value) && clientes_dict[x.IDCliente.Value].CategoriaClienteHabilitado))
             {
                 clienteMgr = new ClienteCommonMgr(Context, CallerUser, Empresa, Sucursal);
                 // All retail categories are loaded once, with their price lists and branch price
@@ -306,21 +306,6 @@ namespace MileLio.Common.BL
                     r.TerminoPagoCliente = clienteMayorista.TerminoPago;
                     r.ClienteMayCodigo = clienteMayorista.Codigo;
                 }
-                if(r.IDCategoriaCliente.HasValue)
-                {
-                    // First throws if the category is not among the loaded retail categories.
-                    var CategoriaCliente          = categoriasClienteRetail.First(x => x.ID == r.IDCategoriaCliente.Value);
-                    r.CatogiraCliente             = CategoriaCliente.Nombre;
-                    // The category's price list is resolved for the note's origin branch, using
-                    // the ID assigned to r.IDSucursalOrigen.
-                    var ListaPreciosCategoriaCliente = clienteMgr.GetListaPreciosCategoriaCliente(CategoriaCliente, new EntityID<Sucursal>(r.IDSucursalOrigen));
-                    // With no price list found, both price list fields stay unset.
-                    if(ListaPreciosCategoriaCliente != null)
-                    {
-                        r.IDListaPreciosCategoriaCliente    = ListaPreciosCategoriaCliente.ID;
-                        r.ListaPreciosCategoriaClienteNombre = ListaPreciosCategoriaCliente.Nombre;
-                    }
-                }
                 // Direct indexer. Every note is expected to have an origin warehouse within the
                 // loaded set.
                 var depositoOrigen = depositos_dict[r.IDDepositoOrigen];
@@ -346,6 +331,21 @@ namespace MileLio.Common.BL
                 // The category ID is kept only when the client's category is enabled. Otherwise it
                 // is cleared to null, even if the note carried one.
                 r.IDCategoriaCliente = cliente != null && cliente.CategoriaClienteHabilitado ? cliente.IDCategoriaCliente : (long?)null;
+                if(r.IDCategoriaCliente.HasValue)
+                {
+                    // First throws if the category is not among the loaded retail categories.
+                    var CategoriaCliente          = categoriasClienteRetail.First(x => x.ID == r.IDCategoriaCliente.Value);
+                    r.CatogiraCliente             = CategoriaCliente.Nombre;
+                    // The category's price list is resolved for the note's origin branch, using
+                    // the ID assigned to r.IDSucursalOrigen.
+                    var ListaPreciosCategoriaCliente = clienteMgr.GetListaPreciosCategoriaCliente(CategoriaCliente, new EntityID<Sucursal>(r.IDSucursalOrigen));
+                    // With no price list found, both price list fields stay unset.
+                    if(ListaPreciosCategoriaCliente != null)
+                    {
+                        r.IDListaPreciosCategoriaCliente    = ListaPreciosCategoriaCliente.ID;
+                        r.ListaPreciosCategoriaClienteNombre = ListaPreciosCategoriaCliente.Nombre;
+                    }
+                }
                 r.UsuarioConfirmacion = UsuarioConfirmacion?.NombreUsuario;
                 r.UsuarioSalida = UsuarioSalida?.NombreUsuario;
                 r.DireccionApto = direccionCliente == null ? null : direccionCliente.Apartamento;
