@@ -137,8 +137,8 @@ namespace MileLio.Common.BL
             var footerLines = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal).GetFacturaFooterLines();
 
             // Unlike the layout path, there is no "Original" default here. A null TextoVias passes
-            // an empty label to every copy, while a non-null one must hold at least
-            // CantViasImprimir labels, or vias[i - 1] throws.
+            // an empty label to every copy, while a non-null one with fewer than
+            // CantViasImprimir labels reuses its last label for the remaining copies.
             var vias = tipoDoc.TextoVias?.Split(';');
 
             for (var i = 1; i <= tipoDoc.CantViasImprimir; i++)
@@ -146,9 +146,9 @@ namespace MileLio.Common.BL
                 // Vouchers ignore the copy number and label, so each loop pass prints the voucher
                 // again.
                 if (documento is IFactura)
-                    imprimible.PrintFactura(documento as IFactura, i, vias != null ? vias[i - 1] : "", footerLines, 1, mapeoImpresora.GetParamsImpresora());
+                    imprimible.PrintFactura(documento as IFactura, i, vias != null ? vias[Math.Min(i, vias.Length) - 1] : "", footerLines, 1, mapeoImpresora.GetParamsImpresora());
                 else if (documento is IRemito)
-                    imprimible.PrintRemito(documento as IRemito, i, vias != null ? vias[i - 1] : "", mapeoImpresora.GetParamsImpresora());
+                    imprimible.PrintRemito(documento as IRemito, i, vias != null ? vias[Math.Min(i, vias.Length) - 1] : "", mapeoImpresora.GetParamsImpresora());
                 else if (documento is IVale)
                     imprimible.PrintVale(documento as IVale, mapeoImpresora.GetParamsImpresora());
             }
@@ -258,10 +258,10 @@ namespace MileLio.Common.BL
                 {
                     // The footer lines are loaded again for every invoice copy.
                     var footerLines = new ConfiguracionCommonMgr(Context, CallerUser, Empresa, Sucursal).GetFacturaFooterLines();
-                    imprimible.PrintFactura(documento as IFactura, i, vias != null ? vias[i - 1] : "", footerLines, 1, mapeoImpresora.GetParamsImpresora());
+                    imprimible.PrintFactura(documento as IFactura, i, vias != null ? vias[Math.Min(i, vias.Length) - 1] : "", footerLines, 1, mapeoImpresora.GetParamsImpresora());
                 }
                 else if (documento is IRemito)
-                    imprimible.PrintRemito(documento as IRemito, i, vias != null ? vias[i - 1] : "", mapeoImpresora.GetParamsImpresora());
+                    imprimible.PrintRemito(documento as IRemito, i, vias != null ? vias[Math.Min(i, vias.Length) - 1] : "", mapeoImpresora.GetParamsImpresora());
                 else if (documento is IVale)
                     imprimible.PrintVale(documento as IVale, mapeoImpresora.GetParamsImpresora());
             }
