@@ -44,11 +44,10 @@ namespace MileLio.Common.BL
 			if (!doc.TipoDocumento.EsCFE && doc.IDPOS != idPos && doc.TipoDocumento.Tipo != TipoDoc.ReciboCobro) throw new BusinessException(Messages.ImpresionDocs_ReimprimirOtroPos, ExceptionType.PermissionException);
 			POS pos = Context.EmptyPOSSet.Single(x => x.IDPOS == idPos);
 			if (!pos.IDCajaAcumula.HasValue) throw new ErrorDeProgramacionException("El POS no utiliza CAJA");
-			// The newest movement or opening record of the POS cash box stands for the current
-			// session. A closing record can never be selected by this filter, so the closed-box
-			// check below cannot fire from this query.
+			// The newest opening or closing record of the POS cash box stands for the current
+			// session. When it is a closing record, the closed-box check below fires.
 			arqueoCajaActivo =
-				Context.EmptyArqueoCajaSet.Where(x => x.IDCaja == pos.IDCajaAcumula && (x.tTipoArqueo == (short)TipoArqueo.Movimiento || x.tTipoArqueo == (short)TipoArqueo.Apertura)).
+				Context.EmptyArqueoCajaSet.Where(x => x.IDCaja == pos.IDCajaAcumula && (x.tTipoArqueo == (short)TipoArqueo.Cierre || x.tTipoArqueo == (short)TipoArqueo.Apertura)).
 				OrderByDescending(x => x.Fecha).FirstOrDefault();
 			if (!doc.TipoDocumento.EsCFE && doc.TipoDocumento.Tipo != TipoDoc.ReciboCobro)
 			{
