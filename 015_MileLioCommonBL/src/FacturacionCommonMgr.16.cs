@@ -192,8 +192,8 @@ namespace MileLio.Common.BL
             foreach (var vencPago in reciboFromQuery.VencimientosPagos.ToList())
             {
                 vencPago.StartTracking();
-                FacturaCompra vencFacturaCompra = listaFacturasCompra.Where(x => x.IDDocumento == vencPago.VencimientoCompra.IDFacturaCompra).FirstOrDefault();
-                Factura vencFactura = listaFacturas.Where(x => x.IDDocumento == vencPago.Vencimiento.IDFactura).FirstOrDefault();
+                FacturaCompra vencFacturaCompra = vencPago.VencimientoCompra == null ? null : listaFacturasCompra.Where(x => x.IDDocumento == vencPago.VencimientoCompra.IDFacturaCompra).FirstOrDefault();
+                Factura vencFactura = vencPago.Vencimiento == null ? null : listaFacturas.Where(x => x.IDDocumento == vencPago.Vencimiento.IDFactura).FirstOrDefault();
                 // Invoices of other branches are not present in a local database, so the
                 // instalment cannot be restored there.
                 if (vencFactura == null && vencFacturaCompra == null)
