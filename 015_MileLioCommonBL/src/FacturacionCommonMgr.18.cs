@@ -51,8 +51,8 @@ namespace MileLio.Common.BL
             List<long> iDsProductosEmpresaYaCargados = Context.EmptyPrecioProveedorSet.Where(x => x.IDProveedor == fCompra.IDProveedor && iDProductoEmpresa.Contains(x.IDProductoEmpresa)).Select(x => x.IDProductoEmpresa).ToList();
             foreach (FacturaCompraLinea fCLinea in fCompra.Lineas)
             {
-                // The list is not updated inside the loop, so two lines with the same new product
-                // each add a price row.
+                // The list is updated inside the loop, so two lines with the same new product
+                // add a single price row.
                 if (iDsProductosEmpresaYaCargados.Contains(fCLinea.IDSKUProductoTMP))
                 {
                     continue;
@@ -67,6 +67,7 @@ namespace MileLio.Common.BL
                     IDProductoEmpresa=fCLinea.IDSKUProductoTMP
                 };
                 Context.ApplyChanges<PrecioProveedor>(pp);
+                iDsProductosEmpresaYaCargados.Add(fCLinea.IDSKUProductoTMP);
             }
             Context.SaveChanges();
         }
