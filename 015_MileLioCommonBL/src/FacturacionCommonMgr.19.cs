@@ -53,7 +53,8 @@ namespace MileLio.Common.BL
             var valoresFactura = Context.EmptyFacturaMedioPagoSet.Where(x => x.Factura.IDCliente == idCliente.ID && x.ChequeFecha != null && x.ChequeFecha > DateTime.Today
                 && x.Factura.IDEmpresa == this.Empresa.ID)
                 .Select(x => new { x.Monto, x.IDMoneda });
-            var valoresRecibos = Context.EmptyReciboMedioPagoSet.Where(x => x.Recibo.IDCliente == idCliente.ID && x.ChequeFecha != null && x.ChequeFecha > DateTime.Today)
+            var valoresRecibos = Context.EmptyReciboMedioPagoSet.Where(x => x.Recibo.IDCliente == idCliente.ID && x.ChequeFecha != null && x.ChequeFecha > DateTime.Today
+                && x.Recibo.IDEmpresa == this.Empresa.ID)
                 .Select(x => new { x.Monto, x.IDMoneda });
             decimal valoresSaldo = 0;
             // The list is loaded before the loop, so both cheque queries run before any
