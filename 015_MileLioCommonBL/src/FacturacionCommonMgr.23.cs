@@ -230,7 +230,7 @@ namespace MileLio.Common.BL
 
               var cliente = (Cliente)clienteR ?? clienteM;
 
-              CrearVale(Entities.IDsHelper.GetEntityID(cliente), moneda, valeCsv.MontoIVAInc, tipoDocumento, valeCsv.Comentarios, valeCsv.SucursalCodigo, valeCsv.Dato4, valeCsv.Vencimiento.Value, Empresa.ID, valeCsv.CodigoGiftCard);
+              CrearVale(Entities.IDsHelper.GetEntityID(cliente), moneda, valeCsv.MontoIVAInc, tipoDocumento, valeCsv.Comentarios, valeCsv.SucursalCodigo, valeCsv.Dato4, valeCsv.Vencimiento, Empresa.ID, valeCsv.CodigoGiftCard);
           }
       }
 
