@@ -269,6 +269,10 @@ namespace MileLio.Common.BL
           }
         }
       }
+      var ordenCompraOperator = container.queryData?.GetQueryOperator(QueryColumn.Table_FACTURA, "OrdenCompraCreditos");
+      string ordenCompraCreditos = ordenCompraOperator == null ? null : ((ValueQueryOperator)ordenCompraOperator).Value;
+      string skuTexto = container.queryData?.GetStockInfoText(QueryColumn.Table_FACTURA, "SKU/Codigo/Nombre");
+      bool filtrarSku = skuTexto != null && skuTexto.Trim() != string.Empty;
       // Every filter compares against itself when its container value is null, so a null filter
       // never narrows the query. Suspendidas is the exception: null or false both mean only
       // non-suspended invoices are returned, and true means only suspended ones.
@@ -297,11 +301,10 @@ namespace MileLio.Common.BL
          ((container.idUsuarioVendedor == null) || fac.CreatedOnPOS_PuntoDeVentaCaja.IDUsuario == (long)container.idUsuarioVendedor.ID) &&
          ((fac.IDProveedor == idProveedor) || idProveedor == null) &&
          ((fac.IDCliente == idCliente) || idCliente == null) &&
-         ((fac.OrdenCompraCliente == (ValueQueryOperator)container.queryData.GetQueryOperator(QueryColumn.Table_FACTURA, "OrdenCompraCreditos")) || container.queryData.GetQueryOperator(QueryColumn.Table_FACTURA, "OrdenCompraCreditos") == null) &&
+         ((fac.OrdenCompraCliente == ordenCompraCreditos) || ordenCompraOperator == null) &&
          ((fac.IDTerminoPago == ((container.idIDTerminoPago == null) ? fac.IDTerminoPago : container.idIDTerminoPago)) || container.idIDTerminoPago == null) &&
-         ((container.queryData.GetStockInfoText(QueryColumn.Table_FACTURA, "SKU/Codigo/Nombre") != null &&
-         container.queryData.GetStockInfoText(QueryColumn.Table_FACTURA, "SKU/Codigo/Nombre").Trim() != string.Empty) ? fac.FacturaLineas.Any(l => l.SKU.SKU_CODIGO == container.queryData.GetStockInfoText(QueryColumn.Table_FACTURA, "SKU/Codigo/Nombre") ||
-         l.SKU.SKU_NOMBRE == container.queryData.GetStockInfoText(QueryColumn.Table_FACTURA, "SKU/Codigo/Nombre")) : true) &&
+         (filtrarSku ? fac.FacturaLineas.Any(l => l.SKU.SKU_CODIGO == skuTexto ||
+         l.SKU.SKU_NOMBRE == skuTexto) : true) &&
          (!container.intervenidaShopping.HasValue || (fac.IntervenidaShopping == (bool)container.intervenidaShopping)))
                                .Select(fac => new AllFactura()
                                {
