@@ -49,10 +49,10 @@ namespace MileLio.Common.BL
             arqueo.EstadoAuditoria = nuevoEstado;
             
             Context.ApplyChanges(arqueo);
-            // Compared against the state before the change, so the open "differences" notification
-            // is closed only when leaving OK_OP (whose only allowed target is Diferencias), not
-            // when entering it.
-            if (estadoAnterior == EstadoAuditoria.OK_OP)
+            // Compared against the new state, so the open "differences" notification
+            // is closed when entering OK_OP (reachable only from Diferencias), not
+            // when leaving it.
+            if (nuevoEstado == EstadoAuditoria.OK_OP)
             {
                new NotificacionesCommonMgr(Context, CallerUser, Empresa, Sucursal).CerrarNotificacionAperturaCierreCajaconDiferencias(arqueo, comentarios);
             }
