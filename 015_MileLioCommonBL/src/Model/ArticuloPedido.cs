@@ -33,7 +33,10 @@ namespace MileLio.Common.BL.Model
             set
             {
                 LineaPedidoSKU.CantidadPedida = value;
+                CalularTotales();
                 Notify("LineaPedidoSKU");
+                Notify("LineaPedidoSKU.TotalLinea");
+                Notify("TotalLinea");
             }
         }
 
