@@ -125,7 +125,7 @@ namespace MileLio.Common.BL
             qtemp.ForEach(x => x.ClienteRetail = clientes.GetValue(x.IDCliente.Menos1IfNull()));
             qtemp.ForEach(x => x.ClienteMayorista = clientesMayoristas.GetValue(x.IDCliente.Menos1IfNull()));
             // Orders absent from the count lookup fall back to -1.
-            qtemp.ForEach(y => y.CantidadArticulos = (int)lineas.GetValue(y.IDOrdenWeb, -1).Value);
+            qtemp.ForEach(y => y.CantidadArticulos = (int)(lineas.GetValue(y.IDOrdenWeb, -1) ?? -1));
 
             // Name search is case-insensitive on the pickup name. Prefix matches win. Only when no
             // order matches by prefix does a substring match apply. For example, "ana" keeps "Ana
@@ -534,7 +534,7 @@ namespace MileLio.Common.BL
                 if (remitoFinalDeOrden.Lineas.Any(x => x.IDSKUEmpresa == line.IDSKUEmpresa))
                 {
                     var lineaRemitoOriginal = remitoFinalDeOrden.Lineas.Where(x => x.IDSKUEmpresa == line.IDSKUEmpresa).FirstOrDefault();
-                    lineaRemitoOriginal.CantidadEnviar += line.CantidadEnviada;
+                    lineaRemitoOriginal.CantidadEnviar += line.CantidadEnviar;
                     Context.ApplyChanges(lineaRemitoOriginal);
                 }
                 else
