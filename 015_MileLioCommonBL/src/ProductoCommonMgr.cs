@@ -304,14 +304,6 @@ namespace MileLio.Common.BL
             // Same currency returns the amount unchanged, without needing rates.
             if (monedaOrigen.ID == monedaDestino.ID) return precio;
 
-            // Two foreign currencies without a given rate are first converted to the company
-            // currency, then from there to the destination.
-            if (monedaOrigen.ID != Empresa.IDMonedaLocal && monedaDestino.ID != Empresa.IDMonedaLocal && ValorCotizacion.HasValue == false)
-            {
-                precio = ConvertPrecio(precio, monedaOrigen, IDsHelper.GetEntityID(Empresa.Moneda), invertirValoresCompraVentaAUtilizar, idSucursal, ValorCotizacion);
-                monedaOrigen = IDsHelper.GetEntityID(Empresa.Moneda);
-            }
-
             //Se separa el this.Empresa que puede ser null del idSucursal mediante la ramificación y la tercer linea
             Empresa empresa = Empresa;
             if (empresa == null && idSucursal == null && Sucursal == null) throw new ErrorDeProgramacionException("No se puede llamar a ConvertPrecio sin Empresa logueada, Sucursal logueada o idSucursal");
@@ -325,6 +317,14 @@ namespace MileLio.Common.BL
             
 
             long idMonedaLocal = empresa.IDMonedaLocal.Value;
+
+            // Two foreign currencies without a given rate are first converted to the company
+            // currency, then from there to the destination.
+            if (monedaOrigen.ID != idMonedaLocal && monedaDestino.ID != idMonedaLocal && ValorCotizacion.HasValue == false)
+            {
+                precio = ConvertPrecio(precio, monedaOrigen, new EntityID<Moneda>(idMonedaLocal), invertirValoresCompraVentaAUtilizar, idSucursal, ValorCotizacion);
+                monedaOrigen = new EntityID<Moneda>(idMonedaLocal);
+            }
 
             decimal calculoPrecioLocal;
 
