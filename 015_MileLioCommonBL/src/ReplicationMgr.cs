@@ -51,9 +51,9 @@ namespace MileLio.Common.BL
             string strIntegratedSec = StringUtils.GetItemFromConnectionString(connectionStr, "Integrated Security");
             try
             {
-                // An empty value means false. bool.Parse accepts only "true" or "false" in any
-                // case, so values such as "SSPI" or "yes" throw and are handled below.
-                SubscriberIntegratedSecurity = !StringUtils.IsNullOrWhiteSpace(strIntegratedSec) && bool.Parse(strIntegratedSec);
+                // An empty value means false. "SSPI" and "yes" mean true; otherwise bool.Parse
+                // accepts only "true" or "false" in any case, and other values throw and are handled below.
+                SubscriberIntegratedSecurity = !StringUtils.IsNullOrWhiteSpace(strIntegratedSec) && (strIntegratedSec.Trim().Equals("SSPI", StringComparison.OrdinalIgnoreCase) || strIntegratedSec.Trim().Equals("yes", StringComparison.OrdinalIgnoreCase) || bool.Parse(strIntegratedSec));
             }
             catch (Exception exParseo)
             {
@@ -140,6 +140,8 @@ namespace MileLio.Common.BL
                         ReplicationStatusCallBack(line);
                 }
                 replMergProcess.WaitForExit();
+                if (replMergProcess.ExitCode != 0)
+                    throw new ApplicationException("REPLMERG.EXE finalizó con código " + replMergProcess.ExitCode.ToString());
             }
             catch (Exception ex)
             {
