@@ -349,9 +349,6 @@ namespace MileLio.Common.BL
                 Where(u => u.Empleado.IDEmpresa == Empresa.ID);
 
             //Aplico los filtros que no sean null
-            if (!StringUtils.IsNullOrWhiteSpace(nombreUsuario))
-                query1 = query1.Where(x => x.NombreUsuario == nombreUsuario);
-
             if (!IDsHelper.IsNullOrMenos1(idTipoEmpleado))
                 query1 = query1.Where(x => x.Empleado.IDTipoEmpleado == idTipoEmpleado);
 
