@@ -358,8 +358,8 @@ namespace MileLio.Common.BL
 			var doc = Context.EmptyPedidoSet.SingleOrDefault(x => x.IDDocumento == idPedido.ID);
 			if (doc == null)
 				throw new EntityNotFoundException(typeof(Pedido), idPedido.ID);
-			// Cancellation is allowed only from Remitado. Orders in any other state are rejected.
-			if (doc.EstadoPedido != EstadoPedido.Remitado)
+			// Cancellation is rejected for Remitado orders. Orders in any other state can be cancelled.
+			if (doc.EstadoPedido == EstadoPedido.Remitado)
 				throw new BusinessException(String.Format("No es posible CANCELAR un pedido con estado {0}", doc.EstadoPedido), ExceptionType.Business);
 
 			doc.EstadoPedido = EstadoPedido.Cancelado;
