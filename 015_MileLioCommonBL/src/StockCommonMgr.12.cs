@@ -141,7 +141,7 @@ namespace MileLio.Common.BL
                 throw new ArgumentNullException("deposito");
 
             return Context.EmptyInventarioSet
-                .Where(x => x.IDDeposito == deposito.ID && x.FechaFin == null && x.Dato6 != "TOTAL").Any();
+                .Where(x => x.IDDeposito == deposito.ID && x.FechaFin == null && x.Dato6 == "TOTAL").Any();
         }
 
         private TipoMovimientoStock GetTipoMovimientoAjusteDeStockInventario(bool positivo)
