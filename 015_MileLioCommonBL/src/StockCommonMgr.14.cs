@@ -125,10 +125,10 @@ namespace MileLio.Common.BL
                         else //sku no nuevo
                         {
                             //la entrega parcial del sku actual
-                            double cantSkuActual = entregaSku.CantEstimada;
+                            double cantSkuActual = entregaSku.CantEntregada;
 
                             //entregaParcialSku original
-                            double cantSkuOriginal = entregaOriginal.SKUs.Where(x => x.ID == entregaSku.ID).First().CantEstimada;
+                            double cantSkuOriginal = entregaOriginal.SKUs.Where(x => x.ID == entregaSku.ID).First().CantEntregada;
 
                             //la diferencia entre los dos
                             double cantDiff = cantSkuActual - cantSkuOriginal;
