@@ -139,7 +139,7 @@ namespace MileLio.Common.BL
                 // validation above only proved the code exists there.
                 remito.DepositoOrigen = remito.Sucursal.Depositos.Single(x => x.Codigo.Equals(remitoEntity.DepositoOrigen));
 
-                if (!StringUtils.IsNullOrEmpty(remitoEntity.SucursalDestino))
+                if (!remitoEntity.SucursalDestino.IsNullOrWhiteSpace())
                 {
                     var depositostrans = sucursales.Single(x => x.Codigo.Equals(remitoEntity.SucursalDestino)).Depositos;
 
