@@ -16,7 +16,8 @@ namespace MileLio.Common.BL
         { }
 
         /// <summary>
-        /// Returns the locations of the given warehouse whose aisle is active.
+        /// Returns the locations of the given warehouse whose aisle is active, plus the locations
+        /// of the given SKUs in that warehouse.
         /// </summary>
         public List<DepositoUbicacion> GetAllDepositoUbicacionesActivas(long idDeposito, List<long> idsSkusToInclude)
         {
@@ -28,12 +29,13 @@ namespace MileLio.Common.BL
                 var ubiIdsToInclude = (from d in Context.SKUEmpresaUbicacionSet
                                        where idsSkusToInclude.Contains(d.IDSKUEmpresa)
                                              && d.Ubicacion.IDDeposito == idDeposito
-                                       select d).ToList();
+                                       select d.Ubicacion).ToList();
 
                 list = (from d in Context.DepositoUbicacionSet
                         where d.Pasillo.Activo
                               && d.IDDeposito == idDeposito
                         select d).ToList();
+                list = list.Union(ubiIdsToInclude).ToList();
             }
             else list = (from d in Context.DepositoUbicacionSet
                          where d.Pasillo.Activo
@@ -274,13 +276,13 @@ namespace MileLio.Common.BL
             DateTime desde = fechaDesde.GetDateFloorOrMinDate();
             DateTime hasta = fechaHasta.GetDateCeilingOrMaxDate();
 
-            // An exception matches when its start date or its end date falls inside the requested
-            // range. With a range of 1 to 10, a record running from 5 to 20 matches on its start.
+            // An exception matches when its validity period overlaps the requested range; a
+            // missing end date leaves it open. With a range of 1 to 10, a record running from 5 to 20 matches.
             return (from x in Context.SucursalEmpleadosVarSet
                     where (idEmpleadp == -1 || x.IDEmpleado == idEmpleadp)
                           && (idTipoEmpleado == -1 || x.IDTipoEmpleado == idTipoEmpleado)
-                          && ((x.VigenciaDesde >= desde && x.VigenciaDesde <= hasta) ||
-                              (x.VigenciaHasta >= desde && x.VigenciaHasta <= hasta))
+                          && (x.VigenciaDesde <= hasta &&
+                              (x.VigenciaHasta == null || x.VigenciaHasta >= desde))
                     select x).ToList();
         }
 
