@@ -355,7 +355,8 @@ namespace MileLio.CreditValidation.TransAct
                     if (!String.IsNullOrWhiteSpace(CreditValidatorParams.TarjetaCod))
                     {
                         if(ISOTransAct.Debito)
-                        ISOTransAct.IdTarjeta = ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod + "(D)");
+                        ISOTransAct.IdTarjeta = ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod);
+                        else
                         ISOTransAct.IdTarjeta = ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod);
                     }
                 }
