@@ -31,6 +31,7 @@ namespace MileLio.CreditValidation.TransactT4WS
         private static BackgroundWorker _backgroundWorker;
         private CreditValidatorResult result;
         private LecturaTarjetaPopUp popupMensaje;
+        private Exception workerError;
 
         private CreditValidatorConfig creditConfig;
 
@@ -155,6 +156,7 @@ namespace MileLio.CreditValidation.TransactT4WS
                 // completes before this assignment would touch a null or previous popup.
                 popupMensaje = new LecturaTarjetaPopUp();
                 popupMensaje.ShowDialog();
+                ThrowIfWorkerFailed();
 
 
 
@@ -273,6 +275,7 @@ namespace MileLio.CreditValidation.TransactT4WS
                     // For refunds the card is read first in its own modal step. Only a failure
                     // flag is written to the shared result; nothing read from the card is copied
                     // into TransActTransaccion.
+                    result = new CreditValidatorResult();
                     _backgroundWorker = new BackgroundWorker();
 
                     _backgroundWorker.WorkerReportsProgress = true;
@@ -283,6 +286,7 @@ namespace MileLio.CreditValidation.TransactT4WS
 
                     popupMensaje = new LecturaTarjetaPopUp();
                     popupMensaje.ShowDialog();
+                    ThrowIfWorkerFailed();
                 }
 
                 RespConsulta = new TransactT4_TransaccionReference.ITarjetasTransaccion_400RespuestaConsultarTransaccion();
@@ -303,11 +307,12 @@ namespace MileLio.CreditValidation.TransactT4WS
                 // ShowDialog blocks this thread until RunWorkerCompleted closes the popup, so
                 // RespConsulta is read only after the worker has finished or failed.
                 popupMensaje.ShowDialog();
+                ThrowIfWorkerFailed();
 
 
 
-                // If the worker failed, RespConsulta is still the empty instance created above, so
-                // Aprobada reads as its default instead of an error being raised here.
+                // If the post returned a non-zero code other than 9, RespConsulta is still the
+                // empty instance created above, so Aprobada reads as its default.
                 queryResult.Aprobado = RespConsulta.Aprobada;
                 queryResult.Respuesta = RespConsulta.MsgRespuesta;
 
@@ -321,9 +326,9 @@ namespace MileLio.CreditValidation.TransactT4WS
                            Environment.NewLine + "\t\tAutorizacion = " + RespConsulta.NroAutorizacion +
                            Environment.NewLine + "\t\tAutorizacionManual = " +
                            Environment.NewLine + "\t\tTarjeta = " +
-                           Environment.NewLine + "\t\tNroTarjeta = " + RespConsulta.DatosTransaccion.TarjetaNro +
-                           Environment.NewLine + "\t\tTitular " + RespConsulta.DatosTransaccion.Extendida.TarjetaTitular +
-                           Environment.NewLine + "\t\tVencimiento = " + RespConsulta.DatosTransaccion.Extendida.TarjetaVencimiento +
+                           Environment.NewLine + "\t\tNroTarjeta = " + MaskValue(RespConsulta.DatosTransaccion.TarjetaNro, 4) +
+                           Environment.NewLine + "\t\tTitular " + MaskValue(RespConsulta.DatosTransaccion.Extendida.TarjetaTitular, 0) +
+                           Environment.NewLine + "\t\tVencimiento = " + MaskValue(RespConsulta.DatosTransaccion.Extendida.TarjetaVencimiento, 0) +
                            Environment.NewLine + "\t\tLote = " + RespConsulta.Lote.ToString() +
                            Environment.NewLine + "\t\tTicket = " + RespConsulta.Ticket.ToString() +
                            Environment.NewLine + "\t\tCodComercio = " +
@@ -333,7 +338,7 @@ namespace MileLio.CreditValidation.TransactT4WS
                            Environment.NewLine + "\t\tDebito = " + (RespConsulta.TarjetaTipo == "DEB").ToString() +
                            Environment.NewLine + "\t\tCuotas = " + RespConsulta.DatosTransaccion.Cuotas.ToString() +
                            Environment.NewLine + "\t\tMonto = " + RespConsulta.DatosTransaccion.Monto.ToString() +
-                           Environment.NewLine + "\t\tCI = " + RespConsulta.DatosTransaccion.Extendida.TarjetaDocIdentidad +
+                           Environment.NewLine + "\t\tCI = " + MaskValue(RespConsulta.DatosTransaccion.Extendida.TarjetaDocIdentidad, 0) +
                            Environment.NewLine + "\t\tNroDocOriginal = " + RespConsulta.DatosTransaccion.Extendida.FacturaNro.ToString() +
                            Environment.NewLine + "\t\tBancoCodigo = " + RespConsulta.DatosTransaccion.EmisorId.ToString() +
                            Environment.NewLine + "\t\tRespuesta = " + RespConsulta.MsgRespuesta + Environment.NewLine;
@@ -411,6 +416,7 @@ namespace MileLio.CreditValidation.TransactT4WS
 
             popupMensaje = new LecturaTarjetaPopUp();
             popupMensaje.ShowDialog();
+            ThrowIfWorkerFailed();
 
 
 
@@ -691,6 +697,20 @@ namespace MileLio.CreditValidation.TransactT4WS
             }
         }
 
+        private void ThrowIfWorkerFailed()
+        {
+            if (workerError != null)
+                throw new CreditValidationException(workerError.Message);
+        }
+
+        private static string MaskValue(object value, int visible)
+        {
+            string s = System.Convert.ToString(value);
+            if (string.IsNullOrEmpty(s)) return s;
+            if (s.Length <= visible || visible <= 0) return new string('*', s.Length);
+            return new string('*', s.Length - visible) + s.Substring(s.Length - visible);
+        }
+
         private static void LogAction(string msg)
         {
             // One log file per day, named TC_yyyyMMdd.txt, under the TransAct folder inside the
@@ -710,6 +730,7 @@ namespace MileLio.CreditValidation.TransactT4WS
         {
             try
             {
+                workerError = e.Error;
                 if (e.Error != null)
                 {
                     try
@@ -935,8 +956,8 @@ namespace MileLio.CreditValidation.TransactT4WS
                     int intentos = 0;
                     int cantIntentos = 45;
 
-                    // The close is polled up to 45 times. DoCloseOfTransactions reports completion
-                    // whether or not the close finished or failed.
+                    // The close is polled up to 45 times; a close that has not finished by then
+                    // is reported as an error.
                     while ((!Finalizada) && (intentos != cantIntentos))
                     {
                         RespCancelacion = TransactCierreWS.ConsultarCierre(Resp.TokenNro);
@@ -948,6 +969,9 @@ namespace MileLio.CreditValidation.TransactT4WS
                         }
                         intentos++;
                     }
+
+                    if (!Finalizada)
+                        throw new CreditValidationException("Error" + Environment.NewLine + "Información Adicional: el cierre de lote no finalizó.");
 
                 }
 
