@@ -45,6 +45,8 @@ namespace MileLio.Gadgets
                 this.UpdateTimer.Interval = TimeSpan.FromSeconds((double)seconds);
                 this.UpdateTimer.Start();
             }
+            else
+                this.UpdateTimer.Interval = TimeSpan.Zero;
         }
 
         /// <summary>
