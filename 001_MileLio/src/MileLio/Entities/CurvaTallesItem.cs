@@ -24,7 +24,7 @@ namespace MileLio.Entities
         /// Metodo que produce una exception ya que esta entidad tiene una clave compuesta y
         /// por esto no se le puede solicitar la propiedad ID
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // There is no single-column key, so generic code must use HasOnePropertyID and not
