@@ -24,7 +24,7 @@ namespace MileLio.Entities
         /// This record has a composite key, so the single-ID contract cannot be met. Reading ID
         /// always throws, and callers must check HasOnePropertyID first.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID{ get{throw new ErrorDeProgramacionException("La entidad 'ALL_SKU_INFO_CON_CATEGORIAS' tiene una clave compuesta, y por lo tanto no se puede llamar a la propiedad 'ID'");} }
     	/// <summary>
     	/// Always false. The static form lets callers test for a single ID before they hold an
