@@ -137,7 +137,7 @@ namespace MileLio.Entities
         public System.Boolean? TarjetaCreditoAutorizacionExterna { get; set; }
         public long IDSucursalVenta { get; set; }
         // ID
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get{ throw new ErrorDeProgramacionException("La entidad 'VW_Movimientos_Caja' tiene una clave compuesta, y por lo tanto no se puede llamar a la propiedad 'ID'"); } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get{ return false; } }
