@@ -121,5 +121,15 @@ namespace MileLio.Tests
             Assert.Empty(calidad.ChangeTracker.ObjectsRemovedFromCollectionProperties);
             Assert.Empty(calidad.ChangeTracker.OriginalValues);
         }
+
+        [Fact]
+        public void Pagos_SinMonedaOSinValeNoValidan()
+        {
+            var efectivo = new TipoMedioPago { TipoMPago = TipoMPago.Efectivo };
+            var vale = new TipoMedioPago { TipoMPago = TipoMPago.Vale };
+            Assert.Throws<InvalidPropertyValueException>(() => new FacturaMedioPago { IDFactura = 1, TipoMedioPago = efectivo, ValorCotizacion = 1, Monto = 100 }.Validate());
+            Assert.Throws<InvalidPropertyValueException>(() => new FacturaMedioPago { IDFactura = 1, TipoMedioPago = vale, IDMoneda = 1, ValorCotizacion = 1, Monto = 100 }.Validate());
+            Assert.Throws<InvalidPropertyValueException>(() => ((MileLio.Commons.Interfaces.ISTEntity)new FacturaTerminoPago { IDFactura = 1, IDTerminoPago = 1, Monto = 100 }).Validate());
+        }
     }
 }
