@@ -274,6 +274,15 @@ namespace MileLio.Tests
             Assert.Throws<EntityNotFoundException>(() => facade.ModificarObservacionesFactura(new EntityID<Factura>(-1), "x"));
         }
 
+        [Fact]
+        public void Facturas_LaFacturaLeidaTraeSusMediosDePago()
+        {
+            var venta = SampleShop.Vender(SampleShop.Branch(), SampleShop.SKUEmpresa1, 1);
+            var pago = Assert.Single(Facade().GetFactura(venta.GetEntityID<Factura>()).AllMediosPago);
+            Assert.Equal(TipoMPago.Efectivo, pago.TipoMedioPago);
+            Assert.Equal(venta.TotalFinalIVAIncl, pago.Monto);
+        }
+
         #endregion
 
         #region 5. Numbering, forms, printer mapping, print and reprint, form voids
