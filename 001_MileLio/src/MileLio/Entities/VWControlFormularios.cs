@@ -109,7 +109,7 @@ namespace MileLio.Entities
 
         #region Primary Key
         // Como esta en EF, o sea escrita a mano
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public long ID
         {
             get
