@@ -785,7 +785,7 @@ namespace MileLio.Entities
             Observaciones = StringUtils.TrimOrEmpty(Observaciones);
 
             // A currency is required, either by key or by a loaded object.
-            if (IDMoneda == 0 && Moneda == null)
+            if ((IDMoneda ?? 0) == 0 && Moneda == null)
                 throw new InvalidPropertyValueException(this, "Moneda");
 
             //Validaciones
