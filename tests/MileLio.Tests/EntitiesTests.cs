@@ -131,5 +131,17 @@ namespace MileLio.Tests
             Assert.Throws<InvalidPropertyValueException>(() => new FacturaMedioPago { IDFactura = 1, TipoMedioPago = vale, IDMoneda = 1, ValorCotizacion = 1, Monto = 100 }.Validate());
             Assert.Throws<InvalidPropertyValueException>(() => ((MileLio.Commons.Interfaces.ISTEntity)new FacturaTerminoPago { IDFactura = 1, IDTerminoPago = 1, Monto = 100 }).Validate());
         }
+
+        [Fact]
+        public void Validate_DocumentoSinDestinoNiClienteSeRechaza()
+        {
+            // Las claves nulas de destino y cliente (o proveedor) cuentan como faltantes, igual que un 0.
+            Assert.Throws<InvalidPropertyValueException>(() => new Pedido { IDEmpresa = 1, IDSucursal = 1, SerieInterna = "A", FechaDocumento = DateTime.Today,
+                IDTipoDocumento = 1, IDSucursalOrigen = 1, IDDireccion = 1 }.Validate());
+            Assert.Throws<InvalidPropertyValueException>(() => new Remito { IDEmpresa = 1, IDSucursal = 1, SerieInterna = "A", FechaDocumento = DateTime.Today,
+                IDTipoDocumento = 1, IDDepositoOrigen = 1 }.Validate());
+            Assert.Throws<InvalidPropertyValueException>(() => new Recibo { IDEmpresa = 1, IDSucursal = 1, SerieInterna = "A", FechaDocumento = DateTime.Today,
+                IDTipoDocumento = 1, IDMoneda = 1, IDArqueoApertura = 1, MontoTotal = 100 }.Validate());
+        }
     }
 }
