@@ -143,5 +143,13 @@ namespace MileLio.Tests
             Assert.Throws<InvalidPropertyValueException>(() => new Recibo { IDEmpresa = 1, IDSucursal = 1, SerieInterna = "A", FechaDocumento = DateTime.Today,
                 IDTipoDocumento = 1, IDMoneda = 1, IDArqueoApertura = 1, MontoTotal = 100 }.Validate());
         }
+
+        [Fact]
+        public void ReciboMedioPago_SinTipoOSinPlanDeTarjetaSeRechaza()
+        {
+            Assert.Throws<InvalidPropertyValueException>(() => new ReciboMedioPago { IDRecibo = 1, IDMoneda = 1, ValorCotizacion = 1 }.Validate());
+            Assert.Throws<InvalidPropertyValueException>(() => new ReciboMedioPago { IDRecibo = 1, IDMoneda = 1, ValorCotizacion = 1,
+                TipoMedioPago = new TipoMedioPago { TipoMPago = TipoMPago.TarjetaCredito } }.Validate());
+        }
     }
 }
