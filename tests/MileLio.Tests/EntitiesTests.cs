@@ -151,5 +151,13 @@ namespace MileLio.Tests
             Assert.Throws<InvalidPropertyValueException>(() => new ReciboMedioPago { IDRecibo = 1, IDMoneda = 1, ValorCotizacion = 1,
                 TipoMedioPago = new TipoMedioPago { TipoMPago = TipoMPago.TarjetaCredito } }.Validate());
         }
+
+        [Fact]
+        public void PlanPagos_SinImporteHastaAceptaDesdeElMinimo()
+        {
+            var plan = new PlanPagos { ImporteDesde = 100 };
+            Assert.True(plan.IsEnableForPay(5000));
+            Assert.False(plan.IsEnableForPay(99));
+        }
     }
 }
