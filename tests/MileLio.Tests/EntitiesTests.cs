@@ -159,5 +159,11 @@ namespace MileLio.Tests
             Assert.True(plan.IsEnableForPay(5000));
             Assert.False(plan.IsEnableForPay(99));
         }
+
+        [Fact]
+        public void PromocionAplicada_CloneCopiaElPorcentajeQuePagaElTercero()
+        {
+            Assert.Equal(30d, new PromocionAplicada { PtajePagaTercero = 30 }.Clone().PtajePagaTercero);
+        }
     }
 }
