@@ -313,7 +313,7 @@ namespace MileLio.Common.BL
                 if (empresa == null) empresa = Context.EmptySucursalSet.Where(x => x.IDSucursal == idSucursal.ID).Select(x => x.Empresa).FirstOrDefault();
             }
 
-            if (empresa.IDMonedaLocal == null) throw new BusinessException("No se ha configurado la moneda local para la empresa " + Empresa.Nombre, ExceptionType.Alert);
+            if (empresa.IDMonedaLocal == null) throw new BusinessException("No se ha configurado la moneda local para la empresa " + empresa.Nombre, ExceptionType.Alert);
             
 
             long idMonedaLocal = empresa.IDMonedaLocal.Value;
@@ -330,7 +330,7 @@ namespace MileLio.Common.BL
 
             DateTime fechaActual = CommonFacade.FechaActual();
 
-            FacturacionCommonMgr facMgr = new FacturacionCommonMgr(Context, CallerUser, Empresa, Sucursal);
+            FacturacionCommonMgr facMgr = new FacturacionCommonMgr(Context, CallerUser, empresa, Sucursal);
 
             if (monedaOrigen.ID == idMonedaLocal)
             {
