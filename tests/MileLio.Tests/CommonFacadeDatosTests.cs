@@ -304,6 +304,20 @@ namespace MileLio.Tests
             Assert.Equal(0, StockEnDeposito(c, sku, dep.Item1));
         }
 
+        [Fact]
+        public void Stock_UnInventarioTotalAbiertoFrenaOtroTotalPeroUnoParcialNo()
+        {
+            var c = Facade();
+            var dep = Deposito("T" + SampleShop.Tag());
+            Func<string, Inventario> inventario = dato6 => new Inventario { IDDeposito = dep.Item1, IDDepositoUbicacion = dep.Item2,
+                IDUsuarioResponsable = SampleShop.Usuario, IDUnidadGestion = 1, FechaInicio = DateTime.Now, Dato6 = dato6 };
+
+            // An open partial count lets a total count start; that open total count stops a second one.
+            c.SaveInventarioNoFinalizado(inventario(null), new List<InventarioSKUSelectionData>());
+            c.SaveInventarioNoFinalizado(inventario("TOTAL"), new List<InventarioSKUSelectionData>());
+            Assert.Throws<BusinessException>(() => c.SaveInventarioNoFinalizado(inventario("TOTAL"), new List<InventarioSKUSelectionData>()));
+        }
+
         #endregion
 
         #region 15. Orders and delivery notes
@@ -357,6 +371,25 @@ namespace MileLio.Tests
             Assert.Equal(5, StockEnDeposito(c, sku, destino.Item1));
             Assert.Equal(EstadoPedido.Remitado, c.GetPedidosByFilter(idPedido, null, null, null, null, null, null, null, null, false, null, true, null).Single().EstadoPedido);
             Assert.Equal("en camino", SampleShop.Sql("select Descripcion from Remito where ID_Documento = @p0", remito.IDDocumento));
+        }
+
+        [Fact]
+        public void PedidosYRemitos_UnPedidoConfirmadoSeCancela()
+        {
+            var c = Facade();
+            long sku = NuevoSKUEmpresa();
+            var destino = Deposito("C" + SampleShop.Tag(), Sucursal("S" + SampleShop.Tag()));
+            var pedido = new Pedido { IDTipoDocumento = Long("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'PEDIDO_INTERNO'"),
+                IDSucursalOrigen = SampleShop.Sucursal, IDSucursalDestino = Long("select ID_Sucursal from Deposito where ID_Deposito = @p0", destino.Item1),
+                IDDepositoOrigen = SampleShop.Deposito,
+                IDDepositoDestino = destino.Item1, IDDireccion = 1, EstadoPedido = EstadoPedido.PreConfirmado };
+            pedido.SKUs.Add(new PedidoSKU { IDSKUEmpresa = sku, CantidadPedida = 5, Vigente = true });
+            c.SavePedido(pedido);
+            var idPedido = new EntityID<Pedido>(pedido.IDDocumento);
+            c.ConfirmarPedidoPorSolicitante(idPedido);
+
+            c.CancelarPedido(idPedido);
+            Assert.Equal((int)EstadoPedido.Cancelado, Convert.ToInt32(SampleShop.Sql("select Estado from Pedido where ID_Pedido = @p0", pedido.IDDocumento)));
         }
 
         #endregion
