@@ -39,8 +39,7 @@ namespace ZaltaRio
                 recibo.ClienteRUT = recibo.ClienteRUT.PadLeft(12, '0');
 
             // Receiver types 2 and 3 fix the country as "UY", any other type as "99". This runs
-            // before the address block so the country lookup below only fills in when no type was
-            // set.
+            // before the address block, and the country lookup below replaces the "99".
             if (!FEcabezal.IsFERECTipoDocRecepNull())
             {
                 if (FEcabezal.FERECTipoDocRecep == 2 || FEcabezal.FERECTipoDocRecep == 3)
@@ -96,7 +95,7 @@ namespace ZaltaRio
                 // type was set.
                 if (!FEcabezal.IsFERECTipoDocRecepNull() && !StringUtils.IsNullOrWhiteSpace(recibo.DireccionPais))
                 {
-                    if (FEcabezal.IsFERECCodPaisRecepNull())
+                    if (FEcabezal.IsFERECCodPaisRecepNull() || FEcabezal.FERECCodPaisRecep == "99")
                         FEcabezal.FERECCodPaisRecep = IxdeNix.GetCodigoPais(recibo.DireccionPais);
                     FEcabezal.FERECPaisRecep = StringUtils.LimitMaxLength(recibo.DireccionPais, 30, true);
                 }

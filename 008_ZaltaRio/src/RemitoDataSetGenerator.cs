@@ -69,8 +69,8 @@ namespace ZaltaRio
             if (exportacion && StringUtils.IsNullOrWhiteSpace(remito.Direccion))
                 throw new BusinessException("Debe indicar la dirección del Cliente para remitos de Exportación.", ExceptionType.Warning);
 
-            // Country is set from the receiver type before the address lookup, so GetCodigoPais
-            // only applies when no type was set.
+            // Country is set from the receiver type before the address lookup; GetCodigoPais may
+            // then replace the generic "99".
             if (!FEcabezal.IsFERECTipoDocRecepNull())
             {
                 if (FEcabezal.FERECTipoDocRecep == 2 || FEcabezal.FERECTipoDocRecep == 3)
@@ -98,7 +98,7 @@ namespace ZaltaRio
                 catch { }
                 if (!FEcabezal.IsFERECTipoDocRecepNull() && !StringUtils.IsNullOrWhiteSpace(remito.DireccionPais))
                 {
-                        if (FEcabezal.IsFERECCodPaisRecepNull())
+                        if (FEcabezal.IsFERECCodPaisRecepNull() || FEcabezal.FERECCodPaisRecep == "99")
                         FEcabezal.FERECCodPaisRecep = IxdeNix.GetCodigoPais(remito.DireccionPais);
                     FEcabezal.FERECPaisRecep = StringUtils.LimitMaxLength(remito.DireccionPais, 30, true);
                 }
