@@ -54,7 +54,7 @@ namespace MileLio.Server.BL
         public void DeleteTipoMovimientoStock(TipoMovimientoStock tipo)
         {
             // System-internal types can never be deleted.
-            if (tipo.InternoSistema)
+            if (tipo.InternoSistema || Context.TipoMovimientoStockSet.Any(x => x.IDTipoMovimientoStock == tipo.IDTipoMovimientoStock && x.InternoSistema))
                 throw new BusinessException(ResourceHelper.GetExceptionMsg("tipoMovimientoStockDeleteFail"), ExceptionType.MileLioEntities);
 
             var mgr = new GenericCommonMgr(Context, CallerUser, Empresa, Sucursal);
