@@ -52,6 +52,20 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void FacturaAUnClienteConDocumentoExtranjeroDaElPaisDeSuDireccion()
+        {
+            var f = Doc(new FacturaSelectionData { POSNumero = 2, MonedaCodigo = "UYU", ImpuestoEmpresaTasa = 22, TotalFinalIVAIncl = 122M, TotalImpuestos = 22M,
+                ClienteTipoDocIdentidad = "DNI", ClienteNroDocumento = "30111222", Direccion = "Av. Corrientes 1234",
+                ClienteFullDireccion = new DireccionSelectionData { Calle = "Av. Corrientes", Numero = "1234", Ciudad = "Buenos Aires", Pais = "Argentina" },
+                AllMediosPago = new List<FacturaSelectionData.FacturaMedioPagoSelectionData>(),
+                Lineas = new List<FacturaSelectionData.FacturaLineaSelectionData> {
+                    new FacturaSelectionData.FacturaLineaSelectionData { TextoLinea = "Camisa", CodigoSKU = "SKU1", Cantidad = 1, PrecioUnitario = 100, Impuesto = 22, TotalLinea = 122M } } }, 346);
+
+            var cab = Crear(f).FEFactura.Single();
+            Assert.Equal(((short)4, "AR", "Argentina"), (cab.FERECTipoDocRecep, cab.FERECCodPaisRecep, cab.FERECPaisRecep));
+        }
+
+        [Fact]
         public void RemitoASucursalDaERemitoDeTrasladoConLineasResumidas()
         {
             var r = Doc(new RemitoSelectionData { SucursalDestino = "Punta Carretas", DireccionCalle = "Rincón", DireccionNumero = "487", DireccionCiudad = "Montevideo", DireccionPais = "Uruguay",
