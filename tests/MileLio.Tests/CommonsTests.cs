@@ -75,6 +75,21 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void CSVHelper_QuotesValuesWithSeparatorQuoteOrLineBreak()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var file = CSVHelper.WriteCSV(new[] { new Fila { Nombre = "Buzo; \"azul\"", Cantidad = 2, Codigo = "B1" } }, dir, "filas", ";");
+            Assert.Equal("2;B1;\"Buzo; \"\"azul\"\"\"", File.ReadAllText(file).TrimEnd());
+
+            var table = new DataTable();
+            table.Columns.Add("Codigo");
+            table.Columns.Add("Nombre");
+            table.Rows.Add("X1", "dos\nlíneas");
+            var tableFile = CSVHelper.GenerarCSVFile(table, dir, "tabla", "dd/MM/yyyy", ";");
+            Assert.Equal("X1;\"dos\nlíneas\"", File.ReadAllText(tableFile).TrimEnd());
+        }
+
+        [Fact]
         public void ZipHelper_RoundTrip()
         {
             var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
