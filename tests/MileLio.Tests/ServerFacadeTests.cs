@@ -540,5 +540,17 @@ namespace MileLio.Tests
             Assert.True(Assert.Single(vales(true)).Cancelado);
             Assert.Empty(vales(false));
         }
+
+        [Fact]
+        public void Cotizaciones_LaCotizacionGuardadaConservaSusValoresDeCompraYVenta()
+        {
+            var server = Login();
+            var sucursal = new Sucursal { Codigo = "C" + id, Nombre = "Cambio " + id, DescripcionAbreviada = "Cam " + id, IDEmpresa = SampleShop.Empresa, IDZona = 1, Direccion = new Direccion() };
+            server.SaveSucursal(sucursal);
+            var dolar = new EntityID<Moneda>(3);
+            server.SaveMonedaCotizacion(dolar, DateTime.Today, 40m, 42m, new EntityID<Sucursal>(sucursal.IDSucursal), null);
+            var cotizacion = Assert.Single(server.GetLastCotizaciones(dolar, 1), x => x.IDSucursal == sucursal.IDSucursal);
+            Assert.Equal((40m, 42m), (cotizacion.Compra, cotizacion.Venta));
+        }
     }
 }
