@@ -403,14 +403,15 @@ namespace MileLio.Branch.BL {
         }
 
         public void ActualizarOrdenParcialTercerosID(long ordenParcialID, long idFactura, QueryHelper qHelper = null) {
-            // Disposes the context even when a QueryHelper supplied it, unlike the methods that
-            // use DisposeIfNeeded.
-            using (var ctx = GetContext(qHelper)) {
+            var ctx = GetContext(qHelper);
+            try {
                 var orden = ctx.EmptyOrdenEntregaParcialSet.Where(x => x.IDOrdenEntregaParcial == ordenParcialID).FirstOrDefault();
                 // Throws NullReferenceException when no partial order matches ordenParcialID. This
                 // method does not wrap exceptions through BLExceptionHandler.
                 orden.IDFacturaCompraTerceros = idFactura;
                 ctx.SaveChanges();
+            } finally {
+                DisposeIfNeeded(qHelper, ctx);
             }
         }
     }
