@@ -27,18 +27,24 @@ namespace MileLio.Branch.BL {
     public partial class BranchFacade : CommonFacade {
 
         public Dictionary<long, decimal> GetPreciosOrdenSKU(long idOrden, QueryHelper qHelper = null) {
-            using (var ctx = GetContext(qHelper)) {
+            var ctx = GetContext(qHelper);
+            try {
                 // ToDictionary throws if two lines of the order share the same company SKU. Each
                 // SKU must appear once per order.
                 return ctx.EmptyOrdenSKUSet.Where(x => x.IDOrden == idOrden).Select(x => new { x.IDSKUEmpresa, x.PrecioUnitario }).ToDictionary(x => x.IDSKUEmpresa, x => x.PrecioUnitario);
+            } finally {
+                DisposeIfNeeded(qHelper, ctx);
             }
         }
 
         public bool ExisteOrdenParcialAsociada(long idFactura, QueryHelper qHelper = null) {
-            using (var ctx = GetContext(qHelper)) {
+            var ctx = GetContext(qHelper);
+            try {
                 // True when at least one partial delivery order points to this third-party
                 // purchase invoice.
                 return ctx.EmptyOrdenEntregaParcialSet.Where(x => x.IDFacturaCompraTerceros == idFactura).Any();
+            } finally {
+                DisposeIfNeeded(qHelper, ctx);
             }
         }
 
