@@ -661,6 +661,25 @@ namespace MileLio.Tests
             Assert.Null(c.GetFile(idArchivo));
         }
 
+        [Fact]
+        public void Contabilidad_LosAsientosDeUnDiaIncluyenElCierreAbiertoALaMedianoche()
+        {
+            // A session of its own with a sale, its opening dated at midnight of a day without other sessions: that day's
+            // export takes its closing.
+            var caja = SampleShop.Branch();
+            SampleShop.CerrarCaja(caja);
+            SampleShop.AbrirCaja(caja);
+            long apertura = caja.GetAperturaCajaActual().Item1.ID;
+            SampleShop.Vender(caja, SampleShop.SKUEmpresa1, 1);
+            SampleShop.CerrarCaja(caja);
+            var dia = new DateTime(2002, 3, 4);
+            SampleShop.Sql("update Arqueo_Caja set Fecha = @p1 where ID_Arqueo_Caja = @p0", apertura, dia);
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "asientos-" + SampleShop.Tag());
+            System.IO.Directory.CreateDirectory(dir);
+            var resultado = Facade().GenerarAsientos(new EntityID<Empresa>(SampleShop.Empresa), dia, false, dir, System.IO.Path.Combine(dir, "log.txt"), false, ';', true, 0, false);
+            Assert.Equal(1, resultado.Item1 + resultado.Item2);
+        }
+
         /// <summary>The invoice's first payment made a card payment on the branch's first plan, with that authorization.</summary>
         static FacturaMedioPago PagoConTarjeta(BranchFacade caja, Factura factura, string autorizacion)
         {
