@@ -244,12 +244,7 @@ namespace MileLio.CreditValidation.TransactT4WS
                     {
                         // The "(D)" suffix marks debit cards in the mapping;
                         // ConvertFromCodTarjetaMilelio strips it from the TransAct side before
-                        // parsing to a short.
-                        if (CreditValidatorParams.EsDebito)
-                            this.TransActTransaccion.TarjetaId = ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod + "(D)");
-
-                        // This assignment always runs, so the debit lookup on the line above is
-                        // overwritten, and any exception it threw has already aborted the call.
+                        // parsing to a short, so debit and credit codes are looked up alike.
                         this.TransActTransaccion.TarjetaId = (int?)(ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod));
                     }
                 }
