@@ -217,10 +217,9 @@ namespace MileLio.CreditValidation.TransactT4WS
                 this.TransActTransaccion.Comportamiento.ModificarCuotas = editable;
                 this.TransActTransaccion.Comportamiento.ModificarMontos = editable;
                 // Monto is sent in cents with the tip subtracted first, e.g. Monto 150.00 and
-                // Propina 10.00 give (150.00 - 10.00) * 100 = 14000. Propina itself is passed
-                // without the 100 scaling.
+                // Propina 10.00 give (150.00 - 10.00) * 100 = 14000. Propina is sent in cents too.
                 this.TransActTransaccion.Monto = System.Convert.ToDouble((montoRound - CreditValidatorParams.Propina) * (decimal)100);
-                this.TransActTransaccion.MontoPropina = (double?)(CreditValidatorParams.Propina);
+                this.TransActTransaccion.MontoPropina = (double?)(CreditValidatorParams.Propina * (decimal)100);
                 this.TransActTransaccion.MonedaISO = ConvertFromMonedaMilelio(CreditValidatorParams.MileLioMonedaCode);
                 this.TransActTransaccion.Extendida.Cuotas = (int?)(CreditValidatorParams.Cuotas);
                 this.TransActTransaccion.FacturaNro = (double?)(GetNumberOnly(CreditValidatorParams.NroDGI));
