@@ -189,12 +189,12 @@ namespace MileLio.CreditValidation.TransactT4WS
                           Environment.NewLine + "\t\tEditable = " + editable.ToString() +
                           Environment.NewLine + "\t\tOperación = " + CreditValidatorParams.Operacion.ToString() +
                           Environment.NewLine + "\t\tMonto = " + montoRound.ToString() +
-                          Environment.NewLine + "\t\tMoneda = " + ConvertFromMonedaMilelio(CreditValidatorParams.MileLioMonedaCode) +
+                          Environment.NewLine + "\t\tMoneda = " + (string.IsNullOrWhiteSpace(CreditValidatorParams.MileLioMonedaCode) ? "" : ConvertFromMonedaMilelio(CreditValidatorParams.MileLioMonedaCode)) +
                           Environment.NewLine + "\t\tNro Doc Original = " + CreditValidatorParams.NroDocOriginal +
                           Environment.NewLine + "\t\tFacturaNro = " + GetNumberOnly(CreditValidatorParams.NroDGI).ToString() +
                           Environment.NewLine + "\t\tCuotas = " + CreditValidatorParams.Cuotas.ToString() +
                           Environment.NewLine + "\t\tConsumidorFinal = " + CreditValidatorParams.ConsumidorFinal.ToString() +
-                          Environment.NewLine + "\t\tTarjeta = " + ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod).ToString() +
+                          Environment.NewLine + "\t\tTarjeta = " + (string.IsNullOrWhiteSpace(CreditValidatorParams.TarjetaCod) ? "" : ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod).ToString()) +
                           Environment.NewLine + "\t\tFacturaMonto = " + FacturaMonto.ToString() +
                           Environment.NewLine + "\t\tFacturaMontoGravado = " + FacturaMontoGravado.ToString() +
                           Environment.NewLine + "\t\tFacturaMontoIVA = " + FacturaMontoIVA.ToString();
@@ -220,7 +220,6 @@ namespace MileLio.CreditValidation.TransactT4WS
                 // Propina 10.00 give (150.00 - 10.00) * 100 = 14000. Propina is sent in cents too.
                 this.TransActTransaccion.Monto = System.Convert.ToDouble((montoRound - CreditValidatorParams.Propina) * (decimal)100);
                 this.TransActTransaccion.MontoPropina = (double?)(CreditValidatorParams.Propina * (decimal)100);
-                this.TransActTransaccion.MonedaISO = ConvertFromMonedaMilelio(CreditValidatorParams.MileLioMonedaCode);
                 this.TransActTransaccion.Extendida.Cuotas = (int?)(CreditValidatorParams.Cuotas);
                 this.TransActTransaccion.FacturaNro = (double?)(GetNumberOnly(CreditValidatorParams.NroDGI));
                 // FacturaMonto here is not the rounded FacturaMonto logged above: it is scaled by
