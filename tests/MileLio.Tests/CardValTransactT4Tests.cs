@@ -67,5 +67,19 @@ namespace MileLio.Tests
                 Assert.Equal("NO HAY CIERRES PENDIENTES", t4.DoCloseOfTransactions());
             }
         }
+
+        [Fact]
+        public void T4MandaLaPropinaEnCentavosComoElMonto()
+        {
+            using (var t4 = Crear("T4_D"))
+            {
+                var pago = Pago(CreditValidatorParams.TipoOperacion.COBRO, 150m);
+                pago.Propina = 10m;
+                t4.DoQuery(pago);
+                var tx = CardSoap.Wrapper.Get<TransActV4.API.NET.Tarjetas.ITransActAPI_Tarjetas_v400>(t4, "TransActT4Tarjetas").Transaccion;
+                Assert.Equal(14000d, tx.Monto);
+                Assert.Equal(1000d, tx.MontoPropina);
+            }
+        }
     }
 }
