@@ -479,6 +479,34 @@ namespace MileLio.Tests
             Assert.Equal(DateTime.Today, Convert.ToDateTime(SampleShop.Sql("select FECHA_GEN_MORA from FACTURA_VENCIMIENTO where ID_FACTURA_VENCIMIENTO = @p0", vencimiento)));
         }
 
+        [Fact]
+        public void FacturaCredito_ConEntregaYCuotaAFinDeMes_LaCuotaVenceElMesSiguiente()
+        {
+            var caja = SampleShop.Branch();
+            SampleShop.AbrirCaja(caja);
+            long cliente = Convert.ToInt64(SampleShop.Sql("insert into Cliente (Nombre, Suspendido, ID_Empresa, Condicion_IVA, Borrado, Usr_Creacion, Fecha_Creacion, Estado_Avisos) " +
+                "values (@p0, 0, 1, 0, 0, 1, getdate(), 0); select scope_identity()", Unico("deudor ")));
+            // One instalment due at the end of a month (Dias_Vencimiento_Factura -1) after a 10 % down payment.
+            long termino = Convert.ToInt64(SampleShop.Sql("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, " +
+                "Fecha_Creacion) values (@p0, 'Fin de mes', 1, -1, 10, 1, getdate()); select scope_identity()", Unico("TP")));
+            if (SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'") == null)
+                SampleShop.Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+                    "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
+                    "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
+                    "values (0, 'FAC_CREDITO', 'Factura crédito', 0, 1, 1, 0, 1, 1, 0, 0, 1, 0, 0, 0, 0, 100, 101, 100, 0, 1, getdate(), 0, 0, 0)");
+            long credito = Convert.ToInt64(SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'"));
+            var factura = NuevaFactura(caja, credito, SampleShop.CodigoBarras1);
+            factura.IDCliente = cliente;
+            factura.MediosPago.Clear();
+            factura.TerminosPago.Add(new FacturaTerminoPago { IDTerminoPago = termino, IDMoneda = factura.IDMoneda.Value, Monto = factura.TotalFinalIVAIncl,
+                ValorCotizacion = 1, Descripcion = "Fin de mes" });
+
+            var creada = caja.CreateFactura(factura, null, null, 0, 0, null, null).Item2;
+            var mesSiguiente = creada.FechaDocumento.AddMonths(1);
+            Assert.Equal(new DateTime(mesSiguiente.Year, mesSiguiente.Month, DateTime.DaysInMonth(mesSiguiente.Year, mesSiguiente.Month)),
+                Convert.ToDateTime(SampleShop.Sql("select FECHA_VENCIMIENTO from FACTURA_VENCIMIENTO where ID_FACTURA = @p0 and CUOTA = 2", creada.ID)).Date);
+        }
+
         // ---------------------------------------------------------------- purchase invoices
 
         [Fact]
