@@ -63,7 +63,7 @@ left join lateral (
   where sva."ID_SKU" = a."ID_SKU" and v."ID_Categoria_Producto" = vp."ID_Categoria_Producto"
   order by v."ID_Valor_Categoria" limit 1) vs on true;
 
--- Form control (DocumentoCommonMgr.8 GetControlFormularios, the till-closing report FacturacionCommonMgr.3), one row per
+-- Form control (DocumentoCommonMgr.Formularios GetControlFormularios, the till-closing report FacturacionCommonMgr.3), one row per
 -- form: Tipo_Registro (TipoRegistroControl) 0 a printed document's form (Documento_Formulario), 1 another printed
 -- document's form (DOCUMENTO_FORMULARIO_OTROS, e.g. the exchange tickets), 4 a voided form (Anulacion_Formulario: voided
 -- ranges, reprints and deleted delivery notes write them), 5 the original form of a reprinted document

@@ -14,7 +14,7 @@
 -- GetSiguienteNumeroPreimpreso: the next pre-printed series/number of a form (Impresora = FormularioNumerador):
 -- last number + 1 in the last series (roll and form printing alike); Do_Update = 1 takes it (the form's last number
 -- moves on), 0 only reads it.
--- Callers: DocumentoCommonMgr.6 GetSiguienteNumeroPreimpreso (C/B.GetSiguienteNumeroPreimpreso, cash closing
+-- Callers: DocumentoCommonMgr.ReimprimirDocumento GetSiguienteNumeroPreimpreso (C/B.GetSiguienteNumeroPreimpreso, cash closing
 -- FacturacionMgr.Caja, ticket de cambio FacturacionMgr.16, coupons CuponesMgr, IVA refund documents), PrepareForPrint.
 create or replace function dbo."GetSiguienteNumeroPreimpreso"("ID_Impresora" bigint, "Impresion_Rollo" boolean,
   "Do_Update" boolean, inout "Serie" text, inout "Numero" bigint)
@@ -37,8 +37,8 @@ end $$;
 
 -- TakeNextNumeroDocumento: reserves the next internal number of a document type in a branch: the branch numerator
 -- (Sucursal_Numerador_Doc, temporary or not as NUM_TEMP says) keeps the last number taken, so the next is
--- Numero_Int + 1 (as DocumentoCommonMgr.6 GetSiguienteNumeroDocumento reads it). A type with no numerator in the branch
--- gets one (series 'A', starting at 1, created by the system user 1 of 90_data.sql). Callers: DocumentoCommonMgr.7
+-- Numero_Int + 1 (as DocumentoCommonMgr.ReimprimirDocumento GetSiguienteNumeroDocumento reads it). A type with no numerator in the branch
+-- gets one (series 'A', starting at 1, created by the system user 1 of 90_data.sql). Callers: DocumentoCommonMgr.AnulacionesYReporteLayouts
 -- GetNextNumeroTipoDocumento (cash closing FacturacionMgr.Caja, ticket de cambio FacturacionMgr.16), PrepareForPrint.
 create or replace function dbo."TakeNextNumeroDocumento"("ID_TIPO_DOCUMENTO" bigint, "ID_Sucursal" bigint,
   "NUM_TEMP" boolean, inout "Return_Serie" text, inout "Return_Numero" bigint)
@@ -68,9 +68,9 @@ end $$;
 -- the document date given; one that has it (manual numbers the caller stored just before, reprints) keeps number and
 -- date; the print date is set on the first print. With a form (ID_Impresora <> -1) it inserts one Documento_Formulario
 -- per copy (Cant_Vias_Imprimir) and sheet (Cant_Lineas_Doc over the type's Cant_Lineas_Formulario; roll printing is one
--- sheet), each with the form's next pre-printed number, which advances the form. Callers: DocumentoCommonMgr.4
+-- sheet), each with the form's next pre-printed number, which advances the form. Callers: DocumentoCommonMgr.PreparacionImpresion
 -- PreparePrintDocument (CommonFacade.16 PrintFactura, .17 PrintRecibo, .18, +Printing vales/remitos/pedidos, .3
--- SaveRemito, DocumentoCommonMgr.6 reprints, BranchFacade.2/.4/.7).
+-- SaveRemito, DocumentoCommonMgr.ReimprimirDocumento reprints, BranchFacade.2/.4/.7).
 create or replace function dbo."PrepareForPrint"("ID_Documento" bigint, "ID_POS" bigint, "Fecha_Impresion" timestamp,
   "Fecha_Documento" timestamp, "ID_Impresora" bigint, "ID_Usuario_Creacion" bigint, "Fecha_Creacion" timestamp,
   "Cant_Lineas_Doc" integer)
