@@ -1,7 +1,7 @@
 -- MileLio views: the EntitySets EFModel.ssdl declares as views (every column of their SSDL EntityType, with its name
 -- and type) and the views the code's SQL names. Conventions the code implies:
 -- * Tipo_Movimiento_Stock.Signo / Tipo_Movimiento_Caja.Signo: 0 positive, 1 negative (enum Signo; the stock at a date in
---   StockCommonMgr.5 counts `Signo == 0 ? 1 : -1`); quantities and amounts are stored unsigned.
+--   StockCommonMgr.ConsultaStock counts `Signo == 0 ? 1 : -1`); quantities and amounts are stored unsigned.
 -- * A sales document (Factura of a Tipo_Documento with Ventas) counts unless it is suspended (Suspendida: not issued yet,
 --   FacturacionCommonMgr.3); a return (Tipo_Documento.Es_Devolucion) counts negative.
 -- * Amounts in local currency (_ML) are the document's amounts times Factura.Valor_Cotizacion (the branch's rate of the
@@ -455,7 +455,7 @@ left join dbo."CFE_DATA" cfe on cfe."ID_DOCUMENTO" = v."ID_Documento"
 left join lateral (select o."ID_Orden_Web" from dbo."Orden_Web" o where o."ID_Factura" = v."ID_Documento" order by o."ID_Orden_Web" limit 1) ow on true;
 
 -- Pending quantity per supplier order and SKU (ServerFacadeWebCategorias "on order"): ordered minus delivered over the
--- order's partial deliveries (StockCommonMgr.13 / .14 count deliveries that way), never below zero.
+-- order's partial deliveries (StockCommonMgr.OrdenesPorFiltro / .OrdenesYPacks count deliveries that way), never below zero.
 create view dbo."ORDEN_SKU_CANTIDADES" as
 select o."ID_Orden", os."ID_SKU_Empresa", greatest(os.cantidad - coalesce(en.entregada, 0), 0) as "Cant_Pendiente",
   o."Finalizada" as "orden_finalizada"

@@ -2,11 +2,11 @@
 -- GetCantidadActualEnSucursales, GetFotoStockOtrasSucursales) nor SKU_Empresa_Ubicacion (stock per SKU and warehouse
 -- location: the stock queries, GetStocksRealAFecha, GetStockTotalSKUEmpresa); every Movimiento_Stock written, changed
 -- or deleted moves both by its quantity times the sign of its type (Tipo_Movimiento_Stock.Signo 0 positive, 1
--- negative, as StockCommonMgr.5 undoes movements: `Signo == 0 ? 1 : -1`). A reversal books the same type with the
--- quantity negated (StockCommonMgr.8), and a pack is taken apart with a negative quantity (StockCommonMgr.14), so a
+-- negative, as StockCommonMgr.ConsultaStock undoes movements: `Signo == 0 ? 1 : -1`). A reversal books the same type with the
+-- quantity negated (StockCommonMgr.BorrarRemito), and a pack is taken apart with a negative quantity (StockCommonMgr.OrdenesYPacks), so a
 -- quantity's own sign counts too.
 
--- One row per SKU and location (StockCommonMgr.5 builds a dictionary on it), so the trigger can add into it.
+-- One row per SKU and location (StockCommonMgr.ConsultaStock builds a dictionary on it), so the trigger can add into it.
 create unique index "IX_SKU_Empresa_Ubicacion_Ubicacion_SKU" on dbo."SKU_Empresa_Ubicacion" ("ID_Deposito_Ubicacion", "ID_SKU_Empresa");
 
 create function dbo.aplicar_movimiento_stock(sku bigint, sucursal bigint, ubicacion bigint, tipo bigint, cantidad numeric, usuario bigint)

@@ -139,7 +139,7 @@ end $$;
 -- pending (ordered - not to supply - supplied) becomes REMITIDO (CANCELADO when nothing was supplied at all), and a
 -- REMITIDO one with quantity pending again goes back to PENDIENTE. Cancelled and closed orders keep their state.
 -- Callers (after SaveChanges): CommonFacade.3 EntregarRemito, .4 CrearRemitoDePedidoPorProductoItem and
--- ConfirmarRemito, .6 VolverRemitoAEstadoAnterior, StockCommonMgr.15 ActualizarCantidadesANoEnviarEnPedidos;
+-- ConfirmarRemito, .6 VolverRemitoAEstadoAnterior, StockCommonMgr.MetodosInternos ActualizarCantidadesANoEnviarEnPedidos;
 -- Delete_Remito, CANCELAR_PEDIDOS_PRODUCTO.
 create or replace function dbo."SP_UPDATE_ESTADO_PEDIDO"("ID_PEDIDO" bigint)
 returns void language plpgsql as $$

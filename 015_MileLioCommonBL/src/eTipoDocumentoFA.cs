@@ -3,7 +3,7 @@ using MileLio.Commons.Utils;
 namespace MileLio.Common.BL
 {
     /// <summary>
-    /// Document kinds (TipoDocumento.tTipo) under the names StockCommonMgr.10 uses.
+    /// Document kinds (TipoDocumento.tTipo) under the names StockCommonMgr.Pedidos uses.
     /// </summary>
     public enum eTipoDocumentoFA
     {
