@@ -9,8 +9,8 @@
 --   interbank dollar rate, FacturacionMgr.4).
 -- * "No id" in a key column that must not be null is -1 (the code's GetIDOrMenos1IfNull convention).
 
--- One row per SKU_Empresa and barcode (ProductoCommonMgr.7: "each barcode of the variant appears as its own row"); the
--- search (ProductoCommonMgr.4) matches barcode, name and internal code. SKUs of products without sizes carry Talle -1
+-- One row per SKU_Empresa and barcode (ProductoCommonMgr.SKUPorIDConCategorias: "each barcode of the variant appears as its own row"); the
+-- search (ProductoCommonMgr.SKUsPorFiltroSinCategorias) matches barcode, name and internal code. SKUs of products without sizes carry Talle -1
 -- (ProductoMgr.6 sets IDTalle = -1); the season is the product's when Temporada_A_Nivel_Producto, else the SKU's.
 create view dbo."ALL_SKU_INFO" as
 select se."ID_SKU_Empresa", se."ID_SKU", se."Es_Saldo", se."Estado", p."Estadistica_Reportes", se."ID_Producto_Empresa", se."ID_Empresa",

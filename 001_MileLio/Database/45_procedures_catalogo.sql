@@ -750,7 +750,7 @@ end $$;
 -- FIX_PRODUCTO_IMAGEN_NRO_IMAGEN_AND_IMG_PRINCIPAL: numbers the images of each product and colour variant 1, 2, ...
 -- (the main image first, then by their old number, then by id), so that each variant has a single image 1, and
 -- gives a product with images and no main image its first image without variant as main image (else its first
--- one). Not in the SSDL: ProductoCommonMgr.3.cs LoadImagesIntoSKUs runs it (EXEC in text) when it finds several
+-- one). Not in the SSDL: ProductoCommonMgr.SKUsPorFiltro.cs LoadImagesIntoSKUs runs it (EXEC in text) when it finds several
 -- images 1 for one product and colour.
 create function dbo."FIX_PRODUCTO_IMAGEN_NRO_IMAGEN_AND_IMG_PRINCIPAL"() returns void language plpgsql as $$
 begin
