@@ -3,7 +3,7 @@
 -- * Tipo_Movimiento_Stock.Signo / Tipo_Movimiento_Caja.Signo: 0 positive, 1 negative (enum Signo; the stock at a date in
 --   StockCommonMgr.ConsultaStock counts `Signo == 0 ? 1 : -1`); quantities and amounts are stored unsigned.
 -- * A sales document (Factura of a Tipo_Documento with Ventas) counts unless it is suspended (Suspendida: not issued yet,
---   FacturacionCommonMgr.3); a return (Tipo_Documento.Es_Devolucion) counts negative.
+--   FacturacionCommonMgr.CierreDeCaja); a return (Tipo_Documento.Es_Devolucion) counts negative.
 -- * Amounts in local currency (_ML) are the document's amounts times Factura.Valor_Cotizacion (the branch's rate of the
 --   document currency, 1 for the local one); in dollars (_USD) the _ML amount over Factura.Cotizacion_USD (the
 --   interbank dollar rate, FacturacionMgr.4).
@@ -63,7 +63,7 @@ left join lateral (
   where sva."ID_SKU" = a."ID_SKU" and v."ID_Categoria_Producto" = vp."ID_Categoria_Producto"
   order by v."ID_Valor_Categoria" limit 1) vs on true;
 
--- Form control (DocumentoCommonMgr.Formularios GetControlFormularios, the till-closing report FacturacionCommonMgr.3), one row per
+-- Form control (DocumentoCommonMgr.Formularios GetControlFormularios, the till-closing report FacturacionCommonMgr.CierreDeCaja), one row per
 -- form: Tipo_Registro (TipoRegistroControl) 0 a printed document's form (Documento_Formulario), 1 another printed
 -- document's form (DOCUMENTO_FORMULARIO_OTROS, e.g. the exchange tickets), 4 a voided form (Anulacion_Formulario: voided
 -- ranges, reprints and deleted delivery notes write them), 5 the original form of a reprinted document
@@ -139,7 +139,7 @@ left join dbo."Deposito" dde on dde."ID_Deposito" = rm."ID_Deposito_Destino"
 left join dbo."Orden_Entrega_Parcial" oe on oe."ID_Orden_Entrega_Parcial" = m."ID_Entrega_Parcial"
 left join dbo."Orden" o on o."ID_Orden" = oe."ID_Orden";
 
--- Sales invoices flattened as FacturacionCommonMgr.27 reads them: per invoice one row per line, one per payment and one
+-- Sales invoices flattened as FacturacionCommonMgr.FacturaSelectionData reads them: per invoice one row per line, one per payment and one
 -- per payment term (the other part's columns null), or a single header row when it has none of them.
 create view dbo."VW_Facturas" as
 select f."ID_Documento" as "IDDocumento", d."Version_App" as "VersionApp", f."Tipo" as "TipoFactura", (td."Modo" = 2) as "Manual",
@@ -277,7 +277,7 @@ left join (
   join dbo."Termino_Pago" tp on tp."ID_Termino_Pago" = ftp."ID_Termino_Pago"
 ) x on x.id = f."ID_Documento";
 
--- Purchase invoices flattened as FacturacionCommonMgr.22 reads them: per invoice one row per line and one per payment
+-- Purchase invoices flattened as FacturacionCommonMgr.FacturasCompra reads them: per invoice one row per line and one per payment
 -- (the other part's columns empty: its not-null columns 0), or a single header row; the payment term is the invoice's.
 create view dbo."VW_Facturas_Compra" as
 select fc."ID_Documento" as "IDDocumento", d."Version_App" as "VersionApp", coalesce(fc."ID_Cliente", -1) as "IDCliente",

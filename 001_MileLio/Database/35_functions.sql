@@ -56,7 +56,7 @@ language sql stable as $$
 $$;
 
 -- Units and amount sold per SKU, invoicing branch and currency between `desde` and `hasta` (null: unbounded), from the
--- lines of the issued sales documents; returns count negative (FacturacionCommonMgr.10 GetVentasPorArticulo).
+-- lines of the issued sales documents; returns count negative (FacturacionCommonMgr.VentasPorArticulo GetVentasPorArticulo).
 create function dbo."VW_Ventas_Articulos"(desde timestamp, hasta timestamp)
 returns table ("ID_SKU_Empresa" bigint, "ID_Sucursal_Factura" bigint, "ID_MONEDA" bigint, "CANTIDAD" double precision,
                "Importe_Articulos" double precision)
@@ -74,7 +74,7 @@ language sql stable as $$
 $$;
 
 -- The same lines kept apart per unit cost, tax rate, unit price and clearance flag, with the last sale date of each
--- (FacturacionCommonMgr.10 GetVentasPortArticutloHistorialEnUnidades).
+-- (FacturacionCommonMgr.VentasPorArticulo GetVentasPortArticutloHistorialEnUnidades).
 create function dbo."VW_Ventas_Articulos_Historico"(desde timestamp, hasta timestamp)
 returns table ("ID_SKU_Empresa" bigint, "ID_Sucursal_Factura" bigint, "ID_MONEDA" bigint, "CANTIDAD" double precision,
                "Importe_Articulos" double precision, "COSTO_SKU" numeric(18,4), "IMPUESTO" numeric(18,4), "PRECIO_UNITARIO" numeric(18,4),

@@ -469,7 +469,7 @@ end $$;
 
 -- ACTUALIZAR_COSTOS_FACTURAS: rewrites the cost of the company's invoice lines from FECHA_DESDE on (optionally only
 -- those without cost, optionally one company product): the SKU's current cost, or the product's when the product keeps
--- its cost at product level (as FacturacionCommonMgr.6 costs a new line), converted to the invoice currency through
+-- its cost at product level (as FacturacionCommonMgr.LineasFactura costs a new line), converted to the invoice currency through
 -- the local currency at the interbank rates in force at the invoice date. Lines whose rates are missing keep their
 -- cost. Caller: ServerFacade.12 ActualizarCostosFacturas.
 create or replace function dbo."ACTUALIZAR_COSTOS_FACTURAS"("ID_EMPRESA" bigint, "FECHA_DESDE" timestamp,
@@ -515,7 +515,7 @@ end $$;
 -- DESASIGNAR_PAGOS_RECIBO: takes back everything a receipt paid and leaves its assignment at zero: the invoices
 -- (sales or purchase) and receipts it paid get back their pending amount, the instalments their paid amount (no longer
 -- settled), its payment rows go, its whole amount is pending to assign again and its discount is zero. The reverse of
--- FacturacionCommonMgr.25 UpdateDocumentosYVencimientos (payment + discount settled, unsigned). Caller: CommonFacade.18
+-- FacturacionCommonMgr.UpdateDocumentosYVencimientos (payment + discount settled, unsigned). Caller: CommonFacade.18
 -- DesasignarRecibo (which names it "DESASIGNAR_PAGOS_RECIBO " with a trailing space).
 create or replace function dbo."DESASIGNAR_PAGOS_RECIBO"("ID_RECIBO" bigint)
 returns void language plpgsql as $$
@@ -672,7 +672,7 @@ language sql stable as $$
 $$;
 
 -- GET_SALDOS_CLIENTE: customers' balances at a date (whole day; null: now), per customer (idCliente null: every
--- customer), currency and company, as the code's balance logic (FacturacionCommonMgr.19/.20) implies when read at a
+-- customer), currency and company, as the code's balance logic (FacturacionCommonMgr.SaldoCliente/.SaldoClientePorSucursal) implies when read at a
 -- date: credit invoices (those with a pending amount, i.e. not cash; credit notes subtract) issued by then, less the
 -- receipts issued by then (their money plus the discount they granted); suspended and deleted documents left out.
 -- Caller: ClienteCommonMgr.GetSaldosCliente (CommonFacade.31).

@@ -176,7 +176,7 @@ from (values
   ('RECP_ORDEN', 'Recepción de orden de compra', 0)
 ) as m(codigo, nombre, signo);
 
--- Internal cash movement types, looked up by Codigo (FacturacionMgr, SalesMgr.Fact, FacturacionCommonMgr.5).
+-- Internal cash movement types, looked up by Codigo (FacturacionMgr, SalesMgr.Fact, FacturacionCommonMgr.CalculoDeTotales).
 -- The compensations, transfers and differences carry their sign in the amount (positive type); a remittance is
 -- booked +amount on the sending till and -amount on the receiving one, so its type is negative.
 insert into dbo."Tipo_Movimiento_Caja" ("Codigo", "Nombre", "Interno_Sistema", "Habilitado_Mov_Manual", "Requiere_Autorizacion",
