@@ -32,7 +32,7 @@ create table dbo."AUDIT_LOG" (
   "WIN_USR" text
 );
 
--- Interface log (CommonFacade.31 WriteInterfaceLog inserts without the date; ServerFacade.11 reads by date).
+-- Interface log (CommonFacade.PrestamosYSaldosCliente WriteInterfaceLog inserts without the date; ServerFacade.11 reads by date).
 create table dbo."LOG_INTERFACES" (
   "INTERFAZ" varchar(200),
   "LOG_CODE" varchar(200),
@@ -43,7 +43,7 @@ create table dbo."LOG_INTERFACES" (
   "LOG_DATE" timestamp(3) without time zone not null default localtimestamp
 );
 
--- Web-order (OMS) settings on the main server (CommonFacade.33-35): name/value rows.
+-- Web-order (OMS) settings on the main server (CommonFacade.OrdenesWeb, .RemitosOrdenesWeb, .PreRemitosYParametrosOMS): name/value rows.
 create table dbo."Parametros_OMS" (
   "Nombre_Parametro" varchar(200) not null constraint "PK_Parametros_OMS" primary key,
   "Valor_Parametro" text

@@ -69,7 +69,7 @@ end $$;
 -- date; the print date is set on the first print. With a form (ID_Impresora <> -1) it inserts one Documento_Formulario
 -- per copy (Cant_Vias_Imprimir) and sheet (Cant_Lineas_Doc over the type's Cant_Lineas_Formulario; roll printing is one
 -- sheet), each with the form's next pre-printed number, which advances the form. Callers: DocumentoCommonMgr.PreparacionImpresion
--- PreparePrintDocument (CommonFacade.16 PrintFactura, .17 PrintRecibo, .18, +Printing vales/remitos/pedidos, .3
+-- PreparePrintDocument (CommonFacade.ImpresionFacturaYFirma PrintFactura, .ImpresionRecibos PrintRecibo, .ReimpresionLayoutsYNotificaciones, +Printing vales/remitos/pedidos, .Remitos
 -- SaveRemito, DocumentoCommonMgr.ReimprimirDocumento reprints, BranchFacade.2/.4/.7).
 create or replace function dbo."PrepareForPrint"("ID_Documento" bigint, "ID_POS" bigint, "Fecha_Impresion" timestamp,
   "Fecha_Documento" timestamp, "ID_Impresora" bigint, "ID_Usuario_Creacion" bigint, "Fecha_Creacion" timestamp,
@@ -138,8 +138,8 @@ end $$;
 -- notes that supply it send (notes past NUEVO, not PreRemito, annulled or deleted); then an order with nothing left
 -- pending (ordered - not to supply - supplied) becomes REMITIDO (CANCELADO when nothing was supplied at all), and a
 -- REMITIDO one with quantity pending again goes back to PENDIENTE. Cancelled and closed orders keep their state.
--- Callers (after SaveChanges): CommonFacade.3 EntregarRemito, .4 CrearRemitoDePedidoPorProductoItem and
--- ConfirmarRemito, .6 VolverRemitoAEstadoAnterior, StockCommonMgr.MetodosInternos ActualizarCantidadesANoEnviarEnPedidos;
+-- Callers (after SaveChanges): CommonFacade.Remitos EntregarRemito, .CrearYConfirmarRemitos CrearRemitoDePedidoPorProductoItem and
+-- ConfirmarRemito, .Pedidos VolverRemitoAEstadoAnterior, StockCommonMgr.MetodosInternos ActualizarCantidadesANoEnviarEnPedidos;
 -- Delete_Remito, CANCELAR_PEDIDOS_PRODUCTO.
 create or replace function dbo."SP_UPDATE_ESTADO_PEDIDO"("ID_PEDIDO" bigint)
 returns void language plpgsql as $$
@@ -186,7 +186,7 @@ end $$;
 -- Codigo_Deposito_Mal) to the right ones (ID_SUCURSAL_BIEN, Codigo_Deposito_Bien): the note's destination warehouse and
 -- (when it was the wrong branch's) address change, and stock already received at the wrong warehouse moves to the
 -- default location of the right one. Only manual notes, unless forzar_cambio_aunque_no_sea_Manual. Caller:
--- CommonFacade.4 ChangeRemitoDestination.
+-- CommonFacade.CrearYConfirmarRemitos ChangeRemitoDestination.
 create or replace function dbo."Change_Remito_Destination"("ID_REMITO" bigint, "ID_SUCURSAL_MAL" bigint,
   "ID_SUCURSAL_BIEN" bigint, "Codigo_Deposito_Mal" text, "Codigo_Deposito_Bien" text,
   "forzar_cambio_aunque_no_sea_Manual" boolean)
@@ -251,7 +251,7 @@ end $$;
 -- what points at it (web orders, reservations, cartons, packing lists) and recomputes its order. A printed note needs
 -- IGNORE_IMPRESION, a received one IGNORE_RECEPCION; in a branch database a note issued by another branch is deleted
 -- only when the caller has controlled the synchronization (CONTROLADA_SINCRONIZACION), as the OMS path on the main
--- server does. Callers: CommonFacade.4 DeleteRemito, CommonFacade.35 ModificarPreRemitosWebOrder.
+-- server does. Callers: CommonFacade.CrearYConfirmarRemitos DeleteRemito, CommonFacade.PreRemitosYParametrosOMS ModificarPreRemitosWebOrder.
 create or replace function dbo."Delete_Remito"("ID_REMITO" bigint, "IGNORE_IMPRESION" boolean, "IGNORE_RECEPCION" boolean,
   "CONTROLADA_SINCRONIZACION" boolean)
 returns void language plpgsql as $$
@@ -319,7 +319,7 @@ end $$;
 -- CANCELAR_PEDIDOS_PRODUCTO: cancels what is still pending of a product (Producto.Codigo_Interno) in the open orders:
 -- the pending quantity of each line becomes quantity not to supply, in orders between branches (CANCELAR_SUCURSALES)
 -- and/or orders of customers (CANCELAR_CLIENTES); the orders' states are recomputed. Running it again changes nothing
--- (the caller runs it twice). Caller: CommonFacade.5 CancelarPedidosProducto.
+-- (the caller runs it twice). Caller: CommonFacade.EnvioRemitosYPedidos CancelarPedidosProducto.
 create or replace function dbo."CANCELAR_PEDIDOS_PRODUCTO"("cod_producto" text, "CANCELAR_SUCURSALES" boolean,
   "CANCELAR_CLIENTES" boolean)
 returns void language plpgsql as $$
@@ -357,7 +357,7 @@ end $$;
 -- OMS_INSERTAR_ORDEN_WEB_FACTURA: registers an invoice sold on the web as a web order: an Orden_Web (pending, invoiced,
 -- tracking number = the order number AddFacturaToOMS stored in the invoice's Dato5, pickup '0' / delivery '1',
 -- invoicing and pickup branch = the invoice's branch) with one line per invoice line sold. Not in the SSDL; called as a
--- SqlCommand by CommonFacade.33 AddFacturaToOMS (@IDFactura, @TipoPickup) on the main server.
+-- SqlCommand by CommonFacade.OrdenesWeb AddFacturaToOMS (@IDFactura, @TipoPickup) on the main server.
 create or replace function dbo."OMS_INSERTAR_ORDEN_WEB_FACTURA"("IDFactura" bigint, "TipoPickup" text)
 returns void language plpgsql as $$
 declare
@@ -389,7 +389,7 @@ end $$;
 -- DeleteOrden: deletes a supplier / production order with its lines, inputs and partial deliveries; every stock
 -- movement they booked (deliveries received, inputs consumed) gets a counter movement (same type and place, opposite
 -- quantity), dated as the original when USAR_FECHA_MOVIMIENTOS_ORIGINALES_PARA_CONTRAMOVIMIENTOS, else now; purchase
--- invoices and delivery notes that pointed at the order lose the link. Caller: CommonFacade.22 DeleteOrden.
+-- invoices and delivery notes that pointed at the order lose the link. Caller: CommonFacade.Ordenes DeleteOrden.
 create or replace function dbo."DeleteOrden"("ID_ORDEN" bigint, "USAR_FECHA_MOVIMIENTOS_ORIGINALES_PARA_CONTRAMOVIMIENTOS" boolean)
 returns void language plpgsql as $$
 declare
@@ -431,7 +431,7 @@ end $$;
 
 -- Delete_Entrega_Parcial: deletes one partial delivery of an order with its lines; the stock it received gets counter
 -- movements (dated as the originals) and the order's Finalizada is recomputed as SaveOrdenEntregaParcial does (every
--- line received exactly). Caller: CommonFacade.22 DeleteEntregaParcialST.
+-- line received exactly). Caller: CommonFacade.Ordenes DeleteEntregaParcialST.
 create or replace function dbo."Delete_Entrega_Parcial"("ID_ORDEN_ENTREGA_PARCIAL" bigint)
 returns void language plpgsql as $$
 declare
@@ -515,7 +515,7 @@ end $$;
 -- DESASIGNAR_PAGOS_RECIBO: takes back everything a receipt paid and leaves its assignment at zero: the invoices
 -- (sales or purchase) and receipts it paid get back their pending amount, the instalments their paid amount (no longer
 -- settled), its payment rows go, its whole amount is pending to assign again and its discount is zero. The reverse of
--- FacturacionCommonMgr.UpdateDocumentosYVencimientos (payment + discount settled, unsigned). Caller: CommonFacade.18
+-- FacturacionCommonMgr.UpdateDocumentosYVencimientos (payment + discount settled, unsigned). Caller: CommonFacade.ReimpresionLayoutsYNotificaciones
 -- DesasignarRecibo (which names it "DESASIGNAR_PAGOS_RECIBO " with a trailing space).
 create or replace function dbo."DESASIGNAR_PAGOS_RECIBO"("ID_RECIBO" bigint)
 returns void language plpgsql as $$
@@ -584,7 +584,7 @@ end $$;
 -- (the latest one), or, without an open issue, a recurring call due (last issue, else the customer's creation, plus
 -- LLamarCadaXDias) with no issue id, so that discarding it creates one (ClienteCommonMgr.CRMDescartarAsunto); with the
 -- customer's data, the latest issue and the latest invoice. Caller: ClienteCommonMgr.CRMGetAsuntosClientes
--- (CommonFacade.32, fecha = today / last week / last month).
+-- (CommonFacade.ClientesYCRM, fecha = today / last week / last month).
 create or replace function dbo."CRM_GET_ASUNTOS_ABIERTOS"("fecha" timestamp, "idVendedor" bigint)
 returns table ("ID_Cliente" bigint, "numero_registro_impositivo" text, "Tipo_Cliente" text, "Nombre" text, "Apellido" text,
   "Cliente_Empresa" text, "Telefono1" text, "Telefono2" text, "Celular" text, "LLamarCadaXDias" integer, "Email" text,
@@ -647,7 +647,7 @@ $$;
 -- GET_RESUMEN_VENTAS_CLIENTE: a customer's sales summary (idCliente null: every customer) between desde and hasta
 -- (whole days; null: open), one row per customer, currency and company: cash and credit totals (credit notes
 -- subtract), invoice and credit note counts, units sold (returns subtract) and the last document's date; suspended and
--- deleted invoices left out. Caller: ClienteCommonMgr.GetResumenVentasCliente (CommonFacade.31).
+-- deleted invoices left out. Caller: ClienteCommonMgr.GetResumenVentasCliente (CommonFacade.PrestamosYSaldosCliente).
 create or replace function dbo."GET_RESUMEN_VENTAS_CLIENTE"("idCliente" bigint, "desde" timestamp, "hasta" timestamp)
 returns table ("id_cliente" bigint, "ID_Moneda" bigint, "ID_Empresa" bigint, "Total_Contado" numeric(18,4),
   "Total_Credito" numeric(18,4), "Cant_Facturas" integer, "Cant_NC" integer, "Unidades_Venta" double precision,
@@ -675,7 +675,7 @@ $$;
 -- customer), currency and company, as the code's balance logic (FacturacionCommonMgr.SaldoCliente/.SaldoClientePorSucursal) implies when read at a
 -- date: credit invoices (those with a pending amount, i.e. not cash; credit notes subtract) issued by then, less the
 -- receipts issued by then (their money plus the discount they granted); suspended and deleted documents left out.
--- Caller: ClienteCommonMgr.GetSaldosCliente (CommonFacade.31).
+-- Caller: ClienteCommonMgr.GetSaldosCliente (CommonFacade.PrestamosYSaldosCliente).
 create or replace function dbo."GET_SALDOS_CLIENTE"("idCliente" bigint, "fecha" timestamp)
 returns table ("id_Cliente" bigint, "id_Moneda" bigint, "id_Empresa" bigint, "SALDO" numeric(18,4))
 language sql stable as $$

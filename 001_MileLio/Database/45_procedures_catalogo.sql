@@ -42,7 +42,7 @@ end $$;
 
 -- APLANAR_LISTA_PRECIOS: writes every price visible from ID_LISTA_PRECIO_ACTUAL (its own and those it inherits,
 -- percentages resolved) into ID_NUEVA_LISTA_PRECIO as fixed Precio_SKU rows; the new list becomes a fixed-price
--- list, and QUITAR_HERENCIA takes its base list away. Caller: CommonFacade.12.cs AplanarListaPreciosExcecute.
+-- list, and QUITAR_HERENCIA takes its base list away. Caller: CommonFacade.PreciosConfiguracionYStock.cs AplanarListaPreciosExcecute.
 create function dbo."APLANAR_LISTA_PRECIOS"("ID_LISTA_PRECIO_ACTUAL" bigint, "ID_NUEVA_LISTA_PRECIO" bigint,
                                            "QUITAR_HERENCIA" boolean default false)
 returns void language plpgsql as $$
@@ -772,7 +772,7 @@ end $$;
 -- category) that no product uses yet to the product whose code its name carries: "<code>[_<colour code>][_<n>]"
 -- with any file extension, the colour being a value of the product's SKUs (Producto_Imagen.ID_CATEGORIA_VARIANTE)
 -- and n the image number (1 without it); then numbers the images and sets missing main images as
--- FIX_PRODUCTO_IMAGEN_NRO_IMAGEN_AND_IMG_PRINCIPAL (images of one number go in the order they came). Caller: CommonFacade.31.cs AsociarImagenesProductos.
+-- FIX_PRODUCTO_IMAGEN_NRO_IMAGEN_AND_IMG_PRINCIPAL (images of one number go in the order they came). Caller: CommonFacade.PrestamosYSaldosCliente.cs AsociarImagenesProductos.
 create function dbo."ASOCIAR_IMAGENES_PRODUCTOS_POR_NOMBRE"() returns void language plpgsql as $$
 declare
   img record; v_producto bigint; v_codigo text; v_resto text[]; v_token text; v_variante bigint; v_nro integer;

@@ -6,7 +6,7 @@ using MileLio.Entities;
 namespace MileLio.Common.BL
 {
     /// <summary>
-    /// The call shapes of the customer-balance methods (CommonFacade.14/.15), by their own
+    /// The call shapes of the customer-balance methods (CommonFacade.PermisosYCuentasCorrientes/.SaldosYVencimientosCliente), by their own
     /// parameter names, on the general queries.
     /// </summary>
     public partial class CommonFacade

@@ -16,7 +16,7 @@ namespace MileLio.Commons.Utils
         RECIBO_COMPRA,
         NotaCredito = 9,
         NotaCreditoVenta = 10,
-        Docento = FACTURA,      // the invoice case of the reprint (CommonFacade.18)
+        Docento = FACTURA,      // the invoice case of the reprint (CommonFacade.ReimpresionLayoutsYNotificaciones)
         Cuenta = 12,
         Orden = 13,
         Factura = FACTURA,
