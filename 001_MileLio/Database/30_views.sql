@@ -6,7 +6,7 @@
 --   FacturacionCommonMgr.CierreDeCaja); a return (Tipo_Documento.Es_Devolucion) counts negative.
 -- * Amounts in local currency (_ML) are the document's amounts times Factura.Valor_Cotizacion (the branch's rate of the
 --   document currency, 1 for the local one); in dollars (_USD) the _ML amount over Factura.Cotizacion_USD (the
---   interbank dollar rate, FacturacionMgr.4).
+--   interbank dollar rate, FacturacionMgr.CrearFactura).
 -- * "No id" in a key column that must not be null is -1 (the code's GetIDOrMenos1IfNull convention).
 
 -- One row per SKU_Empresa and barcode (ProductoCommonMgr.SKUPorIDConCategorias: "each barcode of the variant appears as its own row"); the

@@ -206,7 +206,7 @@ from (values
   (5, 'CIERRE_Z', 'Cierre Z', 'CZ')
 ) as d(tipo, codigo, nombre, prefijo);
 
--- US dollar: the interbank rate of the invoices reads currency id 3 (FacturacionMgr.4), change in dollars looks up
+-- US dollar: the interbank rate of the invoices reads currency id 3 (FacturacionMgr.CrearFactura), change in dollars looks up
 -- Codigo 'USD'.
 insert into dbo."Moneda" ("ID_Moneda", "Nombre", "Simbolo", "Codigo", "Tipo_Redondeo", "Usr_Creacion", "Fecha_Creacion", "Borrado")
 overriding system value values (3, 'Dólar estadounidense', 'U$S', 'USD', 0, 1, localtimestamp, false);
