@@ -1,6 +1,6 @@
 -- MileLio tables that the code's own SQL names and EFModel.ssdl lacks; columns, types and keys from their callers.
 
--- Branch/POS properties (ApplicationHelper Get/SavePropiedadSucursal, BranchFacade.8, ServerFacade.11); one value
+-- Branch/POS properties (ApplicationHelper Get/SavePropiedadSucursal, BranchFacade.SincroControl, ServerFacade.11); one value
 -- per key for a POS, a branch (ID_POS null) or all branches (both null); deleted before its branch (SucursalMgr).
 create table dbo."Propiedades_Sucursal" (
   "ID_SUCURSAL" bigint references dbo."Sucursal" ("ID_Sucursal") deferrable,
