@@ -1,6 +1,6 @@
 -- MileLio tables that the code's own SQL names and EFModel.ssdl lacks; columns, types and keys from their callers.
 
--- Branch/POS properties (ApplicationHelper Get/SavePropiedadSucursal, BranchFacade.SincroControl, ServerFacade.11); one value
+-- Branch/POS properties (ApplicationHelper Get/SavePropiedadSucursal, BranchFacade.SincroControl, ServerFacade.SincronizacionYTablasCustom); one value
 -- per key for a POS, a branch (ID_POS null) or all branches (both null); deleted before its branch (SucursalMgr).
 create table dbo."Propiedades_Sucursal" (
   "ID_SUCURSAL" bigint references dbo."Sucursal" ("ID_Sucursal") deferrable,
@@ -49,7 +49,7 @@ create table dbo."Parametros_OMS" (
   "Valor_Parametro" text
 );
 
--- Merge-replication subscriptions: the columns the code reads of SQL Server's system table (ServerFacade.11,
+-- Merge-replication subscriptions: the columns the code reads of SQL Server's system table (ServerFacade.SincronizacionYTablasCustom,
 -- ReplicationMgr). No replication here, so it stays empty.
 create table dbo.sysmergesubscriptions (
   subscriber_server varchar(128),
@@ -64,7 +64,7 @@ create table dbo.sysmergesubscriptions (
   last_sync_summary varchar(128)
 );
 
--- Sync-alert schedule per subscriber (ServerFacade.11 upsert on subscriber_server + db_name; the Horario_* values
+-- Sync-alert schedule per subscriber (ServerFacade.SincronizacionYTablasCustom upsert on subscriber_server + db_name; the Horario_* values
 -- are DateTimes of which the time of day counts).
 create table dbo."Config_Alertas_Sync" (
   "subscriber_server" varchar(128) not null,
@@ -85,7 +85,7 @@ create table dbo."Config_Alertas_Sync" (
   constraint "PK_Config_Alertas_Sync" primary key ("subscriber_server", "db_name")
 );
 
--- Product import staging (ServerFacade.8 ImportProductos_CopyToEntryTable: read with WHERE 1=2, filled by
+-- Product import staging (ServerFacade.ImportacionProductos ImportProductos_CopyToEntryTable: read with WHERE 1=2, filled by
 -- SqlBulkCopy by ordinal; LOAD_PRODUCTOS applies it). ID_/COD_/NOM_CAT_n per Categoria_Producto id n (1-20).
 create table dbo."__Load_Productos_Entry" (
   "Process_ID" bigint not null,
@@ -131,7 +131,7 @@ begin
 end $$;
 create index "IX__Load_Productos_Entry_Process_ID" on dbo."__Load_Productos_Entry" ("Process_ID");
 
--- Log the import procedures write per process (ServerFacade.8 GetImportProductosLog, ServerFacade.7 last id).
+-- Log the import procedures write per process (ServerFacade.ImportacionProductos GetImportProductosLog, ServerFacade.PromocionesYVariablesNegocio last id).
 create table dbo."__Load_Productos_Log" (
   "Process_ID" bigint not null,
   "Log_Date" timestamp(3) without time zone not null default localtimestamp,
@@ -140,7 +140,7 @@ create table dbo."__Load_Productos_Log" (
   "Log_Message" text
 );
 
--- Price update staging (ServerFacade.8 UpdatePrecios[PorSKU]_CopyToEntryTable; UPDATE_PRECIOS applies it).
+-- Price update staging (ServerFacade.ImportacionProductos UpdatePrecios[PorSKU]_CopyToEntryTable; UPDATE_PRECIOS applies it).
 create table dbo."__Update_precios_Productos_Entry" (
   "Process_ID" bigint not null,
   "ROW_DATE" timestamp(3) without time zone not null,
@@ -157,7 +157,7 @@ create table dbo."__Update_precios_Productos_Entry" (
 );
 create index "IX__Update_precios_Productos_Entry_Process_ID" on dbo."__Update_precios_Productos_Entry" ("Process_ID");
 
--- Web catalogue per product and shop (ServerFacadeWebCategorias, ServerFacade.11 MassiveImportProductWeb: the
+-- Web catalogue per product and shop (ServerFacadeWebCategorias, ServerFacade.SincronizacionYTablasCustom MassiveImportProductWeb: the
 -- bulk copy maps by ordinal, so the column order is the one it builds).
 create table dbo."CATEGORIAS_WEB" (
   "Id_Producto" bigint not null,
@@ -181,7 +181,7 @@ create table dbo."CATEGORIAS_WEB" (
   constraint "PK_CATEGORIAS_WEB" primary key ("Id_Producto", "WEB")
 );
 
--- Web catalogue per SKU and shop (ServerFacade.12 SaveCategoriasSKUWeb, ServerFacade.11 MassiveImportSKUWeb order).
+-- Web catalogue per SKU and shop (ServerFacade.CategoriasWebYUnificaciones SaveCategoriasSKUWeb, ServerFacade.SincronizacionYTablasCustom MassiveImportSKUWeb order).
 create table dbo."CATEGORIAS_WEB_SKU" (
   "Id_SKU" bigint not null,
   "WEB" varchar(100) not null,
@@ -204,7 +204,7 @@ create table dbo."CATEGORIAS_WEB_SKU" (
   constraint "PK_CATEGORIAS_WEB_SKU" primary key ("Id_SKU", "WEB")
 );
 
--- Web attribute definitions per shop, for products or SKUs (ServerFacade.12 update keyed on WEB + Atributo + type).
+-- Web attribute definitions per shop, for products or SKUs (ServerFacade.CategoriasWebYUnificaciones update keyed on WEB + Atributo + type).
 create table dbo."CATEGORIAS_WEB_ATRIBUTOS" (
   "WEB" varchar(100) not null,
   "Atributo" varchar(200) not null,
@@ -224,7 +224,7 @@ create table dbo."SKU_All_Categorias" (
   "ID_SKU" bigint not null constraint "PK_SKU_All_Categorias" primary key
 );
 
--- Tables the user may browse (ServerFacade.11 GetTablasCustomUsuario / GetDataTableCustom).
+-- Tables the user may browse (ServerFacade.SincronizacionYTablasCustom GetTablasCustomUsuario / GetDataTableCustom).
 create table dbo."TABLAS_CUSTOM_USUARIO" (
   "NOMBRE_TABLA" varchar(200) not null constraint "PK_TABLAS_CUSTOM_USUARIO" primary key
 );

@@ -94,7 +94,7 @@ language sql stable as $$
            fl."Impuesto", fl."Precio_Unitario", fl."Es_Saldo"
 $$;
 
--- 1 when a branch is open now by its Config_Alertas_Sync schedule (ServerFacade.11 GetAlertasSincronizacion), else 0.
+-- 1 when a branch is open now by its Config_Alertas_Sync schedule (ServerFacade.SincronizacionYTablasCustom GetAlertasSincronizacion), else 0.
 -- Each weekday's Tipo_Horario_* picks the day's hours: true the full ones (Horario_Completo_*), false the partial ones
 -- (Horario_Parcial_*), null closed all day; of the Horario_* values only the time of day counts, and hours that close
 -- before they open run past midnight.

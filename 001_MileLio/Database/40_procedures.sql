@@ -471,7 +471,7 @@ end $$;
 -- those without cost, optionally one company product): the SKU's current cost, or the product's when the product keeps
 -- its cost at product level (as FacturacionCommonMgr.LineasFactura costs a new line), converted to the invoice currency through
 -- the local currency at the interbank rates in force at the invoice date. Lines whose rates are missing keep their
--- cost. Caller: ServerFacade.12 ActualizarCostosFacturas.
+-- cost. Caller: ServerFacade.CategoriasWebYUnificaciones ActualizarCostosFacturas.
 create or replace function dbo."ACTUALIZAR_COSTOS_FACTURAS"("ID_EMPRESA" bigint, "FECHA_DESDE" timestamp,
   "ACTUALIZAR_SOLO_LOS_QUE_SON_CERO" boolean, "ID_PRODUCTO_EMPRESA" bigint)
 returns void language plpgsql as $$
@@ -701,7 +701,7 @@ $$;
 -- ID_PROVEEDOR; null: all): name, a barcode (internal first), start of sale, current stock (Resumen_Stock_Actual over
 -- the branches), units pending in open purchase orders (ordered less delivered), minimum stock, units sold since
 -- ventaDesde (returns subtract) and the daily average since ventaDesde or the start of sale, whichever is later.
--- Caller: ServerFacade.12 GetReposicionProveedor.
+-- Caller: ServerFacade.CategoriasWebYUnificaciones GetReposicionProveedor.
 create or replace function dbo."GET_REPOSICION_PROVEEDOR"("ventaDesde" timestamp, "idEmpresa" bigint, "idProveedor" bigint)
 returns table ("id_sku_empresa" bigint, "Nombre_Producto" text, "Codigo_Barras" text, "Fecha_Inicio_Venta" timestamp,
   "Stock_Actual" double precision, "Ordenes_Pendientes" double precision, "Stock_minimo" numeric(18,4), "Ventas" double precision,
@@ -740,7 +740,7 @@ $$;
 -- foreign key to the customer tables: documents, orders, issues, cards, users...) moves to the one kept (rows that
 -- would then repeat a key the kept one already has are dropped), then the removed customer's rows go (Cliente and its
 -- subtype tables). Returns the kept customer's loyalty cards (Fidelizacion_Cliente), the rows its result type names.
--- Caller: ServerFacade.12 UnificarClientes.
+-- Caller: ServerFacade.CategoriasWebYUnificaciones UnificarClientes.
 create or replace function dbo."UNIFICAR_CLIENTES"("idClienteDejar" bigint, "idClienteEliminar" bigint)
 returns table ("ID_Fidelizacion_Cliente" bigint, "Numero" bigint, "Puntos" numeric(18,4), "ID_Cliente" bigint,
   "ID_Tarjeta_Fidelizacion" bigint, "Usr_Creacion" bigint, "Fecha_Creacion" timestamp, "Usr_Modificacion" bigint,
@@ -808,7 +808,7 @@ end $$;
 
 -- GET_Facturante_Facturas_no_milelio: the invoices issued through Facturante that are not in MileLio, for the VAT
 -- ledger: those of Facturante's record (stubs/Facturante) of the period and branch (null: all) with no MileLio
--- document of the same series and number. Caller: ServerFacade.5 GenerarSubDiarioIVAReport.
+-- document of the same series and number. Caller: ServerFacade.ConciliacionYSKUs GenerarSubDiarioIVAReport.
 create or replace function dbo."GET_Facturante_Facturas_no_milelio"("desde" timestamp, "hasta" timestamp, "idSucursal" bigint)
 returns table ("ID_SUCURSAL" bigint, "fecha" timestamp, "referencia" bigint, "Serie" text, "Numero" bigint,
   "ID_TIPO_DOCMENTO" bigint, "tipo_comprobante_desc" text, "tipo_fac" text, "gravado" double precision,

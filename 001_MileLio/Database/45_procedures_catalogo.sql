@@ -479,7 +479,7 @@ $$;
 -- __Load_Productos_Log (rejected rows with the reason, nothing of them written). APLICAR_ACTUALIZACION false only
 -- checks: every row is run and logged as SIMULACION, then undone. BLOQUEAR_SKUS_INEXISTENTES blocks the company's
 -- SKUs of the imported products that the file does not list. The imported products' category tables and web
--- catalogue rows are refreshed as after SaveProducto. Caller: ServerFacade.8.cs ImporProductosExcecute,
+-- catalogue rows are refreshed as after SaveProducto. Caller: ServerFacade.ImportacionProductos.cs ImporProductosExcecute,
 -- after ImportProductos_CopyToEntryTable; the back office reads the log with GetImportProductosLog.
 create function dbo."LOAD_PRODUCTOS"("Process_ID" bigint, "ID_EMPRESA" bigint, "PRECIOS_IVA_INC" boolean default false,
     "BLOQUEAR_SKUS_INEXISTENTES" boolean default false, "APLICAR_ACTUALIZACION" boolean default true,
@@ -577,7 +577,7 @@ $$;
 
 -- UPDATE_PRECIOS: applies the prices and cost staged in __Update_precios_Productos_Entry under Process_ID to the
 -- SKUs each code names (TIPO_COD_PRODUCTOS: product code + quality, else SKU code), with the same flags as
--- LOAD_PRODUCTOS, logging each row to __Load_Productos_Log. Caller: ServerFacade.8.cs UpdatePreciosExcecute, after
+-- LOAD_PRODUCTOS, logging each row to __Load_Productos_Log. Caller: ServerFacade.ImportacionProductos.cs UpdatePreciosExcecute, after
 -- UpdatePrecios[PorSKU]_CopyToEntryTable.
 create function dbo."UPDATE_PRECIOS"("Process_ID" bigint, "ID_EMPRESA" bigint, "PRECIOS_IVA_INC" boolean default false,
     "APLICAR_ACTUALIZACION" boolean default true, "IGNORAR_ACTUALIZACIONES_PRECIO" boolean default false,
@@ -643,7 +643,7 @@ end $$;
 -- UPDATE_Producto_Categorias_Table: refreshes the product's row of Producto_All_Categorias and its SKUs' rows of
 -- SKU_All_Categorias (a NOM_CAT_n column per category n, as ConfiguracionCommonMgr.CreateCategoriasTables builds
 -- them: product-level categories in the first, SKU-defining ones in the second), adding the NOM_CAT_n column of a
--- category the table lacks. Caller: ServerFacade.3.cs SaveProducto, after the save; read by ExecuteConsulta
+-- category the table lacks. Caller: ServerFacade.Productos.cs SaveProducto, after the save; read by ExecuteConsulta
 -- ([GetCategoriaValores()]) and the web catalogue (ServerFacadeWebCategorias).
 create function dbo."UPDATE_Producto_Categorias_Table"("ID_PRODUCTO" bigint) returns void language plpgsql as $$
 declare
@@ -686,7 +686,7 @@ end $$;
 -- INSERT_CATEGORIAS_WEB: gives each web-enabled product (Habilitado_Canales_Web; all of them when ID_PRODUCTO is
 -- null, as its caller passes) a CATEGORIAS_WEB row for every shop (the WEB of CATEGORIAS_WEB_ATRIBUTOS and
 -- CATEGORIAS_WEB) it lacks, named as the product and not yet enabled, for the back office to complete
--- (SaveCategoriasProductosWeb). Caller: ServerFacade.3.cs SaveProducto, for a web-enabled product.
+-- (SaveCategoriasProductosWeb). Caller: ServerFacade.Productos.cs SaveProducto, for a web-enabled product.
 create function dbo."INSERT_CATEGORIAS_WEB"("ID_PRODUCTO" bigint default null) returns void language plpgsql as $$
 declare
   v_producto bigint := "ID_PRODUCTO";
@@ -702,7 +702,7 @@ end $$;
 
 -- UNIFICAR_VALORES_CATEGORIA_PRODUCTO: moves every use of the value ID_VALOR_ELIMINAR (products, SKUs, management
 -- unit defaults and allowed values, child values, image variants, daily sales plans) to ID_VALOR_DEJAR of the same
--- category, deletes the first and refreshes the category tables of the products involved. Caller: ServerFacade.12.cs
+-- category, deletes the first and refreshes the category tables of the products involved. Caller: ServerFacade.CategoriasWebYUnificaciones.cs
 -- UnificarValroresCategorias.
 create function dbo."UNIFICAR_VALORES_CATEGORIA_PRODUCTO"("ID_VALOR_DEJAR" bigint, "ID_VALOR_ELIMINAR" bigint)
 returns void language plpgsql as $$
