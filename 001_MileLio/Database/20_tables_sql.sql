@@ -32,7 +32,7 @@ create table dbo."AUDIT_LOG" (
   "WIN_USR" text
 );
 
--- Interface log (CommonFacade.PrestamosYSaldosCliente WriteInterfaceLog inserts without the date; ServerFacade.11 reads by date).
+-- Interface log (CommonFacade.PrestamosYSaldosCliente WriteInterfaceLog inserts without the date; ServerFacade.SincronizacionYTablasCustom reads by date).
 create table dbo."LOG_INTERFACES" (
   "INTERFAZ" varchar(200),
   "LOG_CODE" varchar(200),

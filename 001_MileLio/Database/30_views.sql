@@ -11,7 +11,7 @@
 
 -- One row per SKU_Empresa and barcode (ProductoCommonMgr.SKUPorIDConCategorias: "each barcode of the variant appears as its own row"); the
 -- search (ProductoCommonMgr.SKUsPorFiltroSinCategorias) matches barcode, name and internal code. SKUs of products without sizes carry Talle -1
--- (ProductoMgr.6 sets IDTalle = -1); the season is the product's when Temporada_A_Nivel_Producto, else the SKU's.
+-- (ProductoMgr.SKUs sets IDTalle = -1); the season is the product's when Temporada_A_Nivel_Producto, else the SKU's.
 create view dbo."ALL_SKU_INFO" as
 select se."ID_SKU_Empresa", se."ID_SKU", se."Es_Saldo", se."Estado", p."Estadistica_Reportes", se."ID_Producto_Empresa", se."ID_Empresa",
   se."ID_Unidad_Stock", se."ID_Unidad_Venta", se."ID_Calidad", se."ID_Lote", se."Borrado" as "Borrado_SKU_EMPRESA", s."ID_Producto",

@@ -15,7 +15,7 @@
 -- last number + 1 in the last series (roll and form printing alike); Do_Update = 1 takes it (the form's last number
 -- moves on), 0 only reads it.
 -- Callers: DocumentoCommonMgr.ReimprimirDocumento GetSiguienteNumeroPreimpreso (C/B.GetSiguienteNumeroPreimpreso, cash closing
--- FacturacionMgr.Caja, ticket de cambio FacturacionMgr.16, coupons CuponesMgr, IVA refund documents), PrepareForPrint.
+-- FacturacionMgr.Caja, ticket de cambio FacturacionMgr.MoraEImpresion, coupons CuponesMgr, IVA refund documents), PrepareForPrint.
 create or replace function dbo."GetSiguienteNumeroPreimpreso"("ID_Impresora" bigint, "Impresion_Rollo" boolean,
   "Do_Update" boolean, inout "Serie" text, inout "Numero" bigint)
 language plpgsql as $$
@@ -39,7 +39,7 @@ end $$;
 -- (Sucursal_Numerador_Doc, temporary or not as NUM_TEMP says) keeps the last number taken, so the next is
 -- Numero_Int + 1 (as DocumentoCommonMgr.ReimprimirDocumento GetSiguienteNumeroDocumento reads it). A type with no numerator in the branch
 -- gets one (series 'A', starting at 1, created by the system user 1 of 90_data.sql). Callers: DocumentoCommonMgr.AnulacionesYReporteLayouts
--- GetNextNumeroTipoDocumento (cash closing FacturacionMgr.Caja, ticket de cambio FacturacionMgr.16), PrepareForPrint.
+-- GetNextNumeroTipoDocumento (cash closing FacturacionMgr.Caja, ticket de cambio FacturacionMgr.MoraEImpresion), PrepareForPrint.
 create or replace function dbo."TakeNextNumeroDocumento"("ID_TIPO_DOCUMENTO" bigint, "ID_Sucursal" bigint,
   "NUM_TEMP" boolean, inout "Return_Serie" text, inout "Return_Numero" bigint)
 language plpgsql as $$
@@ -70,7 +70,7 @@ end $$;
 -- per copy (Cant_Vias_Imprimir) and sheet (Cant_Lineas_Doc over the type's Cant_Lineas_Formulario; roll printing is one
 -- sheet), each with the form's next pre-printed number, which advances the form. Callers: DocumentoCommonMgr.PreparacionImpresion
 -- PreparePrintDocument (CommonFacade.ImpresionFacturaYFirma PrintFactura, .ImpresionRecibos PrintRecibo, .ReimpresionLayoutsYNotificaciones, +Printing vales/remitos/pedidos, .Remitos
--- SaveRemito, DocumentoCommonMgr.ReimprimirDocumento reprints, BranchFacade.2/.4/.7).
+-- SaveRemito, DocumentoCommonMgr.ReimprimirDocumento reprints, BranchFacade.MovimientosCajaYFacturar/.AnularYNumerarFacturas/.CAEsYRecibos).
 create or replace function dbo."PrepareForPrint"("ID_Documento" bigint, "ID_POS" bigint, "Fecha_Impresion" timestamp,
   "Fecha_Documento" timestamp, "ID_Impresora" bigint, "ID_Usuario_Creacion" bigint, "Fecha_Creacion" timestamp,
   "Cant_Lineas_Doc" integer)

@@ -37,7 +37,7 @@ namespace MileLio.Common.BL
         }
 
         /// <summary>
-        /// The call shape of 003's FacturacionMgr.14 (third argument by that name): the same lookup.
+        /// The call shape of 003's FacturacionMgr.FacturarRemito (third argument by that name): the same lookup.
         /// </summary>
         public ParametroInst GetValorParametro(ISTEntity entity, string codParametro, bool? wrapUnChangedVariable)
         {

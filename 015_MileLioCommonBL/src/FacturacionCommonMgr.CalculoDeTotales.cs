@@ -101,7 +101,7 @@ namespace MileLio.Common.BL
 
 
 		/// <summary>
-		/// The call shape of 003's FacturacionMgr.16 (second argument by that name): the same computation.
+		/// The call shape of 003's FacturacionMgr.MoraEImpresion (second argument by that name): the same computation.
 		/// </summary>
 		public void CalculateFacturaTotals(Factura factura, bool? updateCotizacionVenta)
 		{
