@@ -354,9 +354,6 @@ namespace MileLio.CreditValidation.TransAct
                         ISOTransAct.Moneda = ConvertFromMonedaMilelio(CreditValidatorParams.MileLioMonedaCode);
                     if (!String.IsNullOrWhiteSpace(CreditValidatorParams.TarjetaCod))
                     {
-                        if(ISOTransAct.Debito)
-                        ISOTransAct.IdTarjeta = ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod);
-                        else
                         ISOTransAct.IdTarjeta = ConvertFromCodTarjetaMilelio(CreditValidatorParams.TarjetaCod);
                     }
                 }
