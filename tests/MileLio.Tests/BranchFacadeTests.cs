@@ -461,12 +461,7 @@ namespace MileLio.Tests
                 factura, DateTime.Today.AddDays(-10)));
             long termino = Convert.ToInt64(SampleShop.Sql("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, " +
                 "Fecha_Creacion) values (@p0, 'Contado', 1, 0, 0, 1, getdate()); select scope_identity()", Unico("TP")));
-            if (SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'") == null)
-                SampleShop.Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
-                    "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
-                    "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
-                    "values (0, 'FAC_CREDITO', 'Factura crédito', 0, 1, 1, 0, 1, 1, 0, 0, 1, 0, 0, 0, 0, 100, 101, 100, 0, 1, getdate(), 0, 0, 0)");
-            long credito = Convert.ToInt64(SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'"));
+            long credito = TipoFacturaCredito();
             Factura PorMora() => caja.CreateFacturaForMora(new EntityID<Cliente>(cliente), moneda.GetEntityID(), new EntityID<TipoDocumento>(credito),
                 new EntityID<TerminoPago>(termino), null, new List<long> { vencimiento });
             ParametroSucursal(ParametrosCodes.ART_FACTURAR_POR_MORA, null);
@@ -489,12 +484,7 @@ namespace MileLio.Tests
             // One instalment due at the end of a month (Dias_Vencimiento_Factura -1) after a 10 % down payment.
             long termino = Convert.ToInt64(SampleShop.Sql("insert into Termino_Pago (Codigo, Nombre, Cant_Vencimientos, Dias_Vencimiento_Factura, Ptaje_Pago_Contado, Usr_Creacion, " +
                 "Fecha_Creacion) values (@p0, 'Fin de mes', 1, -1, 10, 1, getdate()); select scope_identity()", Unico("TP")));
-            if (SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'") == null)
-                SampleShop.Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
-                    "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
-                    "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
-                    "values (0, 'FAC_CREDITO', 'Factura crédito', 0, 1, 1, 0, 1, 1, 0, 0, 1, 0, 0, 0, 0, 100, 101, 100, 0, 1, getdate(), 0, 0, 0)");
-            long credito = Convert.ToInt64(SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'"));
+            long credito = TipoFacturaCredito();
             var factura = NuevaFactura(caja, credito, SampleShop.CodigoBarras1);
             factura.IDCliente = cliente;
             factura.MediosPago.Clear();
@@ -505,6 +495,17 @@ namespace MileLio.Tests
             var mesSiguiente = creada.FechaDocumento.AddMonths(1);
             Assert.Equal(new DateTime(mesSiguiente.Year, mesSiguiente.Month, DateTime.DaysInMonth(mesSiguiente.Year, mesSiguiente.Month)),
                 Convert.ToDateTime(SampleShop.Sql("select FECHA_VENCIMIENTO from FACTURA_VENCIMIENTO where ID_FACTURA = @p0 and CUOTA = 2", creada.ID)).Date);
+        }
+
+        /// <summary>The credit invoice type, made on first use.</summary>
+        private static long TipoFacturaCredito()
+        {
+            if (SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'") == null)
+                SampleShop.Sql("insert into Tipo_Documento (Tipo, Codigo, Nombre, Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, " +
+                    "Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, Cant_Lineas_Formulario, PreImpreso_Correlativo, Requiere_Factura, Dias_Vencimiento, " +
+                    "ID_Tipo_Movimiento_Stock, ID_Tipo_Movimiento_Stock1, ID_Tipo_Movimiento_Caja, Condicion_IVA, Usr_Creacion, Fecha_Creacion, Borrado, Modo_Impresion, Modo) " +
+                    "values (0, 'FAC_CREDITO', 'Factura crédito', 0, 1, 1, 0, 1, 1, 0, 0, 1, 0, 0, 0, 0, 100, 101, 100, 0, 1, getdate(), 0, 0, 0)");
+            return Convert.ToInt64(SampleShop.Sql("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'FAC_CREDITO'"));
         }
 
         // ---------------------------------------------------------------- purchase invoices

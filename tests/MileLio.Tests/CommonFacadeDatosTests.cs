@@ -334,14 +334,8 @@ namespace MileLio.Tests
             SampleShop.Sql("update Tipo_Documento set Mueve_Stock = 1, ID_Tipo_Movimiento_Stock = 100, ID_Tipo_Movimiento_Stock1 = 101 where ID_Tipo_Documento = @p0", tipoRemito);
 
             // Another branch orders 5 units from branch 1; asked at the supplying branch, the order is accepted at once.
-            var pedido = new Pedido { IDTipoDocumento = Long("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'PEDIDO_INTERNO'"),
-                IDSucursalOrigen = SampleShop.Sucursal, IDSucursalDestino = Long("select ID_Sucursal from Deposito where ID_Deposito = @p0", destino.Item1),
-                IDDepositoOrigen = SampleShop.Deposito,
-                IDDepositoDestino = destino.Item1, IDDireccion = 1, EstadoPedido = EstadoPedido.PreConfirmado };
-            pedido.SKUs.Add(new PedidoSKU { IDSKUEmpresa = sku, CantidadPedida = 5, Vigente = true });
-            c.SavePedido(pedido);
+            var pedido = PedidoConfirmado(c, sku, destino.Item1);
             var idPedido = new EntityID<Pedido>(pedido.IDDocumento);
-            c.ConfirmarPedidoPorSolicitante(idPedido);
             Assert.Contains("No se puede confirmar un pedido", Assert.Throws<BusinessException>(() => c.ConfirmarPedidoPorSolicitante(idPedido)).Message);
             Assert.Equal(EstadoPedido.Confirmado, c.GetPedidosByFilter(idPedido, null, null, null, null, null, null, null, null, false, null, true, null).Single().EstadoPedido);
 
@@ -379,17 +373,24 @@ namespace MileLio.Tests
             var c = Facade();
             long sku = NuevoSKUEmpresa();
             var destino = Deposito("C" + SampleShop.Tag(), Sucursal("S" + SampleShop.Tag()));
-            var pedido = new Pedido { IDTipoDocumento = Long("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'PEDIDO_INTERNO'"),
-                IDSucursalOrigen = SampleShop.Sucursal, IDSucursalDestino = Long("select ID_Sucursal from Deposito where ID_Deposito = @p0", destino.Item1),
-                IDDepositoOrigen = SampleShop.Deposito,
-                IDDepositoDestino = destino.Item1, IDDireccion = 1, EstadoPedido = EstadoPedido.PreConfirmado };
-            pedido.SKUs.Add(new PedidoSKU { IDSKUEmpresa = sku, CantidadPedida = 5, Vigente = true });
-            c.SavePedido(pedido);
+            var pedido = PedidoConfirmado(c, sku, destino.Item1);
             var idPedido = new EntityID<Pedido>(pedido.IDDocumento);
-            c.ConfirmarPedidoPorSolicitante(idPedido);
 
             c.CancelarPedido(idPedido);
             Assert.Equal((int)EstadoPedido.Cancelado, Convert.ToInt32(SampleShop.Sql("select Estado from Pedido where ID_Pedido = @p0", pedido.IDDocumento)));
+        }
+
+        /// <summary>An order of 5 units of the SKU from branch 1 to the warehouse's branch, confirmed by the supplying branch.</summary>
+        static Pedido PedidoConfirmado(CommonFacade c, long sku, long deposito)
+        {
+            var pedido = new Pedido { IDTipoDocumento = Long("select ID_Tipo_Documento from Tipo_Documento where Codigo = 'PEDIDO_INTERNO'"),
+                IDSucursalOrigen = SampleShop.Sucursal, IDSucursalDestino = Long("select ID_Sucursal from Deposito where ID_Deposito = @p0", deposito),
+                IDDepositoOrigen = SampleShop.Deposito,
+                IDDepositoDestino = deposito, IDDireccion = 1, EstadoPedido = EstadoPedido.PreConfirmado };
+            pedido.SKUs.Add(new PedidoSKU { IDSKUEmpresa = sku, CantidadPedida = 5, Vigente = true });
+            c.SavePedido(pedido);
+            c.ConfirmarPedidoPorSolicitante(new EntityID<Pedido>(pedido.IDDocumento));
+            return pedido;
         }
 
         #endregion
