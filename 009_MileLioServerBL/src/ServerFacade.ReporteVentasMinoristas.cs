@@ -207,9 +207,8 @@ namespace MileLio.Server.BL
                         documentoValores[15] = 0;
                         documentoValores[16] = GetMapeoSistemaExterno(mapeosAFIP, MapeCodigosSistemaTipoEntidad.Monedas, doc.MonedaCodigo, true);
                         documentoValores[17] = doc.ValorCotizacion.ToExportStringFormat(10, 6, culture: culture);
-                        // At least one rate row is declared even when the document has no lines.
+                        // The local-rate row is always written, so the count is the other rates plus one.
                         documentoValores[18] = doc.LineasImpuestos.Count(x => x.Impuesto != alicuotaLocal) + 1;
-                        if ((int)documentoValores[18] == 0) documentoValores[18] = 1;
                         documentoValores[19] = " "; // EXENTO
                         documentoValores[20] = 0;
                         // Fields 1 and 21 must keep these positions. The date field is filled only
