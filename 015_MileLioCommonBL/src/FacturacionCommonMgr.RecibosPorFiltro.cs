@@ -196,13 +196,13 @@ namespace MileLio.Common.BL
             }
 
             // This keeps only the first address of each wholesale customer, keyed by customer ID.
-            // Customers that are not in this set get no address fields.
+            // Customers that are not in this set, or that have no address, get no address fields.
             var clientesDireccion = this.Context.EmptyClienteMayoristaSet
                 .Include(x => x.DatosEmpresa)
                 .Include(X => X.DatosEmpresa.Direcciones)
                 .Include(x => x.DatosEmpresa.Direcciones[0].Direccion)
                 .Where(x => idsClientes.Contains(x.IDCliente))
-                .ToDictionary(x => x.IDCliente, x => x.DatosEmpresa.Direcciones[0].Direccion);
+                .ToDictionary(x => x.IDCliente, x => x.DatosEmpresa.Direcciones.FirstOrDefault()?.Direccion);
 
             var idsAperturas = recibos.Select(x => x.IDArqueoApertura).Distinct().ToList();
             // This maps each opening cash session to the closing record that points back to it.

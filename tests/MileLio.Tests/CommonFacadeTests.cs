@@ -650,6 +650,22 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void Cobranza_ElReciboDeUnMayoristaSinDireccionSeLista()
+        {
+            // An amount on account of wholesale customer 2 (VISA), who has no address recorded.
+            var pos = SampleShop.AbrirCaja(SampleShop.Branch());
+            long tipoRecibo = SampleShop.TipoDocumento(6, "REC" + SampleShop.Tag(), 0, 0);
+            var recibo = new Recibo { TipoDocumento = pos.GetObjectByID<TipoDocumento>(tipoRecibo), Moneda = pos.GetMonedaLocal(), IDCliente = 2,
+                IDUsuarioCobrador = pos.CallerUser.ID, FechaDocumento = DateTime.Now, IDSucursalRecibo = SampleShop.Sucursal, MontoTotal = 50, MontoPendienteAsignar = 50 };
+            pos.SaveRecibo(recibo, pos.Pos.GetEntityID(), new List<ReciboMedioPago> { SampleShop.Efectivo(pos, 50) }, TipoConexion.Local);
+
+            // The receipt is listed with its customer and no address.
+            var leido = Assert.Single(Facade().GetRecibosByFilter(new EntityID<Recibo>(recibo.ID)));
+            Assert.Equal("VISA", leido.ClienteNombre);
+            Assert.Null(leido.DireccionCalle);
+        }
+
+        [Fact]
         public void Cobranza_RechazaPagarMasQueElPendienteOSinDocumentos_YElAtrasoSigueAlVencimiento()
         {
             string tag = SampleShop.Tag();
