@@ -238,9 +238,8 @@ namespace MileLio.Common.BL
             if (Empresa == null)
                 throw new BusinessException("No se ha implementado la búsqueda de facturas como grupo comercial", ExceptionType.Assert);
 
-            // Falls back to the tax whose ID equals the company ID; First throws if no such tax
-            // exists.
-            var impuestoIVA = (Empresa.ImpuestoIVA != null) ? Empresa.ImpuestoIVA : Context.EmptyImpuestoSet.Where(x => x.IDImpuesto == Empresa.IDEmpresa).First();
+            // When the company's VAT tax is not loaded, it is read by the company's VAT tax ID.
+            var impuestoIVA = (Empresa.ImpuestoIVA != null) ? Empresa.ImpuestoIVA : Context.EmptyImpuestoSet.Where(x => x.IDImpuesto == Empresa.IDImpuestoIVA).First();
             // Loaded whole into memory so the loop below looks up codes without extra queries.
             var tiposDocumento = Context._EmptyTipoDocumentoSet.ToDictionary(x => x.IDTipoDocumento);
             var monedas = Context._EmptyMonedaSet.ToDictionary(x => x.IDMoneda);

@@ -238,10 +238,9 @@ namespace MileLio.Tests
             Assert.Equal(imagenes.ToString(), fila["Cant_Imagenes_Producto"]);
         }
 
-        [Fact]
-        public void FacturaDeCompra_ConSusLineasYPagos()
+        /// <summary>A purchase invoice of 2 units at 500 + 22 % paid in cash, as the branch records it (rows the test makes): its series C number.</summary>
+        long FacturaDeCompra()
         {
-            // A purchase invoice of 2 units at 500 + 22 % paid in cash, as the branch records it (rows the test makes).
             long numero = DateTime.Now.Ticks % 1000000, apertura = venta.Pos.GetAperturaCajaActual().Item1.ID;
             SampleShop.Sql("IF NOT EXISTS (SELECT 1 FROM Tipo_Documento WHERE Codigo = 'FAC_COMPRA_PRUEBA') INSERT INTO Tipo_Documento (Tipo, Codigo, Nombre, " +
                 "Interno_Sistema, Admite_Cancelacion, Calcula_Impuestos, Genera_Asiento, Mueve_Stock, Ventas, Es_Contado, Es_Devolucion, Cant_Vias_Imprimir, " +
@@ -259,7 +258,13 @@ namespace MileLio.Tests
                 "Fecha_Creacion) SELECT MAX(ID_Documento), 1, 2, 0, 0, 0, 0, 500, 500, 22, 1220, 1, 0, 0, 0, 1, GETDATE() FROM C_Factura_Compra; " +
                 "INSERT INTO C_Factura_Compra_Medio_Pago (Monto, ID_Factura_Compra, ID_Moneda, Valor_Cotizacion, ID_Tipo_Medio_Pago, Usr_Creacion, Fecha_Creacion) " +
                 "SELECT 1220, MAX(ID_Documento), 1, 1, 1, 1, GETDATE() FROM C_Factura_Compra");
+            return numero;
+        }
 
+        [Fact]
+        public void FacturaDeCompra_ConSusLineasYPagos()
+        {
+            long numero = FacturaDeCompra();
             var f = Assert.Single(venta.Pos.GetFacturasCompra(null, null, serie: "C", numero: numero));
             Assert.Equal(1220m, f.TotalFinalIVAIncl);
             var linea = Assert.Single(f._Lineas);
@@ -269,6 +274,20 @@ namespace MileLio.Tests
             var pago = Assert.Single(f._AllMediosPago);
             Assert.Equal(1220m, pago.Monto);
             Assert.Equal(TipoMPago.EFECTIVO, pago.TipoMedioPago);
+        }
+
+        [Fact]
+        public void FacturaDeCompra_LlevaElIVADeLaEmpresa()
+        {
+            // A company whose VAT tax is a new one at 10 % (not the tax numbered like the company): the invoice carries it.
+            long numero = FacturaDeCompra();
+            long iva = SampleShop.Id("insert into Impuesto (Codigo, Nombre, Tasa, Tipo, ID_Impuesto_Implementacion, Usr_Creacion, Fecha_Creacion, Borrado) " +
+                "values (@p0, @p0, 10, 'IVA', 1, 1, getdate(), 0)", "IVA" + SampleShop.Tag());
+            var pos = SampleShop.Branch();
+            pos.Empresa.IDImpuestoIVA = iva;
+            var f = Assert.Single(pos.GetFacturasCompra(null, null, serie: "C", numero: numero));
+            Assert.Equal(iva, f.ImpuestoEmpresaID);
+            Assert.Equal(10d, f.ImpuestoEmpresaTasa);
         }
     }
 }
