@@ -132,8 +132,7 @@ namespace MileLio.Common.BL
                     .Where(x => x.ID_Apertura_Caja == arqueo.AperturaCaja.ID)
                     .Where(x => x.NumeroPreImpreso > 0)
                     .ToList();
-                // Forms whose numerator is unknown are skipped, and no summaries are built for
-                // them either.
+                // Forms whose numerator is unknown are skipped.
                 foreach (var form in formsUtilizados.GroupBy(x => x.IDFormulario))
                 {
                     var formNumerador = formularioNumeradores.Where(x => x.ID == form.Key).FirstOrDefault();
@@ -184,67 +183,66 @@ namespace MileLio.Common.BL
                         });
                     }
                     dataControlFormularios.Add(control);
-
-                    // The VAT, credit and cash summaries below do not depend on the current form
-                    // and are rebuilt on every loop pass, so the last pass's results are kept;
-                    // with no usable form they stay empty.
-                    var tasaIVA = Context.EmptyImpuestoSet.Where(x => x.IDImpuesto == Empresa.IDImpuestoIVA).Select(x => x.Tasa).First();
-
-                    // solo tiene en cuenta las facturas que no están suspendidas (porque no han sido emitidas)
-                    var facturasControl = Context.EmptyFacturaSet.Where(x => x.IDArqueoApertura == arqueo.IDAperturaCaja && !x.Suspendida);
-                    // Only the needed columns are projected so the query returns no full invoice
-                    // entities.
-                    var datosMonto = facturasControl.Select(x => new
-                    {
-                        x.TotalImpuestos,
-                        x.TotalFinalIVAIncl,
-                        x.IDMoneda,
-                        TipoDocumento_EsDevolucion = x.TipoDocumento.EsDevolucion,
-                        TipoDocumento_EsContado = x.TipoDocumento.EsContado
-                    }).ToList();
-
-                    // Returns count negative. Example: a 1,220 invoice with 220 tax plus a 122
-                    // return with 22 tax gives VentaGravada 1,000 - 100 = 900 and IVA 220 - 22 =
-                    // 198.
-                    dataResumenIVA = datosMonto.GroupBy(x => x.IDMoneda)
-                        .Select(x => new CierreCajaResumenIVAData
-                        {
-                            Moneda = monedas[x.Key.Value],
-                            Tasa = (decimal)tasaIVA,
-                            VentaGravada = x.Sum(y => (y.TotalFinalIVAIncl - y.TotalImpuestos) * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
-                            IVA = x.Sum(y => y.TotalImpuestos * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
-                        })
-                        .ToList();
-
-                    // The VAT summary is dropped entirely when any currency's tax differs from
-                    // base × rate by more than 1. Example: base 900 at 22% expects 198; an IVA of
-                    // 200 passes, 199.5 - 197 = 2.5 would clear the list.
-                    if (dataResumenIVA.Any(x => Math.Abs((x.VentaGravada * (x.Tasa / 100)) - x.IVA) > 1))
-                    {
-                        dataResumenIVA = new List<CierreCajaResumenIVAData>();
-                    }
-
-                    // Credit and cash splits are built separately and are not affected by the
-                    // consistency check above.
-                    dataResumenVentaCredito = datosMonto.Where(x => !x.TipoDocumento_EsContado).GroupBy(x => x.IDMoneda)
-                        .Select(x => new CierreCajaResumenVentaData
-                        {
-                            Moneda = monedas[x.Key.Value],
-                            Tasa = (decimal)tasaIVA,
-                            VentaGravada = x.Sum(y => (y.TotalFinalIVAIncl - y.TotalImpuestos) * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
-                            IVA = x.Sum(y => y.TotalImpuestos * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
-                        })
-                        .ToList();
-                    dataResumenVentaContado = datosMonto.Where(x => x.TipoDocumento_EsContado).GroupBy(x => x.IDMoneda)
-                        .Select(x => new CierreCajaResumenVentaData
-                        {
-                            Moneda = monedas[x.Key.Value],
-                            Tasa = (decimal)tasaIVA,
-                            VentaGravada = x.Sum(y => (y.TotalFinalIVAIncl - y.TotalImpuestos) * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
-                            IVA = x.Sum(y => y.TotalImpuestos * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
-                        })
-                        .ToList();
                 }
+
+                // The VAT, credit and cash summaries below do not depend on the forms, so they
+                // are built once, whether or not any form was used.
+                var tasaIVA = Context.EmptyImpuestoSet.Where(x => x.IDImpuesto == Empresa.IDImpuestoIVA).Select(x => x.Tasa).First();
+
+                // solo tiene en cuenta las facturas que no están suspendidas (porque no han sido emitidas)
+                var facturasControl = Context.EmptyFacturaSet.Where(x => x.IDArqueoApertura == arqueo.IDAperturaCaja && !x.Suspendida);
+                // Only the needed columns are projected so the query returns no full invoice
+                // entities.
+                var datosMonto = facturasControl.Select(x => new
+                {
+                    x.TotalImpuestos,
+                    x.TotalFinalIVAIncl,
+                    x.IDMoneda,
+                    TipoDocumento_EsDevolucion = x.TipoDocumento.EsDevolucion,
+                    TipoDocumento_EsContado = x.TipoDocumento.EsContado
+                }).ToList();
+
+                // Returns count negative. Example: a 1,220 invoice with 220 tax plus a 122
+                // return with 22 tax gives VentaGravada 1,000 - 100 = 900 and IVA 220 - 22 =
+                // 198.
+                dataResumenIVA = datosMonto.GroupBy(x => x.IDMoneda)
+                    .Select(x => new CierreCajaResumenIVAData
+                    {
+                        Moneda = monedas[x.Key.Value],
+                        Tasa = (decimal)tasaIVA,
+                        VentaGravada = x.Sum(y => (y.TotalFinalIVAIncl - y.TotalImpuestos) * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
+                        IVA = x.Sum(y => y.TotalImpuestos * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
+                    })
+                    .ToList();
+
+                // The VAT summary is dropped entirely when any currency's tax differs from
+                // base × rate by more than 1. Example: base 900 at 22% expects 198; an IVA of
+                // 200 passes, 199.5 - 197 = 2.5 would clear the list.
+                if (dataResumenIVA.Any(x => Math.Abs((x.VentaGravada * (x.Tasa / 100)) - x.IVA) > 1))
+                {
+                    dataResumenIVA = new List<CierreCajaResumenIVAData>();
+                }
+
+                // Credit and cash splits are built separately and are not affected by the
+                // consistency check above.
+                dataResumenVentaCredito = datosMonto.Where(x => !x.TipoDocumento_EsContado).GroupBy(x => x.IDMoneda)
+                    .Select(x => new CierreCajaResumenVentaData
+                    {
+                        Moneda = monedas[x.Key.Value],
+                        Tasa = (decimal)tasaIVA,
+                        VentaGravada = x.Sum(y => (y.TotalFinalIVAIncl - y.TotalImpuestos) * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
+                        IVA = x.Sum(y => y.TotalImpuestos * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
+                    })
+                    .ToList();
+                dataResumenVentaContado = datosMonto.Where(x => x.TipoDocumento_EsContado).GroupBy(x => x.IDMoneda)
+                    .Select(x => new CierreCajaResumenVentaData
+                    {
+                        Moneda = monedas[x.Key.Value],
+                        Tasa = (decimal)tasaIVA,
+                        VentaGravada = x.Sum(y => (y.TotalFinalIVAIncl - y.TotalImpuestos) * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
+                        IVA = x.Sum(y => y.TotalImpuestos * (y.TipoDocumento_EsDevolucion ? -1 : 1)),
+                    })
+                    .ToList();
 
                 // resumen de recibos
                 var recibosControl = Context.EmptyReciboSet.Where(x => x.IDArqueoApertura == arqueo.IDAperturaCaja);

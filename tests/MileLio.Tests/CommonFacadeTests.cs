@@ -606,6 +606,25 @@ namespace MileLio.Tests
             Assert.Throws<EntityNotFoundException>(() => facade.DeleteChequeEmitido(new EntityID<ChequeEmitido>(cheque.ID)));
         }
 
+        [Fact]
+        public void Caja_ElReporteDelCierreResumeLasVentasSinFormulariosPreimpresos()
+        {
+            // A session of its own at the POS with a cash sale on the ticket printer (no preprinted form), then closed.
+            var pos = SampleShop.Branch();
+            SampleShop.CerrarCaja(pos);
+            SampleShop.AbrirCaja(pos);
+            long apertura = pos.GetAperturaCajaActual().Item1.ID;
+            var venta = SampleShop.Vender(pos, SampleShop.SKUEmpresa1, 1);
+            SampleShop.CerrarCaja(pos);
+            long cierre = Convert.ToInt64(SampleShop.Sql("select ID_Arqueo_Caja from Arqueo_Caja where ID_Apertura_Caja = @p0 and Tipo_Arqueo = @p1",
+                apertura, (int)TipoArqueo.Cierre));
+
+            // The closing report sums the session's sales by currency all the same: the VAT and the cash sales.
+            var datos = ((List<CierreDeCajaData>)Facade().CreateCierreCajaReport(new EntityID<ArqueoCaja>(cierre)).DataSource).Single();
+            Assert.Equal(venta.TotalImpuestos, Assert.Single(datos.ResumenIVA).IVA);
+            Assert.Equal(venta.TotalFinalIVAIncl - venta.TotalImpuestos, Assert.Single(datos.ResumenVentaContado).VentaGravada);
+        }
+
         #endregion
 
         #region 10. Receipts, receivables and balances
