@@ -155,7 +155,9 @@ namespace MileLio.Branch.BL
                 {
                     lineaFactura = new FacturaLinea
                     {
-                        Cantidad = 1,
+                        // A payment whose absorption has the other sign than the document's sum
+                        // takes one unit back, so the lines net to that sum.
+                        Cantidad = (consultaMediosPago1.MontoAbsorcionPromoEmpresa < 0) == (facturaConsultas.Sum(x => x.MontoAbsorcionPromoEmpresa) < 0) ? 1 : -1,
                         Comentario = null,
                         IDSKUEmpresa = skuEmpresa.ID,
                         IDUnidadVenta = skuEmpresa.UnidadVentas.ID,

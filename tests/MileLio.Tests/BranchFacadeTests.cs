@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
+using System.Reflection;
 using System.ServiceModel.Configuration;
 using MileLio.Branch.BL.MilelioWS;
 using MileLio.Tests.CardSoap;
 using DevExpress.XtraReports.UI;
 using MileLio.Branch.BL;
+using MileLio.Common.BL;
 using MileLio.Common.BL.ParamObjects;
 using MileLio.Commons.CreditValidations;
 using MileLio.Commons.Exceptions;
@@ -190,6 +192,36 @@ namespace MileLio.Tests
             caja.RollBackFactura(temporal.GetEntityID());
             Assert.Null(SampleShop.Sql("select ID_Documento from Factura where ID_Documento = @p0", temporal.ID));
             Assert.Equal(0L, Convert.ToInt64(SampleShop.Sql("select count(*) from Movimiento_Stock where ID_Documento = @p0", temporal.ID)));
+        }
+
+        [Fact]
+        public void DevolucionIVAPromo_AbsorcionesDeSignoOpuestoDeUnaFacturaDevuelvenSuNeto()
+        {
+            var caja = SampleShop.Branch();
+            var factura = Vender(caja, SampleShop.TipoDocumentoFactura, SampleShop.CodigoBarras1);
+            ParametroSucursal(ParametrosCodes.DEV_PROMO_TARJETA_TIPO_DOC, SampleShop.TipoDocumentoFactura.ToString());
+            ParametroSucursal(ParametrosCodes.DEV_PROMO_TARJETA_MEDIO_PAGO, SampleShop.MedioPagoEfectivo.ToString());
+            ParametroSucursal(ParametrosCodes.DEV_PROMO_TARJETA_CODBARRAS, SampleShop.CodigoBarras2);
+            try
+            {
+                // Two card payments of the invoice: the company absorbs 30 of one and gives back 10 of the other.
+                var pagos = new[] { 60m, -20m }.Select(d => new ConsultaMediosPagoData { IDDocumento = factura.ID, IDMoneda = factura.IDMoneda.Value,
+                    DescuentoEstadoCuenta = 10, PorcentajeAbosrcionPromo = 50, MontoDescuentoEstadoCtaSinSigno = d }).ToList();
+                using (var ctx = CommonFacade.CreateEmptyContext())
+                {
+                    ctx.CallerUser = caja.CallerUser;
+                    var docs = (List<Factura>)typeof(FacturacionMgr).GetMethod("GenerarDocumentosDevolucionIVAPromo", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(new FacturacionMgr(ctx, caja.CallerUser, caja.Sucursal, caja.Pos), new object[] { pagos });
+                    var doc = docs.Single();
+                    Assert.Equal((20m, 20m), (doc.TotalFinalIVAIncl, doc.MediosPago.Single().Monto));
+                }
+            }
+            finally
+            {
+                ParametroSucursal(ParametrosCodes.DEV_PROMO_TARJETA_TIPO_DOC, null);
+                ParametroSucursal(ParametrosCodes.DEV_PROMO_TARJETA_MEDIO_PAGO, null);
+                ParametroSucursal(ParametrosCodes.DEV_PROMO_TARJETA_CODBARRAS, null);
+            }
         }
 
         [Fact]
