@@ -99,9 +99,9 @@ namespace MileLio.Branch.BL
                     Cantidad = facturaLinea.Cantidad,
                     TotalLinea = facturaLinea.TotalLinea,
                     PrecioUnitarioIVAINC = facturaLinea.PrecioUnitarioListaImpuestoInc,
-                    TotalLineaConDtoFactura = facturaLinea.ImporteLineaDescIncludios,
+                    TotalLineaConDtoFactura = facturaLinea.ImporteLineaDescIncludios * (1 + (facturaLinea.Impuesto / 100)),
                     TotalLineaConDtoFacturaSINIVA = facturaLinea.ImporteLineaDescIncludios,
-                    PrecioUnitarioPagadoIVAInc = facturaLinea.PrecioUnitarioMasDescuentos,
+                    PrecioUnitarioPagadoIVAInc = facturaLinea.PrecioUnitarioMasDescuentos * (1 + (facturaLinea.Impuesto / 100)),
                 };
             }
             return myFacturaLineaDTO_V1;

@@ -71,5 +71,14 @@ namespace MileLio.Tests
             factura.Lineas[1].Impuesto = 22m;
             Assert.False(FacturacionMgr.HayIvaNegativo(factura)); // one rate: nothing to offset
         }
+
+        [Fact]
+        public void LaLineaParaElServicioCentralLlevaSusImportesConYSinIva()
+        {
+            var factura = new Factura();
+            factura.Lineas.Add(new FacturaLinea { Cantidad = 2, PrecioUnitario = 100m, Impuesto = 22m, Descuento = 10m });
+            var dto = WSManager.GetMyFacturaLineaDTOFromFacturaLinea(factura.Lineas[0]);
+            Assert.Equal((219.6m, 180m, 109.8m), (dto.TotalLineaConDtoFactura, dto.TotalLineaConDtoFacturaSINIVA, dto.PrecioUnitarioPagadoIVAInc));
+        }
     }
 }
