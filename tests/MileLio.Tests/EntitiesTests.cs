@@ -61,6 +61,16 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void DataImport_OrdenCompletaLeeLasLineas()
+        {
+            var orden = (OrdenSelectionData)Importar(DataImportType.OrdenCompleta, "Referencia,Sucursal,FechaCreacion,NroOrdenProveedor,CantidadTotalEnviada,CodigoInterno,Talle,Cantidad\n" +
+                "7,S01,01/02/2024,N1,5,7790001,38,2\n7,S01,01/02/2024,N1,5,7790002,40,3").Single();
+            Assert.Equal(new[] { "7790001", "7790002" }, orden.Lineas.Select(x => x.SKUEmpresa.CodigoInterno).ToArray());
+            Assert.Equal(new[] { "38", "40" }, orden.Lineas.Select(x => x.SKUEmpresa.TalleCodeAux).ToArray());
+            Assert.Equal(5, orden.Lineas.Sum(x => x.Cantidad));
+        }
+
+        [Fact]
         public void DataImport_LineaMalFormadaSeRechazaConSuNumero()
         {
             var ex = Assert.Throws<BusinessException>(() => Importar(DataImportType.Inventario, "Sector,CodigoBarras,CantidadContada\nA1,7790001,3\nA1,7790002,tres"));

@@ -29,6 +29,7 @@ namespace MileLio.Entities.Utils.DataImportFormatTypes
                 new DataImportFormatField("FechaEntregaComlpetoEstimado", "FechaEntregaComlpetoEstimado", false),
                 new DataImportFormatField("Finalizado", "Finalizado", false),
                 new DataImportFormatField("CantidadTotalEnviada", "CantidadTotalEnviada", true),
+                new DataImportFormatField("ProductoCodigo", "ProductoCodigo", false),
                 new DataImportFormatField("CodigoInterno", "CodigoInterno", false),
                 new DataImportFormatField("Talle", "Talle", false),
                 new DataImportFormatField("Cantidad", "Cantidad", false)
@@ -114,7 +115,14 @@ namespace MileLio.Entities.Utils.DataImportFormatTypes
                     // One line is appended per row, including the row that created the order.
                     OrdenLineaSelectionData ordenLineaSelectionData = new OrdenLineaSelectionData()
                     {
-                        SKUEmpresa = new SKUEmpresaSelectionData(),
+                        SKUEmpresa = new SKUEmpresaSelectionData()
+                        {
+                            ProductoCodigo = skuCodigo,
+                            // The internal code is passed on as the single barcode entry, flagged true.
+                            CodigosBarra = new List<Tuple<string, bool, long>>() { new Tuple<string, bool, long>(CodigoInterno, true, 0) },
+                            TalleCodeAux = Talle?.ToString()
+                        },
+                        Cantidad = Convert.ToDouble(Cantidad),
                     };
 
 
