@@ -163,6 +163,18 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void UnidadGestion_FiltroSKUMuestraLaHabilitadaYSusPadres()
+        {
+            // Habilitadas: medio y hoja; raiz e hijo se muestran deshabilitadas para llegar a ellas.
+            var ugs = Enumerable.Range(1, 4).Select(i => new UnidadGestion { IDUnidadGestion = i }).ToList();
+            for (int i = 1; i < 4; i++) ugs[i - 1].SubUnidadesGestion.Add(ugs[i]);
+            ugs[0].SetVisibilityForSKUFilter(new List<UnidadGestion> { ugs[1], ugs[3] });
+            ugs[0].SetEnabledForSKUFilter();
+            Assert.True(ugs.All(x => x.VisibleForSKUFilter));
+            Assert.Equal(new[] { false, true, false, true }, ugs.Select(x => x.EnabledForSKUFilter).ToArray());
+        }
+
+        [Fact]
         public void PlanPagos_SinImporteHastaAceptaDesdeElMinimo()
         {
             var plan = new PlanPagos { ImporteDesde = 100 };

@@ -1762,8 +1762,8 @@ namespace MileLio.Entities
         }
 
         /// <summary>
-        /// The recursion starts at this node. Nodes below a node that is missing from the list are
-        /// never visited, so they stay hidden.
+        /// The recursion starts at this node and visits every node below it, so a listed node is
+        /// shown even when its parent is missing from the list.
         /// </summary>
         public void SetVisibilityForSKUFilter(List<UnidadGestion> unidadesGestionHabilitadas)
         {
@@ -1784,23 +1784,26 @@ namespace MileLio.Entities
             }
             else
             {
-                // The setter hides this node together with its whole subtree. A descendant found
-                // in the list is not shown again here; SetEnabledForSKUFilter handles a hidden
-                // parent that has a visible child.
+                // The setter hides this node together with its whole subtree, and the recursive
+                // calls then show the descendants found in the list; SetEnabledForSKUFilter
+                // handles a hidden parent that has a visible child.
                 this.VisibleForSKUFilter = false;
+
+                foreach (var ug in SubUnidadesGestion)
+                    ug.SetVisibilityForSKUFilter(unidadesGestionHabilitadas);
             }
         }
 
         //Set enabled=false a nodos que tengan hijos visibles y el nodo no es visible
         public void SetEnabledForSKUFilter()
         {
-            // A visible node returns without recursing, so only hidden nodes and the branches
-            // below them get the enabled-flag pass.
-            if (this.VisibleForSKUFilter) return;
-
             foreach (var ug in SubUnidadesGestion)
             {
-                if (ug.VisibleForSKUFilter)
+                // Recurses into every child, visible or not, so hidden parents anywhere in the
+                // tree are found as well. It runs first, so a child shown as disabled by its own
+                // pass counts as visible here. Only a hidden node gets the flags below.
+                ug.SetEnabledForSKUFilter();
+                if (ug.VisibleForSKUFilter && !this.VisibleForSKUFilter)
                 {
                     this.EnabledForSKUFilter = false;
                     // Writes the backing field directly so the subtree is not touched: a parent
@@ -1808,9 +1811,6 @@ namespace MileLio.Entities
                     // children keep their own visibility.
                     this._VisibleForSKUFilter = true;
                 }
-                // Recurses into every child, not only visible ones, so hidden parents deeper in
-                // the tree are found as well.
-                ug.SetEnabledForSKUFilter();
             }
         }
 
