@@ -133,6 +133,20 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void Entidad_SeSerializaConDataContract()
+        {
+            // Los alias de solo lectura (ID, IDPropertyName, HasOnePropertyID) no viajan; la clave sí.
+            foreach (var entidad in new MileLio.Commons.Interfaces.ISTEntity[] { new CuponPromo { IDCuponPromo = 5 }, new ReciboMedioPago { IDReciboMedioPago = 5 } })
+            {
+                var serializer = new System.Runtime.Serialization.DataContractSerializer(entidad.GetType());
+                var stream = new System.IO.MemoryStream();
+                serializer.WriteObject(stream, entidad);
+                stream.Position = 0;
+                Assert.Equal(5, ((MileLio.Commons.Interfaces.ISTEntity)serializer.ReadObject(stream)).ID);
+            }
+        }
+
+        [Fact]
         public void Pagos_SinMonedaOSinValeNoValidan()
         {
             var efectivo = new TipoMedioPago { TipoMPago = TipoMPago.Efectivo };

@@ -16,7 +16,7 @@ namespace MileLio.Entities {
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDCuponPromo; }
@@ -24,11 +24,11 @@ namespace MileLio.Entities {
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCuponPromo"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDCuponPromo"; } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         [DataMember]

@@ -437,7 +437,7 @@ namespace MileLio.Entities
         /// This is a read-only alias of IDReciboMedioPago for the ISTEntity contract. GetHashCode
         /// relies on it.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDReciboMedioPago; }
@@ -450,13 +450,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDReciboMedioPago"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDReciboMedioPago"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         /// <summary>
