@@ -15,7 +15,7 @@ namespace MileLio.Entities{
     public class AdelantoSueldo: IObjectWithChangeTracker, INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // Read-only alias of IDAdelantoSueldo, used by GetHashCode.
@@ -26,7 +26,7 @@ namespace MileLio.Entities{
         {
             get { return "IDAdelantoSueldo"; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDAdelantoSueldo"; }
@@ -36,7 +36,7 @@ namespace MileLio.Entities{
         {
             get { return true; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

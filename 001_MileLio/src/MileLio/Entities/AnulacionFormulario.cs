@@ -22,7 +22,7 @@ namespace MileLio.Entities
         /// <summary>
         /// Read-only alias of IDAnulacionFormulario required by the entity interfaces.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDAnulacionFormulario; }
@@ -38,7 +38,7 @@ namespace MileLio.Entities
             get { return "IDAnulacionFormulario"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDAnulacionFormulario"; }
@@ -50,7 +50,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

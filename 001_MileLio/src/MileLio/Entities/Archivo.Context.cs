@@ -26,7 +26,7 @@ namespace MileLio.Entities
         /// its name; it has no setter, so all key changes go through IDArchivo and its tracking
         /// check.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDArchivo; }
@@ -39,13 +39,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDArchivo"; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDArchivo"; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
         
         /// <summary>

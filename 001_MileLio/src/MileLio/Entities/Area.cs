@@ -22,7 +22,7 @@ namespace MileLio.Entities
     public class Area: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
 	    #region Primitive Properties
-	    [DataMember]
+	    [IgnoreDataMember]
 	    public long ID
 	    {
 		    get { return this.IDArea; }
@@ -39,7 +39,7 @@ namespace MileLio.Entities
 	    }
 
 
-	    [DataMember]
+	    [IgnoreDataMember]
 	    public string IDPropertyName
 	    {
 		    get {
@@ -57,7 +57,7 @@ namespace MileLio.Entities
 	    }
 
 
-	    [DataMember]
+	    [IgnoreDataMember]
 	    public bool HasOnePropertyID
 	    {
 		    get {

@@ -84,7 +84,7 @@ namespace MileLio.Entities
         /// Read-only alias of IDArqueoCaja. The key is changed only through the IDArqueoCaja
         /// setter, which enforces the key rules.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDArqueoCaja; }
@@ -97,13 +97,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDArqueoCaja"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDArqueoCaja"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

@@ -60,7 +60,7 @@ namespace MileLio.Entities
 
         #region Identificador
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDValorCaja; }
@@ -72,7 +72,7 @@ namespace MileLio.Entities
             get { return "IDValorCaja"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDValorCaja"; }
@@ -84,7 +84,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

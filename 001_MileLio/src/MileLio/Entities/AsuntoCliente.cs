@@ -26,9 +26,9 @@ namespace MileLio.Entities
         #region Primitive Properties
         /// <summary>
         /// This is a read-only alias of IDAsuntoCliente for code that works on entities
-        /// generically. It is serialised as a member but has no setter.
+        /// generically. It has no setter, so it is not serialised; IDAsuntoCliente carries the key.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID        
         { 
             get { return _iDAsuntoCliente; }
@@ -37,13 +37,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDAsuntoCliente"; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDAsuntoCliente"; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public  bool HasOnePropertyID { get { return true; } }
     
         [DataMember]

@@ -22,7 +22,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDAsuntoClienteEvento; }
@@ -35,13 +35,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDAsuntoClienteEvento";} }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDAsuntoClienteEvento"; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true;} }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true;} }
     
     

@@ -19,7 +19,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDAutorizacion; }
@@ -31,11 +31,11 @@ namespace MileLio.Entities
         /// </summary>
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDAutorizacion"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDAutorizacion"; } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         [DataMember]

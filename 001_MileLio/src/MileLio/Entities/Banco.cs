@@ -28,7 +28,7 @@ namespace MileLio.Entities
         /// <summary>
         /// ID is the read-only alias of IDBanco, used by shared code that works with any entity.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDBanco; }
@@ -41,13 +41,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDBanco"; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDBanco"; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         [DataMember]

@@ -23,7 +23,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public long ID
         {
             get { return _iDCaja; }
@@ -32,13 +32,13 @@ namespace MileLio.Entities
         [System.Runtime.Serialization.DataMemberAttribute()]
         public static string StaticIDPropertyName { get { return "IDCaja"; } }
     
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public string IDPropertyName { get { return "IDCaja"; } }
     
         [System.Runtime.Serialization.DataMemberAttribute()]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public bool HasOnePropertyID { get { return true; } }
 
         private long _iDCaja;

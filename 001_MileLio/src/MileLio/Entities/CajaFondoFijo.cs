@@ -28,7 +28,7 @@ namespace MileLio.Entities
         /// Key of this record under the common entity contract; it always mirrors IDCajaFondoFijo
         /// and has no setter of its own.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDCajaFondoFijo; }
@@ -44,7 +44,7 @@ namespace MileLio.Entities
             get { return "IDCajaFondoFijo"; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDCajaFondoFijo"; }
@@ -59,7 +59,7 @@ namespace MileLio.Entities
         /// <summary>
         /// This record has a single key column, so ID alone identifies it.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

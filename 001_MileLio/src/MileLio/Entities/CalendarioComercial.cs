@@ -24,7 +24,7 @@ namespace MileLio.Entities
         /// Key of this calendar entry under the common entity contract; it always mirrors
         /// IDCalendarioComercial and is read only.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDCalendarioComercial; }
@@ -39,7 +39,7 @@ namespace MileLio.Entities
             get { return "IDCalendarioComercial"; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDCalendarioComercial"; }
@@ -51,7 +51,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -48,19 +48,19 @@ namespace MileLio.Entities
         TrackableCollection<SKUEmpresa> _sKUsEmpresa;
         TrackableCollection<ConfiguracionContableUnidadGestion> _conf_Contable_UG;
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { return _iDCalidad; } }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCalidad"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDCalidad"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         #region Primitive Properties

@@ -47,7 +47,7 @@ namespace MileLio.Entities
     	private TipoEmpleado _tipoEmpleadoHasta;
     	private Sucursal _sucursal;
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // Generic key accessor used by shared entity code. It mirrors IDCambioTipoEmpleado.
@@ -59,7 +59,7 @@ namespace MileLio.Entities
             // Property name of the key, for code that builds queries by name.
             get { return "IDCambioTipoEmpleado"; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDCambioTipoEmpleado"; }
@@ -69,7 +69,7 @@ namespace MileLio.Entities
         {
             get { return true; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -25,7 +25,7 @@ namespace MileLio.Entities
         /// Read-only view of IDCampanaPublicitaria, so generic code can read the key without
         /// knowing its name.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDCampanaPublicitaria; }
@@ -36,12 +36,12 @@ namespace MileLio.Entities
         /// </summary>
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCampanaPublicitaria"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDCampanaPublicitaria"; } }
     
     	[DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
     	private long _iDCampanaPublicitaria;

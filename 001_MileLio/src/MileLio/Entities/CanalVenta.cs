@@ -25,7 +25,7 @@ namespace MileLio.Entities
         /// Exposes the int key IDCanalVenta widened to long, matching the ID contract used by the
         /// other records.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDCanalVenta; }
@@ -36,12 +36,12 @@ namespace MileLio.Entities
         /// </summary>
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDCanalVenta"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDCanalVenta"; } }
     
     	[DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
     	private int _iDCanalVenta;

@@ -19,18 +19,18 @@ namespace MileLio.Entities
 	{
 		#region Primitive
 		
-		[DataMember]
+		[IgnoreDataMember]
 		public long ID
 		{
 			get { return this._iDCategoriaClienteRetail; }
 		}
 		[DataMember]
 		public static string StaticIDPropertyName { get { return "IDCategoriaClienteRetail"; } }
-		[DataMember]
+		[IgnoreDataMember]
 		public string IDPropertyName { get { return "IDCategoriaClienteRetail"; } }
 		[DataMember]
 		public static bool StaticHasOnePropertyID { get { return true; } }
-		[DataMember]
+		[IgnoreDataMember]
 		public bool HasOnePropertyID{ get { return true; } }
 		
 		[DataMember]

@@ -52,19 +52,19 @@ namespace MileLio.Entities
         private ObjectChangeTracker _changeTracker;
 
         #region Primitive Properties
-        [DataMember]
+        [IgnoreDataMember]
         public long ID => this._iDCategoriaProducto;
 
         [DataMember]
         public static string StaticIDPropertyName => "IDCategoriaProducto";
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName => CategoriaProducto.StaticIDPropertyName;
 
         [DataMember]
         public static bool StaticHasOnePropertyID => true;
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID => CategoriaProducto.StaticHasOnePropertyID;
 
         [DataMember]

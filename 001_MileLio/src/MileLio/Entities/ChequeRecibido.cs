@@ -18,15 +18,15 @@ namespace MileLio.Entities
         /// Returns the key field directly, so it always equals IDChequeRecibido and is read-only
         /// here; the setter of IDChequeRecibido is the only way to change it.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { return _iDChequeRecibido; } }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDChequeRecibido"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDChequeRecibido"; } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
     	#region Primitive Properties

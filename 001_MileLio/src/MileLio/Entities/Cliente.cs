@@ -48,7 +48,7 @@ namespace MileLio.Entities
         /// Read-only alias of IDCliente, so generic code can read the key without knowing its
         /// property name.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get {
@@ -66,7 +66,7 @@ namespace MileLio.Entities
                 return "IDCliente";
             }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get {
@@ -83,7 +83,7 @@ namespace MileLio.Entities
                 return true;
             }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get {

@@ -42,7 +42,7 @@ namespace MileLio.Entities
         /// <summary>
         /// This is a read-only alias of IDClienteSuspenciones, used by the ID-based GetHashCode.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDClienteSuspenciones; }
@@ -51,13 +51,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDClienteSuspenciones"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDClienteSuspenciones"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID{ get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID{ get { return true; } }
 
         [DataMember]

@@ -25,7 +25,7 @@ namespace MileLio.Entities
     {
 
     #region Primitive Properties
-    [DataMember]
+    [IgnoreDataMember]
     public long ID
     {
         get { return _iDConfContableEmpresaGen; }
@@ -36,11 +36,11 @@ namespace MileLio.Entities
     /// </summary>
     [DataMember]
     public static string StaticIDPropertyName => "IDConfContableEmpresaGen";
-    [DataMember]
+    [IgnoreDataMember]
     public  string IDPropertyName => "IDConfContableEmpresaGen";
     [DataMember]
     public static bool StaticHasOnePropertyID => true;
-    [DataMember]
+    [IgnoreDataMember]
     public bool HasOnePropertyID => true;
     [DataMember]
     public long IDConfContableEmpresaGen

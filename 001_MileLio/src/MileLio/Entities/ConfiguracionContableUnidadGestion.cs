@@ -29,7 +29,7 @@ namespace MileLio.Entities
         /// ID mirrors the key field so shared helpers can read any entity's key without knowing its
         /// property name.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDConfiguracionContableUnidadGestion; }
@@ -41,7 +41,7 @@ namespace MileLio.Entities
             get { return "IDConfiguracionContableUnidadGestion"; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDConfiguracionContableUnidadGestion"; }
@@ -53,7 +53,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -24,17 +24,17 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { return _iDConfiguracionMenuPOS; } }
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDConfiguracionMenuPOS"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDConfiguracionMenuPOS"; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         [DataMember]

@@ -26,7 +26,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     	
-    	[DataMember]
+    	[IgnoreDataMember]
     	public long ID
     	{
     		get {
@@ -42,7 +42,7 @@ namespace MileLio.Entities
             }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
     	public string IDPropertyName
     	{
     		get {
@@ -59,7 +59,7 @@ namespace MileLio.Entities
             }
         }
         
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get {

@@ -15,7 +15,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public System.Int64 ID
         {
             get { return _iDConsultaSQLParam; }
@@ -27,7 +27,7 @@ namespace MileLio.Entities
             get { return "IDConsultaSQLParam"; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDConsultaSQLParam"; }
@@ -39,7 +39,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

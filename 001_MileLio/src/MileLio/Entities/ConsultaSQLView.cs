@@ -15,7 +15,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDConsultaSQLView; }
@@ -27,7 +27,7 @@ namespace MileLio.Entities
             get { return "IDConsultaSQLView"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return StaticIDPropertyName; }
@@ -39,7 +39,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return StaticHasOnePropertyID; }

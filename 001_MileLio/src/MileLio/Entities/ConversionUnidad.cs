@@ -20,7 +20,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public long ID
         {
             get { return _iDConversionUnidad; }
@@ -32,7 +32,7 @@ namespace MileLio.Entities
             get { return "IDConversionUnidad"; }
         }
     
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public string IDPropertyName
         {
             get { return "IDConversionUnidad"; }
@@ -44,7 +44,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -13,7 +13,7 @@ namespace MileLio.Entities
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public long ID
         {
             get { return _iDCosto; }
@@ -32,7 +32,7 @@ namespace MileLio.Entities
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public string IDPropertyName
         {
             get
@@ -54,7 +54,7 @@ namespace MileLio.Entities
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public bool HasOnePropertyID
         {
             get

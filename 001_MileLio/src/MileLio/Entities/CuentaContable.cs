@@ -37,7 +37,7 @@ namespace MileLio.Entities
         /// ID mirrors IDCuentaContable. It has no setter and exposes the key through the common
         /// entity interface.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public Int64 ID
         {
         	get {
@@ -55,7 +55,7 @@ namespace MileLio.Entities
     		get { return "IDCuentaContable"; }
     	}
     	
-    	[DataMember]
+    	[IgnoreDataMember]
     	public string IDPropertyName
     	{
     		get { return "IDCuentaContable"; }
@@ -70,7 +70,7 @@ namespace MileLio.Entities
     		get { return true; }
     	}
     	
-    	[DataMember]
+    	[IgnoreDataMember]
     	public bool HasOnePropertyID
     	{
     		get { return true; }

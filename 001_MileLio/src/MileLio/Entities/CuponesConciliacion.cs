@@ -18,7 +18,7 @@ namespace MileLio.Entities
 	public class CuponesConciliacion: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity, ICuponConciliacion
 	{
 	#region Primitive Properties
-		[DataMember]
+		[IgnoreDataMember]
 		public long ID
 		{
 			get { return IDCuponesConciliacion; }
@@ -30,7 +30,7 @@ namespace MileLio.Entities
 			get { return "IDCuponesConciliacion"; }
 		}
 
-		[DataMember]
+		[IgnoreDataMember]
 		public String IDPropertyName
 		{
 			get { return "IDCuponesConciliacion"; }
@@ -42,7 +42,7 @@ namespace MileLio.Entities
 			get { return true; }
 		}
 
-		[DataMember]
+		[IgnoreDataMember]
 		public bool HasOnePropertyID
 		{
 			get { return true; }

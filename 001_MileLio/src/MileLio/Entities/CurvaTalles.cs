@@ -22,7 +22,7 @@ namespace MileLio.Entities
     
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // Returns the same field as IDCurvaTalles, so ID always matches the key property.
@@ -33,7 +33,7 @@ namespace MileLio.Entities
         {
             get { return "IDCurvaTalles"; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDCurvaTalles"; }
@@ -43,7 +43,7 @@ namespace MileLio.Entities
         {
             get { return true; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

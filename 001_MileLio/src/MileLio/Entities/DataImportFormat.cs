@@ -23,7 +23,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // ID is a read-only alias of IDDataImportFormat, used by generic code that needs the
@@ -37,7 +37,7 @@ namespace MileLio.Entities
             get { return "IDDataImportFormat"; }
         }
     
-        [DataMember]        
+        [IgnoreDataMember]        
         public string IDPropertyName
         {
             get { return "IDDataImportFormat"; }
@@ -49,7 +49,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -72,7 +72,7 @@ namespace MileLio.Entities
         /// ID is a read-only alias of IDDeposito, so shared code can read the key without knowing
         /// the property name.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDDeposito; }
@@ -86,7 +86,7 @@ namespace MileLio.Entities
         {
             get { return "IDDeposito"; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDDeposito"; }
@@ -96,7 +96,7 @@ namespace MileLio.Entities
         {
             get { return true; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

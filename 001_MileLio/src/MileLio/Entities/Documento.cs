@@ -41,7 +41,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDDocumento; }
@@ -56,7 +56,7 @@ namespace MileLio.Entities
         /// <summary>
         /// Devuelve el nombre de la columna que es la clave primaria o la principal de la tabla en el caso de claves compuestas, usado para LINQ principalmente
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDDocumento"; } }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace MileLio.Entities
         /// </summary>
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

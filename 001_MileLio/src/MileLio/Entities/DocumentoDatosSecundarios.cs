@@ -16,7 +16,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // The key is IDDocumento, so ID always equals it and has no separate backing field.
@@ -25,12 +25,12 @@ namespace MileLio.Entities
     
         [DataMember]
         public static string StaticIDPropertyName{ get { return "IDDocumento"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDDocumento"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

@@ -20,7 +20,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDDocumentoFormulario; }
@@ -28,12 +28,12 @@ namespace MileLio.Entities
     
         [DataMember]
         public static string StaticIDPropertyName{ get { return "IDDocumentoFormulario"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDDocumentoFormulario"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

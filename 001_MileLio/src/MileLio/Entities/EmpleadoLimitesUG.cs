@@ -43,7 +43,7 @@ namespace MileLio.Entities
         private Empleado _empleado;
         private UnidadGestion _unidadGestion;
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDEmpleadoLimitesUG; }
@@ -55,12 +55,12 @@ namespace MileLio.Entities
         /// </summary>
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDEmpleadoLimitesUG"; } }
-		[DataMember]
+		[IgnoreDataMember]
         public string IDPropertyName { get { return "IDEmpleadoLimitesUG"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-		[DataMember]
+		[IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 	
         [DataMember]

@@ -59,7 +59,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties	
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // ID is a read-only alias of IDEmpresa, used by the generic entity interfaces. It
@@ -75,7 +75,7 @@ namespace MileLio.Entities
             get { return "IDEmpresa"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDEmpresa"; }
@@ -88,7 +88,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

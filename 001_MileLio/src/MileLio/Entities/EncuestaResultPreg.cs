@@ -25,7 +25,7 @@ namespace MileLio.Entities
         /// Read-only alias of the key, so shared code can read any entity's key without knowing its
         /// property name.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { return _iDEncResultPreg; } }
 
         /// <summary>
@@ -35,13 +35,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDEncResultPreg"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDEncResultPreg"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

@@ -39,7 +39,7 @@ namespace MileLio.Entities
     	/// ID and the key-name members come from the shared Identificable contract; the single key
     	/// is IDEncResultado.
     	/// </summary>
-    	[DataMember]
+    	[IgnoreDataMember]
     	public long ID {
     		get { return IDEncResultado; } 
     	}
@@ -47,7 +47,7 @@ namespace MileLio.Entities
     	public static string StaticIDPropertyName { 
     		get { return "IDEncResultado"; } 
     	}
-    	[DataMember]
+    	[IgnoreDataMember]
     	public string IDPropertyName {
     		get { return "IDEncResultado"; } 
     	}
@@ -55,7 +55,7 @@ namespace MileLio.Entities
     	public static bool StaticHasOnePropertyID { 
     		get { return true; } 
     	}
-    	[DataMember]
+    	[IgnoreDataMember]
     	public bool HasOnePropertyID {
     		get { return true; } 
     	}

@@ -17,19 +17,19 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { return _iDEncTipoPregunta; } }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDEncTipoPregunta"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDEncTipoPregunta"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

@@ -13,7 +13,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public long ID
         {
             // ID is a read-only view of the same field that IDVariableNegocio sets.
@@ -28,7 +28,7 @@ namespace MileLio.Entities
             get { return "IDVariableNegocio"; }
         }
 
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public string IDPropertyName
         {
             get { return "IDVariableNegocio"; }
@@ -40,7 +40,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public bool HasOnePropertyID
         {
             get { return true; }

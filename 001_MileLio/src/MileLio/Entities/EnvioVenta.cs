@@ -27,7 +27,7 @@ namespace MileLio.Entities
         #region Primitive Properties
         #region View
 
-        [DataMemberAttribute()]
+        [IgnoreDataMemberAttribute()]
         public long ID
         {
             get { return _iDEnvio; }
@@ -39,7 +39,7 @@ namespace MileLio.Entities
             get { return "IDEnvio"; }
         }
 
-        [DataMemberAttribute()]
+        [IgnoreDataMemberAttribute()]
         public string IDPropertyName
         {
             get { return "IDEnvio"; }
@@ -51,7 +51,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMemberAttribute()]
+        [IgnoreDataMemberAttribute()]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -25,7 +25,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get => _iDEstructuraUnidadGestion;
@@ -36,7 +36,7 @@ namespace MileLio.Entities
         {
             get { return "IDEstructuraUnidadGestion"; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDEstructuraUnidadGestion"; }
@@ -46,7 +46,7 @@ namespace MileLio.Entities
         {
             get { return true; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -159,7 +159,7 @@ namespace MileLio.Entities
         
         #region Primitive Properties
     
-        [DataMember()]
+        [IgnoreDataMember()]
         public long ID
         {
             get { return _iDFacturaCMedioPago; }
@@ -171,7 +171,7 @@ namespace MileLio.Entities
             get { return "IDFacturaCMedioPago"; }
         }
     
-        [DataMember()]
+        [IgnoreDataMember()]
         public string IDPropertyName
         {
             get { return "IDFacturaCMedioPago"; }
@@ -183,7 +183,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [DataMember()]
+        [IgnoreDataMember()]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -21,15 +21,15 @@ namespace MileLio.Entities
 	public partial class FacturaLinea : IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity, ISTEntity, IFacturaLinea, IInvoiceArticle, IRuleBusinessObject, IFacturaLineaUI
     {
 		#region MixinEntity
-		[DataMember]
+		[IgnoreDataMember]
 		public long ID { get { return _iDFacturaLinea; } }
 		[DataMember]
 		public static string StaticIDPropertyName { get { return "IDFacturaLinea"; } }
-		[DataMember]
+		[IgnoreDataMember]
 		public string IDPropertyName { get { return "IDFacturaLinea"; } }
 		[DataMember]
 		public static bool StaticHasOnePropertyID{ get { return true; } }
-		[DataMember]
+		[IgnoreDataMember]
 		public bool HasOnePropertyID { get { return true; } }
 		#endregion MixinEntity
 

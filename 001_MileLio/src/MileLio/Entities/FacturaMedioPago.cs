@@ -118,7 +118,7 @@ namespace MileLio.Entities
         private ObjectChangeTracker _changeTracker;
         #endregion
         #region Primitive Properties
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDFacturaMediopago; }
@@ -128,7 +128,7 @@ namespace MileLio.Entities
         {
     		get { return "IDFacturaMediopago"; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
     		get { return "IDFacturaMediopago"; }
@@ -138,7 +138,7 @@ namespace MileLio.Entities
         {
         	get { return true; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
         	get { return true; }

@@ -20,7 +20,7 @@ namespace MileLio.Entities
         /// Read-only alias of the key so shared entity code can read it without knowing the
         /// property name.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return IDFacturaTerminoPago; }
@@ -33,7 +33,7 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDFacturaTerminoPago"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return StaticIDPropertyName; } }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace MileLio.Entities
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return StaticHasOnePropertyID; } }
 
         [DataMember]

@@ -236,7 +236,7 @@ namespace MileLio.Entities
         /// <summary>
         /// El ID unico y la PK de la tabla
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDFacturaVencimiento; }
@@ -248,7 +248,7 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDFacturaVencimiento"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDFacturaVencimiento"; } }
 
         [DataMember]
@@ -257,7 +257,7 @@ namespace MileLio.Entities
         /// <summary>
         /// Indica si la entidad tiene un solo atributo considerado ID único
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

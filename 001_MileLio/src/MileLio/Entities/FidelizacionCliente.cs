@@ -22,7 +22,7 @@ namespace MileLio.Entities
     
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDFidelizacionCliente; }
@@ -31,13 +31,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDFidelizacionCliente"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDFidelizacionCliente"; } }
         
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         [DataMember]

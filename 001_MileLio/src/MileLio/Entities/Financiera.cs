@@ -18,7 +18,7 @@ namespace MileLio.Entities
     public class Financiera: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         #region Primitive Properties
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDFinanciera; }
@@ -27,13 +27,13 @@ namespace MileLio.Entities
         [DataMember]
         public static String StaticIDPropertyName { get { return "IDFinanciera"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public String IDPropertyName { get { return "IDFinanciera"; } }
 
         [DataMember]
         public static Boolean StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public Boolean HasOnePropertyID { get { return true; } }
         [DataMember]
         public long IDFinanciera

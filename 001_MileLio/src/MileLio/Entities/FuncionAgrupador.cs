@@ -13,7 +13,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDFuncionAgrupador; }
@@ -22,11 +22,11 @@ namespace MileLio.Entities
         private long _iDFuncionAgrupador;
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDFuncionAgrupador"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDFuncionAgrupador"; } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } } 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } } 
         [DataMember]
         public long IDFuncionAgrupador

@@ -33,7 +33,7 @@ namespace MileLio.Entities
 
         public const int HOME_GADGET_WINDOW_NUMBER = -1111;
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get
@@ -51,7 +51,7 @@ namespace MileLio.Entities
             }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get
@@ -69,7 +69,7 @@ namespace MileLio.Entities
             }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get

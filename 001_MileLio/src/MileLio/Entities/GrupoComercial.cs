@@ -24,7 +24,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // Same backing field as IDGrupoComercial; ID is read-only and always tracks the key.
@@ -37,7 +37,7 @@ namespace MileLio.Entities
             get { return "IDGrupoComercial"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDGrupoComercial"; }
@@ -49,7 +49,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

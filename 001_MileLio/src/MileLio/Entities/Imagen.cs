@@ -31,7 +31,7 @@ namespace MileLio.Entities
     public class Imagen : global::System.ComponentModel.INotifyPropertyChanged, IObjectWithChangeTracker, ISTAuditableEntity, ISTEntity
     {
       //Primary Key Property Name
-      [DataMember] public long ID { get { return _iDImagen; } } [DataMember] public static string StaticIDPropertyName { get { return "IDImagen"; } } [DataMember] public string IDPropertyName { get { return "IDImagen"; } } [DataMember] public static bool StaticHasOnePropertyID { get { return true; } } [DataMember] public bool HasOnePropertyID { get { return true; } }
+      [IgnoreDataMember] public long ID { get { return _iDImagen; } } [DataMember] public static string StaticIDPropertyName { get { return "IDImagen"; } } [IgnoreDataMember] public string IDPropertyName { get { return "IDImagen"; } } [DataMember] public static bool StaticHasOnePropertyID { get { return true; } } [IgnoreDataMember] public bool HasOnePropertyID { get { return true; } }
       #region Primitive Properties
       [DataMember]
       public long IDImagen

@@ -40,7 +40,7 @@ namespace MileLio.Entities
         private byte[] _rowVersion;
         private bool _borrado;
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDImpuesto; }
@@ -52,7 +52,7 @@ namespace MileLio.Entities
             get { return "IDImpuesto"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDImpuesto"; }
@@ -61,7 +61,7 @@ namespace MileLio.Entities
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

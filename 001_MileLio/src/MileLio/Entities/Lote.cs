@@ -33,7 +33,7 @@ namespace MileLio.Entities
         private string _dato6;
         private byte[] _rowVersion;
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         { 
             get
@@ -53,7 +53,7 @@ namespace MileLio.Entities
             }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         { 
             get
@@ -71,7 +71,7 @@ namespace MileLio.Entities
             }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         { 
             get

@@ -26,15 +26,15 @@ namespace MileLio.Entities
     {
         #region IDbModel controlled properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { return IDMailing; } }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDMailing"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDMailing"; } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         #endregion

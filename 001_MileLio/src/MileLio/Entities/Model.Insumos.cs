@@ -29,7 +29,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDSKU; }
@@ -41,7 +41,7 @@ namespace MileLio.Entities
             get { return "IDSKU"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDSKU"; }
@@ -53,7 +53,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -45,7 +45,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDMoneda; }
@@ -57,7 +57,7 @@ namespace MileLio.Entities
             get { return "IDMoneda"; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDMoneda"; }
@@ -69,7 +69,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

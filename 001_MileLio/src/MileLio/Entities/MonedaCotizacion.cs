@@ -27,18 +27,18 @@ namespace MileLio.Entities
 
 		
     	private long _iDMonedaCotizacion;
-        [DataMember]
+        [IgnoreDataMember]
     	public long ID
         {
 			get { return _iDMonedaCotizacion; }
         }
         [DataMember]
         public static String StaticIDPropertyName { get { return "IDMonedaCotizacion"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public String IDPropertyName { get { return "IDMonedaCotizacion"; } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }		
 
         [DataMember]

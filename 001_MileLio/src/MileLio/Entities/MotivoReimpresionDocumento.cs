@@ -18,7 +18,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public long ID
         {
             // ID reads the same field as IDMotivoReimpDoc but has no setter, so the key can only
@@ -31,7 +31,7 @@ namespace MileLio.Entities
             // Must match the key property's name, IDMotivoReimpDoc.
             get { return "IDMotivoReimpDoc"; }
         }
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public string IDPropertyName
         {
             get { return "IDMotivoReimpDoc"; }
@@ -41,7 +41,7 @@ namespace MileLio.Entities
         {
             get { return true; }
         }
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -25,7 +25,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
     	public long ID
         {
             get { return _iDMovimientoCaja; }
@@ -34,14 +34,14 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDMovimientoCaja"; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDMovimientoCaja"; } }
 
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

@@ -83,7 +83,7 @@ namespace MileLio.Entities
         {
             return StringUtils.FormatString("{0} {1:dd/MM/yy} {2:#,#0.##} Puntos", new object[] { this.Cliente != null ? this.Cliente.FullNombre : "Cliente" + IDCliente.ToString(), Fecha, Puntos });
         }
-        [DataMember()]
+        [IgnoreDataMember()]
         public long ID
         {
             get { return IDMovimientoFidelizacion; }
@@ -97,7 +97,7 @@ namespace MileLio.Entities
         {
             get { return "IDMovimientoFidelizacion"; }
         }
-        [DataMember()]
+        [IgnoreDataMember()]
         public string IDPropertyName
         {
             get { return "IDMovimientoFidelizacion"; }
@@ -107,7 +107,7 @@ namespace MileLio.Entities
         {
             get { return true; }
         }
-        [DataMember()]
+        [IgnoreDataMember()]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -25,7 +25,7 @@ namespace MileLio.Entities
         /// Read-only alias of IDMovimientoStock, so generic code can read the key under a common
         /// name.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDMovimientoStock; }
@@ -37,7 +37,7 @@ namespace MileLio.Entities
             get { return "IDMovimientoStock"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDMovimientoStock"; }
@@ -49,7 +49,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

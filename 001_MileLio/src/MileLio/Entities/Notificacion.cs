@@ -22,7 +22,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDNotificacion; }
@@ -34,7 +34,7 @@ namespace MileLio.Entities
             get { return "IDNotificacion"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return StaticIDPropertyName; }
@@ -46,7 +46,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

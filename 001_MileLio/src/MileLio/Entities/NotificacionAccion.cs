@@ -25,7 +25,7 @@ namespace MileLio.Entities
         /// ID is a read-only alias over the same backing field as IDNotificacionAccion, so it
         /// always reflects the key and cannot be assigned through this name.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDNotificacionAccion; }
@@ -33,12 +33,12 @@ namespace MileLio.Entities
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDNotificacionAccion"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDNotificacionAccion"; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         [DataMember]

@@ -14,7 +14,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDObjetivoSucursal; }
@@ -23,13 +23,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDObjetivoSucursal"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDObjetivoSucursal"; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         [DataMember]

@@ -26,7 +26,7 @@ namespace MileLio.Entities
         /// Read-only alias of IDObjetivoUsuario, so callers can read the key without knowing the
         /// property name.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDObjetivoUsuario; }
@@ -38,12 +38,12 @@ namespace MileLio.Entities
         /// </summary>
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDObjetivoUsuario"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDObjetivoUsuario"; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
             
     

@@ -22,7 +22,7 @@ namespace MileLio.Entities
         /// <summary>
         /// The key property is IDOrden, so ID is a read-only alias of it.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDOrden; }
@@ -34,7 +34,7 @@ namespace MileLio.Entities
             get { return "IDOrden"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDOrden"; }
@@ -46,7 +46,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -23,7 +23,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // ID is read-only and mirrors the key. It is 0 until the entity is saved.
@@ -38,7 +38,7 @@ namespace MileLio.Entities
             get { return "IDOrdenEntregaParcial"; }
         }
         
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDOrdenEntregaParcial"; }
@@ -50,7 +50,7 @@ namespace MileLio.Entities
             get { return true; }
         }
         
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -23,7 +23,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDOrdenInsumo; }
@@ -31,12 +31,12 @@ namespace MileLio.Entities
     
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDOrdenInsumo"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDOrdenInsumo"; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
             
     

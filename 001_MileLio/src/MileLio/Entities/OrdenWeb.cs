@@ -21,7 +21,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
 
-        [DataMemberAttribute()]
+        [IgnoreDataMemberAttribute()]
         public long ID
         {
             // This gives the same value as IDOrdenWeb, exposed read-only under the generic ID
@@ -36,13 +36,13 @@ namespace MileLio.Entities
         [DataMemberAttribute()]
         public static string StaticIDPropertyName { get { return "IDOrdenWeb"; } }
 
-        [DataMemberAttribute()]
+        [IgnoreDataMemberAttribute()]
         public string IDPropertyName { get { return "IDOrdenWeb"; } }
 
         [DataMemberAttribute()]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMemberAttribute()]
+        [IgnoreDataMemberAttribute()]
         public bool HasOnePropertyID { get { return true; } }
     
         private long _iDOrdenWeb;

@@ -21,7 +21,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDOrdenWebLinea; }
@@ -35,7 +35,7 @@ namespace MileLio.Entities
         }
 
 
-        [DataMember]
+        [IgnoreDataMember]
         public String IDPropertyName
         {
             get { return "IDOrdenWebLinea"; }
@@ -49,7 +49,7 @@ namespace MileLio.Entities
         }
 
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

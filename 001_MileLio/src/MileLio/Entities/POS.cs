@@ -27,7 +27,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDPOS; }
@@ -36,13 +36,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDPOS"; } }
         
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDPOS"; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         [DataMember]

@@ -45,7 +45,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDPais; }
@@ -55,7 +55,7 @@ namespace MileLio.Entities
         {
           get { return "IDPais"; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
           get { return "IDPais"; }
@@ -65,7 +65,7 @@ namespace MileLio.Entities
         {
           get { return true; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
           get { return true; }

@@ -22,7 +22,7 @@ namespace MileLio.Entities
 		/// <summary>
 		/// Gets or sets the value for the ID property.
 		/// </summary>
-		[DataMember]
+		[IgnoreDataMember]
 		public long ID
 		{
 			get { return _iDParametroInst; }
@@ -35,7 +35,7 @@ namespace MileLio.Entities
 				return "IDParametroInst";
 			}
 		}
-		[DataMember]
+		[IgnoreDataMember]
 		public string IDPropertyName
 		{
 			get
@@ -51,7 +51,7 @@ namespace MileLio.Entities
 				return true;
 			}
 		}
-		[DataMember]
+		[IgnoreDataMember]
 		public bool HasOnePropertyID
 		{
 			get

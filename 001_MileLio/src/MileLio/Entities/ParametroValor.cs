@@ -17,7 +17,7 @@ namespace MileLio.Entities
         /// Read-only alias of IDParametroValor, letting shared code read the key without knowing
         /// its column name.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDParametroValor; }
@@ -25,12 +25,12 @@ namespace MileLio.Entities
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDParametroValor"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDParametroValor"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

@@ -12,7 +12,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public long ID
         {
             get
@@ -22,11 +22,11 @@ namespace MileLio.Entities
         }
         [System.Runtime.Serialization.DataMemberAttribute()]
         public static string StaticIDPropertyName { get { return "IDPedidoProducto"; } }
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public string IDPropertyName { get { return "IDPedidoProducto"; } }
         [System.Runtime.Serialization.DataMemberAttribute()]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public bool HasOnePropertyID { get { return true; } }
         private long _iDPedidoProducto;
         [global::System.Runtime.Serialization.DataMemberAttribute()]

@@ -25,7 +25,7 @@ namespace MileLio.Entities
 
         private long _iDPermisoSeguridad;
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // ID and IDPermisoSeguridad read the same field, so ID only changes through the
@@ -39,7 +39,7 @@ namespace MileLio.Entities
             get { return "IDPermisoSeguridad"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDPermisoSeguridad"; }
@@ -51,7 +51,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -24,7 +24,7 @@ namespace MileLio.Entities
     public class PlanPagos: IObjectWithChangeTracker,INotifyPropertyChanged,MileLio.Commons.Interfaces.ISTAuditableEntity,MileLio.Commons.Interfaces.ISTEntity
     {
         #region Primitive Properties
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDPlanPagos; }
@@ -33,12 +33,12 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDPlanPagos"; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return StaticIDPropertyName; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return StaticHasOnePropertyID; } }
     
         [DataMember]

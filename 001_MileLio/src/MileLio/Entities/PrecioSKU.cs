@@ -41,7 +41,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDPrecioSKU; }
@@ -53,7 +53,7 @@ namespace MileLio.Entities
             get { return "IDPrecioSKU"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDPrecioSKU"; }
@@ -64,7 +64,7 @@ namespace MileLio.Entities
             get { return true; }   
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }       

@@ -29,7 +29,7 @@ namespace MileLio.Entities
         /// <summary>
         /// The general key accessor, returning the same value as IDPrestamoMercaderia.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDPrestamoMercaderia; }
@@ -45,7 +45,7 @@ namespace MileLio.Entities
             get { return "IDPrestamoMercaderia"; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDPrestamoMercaderia"; }
@@ -57,7 +57,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

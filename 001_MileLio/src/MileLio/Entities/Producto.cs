@@ -45,19 +45,19 @@ namespace MileLio.Entities
         /// Same value as IDProducto, exposed under a generic name for the entity interfaces. It has
         /// no setter because the key is only written through IDProducto.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { return _iDProducto; } }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDProducto"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDProducto"; }}
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         /// <summary>

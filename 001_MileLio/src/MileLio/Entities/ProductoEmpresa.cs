@@ -54,7 +54,7 @@ namespace MileLio.Entities
         /// Generic key accessor for the shared entity interfaces. It reads IDProductoEmpresa, so it
         /// is 0 until a key is assigned.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public Int64 ID
         {
             get { return IDProductoEmpresa; }
@@ -69,7 +69,7 @@ namespace MileLio.Entities
         {
             get { return "IDProductoEmpresa"; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDProductoEmpresa"; }
@@ -83,7 +83,7 @@ namespace MileLio.Entities
         {
             get { return true; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

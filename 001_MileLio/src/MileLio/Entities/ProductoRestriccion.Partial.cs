@@ -11,7 +11,7 @@ namespace MileLio.Entities
     [global::System.Runtime.Serialization.KnownType(typeof(Sucursal))]
     public class ProductoRestriccion : IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, MileLio.Commons.Interfaces.ISTAuditableEntity
     {
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public long ID
         {
             get
@@ -30,7 +30,7 @@ namespace MileLio.Entities
             }
         }
 
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public string IDPropertyName
         {
             get
@@ -48,7 +48,7 @@ namespace MileLio.Entities
             }
         }
 
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public bool HasOnePropertyID
         {
             get

@@ -50,7 +50,7 @@ namespace MileLio.Entities
         private ObjectChangeTracker _changeTracker;
 
         #region Primitive Properties
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDPromocion; }
@@ -60,7 +60,7 @@ namespace MileLio.Entities
         {
             get { return "IDPromocion"; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDPromocion"; }
@@ -70,7 +70,7 @@ namespace MileLio.Entities
         {
             get { return true; }
         }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

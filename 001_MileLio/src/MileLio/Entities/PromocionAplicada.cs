@@ -22,7 +22,7 @@ namespace MileLio.Entities
     public class PromocionAplicada : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
         // Primitive Properties
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
           // ID is a read-only alias of the key, so generic code can read any entity's key without
@@ -38,7 +38,7 @@ namespace MileLio.Entities
           get { return "IDPromocionAplicada"; }
         } 	
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
           get { return "IDPromocionAplicada"; }
@@ -50,7 +50,7 @@ namespace MileLio.Entities
           get { return true; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
           get { return true; }

@@ -21,7 +21,7 @@ namespace MileLio.Entities
         /// ID is read-only and reflects IDPromocionFinanciera, so key changes must go through that
         /// setter.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDPromocionFinanciera; }
@@ -33,7 +33,7 @@ namespace MileLio.Entities
             get { return "IDPromocionFinanciera"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDPromocionFinanciera"; }
@@ -45,7 +45,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -19,7 +19,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         { 
             get { return IDPropiedadProducto; }
@@ -30,7 +30,7 @@ namespace MileLio.Entities
             get { return "IDPropiedadProducto"; }
         }
         
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDPropiedadProducto"; }
@@ -42,7 +42,7 @@ namespace MileLio.Entities
             get { return true; }
         }
         
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

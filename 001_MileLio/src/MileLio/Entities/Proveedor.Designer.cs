@@ -24,7 +24,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public long ID
         {
             get
@@ -35,11 +35,11 @@ namespace MileLio.Entities
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public static string StaticIDPropertyName { get { return "IDProveedor"; } }
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public string IDPropertyName { get { return "IDProveedor"; } }
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         public bool HasOnePropertyID { get { return true; } }
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]

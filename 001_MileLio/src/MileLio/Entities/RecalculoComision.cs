@@ -61,7 +61,7 @@ namespace MileLio.Entities
 
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDRecalculoComision; }
@@ -73,7 +73,7 @@ namespace MileLio.Entities
             get { return "IDRecalculoComision"; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDRecalculoComision"; }
@@ -85,7 +85,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

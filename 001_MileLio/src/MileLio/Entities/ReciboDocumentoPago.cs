@@ -64,19 +64,19 @@ namespace MileLio.Entities
 
         #region Primitive Properties
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { return _iDReciboDocumentoPago; } }
 
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDReciboDocumentoPago"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDReciboDocumentoPago"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

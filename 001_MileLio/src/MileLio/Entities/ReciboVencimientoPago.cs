@@ -768,7 +768,7 @@ namespace MileLio.Entities
     
         public long IDFacturaTEMP { get; set; }
         
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return this._iDReciboVencimientoPago; }
@@ -780,7 +780,7 @@ namespace MileLio.Entities
             get { return "IDReciboVencimientoPago"; }
         }
         
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDReciboVencimientoPago"; }
@@ -792,7 +792,7 @@ namespace MileLio.Entities
             get { return true; }
         }
         
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -18,7 +18,7 @@ namespace MileLio.Entities
     [KnownType(typeof (POS))]
     public class ReimpresionDocumento: IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get
@@ -36,7 +36,7 @@ namespace MileLio.Entities
             }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get
@@ -54,7 +54,7 @@ namespace MileLio.Entities
             }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get

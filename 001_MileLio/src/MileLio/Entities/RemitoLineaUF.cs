@@ -23,7 +23,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // Exposes IDRemitoLinea under a common name. A value of 0 means the key has not been
@@ -37,7 +37,7 @@ namespace MileLio.Entities
     		get { return "IDRemitoLinea"; }
     	}
     	
-    	[DataMember]
+    	[IgnoreDataMember]
     	public string IDPropertyName
     	{
     		get { return "IDRemitoLinea"; }
@@ -49,7 +49,7 @@ namespace MileLio.Entities
     		get { return true; }
     	}
     	
-    	[DataMember]
+    	[IgnoreDataMember]
     	public bool HasOnePropertyID
     	{
     		get { return true; }

@@ -28,7 +28,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDReporteLayout; }
@@ -40,7 +40,7 @@ namespace MileLio.Entities
     		get { return "IDReporteLayout"; }
     	}
     	
-    	[DataMember]
+    	[IgnoreDataMember]
     	public string IDPropertyName
     	{
     		get { return "IDReporteLayout"; }
@@ -52,7 +52,7 @@ namespace MileLio.Entities
     		get { return true; }
     	}
     	
-    	[DataMember]
+    	[IgnoreDataMember]
     	public bool HasOnePropertyID
     	{
     		get { return true; }

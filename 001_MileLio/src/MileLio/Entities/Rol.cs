@@ -20,7 +20,7 @@ namespace MileLio.Entities
 	{
 		#region Primitive Properties
 
-		[DataMember]
+		[IgnoreDataMember]
 		public long ID
 		{
 			get { return _iDRol; }
@@ -29,12 +29,12 @@ namespace MileLio.Entities
 		[DataMember]
 		public static string StaticIDPropertyName { get { return "IDRol"; } }
 
-		[DataMember]
+		[IgnoreDataMember]
 		public string IDPropertyName { get { return "IDRol"; } }
 		[DataMember]
 		public static bool StaticHasOnePropertyID { get { return true; } }
 
-		[DataMember]
+		[IgnoreDataMember]
 		public bool HasOnePropertyID { get { return true; } }
 
 

@@ -14,7 +14,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // ID always mirrors IDSKUEmpresaComponente.
@@ -27,7 +27,7 @@ namespace MileLio.Entities
             get { return "IDSKUEmpresaComponente"; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDSKUEmpresaComponente"; }
@@ -39,7 +39,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -57,7 +57,7 @@ namespace MileLio.Entities
     {
         // Read-only alias of IDSKUEmpresa, so generic code can read the key without knowing this
         // type's key name.
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDSKUEmpresa; }
@@ -71,7 +71,7 @@ namespace MileLio.Entities
             get { return "IDSKUEmpresa"; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDSKUEmpresa"; }
@@ -85,7 +85,7 @@ namespace MileLio.Entities
             get { return true; }
         }
         
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

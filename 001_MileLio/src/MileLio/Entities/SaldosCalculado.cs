@@ -25,10 +25,10 @@ namespace MileLio.Entities
         #region Primitive Properties
     
         /// <summary>
-        /// Read-only alias of IDSaldoCalculado. It has no setter, so it is sent to clients but not
-        /// set back when read in.
+        /// Read-only alias of IDSaldoCalculado. It has no setter, so it is not serialized;
+        /// IDSaldoCalculado carries the key.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDSaldoCalculado; }
@@ -43,7 +43,7 @@ namespace MileLio.Entities
             get { return "IDSaldoCalculado"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDSaldoCalculado"; }
@@ -55,7 +55,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

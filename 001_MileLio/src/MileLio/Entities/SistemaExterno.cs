@@ -54,7 +54,7 @@ namespace MileLio.Entities {
             // This returns null when Nombre is null.
             return Nombre;
         }
-        [System.Runtime.Serialization.DataMemberAttribute]
+        [System.Runtime.Serialization.IgnoreDataMemberAttribute]
         public long ID {
             get {
                 // ID mirrors IDSistemaExterno and is read-only.
@@ -68,7 +68,7 @@ namespace MileLio.Entities {
                 return "IDSistemaExterno";
             }
         }
-        [System.Runtime.Serialization.DataMemberAttribute]
+        [System.Runtime.Serialization.IgnoreDataMemberAttribute]
         public string IDPropertyName {
             get {
                 return "IDSistemaExterno";
@@ -80,7 +80,7 @@ namespace MileLio.Entities {
                 return true;
             }
         }
-        [System.Runtime.Serialization.DataMemberAttribute]
+        [System.Runtime.Serialization.IgnoreDataMemberAttribute]
         public bool HasOnePropertyID {
             get {
                 return true;

@@ -18,19 +18,19 @@ namespace MileLio.Entities
     public class StockSucursalLimite: IObjectWithChangeTracker, System.ComponentModel.INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {  
         #region Primitive Properties
-        [DataMemberAttribute]
+        [IgnoreDataMemberAttribute]
         public long ID { get { return _iDStockSucursalLimite;  } }
         /// <summary>
-        /// The DataMember on static and get-only properties has no effect on what is serialized.
+        /// The DataMember on static properties has no effect on what is serialized.
         /// </summary>
         [DataMemberAttribute]
         public static string StaticIDPropertyName { get { return "IDStockSucursalLimite"; } }
-        [DataMemberAttribute]
+        [IgnoreDataMemberAttribute]
         public string IDPropertyName { get { return "IDStockSucursalLimite"; } }
 
         [DataMemberAttribute]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMemberAttribute]
+        [IgnoreDataMemberAttribute]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMemberAttribute()]

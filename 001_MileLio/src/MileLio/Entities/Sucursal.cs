@@ -58,7 +58,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDSucursal; }
@@ -67,13 +67,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDSucursal"; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDSucursal"; } }
     
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         [DataMember]

@@ -24,7 +24,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // ID is the same value as IDSucursalEmplFijos, exposed under a common name.
@@ -37,7 +37,7 @@ namespace MileLio.Entities
             get { return "IDSucursalEmplFijos"; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDSucursalEmplFijos"; }
@@ -49,7 +49,7 @@ namespace MileLio.Entities
             get { return true; }
         }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -27,7 +27,7 @@ namespace MileLio.Entities
         /// Read-only alias of IDSucursalEmpleadosVar so generic code can read any entity's key
         /// under one name.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDSucursalEmpleadosVar; }
@@ -38,7 +38,7 @@ namespace MileLio.Entities
         [SuppressMessage("Microsoft.Usage", "CA2227:CollectionPropertiesShouldBeReadOnly", Justification = "Needed for Update Model")]
         public static string StaticIDPropertyName { get { return "IDSucursalEmpleadosVar"; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDSucursalEmpleadosVar"; } }
     
         [DataMember]
@@ -46,7 +46,7 @@ namespace MileLio.Entities
         [SuppressMessage("Microsoft.Usage", "CA2227:CollectionPropertiesShouldBeReadOnly", Justification = "Needed for Update Model")]
         public static bool StaticHasOnePropertyID { get { return true; } }
     
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         [DataMember]

@@ -30,7 +30,7 @@ public class TalleriaProducto : IObjectWithChangeTracker, INotifyPropertyChanged
     /// IDTalleria and its guard.
     /// </summary>
     private long _iDTalleria;
-    [DataMember]
+    [IgnoreDataMember]
     public long ID
     {
         get { return _iDTalleria; }
@@ -41,12 +41,12 @@ public class TalleriaProducto : IObjectWithChangeTracker, INotifyPropertyChanged
 
     [DataMember]
     public static string StaticIDPropertyName { get { return "IDTalleria"; } }
-    [DataMember]
+    [IgnoreDataMember]
     public string IDPropertyName { get { return "IDTalleria"; } }
         
     [DataMember]
     public static bool StaticHasOnePropertyID { get { return true; } }
-    [DataMember]
+    [IgnoreDataMember]
     public bool HasOnePropertyID { get { return true; } }
 
     [DataMember]

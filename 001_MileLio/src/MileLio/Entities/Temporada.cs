@@ -21,7 +21,7 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // Read-only alias of IDTemporada used through the entity interfaces.
@@ -31,13 +31,13 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDTemporada"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDTemporada"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get {  return true;} }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get {  return true;} }
 
 	

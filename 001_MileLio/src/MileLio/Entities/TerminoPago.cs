@@ -33,7 +33,7 @@ namespace MileLio.Entities
 
 		#region Primitive Properties
 	
-		[DataMemberAttribute()]
+		[IgnoreDataMemberAttribute()]
 		public long ID
 		{
 			get { return _iDTerminoPago; }
@@ -42,12 +42,12 @@ namespace MileLio.Entities
 		[DataMemberAttribute()]
 		public static string StaticIDPropertyName { get { return "IDTerminoPago"; } }
 		
-		[DataMemberAttribute()]
+		[IgnoreDataMemberAttribute()]
 		public string IDPropertyName { get { return "IDTerminoPago"; } }
 		[DataMemberAttribute()]
 		public static bool StaticHasOnePropertyID { get { return true; } }
 		
-		[DataMemberAttribute()]
+		[IgnoreDataMemberAttribute()]
 		public bool HasOnePropertyID { get { return true; } }
 		private long _iDTerminoPago;
 		[DataMemberAttribute()]

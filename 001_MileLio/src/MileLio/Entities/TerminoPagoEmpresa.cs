@@ -27,19 +27,19 @@ namespace MileLio.Entities
     
         public Nullable<System.DateTime> FechaModificacion { get; set; }
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { return _iD_Termino_Pago_Empresa; } }
      
         [DataMember]
     	public static string StaticIDPropertyName { get { return "ID_Termino_Pago_Empresa"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
     	public string IDPropertyName { get { return "ID_Termino_Pago_Empresa"; } }
 
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
      
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
         [DataMember]
         public long ID_Termino_Pago_Empresa

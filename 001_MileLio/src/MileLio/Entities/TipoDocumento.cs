@@ -40,7 +40,7 @@ namespace MileLio.Entities
         /// Read-only alias of the key field so generic code can read the identity without knowing
         /// the property name IDTipoDocumento.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDTipoDocumento; }
@@ -53,7 +53,7 @@ namespace MileLio.Entities
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDTipoDocumento"; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDTipoDocumento"; } }
     
         /// <summary>
@@ -63,7 +63,7 @@ namespace MileLio.Entities
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
     
         /// <summary>

@@ -63,15 +63,15 @@ namespace MileLio.Entities
         private TrackableCollection<RecalculoComision> _recalculo_Comision;
         private TrackableCollection<CambioTipoEmpleado> _cambiosTipoEmpleadoDesde;
         private TrackableCollection<CambioTipoEmpleado> _cambiosTipoEmpleadoHasta;
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { return _iDTipoEmpleado; } }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDTipoEmpleado"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDTipoEmpleado"; } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
         [DataMember]
         public long IDTipoEmpleado

@@ -19,7 +19,7 @@ namespace MileLio.Entities
     	/// ID is read-only and only mirrors IDTipoEntidad, so code that works on any entity can
     	/// read the key without knowing its property name.
     	/// </summary>
-    	[DataMember]
+    	[IgnoreDataMember]
         public long ID
         {
             get { return _iDTipoEntidad; }
@@ -33,7 +33,7 @@ namespace MileLio.Entities
         {
             get { return "IDTipoEntidad"; }
         }
-    	[DataMember]
+    	[IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDTipoEntidad"; }
@@ -43,7 +43,7 @@ namespace MileLio.Entities
         {
             get { return true; }
         }
-    	[DataMember]
+    	[IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

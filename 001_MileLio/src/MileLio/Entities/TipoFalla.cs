@@ -18,7 +18,7 @@ namespace MileLio.Entities
     [KnownType(typeof(FallaMercaderia))]
     public class TipoFalla : IObjectWithChangeTracker, INotifyPropertyChanged, ISTAuditableEntity, ISTEntity
     {
-    	[DataMember]
+    	[IgnoreDataMember]
         public long ID
         {
             get { return _iDTipoFalla; }
@@ -28,7 +28,7 @@ namespace MileLio.Entities
         {
             get { return "IDTipoFalla"; }
         }
-    	[DataMember]
+    	[IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDTipoFalla"; }
@@ -38,7 +38,7 @@ namespace MileLio.Entities
         {
             get { return true; }
         }
-    	[DataMember]
+    	[IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -20,7 +20,7 @@ namespace MileLio.Entities
         /// <summary>
         /// Read-only alias of IDTipoMedioPago so generic code can read the key under one name.
         /// </summary>
-        [DataMemberAttribute()]
+        [IgnoreDataMemberAttribute()]
         public global::System.Int64 ID
         {
             get
@@ -41,7 +41,7 @@ namespace MileLio.Entities
                 return "IDTipoMedioPago";
             }
         }
-        [DataMemberAttribute()]		
+        [IgnoreDataMemberAttribute()]		
         public string IDPropertyName
         {
             get
@@ -57,7 +57,7 @@ namespace MileLio.Entities
                 return true;
             }
         }
-        [DataMemberAttribute()]		
+        [IgnoreDataMemberAttribute()]		
         public bool HasOnePropertyID
         {
             get

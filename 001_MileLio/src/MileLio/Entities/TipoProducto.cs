@@ -29,7 +29,7 @@ namespace MileLio.Entities
         private TrackableCollection<Producto> _productos;
         private TrackableCollection<UnidadGestion> _unidadesGestionTipoDefecto;
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             get { return _iDTipoProducto; }
@@ -41,7 +41,7 @@ namespace MileLio.Entities
             get { return "IDTipoProducto"; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName
         {
             get { return "IDTipoProducto"; }
@@ -53,7 +53,7 @@ namespace MileLio.Entities
             get { return true; }
         }
 
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID
         {
             get { return true; }

@@ -31,20 +31,20 @@ namespace MileLio.Entities
     {
         #region Primitive Properties
     
-        [DataMember]
+        [IgnoreDataMember]
         public long ID
         {
             // Alias of IDUnidadGestion with no setter. DataContract serialization needs a setter
-            // to read a member back in, so this value is not restored on the receiving side.
+            // to read a member back in, so this is no data member; IDUnidadGestion carries the key.
             get { return _iDUnidadGestion; }
         }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDUnidadGestion"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDUnidadGestion"; } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
 
         [DataMember]

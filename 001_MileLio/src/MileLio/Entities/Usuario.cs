@@ -56,7 +56,7 @@ namespace MileLio.Entities
 		/// Read-only alias for IDUsuario that the generic entity interfaces use. It has no setter,
 		/// so the key tracking rules in IDUsuario are the only way to change the key.
 		/// </summary>
-		[DataMember]
+		[IgnoreDataMember]
 		public long ID
 		{
 			get { return _iDUsuario; }
@@ -69,14 +69,14 @@ namespace MileLio.Entities
 		[DataMember]
 		public static string StaticIDPropertyName { get { return "IDUsuario"; } }
 	
-		[DataMember]
+		[IgnoreDataMember]
 		public string IDPropertyName { get { return "IDUsuario"; } }
 		/// <summary>
 		/// The key is one column. Callers can rely on IDPropertyName alone to identify a row.
 		/// </summary>
 		[DataMember]
 		public static bool StaticHasOnePropertyID { get { return true; } }
-		[DataMember]
+		[IgnoreDataMember]
 		public bool HasOnePropertyID { get { return true; } }
 		[DataMember]
 		public long IDUsuario

@@ -184,7 +184,7 @@ namespace MileLio.Entities
 
 		#region IEntity Implementation
 
-		[DataMember]
+		[IgnoreDataMember]
 		public long ID
 		{
 			// ID is an alias for the key property, so it is 0 until the key has been assigned.
@@ -195,7 +195,7 @@ namespace MileLio.Entities
 		{
 			get { return "IDUsuarioMinutiae"; }
 		}
-		[DataMember]
+		[IgnoreDataMember]
 		public string IDPropertyName
 		{
 			get { return "IDUsuarioMinutiae"; }
@@ -205,7 +205,7 @@ namespace MileLio.Entities
 		{
 			get { return true; }
 		}
-		[DataMember]
+		[IgnoreDataMember]
 		public bool HasOnePropertyID
 		{
 			get { return true; }

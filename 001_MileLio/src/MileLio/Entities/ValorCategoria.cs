@@ -1188,16 +1188,16 @@ namespace MileLio.Entities
         /// <summary>
         /// Reports the key property name, so generic code can find the key without reflection.
         /// </summary>
-        [DataMember]
+        [IgnoreDataMember]
         public string IDPropertyName { get { return "IDValorCategoria"; } }
         [DataMember]
         public static string StaticIDPropertyName { get { return "IDValorCategoria"; } }
-        [DataMember]
+        [IgnoreDataMember]
         public bool HasOnePropertyID { get { return true; } }
         [DataMember]
         public static bool StaticHasOnePropertyID { get { return true; } }
 
-        [DataMember]
+        [IgnoreDataMember]
         public long ID { get { return IDValorCategoria; } }
 
         public void Validate()

@@ -82,22 +82,22 @@ namespace MileLio.Entities
             /// Read-only alias of IDZona, used through ISTEntity. Setting it is not possible;
             /// assign IDZona instead.
             /// </summary>
-            [DataMember]
+            [IgnoreDataMember]
     		public long ID { get { return _iDZona; } }
         
         	
             /// <summary>
-            /// Serialized static and instance members both report the key property name, so callers
+            /// Static and instance members both report the key property name, so callers
             /// can get it with or without an instance.
             /// </summary>
             [DataMember]
             public static string StaticIDPropertyName { get { return "IDZona"; } }
-            [DataMember]
+            [IgnoreDataMember]
     		public string IDPropertyName { get { return "IDZona"; } }                    
         	
         	[DataMember]
             public static bool StaticHasOnePropertyID { get { return true;  } }
-    		[DataMember]
+    		[IgnoreDataMember]
             public bool HasOnePropertyID { get { return true; } }
             
          	[DataMember]
