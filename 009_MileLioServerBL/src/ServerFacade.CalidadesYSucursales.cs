@@ -247,7 +247,16 @@ namespace MileLio.Server.BL
             {
                 using (MileLioEntities context = CreateNewContext())
                 {
-                    new SucursalMgr(context, CallerUser, Empresa, Sucursal).DeleteSucursal(sucursalEntityID);
+                    // As in SaveSucursal: the branch properties are deleted before the checks, so
+                    // a rejected deletion must roll them back with the transaction.
+                    if (context.Connection.State != System.Data.ConnectionState.Open)
+                        context.Connection.Open();
+
+                    using (var transaction = context.Connection.BeginTransaction())
+                    {
+                        new SucursalMgr(context, CallerUser, Empresa, Sucursal).DeleteSucursal(sucursalEntityID);
+                        transaction.Commit();
+                    }
                 }
             }
             catch (Exception ex)

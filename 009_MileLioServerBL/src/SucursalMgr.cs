@@ -134,7 +134,8 @@ namespace MileLio.Server.BL
                 .Where(x => x.IDSucursal == sucursalEntityID.ID).FirstOrDefault();
 
             // Branch properties are removed before the existence check and before the document and
-            // order checks; inside the caller's transaction a thrown exception can roll this back.
+            // order checks; inside the caller's transaction (ServerFacade.DeleteSucursal opens one)
+            // a thrown exception rolls this back.
             Context.DeleteAllPropiedadesSucursal(sucursalEntityID.ID);
 
             if (suc == null)

@@ -146,6 +146,20 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void DatosMaestros_SucursalConDocumentosNoSeBorraNiPierdeSusPropiedades()
+        {
+            var server = Login();
+            var sucursal = NuevaSucursal(server, "B" + id);
+            SampleShop.Sql("insert into Propiedades_Sucursal (ID_SUCURSAL, ID_POS, Clave, Valor, EDITABLE_USUARIO) values (@p0, null, 'CLAVE_" + id + "', 'x', 0)", sucursal.IDSucursal);
+            SampleShop.Sql("insert into Documento (Fecha_Documento, ID_Tipo_Documento, ID_Empresa, ID_Sucursal_Emision, Numero_Interno, Usr_Creacion, Fecha_Creacion, Borrado, Renumerando, ACTIVE_FOR_REPLICATION) "
+                + "values (getdate(), @p1, @p2, @p0, 1, @p3, getdate(), 0, 0, 0)", sucursal.IDSucursal, SampleShop.TipoDocumentoFactura, SampleShop.Empresa, SampleShop.Usuario);
+
+            // A branch with a document is not deleted, and keeps its properties.
+            Assert.Throws<BusinessException>(() => server.DeleteSucursal(sucursal.GetEntityID()));
+            Assert.Equal("x", SampleShop.Sql("select Valor from Propiedades_Sucursal where ID_SUCURSAL = @p0", sucursal.IDSucursal));
+        }
+
+        [Fact]
         public void Productos_ProductoConSKUCodigosDeBarrasYDatosWeb()
         {
             var server = Login();
