@@ -531,10 +531,11 @@ namespace MileLio.Server.BL
                     }
 
                     // Future months are keyed by fecha.Month (1 to 12), and 0 is the current
-                    // snapshot. A range longer than twelve months would produce the same key
-                    // twice. For future months the first amount is CantPedida plus in-transit,
-                    // where the current snapshot uses CantARemitir plus in-transit.
-                    skuDisponible.Disponible.Add(fecha.Month, new DisponibleCant(
+                    // snapshot. A range longer than twelve months adds 12 for each full year past
+                    // primerFecha (13 to 24 in the second year), so no key repeats. For future
+                    // months the first amount is CantPedida plus in-transit, where the current
+                    // snapshot uses CantARemitir plus in-transit.
+                    skuDisponible.Disponible.Add(fecha.Month + 12 * (((fecha.Year - primerFecha.Year) * 12 + fecha.Month - primerFecha.Month) / 12), new DisponibleCant(
                                                                 csb.CantPedida + csb.CantEnTransitoRecibir,
                                                                 csb.CantARemitir,
                                                                 csb.CantDisponibleTeorica

@@ -309,6 +309,22 @@ namespace MileLio.Tests
         }
 
         [Fact]
+        public void Stock_DisponiblePorMesHastaMasDeUnAnio()
+        {
+            var server = Login();
+            var sucursal = NuevaSucursal(server, "F" + id);
+            var entrada = new TipoMovimientoStock { Codigo = "AF" + id, Nombre = "Alta " + id, Signo = Signo.POSITIVO };
+            server.SaveTipoMovimientoStock(entrada);
+            server.CreateMovimientosStock(new Dictionary<long, double> { [SampleShop.SKUEmpresa2] = 3 }, entrada.GetEntityID(),
+                sucursal.DepositoVentas.UbicacionDefault.GetEntityID(), null, DateTime.Now, "Alta " + id);
+
+            // Today's (0) and one for each of the next thirteen months: the first twelve by their month, the thirteenth by its month plus 12.
+            var disponible = server.GetSKUsEmpresaDisponible(new ProductoFilterParam(new List<long> { SampleShop.SKUEmpresa2 }), sucursal.GetEntityID(), null,
+                DateTime.Today.AddMonths(13), null, false).Single();
+            Assert.Equal(Enumerable.Range(0, 13).Concat(new[] { DateTime.Today.AddMonths(13).Month + 12 }), disponible.Disponible.Keys.OrderBy(x => x));
+        }
+
+        [Fact]
         public void OrdenesWeb_RemitoFinalDeLaSucursalDeRetiroALaDeFacturacion()
         {
             var server = Login();
