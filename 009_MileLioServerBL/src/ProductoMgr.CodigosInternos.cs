@@ -151,12 +151,12 @@ namespace MileLio.Server.BL
             bool ExcepcionAlCortar = false;
             try
             {
-                // Cuts DigitosDesde-based: a value at least Digitos long is cut to Digitos
-                // characters starting at DigitosDesde (1-based), e.g. "ABCDEFG" with DigitosDesde
-                // 2, Digitos 4 gives "BCDE". A shorter value keeps everything from DigitosDesde
-                // on. If the start or length runs past the end, Substring throws and the catch
-                // turns it into an invalid-length error.
-                if (value.Length >= item.Digitos)
+                // Cuts DigitosDesde-based: a value with at least Digitos characters from
+                // DigitosDesde (1-based) on is cut to those Digitos characters, e.g. "ABCDEFG" with
+                // DigitosDesde 2, Digitos 4 gives "BCDE". A shorter value keeps everything from
+                // DigitosDesde on ("ABC" gives "BC"). If the start runs past the end, Substring
+                // throws and the catch turns it into an invalid-length error.
+                if (value.Length >= item.DigitosDesde - 1 + item.Digitos)
                     value = value.Substring(item.DigitosDesde - 1, item.Digitos);
                 else
                     value = value.Substring(item.DigitosDesde - 1);

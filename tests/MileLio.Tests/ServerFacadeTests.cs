@@ -209,6 +209,29 @@ namespace MileLio.Tests
             Assert.Contains(web, server.GetWebsFromCategoriasWeb());
         }
 
+        [Fact]
+        public void Productos_CodigoInternoDesdeUnDigitoQueNoAlcanzaLosDigitosSeRellena()
+        {
+            var server = Login();
+            var ug = new UnidadGestion { Codigo = "C" + id, Nombre = "Cortes " + id, LargoMaxCodProd = 20, IDUnidadMedidaDefault = 1, IDTipoProductoDefault = 1 };
+            server.SaveUnidadGestion(ug);
+            var categoria = new CategoriaProducto { Codigo = "K" + id, Nombre = "Corte " + id };
+            server.SaveCategoria(categoria);
+            var config = server.GetOrCreateConfiguracionCodBarras(new EntityID<Empresa>(SampleShop.Empresa), ug.GetEntityID());
+            config.Items.Add(new ConfiguracionCodBarrasItem
+            {
+                Posicion = 1, DigitosDesde = 2, Digitos = 4, TipoItemCodigo = TipoItemCodigo.CODIGO_PRODUCTO, IDCategoriaProducto = categoria.IDCategoriaProducto,
+                CaracterRelleno = "0", TipoRelleno = ConfigCodBarraTipoRelleno.Inicio,
+            });
+            server.SaveConfiguracionCodBarras(config);
+
+            // Four digits from the second: "AB1" leaves "B1" and "AB12" leaves "B12", both filled in front.
+            string Codigo(string codigoProducto) => server.GenerateCodigoInternoSKU(
+                new SKU { Producto = new Producto { CodigoInterno = codigoProducto, UnidadGestion = ug } }, new EntityID<Calidad>(1));
+            Assert.Equal("00B1", Codigo("AB1"));
+            Assert.Equal("0B12", Codigo("AB12"));
+        }
+
         // Parses a file of the given lines with a saved import format, as the import screen does.
         static List<EntitySelectionData> LeerArchivo(ServerFacade server, DataImportFormat formato, params string[] lineas)
         {
