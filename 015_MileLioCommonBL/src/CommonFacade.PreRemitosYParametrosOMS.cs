@@ -54,8 +54,9 @@ namespace MileLio.Common.BL
                         foreach (var remito in r)
                         {
                             // The context removes deleted lines from the note's Lineas collection.
-                            // A note whose lines were all flagged therefore counts as empty here.
-                            if (remito.Lineas.Count == 0)
+                            // A note whose lines were all flagged therefore counts as empty here;
+                            // it is kept when a new line of its branch is added to it below.
+                            if (remito.Lineas.Count == 0 && !sucursalesNuevas.Contains(remito.IDSucursal))
                             {
                                 // The stored procedure runs right away on the connection inside
                                 // the open transaction and deletes the note with its lines, so the
