@@ -49,12 +49,12 @@ namespace MileLio.Common.BL
                             ipObjContext.DeleteObject(rLinea);
                         }
 
-                        var r = ipObjContext.EmptyRemitoSet.Where(x => remitos.Contains(x.IDDocumento));
+                        var r = ipObjContext.EmptyRemitoSet.Include(x => x.Lineas).Where(x => remitos.Contains(x.IDDocumento));
                         IEnumerable<long?> sucursalesNuevas = lineasNuevas.Select(x => x.IDSucursalOrigen);
                         foreach (var remito in r)
                         {
-                            // The context removes deleted lines from the note's Lineas collection.
-                            // A note whose lines were all flagged therefore counts as empty here;
+                            // Lineas is loaded with the note, and the context removes deleted lines
+                            // from it. A note whose lines were all flagged therefore counts as empty here;
                             // it is kept when a new line of its branch is added to it below.
                             if (remito.Lineas.Count == 0 && !sucursalesNuevas.Contains(remito.IDSucursal))
                             {

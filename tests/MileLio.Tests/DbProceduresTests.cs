@@ -314,6 +314,23 @@ namespace MileLio.Tests
             Assert.Equal(1L, Convert.ToInt64(SampleShop.Sql("select count(*) from Remito_Linea where ID_Documento = @p0", remito)));
         }
 
+        [Fact]
+        public void ModificarPreRemitosWebOrder_ElPreRemitoConservaSusLineasNoMarcadas()
+        {
+            long factura = Factura(null, 500, DateTime.Now);
+            Common().AddFacturaToOMS(new EntityID<Factura>(factura), "WEB-" + factura, false);
+            long orden = Convert.ToInt64(SampleShop.Sql("select ID_Orden_Web from Orden_Web where ID_Factura = @p0", factura));
+            long remito = Remito(1, 17, null);                          // the web order's pre-remito: SKU 1 (flagged) and SKU 2
+            RemitoLinea(remito, SampleShop.SKUEmpresa1, 1, Pedido(SampleShop.SKUEmpresa1, 1)[1]);
+            RemitoLinea(remito, SampleShop.SKUEmpresa2, 1, Pedido(SampleShop.SKUEmpresa2, 1)[1]);
+            SampleShop.Sql("update Orden_Web_Linea set ID_Remito = @p1, Requiere_Atencion = @p2 where ID_Orden_Web = @p0", orden, remito, true);
+
+            Common().ModificarPreRemitosWebOrder(new EntityID<OrdenWeb>(orden), new System.Collections.Generic.List<OrdenWebLinea>());
+
+            Assert.Equal(SampleShop.SKUEmpresa2, Convert.ToInt64(SampleShop.Sql("select ID_SKU_Empresa from Remito_Linea where ID_Documento = @p0", remito)));
+            Assert.Equal(1L, Convert.ToInt64(SampleShop.Sql("select count(*) from Remito_Linea where ID_Documento = @p0", remito)));
+        }
+
         // ---------------------------------------------------------------- purchasing and costs
 
         [Fact]
