@@ -68,14 +68,10 @@ namespace MileLio.Common.BL
                                     , new StoredProcedureParameter("CONTROLADA_SINCRONIZACION", true, DbType.Boolean, false, ParameterDirection.Input));
                             }
 
-                            // A note gets a new line only when some new line has the note's branch
-                            // as its source branch.
-                            if (sucursalesNuevas.Contains(remito.IDSucursal))
+                            // A note gets a line for each new line that has the note's branch as
+                            // its source branch.
+                            foreach (var linea in lineasNuevas.Where(x => x.IDSucursalOrigen == remito.IDSucursal))
                             {
-                                // Only the first new line per branch is used. If several new lines
-                                // share a source branch, only one line is added to each note of
-                                // that branch.
-                                var linea = lineasNuevas.Where(x => x.IDSucursalOrigen == remito.IDSucursal).FirstOrDefault();
                                 RemitoLinea rLinea = new RemitoLinea
                                 {
                                     IDRemito = remito.IDDocumento,

@@ -331,6 +331,26 @@ namespace MileLio.Tests
             Assert.Equal(1L, Convert.ToInt64(SampleShop.Sql("select count(*) from Remito_Linea where ID_Documento = @p0", remito)));
         }
 
+        [Fact]
+        public void ModificarPreRemitosWebOrder_AgregaTodasLasLineasNuevasDeLaSucursal()
+        {
+            long factura = Factura(null, 500, DateTime.Now);
+            Common().AddFacturaToOMS(new EntityID<Factura>(factura), "WEB-" + factura, false);
+            long orden = Convert.ToInt64(SampleShop.Sql("select ID_Orden_Web from Orden_Web where ID_Factura = @p0", factura));
+            long remito = Remito(1, 17, null);                          // the web order's pre-remito, from branch 1
+            RemitoLinea(remito, SampleShop.SKUEmpresa1, 1, Pedido(SampleShop.SKUEmpresa1, 1)[1]);
+            RemitoLinea(remito, SampleShop.SKUEmpresa2, 1, Pedido(SampleShop.SKUEmpresa2, 1)[1]);
+            SampleShop.Sql("update Orden_Web_Linea set ID_Remito = @p1, Requiere_Atencion = @p2 where ID_Orden_Web = @p0", orden, remito, true);
+
+            // The flagged SKU 1 line is replaced by two new lines from the same branch.
+            Common().ModificarPreRemitosWebOrder(new EntityID<OrdenWeb>(orden), new System.Collections.Generic.List<OrdenWebLinea> {
+                new OrdenWebLinea { IDSucursalOrigen = SampleShop.Sucursal, IDSKUEmpresa = SampleShop.SKUEmpresa1, Cantidad = 2 },
+                new OrdenWebLinea { IDSucursalOrigen = SampleShop.Sucursal, IDSKUEmpresa = SampleShop.SKUEmpresa2, Cantidad = 3 } });
+
+            Assert.Equal(new[] { 1d, 2d, 3d }, SampleShop.SqlEn(SampleShop.Cs, "select Cantidad_Enviar from Remito_Linea where ID_Documento = @p0", remito)
+                .Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToDouble(r[0])).OrderBy(x => x));
+        }
+
         // ---------------------------------------------------------------- purchasing and costs
 
         [Fact]
