@@ -92,10 +92,9 @@ namespace MileLio.Common.BL
                         .Include(x => x.TarjetaFidelizacion)
                         .Where(x => x.IDClienteRetail == reciboFromQuery.IDCliente)
                         .FirstOrDefault();
-                    // Points returned equal the full receipt total divided by the card's
-                    // conversion rate, e.g. 1000 / 10 = 100 points, whichever payment method was
-                    // the loyalty one.
-                    fidC.Puntos = fidC.Puntos + (reciboFromQuery.MontoTotal / fidC.TarjetaFidelizacion.TasaConversionPuntosML);
+                    // Points returned equal the loyalty payment's amount divided by the card's
+                    // conversion rate, e.g. 1000 / 10 = 100 points, as SaveRecibo took them.
+                    fidC.Puntos = fidC.Puntos + (recibomp.Monto / fidC.TarjetaFidelizacion.TasaConversionPuntosML);
 
                     Context.ApplyChanges(fidC);
                 }
