@@ -90,7 +90,7 @@ namespace MileLio.Common.BL
                 {
                     FidelizacionCliente fidC = Context.EmptyFidelizacionClienteSet
                         .Include(x => x.TarjetaFidelizacion)
-                        .Where(x => x.IDClienteRetail == reciboFromQuery.IDCliente)
+                        .Where(x => x.IDFidelizacionCliente == recibomp.TarjetaFidIDFidelizacionCliente)
                         .FirstOrDefault();
                     // Points returned equal the loyalty payment's amount divided by the card's
                     // conversion rate, e.g. 1000 / 10 = 100 points, as SaveRecibo took them.

@@ -668,6 +668,31 @@ namespace MileLio.Tests
             Assert.Equal(total, Convert.ToDecimal(SampleShop.Sql("select Importe_Pendiente from Factura where ID_Documento = @p0", factura.IDDocumento)));
         }
 
+        /// <summary>A card of the customer holding 500 points, in a new programme where a point is worth 2 pesos.</summary>
+        static long TarjetaConPuntos(long cliente, string tag)
+        {
+            long programa = SampleShop.Id("insert into Tarjeta_Fidelizacion (Nombre, ID_Empresa, Tasa_Conversion_ML_Puntos, Tasa_Conversion_Puntos_ML, Usr_Creacion, " +
+                "Fecha_Creacion, Borrado) values (@p0, 1, 10, 2, 1, getdate(), 0)", "Club " + tag);
+            return SampleShop.Id("insert into Fidelizacion_Cliente (Numero, Puntos, ID_Cliente, ID_Tarjeta_Fidelizacion, Usr_Creacion, Fecha_Creacion, Borrado) " +
+                "values (@p0, 500, @p1, @p2, 1, getdate(), 0)", 700000000 + new Random().Next(99999999), cliente, programa);
+        }
+
+        /// <summary>A receipt of 400 on the invoice, 300 paid in cash and 100 in points of the card (a new points payment type, Medio_Pago 4).</summary>
+        static Recibo CobroConPuntos(BranchFacade pos, long cliente, long tipoRecibo, long idFactura, long tarjeta, string tag)
+        {
+            long puntos = SampleShop.Id("insert into Tipo_Medio_Pago (Nombre, Medio_Pago, Codigo, Descripcion, Es_Depositable, Habilitado_Cobranza, Cierre_Caja_Negativo, " +
+                "Solicitar_En_Arqueo, Usr_Creacion, Fecha_Creacion, Borrado, Modificar_Cobranza_Caja_Cerrada) values (@p0, 4, @p0, @p0, 0, 1, 0, 0, 1, getdate(), 0, 0)", "PTS" + tag);
+            var recibo = new Recibo { TipoDocumento = pos.GetObjectByID<TipoDocumento>(tipoRecibo), Moneda = pos.GetMonedaLocal(), IDCliente = cliente,
+                IDUsuarioCobrador = pos.CallerUser.ID, FechaDocumento = DateTime.Now, MontoTotal = 400, IDSucursalRecibo = SampleShop.Sucursal };
+            recibo.DocumentosPagos.Add(new ReciboDocumentoPago { IDDocumentoPago = idFactura, MontoPago = 400, ValorCotizacion = 1 });
+            var pagoPuntos = new ReciboMedioPago { TipoMedioPago = pos.GetObjectByID<TipoMedioPago>(puntos), IDTipoMedioPago = puntos,
+                IDMoneda = pos.GetMonedaLocal().IDMoneda, Monto = 100, ValorCotizacion = 1, TarjetaFidIDFidelizacionCliente = tarjeta };
+            pos.SaveRecibo(recibo, pos.Pos.GetEntityID(), new List<ReciboMedioPago> { SampleShop.Efectivo(pos, 300), pagoPuntos }, TipoConexion.Local);
+            return recibo;
+        }
+
+        static decimal Puntos(long tarjeta) => Convert.ToDecimal(SampleShop.Sql("select Puntos from Fidelizacion_Cliente where ID_Fidelizacion_Cliente = @p0", tarjeta));
+
         [Fact]
         public void Cobranza_ElReciboDeUnMayoristaSinDireccionSeLista()
         {
@@ -691,26 +716,31 @@ namespace MileLio.Tests
             var (cliente, tipoCredito, tipoRecibo, termino) = SampleShop.CuentaCorriente(tag);
             var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var factura = SampleShop.VentaCredito(pos, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 1));
-            // The customer's card holds 500 points, a point is worth 2 pesos; a points payment type (Medio_Pago 4).
-            long programa = SampleShop.Id("insert into Tarjeta_Fidelizacion (Nombre, ID_Empresa, Tasa_Conversion_ML_Puntos, Tasa_Conversion_Puntos_ML, Usr_Creacion, " +
-                "Fecha_Creacion, Borrado) values (@p0, 1, 10, 2, 1, getdate(), 0)", "Club " + tag);
-            long tarjeta = SampleShop.Id("insert into Fidelizacion_Cliente (Numero, Puntos, ID_Cliente, ID_Tarjeta_Fidelizacion, Usr_Creacion, Fecha_Creacion, Borrado) " +
-                "values (@p0, 500, @p1, @p2, 1, getdate(), 0)", 700000000 + new Random().Next(99999999), cliente, programa);
-            long puntos = SampleShop.Id("insert into Tipo_Medio_Pago (Nombre, Medio_Pago, Codigo, Descripcion, Es_Depositable, Habilitado_Cobranza, Cierre_Caja_Negativo, " +
-                "Solicitar_En_Arqueo, Usr_Creacion, Fecha_Creacion, Borrado, Modificar_Cobranza_Caja_Cerrada) values (@p0, 4, @p0, @p0, 0, 1, 0, 0, 1, getdate(), 0, 0)", "PTS" + tag);
+            long tarjeta = TarjetaConPuntos(cliente, tag);
 
-            // 300 of the receipt paid in cash, 100 in points (50 points): the card keeps 450.
-            var recibo = new Recibo { TipoDocumento = pos.GetObjectByID<TipoDocumento>(tipoRecibo), Moneda = pos.GetMonedaLocal(), IDCliente = cliente,
-                IDUsuarioCobrador = pos.CallerUser.ID, FechaDocumento = DateTime.Now, MontoTotal = 400, IDSucursalRecibo = SampleShop.Sucursal };
-            recibo.DocumentosPagos.Add(new ReciboDocumentoPago { IDDocumentoPago = factura.IDDocumento, MontoPago = 400, ValorCotizacion = 1 });
-            var pagoPuntos = new ReciboMedioPago { TipoMedioPago = pos.GetObjectByID<TipoMedioPago>(puntos), IDTipoMedioPago = puntos,
-                IDMoneda = pos.GetMonedaLocal().IDMoneda, Monto = 100, ValorCotizacion = 1, TarjetaFidIDFidelizacionCliente = tarjeta };
-            pos.SaveRecibo(recibo, pos.Pos.GetEntityID(), new List<ReciboMedioPago> { SampleShop.Efectivo(pos, 300), pagoPuntos }, TipoConexion.Local);
-            Assert.Equal(450m, Convert.ToDecimal(SampleShop.Sql("select Puntos from Fidelizacion_Cliente where ID_Fidelizacion_Cliente = @p0", tarjeta)));
+            // 100 of the receipt paid in points (50 points): the card keeps 450.
+            var recibo = CobroConPuntos(pos, cliente, tipoRecibo, factura.IDDocumento, tarjeta, tag);
+            Assert.Equal(450m, Puntos(tarjeta));
 
             // Deleted: the 50 points spent come back, not the whole receipt's worth.
             Facade().DeleteRecibo(new EntityID<Recibo>(recibo.ID), new EntityID<POS>(SampleShop.POS));
-            Assert.Equal(500m, Convert.ToDecimal(SampleShop.Sql("select Puntos from Fidelizacion_Cliente where ID_Fidelizacion_Cliente = @p0", tarjeta)));
+            Assert.Equal(500m, Puntos(tarjeta));
+        }
+
+        [Fact]
+        public void Cobranza_BorrarUnReciboPagadoConPuntosLosDevuelveALaTarjetaConQueSePago()
+        {
+            string tag = SampleShop.Tag();
+            var (cliente, tipoCredito, tipoRecibo, termino) = SampleShop.CuentaCorriente(tag);
+            var pos = SampleShop.AbrirCaja(SampleShop.Branch());
+            var factura = SampleShop.VentaCredito(pos, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 1));
+            // The customer holds two cards and pays with the second one.
+            long otra = TarjetaConPuntos(cliente, tag + "A"), tarjeta = TarjetaConPuntos(cliente, tag);
+            var recibo = CobroConPuntos(pos, cliente, tipoRecibo, factura.IDDocumento, tarjeta, tag);
+
+            Facade().DeleteRecibo(new EntityID<Recibo>(recibo.ID), new EntityID<POS>(SampleShop.POS));
+            Assert.Equal(500m, Puntos(tarjeta));
+            Assert.Equal(500m, Puntos(otra));
         }
 
         [Fact]
