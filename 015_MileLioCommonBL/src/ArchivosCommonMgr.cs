@@ -117,7 +117,7 @@ namespace MileLio.Common.BL
             file.Descripcion = desc;
         }
 
-        public async void UploadPendingStreams()
+        public async Task UploadPendingStreams()
         {
             foreach (PendingStream p in PendingFileStream)
             {
@@ -135,11 +135,12 @@ namespace MileLio.Common.BL
                 catch (Exception ex)
                 {
                     _logger.LogError(ex, "Upload of pending stream {Ticks} failed.", p.Ticks);
+                    throw;
                 }
             }  
         }
 
-        public void InsertNewDocID(long documentID)
+        public async Task InsertNewDocID(long documentID)
         { // Applies the Documents ID to the Pending Streams
             int j = 0;
             // Nothing is saved when there are no pending streams or the container cannot be
@@ -165,9 +166,9 @@ namespace MileLio.Common.BL
                     Facade.AddFileEntityType(entidad);
                     j++;
                 }
-                // Not awaited, so upload errors are not returned to this caller and the records
-                // above are already saved.
-                UploadPendingStreams();
+                // Awaited, so an upload error reaches this caller; the records above are already
+                // saved.
+                await UploadPendingStreams();
             }
             
         }

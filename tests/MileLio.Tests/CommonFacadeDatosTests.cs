@@ -824,17 +824,35 @@ namespace MileLio.Tests
             archivos.StoreFileEntityInMemory(tipoEntidad);
             archivos.StorePendingFileStream(new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes("entregado")), tick);
 
-            archivos.InsertNewDocID(documento);
+            await archivos.InsertNewDocID(documento);
 
             var adjunto = archivos.ObtenerArchivosDeDocumento(tipoEntidad, documento, 1).Single();
             Assert.Equal("Remito\\" + documento + "\\" + tick + "nota.txt", adjunto.Dato4);
-            // The upload runs on its own (not awaited by InsertNewDocID): the blob is read once it is there.
+            // InsertNewDocID awaits the upload: the blob is read back.
             var sel = new ArchivoSelectionData(adjunto.IDArchivo, SampleShop.Usuario, "nota.txt", null, DateTime.Now);
             string contenido = null;
             for (int i = 0; i < 50 && contenido == null; i++)
                 try { contenido = new System.IO.StreamReader(await archivos.DownloadFromAzure(documento, tipoEntidad, sel)).ReadToEnd(); }
                 catch (Azure.RequestFailedException) { await System.Threading.Tasks.Task.Delay(100); }
             Assert.Equal("entregado", contenido);
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task ArchivosAdjuntos_ElFalloDeLaSubidaLlegaAQuienGuardaElDocumento()
+        {
+            var c = Facade();
+            long tipoEntidad = SampleShop.Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
+            long documento = Documento(SampleShop.TipoDocumentoFactura, DateTime.Now);
+            var archivos = new ArchivosCommonMgr("adjuntos") { Facade = c };
+            string tick = DateTime.Now.Ticks.ToString();
+            archivos.StoreFileInMemory("Remito\\0\\" + tick + "nota.txt", "nota.txt", "nota de entrega", DateTime.Now, tick);
+            archivos.StoreFileEntityInMemory(tipoEntidad);
+            // The file's stream was closed before the document was saved, so its upload fails.
+            var cerrado = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes("entregado"));
+            cerrado.Dispose();
+            archivos.StorePendingFileStream(cerrado, tick);
+
+            await Assert.ThrowsAnyAsync<Exception>(() => archivos.InsertNewDocID(documento));
         }
 
         #endregion
