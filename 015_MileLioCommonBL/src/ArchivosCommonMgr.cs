@@ -173,15 +173,17 @@ namespace MileLio.Common.BL
             
         }
 
-        public void EntityInDB() 
-        { // Adds all the inmemory entities to the DB
+        public void EntityInDB(long documentID) 
+        { // Adds all the inmemory entities to the DB, linked to the document and to their files by position
+            int j = 0;
             foreach (Archivo file in FilesToAdd)
             {
-                Facade.AddFile(file);
+                FileEntityToAdd[j++].IDArchivo = Facade.AddFile(file);
             }
 
             foreach (EntidadArchivoAdjunto entidad in FileEntityToAdd)
             {
+                entidad.IDEntidad = documentID;
                 Facade.AddFileEntityType(entidad);
             }
         }

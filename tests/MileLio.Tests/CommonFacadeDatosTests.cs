@@ -855,6 +855,22 @@ namespace MileLio.Tests
             await Assert.ThrowsAnyAsync<Exception>(() => archivos.InsertNewDocID(documento));
         }
 
+        [Fact]
+        public void ArchivosAdjuntos_LosGuardadosEnMemoriaQuedanEnLaBaseLigadosAlDocumento()
+        {
+            var c = Facade();
+            long tipoEntidad = SampleShop.Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
+            long documento = Documento(SampleShop.TipoDocumentoFactura, DateTime.Now);
+            var archivos = new ArchivosCommonMgr("adjuntos") { Facade = c };
+            string tick = DateTime.Now.Ticks.ToString();
+            archivos.StoreFileInMemory("Remito\\0\\" + tick + "nota.txt", "nota.txt", "nota de entrega", DateTime.Now, tick);
+            archivos.StoreFileEntityInMemory(tipoEntidad);
+
+            archivos.EntityInDB(documento);
+
+            Assert.Equal("nota.txt", archivos.ObtenerArchivosDeDocumento(tipoEntidad, documento, 1).Single().Nombre);
+        }
+
         #endregion
     }
 }
