@@ -810,18 +810,24 @@ namespace MileLio.Tests
             Assert.Equal(260m, asiento.Lineas.Where(l => l.Cta == "1111" && !l.EsDebe).Sum(l => l.ImporteMO));
         }
 
-        [Fact]
-        public async System.Threading.Tasks.Task ArchivosAdjuntos_SeSubenAlBlobStorageYSeDescargan()
+        /// <summary>A note attached to a new document, kept in memory until the document has an id, as the document windows do.</summary>
+        static (ArchivosCommonMgr, long, long, string) AdjuntoEnMemoria()
         {
             var c = Facade();
             long tipoEntidad = SampleShop.Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
             long documento = Documento(SampleShop.TipoDocumentoFactura, DateTime.Now);
-            // The attachment is kept in memory until its document has an id, as the document windows do.
             var archivos = new ArchivosCommonMgr("adjuntos") { Facade = c };
-            Assert.True(archivos.Initialized);
             string tick = DateTime.Now.Ticks.ToString();
             archivos.StoreFileInMemory("Remito\\0\\" + tick + "nota.txt", "nota.txt", "nota de entrega", DateTime.Now, tick);
             archivos.StoreFileEntityInMemory(tipoEntidad);
+            return (archivos, tipoEntidad, documento, tick);
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task ArchivosAdjuntos_SeSubenAlBlobStorageYSeDescargan()
+        {
+            var (archivos, tipoEntidad, documento, tick) = AdjuntoEnMemoria();
+            Assert.True(archivos.Initialized);
             archivos.StorePendingFileStream(new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes("entregado")), tick);
 
             await archivos.InsertNewDocID(documento);
@@ -840,13 +846,7 @@ namespace MileLio.Tests
         [Fact]
         public async System.Threading.Tasks.Task ArchivosAdjuntos_ElFalloDeLaSubidaLlegaAQuienGuardaElDocumento()
         {
-            var c = Facade();
-            long tipoEntidad = SampleShop.Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
-            long documento = Documento(SampleShop.TipoDocumentoFactura, DateTime.Now);
-            var archivos = new ArchivosCommonMgr("adjuntos") { Facade = c };
-            string tick = DateTime.Now.Ticks.ToString();
-            archivos.StoreFileInMemory("Remito\\0\\" + tick + "nota.txt", "nota.txt", "nota de entrega", DateTime.Now, tick);
-            archivos.StoreFileEntityInMemory(tipoEntidad);
+            var (archivos, tipoEntidad, documento, tick) = AdjuntoEnMemoria();
             // The file's stream was closed before the document was saved, so its upload fails.
             var cerrado = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes("entregado"));
             cerrado.Dispose();
@@ -858,13 +858,7 @@ namespace MileLio.Tests
         [Fact]
         public void ArchivosAdjuntos_LosGuardadosEnMemoriaQuedanEnLaBaseLigadosAlDocumento()
         {
-            var c = Facade();
-            long tipoEntidad = SampleShop.Id("insert into Tipo_Entidad (Nombre_Entidad, Usr_Creacion, Fecha_Creacion) values ('Remito', 2, getdate())");
-            long documento = Documento(SampleShop.TipoDocumentoFactura, DateTime.Now);
-            var archivos = new ArchivosCommonMgr("adjuntos") { Facade = c };
-            string tick = DateTime.Now.Ticks.ToString();
-            archivos.StoreFileInMemory("Remito\\0\\" + tick + "nota.txt", "nota.txt", "nota de entrega", DateTime.Now, tick);
-            archivos.StoreFileEntityInMemory(tipoEntidad);
+            var (archivos, tipoEntidad, documento, _) = AdjuntoEnMemoria();
 
             archivos.EntityInDB(documento);
 

@@ -710,34 +710,18 @@ namespace MileLio.Tests
         }
 
         [Fact]
-        public void Cobranza_BorrarUnReciboPagadoEnParteConPuntosDevuelveSoloLosPuntosGastados()
+        public void Cobranza_BorrarUnReciboPagadoEnParteConPuntosDevuelveLosPuntosGastadosALaTarjetaConQueSePago()
         {
             string tag = SampleShop.Tag();
             var (cliente, tipoCredito, tipoRecibo, termino) = SampleShop.CuentaCorriente(tag);
             var pos = SampleShop.AbrirCaja(SampleShop.Branch());
             var factura = SampleShop.VentaCredito(pos, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 1));
-            long tarjeta = TarjetaConPuntos(cliente, tag);
-
-            // 100 of the receipt paid in points (50 points): the card keeps 450.
+            // The customer holds two cards and pays 100 of the receipt with the second one (50 points): it keeps 450.
+            long otra = TarjetaConPuntos(cliente, tag + "A"), tarjeta = TarjetaConPuntos(cliente, tag);
             var recibo = CobroConPuntos(pos, cliente, tipoRecibo, factura.IDDocumento, tarjeta, tag);
             Assert.Equal(450m, Puntos(tarjeta));
 
-            // Deleted: the 50 points spent come back, not the whole receipt's worth.
-            Facade().DeleteRecibo(new EntityID<Recibo>(recibo.ID), new EntityID<POS>(SampleShop.POS));
-            Assert.Equal(500m, Puntos(tarjeta));
-        }
-
-        [Fact]
-        public void Cobranza_BorrarUnReciboPagadoConPuntosLosDevuelveALaTarjetaConQueSePago()
-        {
-            string tag = SampleShop.Tag();
-            var (cliente, tipoCredito, tipoRecibo, termino) = SampleShop.CuentaCorriente(tag);
-            var pos = SampleShop.AbrirCaja(SampleShop.Branch());
-            var factura = SampleShop.VentaCredito(pos, cliente, tipoCredito, termino, (SampleShop.SKUEmpresa1, 1));
-            // The customer holds two cards and pays with the second one.
-            long otra = TarjetaConPuntos(cliente, tag + "A"), tarjeta = TarjetaConPuntos(cliente, tag);
-            var recibo = CobroConPuntos(pos, cliente, tipoRecibo, factura.IDDocumento, tarjeta, tag);
-
+            // Deleted: the 50 points spent come back to that card, not the whole receipt's worth, nor to the other card.
             Facade().DeleteRecibo(new EntityID<Recibo>(recibo.ID), new EntityID<POS>(SampleShop.POS));
             Assert.Equal(500m, Puntos(tarjeta));
             Assert.Equal(500m, Puntos(otra));

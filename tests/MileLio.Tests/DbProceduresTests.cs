@@ -280,15 +280,23 @@ namespace MileLio.Tests
             Assert.Equal(2, Convert.ToInt32(SampleShop.Sql("select l.Cantidad from Orden_Web_Linea l join Orden_Web o on o.ID_Orden_Web = l.ID_Orden_Web where o.ID_Factura = @p0", factura)));
         }
 
-        [Fact]
-        public void ModificarPreRemitosWebOrder_BorraElPreRemitoQueQuedaVacio()
+        /// <summary>The web order of a new invoice, its lines flagged and on its pre-remito from branch 1, which has a line of each SKU given.</summary>
+        static (long orden, long remito) OrdenWebConPreRemito(params long[] skus)
         {
             long factura = Factura(null, 500, DateTime.Now);
             Common().AddFacturaToOMS(new EntityID<Factura>(factura), "WEB-" + factura, false);
             long orden = Convert.ToInt64(SampleShop.Sql("select ID_Orden_Web from Orden_Web where ID_Factura = @p0", factura));
-            long remito = Remito(1, 17, null);                          // the web order's pre-remito
-            RemitoLinea(remito, SampleShop.SKUEmpresa1, 1, Pedido(SampleShop.SKUEmpresa1, 1)[1]);
+            long remito = Remito(1, 17, null);
+            foreach (long sku in skus)
+                RemitoLinea(remito, sku, 1, Pedido(sku, 1)[1]);
             SampleShop.Sql("update Orden_Web_Linea set ID_Remito = @p1, Requiere_Atencion = @p2 where ID_Orden_Web = @p0", orden, remito, true);
+            return (orden, remito);
+        }
+
+        [Fact]
+        public void ModificarPreRemitosWebOrder_BorraElPreRemitoQueQuedaVacio()
+        {
+            var (orden, remito) = OrdenWebConPreRemito(SampleShop.SKUEmpresa1);
 
             Common().ModificarPreRemitosWebOrder(new EntityID<OrdenWeb>(orden), new System.Collections.Generic.List<OrdenWebLinea>());
 
@@ -299,12 +307,7 @@ namespace MileLio.Tests
         [Fact]
         public void ModificarPreRemitosWebOrder_ElPreRemitoQueQuedaVacioSeQuedaConLaLineaNuevaDeSuSucursal()
         {
-            long factura = Factura(null, 500, DateTime.Now);
-            Common().AddFacturaToOMS(new EntityID<Factura>(factura), "WEB-" + factura, false);
-            long orden = Convert.ToInt64(SampleShop.Sql("select ID_Orden_Web from Orden_Web where ID_Factura = @p0", factura));
-            long remito = Remito(1, 17, null);                          // the web order's pre-remito, from branch 1
-            RemitoLinea(remito, SampleShop.SKUEmpresa1, 1, Pedido(SampleShop.SKUEmpresa1, 1)[1]);
-            SampleShop.Sql("update Orden_Web_Linea set ID_Remito = @p1, Requiere_Atencion = @p2 where ID_Orden_Web = @p0", orden, remito, true);
+            var (orden, remito) = OrdenWebConPreRemito(SampleShop.SKUEmpresa1);
 
             // The flagged line is replaced by one of SKU 2 from the same branch.
             Common().ModificarPreRemitosWebOrder(new EntityID<OrdenWeb>(orden), new System.Collections.Generic.List<OrdenWebLinea> {
@@ -317,13 +320,7 @@ namespace MileLio.Tests
         [Fact]
         public void ModificarPreRemitosWebOrder_ElPreRemitoConservaSusLineasNoMarcadas()
         {
-            long factura = Factura(null, 500, DateTime.Now);
-            Common().AddFacturaToOMS(new EntityID<Factura>(factura), "WEB-" + factura, false);
-            long orden = Convert.ToInt64(SampleShop.Sql("select ID_Orden_Web from Orden_Web where ID_Factura = @p0", factura));
-            long remito = Remito(1, 17, null);                          // the web order's pre-remito: SKU 1 (flagged) and SKU 2
-            RemitoLinea(remito, SampleShop.SKUEmpresa1, 1, Pedido(SampleShop.SKUEmpresa1, 1)[1]);
-            RemitoLinea(remito, SampleShop.SKUEmpresa2, 1, Pedido(SampleShop.SKUEmpresa2, 1)[1]);
-            SampleShop.Sql("update Orden_Web_Linea set ID_Remito = @p1, Requiere_Atencion = @p2 where ID_Orden_Web = @p0", orden, remito, true);
+            var (orden, remito) = OrdenWebConPreRemito(SampleShop.SKUEmpresa1, SampleShop.SKUEmpresa2);   // SKU 1's line is flagged
 
             Common().ModificarPreRemitosWebOrder(new EntityID<OrdenWeb>(orden), new System.Collections.Generic.List<OrdenWebLinea>());
 
@@ -334,13 +331,7 @@ namespace MileLio.Tests
         [Fact]
         public void ModificarPreRemitosWebOrder_AgregaTodasLasLineasNuevasDeLaSucursal()
         {
-            long factura = Factura(null, 500, DateTime.Now);
-            Common().AddFacturaToOMS(new EntityID<Factura>(factura), "WEB-" + factura, false);
-            long orden = Convert.ToInt64(SampleShop.Sql("select ID_Orden_Web from Orden_Web where ID_Factura = @p0", factura));
-            long remito = Remito(1, 17, null);                          // the web order's pre-remito, from branch 1
-            RemitoLinea(remito, SampleShop.SKUEmpresa1, 1, Pedido(SampleShop.SKUEmpresa1, 1)[1]);
-            RemitoLinea(remito, SampleShop.SKUEmpresa2, 1, Pedido(SampleShop.SKUEmpresa2, 1)[1]);
-            SampleShop.Sql("update Orden_Web_Linea set ID_Remito = @p1, Requiere_Atencion = @p2 where ID_Orden_Web = @p0", orden, remito, true);
+            var (orden, remito) = OrdenWebConPreRemito(SampleShop.SKUEmpresa1, SampleShop.SKUEmpresa2);
 
             // The flagged SKU 1 line is replaced by two new lines from the same branch.
             Common().ModificarPreRemitosWebOrder(new EntityID<OrdenWeb>(orden), new System.Collections.Generic.List<OrdenWebLinea> {
