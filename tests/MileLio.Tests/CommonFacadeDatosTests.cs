@@ -667,12 +667,7 @@ namespace MileLio.Tests
         {
             // A session of its own with a sale, its opening dated at midnight of a day without other sessions: that day's
             // export takes its closing.
-            var caja = SampleShop.Branch();
-            SampleShop.CerrarCaja(caja);
-            SampleShop.AbrirCaja(caja);
-            long apertura = caja.GetAperturaCajaActual().Item1.ID;
-            SampleShop.Vender(caja, SampleShop.SKUEmpresa1, 1);
-            SampleShop.CerrarCaja(caja);
+            var (apertura, _) = SampleShop.SesionConUnaVenta();
             var dia = new DateTime(2002, 3, 4);
             SampleShop.Sql("update Arqueo_Caja set Fecha = @p1 where ID_Arqueo_Caja = @p0", apertura, dia);
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "asientos-" + SampleShop.Tag());

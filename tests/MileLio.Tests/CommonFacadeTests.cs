@@ -610,12 +610,7 @@ namespace MileLio.Tests
         public void Caja_ElReporteDelCierreResumeLasVentasSinFormulariosPreimpresos()
         {
             // A session of its own at the POS with a cash sale on the ticket printer (no preprinted form), then closed.
-            var pos = SampleShop.Branch();
-            SampleShop.CerrarCaja(pos);
-            SampleShop.AbrirCaja(pos);
-            long apertura = pos.GetAperturaCajaActual().Item1.ID;
-            var venta = SampleShop.Vender(pos, SampleShop.SKUEmpresa1, 1);
-            SampleShop.CerrarCaja(pos);
+            var (apertura, venta) = SampleShop.SesionConUnaVenta();
             long cierre = Convert.ToInt64(SampleShop.Sql("select ID_Arqueo_Caja from Arqueo_Caja where ID_Apertura_Caja = @p0 and Tipo_Arqueo = @p1",
                 apertura, (int)TipoArqueo.Cierre));
 

@@ -50,6 +50,18 @@ namespace MileLio.Tests
                 Contar(b, TipoArqueo.Cierre);
         }
 
+        /// <summary>A session of its own at the POS with one cash sale of SKU 1, then closed: its opening's id and the sale.</summary>
+        public static (long apertura, Factura venta) SesionConUnaVenta()
+        {
+            var b = Branch();
+            CerrarCaja(b);
+            AbrirCaja(b);
+            long apertura = b.GetAperturaCajaActual().Item1.ID;
+            var venta = Vender(b, SKUEmpresa1, 1);
+            CerrarCaja(b);
+            return (apertura, venta);
+        }
+
         static void Contar(BranchFacade b, TipoArqueo tipo)
         {
             var arqueo = b.CreateNewArqueoCaja(tipo);
